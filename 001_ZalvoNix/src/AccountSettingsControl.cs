@@ -1,0 +1,128 @@
+using PDFShared.Classes;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using static PDFShared.Classes._Options.SendSettings;
+
+public sealed partial class AccountSettingsControl : UserControl
+{
+    private Purposes purpose;
+    private EventHandler selectionChangedHandler;
+
+    public AccountSettingsControl()
+    {
+        InitializeComponent();
+        InitializeAccountTypes();
+    }
+
+    public Purposes GetPurpose()
+    {
+        return purpose;
+    }
+
+    public void SetPurpose(Purposes value)
+    {
+        purpose = value;
+    }
+
+    public EventHandler GetSelectionChangedHandler()
+    {
+        return selectionChangedHandler;
+    }
+
+    public void SetSelectionChangedHandler(EventHandler value)
+    {
+        selectionChangedHandler = value;
+    }
+
+    private void AccountSettingsControl_Load(object sender, EventArgs e)
+    {
+        // Child controls take the host's back colour at load, overriding the designer's Window
+        // colour.
+        smtpSettingsControl.BackColor = BackColor;
+        exchangeSettingsControl.BackColor = BackColor;
+        outlookSendSettingsControl.BackColor = BackColor;
+        webServicesSettingsControl.BackColor = BackColor;
+    }
+
+    public void SaveSettings(_Options.Options options)
+    {
+        _Options.SendSettings sendSettings = options.Notifications;
+
+        // Transmission purpose writes to options.Transmissions; any other purpose writes to
+        // options.Notifications.
+        if (GetPurpose() == Purposes.transmission)
+            sendSettings = options.Transmissions;
+
+        // A null selection falls back to pdfexchange, so a saved AccountType is always set.
+        sendSettings.AccountType = (AccountTypes)(accountTypeComboBox.SelectedValue ?? AccountTypes.pdfexchange);
+
+        // Every sub-control saves, whatever type is selected, so hidden settings are written back
+        // as loaded.
+        smtpSettingsControl.SaveSettings(sendSettings);
+        exchangeSettingsControl.SaveSettings(sendSettings);
+        webServicesSettingsControl.SaveToSettings(sendSettings);
+
+        // The Outlook control is saved only when Outlook is included in the build.
+        if (AppData.GetShouldIncludeOutlook())
+            outlookSendSettingsControl.SaveSettings(sendSettings);
+    }
+
+    public void LoadSettings(_Options.Options options)
+    {
+        // The purpose is passed to the exchange control before it loads, so it reads the same
+        // settings branch.
+        exchangeSettingsControl.SetPurposes(GetPurpose());
+
+        _Options.SendSettings sendSettings = options.Notifications;
+
+        if (GetPurpose() == Purposes.transmission)
+            sendSettings = options.Transmissions;
+
+        try
+        {
+            // Assigning a value not in the list can throw; the first entry is then selected.
+            accountTypeComboBox.SelectedValue = sendSettings.AccountType;
+        }
+        catch (Exception)
+        {
+            accountTypeComboBox.SelectedIndex = 0;
+        }
+
+        smtpSettingsControl.LoadSettings(sendSettings);
+        exchangeSettingsControl.LoadSettings(sendSettings);
+        webServicesSettingsControl.LoadFromSettings(sendSettings);
+
+        // Outlook settings load only for m365 and only when Outlook is included.
+        if (sendSettings.AccountType == AccountTypes.m365 && AppData.GetShouldIncludeOutlook())
+            outlookSendSettingsControl.LoadSettings(sendSettings);
+
+        // Visibility is refreshed here even if the selected index did not change on load.
+        UpdateVisibleSettings();
+    }
+
+    private void InitializeAccountTypes()
+    {
+        accountTypeComboBox.DisplayMember = ResourceStrings2.Lookup(-734805751);
+        accountTypeComboBox.ValueMember = ResourceStrings2.Lookup(-734805731);
+        accountTypeComboBox.DataSource = GetAccountTypes().Select(accountType => new DisplayItem<AccountTypes, string>(accountType, GetAccountTypeDescription(accountType))).ToList();
+    }
+
+    private void AccountTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        UpdateVisibleSettings();
+    }
+
+    private void UpdateVisibleSettings()
+    {
+        AccountTypes accountType = (AccountTypes)(accountTypeComboBox.SelectedValue ?? AccountTypes.pdfexchange);
+
+        smtpSettingsControl.Visible = accountType == AccountTypes.pdfexchange;
+        exchangeSettingsControl.Visible = accountType == AccountTypes.smtp;
+        outlookSendSettingsControl.Visible = accountType == AccountTypes.m365;
+        webServicesSettingsControl.Visible = accountType == AccountTypes.exchangeWebServices;
+
+        // Listeners are notified after visibility changes, including during load.
+        GetSelectionChangedHandler()?.Invoke(this, EventArgs.Empty);
+    }
+}

@@ -1,0 +1,273 @@
+using System;
+
+public static partial class ScreenshotCapture
+{
+    /// <summary>
+    /// Get the expected screenshot filename for a form
+    /// </summary>
+    private static string GetStatusText()
+    {
+        // In the target language the name gets a leading control-character prefix, which changes
+        // its sort position among the file names; otherwise the bare key is returned.
+        return (IsTargetLanguage()
+            ? "\t\t\t\t01" + "TaskStep_Registry_Add"
+            : "TaskStep_Registry_Add");
+    }
+
+    private static string GetTooltipText()
+    {
+        return (IsTargetLanguage()
+            ? "\t\t\t\t02" + "TaskStep_Search_Add"
+            : "TaskStep_Search_Add");
+    }
+
+    private static string GetHeadingText()
+    {
+        return (IsTargetLanguage()
+            ? "\x0003" + "TaskStep_Registry_Settings"
+            : "TaskStep_Registry_Settings");
+    }
+
+    private static string GetLabelText()
+    {
+        return (IsTargetLanguage()
+            ? "\x0007" + "TaskStep_Autofix_Settings"
+            : "TaskStep_Autofix_Settings");
+    }
+
+    private static string GetPromptText()
+    {
+        return (IsTargetLanguage()
+            ? "\x0017" + "Profile_View"
+            : "Profile_View");
+    }
+
+    private static string GetMessageText()
+    {
+        return (
+            IsTargetLanguage() ? "\b" + "Profile_Settings"
+            : "Profile_Settings"
+        );
+    }
+
+    private static string GetDetailText()
+    {
+        return (IsTargetLanguage()
+            ? "\x0011" + "Profile_Associations"
+            : "Profile_Associations");
+    }
+
+    private static string TranslateName(string name)
+    {
+        if (!IsTargetLanguage())
+            return name;
+        // Lookup order is fixed: file-name aliases win over display-label translations, then the
+        // "ZT-" prefix rule; an unmatched name is logged and returned unchanged.
+        if (fileNameAliases.TryGetValue(name, out string hebrew))
+            return hebrew;
+        if (altLabelTranslations.TryGetValue(
+            name,
+            out string translated
+        ))
+            return translated;
+        // The prefix match ignores case, and only the prefix is replaced; for example "zt-12"
+        // becomes "מק-12".
+        if (name.StartsWith("ZT-", StringComparison.OrdinalIgnoreCase))
+            return "מק-" + name.Substring("ZT-".Length);
+        Console.WriteLine("dje" + " DEBUG: Hebrew KEY DICT → " + name);
+        return name;
+    }
+
+    private static string TranslateDisplayName(string displayName)
+    {
+        // This checks the manager's language against "Hebrew" directly instead of calling
+        // IsTargetLanguage, and uses only altLabelTranslations, not fileNameAliases.
+        if (PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ScreenshotLanguage != "Hebrew")
+            return displayName;
+        if (
+            !altLabelTranslations.TryGetValue(
+                displayName,
+                out string hebrew
+            )
+        )
+            return displayName;
+        return hebrew;
+    }
+
+    /// <summary>
+    /// Registers the screenshot executor with ScreenshotManager so it can automatically
+    /// capture all form screenshots when screenshot mode is eventually activated.
+    /// </summary>
+    public static void RegisterScreenshotExecutor()
+    {
+        // Assigning replaces any executor registered earlier, so only the last registration is
+        // called when screenshot mode starts.
+        PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ScreenshotExecutor =
+            RunScreenshotTasks;
+    }
+
+    /// <summary>
+    /// Called by ScreenshotManager through the registered ScreenshotExecutor callback.
+    /// Captures all form screenshots that are needed but haven't been captured yet.
+    /// </summary>
+    private static void RunScreenshotTasks(System.Windows.Forms.Form form)
+    {
+        PDFShared.Classes._Screenshot.ScreenshotManager manager =
+            PDFShared.Classes._Screenshot.ScreenshotManager.Instance;
+        // mainForm is null when the passed form is not that type; CaptureFormScreenshot then
+        // receives null.
+        dje_zDAMDY9SP6PDB6ALPWXQSDN265MYQ_ejd? mainForm = form as dje_zDAMDY9SP6PDB6ALPWXQSDN265MYQ_ejd;
+
+        try
+        {
+            // Each group is opened only when the manager still reports a needed screenshot for it,
+            // so already captured windows are skipped; the order of these checks is the order
+            // captures are taken.
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345425)))
+                CaptureFormScreenshot(manager, mainForm);
+
+            if (manager.HasAnyScreenshotFor("TaskStep_List"))
+            {
+                ProcessTasks(manager);
+            }
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345514)))
+                CaptureDataScreenshots(manager);
+
+            if (manager.HasScreenshot("DatabaseManager_ProfileManager_DatabaseSelectionForm"))
+                CaptureExtractionRuleScreenshot(manager);
+
+            if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345332)))
+                CapturePageRangeScreenshot(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345306)))
+                dje_zBCLKP9W8JXA7SP8KUWHGVL9XG6VHP8HDCZ_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345289)))
+                dje_zJD2GFFDXLEGK9S8JLJU4THYQG88BDJKWDTTNY3MU_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345398)))
+                dje_z9RLJXGASPB8UWXMHUMM4AZNAKJDAJPF9S3MMMAB8_ejd(manager);
+
+            if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345373)))
+                dje_z2FBY9WDNQUX89HXNHYMPVTR6A9VQ3U8C2FGVN8RLPSTNDAZ_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345345)))
+                dje_zRDRG848TBPUNW6YJUSASH3N8MZZDQ2EYPYPCSVVSBV4ABB2CJRCQKZZYRE7A_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345694)))
+                dje_zTCSY2GR7L7UWRXE4D96NVB5U2QFBD3X2ZA_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor("TaskStep_Registry_Add"))
+                dje_zCWYR9SC772VUA8MBA8FNA9UXQWKSVDGRFA_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor("TaskStep_Registry_Settings"))
+                dje_z9Q7KND8ZCP83LVRCKLCSYRZBZ38PBYSS9FKZ58AE_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor("ProcessUpdateService"))
+                dje_zP3PAKUTDQJ2AGF3443J9PHVBWHZVA2DUR6P5TQZR_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345736)))
+                dje_zZSDCKRFPVFCE62AET5PWRXLKZWSKFNTEYUUCLYFX_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345580)))
+                dje_zLX2H8Z5WZDMF6NEH9QJ8DKFU23M2XXLGQPXZRFDW_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345545)))
+                dje_zN9BUK9VLM3WSLDALU5A2J7YU3TQCMF4QX854BK6AGTDVLLQ_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345635)))
+                dje_zG22EMPTX2E4DBULMX4EHKNVWDA8NAQ3W4HRJUJQR_ejd(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345620)))
+                CaptureAll(manager);
+
+            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345600)))
+                CaptureAllScreenshots(manager);
+        }
+        catch (System.Exception ex)
+        {
+            Console.WriteLine("dje" + " Error capturing screenshots: " + ex.Message);
+            PDFShared.ErrorLog.Instance.Add(new PDFShared.Classes.ErrorLogItem(ex, string.Empty));
+        }
+
+        // Finish runs whether or not a capture threw, because the catch above swallows the
+        // exception; a failure in one group stops the later groups but the manager is still closed
+        // out.
+        manager.Finish();
+    }
+
+    private static void CaptureFormScreenshot(
+        PDFShared.Classes._Screenshot.ScreenshotManager manager,
+        dje_zDAMDY9SP6PDB6ALPWXQSDN265MYQ_ejd mainForm
+    )
+    {
+        // The outer check only asks whether any screenshot in the group is needed; this checks the
+        // exact key before capturing.
+        if (manager.HasScreenshot("TaskStep_Registry_Add"))
+        {
+            manager.CaptureScreenshot(mainForm, TranslateName("TaskStep_Registry_Add"));
+        }
+    }
+
+    private static void ProcessTasks(
+        PDFShared.Classes._Screenshot.ScreenshotManager manager
+    )
+    {
+        // Task details are written to the console before the settings form opens; a null task list
+        // logs a count of 0 and skips the loop.
+        PDFShared.Classes.Profile profile = dje_z4PSRVEJ36AXX2AZ_ejd();
+        Console.WriteLine(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25346047) + (profile.Tasks?.List?.Count ?? 0) + dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25346017));
+        if (profile.Tasks?.List != null)
+        {
+            for (
+                int i = 0;
+                i < profile.Tasks.List.Count;
+                i++
+            )
+            {
+                PDFShared.Classes.TaskSettings task = profile.Tasks.List[
+                    i
+                ];
+                // A null entry in the task list is tolerated: its type name logs as "null" and its
+                // task type as empty.
+                PDFShared.Classes.TaskSettings.Types? taskType =
+                    task?.GetTaskType();
+                string typeName =
+                    task?.GetType().Name ?? "null";
+                Console.WriteLine(
+                    dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345992)
+                        + i
+                        + dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345854)
+                        + typeName
+                        + dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345845)
+                        + taskType
+                );
+            }
+        }
+        // The form is disposed by the using declaration when the try block ends, even when a
+        // capture throws; failures here are only written to the console and do not reach the
+        // caller's error log.
+        try
+        {
+            using ProfileSettingsForm settingsForm =
+                new ProfileSettingsForm(profile, false, false);
+            settingsForm.Show();
+            // DoEvents lets the newly shown form lay out and paint before its sections are
+            // captured.
+            System.Windows.Forms.Application.DoEvents();
+            CaptureAllSections(
+                manager,
+                settingsForm,
+                profile
+            );
+            // Task screenshots are taken after all sections, on the same open form.
+            CaptureAllTaskScreenshots(manager, settingsForm);
+        }
+        catch (System.Exception ex)
+        {
+            Console.WriteLine("dje" + " TaskStep_List FAILED: " + ex.Message);
+            Console.WriteLine("dje" + " TaskStep_List StackTrace: " + ex.StackTrace);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+using PDFShared.Classes;
+
+public sealed partial class LogRetentionPanel : UserControl, IOptionsCollection
+{
+    public LogRetentionPanel()
+    {
+        InitializeComponent();
+    }
+
+    public void SaveSettings(_Options.Options options)
+    {
+        options.Log.SafekeepingPeriod = (int)retentionDaysUpDown.Value;
+    }
+
+    public bool Validate()
+    {
+        return true;
+    }
+
+    public void Add(_Options.Options options)
+    {
+        // NumericUpDown throws if the stored period falls outside 30 to 1000.
+        retentionDaysUpDown.Value = options.Log.SafekeepingPeriod;
+    }
+}

@@ -1,0 +1,524 @@
+using PDFShared;
+using PDFShared.Classes;
+using PDFShared.Classes._Options;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+public sealed partial class MainForm : Form
+{
+    #region Profile handling
+    /// <summary>
+    /// Shows the catch-up settings for the selected or all profiles and runs the catch-up.
+    /// </summary>
+    /// <param name="settingsHost">Specifies, whether the selected profiles or all profiles are used.</param>
+    private void RunCatchUp(CatchUpSettingsForm.SettingsHost settingsHost)
+    {
+        // Each entry pairs a profile id with its hide-if-running flag, so the filtering below can
+        // work on the flag and only the ids go on to the settings form.
+        var selection = new
+        {
+            ProfilesToRun = new List<(int Id, bool HideIfRunning)>()  // Profile id, hide if running.
+        };
+        try
+        {
+            (settingsHost == CatchUpSettingsForm.SettingsHost.SelectedProfiles ? profileList.SelectedItems.Cast<ListViewItem>() : profileList.Items.Cast<ListViewItem>()).Select(item => (Profile)item.Tag).ToList().ForEach(profile =>
+            {
+                selection.ProfilesToRun.Add((profile.General.Id, profile.General.HideIfRunning));
+            });
+            // The question is asked only for a mixed selection: some profiles hide if running and
+            // some do not. If all or none of them hide, nothing is asked. The default button is
+            // No, so an accidental Enter keeps the narrower set.
+            if (selection.ProfilesToRun.Any(entry => entry.HideIfRunning) && !selection.ProfilesToRun.All(entry => entry.HideIfRunning) && MessageBox.Show(LocalizedStrings.CatchUpHiddenProfilesQuestion(), LocalizedStrings.MessageCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            {
+                // Any answer but Yes keeps only the hide-if-running profiles. For example, three
+                // profiles with one hiding leaves a single id.
+                selection.ProfilesToRun.RemoveAll(entry => !entry.HideIfRunning);
+            }
+        }
+        catch (Exception ex)
+        {
+            // On a failure while collecting the profiles, nothing is shown or run. The error is
+            // only logged.
+            ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+            return;
+        }
+        var settingsForm = new CatchUpSettingsForm();
+        settingsForm.SetSettingsHost(settingsHost);
+        // The form gets the ids as they are after the filtering, so it may get an empty list if no
+        // profiles were selected.
+        settingsForm.SetProfileIds(selection.ProfilesToRun.Select(entry => entry.Id).ToList());
+        using (CatchUpSettingsForm form = settingsForm)
+        {
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+                // The settings are saved before the progress form opens. The catch-up run is
+                // driven by that form while it is shown modally.
+                form.GetCatchUpSettings().Save();
+                using (var progressForm = new CatchUpProgressForm())
+                {
+                    progressForm.ShowDialog();
+                }
+                // Pending state may have changed during the run, so the buttons are refreshed only
+                // after the progress form closes. A cancelled settings dialog skips this.
+                UpdatePendingButtons();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Handles the Click event of the delete control. Deletes selected profiles.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+    private void OnDeleteClick(object sender, EventArgs e)
+    {
+        var profileNames = profileList.SelectedItems.Cast<ListViewItem>().Select(item => item.Text).ToList();
+        // The total passed to the summary falls back to the number of selected names when the
+        // profile list or its collection is null.
+        if (MessageBox.Show(TextListFormatter.FormatSummary(profileNames, ProfileManager.Instance.UserProfiles?.List?.Count ?? profileNames.Count), LocalizedStrings.MessageCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+        {
+            return;
+        }
+        DeleteSelectedProfiles();
+    }
+
+    /// <summary>
+    /// Deletes the selected profiles from the files and the selected list.
+    /// </summary>
+    private void DeleteSelectedProfiles()
+    {
+        // Nothing is deleted or saved while the profile set is not editable, for example a
+        // centrally managed file that may not be edited.
+        if (!ProfileManager.Instance.UserProfiles.GetIsEditable())
+        {
+            return;
+        }
+        try
+        {
+            profileList.BeginUpdate();
+            // The loop runs backwards because removing an item from Items also drops it from
+            // SelectedItems. Counting down keeps the remaining indexes valid.
+            for (int index = profileList.SelectedItems.Count - 1; index >= 0; index--)
+            {
+                ProfileManager.Instance.UserProfiles.Delete((Profile)profileList.SelectedItems[index].Tag);
+                profileList.Items.Remove(profileList.SelectedItems[index]);
+            }
+            // If a delete throws, this line is skipped and the list stays in update mode. The save
+            // and summary below still run.
+            profileList.EndUpdate();
+        }
+        catch (System.Exception ex)
+        {
+            ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+        }
+        ProfileManager.Instance.SaveProfiles(true);
+        RefreshSummary();
+    }
+
+    /// <summary>
+    /// Handles the Click event of the activate control. Activates selected profiles (checks the items).
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+    private void OnActivateClick(object sender, EventArgs e)
+    {
+        SetProfilesActive(profileList.SelectedItems.Cast<ListViewItem>(), true);
+    }
+
+    /// <summary>
+    /// Handles the Click event of the deactivate control. Deactivates selected profiles (unchecks the items).
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+    private void OnDeactivateClick(object sender, EventArgs e)
+    {
+        SetProfilesActive(profileList.SelectedItems.Cast<ListViewItem>(), false);
+    }
+
+    /// <summary>
+    /// Activates or deactivates all selected profiles by checking/unchecking the boxes. Deactivation is supressed, if the profile is part of an active shelled profile and forcing the user to (de)activate all parent profiles.
+    /// </summary>
+    /// <param name="items">The ListViewItems to change.</param>
+    /// <param name="active"><c>true</c> if (de)activating should be executed, otherwise <c>false</c> to reverse.</param>
+    private void SetProfilesActive(IEnumerable<ListViewItem> items, bool active)
+    {
+        var itemList = items.ToList();
+
+        // If deactivating:
+        if (!active)
+        {
+            // Only the profiles that are part of an active shelled profile need confirmation. If
+            // none are, deactivation goes ahead without asking.
+            var shelledProfileIds = itemList.Select(item => (Profile)item.Tag).Where(profile => profile.General.IsPartOfActiveShelledProfile).Select(profile => profile.General.Id).ToList();
+            if (shelledProfileIds.Count > 0 && !ProfileDeletionGuard.ConfirmDeletion(LocalizedStrings.LocalizedText70(), shelledProfileIds))
+            {
+                return;
+            }
+        }
+
+        // The flag and the detached handlers together stop the programmatic Checked changes below
+        // from re-entering the click logic. Otherwise that logic could prompt again, revert the
+        // change or save once per item.
+        autoSaveEnabled = true;
+        profileList.ItemCheck -= OnProfileListItemCheck;
+        profileList.ItemChecked -= OnProfileListItemChecked;
+        try
+        {
+            // One timestamp is taken for the whole batch, so all changed profiles get the same
+            // creation and modified times.
+            var now = DateTime.Now;
+            foreach (var item in itemList)
+            {
+                Profile profile = (Profile)item.Tag;
+                // Items already in the wanted state are left untouched, so their times are not
+                // updated.
+                if (profile != null && profile.General.Active != active)
+                {
+                    profile.General.Active = active;
+                    item.Checked = active;
+                    if (!active)
+                    {
+                        profile.General.DeactivatedSince = now;
+                    }
+                    profile.General.CreationTime = now;
+                    profile.General.ModifiedTime = now;
+                    // The date columns are written only when the item has the expected sub-items.
+                    // Index 2 holds the creation time and index 3 the modified time.
+                    if (item.SubItems.Count > 3)
+                    {
+                        item.SubItems[2].Text = profile.General.CreationTime.ToString(AppData.OriginalCulture);
+                        item.SubItems[3].Text = profile.General.ModifiedTime.ToString(AppData.OriginalCulture);
+                    }
+                }
+            }
+        }
+        finally
+        {
+            // The handlers are attached again in finally, so an exception in the loop cannot leave
+            // the list unresponsive to clicks.
+            profileList.ItemCheck += OnProfileListItemCheck;
+            profileList.ItemChecked += OnProfileListItemChecked;
+        }
+        // The flag is cleared only after saving. Any check event raised by the save is still
+        // treated as programmatic.
+        ProfileManager.Instance.SaveProfiles(true);
+        autoSaveEnabled = false;
+        RefreshSummary();
+    }
+
+    /// <summary>
+    /// Handles the KeyDown event. Opens the profile settings when pressing [Enter].
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="KeyEventArgs"/> instance containing the event data.</param>
+    private void OnOpenSettingsKeyDown(object sender, KeyEventArgs e)
+    {
+        if (e.KeyCode == Keys.Return && !enterKeyHandled)
+        {
+            OpenProfileSettings(MainForm.EditMode.Edit);
+            // The flag is cleared again by the list's KeyDown. That way one Enter opens the
+            // settings only once, even if the event reaches this handler twice.
+            enterKeyHandled = true;
+        }
+    }
+
+    /// <summary>
+    /// Handles the ItemChecked event of the profileList control.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="ItemCheckedEventArgs"/> instance containing the event data.</param>
+    private void OnProfileListItemChecked(object sender, ItemCheckedEventArgs e)
+    {
+        try
+        {
+            // User changes are handled only when a check was announced by a click on the checkbox
+            // or by Space. Changes made while autoSaveEnabled is set come from code and are
+            // ignored here.
+            if (!autoSaveEnabled && checkPending)
+            {
+                e.Item.Text = e.Item.Checked ? LocalizedStrings.ActiveText() : LocalizedStrings.GetResourceString25376720();
+                if (profileList.Items.Count > 0)
+                {
+                    UpdateToolbarState();
+                    var profile = (Profile)e.Item.Tag;
+                    // The profile is compared to the item, so an item whose state already matches
+                    // its profile is neither confirmed nor saved.
+                    if (profile != null && profile.General.Active != e.Item.Checked && e.Item.SubItems.Count > 3)
+                    {
+                        // Request confirmation from the user before the profile is deactivated.
+                        if (!e.Item.Checked && !ProfileDeletionGuard.ConfirmDeletion(LocalizedStrings.LocalizedText70(), new[] { profile.General.Id }))
+                        {
+                            // Restoring the checkbox raises ItemChecked again. The flag makes that
+                            // nested call skip the logic, and finally clears it even if the
+                            // restore throws.
+                            autoSaveEnabled = true;
+                            try
+                            {
+                                e.Item.Checked = true;
+                                e.Item.Text = LocalizedStrings.ActiveText();
+                            }
+                            finally
+                            {
+                                autoSaveEnabled = false;
+                            }
+                            UpdateToolbarState();
+                            // checkPending is cleared on the early return too, so a later
+                            // programmatic change is not taken for a user click.
+                            checkPending = false;
+                            return;
+                        }
+
+                        profile.General.Active = e.Item.Checked;
+                        if (!e.Item.Checked)
+                        {
+                            profile.General.DeactivatedSince = DateTime.Now;
+                        }
+                        profile.General.CreationTime = DateTime.Now;
+                        profile.General.ModifiedTime = DateTime.Now;
+                        e.Item.SubItems[2].Text = profile.General.CreationTime.ToString(AppData.OriginalCulture);
+                        e.Item.SubItems[3].Text = profile.General.ModifiedTime.ToString(AppData.OriginalCulture);
+                        ProfileManager.Instance.SaveProfiles(true);
+                    }
+                }
+            }
+        }
+        catch
+        {
+        }
+        // Any exception above is swallowed. The status refresh and the reset of checkPending still
+        // run.
+        RefreshStatus();
+        checkPending = false;
+    }
+
+    /// <summary>
+    /// Handles the MouseDown event of the profileList control.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="MouseEventArgs"/> instance containing the event data.</param>
+    private void OnProfileListMouseDown(object sender, MouseEventArgs e)
+    {
+        mouseDownOnList = true;
+        // The CheckChanged event will be fired by the next click, so set a flag to indicate the wanted state.
+        checkPending = profileList.HitTest(e.Location).Location.Equals(ListViewHitTestLocations.StateImage);
+    }
+
+    /// <summary>
+    /// Handles the MouseUp event of the profileList control.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="MouseEventArgs"/> instance containing the event data.</param>
+    private void OnProfileListMouseUp(object sender, MouseEventArgs e)
+    {
+        // The flag is cleared on MouseUp. ItemCheck events after the button is released are no
+        // longer suppressed.
+        mouseDownOnList = false;
+    }
+
+    /// <summary>
+    /// Handles the ItemCheck event of the profileList control.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="ItemCheckEventArgs"/> instance containing the event data.</param>
+    private void OnProfileListItemCheck(object sender, ItemCheckEventArgs e)
+    {
+        // Prohibit active profiles to be set inactive automatically.
+        if (mouseDownOnList)
+        {
+            // While the mouse button is down over the list, every requested change is cancelled by
+            // keeping the current value.
+            e.NewValue = e.CurrentValue;
+        }
+    }
+
+    /// <summary>
+    /// Handles the MouseDoubleClick event of the profileList control. Opens profile settings.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="MouseEventArgs"/> instance containing the event data.</param>
+    private void OnProfileListMouseDoubleClick(object sender, MouseEventArgs e)
+    {
+        // Cleared here too, in case a double click toggles a check before MouseUp arrives.
+        mouseDownOnList = false;
+        if (profileList.SelectedItems.Count > 0)
+        {
+            OpenProfileSettings(MainForm.EditMode.Edit);
+        }
+    }
+
+    /// <summary>
+    /// Handles the KeyDown event of the profileList control.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="KeyEventArgs"/> instance containing the event data.</param>
+    private void OnProfileListKeyDown(object sender, KeyEventArgs e)
+    {
+        // Every key press in the list re-arms the Enter handling that opens the profile settings.
+        enterKeyHandled = false; // Workaround for button event double firing.
+        if (e.KeyCode == Keys.Space)
+        {
+            // Toggle the profile's active flag only if a single item is selected.
+            if (profileList.SelectedItems.Count == 1)
+            {
+                // With exactly one item selected, Space may toggle its checkbox, and ItemChecked
+                // will treat it as a user change.
+                checkPending = true;
+                return;
+            }
+            // With none or several items selected, Space is swallowed so no checkboxes are
+            // toggled.
+            e.Handled = true;
+        }
+    }
+
+    /// <summary>
+    /// Handles the ItemSelectionChanged event of the profileList control.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="ListViewItemSelectionChangedEventArgs"/> instance containing the event data.</param>
+    private void OnProfileListItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+    {
+        UpdateToolbarState();
+    }
+
+    /// <summary>
+    /// Handles the ColumnWidthChanged event of the profileList control.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="ColumnWidthChangedEventArgs"/> instance containing the event data.</param>
+    private void OnProfileListColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e)
+    {
+        SaveLayout(true);
+    }
+    #endregion
+
+    #region Options
+    /// <summary>
+    /// Handles the Click event of the options control. Shows settings.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+    private void OnOptionsClick(object sender, EventArgs e)
+    {
+        // These values are read before the dialog opens. The changes that need a profile reload or
+        // a log reload can only be found by comparing with them afterwards.
+        bool usedCentralFile = Profiles.GetUsesCentrallyManagedProfileFile();
+        bool allowedCentralEditing = Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile;
+        string centralFile = Options.Instance.General.CentrallyManagedProfileFile;
+        bool externalProcessorMode = Options.Instance.Processing.ExternalProcessorMode;
+        bool showCurrentFileName = Options.Instance.Log.ShowCurrentFileName;
+        using (var settings = new OptionsForm())
+        {
+            settings.ShowDialog();
+            RefreshStatus();
+            if (showCurrentFileName != Options.Instance.Log.ShowCurrentFileName)
+            {
+                logViewer.ReloadAllGrids();
+            }
+            // The profiles are reloaded only if the central file setting changed, its editability
+            // changed, or its path changed. The path is compared without regard to case, so a
+            // change of letter case alone does not trigger a reload.
+            if (usedCentralFile != Profiles.GetUsesCentrallyManagedProfileFile() || allowedCentralEditing != Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile || !string.Equals(centralFile, Options.Instance.General.CentrallyManagedProfileFile, StringComparison.OrdinalIgnoreCase))
+            {
+                ProfileManager.Instance.ReloadProfiles();
+
+                // The user is offered to create the central file only when editing is allowed. A
+                // read-only central file cannot be created from here.
+                if (Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile && ProfileManager.Instance.UserProfiles.CentralFileUnavailable)
+                {
+                    PromptToCreateCentralFile();
+                }
+
+                // The flag is set while the list is rebuilt, so the checks set during loading are
+                // not handled as user clicks.
+                autoSaveEnabled = true;
+                LoadProfileList();
+                autoSaveEnabled = false;
+                UpdateToolbarState();
+
+                // This is checked again after the prompt, so the error appears only if the file is
+                // still unavailable.
+                if (ProfileManager.Instance.UserProfiles.CentralFileUnavailable)
+                {
+                    ShowCentralFileError();
+                }
+            }
+        }
+        UpdateCentralFileStatus();
+        saveButton.Visible = !Options.Instance.General.HideTutorialsButton;
+        // The mode from before the dialog is passed in, so the guard can react to a change.
+        ExternalProcessorGuard.CheckExternalProcessor(this, externalProcessorMode);
+        OutlookWarning.ShowOutlookWarning(this);
+    }
+    #endregion
+
+    #region Other user interaction
+    /// <summary>
+    /// Handles the Click event of the about control. Shows information about the program.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+    private void OnAboutClick(object sender, EventArgs e)
+    {
+        using (var aboutDialog = new LicenseDialog2())
+        {
+            aboutDialog.ShowDialog();
+        }
+    }
+
+    /// <summary>
+    /// Handles the Click event of the show menu item.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+    private void OnShowMenuItemClick(object sender, EventArgs e)
+    {
+        ShowMainWindow();
+    }
+
+    /// <summary>
+    /// Shows the GUI.
+    /// </summary>
+    private void ShowMainWindow()
+    {
+        Show();
+        WindowState = FormWindowState.Normal;
+        Activate();
+        ShowInTaskbar = true;
+        // A central file that may not be edited can change outside this program, so it is reloaded
+        // each time the window is shown.
+        if (Profiles.GetUsesCentrallyManagedProfileFile() && !Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile)
+        {
+            autoSaveEnabled = true;
+            LoadProfileList();
+            autoSaveEnabled = false;
+        }
+        UpdateToolbarState();
+    }
+
+    /// <summary>
+    /// Handles the Click event of the show window control. Shows the GUI.
+    /// </summary>
+    /// <param name="sender">The source of the event.</param>
+    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+    private void OnShowWindowClick(object sender, EventArgs e)
+    {
+        ShowMainWindow();
+    }
+    #endregion
+    #region Timer events
+    /// <summary>
+    /// Periodic refresh data.
+    /// </summary>
+    private void StartRefreshTimer()
+    {
+        // 4 * 3600 * 1000 = 14,400,000 ms. This fits in the int Interval, but a larger number of
+        // hours could overflow it.
+        refreshTimer2 = new Timer() { Interval = 4 * 3600 * 1000 }; // Every 4 hours.
+        refreshTimer2.Tick += OnTimerTick;
+        refreshTimer2.Start();
+    }
+    #endregion
+}

@@ -1,0 +1,363 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Decryption.Version4;
+using PDFShared;
+using PDFShared.Classes;
+using PDFShared.Classes._Options;
+using PDFShared.Classes._Service;
+
+public sealed partial class MainForm : Form
+	{
+		private void OnFormLoad(object sender, EventArgs e)
+		{
+			if (base.DesignMode)
+			{
+				return;
+			}
+			// This flag is on only between Load and Shown; OnFormShown turns it off again.
+			autoSaveEnabled = true;
+			manageDelayedButton.Text = (manageDelayedButton.ToolTipText = SharedGlobalStrings.VerzoegerteVerarbeitungenVerwalten);
+			catchUpMenuItem.Text = LocalizedStrings.GetResourceString25374151();
+			// The repair runs on a thread-pool thread so that form loading does not wait for it;
+			// the delegate is cached so the same instance is reused.
+			Task.Run(ActionCache.RepairOcrDataAction ?? (ActionCache.RepairOcrDataAction = ActionCache.Instance.RepairOcrData));
+			UpdateChecker updateChecker = new UpdateChecker(string.Empty);
+			updateChecker.SetUpdateHandler(ShowBackupButton);
+			UpdateTitle();
+			SetUpToolbar();
+			SetUpProfileList();
+			RefreshFoldersBanner();
+			LanguagePackInstallService.Instance.AddStatusChanged(ScheduleUiRefresh);
+			base.Disposed += SubscribeToUpdates;
+			RunUiRefresh();
+			BackupZipBuilder.ProfileOverviewProvider = BuildProfileSummary;
+			Profiles.ConflictResolver = AskConflictChoice;
+			Profiles.CentralFileSyncSink = UpdateCentralFileState;
+			base.Disposed += ActionCache.ClearSyncHandlersHandler ?? (ActionCache.ClearSyncHandlersHandler = ActionCache.Instance.ClearSyncHandlers);
+			// Column settings are loaded before the sort indicators and list contents, which
+			// depend on them.
+			LoadColumnSettings();
+			UpdateSortIndicators();
+			FillProfileList();
+			BackgroundMonitor.Instance.AddDataChanged(OnRefreshRequested);
+			BackgroundMonitor.Instance.AddFilterChanged(OnFilterChanged);
+			// One poll cycle runs right after both handlers are attached, so the first data change
+			// already reaches this form.
+			BackgroundMonitor.Instance.RunPollCycle();
+			if (AppState.Instance.GetSettings().SuccessfullyLoaded)
+			{
+				RestoreWindowLayout();
+			}
+			// When starting to the tray the form is hidden with a normal window state, so a later
+			// restore shows a normal window instead of a minimised one.
+			if (!AppState.Instance.GetIsReady() && Options.Instance.General.StartToTray)
+			{
+				Hide();
+				base.WindowState = FormWindowState.Normal;
+				base.ShowInTaskbar = false;
+			}
+		}
+
+		private void OnFormShown(object sender, EventArgs e)
+		{
+			// From here on, changes the user makes are no longer treated as part of loading.
+			autoSaveEnabled = false;
+			HangWatchdog.Attach(this);
+			RefreshSummary();
+			RefreshDraftsButton();
+			SetUpDraftsWatcher();
+			UpdatePendingButtons();
+			ExternalProcessorGuard.StartCheck(this);
+			if (AppState.Instance.UserProfiles.HasUnsyncedCentralChanges && AppState.Instance.UserProfiles.UnsyncedCentralChangesNeedDecision)
+			{
+				// This is posted with BeginInvoke so it runs after Shown has finished and the
+				// window is on screen.
+				BeginInvoke(new Action(RefreshBackupList));
+			}
+		}
+
+		private void UpdatePendingButtons()
+		{
+			try
+			{
+				// The base captions are captured once, on the first call, so the appended count
+				// never piles up when the captions are rewritten on later refreshes.
+				if (lastSearchText == null)
+				{
+					lastSearchText = nextButton.Text;
+					lastProfilePath = findMenuItem.Text;
+					lastLogPath = findNextMenuItem.Text;
+				}
+				// Unoffered files are discarded only while no operation is active and no
+				// processing is flagged, so a queue still being filled or drained is left alone.
+				if (!AppState.Instance.GetSettings().CatchUpOfferUnprocessedFiles && !ActiveOperationCounter.IsActive() && !IPCData.IsProcessing)
+				{
+					new CatchUpQueueManager().DiscardIfNotOffered(false);
+				}
+				int num = new CatchUpQueueManager().GetPendingFileCount();
+				hasPendingQueue = (num > 0);
+				nextButton.Visible = !hasPendingQueue;
+				findSplitButton.Visible = hasPendingQueue;
+				if (hasPendingQueue)
+				{
+					// Each caption is its stored base text followed by the pending count between
+					// two table strings, for example the base text plus 3 when three files wait.
+					findSplitButton.Text = $"{lastSearchText}" + StringTable.Get(25303781) + $"{num}" + StringTable.Get(25303772);
+					findMenuItem.Text = $"{lastProfilePath}" + StringTable.Get(25303781) + $"{num}" + StringTable.Get(25303772);
+					findNextMenuItem.Text = $"{lastLogPath}" + StringTable.Get(25303781) + $"{num}" + StringTable.Get(25303772);
+				}
+				bool enabled = profileList.SelectedItems.Count > 0;
+				nextButton.Enabled = enabled;
+				// The split button stays usable with no profile selected as long as files are
+				// pending, so the queue can still be processed or cleared.
+				findSplitButton.Enabled = enabled || hasPendingQueue;
+			}
+			catch (Exception ex)
+			{
+				ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+			}
+		}
+
+		private void OnProcessPendingClick(object sender, EventArgs e)
+		{
+			try
+			{
+				// The queue may have been emptied since the buttons were last drawn, so the
+				// buttons are only refreshed.
+				if (!new CatchUpQueueManager().HasPendingQueue())
+				{
+					UpdatePendingButtons();
+					return;
+				}
+				CatchUpSettings catchUpSettings = CatchUpSettings.Load();
+				// This flag is saved before the dialog opens so the catch-up run handles only the
+				// pending queue.
+				catchUpSettings.ProcessPendingQueueOnly = true;
+				catchUpSettings.Save();
+				using (CatchUpProgressForm catchUpProgressForm = new CatchUpProgressForm())
+				{
+					catchUpProgressForm.ShowDialog();
+				}
+				UpdatePendingButtons();
+			}
+			catch (Exception ex)
+			{
+				ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+			}
+		}
+
+		private void OnClearQueueClick(object sender, EventArgs e)
+		{
+			try
+			{
+				CatchUpQueueManager catchUpQueueManager = new CatchUpQueueManager();
+				int pendingFileCount = catchUpQueueManager.GetPendingFileCount();
+				// An empty queue needs no confirmation; the buttons are refreshed to hide the
+				// stale count.
+				if (pendingFileCount == 0)
+				{
+					UpdatePendingButtons();
+				}
+				else if (MessageBox.Show(string.Format(LocalizedStrings.GetClearQueuePrompt(), pendingFileCount), LocalizedStrings.GetClearQueueCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+				{
+					catchUpQueueManager.ClearQueue();
+					UpdatePendingButtons();
+				}
+			}
+			catch (Exception ex)
+			{
+				ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+			}
+		}
+
+		private void UpdateTitle()
+		{
+			Text = AppData.AppNamePlusVersion;
+			UpdateLicenseBanner();
+			// The title always starts from the name and version, and licence details are appended
+			// after it.
+			if (((LManager4)AppState.Instance.GetPdfManager()).Valid)
+			{
+				if (((LManager4)AppState.Instance.GetPdfManager()).FullLInfo.LType.ToString().EndsWith(StringTable.Get(25190033)))
+				{
+					Text = Text + StringTable.Get(25303799) + LocalizedStrings.GetResourceString25373923();
+				}
+				else if (((LManager4)AppState.Instance.GetPdfManager()).FullLInfo.LType == PIDType.FullValid)
+				{
+					try
+					{
+						MainForm form = this;
+						form.Text = form.Text + StringTable.Get(25303799) + LocalizedStrings.GetResourceString25373813() + StringTable.Get(25303789) + ((LManager4)AppState.Instance.GetPdfManager()).MaxDate.ToString(StringTable.Get(25301464), AppData.OriginalCulture);
+					}
+					catch
+					{
+					}
+				}
+				else
+				{
+					try
+					{
+						MainForm form = this;
+						// For licence types other than the two above, the date shown is MaxDate
+						// moved back 21 days, so a MaxDate of 31 March appears as 10 March.
+						form.Text = form.Text + StringTable.Get(25303799) + LocalizedStrings.GetResourceString25373813() + StringTable.Get(25303789) + ((LManager4)AppState.Instance.GetPdfManager()).MaxDate.AddDays(-21.0).ToString(StringTable.Get(25301464), AppData.OriginalCulture);
+					}
+					catch
+					{
+					}
+				}
+			}
+			else
+			{
+				string text = LicenseMessages.GetRejectMessageInOriginalCulture(((LManager4)AppState.Instance.GetPdfManager()).LastRejectReason, ((LManager4)AppState.Instance.GetPdfManager()).LastRejectDate);
+				if (!string.IsNullOrEmpty(text))
+				{
+					Text = Text + StringTable.Get(25303799) + text;
+				}
+			}
+			// The buy button is shown for every licence that is not purchased, including valid
+			// trial states.
+			buyButton.Visible = !AppState.Instance.GetPdfManager().IsPurchased;
+		}
+
+		private void OnRefreshRequested(object sender, EventArgs e)
+		{
+			RefreshSummary();
+			RefreshSearchStatus();
+			RefreshProfileList();
+			UpdatePendingButtons();
+		}
+
+		private void OnFilterChanged(object sender, EventArgs e)
+		{
+			RefreshSearchStatus();
+		}
+
+		private void OnSearchApplied(object sender, EventArgs e)
+		{
+			try
+			{
+				AppState.Instance.GetSettings().LogSearchRespectFilter = fileWatcher.IsCaseSensitiveChecked();
+				LogSearchQuery logSearchQuery = BackgroundMonitor.Instance.GetChangeNotifier().ApplySearch(fileWatcher.GetSearchText(), fileWatcher.IsWholeWordChecked(), fileWatcher.IsCaseSensitiveChecked());
+				if (logSearchQuery.RegexError != null)
+				{
+					fileWatcher.ShowStatus(inError: true, 0, logSearchQuery.RegexError);
+				}
+				// A zero delay asks for the refresh to happen as soon as possible.
+				BackgroundMonitor.Instance.DeferRefresh(default(TimeSpan));
+			}
+			catch (Exception ex)
+			{
+				ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+			}
+		}
+
+		private void RefreshSearchStatus()
+		{
+			try
+			{
+				ProcessedLogCache processedLogCache = BackgroundMonitor.Instance.GetChangeNotifier();
+				fileWatcher?.ShowStatus(processedLogCache.HasQuery(), processedLogCache.GetCombinedCount(), processedLogCache.GetQueryError());
+			}
+			catch
+			{
+			}
+		}
+
+		private void RefreshProfileList()
+		{
+			try
+			{
+				AppState.Instance.UserProfiles.ImportLastApplicationTime();
+				foreach (ListViewItem item in profileList.Items)
+				{
+					// Rows without a profile, without a status, or with no sixth column are
+					// skipped so that SubItems[5] is always present.
+					if (!(item.Tag is Profile profile) || profile.Status == null || item.SubItems.Count <= 5)
+					{
+						continue;
+					}
+					string lastCaughtUpTime = profile.Status.GetLastCaughtUpTime(AppData.OriginalCulture);
+					UpdateItemStatus(item, profile);
+					// The text is written only when it has changed, which avoids needless redraws
+					// of the row.
+					if (item.SubItems[5].Text != lastCaughtUpTime)
+					{
+						item.SubItems[5].Text = lastCaughtUpTime;
+					}
+				}
+				UpdateListColors();
+			}
+			catch
+			{
+			}
+		}
+
+		private void RefreshSummary()
+		{
+			try
+			{
+				ProcessedLogCache processedLogCache = BackgroundMonitor.Instance.GetChangeNotifier();
+				// The counts are active profiles and all profiles, using the cached
+				// IsProfileActive filter.
+				dje_z88V495GRAXFL95Q_ejd.Text = string.Format(StringTable.Get(25190018), LocalizedStrings.GetProfilesLabel(), Enumerable.Count(AppState.Instance.UserProfiles.List, ActionCache.ActiveFilter ?? (ActionCache.ActiveFilter = ActionCache.Instance.IsProfileActive)), AppState.Instance.UserProfiles.List.Count, LocalizedStrings.GetActiveLabel());
+				mainStatusLabel.Text = string.Format(StringTable.Get(25190123), LocalizedStrings.GetResourceString25374105(), processedLogCache.GetTotalCount());
+				progressLabel.Text = string.Format(StringTable.Get(25190123), LocalizedStrings.GetResourceString25374087(), processedLogCache.GetUnmatchedCount());
+			}
+			catch
+			{
+			}
+		}
+
+		private void RefreshDraftsButton()
+		{
+			try
+			{
+				int draftCount = EmailDraftManager.Instance.GetDraftCount();
+				draftsButton.Visible = draftCount > 0;
+				if (draftCount > 0)
+				{
+					draftsButton.Text = string.Format(LocalizedStrings.GetDraftsButtonFormat(), draftCount);
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void SetUpDraftsWatcher()
+		{
+			try
+			{
+				string draftsDirectory = AppData.GetDraftsDirectory();
+				// The folder is created first because FileSystemWatcher throws if its path does
+				// not exist.
+				Directory.CreateDirectory(draftsDirectory);
+				configWatcher = new FileSystemWatcher(draftsDirectory);
+				configWatcher.Filter = StringTable.Get(25354661);
+				// Only file names are watched, so drafts being added or deleted are noticed but
+				// edits to their content are not.
+				configWatcher.NotifyFilter = NotifyFilters.FileName;
+				configWatcher.Created += OnDraftFileAdded;
+				configWatcher.Deleted += OnWatchedFileCreated;
+				configWatcher.EnableRaisingEvents = true;
+			}
+			catch
+			{
+			}
+		}
+
+		private void OnDraftsClick(object sender, EventArgs e)
+		{
+			using (DraftsForm draftsForm = new DraftsForm())
+			{
+				draftsForm.ShowDialog(this);
+			}
+			// The draft count is read again after the dialog closes because drafts may have been
+			// sent or deleted there.
+			RefreshDraftsButton();
+		}
+	}

@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using PDFShared.Classes;
+using PDFShared.Classes._Data;
+
+public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSource
+{
+    private bool loading;
+
+    public SplittingSettingsControl()
+    {
+        InitializeComponent();
+        // Handlers that check this flag return early while it is set, so filling the lists does
+        // not fire UpdateState before any settings are loaded.
+        loading = true;
+        InitializeUI();
+        loading = false;
+    }
+
+    /// <summary>
+    /// The designer neither shows nor serializes this delegate property.
+    /// </summary>
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public EventHandler SectionsChanged { get; set; }
+
+    private void SplitSettingsControl_Load(object sender, EventArgs e)
+    {
+        // The image detection panel has no child controls, so it is collapsed to take no space.
+        panelImageDetection.Height = 0;
+        AutoSize = true;
+
+        // Marking the wheel event handled stops scrolling over a closed drop-down from silently
+        // changing its selection while the user scrolls the panel.
+        cmboSplittingTypes.MouseWheel += (s, args) => ((HandledMouseEventArgs)args).Handled = true;
+        cmboFormats.MouseWheel += (s, args) => ((HandledMouseEventArgs)args).Handled = true;
+        cmboPreprocessing.MouseWheel += (s, args) => ((HandledMouseEventArgs)args).Handled = true;
+        cmboBarcodeDocumentCreation.MouseWheel += (s, args) => ((HandledMouseEventArgs)args).Handled = true;
+        cmboTrigger.MouseWheel += (s, args) => ((HandledMouseEventArgs)args).Handled = true;
+        cmboRules.MouseWheel += (s, args) => ((HandledMouseEventArgs)args).Handled = true;
+    }
+
+    private void InitializeUI()
+    {
+        // The items are IdLabelPair, not KeyValuePair, so binding works only while IdLabelPair
+        // exposes properties named Key and Value; nameof just supplies those strings.
+        cmboSplittingTypes.DisplayMember = nameof(KeyValuePair<SplittingSettings.SplittingTypes, string>.Value);
+        cmboSplittingTypes.ValueMember = nameof(KeyValuePair<SplittingSettings.SplittingTypes, string>.Key);
+        cmboSplittingTypes.DataSource = Enum.GetValues(typeof(SplittingSettings.SplittingTypes))
+            .Cast<SplittingSettings.SplittingTypes>()
+            .Select(x => new IdLabelPair<SplittingSettings.SplittingTypes, string>(x, SplittingSettings.GetDescription(x)))
+            .ToList();
+
+        cmboFormats.DisplayMember = nameof(KeyValuePair<Barcode.Formats, string>.Value);
+        cmboFormats.ValueMember = nameof(KeyValuePair<Barcode.Formats, string>.Key);
+        cmboFormats.DataSource = Enum.GetValues(typeof(Barcode.Formats))
+            .Cast<Barcode.Formats>()
+            .Select(x => new IdLabelPair<Barcode.Formats, string>(x, Barcode.GetFormatDescription(x)))
+            .ToList();
+
+        cmboPreprocessing.DisplayMember = nameof(KeyValuePair<Barcode.Preprocessings, string>.Value);
+        cmboPreprocessing.ValueMember = nameof(KeyValuePair<Barcode.Preprocessings, string>.Key);
+        cmboPreprocessing.DataSource = Enum.GetValues(typeof(Barcode.Preprocessings))
+            .Cast<Barcode.Preprocessings>()
+            .Select(x => new IdLabelPair<Barcode.Preprocessings, string>(x, Barcode.GetPreprocessingDescription(x)))
+            .ToList();
+
+        // This list is reversed compared with the others: Key holds the display text and Value
+        // holds the enum, which is why the display and value members below are swapped.
+        cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.New_document_starting_from_this_barcode(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentFromThisBarcode));
+        cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.LocalizedText38(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentWithNNumberOfThisBarcode));
+        cmboBarcodeDocumentCreation.DisplayMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Key);
+        cmboBarcodeDocumentCreation.ValueMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Value);
+        // Binding the Items collection as the data source keeps the two fixed entries while still
+        // giving SelectedValue support.
+        cmboBarcodeDocumentCreation.DataSource = cmboBarcodeDocumentCreation.Items;
+
+        cmboTrigger.DisplayMember = nameof(KeyValuePair<SplittingSettings.BarcodeSettings.Triggers, string>.Value);
+        cmboTrigger.ValueMember = nameof(KeyValuePair<SplittingSettings.BarcodeSettings.Triggers, string>.Key);
+        cmboTrigger.DataSource = Enum.GetValues(typeof(SplittingSettings.BarcodeSettings.Triggers))
+            .Cast<SplittingSettings.BarcodeSettings.Triggers>()
+            .Select(x => new IdLabelPair<SplittingSettings.BarcodeSettings.Triggers, string>(x, SplittingSettings.BarcodeSettings.GetTriggerDescription(x)))
+            .ToList();
+
+        cmboRules.DisplayMember = nameof(KeyValuePair<RuleInfo, string>.Value);
+        cmboRules.ValueMember = nameof(KeyValuePair<RuleInfo, string>.Key);
+        // The rule list is only known in LoadFromSettings, so the combo starts unbound.
+        cmboRules.DataSource = null;
+    }
+
+    private void cmboSplittingTypes_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        if (loading)
+        {
+            return;
+        }
+
+        UpdateState((SplittingSettings.SplittingTypes)cmboSplittingTypes.SelectedValue);
+    }
+
+    private void UpdateState(SplittingSettings.SplittingTypes splittingType)
+    {
+        panelBarcodeOptions.Visible = splittingType == SplittingSettings.SplittingTypes.CreateNewDocumentsIfThereIsABarcode;
+        panelByText.Visible = splittingType == SplittingSettings.SplittingTypes.ByText;
+        panelPerXPages.Visible = splittingType == SplittingSettings.SplittingTypes.EveryXNumberOfPages;
+        panelPlaceholderOptions.Visible = splittingType == SplittingSettings.SplittingTypes.OnePdfPerPlaceholder;
+        panelByFilesize.Visible = splittingType == SplittingSettings.SplittingTypes.OnePdfPerXMB;
+        panelSeparatorSettings.Visible = splittingType == SplittingSettings.SplittingTypes.UseSeparatorPages;
+        panelImageDetection.Visible = splittingType == SplittingSettings.SplittingTypes.ImageDetection;
+        // Showing a different panel changes the height of this auto-sized control, so the host is
+        // told to lay out its sections again.
+        SectionsChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public void SaveToSettings(SplittingSettings _splittingSettings)
+    {
+        // With no selection, the mode falls back to EveryXNumberOfPages; the nullable cast maps a
+        // null SelectedValue to the default instead of throwing.
+        _splittingSettings.SplittingType = (SplittingSettings.SplittingTypes?)cmboSplittingTypes.SelectedValue ?? SplittingSettings.SplittingTypes.EveryXNumberOfPages;
+
+        // With no rule chosen, an empty RuleInfo is stored instead of null.
+        _splittingSettings.PlaceholderSettings.RuleInfo = cmboRules.SelectedValue as RuleInfo ?? new RuleInfo();
+        _splittingSettings.PlaceholderSettings.SkipPagesUntilFirstValidDataExtraction = chkSkipPlaceholderPagesUntilFirstValidData.Checked;
+        _splittingSettings.PlaceholderSettings.ThrowExceptionIfPageCountIsUnchanged = chkThrowExceptionPlaceholderPageCounts.Checked;
+
+        _splittingSettings.NumberOfPages = (int)NumPages.Value;
+        // The control allows two decimals; a value such as 1.25 MB is converted to float as 1.25.
+        _splittingSettings.FileSizeInMB = (float)NumFileSize.Value;
+
+        _splittingSettings.FromPagesContaining = expFromPagesContaining.SearchPhraseC;
+        _splittingSettings.FromPagesNotContaining = expFromPagesContaining.SearchPhraseDNC;
+        _splittingSettings.ToPagesContaining = expToPagesContaining.SearchPhraseC;
+        _splittingSettings.ToPagesNotContaining = expToPagesContaining.SearchPhraseDNC;
+
+        _splittingSettings.ThrowExceptionIfDocumentDoesNotContainKeyword = chkTextFromDocumentDoesNotContainKeywords.Checked;
+        _splittingSettings.ThrowExceptionIfKeywordPageCountIsUnchanged = chkPageCountUnchangedKeyWord.Checked;
+
+        _splittingSettings.BarcodeSplittingSettings.Format = (Barcode.Formats?)cmboFormats.SelectedValue ?? Barcode.Formats.All;
+        _splittingSettings.BarcodeSplittingSettings.Preprocessings = (Barcode.Preprocessings?)cmboPreprocessing.SelectedValue ?? Barcode.Preprocessings.SpecificForPdfFiles;
+        _splittingSettings.BarcodeSplittingSettings.DocumentCreationType = (SplittingSettings.BarcodeSettings.DocumentCreationTypes?)cmboBarcodeDocumentCreation.SelectedValue ?? SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentFromThisBarcode;
+        _splittingSettings.BarcodeSplittingSettings.Trigger = (SplittingSettings.BarcodeSettings.Triggers?)cmboTrigger.SelectedValue ?? SplittingSettings.BarcodeSettings.Triggers.PageCount;
+        _splittingSettings.BarcodeSplittingSettings.SearchPhraseC = expTriggerText.SearchPhraseC;
+        _splittingSettings.BarcodeSplittingSettings.SearchPhraseDNC = expTriggerText.SearchPhraseDNC;
+        _splittingSettings.BarcodeSplittingSettings.SkipPagesUntilFirstValidBarcode = chkSkipPagesUntilFirstValidBarcode.Checked;
+        _splittingSettings.BarcodeSplittingSettings.SkipPagesAfterLastValidBarcode = chkSkipPagesAfterLastValidBarcode.Checked;
+        _splittingSettings.BarcodeSplittingSettings.ExcludeSeparationPages = chkExcludeSeparationPages.Checked;
+        _splittingSettings.SeparatorPageWithTextSettings.PageContains = expSeparationsPages.SearchPhraseC;
+        _splittingSettings.SeparatorPageWithTextSettings.PageDoesNotContain = expSeparationsPages.SearchPhraseDNC;
+
+        _splittingSettings.Exclusions.ExcludePagesWithLessThanXCharacters = chkExcludePagesWithLessThanXCharacters.Checked;
+        _splittingSettings.Exclusions.MinNumberOfCharacters = (int)NumMinCharacters.Value;
+        _splittingSettings.Exclusions.ExcludePagesContaining = expExcludedPages.SearchPhraseC;
+        _splittingSettings.Exclusions.ExcludePagesNotContaining = expExcludedPages.SearchPhraseDNC;
+        // The Tag is only set by SetExclusionSettingTime, so LoadFromSettings must run before
+        // saving; a null Tag makes this cast throw.
+        _splittingSettings.Exclusions.ExclusionTime = (SplittingSettings.ExclusionSettings.ExclusionTimes)chkBeforeAfterConversion.Tag;
+
+        // The same rule applies here: the Tag is only set by SetSourceSetting, and a null Tag
+        // makes this cast throw.
+        _splittingSettings.SourceForNewDocuments = (SplittingSettings.SourcesForNewDocuments)cmboSelectSource.Tag;
+    }
+
+    public void LoadFromSettings(SplittingSettings _splittingSettings, DataExtractionRules _dataExtractionRules)
+    {
+        // Every assignment below fires the SelectedIndexChanged and CheckedChanged handlers; the
+        // flag keeps the guarded ones from acting on a half-loaded state.
+        loading = true;
+
+        cmboSplittingTypes.SelectedValue = _splittingSettings.SplittingType;
+
+        // The stored rule is passed to UpdateRuleInfos before the distinct list is read, so the
+        // list is built after that update.
+        _dataExtractionRules.UpdateRuleInfos(new List<RuleInfo> { _splittingSettings.PlaceholderSettings.RuleInfo});
+        var rules = _dataExtractionRules.GetDistinctRuleInfos();
+        cmboRules.DataSource = rules.Select(x => new IdLabelPair<RuleInfo, string>(x, x.Name)).ToList();
+        // The match is by ID, and the instance taken from the list is the one selected, so
+        // SelectedValue compares against an object that is actually bound.
+        var selectedRule = rules.FirstOrDefault(x => x.ID == _splittingSettings.PlaceholderSettings.RuleInfo.ID);
+        if (selectedRule != null)
+        {
+            cmboRules.SelectedValue = selectedRule;
+        }
+        chkSkipPlaceholderPagesUntilFirstValidData.Checked = _splittingSettings.PlaceholderSettings.SkipPagesUntilFirstValidDataExtraction;
+        chkThrowExceptionPlaceholderPageCounts.Checked = _splittingSettings.PlaceholderSettings.ThrowExceptionIfPageCountIsUnchanged;
+
+        // NumericUpDown throws if a value is outside its range. The ranges are 0 to 100000 for
+        // pages, 0 to 2000 with 2 decimals for the file size, and 1 to 100000 for characters.
+        NumPages.Value = _splittingSettings.NumberOfPages;
+        NumFileSize.Value = (decimal)_splittingSettings.FileSizeInMB;
+
+        expFromPagesContaining.SearchPhraseC = _splittingSettings.FromPagesContaining;
+        expFromPagesContaining.SearchPhraseDNC = _splittingSettings.FromPagesNotContaining;
+        expToPagesContaining.SearchPhraseC = _splittingSettings.ToPagesContaining;
+        expToPagesContaining.SearchPhraseDNC = _splittingSettings.ToPagesNotContaining;
+
+        chkTextFromDocumentDoesNotContainKeywords.Checked = _splittingSettings.ThrowExceptionIfDocumentDoesNotContainKeyword;
+        chkPageCountUnchangedKeyWord.Checked = _splittingSettings.ThrowExceptionIfKeywordPageCountIsUnchanged;
+
+        cmboFormats.SelectedValue = _splittingSettings.BarcodeSplittingSettings.Format;
+        cmboPreprocessing.SelectedValue = _splittingSettings.BarcodeSplittingSettings.Preprocessings;
+        cmboBarcodeDocumentCreation.SelectedValue = _splittingSettings.BarcodeSplittingSettings.DocumentCreationType;
+        // This handler has no loading check, so it is called directly to apply the loaded creation
+        // type.
+        cmboBarcodeDocumentCreation_SelectedIndexChanged(null, null);
+
+        cmboTrigger.SelectedValue = _splittingSettings.BarcodeSplittingSettings.Trigger;
+        expTriggerText.SearchPhraseC = _splittingSettings.BarcodeSplittingSettings.SearchPhraseC;
+        expTriggerText.SearchPhraseDNC = _splittingSettings.BarcodeSplittingSettings.SearchPhraseDNC;
+        chkSkipPagesUntilFirstValidBarcode.Checked = _splittingSettings.BarcodeSplittingSettings.SkipPagesUntilFirstValidBarcode;
+        chkSkipPagesAfterLastValidBarcode.Checked = _splittingSettings.BarcodeSplittingSettings.SkipPagesAfterLastValidBarcode;
+        chkExcludeSeparationPages.Checked = _splittingSettings.BarcodeSplittingSettings.ExcludeSeparationPages;
+        expSeparationsPages.SearchPhraseC = _splittingSettings.SeparatorPageWithTextSettings.PageContains;
+        expSeparationsPages.SearchPhraseDNC = _splittingSettings.SeparatorPageWithTextSettings.PageDoesNotContain;
+
+        chkExcludePagesWithLessThanXCharacters.Checked = _splittingSettings.Exclusions.ExcludePagesWithLessThanXCharacters;
+        NumMinCharacters.Value = _splittingSettings.Exclusions.MinNumberOfCharacters;
+        expExcludedPages.SearchPhraseC = _splittingSettings.Exclusions.ExcludePagesContaining;
+        expExcludedPages.SearchPhraseDNC = _splittingSettings.Exclusions.ExcludePagesNotContaining;
+        SetExclusionSettingTime(_splittingSettings.Exclusions.ExclusionTime);
+        SetSourceSetting(_splittingSettings.SourceForNewDocuments);
+
+        loading = false;
+        // These handlers were suppressed or ran mid-load, so they are run again once loading is
+        // cleared to bring visibility and enabled state in line with the loaded values.
+        chkExcludePagesWithLessThanXCharacters_CheckedChanged(null, null);
+        cmboTrigger_SelectedIndexChanged(null, null);
+        // This throws if no splitting type is selected, because the cast unboxes a null
+        // SelectedValue.
+        UpdateState((SplittingSettings.SplittingTypes)cmboSplittingTypes.SelectedValue);
+    }
+
+    public SplittingSettings.SplittingTypes? GetSplittingType()
+    {
+        if (cmboSplittingTypes.SelectedValue is SplittingSettings.SplittingTypes t)
+        {
+            return t;
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Only barcode splitting with a text trigger needs a check. It shows a message and returns
+    /// false when the trigger text is empty.
+    /// </summary>
+    public bool ValidateSettings()
+    {
+        if (cmboSplittingTypes.SelectedValue is SplittingSettings.SplittingTypes sp && sp == SplittingSettings.SplittingTypes.CreateNewDocumentsIfThereIsABarcode &&
+            cmboTrigger.SelectedValue is SplittingSettings.BarcodeSettings.Triggers trigger)
+        {
+            // A temporary BarcodeSettings is built so the existing IsTextTriggerWithoutText rule
+            // decides, instead of repeating the check here.
+            var settings = new SplittingSettings.BarcodeSettings
+            {
+                Trigger = trigger,
+                SearchPhraseC = expTriggerText.SearchPhraseC,
+                SearchPhraseDNC = expTriggerText.SearchPhraseDNC
+            };
+            if (settings.IsTextTriggerWithoutText)
+            {
+                MessageBox.Show(LocalizedStrings.A_text_trigger_has_to_have_a_text(), LocalizedStrings.LocalizedText67(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
+        }
+
+        return true;
+    }
+
+    private void cmboTrigger_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        if (loading)
+        {
+            return;
+        }
+
+        // This cast assumes a trigger is selected; it only runs outside loading, after the list
+        // has been bound.
+        var value = (SplittingSettings.BarcodeSettings.Triggers)cmboTrigger.SelectedValue;
+        expTriggerText.Visible = value == SplittingSettings.BarcodeSettings.Triggers.Text;
+    }
+
+    private void cmboBarcodeDocumentCreation_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        // The pattern match skips the update while SelectedValue is still null or not yet an enum
+        // during binding.
+        if (cmboBarcodeDocumentCreation.SelectedValue is SplittingSettings.BarcodeSettings.DocumentCreationTypes value)
+        {
+            // Skipping pages after the last barcode applies only to the NNumberOfThisBarcode
+            // creation type.
+            chkSkipPagesAfterLastValidBarcode.Visible = value == SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentWithNNumberOfThisBarcode;
+        }
+    }
+
+    private void chkExcludePagesWithLessThanXCharacters_CheckedChanged(object sender, EventArgs e)
+    {
+        NumMinCharacters.Enabled = chkExcludePagesWithLessThanXCharacters.Checked;
+    }
+
+    private void chkBeforeAfterConversion_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    {
+        // The menu opens one pixel below the link, aligned to its left edge.
+        contextMenuStripConditions.Show(chkBeforeAfterConversion, 0, chkBeforeAfterConversion.Height + 1);
+    }
+
+    private void ExcludeToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        SetExclusionSettingTime(SplittingSettings.ExclusionSettings.ExclusionTimes.Exclude);
+    }
+
+    private void ExcludeAndProtectToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        SetExclusionSettingTime(SplittingSettings.ExclusionSettings.ExclusionTimes.ExcludeAndProtect);
+    }
+
+    private void SetExclusionSettingTime(SplittingSettings.ExclusionSettings.ExclusionTimes exclusionTime)
+    {
+        // The Tag holds the chosen value that SaveToSettings reads back; the link text is only for
+        // display.
+        chkBeforeAfterConversion.Tag = exclusionTime;
+        switch (exclusionTime)
+        {
+            case SplittingSettings.ExclusionSettings.ExclusionTimes.Exclude:
+                chkBeforeAfterConversion.Text = LocalizedStrings.Before_x_into_PDF_file() + Environment.NewLine + LocalizedStrings.Exclude_pages_that_match_the_conditions();
+                break;
+            case SplittingSettings.ExclusionSettings.ExclusionTimes.ExcludeAndProtect:
+                chkBeforeAfterConversion.Text = LocalizedStrings.Before_x_into_PDF_file() + Environment.NewLine + LocalizedStrings.Exclude_and_protect_pages_that_match_the_conditions();
+                break;
+        }
+    }
+
+    private void CmboSelectSource_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    {
+        contextMenuStripsSource.Show(cmboSelectSource, 0, cmboSelectSource.Height + 1);
+    }
+
+    private void NewFilesToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        SetSourceSetting(SplittingSettings.SourcesForNewDocuments.FilesAfterConversion);
+    }
+
+    private void PlaceholderAndTextToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+        SetSourceSetting(SplittingSettings.SourcesForNewDocuments.PlaceholderAndText);
+    }
+
+    private void SetSourceSetting(SplittingSettings.SourcesForNewDocuments sourceSetting)
+    {
+        // As with the exclusion link, the Tag holds the value and the Text holds its description.
+        cmboSelectSource.Tag = sourceSetting;
+        cmboSelectSource.Text = SplittingSettings.GetDescription(sourceSetting);
+    }
+
+    /// <summary>
+    /// This returns the outer group box for IGroupBoxSource.
+    /// </summary>
+    public GroupBox GetGroupBox()
+    {
+        return groupBoxSplittingSource;
+    }
+}

@@ -1,0 +1,17 @@
+using PDFShared.Classes;
+using PDFShared.Classes._Options;
+using System.Text;
+using Encoding = PDFShared.Classes.Encoding;
+
+namespace ZalvoNix.Interfaces
+{
+    /// <summary>
+    /// Contract for a program options page; GetIsValid decides whether the options may be accepted.
+    /// </summary>
+    public interface IProgramOptionsView
+    {
+        void SetControlValues(Options options);
+        void GetControlValues(Options options);
+        bool GetIsValid();
+    }
+}

@@ -1,0 +1,275 @@
+using ZalvoNix.Classes;
+using Microsoft.Data.Sqlite;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data.Odbc;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+public sealed partial class frmZalvoNix : Form
+{
+    private bool autoSaveEnabled = true;
+    private static readonly Color defaultColor = Color.FromArgb(0x54, 0x60, 0x70);
+    private static readonly Color warningColor = Color.FromArgb(0x8A, 0x44, 0x44);
+    private static readonly Color highlightColor = Color.FromArgb(230, 126, 34);
+    private IContainer components = null;
+
+    public frmZalvoNix()
+    {
+        this.InitializeComponent();
+        // The designer constructs the form to draw it, so everything below (settings, watchers,
+        // shutdown hook) is set up only when the form runs for real. InitializeComponent still
+        // runs first, so the designer sees the controls.
+        if (base.DesignMode)
+        {
+            return;
+        }
+        // Set after InitializeComponent so the system message-box font replaces the designer font
+        // for the form and every child that inherits its font.
+        this.Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
+        this.backupButton.Visible = false;
+        ToolStripDropDownHelper.Apply(this.optionsDropDownButton.DropDown);
+        ToolStripDropDownHelper.Apply(this.logDropDownButton.DropDown);
+        ToolStripDropDownHelper.Apply(this.listContextMenu);
+        ToolStripDropDownHelper.Apply(this.trayMenu);
+        // Rows are coloured by GetProfileColor. The name column's index is looked up, not fixed,
+        // so it follows the designer's column order.
+        ListViewColorizer.Apply(this.profileList, this.profileList.Columns.IndexOf(this.nameColumn), GetProfileColor);
+        (int width, int height) = Settings.GetFormDimension(ProfileStore.Instance.GetSettings().MainFormWidth, ProfileStore.Instance.GetSettings().MainFormHeight, this);
+        base.Width = width;
+        base.Height = height;
+        // A false setting shows as Indeterminate, never Unchecked. Code that reads these items
+        // back must treat Indeterminate as "off".
+        this.selectDuplicatedMenuItem.CheckState = ProfileStore.Instance.GetSettings().SelectDuplicatedProfile ? CheckState.Checked : CheckState.Indeterminate;
+        this.openDuplicatedMenuItem.CheckState = ProfileStore.Instance.GetSettings().OpenDuplicatedProfile ? CheckState.Checked : CheckState.Indeterminate;
+        this.showMatchesOnlyOption.SetChecked(ProfileStore.Instance.GetSettings().ShowMatchesOnly);
+        this.selectMatchesOption.SetChecked(ProfileStore.Instance.GetSettings().SelectMatches);
+        // The log search panel lives in bottomPanel. It is told from settings whether log search
+        // respects the current filter.
+        this.fileWatcher = new(this.bottomPanel, ProfileStore.Instance.GetSettings().LogSearchRespectFilter, ImageResources.GetBitmap25397563());
+        // A search typed in the log panel is routed to OnSearchApplied, the same handler the form
+        // uses for its own search.
+        this.fileWatcher.AddSearchRequested(this.OnSearchApplied);
+        // These bottom-panel buttons are managed by the fitter so they can adapt when bottomPanel
+        // is too narrow to show them all.
+        this.bottomFitter = new(
+            this.bottomPanel,
+            [
+                this.manageDelayedButton,
+                this.printButton,
+                this.refreshButton,
+                this.runButton,
+                this.clearButton,
+                this.exportButton
+            ]
+        );
+        // The log panel is released when the form is disposed, not when it is hidden to the tray,
+        // so it keeps working while minimized.
+        this.Disposed += this.DisposeWatcher;
+        // The search controls and match options are pinned before the first layout pass, so
+        // UpdateToolbarLayout already treats them as fixed.
+        ToolStripItemFitter.PinItems(
+            this.toolHelper,
+            [
+                this.selectMatchesOption,
+                this.showMatchesOnlyOption,
+                this.searchTextBox,
+                this.searchTextLabel
+            ]
+        );
+        // Layout is computed once here. The DpiChangedAfterParent hook below redoes it when a DPI
+        // change alters item sizes.
+        this.UpdateToolbarLayout();
+        this.toolHelper.DpiChangedAfterParent += this.OnToolbarDpiChanged;
+        // These view and log buttons on toolHelper form one group that the fitter manages
+        // together.
+        this.viewToolGroup = new(
+            this.toolHelper,
+            [
+                this.logDropDownButton,
+                this.findPrevButton,
+                this.findButton,
+                this.nextButton,
+                this.findNextButton,
+                this.saveSplitButton,
+                this.findSplitButton,
+                this.prevButton,
+                this.copyButton
+            ]
+        );
+        // An external shutdown signal takes the same path as the Exit command, so both run the
+        // same exit logic.
+        PDFShared.Classes.ShutdownWatcher.Instance.OnShuttingDown += this.OnExitClick;
+        this.linkLabel.Click += this.OnLinkLabelClick;
+    }
+
+    private void OnLinkLabelClick(object sender, EventArgs e)
+    {
+        // The status label is also used for plain text. Help opens only while it is shown as a
+        // link.
+        if (((ToolStripLabel)this.linkLabel).IsLink)
+        {
+            HelpDialog.Open(this);
+        }
+    }
+
+    private FileSystemWatcher? configWatcher = null;
+    private bool mouseDownOnList = false;
+    private bool checkPending = false;
+    private bool enterKeyHandled = false;
+    private bool exitRequested = false;
+    /// <summary>
+    /// DateTime.MinValue acts as "never". Any elapsed-time comparison against it sees a very large
+    /// gap.
+    /// </summary>
+    private DateTime lastCheckTime = DateTime.MinValue;
+    private string lastSearchText;
+    private String lastProfilePath;
+    private String lastLogPath;
+    private LogSearchPanel fileWatcher;
+    private bool hasPendingQueue = false;
+    private System.Windows.Forms.Timer refreshTimer2;
+    private bool isFiltering = false;
+    private bool isBusy = false;
+    private bool isExporting = false;
+    private ToolStripItemFitter bottomFitter;
+    private ToolStripItemFitter viewToolGroup;
+    private ScalableToolStrip profileHelper;
+    private ToolStripDropDownButton optionsDropDownButton;
+    private Panel toolbarPanel;
+    private Panel licenseBannerPanel;
+    private Panel inactiveProfilesPanel;
+    private Label inactiveProfilesLabel;
+    private Label countLabel;
+    private Panel filterPanel;
+    private Label filterLabel;
+    private Panel foldersPanel;
+    private Label foldersLabel;
+    private Panel centralFilePanel;
+    private Label centralFileLabel;
+    private Panel detailPanel;
+    private Label detailLabel;
+    private Panel rootPanel;
+    private DoubleBufferedListView profileList;
+    private ColumnHeader nameColumn;
+    private ColumnHeader pathColumn;
+    private ColumnHeader dateColumn;
+    private ImageList profileImageList;
+
+    private ToolStripMenuItem fileMenuItem;
+    private ToolStripMenuItem editMenuItem;
+    private ToolStripMenuItem viewMenuItem;
+    private ColumnHeader sizeColumn;
+    private ToolStripMenuItem exportMenuItem;
+    private ToolStripSeparator fileSeparator;
+    private ToolStripButton buyButton;
+    private ColumnHeader sortColumnCriterion3;
+    private ToolStripMenuItem helpMenuItem;
+    private StatusStrip statusStrip;
+    private SplitContainer mainSplitter;
+    private ColumnHeader ageColumn;
+    private ScalableToolStrip bottomPanel;
+    private DebugListView logViewer;
+    private ToolStripStatusLabel secondaryStatusLabel;
+    private ScalableToolStrip toolHelper;
+    private ToolStripButton backupButton;
+    private ToolStripStatusLabel progressLabel;
+    private ToolStripSeparator aboutSeparator;
+    private ToolStripMenuItem optionsMenuItem;
+    private ToolStripMenuItem aboutMenuItem;
+    private ColumnHeader sortColumnCriterion2;
+    private ColumnHeader modifiedColumn;
+    private ColumnHeader secondColumn;
+    private ToolStripMenuItem toolsMenuItem;
+    private ToolStripStatusLabel linkLabel;
+    private ToolStripSeparator toolsSeparator;
+    private ImageList toolbarImageList;
+    private ToolStripMenuItem recentMenuItem;
+    private ToolStripMenuItem sortMenuItem;
+    private ToolStripMenuItem columnsMenuItem;
+    private ContextMenuStrip listContextMenu;
+    private ToolStripMenuItem copyMenuItem;
+    private ToolStripMenuItem openFolderMenuItem;
+    private ToolStripMenuItem openFileMenuItem;
+    private OpenFileDialog openFileDialog;
+    private SaveFileDialog saveFileDialog;
+    private ToolStripDropDownButton logDropDownButton;
+    private ToolStripMenuItem logFilterMenuItem;
+    private ToolStripSeparator logMenuSeparator;
+    private ToolStripMenuItem showAllMenuItem;
+    private ToolStripMenuItem showMatchesMenuItem;
+    private ToolStripMenuItem clearLogMenuItem;
+    private ToolStripSeparator clearSeparator;
+    private ToolStripButton exportButton;
+    private ToolStripButton copyButton;
+    private ToolStripButton prevButton;
+    private ToolStripButton nextButton;
+    private ToolStripSplitButton findSplitButton;
+    private ToolStripMenuItem findMenuItem;
+    private ToolStripMenuItem findNextMenuItem;
+    private ToolStripButton clearButton;
+    private ToolStripButton findNextButton;
+    private ToolStripButton findButton;
+    private ToolStripButton findPrevButton;
+    private Panel mainPanel;
+    private Panel headerPanel;
+    private System.Windows.Forms.Timer autoRefreshTimer;
+    private ToolStripSeparator toolbarSeparatorB;
+    private ToolStripSeparator toolbarSeparatorC;
+    private ToolStripMenuItem exitMenuItem;
+    private ToolStripSeparator updateSeparator;
+    private ToolStripMenuItem helpItem;
+    private ToolStripSeparator helpSeparator;
+    private ToolStripMenuItem checkUpdateMenuItem;
+    private ToolStripMenuItem websiteMenuItem;
+    private ToolStripMenuItem supportMenuItem;
+    private ToolStripMenuItem licenseMenuItem;
+    private ToolStripMenuItem donateMenuItem;
+    private NotifyIcon trayIcon;
+    private ContextMenuStrip trayMenu;
+    private ToolStripMenuItem trayShowMenuItem;
+    private ToolStripMenuItem trayExitMenuItem;
+    private System.Windows.Forms.Timer refreshTimer;
+    private ToolStripStatusLabel mainStatusLabel;
+    private ToolStripButton runButton;
+    private ToolStripButton refreshButton;
+    private ToolStripButton manageDelayedButton;
+    private ToolStripButton saveButton;
+    private ToolStripSplitButton saveSplitButton;
+    private ToolStripMenuItem selectDuplicatedMenuItem;
+    private ToolStripMenuItem openDuplicatedMenuItem;
+    private ToolStripButton printButton;
+    private ToolStripSeparator toolbarSeparatorA;
+    private bool isMinimizedToTray;
+    private DateTime lastFolderCheck = DateTime.MinValue;
+    /// <summary>
+    /// Starts as an empty list, not null, so code can iterate it before any inactivity check has
+    /// run.
+    /// </summary>
+    private List<PDFShared.Classes.ProfileInactivityHit>
+        inactiveHits = new List<PDFShared.Classes.ProfileInactivityHit>();
+    /// <summary>
+    /// Starts as an empty list, not null, for the same reason.
+    /// </summary>
+    private List<string>
+        elsewhereFolders = new List<string>();
+    private ToolStripSeparator exitSeparator;
+    private DateTime lastExportTime = DateTime.MinValue;
+    private OptionToggles.OptionItem selectMatchesOption;
+    private ToolStripTextBox searchTextBox;
+    private OptionToggles.OptionItem showMatchesOnlyOption;
+    private ToolStripLabel searchTextLabel;
+    private ToolStripSeparator searchSeparator;
+    private ToolStripMenuItem settingsMenuItem;
+    private ToolStripMenuItem themeMenuItem;
+    private ToolStripMenuItem catchUpMenuItem;
+    private ToolStripSeparator themeSeparator;
+    private ToolStripSeparator densitySeparator;
+    private ToolStripMenuItem zoomMenuItem;
+    private ToolStripButton draftsButton;
+    private DateTime lastNoticeCheck = DateTime.MinValue;
+}

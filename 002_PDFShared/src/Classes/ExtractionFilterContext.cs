@@ -1,0 +1,20 @@
+using PDFShared.Classes._Service;
+using static PDFShared.Classes._Data.ExtractionFilters;
+
+namespace PDFShared.Classes
+{
+    /// <summary>
+    /// Lieferung von zusätzlichen Informationen zur Steuerung von Filtern während der Extraktion
+    /// </summary>
+    public class ExtractionFilterContext
+    {
+        public ExtractionFilterContext(Profile profile, DataExtractionManager dataExtractionManager)
+        {
+            Profile = profile;
+            DataExtractionManager = dataExtractionManager;
+        }
+
+        public Profile Profile { get; set; }
+        public DataExtractionManager DataExtractionManager { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace PDFShared.Classes._TaskSettings
+{
+    public enum ReplacementScope
+    {
+        SingleOccurrence,
+        /// <summary>
+        /// AllPagesAtSamePosition replaces at the same spot on every page.
+        /// </summary>
+        AllPagesAtSamePosition,
+        AllOccurrencesInDocument,
+    }
+
+    public enum ReplacementSourceType
+    {
+        /// <summary>
+        /// Where the replacement text comes from.
+        /// </summary>
+        CsvLookup,
+        RandomFromList,
+        Sequential,
+        RandomNumber,
+        DateTime,
+        FixedText,
+    }
+}

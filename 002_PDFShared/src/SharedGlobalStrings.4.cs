@@ -1,0 +1,882 @@
+using System.CodeDom.Compiler;
+using System.Resources;
+using System.Runtime.CompilerServices;
+
+namespace PDFShared
+{
+    public partial class SharedGlobalStrings
+    {
+        /// <summary>
+        /// Every property in this class works the same way. The key is built by passing an int to
+        /// dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd, and the text is then read
+        /// from ResourceManager under the culture held in dje_zMYVJ7YENLVADE3Z_ejd. The ints are
+        /// compared only as keys, so changing one points the property at a different entry without
+        /// any compile error.
+        /// </summary>
+        public static string Tag
+        {
+            get
+            {
+                // GetString returns null when the key has no entry in the chosen culture or in the
+                // fallback chain, so callers get null rather than an exception for a missing text.
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549491), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// Tage is a separate key from Tag, so singular and plural wordings can be translated
+        /// independently. The caller decides which one to show.
+        /// </summary>
+        public static string Tage
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549501), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The ProcessingSchedule variants are their own resource entries. They can be reworded for
+        /// the schedule screen without touching the general Tag and Tage texts.
+        /// </summary>
+        public static string TageProcessingSchedule
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549480), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TagProcessingSchedule
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549445), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The culture argument is read on every access and the result is not stored here.
+        /// Switching the culture therefore takes effect on the next read of any property.
+        /// </summary>
+        public static string TagX
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549537), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TaskDataAddAnnotations_AnnotatedPages
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549548), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TaskDataCompress_CompressionResult
+        {
+            get
+            {
+                // Each Compress, EmbedAttachments and InsertBarcode task text is a separate key.
+                // Changing one result message never alters the others.
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564728), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TaskDataCompress_SkippedBecauseLarger
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564673), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TaskDataEmbedAttachments_EmbeddedCount
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564781), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TaskDataEmbedAttachments_OverwrittenCount
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564602), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TaskDataEmbedAttachments_SkippedCount
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564554), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TaskDataInsertBarcode_InsertedPages
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564630), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TatsächlicheGröße
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564480), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeildokumenteAufteilung
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564440), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeildokumenteMitLeeremDokumentBeginnen
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564534), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeildokumenteMitStrukturUnd
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564483), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The split-related messages (none produced, all pages discarded, pages discarded before
+        /// separating) are distinct entries so that each case can be reported on its own.
+        /// </summary>
+        public static string KeinTeildokumentErzeugtAufteilung
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564325), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string AlleSeitenVerworfenKeinTeildokument
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564301), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// SeitenVerworfenXvonY and SeitenVerworfenVorDemTrennenXvonY are separate keys. Editing
+        /// one wording leaves the other unchanged.
+        /// </summary>
+        public static string SeitenVerworfenXvonY
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564375), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string SeitenVerworfenVorDemTrennenXvonY
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565234), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// TeilVerworfenSeiten and TeilVerworfenSeite are two keys, one per grammatical number. The
+        /// caller picks the form that fits the count it reports.
+        /// </summary>
+        public static string TeilVerworfenSeiten
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565210), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeilVerworfenSeite
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565300), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeildokumentGespeichertAufteilung
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565293), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeilRelativZumAnfang
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565109), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeilRelativZumEnde
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565104), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeilweiseVerarbeitung
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565065), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TeilweiseVerarbeitungBeschreibung
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565157), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Text
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565133), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The text-comparison labels come in positive and negated pairs
+        /// (BeginntMit/BeginntNichtMit, EndetMit/EndetNichtMit, Enthält/EnthältNicht,
+        /// IstGleich/IstUngleich, regex match/no match), each with its own key.
+        /// </summary>
+        public static string TextBeginntMit
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564984), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextBeginntNichtMit
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564973), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Textblock
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564935), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextDesDokuments
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565047), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextEndetMit
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565038), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextEndetNichtMit
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564993), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextEnthält
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564857), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextEnthältKeineZeichen
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564843), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextEnthältNicht
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564809), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextGeschwärzt
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564928), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextIstGleich
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564885), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextIstUngleich
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564873), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextOfPagesNichtGeeignet
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563711), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The Kurz key is separate from TextOfPagesNichtGeeignet, so the short and long forms can
+        /// differ freely.
+        /// </summary>
+        public static string TextOfPagesNichtGeeignetKurz
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563678), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextSchwärzen
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563745), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextStimmtMitRegexÜberein
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563733), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TextStimmtNichtMitRegexÜberein
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563573), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Thema
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563546), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Thumbprint
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563526), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Titel
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563639), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TrennseiteMitTextFürDurchsuchbareDateien
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563619), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TrimmenZuschneiden
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563442), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string TrotzdemVerarbeiten
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563435), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Typ
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563397), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The four mail-transport labels (Exchange, local Exchange, online Exchange, SMTP) are
+        /// independent entries.
+        /// </summary>
+        public static string ÜberEinenExchangeServer
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563407), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string ÜberEinenLokalenExchangeServer
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563501), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string ÜberEinenOnlineExchangeServer
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563314), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string ÜberEinenSMTPServer
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563286), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string ÜberprüfungDerEinzelnenZeichen
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563280), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Überschreiben
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563349), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Übersicht
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563337), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string ÜbersichtDerVerarbeitetenDateien
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564217), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UeberspringenWennBereitsPdfA
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564192), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// um and UmX and UmProcessingSchedule are different keys even though their names share a
+        /// stem. Renaming the property does not change which entry is read.
+        /// </summary>
+        public static string um
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564259), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UmbenannteDateien
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564268), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UmProcessingSchedule
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564228), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UmX
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564095), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The up and down line-shift texts are two entries. Their property names start lowercase,
+        /// and that casing is part of the public name callers use.
+        /// </summary>
+        public static string umXZeilenNachOben
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564073), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string umXZeilenNachUnten
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564033), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Unbearbeitet
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564154), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// unbegrenzt and UnbegrenztGroßGeschrieben are separate entries, so the capitalised form
+        /// is not derived from the lowercase one at run time.
+        /// </summary>
+        public static string unbegrenzt
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564141), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnbegrenztGroßGeschrieben
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564126), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnbekannterBestimmungstyp
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563966), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnbekannterFehler
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563934), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnbekanntesDatumsformat
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564022), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string KeinDatumImTextGefunden
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563988), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Unbenannt
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563826), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The file and folder deletion error texts are separate keys, so each failure can be
+        /// worded for its own case.
+        /// </summary>
+        public static string UnbestimmterFehlerBeimLöschenDerDatei
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563810), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnbestimmterFehlerBeimLöschenDesOrdners
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563790), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UND
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563868), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnerlaubteMehrfachTreffer
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563846), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnerwarteterFehler
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562662), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Ungerade
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562655), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UngeradeSeitenEntfernen
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562638), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// UngueltigeSeitennummerMitAnzahl is its own key, separate from UngueltigeSeitennummer.
+        /// Callers choose between the plain message and the variant with a count.
+        /// </summary>
+        public static string UngueltigeSeitennummer
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562732), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UngueltigeSeitennummerMitAnzahl
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562697), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UngültigeEmpfängerEMailAdresse
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562543), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UngültigerSpaltenIndex
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562612), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UngültigesFormatX
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562577), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnmaskierterAnführungsstrichIn
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562569), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The query-list messages distinguish a list that was not found from a file that could not
+        /// be reached, using two keys.
+        /// </summary>
+        public static string AbfragelisteNichtGefunden
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562414), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string AbfragelisteDateiNichtErreichbar
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562382), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// The three move messages cover the source not being removable, the copy being deleted
+        /// again and the copy remaining. Each has its own key, so each outcome can be reported on
+        /// its own.
+        /// </summary>
+        public static string VerschiebenQuelleNichtEntfernbar
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562453), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string VerschiebenKopieWiederGeloescht
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562300), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string VerschiebenKopieBleibtBestehen
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562242), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string AuswertungAbgebrochen
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562343), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnmittelbarSSLoderTLSverwenden
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562307), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Unregistriert
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563176), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string Unterhalb
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563164), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        public static string UnverändertLassen
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563148), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+
+        /// <summary>
+        /// Like every property here, this returns the localized entry for its key, or null if that
+        /// entry is absent.
+        /// </summary>
+        public static string UPCA
+        {
+            get
+            {
+                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563236), dje_zMYVJ7YENLVADE3Z_ejd);
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Implemented by types that release their own resources through Cleanup.
+/// </summary>
+internal interface ICleanup
+{
+	void Cleanup();
+}
