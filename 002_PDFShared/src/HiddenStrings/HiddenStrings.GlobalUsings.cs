@@ -1,0 +1,12 @@
+// The names under which this part's code reads the hidden-string table; all reach PDFShared.HiddenStrings.
+global using dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd = PDFShared.HiddenStrings;
+global using StringDecryptor = PDFShared.HiddenStrings;
+global using GeneratedClass = PDFShared.HiddenStrings;
+global using EncodedStrings = PDFShared.HiddenStrings;
+global using SG = PDFShared.HiddenStrings;
+global using StringTable = PDFShared.HiddenStrings;
+global using StringResources = PDFShared.HiddenStrings;
+global using PDFUnlockerConstants = PDFShared.HiddenStrings;
+global using X060U = PDFShared.HiddenStrings;
+global using Static_Helper = PDFShared.HiddenStrings;
+global using LowLevel = PDFShared.HiddenStrings;
