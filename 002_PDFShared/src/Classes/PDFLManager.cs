@@ -152,7 +152,7 @@ namespace PDFShared.Classes
                 }
         }
 
-        private void OnLicenseFileRead(object sender, StringEventArgs e)
+        private void OnLicenseFileRead(object sender, Lib_Utils.StringEventArgs e)
         {
             RejectBlockedKey(e.Key);
         }

@@ -83,7 +83,7 @@ namespace PDFShared.Classes
             // Lizenz
             try
             {
-                Decryption.Version4.PDFLManager lm = new Decryption.Version4.PDFLManager();
+                PDFLManager lm = new PDFLManager();
                 lm.ReadLicenseFiles(AppData.GetAppDataDirectory(), false);
                 d.LicenseValid   = lm.Valid;
                 d.LicenseType    = lm.FullLInfo?.LType.ToString();
