@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 
 public sealed partial class HiddenMonitorForm : Form
 {
@@ -12,7 +13,7 @@ public sealed partial class HiddenMonitorForm : Form
 
 	private bool _shuttingDown;
 
-	private ProcessingDispatcher _dispatcher;
+	private PDFServiceProcessor _dispatcher;
 
 	private IContainer components;
 
@@ -42,7 +43,7 @@ public sealed partial class HiddenMonitorForm : Form
 		Options.Instance.Reload();
 		ShutdownWatcher instance = ShutdownWatcher.Instance;
 		instance.OnShuttingDown = (EventHandler)Delegate.Combine(instance.OnShuttingDown, new EventHandler(ShutdownWatcher_OnShuttingDown));
-		_dispatcher = new ProcessingDispatcher();
+		_dispatcher = new PDFServiceProcessor();
 		checkTimer.Enabled = true;
 	}
 
