@@ -13,6 +13,8 @@ namespace FlexCel.XlsAdapter
     {
         internal IWorkbook Workbook;
         private int activeSheet = 1;
+        private readonly DataFormatter formatter = new DataFormatter();
+        private IFormulaEvaluator evaluator;
         private readonly List<TFlxFormat> formats = new List<TFlxFormat>();
         private readonly Dictionary<int, ICellStyle> styles = new Dictionary<int, ICellStyle>();
         private readonly Dictionary<ICellStyle, TFlxFormat> formatsOfStyles = new Dictionary<ICellStyle, TFlxFormat>();
@@ -42,6 +44,7 @@ namespace FlexCel.XlsAdapter
         public void Open(Stream stream)
         {
             Workbook = WorkbookFactory.Create(stream);
+            evaluator = null;
             activeSheet = 1;
         }
 
@@ -83,7 +86,11 @@ namespace FlexCel.XlsAdapter
             {
                 return null;
             }
-            return new DataFormatter().FormatCellValue(cell, Workbook.GetCreationHelper().CreateFormulaEvaluator());
+            if (evaluator == null)
+            {
+                evaluator = Workbook.GetCreationHelper().CreateFormulaEvaluator();
+            }
+            return formatter.FormatCellValue(cell, evaluator);
         }
 
         public void SetCellValue(int row, int col, object value)
