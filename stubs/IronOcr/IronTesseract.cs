@@ -143,20 +143,20 @@ namespace IronOcr
             var errors = new StringBuilder();
             using (var process = Process.Start(start))
             {
-                process.ErrorDataReceived += (sender, e) =>
+                var output = process.StandardOutput.ReadToEndAsync();
+                // Lines are handed on as they come, on the caller's thread.
+                string line;
+                while ((line = process.StandardError.ReadLine()) != null)
                 {
-                    if (e.Data == null) return;
-                    errors.AppendLine(e.Data);
-                    onErrorLine?.Invoke(e.Data);
-                };
-                process.BeginErrorReadLine();
-                string output = process.StandardOutput.ReadToEnd();
+                    errors.AppendLine(line);
+                    onErrorLine?.Invoke(line);
+                }
                 process.WaitForExit();
                 if (process.ExitCode != 0)
                 {
                     throw new Exception(program + " failed (" + process.ExitCode + "): " + errors.ToString().Trim());
                 }
-                return output;
+                return output.Result;
             }
         }
 
