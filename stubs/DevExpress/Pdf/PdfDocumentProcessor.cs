@@ -41,6 +41,9 @@ namespace DevExpress.Pdf
         {
             _pdf?.Dispose();
             _pdf = pdf;
+            // PDFsharp's deflate output is cut short under Mono, so it writes its streams uncompressed.
+            _pdf.Options.NoCompression = true;
+            _pdf.Options.CompressContentStreams = false;
             _imageCompression = null;
             _searchHits = null;
             Document = new PdfProcessorDocument(pdf);
@@ -117,7 +120,7 @@ namespace DevExpress.Pdf
             var catalog = _pdf.Internals.Catalog;
             var names = catalog.Elements.GetDictionary("/Names");
             if (options.RemoveMetadata)
-                catalog.Elements.Remove("/Metadata");
+                Document.SetMetadata(null);
             if (options.RemoveAttachments)
             {
                 names?.Elements.Remove("/EmbeddedFiles");
@@ -172,7 +175,8 @@ namespace DevExpress.Pdf
         {
             var output = new MemoryStream();
             _pdf.Save(output, false);
-            return _imageCompression == null ? output.ToArray() : CompressImages(output.ToArray(), _imageCompression);
+            byte[] saved = Document.KeepMetadata(output.ToArray());
+            return _imageCompression == null ? saved : CompressImages(saved, _imageCompression);
         }
 
         // Ghostscript rewrites the file with its images as JPEG in the quality, resolution and colours asked for.
@@ -222,10 +226,14 @@ namespace DevExpress.Pdf
     {
         private readonly Sharp.PdfDocument _pdf;
 
+        private string _xmp;
+
         internal PdfProcessorDocument(Sharp.PdfDocument pdf)
         {
             _pdf = pdf;
             CustomProperties = new PdfCustomProperties(pdf.Info);
+            var stream = pdf.Internals.Catalog.Elements.GetDictionary("/Metadata")?.Stream;
+            _xmp = stream == null ? null : System.Text.Encoding.UTF8.GetString(stream.UnfilteredValue);
         }
 
         public string Author { get => GetInfo("/Author"); set => SetInfo("/Author", value); }
@@ -239,14 +247,7 @@ namespace DevExpress.Pdf
         public PdfCustomProperties CustomProperties { get; }
 
         // The XMP packet of the catalog, or null when the file has none.
-        public PdfMetadata Metadata
-        {
-            get
-            {
-                var stream = _pdf.Internals.Catalog.Elements.GetDictionary("/Metadata")?.Stream;
-                return stream == null ? null : new PdfMetadata(System.Text.Encoding.UTF8.GetString(stream.UnfilteredValue));
-            }
-        }
+        public PdfMetadata Metadata => _xmp == null ? null : new PdfMetadata(_xmp);
 
         public IEnumerable<PdfFileAttachment> FileAttachments
         {
@@ -278,7 +279,7 @@ namespace DevExpress.Pdf
             var file = new Sharp.PdfDictionary(_pdf);
             file.Elements.SetName("/Type", "/EmbeddedFile");
             if (!string.IsNullOrEmpty(mimeType))
-                file.Elements.SetName("/Subtype", "/" + mimeType.Replace("/", "#2F"));
+                file.Elements.SetName("/Subtype", "/" + mimeType);
             var parameters = new Sharp.PdfDictionary(_pdf);
             parameters.Elements.SetInteger("/Size", data.Length);
             parameters.Elements["/ModDate"] = new Sharp.PdfDate(created ?? DateTime.Now);
@@ -368,15 +369,40 @@ namespace DevExpress.Pdf
             names.Elements["/EmbeddedFiles"] = tree;
         }
 
-        // Replaces the catalog's XMP packet by the text given.
         internal void SetMetadata(string xmp)
         {
-            var metadata = new Sharp.PdfDictionary(_pdf);
-            metadata.Elements.SetName("/Type", "/Metadata");
-            metadata.Elements.SetName("/Subtype", "/XML");
-            metadata.CreateStream(System.Text.Encoding.UTF8.GetBytes(xmp));
-            _pdf.Internals.AddObject(metadata);
-            _pdf.Internals.Catalog.Elements.SetReference("/Metadata", metadata);
+            _xmp = xmp;
+        }
+
+        // PDFsharp writes an XMP packet of its own on saving; this puts the document's packet back by
+        // an incremental update of that object (an encrypted file keeps PDFsharp's packet).
+        internal byte[] KeepMetadata(byte[] saved)
+        {
+            var reference = _pdf.Internals.Catalog.Elements.GetReference("/Metadata");
+            string text = TextPdf.Latin.GetString(saved);
+            int trailer = text.LastIndexOf("trailer", StringComparison.Ordinal);
+            int startxref = text.LastIndexOf("startxref", StringComparison.Ordinal);
+            if (_xmp == null || reference == null || trailer < 0 || startxref < trailer || text.IndexOf("/Encrypt", trailer, StringComparison.Ordinal) >= 0)
+                return saved;
+
+            string dictionary = text.Substring(trailer, startxref - trailer);
+            dictionary = dictionary.Substring(dictionary.IndexOf("<<", StringComparison.Ordinal));
+            dictionary = dictionary.Substring(0, dictionary.LastIndexOf(">>", StringComparison.Ordinal));
+            string previous = Regex.Match(text.Substring(startxref), @"startxref\s+(\d+)").Groups[1].Value;
+            byte[] xmp = System.Text.Encoding.UTF8.GetBytes(_xmp);
+
+            var output = new MemoryStream();
+            output.Write(saved, 0, saved.Length);
+            void Write(string part) { byte[] b = TextPdf.Latin.GetBytes(part); output.Write(b, 0, b.Length); }
+            Write("\n");
+            long offset = output.Length;
+            Write(reference.ObjectNumber + " 0 obj\n<</Type/Metadata/Subtype/XML/Length " + xmp.Length + ">>\nstream\n");
+            output.Write(xmp, 0, xmp.Length);
+            Write("\nendstream\nendobj\n");
+            long xref = output.Length;
+            Write("xref\n" + reference.ObjectNumber + " 1\n" + offset.ToString("D10") + " 00000 n \ntrailer\n"
+                + dictionary + "/Prev " + previous + ">>\nstartxref\n" + xref + "\n%%EOF\n");
+            return output.ToArray();
         }
     }
 
