@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using PDFShared.Classes;
 namespace PDFShared
 {
     internal static class NumberSequences
@@ -9,14 +10,14 @@ namespace PDFShared
         /// yields at most 7 values, each XORed with the seed and adjusted by its low bits. It stops
         /// early if the inner sequence runs out first.
         /// </summary>
-        internal sealed class MixedSequence : dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>, dje_zBDZDL9SWSPQNBLK3JHD4QXEXEBAG2E6AXFKEMR28_ejd, dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int>, dje_zAFZZL985X668EUHT3LLCK7KSKYQG8Y9RF69XYQYF_ejd, dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd {
+        internal sealed class MixedSequence : IItemEnumerable<int>, IItemEnumerable, IItemEnumerator<int>, IItemDisposable, IItemEnumerator {
             private int state;
             private int current;
             private int initialThreadId;
             private int seed;
             public int seedParameter;
             private int remaining;
-            private dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int> source;
+            private IItemEnumerator<int> source;
 
             /// <summary>
             /// A state of -2 marks an instance that has not been enumerated yet. GetEnumerator
@@ -29,7 +30,7 @@ namespace PDFShared
             }
 
             [System.Diagnostics.DebuggerHidden]
-            void dje_zAFZZL985X668EUHT3LLCK7KSKYQG8Y9RF69XYQYF_ejd.dje_z5MSRDUGUUNUBFWAQQL9EKBPU72QA7DB6ZFWVD98V2RGAETLDE8NGFZHA2ZN2ENX5PVJNA62CPCKA5TW86WCNEESVUA3A_ejd() {
+            void IItemDisposable.Dispose() {
                 // The inner enumerator is live only in states -3 and 1, so it is released only
                 // there. Every path ends in -2, which lets the instance be handed out again by
                 // GetEnumerator.
@@ -46,7 +47,7 @@ namespace PDFShared
                 this.state = -2;
             }
 
-            bool dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_zR6SEH2ZVTGXJLHA8S5TP7W3AUGT26XPT9R8YW2SUX6R2Z44Z5GSYD6YWDGKCDKFFNSMKK4LLMF2KRXHSJB67R_ejd() {
+            bool IItemEnumerator.MoveNext() {
                 // The finally block uses this flag: if an exception escapes before it is set, the
                 // instance disposes itself and releases the inner enumerator.
                 bool handled = false;
@@ -68,7 +69,7 @@ namespace PDFShared
                             // most one value, so this sequence then also yields at most one.
                             NumberSequences.FibonacciSequence inner = new(-2);
                             inner.countParameter = seedValue;
-                            self.source = ((dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>)inner).GetEnumerator();
+                            self.source = ((IItemEnumerable<int>)inner).GetEnumerator();
                             this.state = -3;
                             break;
                         case 1:
@@ -88,10 +89,10 @@ namespace PDFShared
                             return false;
                     }
 
-                    if (source.dje_zR6SEH2ZVTGXJLHA8S5TP7W3AUGT26XPT9R8YW2SUX6R2Z44Z5GSYD6YWDGKCDKFFNSMKK4LLMF2KRXHSJB67R_ejd()) {
+                    if (source.MoveNext()) {
                         // Example: an inner value of 1 with seed 0 gives 1. Its low two bits are
                         // not zero, so it is yielded unchanged.
-                        value = source.dje_zQP3PHKXG948XEQQUJDYP6333GJSETN697BMAVZ497BBAJLDREDJLMB7YDA4CXN3FDYYK7TL29S3LNB7GYF6VV34GXF3Q_ejd() ^ seed;
+                        value = source.Current ^ seed;
                         if ((value & 3) == 0) {
                             value = value ^ 2005660082;
                         }
@@ -117,7 +118,7 @@ namespace PDFShared
                 }
                 finally {
                     if (!handled) {
-                        ((dje_zAFZZL985X668EUHT3LLCK7KSKYQG8Y9RF69XYQYF_ejd)this).dje_z5MSRDUGUUNUBFWAQQL9EKBPU72QA7DB6ZFWVD98V2RGAETLDE8NGFZHA2ZN2ENX5PVJNA62CPCKA5TW86WCNEESVUA3A_ejd();
+                        ((IItemDisposable)this).Dispose();
                     }
                 }
 
@@ -127,27 +128,27 @@ namespace PDFShared
             private void ReleaseSource() {
                 state = -1;
                 if (source != null) {
-                    source.dje_z5MSRDUGUUNUBFWAQQL9EKBPU72QA7DB6ZFWVD98V2RGAETLDE8NGFZHA2ZN2ENX5PVJNA62CPCKA5TW86WCNEESVUA3A_ejd();
+                    source.Dispose();
                 }
             }
 
             [System.Diagnostics.DebuggerHidden]
-            int dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int>.dje_zQP3PHKXG948XEQQUJDYP6333GJSETN697BMAVZ497BBAJLDREDJLMB7YDA4CXN3FDYYK7TL29S3LNB7GYF6VV34GXF3Q_ejd() {
+            int IItemEnumerator<int>.Current { get {
                 return this.current;
-            }
+            } }
 
             [System.Diagnostics.DebuggerHidden]
-            void dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_z69452K9A9NWULU9JPJNRL6SN2XZ3F8CC9VUZ8TZYVF5T38YLQL6Z6KFS9FQNZYUKZZDG4PYAL7KEKS9ZEDETHH7R997Q_ejd() {
+            void IItemEnumerator.Reset() {
                 throw new NotSupportedException();
             }
 
             [System.Diagnostics.DebuggerHidden]
-            object dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_zQP3PHKXG948XEQQUJDYP6333GJSETN697BMAVZ497BBAJLDREDJLMB7YDA4CXN3FDYYK7TL29S3LNB7GYF6VV34GXF3Q_ejd() {
+            object IItemEnumerator.Current { get {
                 return this.current;
-            }
+            } }
 
             [System.Diagnostics.DebuggerHidden]
-            dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int> dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>.GetEnumerator() {
+            IItemEnumerator<int> IItemEnumerable<int>.GetEnumerator() {
                 NumberSequences.MixedSequence enumerator;
                 // Reuses this instance only if it has never been started and is on the creating
                 // thread. Otherwise a new enumerator at state 0 is built, so parallel enumerations
@@ -166,8 +167,8 @@ namespace PDFShared
             }
 
             [System.Diagnostics.DebuggerHidden]
-            dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd dje_zBDZDL9SWSPQNBLK3JHD4QXEXEBAG2E6AXFKEMR28_ejd.dje_zSJCFCBFCUJGZLB6E6S5EXB7Y63LNBBQ9QV6F7LCXG4EMQA8W6F4CC8Q9QHPBGNF82P4YFELLYDLZWHLTN6WN289A8D4CMYBVVR2Q528D8NW87RZ_ejd() {
-                return ((dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>)this).GetEnumerator();
+            IItemEnumerator IItemEnumerable.GetEnumerator() {
+                return ((IItemEnumerable<int>)this).GetEnumerator();
             }
         }
 
@@ -175,7 +176,7 @@ namespace PDFShared
         /// Generator that yields countParameter values. It starts at 1, and each later term mixes
         /// the last two terms, the remaining count and a salt taken from a DoublingSequence.
         /// </summary>
-        internal sealed class FibonacciSequence : dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>, dje_zBDZDL9SWSPQNBLK3JHD4QXEXEBAG2E6AXFKEMR28_ejd, dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int>, dje_zAFZZL985X668EUHT3LLCK7KSKYQG8Y9RF69XYQYF_ejd, dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd {
+        internal sealed class FibonacciSequence : IItemEnumerable<int>, IItemEnumerable, IItemEnumerator<int>, IItemDisposable, IItemEnumerator {
             private int state;
             private int current;
             private int initialThreadId;
@@ -183,7 +184,7 @@ namespace PDFShared
             public int countParameter;
             private int previous;
             private int term;
-            private dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int> source;
+            private IItemEnumerator<int> source;
             private int salt;
 
             [System.Diagnostics.DebuggerHidden]
@@ -193,7 +194,7 @@ namespace PDFShared
             }
 
             [System.Diagnostics.DebuggerHidden]
-            void dje_zAFZZL985X668EUHT3LLCK7KSKYQG8Y9RF69XYQYF_ejd.dje_z5MSRDUGUUNUBFWAQQL9EKBPU72QA7DB6ZFWVD98V2RGAETLDE8NGFZHA2ZN2ENX5PVJNA62CPCKA5TW86WCNEESVUA3A_ejd() {
+            void IItemDisposable.Dispose() {
                 int currentState = this.state;
                 if (currentState == -3 || currentState == 1) {
                     try {
@@ -207,7 +208,7 @@ namespace PDFShared
                 this.state = -2;
             }
 
-            bool dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_zR6SEH2ZVTGXJLHA8S5TP7W3AUGT26XPT9R8YW2SUX6R2Z44Z5GSYD6YWDGKCDKFFNSMKK4LLMF2KRXHSJB67R_ejd() {
+            bool IItemEnumerator.MoveNext() {
                 bool handled = false;
 
                 bool result;
@@ -222,7 +223,7 @@ namespace PDFShared
                             term = 1;
                             // The doubling source never ends by itself, so it cannot stop this
                             // sequence early. Only the count ends it.
-                            source = ((dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>)(new NumberSequences.DoublingSequence(-2))).GetEnumerator();
+                            source = ((IItemEnumerable<int>)(new NumberSequences.DoublingSequence(-2))).GetEnumerator();
                             this.state = -3;
                             break;
                         case 1:
@@ -253,10 +254,10 @@ namespace PDFShared
                             return false;
                     }
 
-                    if (source.dje_zR6SEH2ZVTGXJLHA8S5TP7W3AUGT26XPT9R8YW2SUX6R2Z44Z5GSYD6YWDGKCDKFFNSMKK4LLMF2KRXHSJB67R_ejd()) {
+                    if (source.MoveNext()) {
                         // The salt is read after the term is computed. It therefore affects the
                         // next term, not the current one. The first salt is 1.
-                        salt = source.dje_zQP3PHKXG948XEQQUJDYP6333GJSETN697BMAVZ497BBAJLDREDJLMB7YDA4CXN3FDYYK7TL29S3LNB7GYF6VV34GXF3Q_ejd();
+                        salt = source.Current;
                         current = term;
                         this.state = 1;
                         result = true;
@@ -270,7 +271,7 @@ namespace PDFShared
                 }
                 finally {
                     if (!handled) {
-                        ((dje_zAFZZL985X668EUHT3LLCK7KSKYQG8Y9RF69XYQYF_ejd)this).dje_z5MSRDUGUUNUBFWAQQL9EKBPU72QA7DB6ZFWVD98V2RGAETLDE8NGFZHA2ZN2ENX5PVJNA62CPCKA5TW86WCNEESVUA3A_ejd();
+                        ((IItemDisposable)this).Dispose();
                     }
                 }
 
@@ -280,27 +281,27 @@ namespace PDFShared
             private void ReleaseSource() {
                 this.state = -1;
                 if (source != null) {
-                    source.dje_z5MSRDUGUUNUBFWAQQL9EKBPU72QA7DB6ZFWVD98V2RGAETLDE8NGFZHA2ZN2ENX5PVJNA62CPCKA5TW86WCNEESVUA3A_ejd();
+                    source.Dispose();
                 }
             }
 
             [System.Diagnostics.DebuggerHidden]
-            int dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int>.dje_zQP3PHKXG948XEQQUJDYP6333GJSETN697BMAVZ497BBAJLDREDJLMB7YDA4CXN3FDYYK7TL29S3LNB7GYF6VV34GXF3Q_ejd() {
+            int IItemEnumerator<int>.Current { get {
                 return this.current;
-            }
+            } }
 
             [System.Diagnostics.DebuggerHidden]
-            void dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_z69452K9A9NWULU9JPJNRL6SN2XZ3F8CC9VUZ8TZYVF5T38YLQL6Z6KFS9FQNZYUKZZDG4PYAL7KEKS9ZEDETHH7R997Q_ejd() {
+            void IItemEnumerator.Reset() {
                 throw new NotSupportedException();
             }
 
             [System.Diagnostics.DebuggerHidden]
-            object dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_zQP3PHKXG948XEQQUJDYP6333GJSETN697BMAVZ497BBAJLDREDJLMB7YDA4CXN3FDYYK7TL29S3LNB7GYF6VV34GXF3Q_ejd() {
+            object IItemEnumerator.Current { get {
                 return this.current;
-            }
+            } }
 
             [System.Diagnostics.DebuggerHidden]
-            dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int> dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>.GetEnumerator() {
+            IItemEnumerator<int> IItemEnumerable<int>.GetEnumerator() {
                 NumberSequences.FibonacciSequence enumerator;
                 // Same reuse rule as MixedSequence. The count is copied from countParameter at
                 // this point.
@@ -316,8 +317,8 @@ namespace PDFShared
             }
 
             [System.Diagnostics.DebuggerHidden]
-            dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd dje_zBDZDL9SWSPQNBLK3JHD4QXEXEBAG2E6AXFKEMR28_ejd.dje_zSJCFCBFCUJGZLB6E6S5EXB7Y63LNBBQ9QV6F7LCXG4EMQA8W6F4CC8Q9QHPBGNF82P4YFELLYDLZWHLTN6WN289A8D4CMYBVVR2Q528D8NW87RZ_ejd() {
-                return ((dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>)this).GetEnumerator();
+            IItemEnumerator IItemEnumerable.GetEnumerator() {
+                return ((IItemEnumerable<int>)this).GetEnumerator();
             }
         }
 
@@ -325,7 +326,7 @@ namespace PDFShared
         /// Endless sequence: 1, 2, 4, 8, 16, 32, then 5 in place of 64, then 10, 20, 40, 80, and so
         /// on. It never returns false while running.
         /// </summary>
-        internal sealed class DoublingSequence : dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>, dje_zBDZDL9SWSPQNBLK3JHD4QXEXEBAG2E6AXFKEMR28_ejd, dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int>, dje_zAFZZL985X668EUHT3LLCK7KSKYQG8Y9RF69XYQYF_ejd, dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd {
+        internal sealed class DoublingSequence : IItemEnumerable<int>, IItemEnumerable, IItemEnumerator<int>, IItemDisposable, IItemEnumerator {
             private int state;
             private int current;
             private int initialThreadId;
@@ -338,13 +339,13 @@ namespace PDFShared
             }
 
             [System.Diagnostics.DebuggerHidden]
-            void dje_zAFZZL985X668EUHT3LLCK7KSKYQG8Y9RF69XYQYF_ejd.dje_z5MSRDUGUUNUBFWAQQL9EKBPU72QA7DB6ZFWVD98V2RGAETLDE8NGFZHA2ZN2ENX5PVJNA62CPCKA5TW86WCNEESVUA3A_ejd() {
+            void IItemDisposable.Dispose() {
                 // No resources are held, so disposing only marks the instance as reusable for
                 // GetEnumerator.
                 this.state = -2;
             }
 
-            bool dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_zR6SEH2ZVTGXJLHA8S5TP7W3AUGT26XPT9R8YW2SUX6R2Z44Z5GSYD6YWDGKCDKFFNSMKK4LLMF2KRXHSJB67R_ejd() {
+            bool IItemEnumerator.MoveNext() {
                 switch (this.state) {
                     case 0:
                         this.state = -1;
@@ -371,22 +372,22 @@ namespace PDFShared
             }
 
             [System.Diagnostics.DebuggerHidden]
-            int dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int>.dje_zQP3PHKXG948XEQQUJDYP6333GJSETN697BMAVZ497BBAJLDREDJLMB7YDA4CXN3FDYYK7TL29S3LNB7GYF6VV34GXF3Q_ejd() {
+            int IItemEnumerator<int>.Current { get {
                 return this.current;
-            }
+            } }
 
             [System.Diagnostics.DebuggerHidden]
-            void dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_z69452K9A9NWULU9JPJNRL6SN2XZ3F8CC9VUZ8TZYVF5T38YLQL6Z6KFS9FQNZYUKZZDG4PYAL7KEKS9ZEDETHH7R997Q_ejd() {
+            void IItemEnumerator.Reset() {
                 throw new NotSupportedException();
             }
 
             [System.Diagnostics.DebuggerHidden]
-            object dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd.dje_zQP3PHKXG948XEQQUJDYP6333GJSETN697BMAVZ497BBAJLDREDJLMB7YDA4CXN3FDYYK7TL29S3LNB7GYF6VV34GXF3Q_ejd() {
+            object IItemEnumerator.Current { get {
                 return this.current;
-            }
+            } }
 
             [System.Diagnostics.DebuggerHidden]
-            dje_zATKWVFB92CJ2ZQPDDSRA6ADAXEVY9Y7Z8X2W98S4_ejd<int> dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>.GetEnumerator() {
+            IItemEnumerator<int> IItemEnumerable<int>.GetEnumerator() {
                 NumberSequences.DoublingSequence enumerator;
                 if (this.state == -2 && initialThreadId == System.Threading.Thread.CurrentThread.ManagedThreadId) {
                     this.state = 0;
@@ -399,8 +400,8 @@ namespace PDFShared
             }
 
             [System.Diagnostics.DebuggerHidden]
-            dje_z23YFZFU8AGF7F4UVEQBQ7RUC5SRPGQ88MLJRH3AK_ejd dje_zBDZDL9SWSPQNBLK3JHD4QXEXEBAG2E6AXFKEMR28_ejd.dje_zSJCFCBFCUJGZLB6E6S5EXB7Y63LNBBQ9QV6F7LCXG4EMQA8W6F4CC8Q9QHPBGNF82P4YFELLYDLZWHLTN6WN289A8D4CMYBVVR2Q528D8NW87RZ_ejd() {
-                return ((dje_zY83FXDLMDQZHRCEL2TY2Q95Q7SF78KDRTCPE2KM2_ejd<int>)this).GetEnumerator();
+            IItemEnumerator IItemEnumerable.GetEnumerator() {
+                return ((IItemEnumerable<int>)this).GetEnumerator();
             }
         }
     }

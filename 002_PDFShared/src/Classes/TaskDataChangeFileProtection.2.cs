@@ -15,7 +15,7 @@ namespace PDFShared.Classes
     /// Removes or sets PDF password protection and permissions on the current file in place, then
     /// restores its dates and refreshes the size and modification time.
     /// </summary>
-    public class TaskDataChangeFileProtection : TaskData
+    public partial class TaskDataChangeFileProtection : TaskData
     {
         #region Fields
         static TaskDataChangeFileProtection()
@@ -26,10 +26,6 @@ namespace PDFShared.Classes
         #endregion
 
         #region Properties
-        public bool RemovedPassword { get; set; }
-        public bool SetUserPassword { get; set; }
-        public bool SetPermissionsPassword { get; set; }
-        public bool PermissionsChanged { get; set; }
         #endregion
 
         #region Methods

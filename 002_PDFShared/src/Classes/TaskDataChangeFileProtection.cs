@@ -4,7 +4,7 @@ namespace PDFShared.Classes
     /// Result of a protection change. It has no destination, so it does not implement
     /// IGetTaskDestination.
     /// </summary>
-    public class TaskDataChangeFileProtection : TaskData
+    public partial class TaskDataChangeFileProtection : TaskData
     {
         #region Felder  
 

@@ -3,7 +3,7 @@ namespace PDFShared.Classes
     /// <summary>
     /// Result of a delete step. Only the delete type is recorded, because there is no destination.
     /// </summary>
-    public class TaskDataDelete : TaskData
+    public partial class TaskDataDelete : TaskData
     {
         #region Felder  
 

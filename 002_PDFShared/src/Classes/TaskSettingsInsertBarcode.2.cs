@@ -3,7 +3,7 @@ namespace PDFShared.Classes
     /// <summary>
     /// Task settings of type InsertBarcode. All state comes from the base TaskSettings.
     /// </summary>
-    public class TaskSettingsInsertBarcode : TaskSettings
+    public partial class TaskSettingsInsertBarcode : TaskSettings
     {
         #region Methods
         public TaskSettingsInsertBarcode(_Service.ProcessData aProcessData) : base(aProcessData, Types.InsertBarcode)

@@ -1,6 +1,6 @@
 namespace PDFShared.Classes;
 
-public class TaskSettingsInsertBarcode : TaskSettings, IExecutionManager, IStorageManager, IDateManager
+public partial class TaskSettingsInsertBarcode : TaskSettings, IExecutionManager, IStorageManager, IDateManager
 {
     public TaskSettingsInsertBarcode()
     {
