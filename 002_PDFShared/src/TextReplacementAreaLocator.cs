@@ -403,7 +403,7 @@ namespace PDFShared
                 // In exact mode the rule's case-sensitivity setting applies. In every other mode
                 // the search is always case-sensitive, because the phrase in areaLocation has
                 // already been taken from the page as it appears there.
-                FindFlags searchFlags = areaLocation.SearchMode == DataAreaLocationMode.SearchModes.Exact
+                FindFlags searchFlags = areaLocation.SearchMode == DataPageAreaLocation.SearchModes.Text
                     ? (determination.AreaDetermination.Search.CaseSensitive ? FindFlags.MatchCase : 0)
                     : FindFlags.MatchCase;
 

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using PDFShared.Helper;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -2,7 +2,6 @@ using PDFShared.Classes._Service;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static PDFShared.Classes._Data.ExtractionFilters;
 
 namespace PDFShared.Classes
 {

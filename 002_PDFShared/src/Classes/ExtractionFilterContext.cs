@@ -1,5 +1,4 @@
 using PDFShared.Classes._Service;
-using static PDFShared.Classes._Data.ExtractionFilters;
 
 namespace PDFShared.Classes
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static PDFShared.Classes._Data.ExtractionFilters;
 using static PDFShared.Classes.ExtractionResultFilterItem;
 
 namespace PDFShared.Classes

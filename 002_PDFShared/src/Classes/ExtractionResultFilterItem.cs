@@ -1,4 +1,3 @@
-using static PDFShared.Classes._Data.ExtractionFilters;
 
 namespace PDFShared.Classes
 {

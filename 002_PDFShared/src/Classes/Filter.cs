@@ -3,7 +3,6 @@ using DevExpress.XtraRichEdit.Model;
 using Newtonsoft.Json;
 using Patagames.Pdf.Net;
 using PDFShared.Classes._Data;
-using PDFShared.Helpers;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,6 @@
 using PDFShared.Classes._Data;
 using System.Globalization;
+using _Text = PDFShared;
 
 namespace PDFShared.Classes
 {

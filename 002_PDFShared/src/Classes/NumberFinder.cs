@@ -28,7 +28,7 @@ namespace PDFShared.Classes
             // text that has no usable number gets the message.
             if (!string.IsNullOrWhiteSpace(value))
             {
-                notFoundErrorMessage = PDFShared.Classes.SharedGlobalStrings.KeineZahlImTextGefunden;
+                notFoundErrorMessage = SharedGlobalStrings.KeineZahlImTextGefunden;
             }
 
             value = string.Empty;

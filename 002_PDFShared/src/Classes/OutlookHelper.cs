@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
-using PDFShared.Classes._Options.SendSettings;
+using static PDFShared.Classes._Options.SendSettings;
 
 namespace PDFShared.Classes;
 

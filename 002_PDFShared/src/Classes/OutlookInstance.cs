@@ -1,4 +1,3 @@
-using PDFShared.Classes._Logging;
 using System;
 
 namespace PDFShared.Classes {

@@ -1,5 +1,4 @@
 using Patagames.Pdf.Net;
-using PDFShared.Classes.SplittingSettings;
 using PDFShared.Classes._Data;
 using System;
 using System.Collections.Generic;
@@ -11,12 +10,12 @@ namespace PDFShared.Classes
     {
         private PdfDocument _pdfDocument;
         private Queue<int> _pageIndexQueue;
-        private BarcodeSettings _barcodeSettings;
+        private SplittingSettings.BarcodeSettings _barcodeSettings;
         private DataDetermination _dataDetermination;
         private PDFBarcodeData _structureBarcode;
         private List<PDFBarcodeData> _pdfBarcodeData = new List<PDFBarcodeData>();
 
-        public PDFBarcodeDocumentSplitter(PdfDocument pdfDocument, SplittingSettings.SplittingSettings splittingSettings)
+        public PDFBarcodeDocumentSplitter(PdfDocument pdfDocument, SplittingSettings splittingSettings)
         {
             _pdfDocument = pdfDocument;
             _pageIndexQueue = new Queue<int>(Enumerable.Range(0, _pdfDocument.Pages.Count));

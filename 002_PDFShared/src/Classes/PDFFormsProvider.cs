@@ -1,4 +1,3 @@
-using PDFShared.Helper;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -375,7 +375,7 @@ namespace PDFShared.Classes
 
         private static string GetUniqueSequentialCounterName(string ruleName, List<SequentialCounter> existingCounters)
         {
-            string baseName = string.IsNullOrWhiteSpace(ruleName) ? PDFShared.Strings.SharedGlobalStrings.Zähler : ruleName.Trim();
+            string baseName = string.IsNullOrWhiteSpace(ruleName) ? SharedGlobalStrings.Zähler : ruleName.Trim();
             HashSet<string> usedNames = new HashSet<string>(existingCounters.Select(c => c.Name));
 
             if (!usedNames.Contains(baseName))

@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using PDFShared.Helpers;
+using Helpers = PDFShared.Classes;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,3 @@
-using PDFShared.Classes.Interfaces;
 
 namespace PDFShared.Classes
 {

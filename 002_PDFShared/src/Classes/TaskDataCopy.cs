@@ -1,4 +1,3 @@
-using PDFShared.Classes.Interfaces;
 using System.Collections.Generic;
 
 namespace PDFShared.Classes

@@ -1,4 +1,3 @@
-using PDFShared.Classes.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -3,10 +3,7 @@ using Patagames.Pdf.Net.Exceptions;
 using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Service;
-using PDFShared.Database;
 using static PDFShared.Classes.TaskDataSplit;
-using static PDFShared.Classes.TaskDataSplit.Assignment;
-using static PDFShared.Classes.TaskDataSplit.Target;
 using static PDFShared.Classes.TaskSettingsSplit;
 
 namespace _ExtDLLOCRTemplatesService

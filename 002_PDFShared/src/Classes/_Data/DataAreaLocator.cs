@@ -1,10 +1,4 @@
 using System.Text.RegularExpressions;
-using PDFShared.Annotation.Classes;
-using PDFShared.Barcode.Analyzed.Classes;
-using PDFShared.Barcode.Classes;
-using PDFShared.Page.Classes;
-using PDFShared.Text.Helpers;
-using PDFShared.Text.Helpers.Extensions;
 
 namespace PDFShared.Classes._Data;
 
@@ -62,7 +56,7 @@ public class DataAreaLocator
 			// Occurrence numbers are 1-based. With From, 1 picks the first hit (index 0);
 			// otherwise 1 picks the last hit (Count - 1). A number of 0, or one larger than the
 			// hit count, falls outside the range check below and returns false.
-			int occurrence = ((determination.AreaDetermination.Search.Occurrence.Relation == DataOccurrence.Relations.From) ? (determination.AreaDetermination.Search.Occurrence.Number - 1) : (_areaLocations.Count - determination.AreaDetermination.Search.Occurrence.Number));
+			int occurrence = ((determination.AreaDetermination.Search.Occurrence.Relation == DataIndex.Relations.Begin) ? (determination.AreaDetermination.Search.Occurrence.Number - 1) : (_areaLocations.Count - determination.AreaDetermination.Search.Occurrence.Number));
 			if (occurrence >= 0 && occurrence < _areaLocations.Count)
 			{
 				areaLocation = _areaLocations[occurrence];

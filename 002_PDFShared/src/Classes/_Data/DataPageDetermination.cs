@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using PDFShared.Classes.PDF;
 
 namespace PDFShared.Classes._Data
 {

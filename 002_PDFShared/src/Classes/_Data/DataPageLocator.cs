@@ -179,7 +179,7 @@ public class DataPageLocator
             // FromBeginning counts from 1: Number 2 gives row 1. FromEnd counts back from the last
             // match: 5 matches with Number 1 give row 4. Zero or out-of-range numbers fall through
             // to NotFound.
-            var rowIndex = dataPageDetermination.Search.Occurrence.Relation == DataOccurrence.Relations.FromBeginning
+            var rowIndex = dataPageDetermination.Search.Occurrence.Relation == DataIndex.Relations.Begin
                 ? dataPageDetermination.Search.Occurrence.Number - 1
                 : _pageLocations.Count - dataPageDetermination.Search.Occurrence.Number;
             if( rowIndex >= 0 && rowIndex < _pageLocations.Count )
@@ -631,7 +631,7 @@ public class DataPageLocator
     /// </summary>
     private bool GetIsOccurrenceReached( DataPageDetermination dataPageDetermination )
     {
-        return dataPageDetermination.Search.Occurrence.Relation == DataOccurrence.Relations.FromBeginning && _pageLocations.Count > dataPageDetermination.Search.Occurrence.Number - 1;
+        return dataPageDetermination.Search.Occurrence.Relation == DataIndex.Relations.Begin && _pageLocations.Count > dataPageDetermination.Search.Occurrence.Number - 1;
     }
 
     internal static bool GetHasText( string pageText )

@@ -1,6 +1,5 @@
 using Decryption;
 using IronBarCode;
-using PDFShared.Classes._Additional;
 using PDFShared.Classes._Data._Editing;
 using PDFShared.Classes._Options;
 using Patagames.Pdf.Enums;
@@ -11,7 +10,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using PDFShared.Classes._Barcodes;
 
 namespace PDFShared.Classes._Data
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Patagames.Pdf.Net;
-using PDFShared.Classes._Metadata;
 
 namespace PDFShared.Classes._Data;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PDFShared.Classes.PDFData.Filter;
 using PDFShared.Interfaces;
 
 namespace PDFShared.Classes._Data

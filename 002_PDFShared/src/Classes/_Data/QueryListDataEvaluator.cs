@@ -6,6 +6,7 @@ using PDFShared.Classes._Options;
 using PDFShared.Classes._Data.CsvImport;
 using PDFShared.Classes;
 using PDFShared.Classes.MainWindow;
+using Tr = PDFShared;
 
 namespace PDFShared.Classes._Data
 {

@@ -16,7 +16,7 @@ namespace PDFShared.Classes._Data
         /// <summary>
         /// Default output format comes from a localized resource string.
         /// </summary>
-        string format = Tr.SharedGlobalStrings.Format_000000;
+        string format = SharedGlobalStrings.Format_000000;
         /// <summary>
         /// Null means no deletion age is set.
         /// </summary>

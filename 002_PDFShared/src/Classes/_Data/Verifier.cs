@@ -689,7 +689,7 @@ namespace PDFShared.Classes._Data
             // Number 2 gives index 1, and the other relation with Number 2 gives index 3, the
             // second-to-last character. A number of 0 or beyond the length gives an out-of-range
             // index, so the check fails.
-            var index = verification.CharIndex.Relation == CharacterIndex.Relations.FromStart ? verification.CharIndex.Number - 1 : arrFromText.Length - verification.CharIndex.Number;
+            var index = verification.CharIndex.Relation == DataIndex.Relations.Begin ? verification.CharIndex.Number - 1 : arrFromText.Length - verification.CharIndex.Number;
 
             if (index >= 0 && index < arrFromText.Length)
             {

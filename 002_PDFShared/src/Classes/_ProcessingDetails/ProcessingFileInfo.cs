@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Speedy;
 
 namespace PDFShared.Classes._ProcessingDetails
 {

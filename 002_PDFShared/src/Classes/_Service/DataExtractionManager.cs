@@ -1,12 +1,7 @@
 using Newtonsoft.Json;
 using Patagames.Pdf.Enums;
-using PDFLib.Classes._Shared.Managers._OCR;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
-using PDFShared.Classes._Data._DataLists;
-using PDFShared.Classes._Helper;
-using PDFShared.Classes._Shared.Managers;
-using PDFShared.Classes._Shared.Messaging;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

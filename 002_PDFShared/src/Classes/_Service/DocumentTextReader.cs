@@ -1,7 +1,5 @@
 using System;
-using PDFShared.Classes._Info;
 using PDFShared.Classes._Options;
-using PDFShared.Strings;
 
 namespace PDFShared.Classes._Service
 {

@@ -12,7 +12,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using Microsoft.Identity.Client;
 using Microsoft.Identity.Client.Extensions.Msal;
-using PDFShared.Classes._Enum;
 using HtmlAgilityPack;
 
 namespace PDFShared.Classes._Service

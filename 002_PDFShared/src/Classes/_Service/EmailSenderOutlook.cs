@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 
-using PDFShared.Classes._Options.SendSettings;
+using static PDFShared.Classes._Options.SendSettings;
 using Exception = System.Exception;
 
 namespace PDFShared.Classes._Service

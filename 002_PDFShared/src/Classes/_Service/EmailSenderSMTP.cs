@@ -8,9 +8,6 @@ using MailKit.Net.Smtp;
 using MailKit.Security;
 using MimeKit;
 using MimeKit.Utils;
-using PDFMailTool.Classes;
-using PDFMailTool.Classes._Service;
-using PDFMailTool.Classes._Service._SMIMEHelper;
 using PDFShared._Helpers;
 using PDFShared.Classes._Options;
 

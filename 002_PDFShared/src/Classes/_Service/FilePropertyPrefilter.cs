@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PDFShared.Classes._Db;
 using PDFShared.Classes._Options;
 
 namespace PDFShared.Classes._Service {

@@ -192,7 +192,7 @@ namespace PDFShared.Classes._Service
 
         public static string GetConnectionLostMessage(Exception ex)
         {
-            return string.Format(PDFShared.ValueHoldClasses.Global.SharedGlobalStrings.OutlookVerbindungBeimSendenAbgebrochen, exceptionMessageText(ex));
+            return string.Format(SharedGlobalStrings.OutlookVerbindungBeimSendenAbgebrochen, exceptionMessageText(ex));
         }
 
         private static string exceptionMessageText(Exception ex)

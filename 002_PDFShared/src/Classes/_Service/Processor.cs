@@ -14,7 +14,6 @@ using PDFShared.Classes._PDFInfo;
 using PDFShared.Classes._ProcessingDetails;
 using PDFShared.Classes._Retry;
 using PDFShared.Classes._Tasks;
-using PDFShared.Tasks;
 using static PDFShared.Classes._Service.ProfileIterator;
 
 namespace PDFShared.Classes._Service

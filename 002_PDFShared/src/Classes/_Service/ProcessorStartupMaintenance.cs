@@ -1,5 +1,4 @@
 using PDFShared.Classes;
-using PDFShared.Classes.DocumentWrappers;
 using PDFShared.Classes._ProcessingDetails;
 
 namespace PDFShared.Classes._Service

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static PDFShared.Classes._Service.StorageManager;
+using static PDFShared.Classes.StorageManager;
 
 namespace PDFShared.Classes._Service
 {

@@ -1,4 +1,3 @@
-using PDFShared.Classes._Helpers;
 
 using System.Diagnostics;
 using System.IO;

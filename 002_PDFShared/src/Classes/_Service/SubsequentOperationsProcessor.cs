@@ -1,4 +1,3 @@
-using PDFShared.Classes._Service.Email.ConnectorAPI;
 using System.Linq;
 
 namespace PDFShared.Classes._Service

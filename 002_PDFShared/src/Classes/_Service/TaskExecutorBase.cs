@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using PDFShared.Classes._Data;
-using PDFShared.Classes.Filter;
+using static PDFShared.Classes.Filter;
 
 namespace PDFShared.Classes._Service;
 

@@ -3,7 +3,6 @@ using Patagames.Pdf.Net;
 using Patagames.Pdf.Enums;
 using DevExpress.Data.Linq.Helpers;
 using PDFShared.Classes;
-using PDFShared.Classes.BackgroundWorkers;
 
 namespace PDFShared.Classes._Service
 {

@@ -1,5 +1,4 @@
 using PDFShared.Classes._Data;
-using PDFShared.Classes._Process;
 
 namespace PDFShared.Classes._Service
 {

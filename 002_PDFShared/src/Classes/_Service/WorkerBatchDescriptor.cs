@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using PDFShared.Classes;
-using PDFShared.Classes._Connectors;
-using PDFShared.Classes._Email;
-using PDFShared.Classes._OutputProfiles;
-using PDFShared.Classes._Security;
 using PDFShared.Classes._TaskSettings;
 using static PDFShared.Classes.ProcessedItem;
 namespace PDFShared.Classes._Service
