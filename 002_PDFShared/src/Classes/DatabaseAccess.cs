@@ -260,7 +260,7 @@ namespace PDFShared.Classes
 
             // With Windows authentication on SQL Server, or with no user name configured, the
             // process's domain account is shown, since that is the login the driver tries.
-            if ((settings.ConnectionType == DatabaseConnectionType.SqlServer && settings.UseWindowsAuthentication) || string.IsNullOrEmpty(settings.UserName))
+            if ((settings.ConnectionType == DatabaseConnectionSettings.ConnectionTypes.SqlServer && settings.UseWindowsAuthentication) || string.IsNullOrEmpty(settings.UserName))
             {
                 return Environment.UserDomainName + @"\" + Environment.UserName;
             }

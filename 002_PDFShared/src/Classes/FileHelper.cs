@@ -1034,7 +1034,7 @@ public static class FileHelper
     var exception = new IOException(string.Format(SharedGlobalStrings.PapierkorbLoeschenFehlgeschlagen, path, errorCode));
     if (errorCode > 0 && errorCode < 0x10000)
       // winerror.h: the HRESULT is FACILITY_WIN32 with the error code in the low 16 bit
-      exception.HResult = unchecked((int)0x80070000 | errorCode);
+      throw new IOException(exception.Message, unchecked((int)0x80070000 | errorCode));
     throw exception;
   }
 

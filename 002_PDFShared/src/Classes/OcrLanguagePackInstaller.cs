@@ -589,7 +589,7 @@ namespace PDFShared.Classes
             {
                 // Passing the status code lets GetFailureReason report it as a server error
                 // instead of a connection failure.
-                throw new HttpRequestException(null, null, response.StatusCode);
+                throw HttpRequestExceptionCompat.Create(null, null, response.StatusCode);
             }
 
             long? totalLength = response.Content.Headers.ContentLength;

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
+using Timer = System.Threading.Timer;
 
 namespace PDFShared.Classes._Service
 {

@@ -7,6 +7,9 @@ using System.IO;
 using System.Resources;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
+using CmsSigner = System.Security.Cryptography.Pkcs.CmsSigner;
+using SubjectIdentifierType = System.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using X509KeyUsageFlags = System.Security.Cryptography.X509Certificates.X509KeyUsageFlags;
 
 namespace PDFShared.Classes._Service {
     /// <summary>
