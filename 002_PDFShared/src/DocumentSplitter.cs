@@ -154,7 +154,7 @@ namespace PDFShared
                     break;
                 case SplittingSettings.SplittingTypes.NumberOfPages:
                     var pageCountSplitter = new PageCountSplitter(document, settings);
-                    if (!pageCountSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!pageCountSplitter.GetIndexLists(out batches, out errorMessage))
                     { return null!;
                     }
 
@@ -361,7 +361,7 @@ namespace PDFShared
                 var sourcePageIndices = batch.Select(index => index < 0 || index >= remainingPageIndices.Count ? index : remainingPageIndices[index]).ToList();
 
                 Patagames.Pdf.Net.PdfDocument partDocument;
-                if (settings.SourceForNewDocuments == SplittingSettings.SourceForNewDocumentsTypes.NewDocument)
+                if (settings.SourceForNewDocuments == SplittingSettings.SourcesForNewDocuments.EmptyDocument)
                 {
                     partDocument = PdfDocument.CreateNew();
                     // ImportPages expects a 1-based, comma-separated page list. For example, batch

@@ -343,7 +343,7 @@ internal static class OCRProcess
 
 		if (ocrSettings.RestrictCharacters)
 		{
-			if (ocrSettings.CharacterRestriction == OCRSettings.CharacterRestrictions.Whitelist)
+			if (ocrSettings.CharacterRestriction == OCRSettings.CharacterRestrictions.UseWhitelist)
 			{
 				tesseract.Configuration.WhiteListCharacters = ocrSettings.RestrictedCharacters;
 			}

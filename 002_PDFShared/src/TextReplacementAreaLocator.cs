@@ -280,7 +280,7 @@ namespace PDFShared
             DataExtractionRuleDeterminationByKeyword determination = rule.DeterminationByKeyword;
             // When the page is determined by the area rule, a page determination is first derived
             // from the area settings. Any other type is used as it is.
-            DataPageDetermination pageDetermination = determination.PageDetermination.Type == DataPageDetermination.Types.AreaDetermination
+            DataPageDetermination pageDetermination = determination.PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword
                 ? DataPageLocator.GetPageDeterminationFromAreaDetermination(determination.AreaDetermination, rule.General.DataDetermination)
                 : determination.PageDetermination;
 
@@ -309,7 +309,7 @@ namespace PDFShared
             PdfPage currentPage = pdfDocument.Pages[pageIndex];
 
             // Prüfen ob Schlüsselwort gesetzt ist (nur bei Text, nicht bei Barcodes/Annotations)
-            if (rule.General.DataDetermination.Source == DataDetermination.Sources.Text
+            if (rule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText
                 && string.IsNullOrWhiteSpace(determination.AreaDetermination.Search.Phrase)
                 && !rule.General.DataType.GetHasActiveSearchForDates())
             {
@@ -324,7 +324,7 @@ namespace PDFShared
             if (!locator.TryGetAreaLocation(pdfPath, rule, determination, pdfDocument, pageIndex, out DataPageAreaLocation areaLocation))
             {
                 return TextReplacementAreaResult.CreateFailure(
-                    rule.General.DataDetermination.Source == DataDetermination.Sources.Text
+                    rule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText
                     ? SharedGlobalStrings.SchluesselwortImTextNichtEnthalten
                     : SharedGlobalStrings.SchluesselwortInBarcodesNichtEnthalten,
                     DataDetermination.TextDeterminations.Keyword);

@@ -32,7 +32,7 @@ namespace PDFShared.Classes
 
         public static readonly string[] ExcludedFiles = new[]
         {
-            SupportBackupSanitizer.cInfoFileName,
+            SupportBackupSanitizer.InfoFileName,
             Constants.CFlyGuardClientFileName,
         };
 
@@ -296,7 +296,7 @@ namespace PDFShared.Classes
             try
             {
                 var content = ProcessingProtocolExporter.Build(DateTime.Now);
-                using var dest = zip.CreateEntry(root + "/" + ProcessingProtocolExporter.ProcessingProtocolFileName, CompressionLevel.Fastest).Open();
+                using var dest = zip.CreateEntry(root + "/" + ProcessingProtocolExporter.FileName, CompressionLevel.Fastest).Open();
                 using var writer = new StreamWriter(dest, new System.Text.UTF8Encoding(false));
                 writer.Write(content);
             }
@@ -307,7 +307,7 @@ namespace PDFShared.Classes
 
         private static void WriteInfoEntry(ZipArchive zip, string root)
         {
-            using var dest = zip.CreateEntry(root + "/" + SupportBackupSanitizer.cInfoFileName, CompressionLevel.Fastest).Open();
+            using var dest = zip.CreateEntry(root + "/" + SupportBackupSanitizer.InfoFileName, CompressionLevel.Fastest).Open();
             using var writer = new StreamWriter(dest, new System.Text.UTF8Encoding(false));
             writer.Write(SupportBackupSanitizer.BuildInfoFileContent());
         }
@@ -317,7 +317,7 @@ namespace PDFShared.Classes
             try
             {
                 var snapshot = SystemSnapshotBuilder.Build(SystemSnapshotBuilder.Collect());
-                using var dest = zip.CreateEntry(root + "/" + SystemSnapshotBuilder.cSystemInfoFileName, CompressionLevel.Fastest).Open();
+                using var dest = zip.CreateEntry(root + "/" + SystemSnapshotBuilder.SnapshotFileName, CompressionLevel.Fastest).Open();
                 using var writer = new StreamWriter(dest, new System.Text.UTF8Encoding(false));
                 writer.Write(snapshot);
             }

@@ -39,8 +39,8 @@ namespace PDFShared.Classes
         {
             return !string.IsNullOrEmpty(ValueC)
                    || !string.IsNullOrEmpty(ValueDNC)
-                   || DateFilter.Operator != DateFilter.OperatorEnum.Undefined
-                   || NumberFilter.Operator != NumberFilter.OperatorEnum.Undefined;
+                   || DateFilter.Operator != DateFilter.ComparisonOperators.None
+                   || NumberFilter.Operator != NumberFilter.ComparisonOperators.None;
         }
 
         public static string GetExtractionStateName(ExtractionStates state)

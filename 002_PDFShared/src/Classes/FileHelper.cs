@@ -772,7 +772,7 @@ public static class FileHelper
     var startTime = DateTime.UtcNow;
     // Begin and End are paired in finally so the wait count stays balanced even when the loop
     // throws.
-    FileLockWait.BeginWaiting();
+    FileLockWait.EnterRunning();
     try
     {
       // Checks every 50 ms until maxSeconds. A zero maxSeconds still makes one check.
@@ -785,7 +785,7 @@ public static class FileHelper
     }
     finally
     {
-      FileLockWait.EndWaiting();
+      FileLockWait.LeaveRunning();
     }
 
     if (!isAvailable)

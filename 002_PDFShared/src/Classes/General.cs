@@ -107,7 +107,7 @@ namespace PDFShared.Classes
 
             // Only an inactivity mode other than NotInUse counts; a missing Notification counts as
             // inactive.
-            if (profile.Notification != null && profile.Notification.InactivityMode != Notification.ModeOfInactivity.NotInUse)
+            if (profile.Notification != null && profile.Notification.InactivityMode != Notification.InactivityModes.Off)
                 count++;
 
             return count;

@@ -551,7 +551,7 @@ namespace PDFShared.Classes
 			// normal run.
 			if (notificationType == TaskDataNotify.NotificationTypes.Success || notificationType == TaskDataNotify.NotificationTypes.Error || notificationType == TaskDataNotify.NotificationTypes.Retry || notificationType == TaskDataNotify.NotificationTypes.PartialProcessing)
 			{
-				ProcessedItem.ItemProcessType itemProcessType = (notificationType == TaskDataNotify.NotificationTypes.Retry) ? ProcessedItem.ItemProcessType.Retry : ProcessedItem.ItemProcessType.Normal;
+				ProcessedItem.ItemProcessType itemProcessType = (notificationType == TaskDataNotify.NotificationTypes.Retry) ? ProcessedItem.ItemProcessType.Retry : ProcessedItem.ItemProcessType.Regular;
 				string[] statusCaption = processedItem.GetStatusCaption(false, itemProcessType).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 				string[] statusValues = processedItem.GetStatusValues(pdfInfo, false, true, itemProcessType).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 				// Zip stops at the shorter array, so an extra caption or value line is dropped.

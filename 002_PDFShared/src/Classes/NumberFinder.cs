@@ -192,7 +192,7 @@ namespace PDFShared.Classes
             result = 0;
             string groupSeparator;
             string decimalSeparator;
-            if (mode == NumberData.SearchModes.Culture)
+            if (mode == NumberData.SearchModes.LocaleFormat)
             {
                 groupSeparator = culture.NumberFormat.NumberGroupSeparator;
                 decimalSeparator = culture.NumberFormat.NumberDecimalSeparator;

@@ -920,7 +920,7 @@ namespace PDFShared.Classes
                 InstallLock installLock = new InstallLock();
                 try
                 {
-                    installLock.mutex = ProcessingSingleInstanceLock.CreateMutex("OcrLanguagePackInstaller_" + ProcessingSingleInstanceLock.GetDataDirectoryKey(ocrDataPath));
+                    installLock.mutex = ProcessingSingleInstanceLock.CreateOrOpen("OcrLanguagePackInstaller_" + ProcessingSingleInstanceLock.GetDataDirectoryKey(ocrDataPath));
                 }
                 catch
                 {

@@ -44,7 +44,7 @@ namespace PDFShared.Classes
             if (IsStoredInCredentialManager())
             {
                 string error;
-                return PasswordMigrationHelper.TryReadPasswordFromCredentialManager(CredentialTarget, out password, out error);
+                return PasswordMigrationHelper.TryReadStoredPassword(CredentialTarget, out password, out error);
             }
 
             password = string.Empty;

@@ -67,7 +67,7 @@ namespace PDFShared.Classes
         /// </summary>
         internal static bool IsMissingInVault(string storedPassword, string credentialTarget, string defaultTarget)
         {
-            if (storedPassword == StorageModeChecker.WindowsCredentialManager)
+            if (storedPassword == SendSettings.cCredentialManagerPlaceholder)
                 return !CredentialManagerHelper.CredentialExists(string.IsNullOrEmpty(credentialTarget) ? defaultTarget : credentialTarget);
             return false;
         }
@@ -181,7 +181,7 @@ namespace PDFShared.Classes
             {
                 if (CredentialManagerHelper.SaveCredential(newTarget, vaultPassword, passwordField.UserName))
                 {
-                    passwordField.WritePassword(StorageModeChecker.WindowsCredentialManager);
+                    passwordField.WritePassword(SendSettings.cCredentialManagerPlaceholder);
                     passwordField.WriteTargetName(newTarget);
                     result.SetInVault(result.InVault + 1);
                 }
@@ -209,7 +209,7 @@ namespace PDFShared.Classes
         /// </summary>
         private static string ResolvePreviousTarget(PasswordEntry passwordField)
         {
-            if (passwordField.ReadPassword() != StorageModeChecker.WindowsCredentialManager)
+            if (passwordField.ReadPassword() != SendSettings.cCredentialManagerPlaceholder)
                 return null;
             string inputTarget = passwordField.InputTargetName();
             if (!string.IsNullOrEmpty(inputTarget))

@@ -85,8 +85,8 @@ namespace PDFShared.Classes
             {
                 if (task is TaskSettingsPrint printTask)
                 {
-                    printTask.PrintSettings.AutoRotateOption = presets.AutoRotatePages ? PagePrintSettings.AutoRotateOptions.Default : PagePrintSettings.AutoRotateOptions.Disabled;
-                    printTask.PrintSettings.AutoCenterOption = presets.AutoCenterContent ? PagePrintSettings.AutoCenterOptions.Default : PagePrintSettings.AutoCenterOptions.Disabled;
+                    printTask.PrintSettings.AutoRotateOption = presets.AutoRotatePages ? PagePrintSettings.AutoRotateOptions.DoAutoRotate : PagePrintSettings.AutoRotateOptions.DoNotAutoRotate;
+                    printTask.PrintSettings.AutoCenterOption = presets.AutoCenterContent ? PagePrintSettings.AutoCenterOptions.DoAutoCenter : PagePrintSettings.AutoCenterOptions.DoNotAutoCenter;
                     printTask.PrintSettings.PrintSizeModeOption = presets.PrintSizeMode;
                     printTask.PrintSettings.ScalingInPercent = presets.ScalingInPercent;
                 }

@@ -141,7 +141,7 @@ namespace PDFShared.Classes
                 // on it.
                 _report.ActiveSheet = 1;
                 
-                if (reportSettings.OutputTarget == ReportSettings.OutputTargets.Folder)
+                if (reportSettings.OutputTarget == ReportSettings.OutputTargets.CustomDirectory)
                 {
                     Directory.CreateDirectory(reportSettings.StorageDirectory);
 

@@ -103,7 +103,7 @@ namespace PDFShared.Classes
             var fileName = Filename;
             // Works on a copy, so expanding loop patterns never changes this instance's FolderPath
             // or GenerationIndex.
-            var manager = this.GetObjectCopy<StorageManager>();
+            var manager = Serializer.GetObjectCopy<StorageManager>(this);
             List<StorageManager> managers = manager.GetStorageManagers(config);
 
             // An empty list means a loop pattern could not be expanded; the preview then falls
@@ -437,7 +437,7 @@ namespace PDFShared.Classes
             }
             else
             {
-                managerTemp = this.GetObjectCopy<StorageManager>();
+                managerTemp = Serializer.GetObjectCopy<StorageManager>(this);
 
                 // Work queue of copies: each pass takes one manager whose folder still holds a
                 // loop pattern, and queues one new copy per distinct regex match, so one pattern
@@ -493,7 +493,7 @@ namespace PDFShared.Classes
                         {
                             if (!processed.Contains(match.Value))
                             {
-                                managerTemp = storageManager.GetObjectCopy<StorageManager>();
+                                managerTemp = Serializer.GetObjectCopy<StorageManager>(storageManager);
                                 // Without capture groups the whole match (group 0) is the
                                 // replacement. With groups, only groups 1 and up are used. The
                                 // offset keeps the numbering in the folder text starting at 1

@@ -29,8 +29,8 @@ internal static class TaskSaveToDatabaseExecution
 				var timeout = taskSettings.Connection.CommandTimeoutSeconds;
 				// The existence check runs only for inserts with duplicate handling enabled and
 				// key columns defined; otherwise the built command runs directly.
-				if (taskSettings.Mode == TaskSettingsSaveToDatabase.Modes.Insert &&
-					taskSettings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.None &&
+				if (taskSettings.Mode == TaskSettingsSaveToDatabase.Modes.FillTable &&
+					taskSettings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.Insert &&
 					taskSettings.HasKeyColumns) {
 					var exists = builder.BuildExists(taskSettings.TableName, taskSettings.Columns);
 					if (DatabaseAccess.ExecuteCount(connection, exists, timeout) > 0) {
@@ -72,7 +72,7 @@ internal static class TaskSaveToDatabaseExecution
 	public static string GetDestination(TaskSettingsSaveToDatabase settings)
 	{
 		// Any mode other than Insert shows a fixed label instead of the table name.
-		var targetName = settings.Mode != TaskSettingsSaveToDatabase.Modes.Insert
+		var targetName = settings.Mode != TaskSettingsSaveToDatabase.Modes.FillTable
 			? dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528438)
 			: settings.TableName?.Trim() ?? string.Empty;
 

@@ -377,14 +377,14 @@ namespace PDFShared.Classes
                 // Only tasks with no encoding chosen are changed. An explicitly set encoding is
                 // never overwritten.
                 if (task is TaskSettingsSaveExtract taskSettingsSaveExtract &&
-                    taskSettingsSaveExtract.ExtractManager.EncodingType == ExtractManager.EncodingTypes.NONE)
+                    taskSettingsSaveExtract.ExtractManager.EncodingType == ExtractManager.EncodingTypes.ANSI)
                 {
                     taskSettingsSaveExtract.ExtractManager.EncodingType = ExtractManager.EncodingTypes.OTHER;
                     taskSettingsSaveExtract.ExtractManager.Codepage = aNSICodePage;
                 }
 
                 if (task is TaskSettingsUseTemplate taskSettingsUseTemplate &&
-                    taskSettingsUseTemplate.TemplateManager.EncodingType == EncodingUtils.EncodingTypes.NONE)
+                    taskSettingsUseTemplate.TemplateManager.EncodingType == EncodingUtils.EncodingTypes.ANSI)
                 {
                     taskSettingsUseTemplate.TemplateManager.EncodingType = EncodingUtils.EncodingTypes.OTHER;
                     taskSettingsUseTemplate.TemplateManager.Codepage = aNSICodePage;

@@ -130,7 +130,7 @@ namespace PDFShared.Classes._Data
                 return dataArea;
             }
 
-            if (dataAreaMode == DataPosition.Areas.WordRegion)
+            if (dataAreaMode == DataPosition.Areas.TextBlock)
             {
                 // Starts at the word nearest the keyword's left edge and extends outward while
                 // gaps stay small. The result is that word cluster merged into one rectangle.
@@ -194,7 +194,7 @@ namespace PDFShared.Classes._Data
                 return dataArea;
             }
 
-            if (dataAreaMode == DataPosition.Areas.WordRegion)
+            if (dataAreaMode == DataPosition.Areas.TextBlock)
             {
                 // The cluster starts at the leftmost word and grows rightward until a gap exceeds
                 // the threshold.
@@ -255,7 +255,7 @@ namespace PDFShared.Classes._Data
             // Chooses the line whose lowest bottom edge is smallest among the remaining lines.
             var targetRow = GetRowClosestToTargetAxis(pdfPageWordBoundaries, keywordArea.top, true);
 
-            if (dataAreaMode == DataPosition.Areas.WordRegion)
+            if (dataAreaMode == DataPosition.Areas.TextBlock)
             {
                 dataArea = CellSafeAreaPDFShared(targetRow);
             }
@@ -325,7 +325,7 @@ namespace PDFShared.Classes._Data
             // keyword.
             var targetRow = GetRowClosestToTargetAxis(pdfPageWordBoundaries, keywordArea.bottom, false);
 
-            if (dataAreaMode == DataPosition.Areas.WordRegion)
+            if (dataAreaMode == DataPosition.Areas.TextBlock)
             {
                 dataArea = CellSafeAreaPDFShared(targetRow);
             }

@@ -85,7 +85,7 @@ namespace PDFShared.Classes._Data
                 case Types.Keyword:
                     switch (dataSource)
                     {
-                        case DataDetermination.Sources.Pdf:
+                        case DataDetermination.Sources.DocumentText:
                             return SharedGlobalStrings.SeiteMitSchlüsselwort;
                         default:
                             return SharedGlobalStrings.SeiteMitSchlüsselwortText;

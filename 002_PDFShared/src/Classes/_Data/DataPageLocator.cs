@@ -146,7 +146,7 @@ public class DataPageLocator
         // With the whole document text as the source and no date search, a keyword determination
         // always resolves to the first page without searching.
         if( dataPageDetermination.Type == DataPageDetermination.Types.Keyword &&
-            _dataDetermination.Source == DataDetermination.Sources.PageText &&
+            _dataDetermination.Source == DataDetermination.Sources.DocumentText &&
             _dataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfPages &&
             !_rule.General.DataType.GetHasActiveSearchForDates() )
         {
@@ -156,7 +156,7 @@ public class DataPageLocator
 
         // An empty phrase is only an error when neither the whole document text nor a date search
         // could stand in for it.
-        if( _dataDetermination.Source == DataDetermination.Sources.PageText &&
+        if( _dataDetermination.Source == DataDetermination.Sources.DocumentText &&
             string.IsNullOrWhiteSpace( dataPageDetermination.Search.Phrase ) &&
             _dataDetermination.TextDetermination != DataDetermination.TextDeterminations.TextOfPages &&
             !_rule.General.DataType.GetHasActiveSearchForDates() )
@@ -209,7 +209,7 @@ public class DataPageLocator
     /// </summary>
     private void SearchPage( PdfPage page, int pageIndex, DataPageDetermination dataPageDetermination )
     {
-        if( _dataDetermination.Source == DataDetermination.Sources.PageText &&
+        if( _dataDetermination.Source == DataDetermination.Sources.DocumentText &&
             string.IsNullOrEmpty( dataPageDetermination.Search.Phrase ) &&
             !_rule.General.DataType.GetHasActiveSearchForDates() )
         {
@@ -621,7 +621,7 @@ public class DataPageLocator
     /// </summary>
     public static bool TryGetPageNumberByIndex( DataIndex index, PdfDocument doc, out int pageNumber )
     {
-        pageNumber = index.Relation == DataIndex.Relations.FromBeginning ? index.Number - 1 : doc.Pages.Count - index.Number;
+        pageNumber = index.Relation == DataIndex.Relations.Begin ? index.Number - 1 : doc.Pages.Count - index.Number;
         return pageNumber >= 0 && pageNumber < doc.Pages.Count;
     }
 

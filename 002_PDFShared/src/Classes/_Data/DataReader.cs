@@ -1126,7 +1126,7 @@ namespace PDFShared.Classes._Data
       var determinationByKeyword = rule.DeterminationByKeyword;
 
       // AllPages is narrowed to the pages that the area settings point to.
-      var pageDetermination = determinationByKeyword.PageDetermination.Type == DataPageDetermination.Types.AllPages ? DataPageLocator.GetPageDeterminationFromAreaDetermination(determinationByKeyword.AreaDetermination, rule.General.DataDetermination) : determinationByKeyword.PageDetermination;
+      var pageDetermination = determinationByKeyword.PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword ? DataPageLocator.GetPageDeterminationFromAreaDetermination(determinationByKeyword.AreaDetermination, rule.General.DataDetermination) : determinationByKeyword.PageDetermination;
 
       var pageLocator = new DataPageLocator();
       if (!pageLocator.TryGetPageNumber(path, rule, pageDetermination, pdfDocument, out var pageLocation))
@@ -1196,7 +1196,7 @@ namespace PDFShared.Classes._Data
       {
         FindFlags findFlags;
         PdfFind find;
-        if (pageLocation.SearchMode == DataPageAreaLocation.SearchModes.Normal)
+        if (pageLocation.SearchMode == DataPageAreaLocation.SearchModes.Text)
         {
           findFlags = determinationByKeyword.AreaDetermination.Search.CaseSensitive ? FindFlags.MatchCase : FindFlags.None;
           find = (rotatedPage ?? originalPage).Text.Find(areaLocation.SearchPhrase, findFlags, areaLocation.CharIndex);
@@ -1286,7 +1286,7 @@ namespace PDFShared.Classes._Data
         var pageDetermination = determinationByPages.PageDetermination;
 
         StringBuilder sb = new StringBuilder();
-        if (pageDetermination.Type == DataPageDetermination.Types.AllPages)
+        if (pageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword)
         {
           // Pages are joined by line breaks only when they have text. Annotation text is appended
           // right after the text of its page.

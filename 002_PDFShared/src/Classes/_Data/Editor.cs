@@ -845,7 +845,7 @@ namespace PDFShared.Classes._Data {
         /// Example: 3 matches, count 4, Number 1 from the end gives 4-1-1 = 2.
         /// </summary>
         private bool ConvertToLocalIndex(DataIndex dataIndex, int count, out int index) {
-            if (dataIndex.Relation == DataIndex.RelationTypes.FromStartOfList) {
+            if (dataIndex.Relation == DataIndex.Relations.Begin) {
                 index = dataIndex.Number;
             } else {
                 index = count - dataIndex.Number;

@@ -546,7 +546,7 @@ namespace PDFShared.Classes._Options
             // must stay equal to cCredentialManagerPlaceholder. When the entry has no target of
             // its own, the default target passed in is used.
             if (storedPassword == "[CREDENTIAL_MANAGER]")
-                return PasswordMigrationHelper.TryGetCredentialManagerPassword(string.IsNullOrEmpty(credentialTarget) ?
+                return PasswordMigrationHelper.TryReadStoredPassword(string.IsNullOrEmpty(credentialTarget) ?
                             defaultCredentialTarget : credentialTarget, out password, out problem);
 
             // Any other stored value, including an empty one, counts as encrypted text. This

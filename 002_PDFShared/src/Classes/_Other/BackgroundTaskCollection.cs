@@ -317,7 +317,7 @@ namespace PDFShared.Classes._Other
 
             switch (compressionSettings.ImageResolutionMode)
             {
-                case CompressionSettings.ImageResolutionModes.NotChange:
+                case CompressionSettings.ImageResolutionModes.KeepOriginal:
                     break;
                 case CompressionSettings.ImageResolutionModes.ReduceToMaxDpi:
                     // Only the ReduceToMaxDpi mode sets a downsampling resolution; every other

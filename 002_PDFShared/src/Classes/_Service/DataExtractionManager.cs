@@ -149,7 +149,7 @@ namespace PDFShared.Classes._Service
 			{
 				// A result counts as failed if it carries an error message or its verification is
 				// anything other than Ok; only the first one found is reported.
-				var firstFailedResult = extractionResults.FirstOrDefault(r => !string.IsNullOrEmpty(r.ErrorMessage) || r.Verification != Verifier.VerificationFailure.Ok);
+				var firstFailedResult = extractionResults.FirstOrDefault(r => !string.IsNullOrEmpty(r.ErrorMessage) || r.Verification != Verifier.Verifications.None);
 				if (firstFailedResult != null)
 				{
 					// The message is only filled in here when the reader returned no error of its

@@ -162,7 +162,7 @@ public class DynamicAttachmentManager
 
     private static string GetErrorMsg(Dictionary<DynamicAttachment, (DynamicAttachment.Results Result, HashSet<string> files)> dyanmticAttachmentResults)
     {
-        var dynamicAttachmentWithNoFile = dyanmticAttachmentResults.Keys.FirstOrDefault(_ => _.ExistenceType == DynamicAttachment.ExistenceTypes.Mandatory && !dyanmticAttachmentResults[_].files.Any());
+        var dynamicAttachmentWithNoFile = dyanmticAttachmentResults.Keys.FirstOrDefault(_ => _.ExistenceType == DynamicAttachment.ExistenceTypes.MustExist && !dyanmticAttachmentResults[_].files.Any());
 
         if (dynamicAttachmentWithNoFile != null)
         {
@@ -428,7 +428,7 @@ public class DynamicAttachmentManager
         // ToList makes the selection before the dictionary is changed, so changing it never
         // disturbs an enumeration that is still in progress.
         GetDynamicAttachments()
-            .Where(_ => _.ExistenceType == DynamicAttachment.ExistenceTypes.Mandatory && !filesByDynamicAttachment[_].files.Any())
+            .Where(_ => _.ExistenceType == DynamicAttachment.ExistenceTypes.MustExist && !filesByDynamicAttachment[_].files.Any())
             .ToList()
             .ForEach(AdjustFilesByDynamicAttachment);
     }

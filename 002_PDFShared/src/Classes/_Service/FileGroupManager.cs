@@ -135,7 +135,7 @@ public class FileGroupManager
     switch (groupingStatus)
     {
       case GroupingStatus.Postponed:
-        if (processData.ProcessType == ProcessedItem.ItemProcessType.Initial || processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
+        if (processData.ProcessType == ProcessedItem.ItemProcessType.Regular || processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
         {
           result = GroupingStatus.Postponed;
           processData.RegisterPostponedFile(pdfInfo.CurrentPath.GetFullPath(), postponedUntilUtc);

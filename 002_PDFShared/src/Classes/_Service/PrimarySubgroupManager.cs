@@ -393,7 +393,7 @@ public class PrimarySubgroupManager
         {
             // With IncludeAlreadyKnownFiles set, automatic runs never treat a file as known.
             // Manual and test runs still exclude their own listed files.
-            if (_processData.ProcessType == ProcessedItem.ItemProcessType.Auto || _processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
+            if (_processData.ProcessType == ProcessedItem.ItemProcessType.Regular || _processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
             {
                 //Auto oder Retry (bereits bekannte Dateien werden einbezogen)
                 return false;
@@ -403,7 +403,7 @@ public class PrimarySubgroupManager
             return _processData.KnownPrimarySubgroupFiles.Contains(fileInfo.FullName);
         }
 
-        if (_processData.ProcessType == ProcessedItem.ItemProcessType.Auto || _processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
+        if (_processData.ProcessType == ProcessedItem.ItemProcessType.Regular || _processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
         {
             //Auto oder Retry (wir prüfen nur noch die bekannten Dateiliste)
             return FileHashes.Instance.GetContainsKey(fileInfo.FullName, fileInfo.Length, fileInfo.LastWriteTimeUtc);

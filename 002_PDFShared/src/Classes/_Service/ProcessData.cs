@@ -68,7 +68,7 @@ namespace PDFShared.Classes._Service
                     ProfileStatusses = PDFShared.Classes.ProfileStatusses.Load();
                     ProfileStatusses.RemoveNonExistingProfiles();
 
-                    if (ProcessType == ProcessedItem.ItemProcessType.Regularly)
+                    if (ProcessType == ProcessedItem.ItemProcessType.Regular)
                     {
                         ProfilesForReadingInFiles = AllProfiles.Where(x => x.General.Active).ToList();
                         // Name and id filters both narrow the active profiles; passing both keeps
@@ -305,7 +305,7 @@ namespace PDFShared.Classes._Service
 
             // Retry runs update the regular processed date like regular runs; other types need
             // catch-up settings, else nothing is recorded.
-            if (ProcessType == ProcessedItem.ItemProcessType.Regularly || ProcessType == ProcessedItem.ItemProcessType.Retry)
+            if (ProcessType == ProcessedItem.ItemProcessType.Regular || ProcessType == ProcessedItem.ItemProcessType.Retry)
             {
                 ProfileStatusses.AddOrUpdateProfilesRegularlyProcessedDate(profileId);
             }
@@ -361,7 +361,7 @@ namespace PDFShared.Classes._Service
             // but it never registers an execution manager, which requires Success.
             if (taskData.ProcessStatus == TaskData.TaskProcessStatus.Success || taskData.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
             {
-                if (ProcessType == ProcessedItem.ItemProcessType.Regularly || ProcessType == ProcessedItem.ItemProcessType.Retry)
+                if (ProcessType == ProcessedItem.ItemProcessType.Regular || ProcessType == ProcessedItem.ItemProcessType.Retry)
                 {
                     // The sound plays only when no processed item exists yet for this profile and
                     // run date, so it sounds once per profile per file, before

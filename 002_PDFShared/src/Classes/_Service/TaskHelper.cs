@@ -749,7 +749,7 @@ namespace PDFShared.Classes._Service
                                     : "Regel";
 
                                 writer.WriteStartElement(elementName);
-                                if (em.XMLRuleNameMode == ExtractManager.XMLRuleNameModes.AttributeValue)
+                                if (em.XMLRuleNameMode == ExtractManager.XMLRuleNameModes.Attribute)
                                 {
                                     writer.WriteAttributeString("Name", ruleName ?? string.Empty);
                                 }

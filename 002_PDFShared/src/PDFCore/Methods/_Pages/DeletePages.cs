@@ -165,7 +165,7 @@ namespace PDFCore.Methods._Pages
             }
 
             // Check for odd/even pages
-            if (settings.PageNumberOption != PageRemovalSettings.PageNumberOptions.RemoveNoPages)
+            if (settings.PageNumberOption != PageRemovalSettings.PageNumberOptions.None)
             {
                 for (int i = 0; i < totalPages; i++)
                 {
