@@ -280,7 +280,7 @@ namespace PDFShared
             DataExtractionRuleDeterminationByKeyword determination = rule.DeterminationByKeyword;
             // When the page is determined by the area rule, a page determination is first derived
             // from the area settings. Any other type is used as it is.
-            DataPageDetermination pageDetermination = determination.PageDetermination.Type == DataPageDetermination.Types.AreaDetermination
+            DataPageDetermination pageDetermination = determination.PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword
                 ? DataPageLocator.GetPageDeterminationFromAreaDetermination(determination.AreaDetermination, rule.General.DataDetermination)
                 : determination.PageDetermination;
 
@@ -309,7 +309,7 @@ namespace PDFShared
             PdfPage currentPage = pdfDocument.Pages[pageIndex];
 
             // Prüfen ob Schlüsselwort gesetzt ist (nur bei Text, nicht bei Barcodes/Annotations)
-            if (rule.General.DataDetermination.Source == DataDetermination.Sources.Text
+            if (rule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText
                 && string.IsNullOrWhiteSpace(determination.AreaDetermination.Search.Phrase)
                 && !rule.General.DataType.GetHasActiveSearchForDates())
             {
@@ -324,7 +324,7 @@ namespace PDFShared
             if (!locator.TryGetAreaLocation(pdfPath, rule, determination, pdfDocument, pageIndex, out DataPageAreaLocation areaLocation))
             {
                 return TextReplacementAreaResult.CreateFailure(
-                    rule.General.DataDetermination.Source == DataDetermination.Sources.Text
+                    rule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText
                     ? SharedGlobalStrings.SchluesselwortImTextNichtEnthalten
                     : SharedGlobalStrings.SchluesselwortInBarcodesNichtEnthalten,
                     DataDetermination.TextDeterminations.Keyword);
@@ -403,7 +403,7 @@ namespace PDFShared
                 // In exact mode the rule's case-sensitivity setting applies. In every other mode
                 // the search is always case-sensitive, because the phrase in areaLocation has
                 // already been taken from the page as it appears there.
-                FindFlags searchFlags = areaLocation.SearchMode == DataAreaLocationMode.SearchModes.Exact
+                FindFlags searchFlags = areaLocation.SearchMode == DataPageAreaLocation.SearchModes.Text
                     ? (determination.AreaDetermination.Search.CaseSensitive ? FindFlags.MatchCase : 0)
                     : FindFlags.MatchCase;
 

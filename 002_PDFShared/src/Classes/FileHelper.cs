@@ -772,7 +772,7 @@ public static class FileHelper
     var startTime = DateTime.UtcNow;
     // Begin and End are paired in finally so the wait count stays balanced even when the loop
     // throws.
-    FileLockWait.BeginWaiting();
+    FileLockWait.EnterRunning();
     try
     {
       // Checks every 50 ms until maxSeconds. A zero maxSeconds still makes one check.
@@ -785,7 +785,7 @@ public static class FileHelper
     }
     finally
     {
-      FileLockWait.EndWaiting();
+      FileLockWait.LeaveRunning();
     }
 
     if (!isAvailable)
@@ -1034,7 +1034,7 @@ public static class FileHelper
     var exception = new IOException(string.Format(SharedGlobalStrings.PapierkorbLoeschenFehlgeschlagen, path, errorCode));
     if (errorCode > 0 && errorCode < 0x10000)
       // winerror.h: the HRESULT is FACILITY_WIN32 with the error code in the low 16 bit
-      exception.HResult = unchecked((int)0x80070000 | errorCode);
+      throw new IOException(exception.Message, unchecked((int)0x80070000 | errorCode));
     throw exception;
   }
 

@@ -28,7 +28,7 @@ namespace PDFShared.Classes
             // text that has no usable number gets the message.
             if (!string.IsNullOrWhiteSpace(value))
             {
-                notFoundErrorMessage = PDFShared.Classes.SharedGlobalStrings.KeineZahlImTextGefunden;
+                notFoundErrorMessage = SharedGlobalStrings.KeineZahlImTextGefunden;
             }
 
             value = string.Empty;
@@ -192,7 +192,7 @@ namespace PDFShared.Classes
             result = 0;
             string groupSeparator;
             string decimalSeparator;
-            if (mode == NumberData.SearchModes.Culture)
+            if (mode == NumberData.SearchModes.LocaleFormat)
             {
                 groupSeparator = culture.NumberFormat.NumberGroupSeparator;
                 decimalSeparator = culture.NumberFormat.NumberDecimalSeparator;

@@ -146,7 +146,7 @@ public class DataPageLocator
         // With the whole document text as the source and no date search, a keyword determination
         // always resolves to the first page without searching.
         if( dataPageDetermination.Type == DataPageDetermination.Types.Keyword &&
-            _dataDetermination.Source == DataDetermination.Sources.PageText &&
+            _dataDetermination.Source == DataDetermination.Sources.DocumentText &&
             _dataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfPages &&
             !_rule.General.DataType.GetHasActiveSearchForDates() )
         {
@@ -156,7 +156,7 @@ public class DataPageLocator
 
         // An empty phrase is only an error when neither the whole document text nor a date search
         // could stand in for it.
-        if( _dataDetermination.Source == DataDetermination.Sources.PageText &&
+        if( _dataDetermination.Source == DataDetermination.Sources.DocumentText &&
             string.IsNullOrWhiteSpace( dataPageDetermination.Search.Phrase ) &&
             _dataDetermination.TextDetermination != DataDetermination.TextDeterminations.TextOfPages &&
             !_rule.General.DataType.GetHasActiveSearchForDates() )
@@ -179,7 +179,7 @@ public class DataPageLocator
             // FromBeginning counts from 1: Number 2 gives row 1. FromEnd counts back from the last
             // match: 5 matches with Number 1 give row 4. Zero or out-of-range numbers fall through
             // to NotFound.
-            var rowIndex = dataPageDetermination.Search.Occurrence.Relation == DataOccurrence.Relations.FromBeginning
+            var rowIndex = dataPageDetermination.Search.Occurrence.Relation == DataIndex.Relations.Begin
                 ? dataPageDetermination.Search.Occurrence.Number - 1
                 : _pageLocations.Count - dataPageDetermination.Search.Occurrence.Number;
             if( rowIndex >= 0 && rowIndex < _pageLocations.Count )
@@ -209,7 +209,7 @@ public class DataPageLocator
     /// </summary>
     private void SearchPage( PdfPage page, int pageIndex, DataPageDetermination dataPageDetermination )
     {
-        if( _dataDetermination.Source == DataDetermination.Sources.PageText &&
+        if( _dataDetermination.Source == DataDetermination.Sources.DocumentText &&
             string.IsNullOrEmpty( dataPageDetermination.Search.Phrase ) &&
             !_rule.General.DataType.GetHasActiveSearchForDates() )
         {
@@ -621,7 +621,7 @@ public class DataPageLocator
     /// </summary>
     public static bool TryGetPageNumberByIndex( DataIndex index, PdfDocument doc, out int pageNumber )
     {
-        pageNumber = index.Relation == DataIndex.Relations.FromBeginning ? index.Number - 1 : doc.Pages.Count - index.Number;
+        pageNumber = index.Relation == DataIndex.Relations.Begin ? index.Number - 1 : doc.Pages.Count - index.Number;
         return pageNumber >= 0 && pageNumber < doc.Pages.Count;
     }
 
@@ -631,7 +631,7 @@ public class DataPageLocator
     /// </summary>
     private bool GetIsOccurrenceReached( DataPageDetermination dataPageDetermination )
     {
-        return dataPageDetermination.Search.Occurrence.Relation == DataOccurrence.Relations.FromBeginning && _pageLocations.Count > dataPageDetermination.Search.Occurrence.Number - 1;
+        return dataPageDetermination.Search.Occurrence.Relation == DataIndex.Relations.Begin && _pageLocations.Count > dataPageDetermination.Search.Occurrence.Number - 1;
     }
 
     internal static bool GetHasText( string pageText )

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Security;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 using MailKit;
 using MailKit.Net.Smtp;
 using MailKit.Security;
 using MimeKit;
 using MimeKit.Utils;
-using PDFMailTool.Classes;
-using PDFMailTool.Classes._Service;
-using PDFMailTool.Classes._Service._SMIMEHelper;
 using PDFShared._Helpers;
 using PDFShared.Classes._Options;
 
