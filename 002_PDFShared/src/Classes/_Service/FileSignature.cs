@@ -6,7 +6,7 @@ namespace PDFShared.Classes._Service
     /// <summary>
     /// Identifies a file version by last write time and length, used to notice changes.
     /// </summary>
-    internal sealed class FileSignature : IEquatable<FileSignature>
+    internal sealed partial class FileSignature : IEquatable<FileSignature>
     {
         private readonly DateTime _lastWriteTimeUtc;
         private readonly long _length;
