@@ -8,7 +8,7 @@ using System.Text;
 /// Diffs local profiles against the central copy and the last synchronised state, and renumbers
 /// local profiles whose ids clash with central ones.
 /// </summary>
-internal static class ProfileExtensions
+internal static partial class ProfileExtensions
 {
     private static readonly JsonSerializerSettings _serializerSettings = new JsonSerializerSettings
     {
@@ -318,7 +318,7 @@ internal static class ProfileExtensions
         preCondition.EditedState.KeptLocalProfiles.Add(profile);
     }
 
-    internal sealed class CentralProfileDiffResult
+    internal sealed partial class CentralProfileDiffResult
     {
         public List<Profile> ToBeAcceptedChanges { get; } = new List<Profile>();
 
