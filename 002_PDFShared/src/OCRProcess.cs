@@ -20,7 +20,7 @@ using IronOCR = IronOcr;
 /// Keeps one recognition engine per settings key across calls, so language files are loaded only
 /// when the settings change. The static fields are not guarded against concurrent callers.
 /// </summary>
-internal static class OCRProcess
+internal static partial class OCRProcess
 {
 	private static IronOCR.IronTesseract cachedTesseract;
 	private static string cachedTesseractKey;
