@@ -12,7 +12,7 @@ using System.Threading;
 #endregion
 
 // Obtains the Outlook application object
-internal sealed class OutlookLoader
+internal sealed partial class OutlookLoader
 {
     #region Instance - Variables
 
