@@ -36,7 +36,7 @@ public sealed partial class ProfileSettingsForm : Form, IProfileProvider
         { SettingsPage.TaskMove, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Move) },
         { SettingsPage.TaskCopy, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Copy) },
         { SettingsPage.TaskOCR, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.OCR) },
-        { SettingsPage.TaskSaveAttachment, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SaveAttachment) },
+        { SettingsPage.TaskSaveAttachment, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SaveAttachments) },
         { SettingsPage.TaskSaveExtract, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SaveExtract) },
         { SettingsPage.TaskChangeFileProtection, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.ChangeFileProtection) },
         { SettingsPage.TaskMerge, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Merge) },
@@ -809,7 +809,7 @@ public sealed partial class ProfileSettingsForm : Form, IProfileProvider
                     break;
                 case SettingsPage.TaskSaveAttachment:
                     var _saveAttachmentPanel = new StorageTaskSettingsPanel();
-                    _saveAttachmentPanel.SetTaskType(TaskSettings.Types.SaveAttachment);
+                    _saveAttachmentPanel.SetTaskType(TaskSettings.Types.SaveAttachments);
                     m_UserControls[profileSettings] = _saveAttachmentPanel;
                     break;
                 case SettingsPage.TaskSaveExtract:

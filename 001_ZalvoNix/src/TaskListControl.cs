@@ -48,9 +48,9 @@ public sealed class TaskListControl : UserControl
         { PDFShared.Classes.TaskSettings.Types.Delete, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.Delete) },
         { PDFShared.Classes.TaskSettings.Types.ChangeFileProtection, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.ChangeFileProtection) },
         { PDFShared.Classes.TaskSettings.Types.UseTemplate, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.UseTemplate) },
-        { PDFShared.Classes.TaskSettings.Types.AddAttachments, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.AddAttachments) },
-        { PDFShared.Classes.TaskSettings.Types.Zugferd, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.Zugferd) },
-        { PDFShared.Classes.TaskSettings.Types.CompressFile, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.CompressFile) },
+        { PDFShared.Classes.TaskSettings.Types.EmbedAttachments, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.EmbedAttachments) },
+        { PDFShared.Classes.TaskSettings.Types.CreateZugferd, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.CreateZugferd) },
+        { PDFShared.Classes.TaskSettings.Types.Compress, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.Compress) },
         { PDFShared.Classes.TaskSettings.Types.ConvertToPdfA, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.ConvertToPdfA) },
         { PDFShared.Classes.TaskSettings.Types.RemovePages, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.RemovePages) },
         { PDFShared.Classes.TaskSettings.Types.AddAnnotations, PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.AddAnnotations) },
@@ -486,15 +486,15 @@ public sealed class TaskListControl : UserControl
                 TemplateTaskControl templateControl = new TemplateTaskControl();
                 templateControl.SetTaskType(taskType);
                 return templateControl;
-            case PDFShared.Classes.TaskSettings.Types.CompressFile:
+            case PDFShared.Classes.TaskSettings.Types.Compress:
                 CompressionSettingsControl compressionControl = new CompressionSettingsControl();
                 compressionControl.SetTaskType(taskType);
                 return compressionControl;
-            case PDFShared.Classes.TaskSettings.Types.AddAttachments:
+            case PDFShared.Classes.TaskSettings.Types.EmbedAttachments:
                 EmbedAttachmentsControl attachmentsControl = new EmbedAttachmentsControl();
                 attachmentsControl.SetTaskType(taskType);
                 return attachmentsControl;
-            case PDFShared.Classes.TaskSettings.Types.Zugferd:
+            case PDFShared.Classes.TaskSettings.Types.CreateZugferd:
                 ZugferdTaskPanel zugferdControl = new ZugferdTaskPanel();
                 zugferdControl.SetTaskType(taskType);
                 return zugferdControl;
@@ -572,11 +572,11 @@ public sealed class TaskListControl : UserControl
                 return new PDFShared.Classes.TaskSettingsChangeFileProtection();
             case PDFShared.Classes.TaskSettings.Types.UseTemplate:
                 return new PDFShared.Classes.TaskSettingsUseTemplate();
-            case PDFShared.Classes.TaskSettings.Types.CompressFile:
+            case PDFShared.Classes.TaskSettings.Types.Compress:
                 return new PDFShared.Classes.TaskSettingsCompress();
-            case PDFShared.Classes.TaskSettings.Types.AddAttachments:
+            case PDFShared.Classes.TaskSettings.Types.EmbedAttachments:
                 return new PDFShared.Classes.TaskSettingsEmbedAttachments();
-            case PDFShared.Classes.TaskSettings.Types.Zugferd:
+            case PDFShared.Classes.TaskSettings.Types.CreateZugferd:
                 return new PDFShared.Classes.TaskSettingsCreateZugferd();
             case PDFShared.Classes.TaskSettings.Types.ConvertToPdfA:
                 return new PDFShared.Classes.TaskSettingsConvertToPdfA();

@@ -132,13 +132,13 @@ namespace PDFShared
                 {
                 case SplittingSettings.SplittingTypes.PlaceholderValue:
                     var placeholderSplitter = new PlaceholderValueSplitter(taskObjects, document, settings, analysisDocument);
-                    if (!placeholderSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!placeholderSplitter.TrySplit(out batches, out errorMessage))
                     { return null!;
                     }
 
                     // Splitting values are computed after the batch list is final, so that each
                     // value lines up with its batch by position.
-                    getSplittingValues = _ => _.Select(placeholderSplitter.GetSplittingValue).ToList();
+                    getSplittingValues = _ => _.Select(placeholderSplitter.GetPlaceholderValueForDocument).ToList();
 
                     if (settings.PlaceholderSettings.ThrowExceptionIfPageCountIsUnchanged)
                     {
@@ -154,31 +154,31 @@ namespace PDFShared
                     break;
                 case SplittingSettings.SplittingTypes.NumberOfPages:
                     var pageCountSplitter = new PageCountSplitter(document, settings);
-                    if (!pageCountSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!pageCountSplitter.GetIndexLists(out batches, out errorMessage))
                     { return null!;
                     }
 
                     break;
                 case SplittingSettings.SplittingTypes.FileSize:
                     var fileSizeSplitter = new FileSizeSplitter(document, settings);
-                    if (!fileSizeSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!fileSizeSplitter.TryGetGrouping(out batches, out errorMessage))
                     { return null!;
                     }
 
                     break;
                 case SplittingSettings.SplittingTypes.Bookmarks:
                     var bookmarkSplitter = new BookmarkSplitter(document, settings);
-                    if (!bookmarkSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!bookmarkSplitter.TryGetGrouping(out batches, out errorMessage))
                     { return null!;
                     }
 
                     bookmarkStarts = batches
-                        .Select(batch => (PageIndex: batch.First(), BookmarkName: bookmarkSplitter.GetBookmarkName(batch.First())))
+                        .Select(batch => (PageIndex: batch.First(), BookmarkName: bookmarkSplitter.GetBookmark(batch.First())))
                         .ToList();
                     break;
                 case SplittingSettings.SplittingTypes.Keywords:
                     var keywordSplitter = new KeywordSplitter(document, settings, analysisDocument);
-                    if (!keywordSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!keywordSplitter.GetPageGroups(out batches, out errorMessage))
                     { return null!;
                     }
 
@@ -200,7 +200,7 @@ namespace PDFShared
                     break;
                 case SplittingSettings.SplittingTypes.Barcode:
                     var barcodeSplitter = new BarcodeSplitter(document, settings);
-                    if (!barcodeSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!barcodeSplitter.TrySplitPdfDocument(out batches, out errorMessage))
                     { return null!;
                     }
 
@@ -208,14 +208,14 @@ namespace PDFShared
                     break;
                 case SplittingSettings.SplittingTypes.SeparatorPageWithText:
                     var separatorSplitter = new SeparatorPageSplitter(document, settings, analysisDocument);
-                    if (!separatorSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!separatorSplitter.GetSeparationPageIndexes(out batches, out errorMessage))
                     { return null!;
                     }
 
                     break;
                 case SplittingSettings.SplittingTypes.BlankPages:
                     var blankPageSplitter = new BlankPageSplitter(document, settings, analysisDocument);
-                    if (!blankPageSplitter.TryGetBatches(out batches, out errorMessage))
+                    if (!blankPageSplitter.GetSeparationPageIndexes(out batches, out errorMessage))
                     { return null!;
                     }
 

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace PDFShared
 {
-	internal class _SplitProcessor : PDFShared.Classes._Service.TaskProcessor
+	internal class _SplitProcessor : PDFShared.Classes._Service.TaskExecutorBase
 	{
 		public _SplitProcessor(PDFShared.Classes._Service.ProcessData p) : base(p, PDFShared.Classes.TaskSettings.Types.Split) { }
 
@@ -13,9 +13,9 @@ namespace PDFShared
 		/// Splits the document, runs each kept part through the pipeline, then runs follow-up
 		/// actions only if every part succeeded.
 		/// </summary>
-		public override void Execute(PDFShared.Classes._Service.TaskObjects taskObjects)
+		public override void Perform(PDFShared.Classes._Service.TaskObjects taskObjects)
 		{
-			var splitter = new PDFShared.DocumentSplitter(this.ProcessDataCollector);
+			var splitter = new PDFShared.DocumentSplitter(this.Control);
 			var splitTask = taskObjects.Task as PDFShared.Classes.TaskSettingsSplit;
 			var executionManager = new PDFShared.Classes.ExecutionManagerForSplitting(taskObjects.Profile, splitTask.ExecutionManager);
 			var successCounter = true;
@@ -34,7 +34,7 @@ namespace PDFShared
 						ErrorMessage = errorMessage
 					};
 
-					this.ProcessDataCollector.AfterTaskFinished(taskObjects, taskResult);
+					this.Control.AfterTaskFinished(taskObjects, taskResult);
 
 					return;
 				}
@@ -49,7 +49,7 @@ namespace PDFShared
 						Destination = PDFShared.SharedGlobalStrings.AlleSeitenVerworfenKeinTeildokument
 					};
 
-					this.ProcessDataCollector.AfterTaskFinished(taskObjects, taskResult);
+					this.Control.AfterTaskFinished(taskObjects, taskResult);
 
 					return;
 				}
@@ -69,7 +69,7 @@ namespace PDFShared
 							PageCountBeforeExclusion = part.PageCountBeforeExclusion
 						};
 
-						this.ProcessDataCollector.AfterTaskFinished(taskObjects, taskResult);
+						this.Control.AfterTaskFinished(taskObjects, taskResult);
 					}
 					else
 					{
@@ -84,7 +84,7 @@ namespace PDFShared
 							DiscardedBeforeSplitting = part.DiscardedBeforeSplitting
 						};
 
-						AfterTaskFinishedForSplitting(taskObjects, taskDataSplit);
+						PerformTask(taskObjects, taskDataSplit);
 						// The temporary part file is deleted as soon as its part is handled; the
 						// finally block repeats this for parts skipped by an exception or early
 						// return.
@@ -123,7 +123,7 @@ namespace PDFShared
 			// The non-short-circuit & evaluates both sides; with bools the result matches &&.
 			if (splitTask.ExecutionManager.SplittingOption == PDFShared.Classes.ExecutionManager.SplittingOptions.TargetParentFoldersAfterCompletion & successCounter)
 			{
-				executionManager.SubsequentlyRunExecutionManager(this.ProcessDataCollector, taskObjects);
+				executionManager.SubsequentlyRunExecutionManager(this.Control, taskObjects);
 			}
 		}
 	}

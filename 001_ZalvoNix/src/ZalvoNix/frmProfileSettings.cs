@@ -234,7 +234,7 @@ namespace ZalvoNix
             { Pages.TaskRename, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Rename)},
             { Pages.TaskMove, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Move)},
             { Pages.TaskCopy, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Copy)},
-            { Pages.TaskSaveAttachment, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SaveAttachment)},
+            { Pages.TaskSaveAttachment, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SaveAttachments)},
             { Pages.TaskSaveExtract, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SaveExtract)},
             { Pages.TaskSplit, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Split)},
             { Pages.TaskPrint, TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Print)},
@@ -937,7 +937,7 @@ namespace ZalvoNix
                         break;
 
                     case Pages.TaskSaveAttachment:
-                        _categorySettings[page] = new ucProfileTaskMultiStore() { TaskType = TaskSettings.Types.SaveAttachment };
+                        _categorySettings[page] = new ucProfileTaskMultiStore() { TaskType = TaskSettings.Types.SaveAttachments };
                         break;
 
                     case Pages.TaskSaveExtract:

@@ -114,6 +114,19 @@ namespace PDFShared.Classes
             return string.IsNullOrEmpty(sErrMessage);
         }
 
+        /// <summary>
+        /// Each part's value is the text of its first barcode; when separation pages are left out,
+        /// the barcode page just before the part is looked at first.
+        /// </summary>
+        public List<string> GetSplittingValues(List<List<int>> partsPageIndices)
+        {
+            return partsPageIndices
+                .Select(part => (_barcodeSettings.ExcludeSeparationPages ? new[] { part.First() - 1 } : new int[0]).Concat(part)
+                    .Select(pageIndex => _pdfBarcodeData.FirstOrDefault(x => x.PageNumber == pageIndex + 1))
+                    .FirstOrDefault(x => x != null)?.Text ?? string.Empty)
+                .ToList();
+        }
+
         private bool PageContainsValidBarcode(int pageIndex)
         {
             return _pdfBarcodeData.Where(x => x.PageNumber == pageIndex + 1).ToList().Any();

@@ -1,12 +1,12 @@
 namespace PDFShared.Classes
 {
     /// <summary>
-    /// Task settings of type InsertBarcode. All state comes from the base TaskSettings.
+    /// Executor of the InsertBarcode task. All behaviour comes from the base TaskExecutorBase.
     /// </summary>
-    public class TaskSettingsInsertBarcode : TaskSettings
+    internal class InsertBarcodeRunner : _Service.TaskExecutorBase
     {
         #region Methods
-        public TaskSettingsInsertBarcode(_Service.ProcessData aProcessData) : base(aProcessData, Types.InsertBarcode)
+        public InsertBarcodeRunner(_Service.ProcessData aProcessData) : base(aProcessData, TaskSettings.Types.InsertBarcode)
         {
         }
         #endregion

@@ -68,19 +68,19 @@ namespace PdfTextExtractor
 				// Every splitter receives the same three arguments, so switching strategy changes
 				// only how pages are grouped.
 				var fixedSplitter = new FixedPageSplitter(_originalDocument, _settings, _targetDocument);
-				return fixedSplitter.GetPageGroups(out pageGroups, out errorMessage);
+				return fixedSplitter.PerformSplitAction(out pageGroups, out errorMessage);
 			}
 			// Option #2: If "to" properties are empty but "from" properties are provided, always use the default approach.
 			if (!fromEmpty && !toProvided)
 			{
 				var defaultSplitter = new DefaultPageSplitter(_originalDocument, _settings, _targetDocument);
-				return defaultSplitter.GetPageGroups(out pageGroups, out errorMessage);
+				return defaultSplitter.TryCreatePreview(out pageGroups, out errorMessage);
 			}
 			// Option #3: All other combinations use the combined approach.
 			var combinedSplitter = new CombinedPageSplitter(_originalDocument, _settings, _targetDocument);
 			// This branch also receives the case where all four text conditions are empty, and the
 			// case where both sides are filled in. Nothing here rejects an empty configuration.
-			return combinedSplitter.GetPageGroups(out pageGroups, out errorMessage);
+			return combinedSplitter.PerformSplitAction(out pageGroups, out errorMessage);
 		}
 	}
 }

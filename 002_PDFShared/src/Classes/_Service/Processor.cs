@@ -1076,7 +1076,7 @@ namespace PDFShared.Classes._Service
                 var notOverwrittenCountBefore = _processData.GetNotOverwrittenCount();
 
                 using (ProcessingHeartbeat.KeepAlive())
-                    task.DoTask(_taskObjects);
+                    task.Perform(_taskObjects);
 
                 ProcessFailureManager.Instance.EvaluateChainAfterTask(
                     _processData,

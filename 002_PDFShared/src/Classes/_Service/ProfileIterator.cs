@@ -661,7 +661,7 @@ namespace PDFShared.Classes._Service
                 // Long-running tasks (OCR, PDF/A conversion, heavy export) must not trip the
                 // no-activity hang guard. Scoped KeepAlive is released as soon as the task returns.
                 using (ProcessingHeartbeat.KeepAlive())
-                    runner.Run(_taskObjects);
+                    runner.Perform(_taskObjects);
                 ProcessFailureManager.Instance.EvaluateChainAfterTask(_processData, _taskObjects.Profile, successfulProcessings, notOverwrittenCount);
             }
         }

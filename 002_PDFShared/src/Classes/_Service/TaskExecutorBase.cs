@@ -158,23 +158,23 @@ internal abstract class TaskExecutorBase
             //Bei einem Compress-Task (und EinbettenTask und ZugferdTask und ConvertToPdfA-Task) wird die Zieldatei einfach nur ein wenig umgebaut. Ein Generieren eines neuen Dateinamens ist aufgrund der Vielzahl der Variablen schwierig ...
             if (ProfileTaskType == TaskSettings.Types.Compress)
             {
-              success = CompressOperator.PerformTask(pTaskObjects, newTaskData as TaskDataCompress);
+              success = _Other.BackgroundTaskCollection.Compress(pTaskObjects, newTaskData as TaskDataCompress);
             }
             else if (ProfileTaskType == TaskSettings.Types.EmbedAttachments)
             {
-              success = EmbedAttachmentsOperator.PerformTask(pTaskObjects, newTaskData as TaskDataEmbedAttachments);
+              success = EmbedAttachmentsTaskRunner.TryRun(pTaskObjects, newTaskData as TaskDataEmbedAttachments);
             }
             else if (ProfileTaskType == TaskSettings.Types.CreateZugferd)
             {
-              success = CreateZugferdOperator.PerformTask(pTaskObjects, newTaskData as TaskDataCreateZugferd);
+              success = _ExtDLLOCRTemplatesService.CreateZugferdPdfService.Perform(pTaskObjects, newTaskData as TaskDataCreateZugferd);
             }
             else if (ProfileTaskType == TaskSettings.Types.ConvertToPdfA)
             {
-              success = ConvertToPdfAOperator.PerformTask(pTaskObjects, newTaskData as TaskDataConvertToPdfA);
+              success = TaskObjectActionTakerConvertToPdfA.TryProcessOneFile(pTaskObjects, newTaskData as TaskDataConvertToPdfA);
             }
             else if (ProfileTaskType == TaskSettings.Types.RemovePages)
             {
-              success = RemovePagesOperator.PerformTask(pTaskObjects, newTaskData as TaskDataRemovePages);
+              success = PDFCore.Methods._Pages.DeletePages.Run(pTaskObjects, newTaskData as TaskDataRemovePages);
             }
             else if (ProfileTaskType == TaskSettings.Types.AddAnnotations)
             {
@@ -190,11 +190,11 @@ internal abstract class TaskExecutorBase
             }
             else if (ProfileTaskType == TaskSettings.Types.FlattenPages)
             {
-              success = FlattenPagesOperator.PerformTask(pTaskObjects, newTaskData as TaskDataFlattenPages);
+              success = TaskObjectActionTakerFlattenPages.TryProcessOneFile(pTaskObjects, newTaskData as TaskDataFlattenPages);
             }
             else if (ProfileTaskType == TaskSettings.Types.AutoRotatePages)
             {
-              success = AutoRotatePagesOperator.PerformTask(pTaskObjects, newTaskData as TaskDataAutoRotatePages);
+              success = TaskProcessing.TasksContinued.TaskAutoRotatePages.Run(pTaskObjects, newTaskData as TaskDataAutoRotatePages);
             }
             else if (ProfileTaskType == TaskSettings.Types.RedactText)
             {
@@ -202,7 +202,7 @@ internal abstract class TaskExecutorBase
             }
             else
             {
-              success = RenameMoveCopyOperator.PerformTask(pTaskObjects, newTaskData as IGetTaskDestination);
+              success = TaskHelper.GetTaskDestination(pTaskObjects, newTaskData as IGetTaskDestination);
             }
 
             // Task objects and data are updated only after a successful operation, so a failed
@@ -252,13 +252,13 @@ internal abstract class TaskExecutorBase
       else if (ProfileTaskType == TaskSettings.Types.SendEmail)
       {
         var sendEmailTaskData = pTaskData as TaskDataSendEmail;
-        success = SendEmailOperator.PerformTask(pTaskObjects, sendEmailTaskData);
+        success = TaskDataSendEmail_SendEmail.SendEmail(pTaskObjects, sendEmailTaskData);
         Control.AfterTaskFinished(pTaskObjects, pTaskData);
       }
       else if (ProfileTaskType == TaskSettings.Types.Delete)
       {
         var deleteTaskData = pTaskData as TaskDataDelete;
-        success = DeleteOperator.PerformTask(pTaskObjects, deleteTaskData);
+        success = TaskDataDelete._CrtExecute(pTaskObjects, deleteTaskData);
         Control.AfterTaskFinished(pTaskObjects, pTaskData);
       }
       else if (ProfileTaskType == TaskSettings.Types.ChangeFileProtection)
@@ -274,7 +274,7 @@ internal abstract class TaskExecutorBase
         }
         else
         {
-          success = FileProtectionOperator.PerformTask(pTaskObjects, changeFileProtectionTaskData);
+          success = TaskDataChangeFileProtection._CrtExecute(pTaskObjects, changeFileProtectionTaskData);
           if (success)
             pmChangeFileProtectionTaskDataServices.UpdateTaskData(changeFileProtectionTaskData);
         }
@@ -289,7 +289,7 @@ internal abstract class TaskExecutorBase
       else if (ProfileTaskType == TaskSettings.Types.SaveToDatabase)
       {
         var saveToDatabaseTaskData = pTaskData as TaskDataSaveToDatabase;
-        success = SaveToDatabaseOperator.PerformTask(pTaskObjects, saveToDatabaseTaskData);
+        success = TaskSaveToDatabaseExecution.Execute(pTaskObjects, saveToDatabaseTaskData);
         Control.AfterTaskFinished(pTaskObjects, pTaskData);
       }
     }

@@ -451,7 +451,7 @@ namespace PDFShared.Classes._Service
 
         static void Actiontask_ocr(TaskObjects dataToProcess, IGetTaskDestination dataForDestination)
         {
-            TaskOCRHelper.GetTaskDestination(dataToProcess, dataForDestination);
+            OCRProcess.PerformOCR(dataToProcess, dataForDestination);
         }
 
         static void Actiontask_savingattachments(TaskObjects dataToProcess, IGetTaskDestination dataForDestination)

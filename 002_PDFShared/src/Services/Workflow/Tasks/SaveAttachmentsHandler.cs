@@ -15,7 +15,7 @@ namespace PDFShared.Services.Workflow.Tasks;
 internal sealed class SaveAttachmentsHandler(ProcessData processData)
     : TaskHandlerBase(processData, TaskSettings.Types.SaveAttachments)
 {
-    public override void Execute(TaskObjects taskObjects)
+    public override void Perform(TaskObjects taskObjects)
     {
         var attachments = GetValidAttachments(taskObjects);
 
@@ -31,7 +31,7 @@ internal sealed class SaveAttachmentsHandler(ProcessData processData)
                 AttachmentName = attachment.fileName,
                 Content = attachment.content
             };
-            AppendTaskData(taskObjects, taskData);
+            PerformTask(taskObjects, taskData);
         }
     }
 
