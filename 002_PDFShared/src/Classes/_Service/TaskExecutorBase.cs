@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using PDFShared.Classes._Data;
-using PDFShared.Classes.Filter;
+using static PDFShared.Classes.Filter;
 
 namespace PDFShared.Classes._Service;
 
@@ -144,10 +144,10 @@ internal abstract class TaskExecutorBase
             // Each storage target works on its own copy of the task data, so a failure or
             // destination written for one target does not leak into the next target's result.
             TaskData newTaskData = pTaskData.GetCopy();
-            var pmNewTaskDataServices = FilenameServicesForTaskData.Create(ProfileTaskType, pTaskObjects);
+            var pmNewTaskDataServices = TaskProcessing.PdfModificationContext.Capture(ProfileTaskType, pTaskObjects);
 
             //#596 nicht bearbeiten, nicht linearisieren und nicht Rename signierter Dateien
-            if (pmNewTaskDataServices.ShouldSkipForSigned())
+            if (pmNewTaskDataServices.KeepSignedUnchanged())
             {
               newTaskData.ProcessStatus = TaskData.TaskProcessStatus.NoMatch;
               newTaskData.ErrorMessage = SharedGlobalStrings.SignierteDateiNichtVerändert;
@@ -209,8 +209,8 @@ internal abstract class TaskExecutorBase
             // target keeps the previous path and names.
             if (success)
             {
-              pmNewTaskDataServices.UpdateTaskObjects(newTaskData, pTaskObjects);
-              pmNewTaskDataServices.UpdateTaskData(newTaskData);
+              pmNewTaskDataServices.ApplyPostProcessing(newTaskData, pTaskObjects);
+              pmNewTaskDataServices.ApplySignatureDamageNotice(newTaskData);
             }
 
             // When a target overwrites the original, the file on disk has changed under the same
@@ -264,10 +264,10 @@ internal abstract class TaskExecutorBase
       else if (ProfileTaskType == TaskSettings.Types.ChangeFileProtection)
       {
         var changeFileProtectionTaskData = pTaskData as TaskDataChangeFileProtection;
-        var pmChangeFileProtectionTaskDataServices = FilenameServicesForTaskData.Create(ProfileTaskType, pTaskObjects);
+        var pmChangeFileProtectionTaskDataServices = TaskProcessing.PdfModificationContext.Capture(ProfileTaskType, pTaskObjects);
 
         //#596 nicht bearbeiten
-        if (pmChangeFileProtectionTaskDataServices.ShouldSkipForSigned())
+        if (pmChangeFileProtectionTaskDataServices.KeepSignedUnchanged())
         {
           changeFileProtectionTaskData.ProcessStatus = TaskData.TaskProcessStatus.NoMatch;
           changeFileProtectionTaskData.ErrorMessage = SharedGlobalStrings.SignierteDateiNichtVerändert;
@@ -276,7 +276,7 @@ internal abstract class TaskExecutorBase
         {
           success = TaskDataChangeFileProtection._CrtExecute(pTaskObjects, changeFileProtectionTaskData);
           if (success)
-            pmChangeFileProtectionTaskDataServices.UpdateTaskData(changeFileProtectionTaskData);
+            pmChangeFileProtectionTaskDataServices.ApplySignatureDamageNotice(changeFileProtectionTaskData);
         }
         Control.AfterTaskFinished(pTaskObjects, pTaskData);
       }
