@@ -143,7 +143,7 @@ internal abstract class TaskExecutorBase
 
             // Each storage target works on its own copy of the task data, so a failure or
             // destination written for one target does not leak into the next target's result.
-            TaskData newTaskData = pTaskData.GetCopy();
+            TaskData newTaskData = (TaskData)pTaskData.GetCopy();
             var pmNewTaskDataServices = TaskProcessing.PdfModificationContext.Capture(ProfileTaskType, pTaskObjects);
 
             //#596 nicht bearbeiten, nicht linearisieren und nicht Rename signierter Dateien
