@@ -19,7 +19,7 @@ public sealed partial class MainForm : Form
 		// Only entries whose full name starts with this prefix are read; every other entry in the
 		// archive is skipped.
 		string packagePrefix = EncodedStrings.Get(25190066);
-		string tempDirectory = Path.Combine(Path.GetTempPath(), EncodedStrings.Get(25189967) + Guid.NewGuid().ToString(EncodedStrings.Get(25395656)));
+		string tempDirectory = Path.Combine(Path.GetTempPath(), EncodedStrings.Get(25189967) + Guid.NewGuid().ToString());
 		try
 		{
 			Directory.CreateDirectory(tempDirectory);

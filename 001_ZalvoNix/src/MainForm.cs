@@ -337,7 +337,7 @@ public sealed partial class MainForm : Form
 				// not exist.
 				Directory.CreateDirectory(draftsDirectory);
 				configWatcher = new FileSystemWatcher(draftsDirectory);
-				configWatcher.Filter = StringTable.Get(25354661);
+				configWatcher.Filter = "*";
 				// Only file names are watched, so drafts being added or deleted are noticed but
 				// edits to their content are not.
 				configWatcher.NotifyFilter = NotifyFilters.FileName;

@@ -29,8 +29,8 @@ namespace PDFShared.Classes
         static AppData()
         {
             _appNamePlusVersion = $"{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589204)}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042)}{cVersion}";
-            RegistryKeyName = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589050) + AppNamePlusVersion;
-            SystemRegistryKeyName = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589105) + AppNamePlusVersion;
+            RegistryKeyName = Registry.CurrentUser.Name + @"\" + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589050) + AppNamePlusVersion;
+            SystemRegistryKeyName = Registry.LocalMachine.Name + @"\" + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589105) + AppNamePlusVersion;
         }
 
         /// <summary>

@@ -127,7 +127,7 @@ namespace PDFShared.Classes
                 }
 
                 var outdatedBackups = SelectOutdatedBackups(
-                    Directory.EnumerateFiles(directory, $"{AppData.AppNamePlusVersion}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589476)}"),
+                    Directory.EnumerateFiles(directory, $"{AppData.AppNamePlusVersion}*"),
                     _Options.Options.Instance.Backup.MaxNumberOfBackups);
 
                 foreach (var file in outdatedBackups)

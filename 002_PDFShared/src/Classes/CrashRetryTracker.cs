@@ -263,6 +263,6 @@ public class CrashRetryTracker
     /// </summary>
     private static IEnumerable<string> EnumerateRecordFiles(string folderPath)
     {
-        return Directory.EnumerateFiles(folderPath, PDFUnlockerConstants.GetString(-839587265), SearchOption.TopDirectoryOnly);
+        return Directory.EnumerateFiles(folderPath, "*", SearchOption.TopDirectoryOnly);
     }
 }

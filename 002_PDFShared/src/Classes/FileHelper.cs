@@ -422,14 +422,14 @@ public static class FileHelper
     DiscardStaleFallbackTempFiles();
     // The temp folder can be on another volume, so the final move out of it may become a copy plus
     // a delete rather than a rename.
-    return Path.Combine(Path.GetTempPath(), EncodedStrings.Get(-839583703) + Guid.NewGuid().ToString(EncodedStrings.Get(-839586964)) + EncodedStrings.Get(-839589507));
+    return Path.Combine(Path.GetTempPath(), EncodedStrings.Get(-839583703) + Guid.NewGuid().ToString() + EncodedStrings.Get(-839589507));
   }
 
   public static string BuildSiblingFileName(string targetPath, string suffix)
   {
     return EncodedStrings.Get(-839583683) 
       + GetTargetHash(targetPath) + EncodedStrings.Get(-839587192) + 
-      Guid.NewGuid().ToString(EncodedStrings.Get(-839586964)).Substring(0, 8) + suffix;
+      Guid.NewGuid().ToString().Substring(0, 8) + suffix;
   }
 
   public static string GetSiblingSearchPattern(string targetPath, string suffix)
@@ -520,7 +520,7 @@ public static class FileHelper
       // A temp file younger than 24 hours may belong to a write still running in another process,
       // so only older ones are removed.
       var staleBefore = DateTime.UtcNow.AddHours(-StaleCompanionFileHours);
-      foreach (var filePath in Directory.EnumerateFiles(folder, EncodedStrings.Get(-839583540)))
+      foreach (var filePath in Directory.EnumerateFiles(folder, "*"))
       {
         if (GetIsSiblingTempFileName(Path.GetFileName(filePath)) && System.IO.File.GetLastWriteTimeUtc(filePath) < staleBefore)
           TryDeleteFile(filePath, out _);
@@ -553,7 +553,7 @@ public static class FileHelper
       if (string.IsNullOrEmpty(folder) || !ShouldRunStaleSweep(folder) || !Directory.Exists(folder))
         return;
       var staleBefore = DateTime.UtcNow.AddHours(-StaleCompanionFileHours);
-      foreach (var filePath in Directory.EnumerateFiles(folder, EncodedStrings.Get(-839583521)))
+      foreach (var filePath in Directory.EnumerateFiles(folder, "*"))
       {
         if (GetIsFallbackTempFileName(Path.GetFileName(filePath)) && System.IO.File.GetLastWriteTimeUtc(filePath) < staleBefore)
           TryDeleteFile(filePath, out _);

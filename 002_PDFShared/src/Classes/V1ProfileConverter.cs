@@ -322,7 +322,7 @@ namespace PDFShared.Classes
                     // Without it, the list position is used, so moving a subgroup changes its
                     // generated task ids.
                     string slotPrefix = ((guid != Guid.Empty)
-                        ? guid.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586964))
+                        ? guid.ToString()
                         : i.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     AssignStableTaskIds(
                         secondaryTasks,

@@ -398,7 +398,7 @@ namespace PDFShared.Classes._Service
                 {
                     return list;
                 }
-                string[] files = (from file in Directory.GetFiles(folder, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839640356))
+                string[] files = (from file in Directory.GetFiles(folder, "*")
                                   orderby file
                                   select file).ToArray();
                 for (int i = 0; i < files.Length; i++)

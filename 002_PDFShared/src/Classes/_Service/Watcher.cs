@@ -461,7 +461,7 @@ namespace PDFShared.Classes._Service
 			SearchOption searchOption = profile.MonitoredFolders.IncludingSubFolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
 			try
 			{
-				foreach (string filePath in Directory.EnumerateFiles(folder, GeneratedClass.dje_z9QL4QFBR_ejd(-839521681), searchOption))
+				foreach (string filePath in Directory.EnumerateFiles(folder, "*", searchOption))
 				{
 					if (ShutdownWatcher.Instance.IsShuttingDown)
 					{
@@ -606,7 +606,7 @@ namespace PDFShared.Classes._Service
 			{
 				List<string> filePaths = new List<string>();
 				bool wasInterrupted = false;
-				using (IEnumerator<string> enumerator = Directory.EnumerateFiles(folder, GeneratedClass.dje_z9QL4QFBR_ejd(-839521681), SearchOption.TopDirectoryOnly).GetEnumerator())
+				using (IEnumerator<string> enumerator = Directory.EnumerateFiles(folder, "*", SearchOption.TopDirectoryOnly).GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
