@@ -3,6 +3,7 @@
 using System.Collections.ObjectModel;
 using Patagames.Pdf.Enums;
 using Patagames.Pdf.Net.BasicTypes;
+using Patagames.Pdf.Net.Wrappers;
 
 namespace Patagames.Pdf.Net.Annotations
 {

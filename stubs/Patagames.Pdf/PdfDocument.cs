@@ -7,7 +7,9 @@ using System.Text;
 using System.Collections.ObjectModel;
 using Patagames.Pdf.Enums;
 using Patagames.Pdf.Net.BasicTypes;
+using Patagames.Pdf.Net.Actions;
 using Patagames.Pdf.Net.Exceptions;
+using Patagames.Pdf.Net.Wrappers;
 using PdfSharp.Pdf.IO;
 using SharpDocument = PdfSharp.Pdf.PdfDocument;
 
@@ -333,12 +335,6 @@ namespace Patagames.Pdf.Net
 		public PdfDestination Destination { get; }
 	}
 
-	public class PdfAction
-	{
-		internal PdfAction(ActionTypes type) { ActionType = type; }
-		public ActionTypes ActionType { get; }
-	}
-
 	public class PdfDestination
 	{
 		internal PdfDestination(int pageIndex) { PageIndex = pageIndex; }
@@ -401,7 +397,19 @@ namespace Patagames.Pdf.Net
 		public byte[] Content { get; }
 		public PdfFileSpecification FileSpecification { get; }
 	}
+}
 
+namespace Patagames.Pdf.Net.Actions
+{
+	public class PdfAction
+	{
+		internal PdfAction(ActionTypes type) { ActionType = type; }
+		public ActionTypes ActionType { get; }
+	}
+}
+
+namespace Patagames.Pdf.Net.Wrappers
+{
 	public class PdfFileSpecification
 	{
 		public string FileName { get; internal set; }
