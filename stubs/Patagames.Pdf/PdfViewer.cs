@@ -11,6 +11,7 @@ namespace Patagames.Pdf.Net.Controls.WinForms
 		PdfDocument _document;
 		int _currentIndex;
 		readonly Dictionary<int, (Size size, Image image)> _rendered = new Dictionary<int, (Size, Image)>();
+		readonly List<SizeF> _pageSizes = new List<SizeF>();
 
 		public PdfViewer()
 		{
@@ -26,7 +27,6 @@ namespace Patagames.Pdf.Net.Controls.WinForms
 			set
 			{
 				_document = value;
-				ClearRendered();
 				_currentIndex = 0;
 				UpdateLayout();
 				CurrentPageChanged?.Invoke(this, EventArgs.Empty);
@@ -40,16 +40,16 @@ namespace Patagames.Pdf.Net.Controls.WinForms
 			{
 				if (_document == null || value < 0 || value >= _document.Pages.Count)
 					return;
-				_currentIndex = value;
-				_document.Pages.CurrentIndex = value;
-				AutoScrollPosition = new Point(0, PageRect(value).Top - AutoScrollPosition.Y - PageMargin.Top);
-				Invalidate();
-				CurrentPageChanged?.Invoke(this, EventArgs.Empty);
+				AutoScrollPosition = new Point(0, PageRect(value).Top - PageMargin.Top);
+				SetCurrent(value);
 			}
 		}
 
-		public float Zoom { get; set; } = 1f;
-		public SizeModes SizeMode { get; set; }
+		float _zoom = 1f;
+		SizeModes _sizeMode;
+
+		public float Zoom { get => _zoom; set { _zoom = value; UpdateLayout(); } }
+		public SizeModes SizeMode { get => _sizeMode; set { _sizeMode = value; UpdateLayout(); } }
 		public ViewModes ViewMode { get; set; }
 		public MouseModes MouseMode { get; set; }
 		public RenderFlags RenderFlags { get; set; } = RenderFlags.FPDF_ANNOT;
@@ -78,7 +78,7 @@ namespace Patagames.Pdf.Net.Controls.WinForms
 			int top = PageMargin.Top;
 			for (int i = 0; ; i++)
 			{
-				PdfPage page = _document.Pages[i];
+				SizeF page = _pageSizes[i];
 				float scale = SizeMode == SizeModes.FitToSize
 					? Math.Min(available / page.Width, Math.Max(1, ClientSize.Height - PageMargin.Vertical) / page.Height)
 					: available / page.Width;
@@ -91,7 +91,11 @@ namespace Patagames.Pdf.Net.Controls.WinForms
 
 		void UpdateLayout()
 		{
-			int count = _document?.Pages.Count ?? 0;
+			ClearRendered();
+			_pageSizes.Clear();
+			foreach (PdfPage page in (IEnumerable<PdfPage>)_document?.Pages ?? new PdfPage[0])
+				_pageSizes.Add(new SizeF(page.Width, page.Height));
+			int count = _pageSizes.Count;
 			AutoScrollMinSize = count == 0 ? Size.Empty : new Size(0, PageRect(count - 1).Bottom + PageMargin.Bottom);
 			Invalidate();
 		}
@@ -106,14 +110,29 @@ namespace Patagames.Pdf.Net.Controls.WinForms
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			if (_document != null)
-				UpdateLayout();
+			UpdateLayout();
 		}
 
+		void SetCurrent(int index)
+		{
+			bool changed = index != _currentIndex;
+			_currentIndex = index;
+			_document.Pages.CurrentIndex = index;
+			Invalidate();
+			if (changed)
+				CurrentPageChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		// The current page follows scrolling: the page at the top third of the view.
 		protected override void OnScroll(ScrollEventArgs se)
 		{
 			base.OnScroll(se);
-			Invalidate();
+			if (_document == null)
+				return;
+			int y = ClientSize.Height / 3 - AutoScrollPosition.Y, index = 0;
+			while (index < _document.Pages.Count - 1 && PageRect(index).Bottom + PageMargin.Bottom < y)
+				index++;
+			SetCurrent(index);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
