@@ -2,11 +2,11 @@
 // flatten, fill-mode and bitmap constants) or the PDF specification's (permission P bits), so they pass straight through.
 namespace Patagames.Pdf.Enums
 {
-	public enum ActionTypes { ACTION_UNSUPPORTED = 0, ACTION_GOTO = 1 }
+	public enum ActionTypes { ACTION_GOTO = 1 }
 
 	public enum BitmapFormats { FXDIB_1bppRgb = -1, FXDIB_8bppRgb = 1, FXDIB_Rgb = 2, FXDIB_Rgb32 = 3, FXDIB_Argb = 4 }
 
-	public enum BlendTypes { FXDIB_BLEND_NORMAL = 0, FXDIB_BLEND_MULTIPLY = 1 }
+	public enum BlendTypes { FXDIB_BLEND_MULTIPLY = 1 }
 
 	// Only the default is used; it encrypts with AES-128 (PDFsharp).
 	public enum EncriptionAlgorithm { AES_128 = 0 }
@@ -40,12 +40,12 @@ namespace Patagames.Pdf.Enums
 	[Flags]
 	public enum RenderFlags { FPDF_ANNOT = 0x01, FPDF_LCD_TEXT = 0x02, FPDF_NO_CATCH = 0x100, FPDF_PRINTING = 0x800 }
 
-	// FPDF_SaveAsCopy flags; the rest are done by the stand-in (RemoveUnused*: PDFsharp drops unreferenced objects on saving;
-	// ObjectStream, BkReorganization, PDFCompliance: written as a plain full file).
+	// Incremental, NoIncremental and RemoveSecurity are PDFium's FPDF_SaveAsCopy flags; the others have no effect here
+	// (PDFium writes a plain file without object streams or reorganisation).
 	[Flags]
 	public enum SaveFlags
 	{
-		None = 0, Incremental = 1, NoIncremental = 2, RemoveSecurity = 3,
+		Incremental = 1, NoIncremental = 2, RemoveSecurity = 3,
 		ObjectStream = 0x100, RemoveUnusedObjects = 0x200, RemoveUnused = 0x200, BkReorganization = 0x400, PDFCompliance = 0x800,
 	}
 }
