@@ -13,7 +13,7 @@ namespace Patagames.Pdf.Net
 	public class PdfPage : IDisposable
 	{
 		readonly PdfPageCollection _collection;
-		IntPtr _handle;
+		IntPtr _handle, _textHandle;
 		int _generation;
 		PdfText _text;
 		PdfAnnotationCollection _annots;
@@ -52,8 +52,9 @@ namespace Patagames.Pdf.Net
 		{
 			lock (Native.Sync)
 			{
-				_text?.Close();
-				_text = null;
+				if (_textHandle != IntPtr.Zero)
+					Native.FPDFText_ClosePage(_textHandle);
+				_textHandle = IntPtr.Zero;
 				_annots?.Close();
 				_annots = null;
 				if (_handle != IntPtr.Zero)
@@ -100,14 +101,19 @@ namespace Patagames.Pdf.Net
 			set { lock (Native.Sync) Native.FPDFPage_SetCropBox(Handle, value.left, value.bottom, value.right, value.top); Changed(false); }
 		}
 
-		public PdfText Text
+		public PdfText Text => _text ??= new PdfText(this);
+
+		// PDFium's text page of this page, loaded on first use.
+		internal IntPtr TextHandle
 		{
 			get
 			{
 				lock (Native.Sync)
 				{
 					IntPtr page = Handle;
-					return _text ??= new PdfText(Native.FPDFText_LoadPage(page));
+					if (_textHandle == IntPtr.Zero)
+						_textHandle = Native.FPDFText_LoadPage(page);
+					return _textHandle;
 				}
 			}
 		}
@@ -181,28 +187,23 @@ namespace Patagames.Pdf.Net
 	// The characters of a page with their positions (PDFium's text page).
 	public class PdfText
 	{
-		IntPtr _handle;
+		readonly PdfPage _page;
 
-		internal PdfText(IntPtr handle) { _handle = handle; }
+		internal PdfText(PdfPage page) { _page = page; }
 
-		internal void Close()
-		{
-			if (_handle != IntPtr.Zero)
-				Native.FPDFText_ClosePage(_handle);
-			_handle = IntPtr.Zero;
-		}
+		IntPtr Handle => _page.TextHandle;
 
-		public int CountChars { get { lock (Native.Sync) return Native.FPDFText_CountChars(_handle); } }
+		public int CountChars { get { lock (Native.Sync) return Native.FPDFText_CountChars(Handle); } }
 
-		public char GetCharacter(int index) { lock (Native.Sync) return (char)Native.FPDFText_GetUnicode(_handle, index); }
+		public char GetCharacter(int index) { lock (Native.Sync) return (char)Native.FPDFText_GetUnicode(Handle, index); }
 
-		public double GetFontSize(int index) { lock (Native.Sync) return Native.FPDFText_GetFontSize(_handle, index); }
+		public double GetFontSize(int index) { lock (Native.Sync) return Native.FPDFText_GetFontSize(Handle, index); }
 
 		public FS_RECTF GetCharBox(int index)
 		{
 			lock (Native.Sync)
 			{
-				Native.FPDFText_GetCharBox(_handle, index, out double left, out double right, out double bottom, out double top);
+				Native.FPDFText_GetCharBox(Handle, index, out double left, out double right, out double bottom, out double top);
 				return new FS_RECTF((float)left, (float)top, (float)right, (float)bottom);
 			}
 		}
@@ -212,7 +213,7 @@ namespace Patagames.Pdf.Net
 			lock (Native.Sync)
 			{
 				var buffer = new ushort[count + 1];
-				int written = Native.FPDFText_GetText(_handle, index, count, buffer);
+				int written = Native.FPDFText_GetText(Handle, index, count, buffer);
 				return ToText(buffer, written - 1);
 			}
 		}
@@ -223,11 +224,11 @@ namespace Patagames.Pdf.Net
 		{
 			lock (Native.Sync)
 			{
-				int count = Native.FPDFText_GetBoundedText(_handle, left, top, right, bottom, null, 0);
+				int count = Native.FPDFText_GetBoundedText(Handle, left, top, right, bottom, null, 0);
 				if (count <= 0)
 					return string.Empty;
 				var buffer = new ushort[count + 1];
-				int written = Native.FPDFText_GetBoundedText(_handle, left, top, right, bottom, buffer, count + 1);
+				int written = Native.FPDFText_GetBoundedText(Handle, left, top, right, bottom, buffer, count + 1);
 				return ToText(buffer, Math.Min(written, count));
 			}
 		}
@@ -245,7 +246,7 @@ namespace Patagames.Pdf.Net
 		{
 			lock (Native.Sync)
 			{
-				IntPtr search = Native.FPDFText_FindStart(_handle, findWhat, (ulong)flags, startIndex);
+				IntPtr search = Native.FPDFText_FindStart(Handle, findWhat, (ulong)flags, startIndex);
 				if (search == IntPtr.Zero)
 					return null;
 				try
@@ -254,10 +255,10 @@ namespace Patagames.Pdf.Net
 						return null;
 					int index = Native.FPDFText_GetSchResultIndex(search), count = Native.FPDFText_GetSchCount(search);
 					var rects = new List<FS_RECTF>();
-					int rectCount = Native.FPDFText_CountRects(_handle, index, count);
+					int rectCount = Native.FPDFText_CountRects(Handle, index, count);
 					for (int i = 0; i < rectCount; i++)
 					{
-						Native.FPDFText_GetRect(_handle, i, out double l, out double t, out double r, out double b);
+						Native.FPDFText_GetRect(Handle, i, out double l, out double t, out double r, out double b);
 						rects.Add(new FS_RECTF((float)l, (float)t, (float)r, (float)b));
 					}
 					return new PdfFind(index, new PdfTextInfo(rects));
