@@ -95,7 +95,7 @@ namespace PDFShared.Classes
             // An occurrence number below 1 or missing is treated as 1. Equals counts from the
             // start, otherwise from the end: with 5 matches, number 2 from the end gives index 3.
             int wantedOccurrence = System.Math.Max(1, occurrence?.Number ?? 1);
-            int index = occurrence == null || occurrence.Relation == DataIndex.Relations.Equals
+            int index = occurrence == null || occurrence.Relation == DataIndex.Relations.Begin
                 ? wantedOccurrence - 1
                 : matches.Count - wantedOccurrence;
 

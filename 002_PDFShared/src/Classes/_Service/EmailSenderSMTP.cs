@@ -111,7 +111,7 @@ namespace PDFShared.Classes._Service
                     // same encoded file name.
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("name", out var parameter))
+                    if (attachment.ContentType.Parameters.TryGetValue("name", out Parameter parameter))
                         parameter.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                 }
 
@@ -164,7 +164,7 @@ namespace PDFShared.Classes._Service
                 {
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("name", out var parameter))
+                    if (attachment.ContentType.Parameters.TryGetValue("name", out Parameter parameter))
                         parameter.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                 }
 
@@ -205,7 +205,7 @@ namespace PDFShared.Classes._Service
                 {
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("name", out var parameter))
+                    if (attachment.ContentType.Parameters.TryGetValue("name", out Parameter parameter))
                         parameter.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                 }
 
