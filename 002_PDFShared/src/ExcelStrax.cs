@@ -8,7 +8,7 @@ using System.Text;
 using static PDFShared.Classes.ProcessedItem;
 namespace PDFShared
 {
-    internal static class ExcelStrax
+    internal static partial class ExcelStrax
     {
 
         /// <summary>
