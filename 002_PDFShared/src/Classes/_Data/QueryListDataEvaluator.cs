@@ -28,7 +28,7 @@ namespace PDFShared.Classes._Data
 
             var queryListData = rule.General.DataType.QueryListData;
 
-            if (queryListData.ListType == QueryListType.LongText)
+            if (queryListData.ListType == QueryListData.ListTypes.Static)
                 return EvaluateLongTextList(queryListData, documentText, out matches);
 
             return EvaluateDynamicList(rule, queryListData, documentText, out matches, out errorMsg);

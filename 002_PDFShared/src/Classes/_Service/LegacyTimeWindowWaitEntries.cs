@@ -321,7 +321,7 @@ public static class LegacyTimeWindowWaitEntries
         var current = ProcessingTimeSlot.TimeBaseDate.Add(timeOfDay);
         var start = slot.TimeFrom;
         var end = slot.TimeTo;
-        if (slot.TimeType == TimeRangeType.ProcessingWindow && slot.EnableCatchUp)
+        if (slot.TimeType == ProcessingTimeSlot.TimeTypes.FromTo && slot.EnableCatchUp)
         {
             // Catch-up time lengthens the window, so it can wrap past midnight or cover the whole
             // day.

@@ -298,7 +298,7 @@ public class PrimarySubgroupManager
 
             // Prüfung zur unterschiedlichen Erstellungszeitpunkt
             // true wenn es keine Rolle spielt oder die Anzahl der Sekunden zwischen Erstellungszeitpunkt Primärdatei und aktueller Datei kleiner bzw. gleich dem max. Wert
-            bool ShouldProcessCreationDateDeviationIfSet() => _profile.FileGroup.CreationDateDeviation == CreationDateDeviation.Unimportant || Math.Abs((_primaryFileCreationTimeUtc - File.GetCreationTimeUtc(filePath)).TotalSeconds) <= _profile.FileGroup.MaxCreationDateDeviation;
+            bool ShouldProcessCreationDateDeviationIfSet() => _profile.FileGroup.CreationDateDeviation == FileGroup.CreationDateDeviations.Unlimited || Math.Abs((_primaryFileCreationTimeUtc - File.GetCreationTimeUtc(filePath)).TotalSeconds) <= _profile.FileGroup.MaxCreationDateDeviation;
 
             // The creation time check runs only after a clean read. A mismatch in time is not an
             // error, so readErrorMsg stays empty and the file is just skipped.
