@@ -162,7 +162,7 @@ namespace PDFShared.Classes.TaskProcessing.TasksContinued
         /// <summary>
         /// Only 90, 180 and 270 are handled; any other value leaves the page unchanged.
         /// </summary>
-        private static void ApplyRotation(PdfPage page, int desiredRotation)
+        internal static void ApplyRotation(PdfPage page, int desiredRotation)
         {
             var radians = desiredRotation * (float)(Math.PI / 180.0);
             var width = page.Width;
