@@ -35,7 +35,7 @@ namespace PDFShared.Classes._Service {
             certificate = null;
             errorMessage = string.Empty;
             try {
-                if (settings.SMIMECertificateSource == CertificateSource.Store) {
+                if (settings.SMIMECertificateSource == SendSettings.SMIMECertificateSources.WindowsStore) {
                     return TryGetSigningCertificateFromStore(settings.SMIMECertificateThumbprint, out certificate, out errorMessage);
                 }
 
