@@ -1,5 +1,4 @@
 using Patagames.Pdf.Net;
-using PDFShared.Classes.SplittingSettings;
 using PDFShared.Classes._Data;
 using System;
 using System.Collections.Generic;
@@ -11,12 +10,12 @@ namespace PDFShared.Classes
     {
         private PdfDocument _pdfDocument;
         private Queue<int> _pageIndexQueue;
-        private BarcodeSettings _barcodeSettings;
+        private SplittingSettings.BarcodeSettings _barcodeSettings;
         private DataDetermination _dataDetermination;
         private PDFBarcodeData _structureBarcode;
         private List<PDFBarcodeData> _pdfBarcodeData = new List<PDFBarcodeData>();
 
-        public PDFBarcodeDocumentSplitter(PdfDocument pdfDocument, SplittingSettings.SplittingSettings splittingSettings)
+        public PDFBarcodeDocumentSplitter(PdfDocument pdfDocument, SplittingSettings splittingSettings)
         {
             _pdfDocument = pdfDocument;
             _pageIndexQueue = new Queue<int>(Enumerable.Range(0, _pdfDocument.Pages.Count));
@@ -112,6 +111,19 @@ namespace PDFShared.Classes
             }
 
             return string.IsNullOrEmpty(sErrMessage);
+        }
+
+        /// <summary>
+        /// Each part's value is the text of its first barcode; when separation pages are left out,
+        /// the barcode page just before the part is looked at first.
+        /// </summary>
+        public List<string> GetSplittingValues(List<List<int>> partsPageIndices)
+        {
+            return partsPageIndices
+                .Select(part => (_barcodeSettings.ExcludeSeparationPages ? new[] { part.First() - 1 } : new int[0]).Concat(part)
+                    .Select(pageIndex => _pdfBarcodeData.FirstOrDefault(x => x.PageNumber == pageIndex + 1))
+                    .FirstOrDefault(x => x != null)?.Text ?? string.Empty)
+                .ToList();
         }
 
         private bool PageContainsValidBarcode(int pageIndex)

@@ -322,7 +322,7 @@ namespace PDFShared.Classes
                     // Without it, the list position is used, so moving a subgroup changes its
                     // generated task ids.
                     string slotPrefix = ((guid != Guid.Empty)
-                        ? guid.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586964))
+                        ? guid.ToString()
                         : i.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     AssignStableTaskIds(
                         secondaryTasks,
@@ -377,14 +377,14 @@ namespace PDFShared.Classes
                 // Only tasks with no encoding chosen are changed. An explicitly set encoding is
                 // never overwritten.
                 if (task is TaskSettingsSaveExtract taskSettingsSaveExtract &&
-                    taskSettingsSaveExtract.ExtractManager.EncodingType == ExtractManager.EncodingTypes.NONE)
+                    taskSettingsSaveExtract.ExtractManager.EncodingType == ExtractManager.EncodingTypes.ANSI)
                 {
                     taskSettingsSaveExtract.ExtractManager.EncodingType = ExtractManager.EncodingTypes.OTHER;
                     taskSettingsSaveExtract.ExtractManager.Codepage = aNSICodePage;
                 }
 
                 if (task is TaskSettingsUseTemplate taskSettingsUseTemplate &&
-                    taskSettingsUseTemplate.TemplateManager.EncodingType == EncodingUtils.EncodingTypes.NONE)
+                    taskSettingsUseTemplate.TemplateManager.EncodingType == EncodingUtils.EncodingTypes.ANSI)
                 {
                     taskSettingsUseTemplate.TemplateManager.EncodingType = EncodingUtils.EncodingTypes.OTHER;
                     taskSettingsUseTemplate.TemplateManager.Codepage = aNSICodePage;

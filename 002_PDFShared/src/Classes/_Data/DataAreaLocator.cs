@@ -1,10 +1,4 @@
 using System.Text.RegularExpressions;
-using PDFShared.Annotation.Classes;
-using PDFShared.Barcode.Analyzed.Classes;
-using PDFShared.Barcode.Classes;
-using PDFShared.Page.Classes;
-using PDFShared.Text.Helpers;
-using PDFShared.Text.Helpers.Extensions;
 
 namespace PDFShared.Classes._Data;
 
@@ -62,7 +56,7 @@ public class DataAreaLocator
 			// Occurrence numbers are 1-based. With From, 1 picks the first hit (index 0);
 			// otherwise 1 picks the last hit (Count - 1). A number of 0, or one larger than the
 			// hit count, falls outside the range check below and returns false.
-			int occurrence = ((determination.AreaDetermination.Search.Occurrence.Relation == DataOccurrence.Relations.From) ? (determination.AreaDetermination.Search.Occurrence.Number - 1) : (_areaLocations.Count - determination.AreaDetermination.Search.Occurrence.Number));
+			int occurrence = ((determination.AreaDetermination.Search.Occurrence.Relation == DataIndex.Relations.Begin) ? (determination.AreaDetermination.Search.Occurrence.Number - 1) : (_areaLocations.Count - determination.AreaDetermination.Search.Occurrence.Number));
 			if (occurrence >= 0 && occurrence < _areaLocations.Count)
 			{
 				areaLocation = _areaLocations[occurrence];
@@ -124,7 +118,7 @@ public class DataAreaLocator
 			throw new Exception(error);
 		}
 		// The provider takes 1-based page numbers, while pageIndex is 0-based.
-		List<PDFBarcodeData> barcodes = (string.IsNullOrEmpty(_path) ? ((determination.PageDetermination.Type == DataPageDetermination.Types.Document) ? PDFBarcodeProvider.Instance.GetBarcodesFromPdfDocument(document, _dataDetermination.BarcodeFormat, _dataDetermination) : PDFBarcodeProvider.Instance.GetBarcodesFromPdfPage(document, pageIndex + 1, _dataDetermination.BarcodeFormat, _dataDetermination)) : ((determination.PageDetermination.Type == DataPageDetermination.Types.Document) ? PDFBarcodeProvider.Instance.GetBarcodesFromPdfDocument(_path, _dataDetermination.BarcodeFormat, _dataDetermination) : PDFBarcodeProvider.Instance.GetBarcodesFromPdfPage(_path, pageIndex + 1, _dataDetermination.BarcodeFormat, _dataDetermination)));
+		List<PDFBarcodeData> barcodes = (string.IsNullOrEmpty(_path) ? ((determination.PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword) ? PDFBarcodeProvider.Instance.GetBarcodesFromPdfDocument(document, _dataDetermination.BarcodeFormat, _dataDetermination) : PDFBarcodeProvider.Instance.GetBarcodesFromPdfPage(document, pageIndex + 1, _dataDetermination.BarcodeFormat, _dataDetermination)) : ((determination.PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword) ? PDFBarcodeProvider.Instance.GetBarcodesFromPdfDocument(_path, _dataDetermination.BarcodeFormat, _dataDetermination) : PDFBarcodeProvider.Instance.GetBarcodesFromPdfPage(_path, pageIndex + 1, _dataDetermination.BarcodeFormat, _dataDetermination)));
 		DataSearch areaSearch = determination.AreaDetermination.Search;
 		StringComparison sc = ((!areaSearch.CaseSensitive) ? StringComparison.CurrentCultureIgnoreCase : StringComparison.CurrentCulture);
 		int index = 0;

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using PDFShared.Classes.PDF;
 
 namespace PDFShared.Classes._Data
 {
@@ -86,7 +85,7 @@ namespace PDFShared.Classes._Data
                 case Types.Keyword:
                     switch (dataSource)
                     {
-                        case DataDetermination.Sources.Pdf:
+                        case DataDetermination.Sources.DocumentText:
                             return SharedGlobalStrings.SeiteMitSchlüsselwort;
                         default:
                             return SharedGlobalStrings.SeiteMitSchlüsselwortText;

@@ -12,8 +12,8 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using Microsoft.Identity.Client;
 using Microsoft.Identity.Client.Extensions.Msal;
-using PDFShared.Classes._Enum;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 namespace PDFShared.Classes._Service
 {
