@@ -1,6 +1,5 @@
 // The names under which this part's code reads the hidden-string table; all reach PDFShared.HiddenStrings.
 global using StringTable = PDFShared.HiddenStrings;
-global using ResourceStrings2 = PDFShared.HiddenStrings;
 global using EncodedStrings = PDFShared.HiddenStrings;
 global using StringDecoder = PDFShared.HiddenStrings;
 global using dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd = PDFShared.HiddenStrings;
@@ -17,3 +16,4 @@ global using StringManager = PDFShared.HiddenStrings;
 global using StringPool = PDFShared.HiddenStrings;
 global using LanguageProvider = PDFShared.HiddenStrings;
 global using _messages = PDFShared.HiddenStrings;
+global using Strings = PDFShared.Strings;

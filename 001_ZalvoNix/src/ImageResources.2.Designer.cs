@@ -1,23 +1,9 @@
 using ResourcesNs = System.Resources;
 
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
-[System.Diagnostics.DebuggerNonUserCodeAttribute()]
-internal sealed class ImageResources {
+internal sealed partial class ImageResources {
     
     private static ResourcesNs.ResourceManager resourceManager;
-    
-    private static global::System.Globalization.CultureInfo resourceCulture;
-    
-    internal ImageResources() {
-    }
-    
-    internal static ResourcesNs.ResourceManager GetResourceManager() {
-        if ((resourceManager == null)) {
-            resourceManager = new ResourcesNs.ResourceManager(ResourceStrings2.Lookup(-734803367), typeof(ImageResources).Assembly);
-        }
-        return resourceManager;
-    }
     
     internal static global::System.Globalization.CultureInfo GetResourceCulture() {
         return resourceCulture;

@@ -216,83 +216,83 @@ internal sealed partial class LocalizedStrings {
             return GetResourceManager().GetString("pdfFileDates", resourceCulture);
         }
 
-        internal static string ResourceText01() {
+        internal static string ResourceText4_01() {
             return GetResourceManager().GetString(StringTable.Get(25394579), resourceCulture);
         }
 
-        internal static string ResourceText02() {
+        internal static string ResourceText4_02() {
             return GetResourceManager().GetString(StringTable.Get(25394668), resourceCulture);
         }
 
-        internal static string ResourceText03() {
+        internal static string ResourceText4_03() {
             return GetResourceManager().GetString(StringTable.Get(25394644), resourceCulture);
         }
 
-        internal static string ResourceText04() {
+        internal static string ResourceText4_04() {
             return GetResourceManager().GetString(StringTable.Get(25394482), resourceCulture);
         }
 
-        internal static string ResourceText05() {
+        internal static string ResourceText4_05() {
             return GetResourceManager().GetString(StringTable.Get(25394441), resourceCulture);
         }
 
-        internal static string ResourceText06() {
+        internal static string ResourceText4_06() {
             return GetResourceManager().GetString(StringTable.Get(25394531), resourceCulture);
         }
 
-        internal static string ResourceText07() {
+        internal static string ResourceText4_07() {
             return GetResourceManager().GetString(StringTable.Get(25394874), resourceCulture);
         }
 
-        internal static string ResourceText08() {
+        internal static string ResourceText4_08() {
             return GetResourceManager().GetString(StringTable.Get(25394845), resourceCulture);
         }
 
-        internal static string ResourceText09() {
+        internal static string ResourceText4_09() {
             return GetResourceManager().GetString(StringTable.Get(25394933), resourceCulture);
         }
 
-        internal static string ResourceText10() {
+        internal static string ResourceText4_10() {
             return GetResourceManager().GetString(StringTable.Get(25394897), resourceCulture);
         }
 
-        internal static string ResourceText11() {
+        internal static string ResourceText4_11() {
             return GetResourceManager().GetString(StringTable.Get(25394724), resourceCulture);
         }
 
-        internal static string ResourceText12() {
+        internal static string ResourceText4_12() {
             return GetResourceManager().GetString(StringTable.Get(25394813), resourceCulture);
         }
 
-        internal static string ResourceText13() {
+        internal static string ResourceText4_13() {
             return GetResourceManager().GetString(StringTable.Get(25394789), resourceCulture);
         }
 
-        internal static string ResourceText14() {
+        internal static string ResourceText4_14() {
             return GetResourceManager().GetString(StringTable.Get(25394763), resourceCulture);
         }
 
-        internal static string ResourceText15() {
+        internal static string ResourceText4_15() {
             return GetResourceManager().GetString(StringTable.Get(25395115), resourceCulture);
         }
 
-        internal static string ResourceText16() {
+        internal static string ResourceText4_16() {
             return GetResourceManager().GetString(StringTable.Get(25395084), resourceCulture);
         }
 
-        internal static string ResourceText17() {
+        internal static string ResourceText4_17() {
             return GetResourceManager().GetString(StringTable.Get(25395169), resourceCulture);
         }
 
-        internal static string ResourceText18() {
+        internal static string ResourceText4_18() {
             return GetResourceManager().GetString(StringTable.Get(25395141), resourceCulture);
         }
 
-        internal static string ResourceText19() {
+        internal static string ResourceText4_19() {
             return GetResourceManager().GetString(StringTable.Get(25394985), resourceCulture);
         }
 
-        internal static string ResourceText20() {
+        internal static string ResourceText4_20() {
             return GetResourceManager().GetString(StringTable.Get(25394950), resourceCulture);
         }
 }

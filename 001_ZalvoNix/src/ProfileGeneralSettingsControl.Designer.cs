@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using ResourceStrings = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd;
 
 partial class ProfileGeneralSettingsControl {
     /// <summary> 

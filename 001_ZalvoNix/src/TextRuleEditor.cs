@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using PDFShared.Classes._Data;
-using Strings = PDFShared.Strings;
 #pragma warning disable CA1416
 
 public sealed partial class TextRuleEditor : UserControl, IDataExtractionRuleEditor

@@ -1,0 +1,15 @@
+using PDFShared;
+using Xunit;
+
+namespace ZalvoNix.Tests
+{
+    // The resource sets the string classes read are embedded under the names the classes ask for.
+    public class ResourceTests
+    {
+        [Fact]
+        public void SharedStringReadsItsEntry()
+        {
+            Assert.Equal(HiddenStrings.Token(-839524946), SharedGlobalStrings.Abbrechen);
+        }
+    }
+}
