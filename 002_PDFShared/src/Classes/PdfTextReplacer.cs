@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using DevExpress.Pdf;
 using Patagames.Pdf.Net;
+using Patagames.Pdf;
 using Patagames.Pdf.Enums;
 
 namespace PDFShared.Classes;

@@ -7,6 +7,7 @@ using System.Linq;
 using System.IO;
 using PDFShared._Helpers;
 using Patagames.Pdf.Net;
+using Patagames.Pdf;
 using Patagames.Pdf.Enums;
 using IronBarCode;
 
