@@ -107,11 +107,11 @@ public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl,
     private void UpdateExtensionTabTitles()
     {
         tabExtensions1.Text = ucDetermination_AreaExtensions.GetExtensions().GetIsActive()
-            ? ResourceStrings.AreaExtensions1Title + " (" + ResourceStrings.Active + ")"
+            ? ResourceStrings.AreaExtensions1Title + " (" + ResourceStrings.Active() + ")"
             : ResourceStrings.AreaExtensions1Title ?? string.Empty;
 
         tabExtensions2.Text = ucDetermination_AreaExtensions1.GetExtensions().GetIsActive()
-            ? ResourceStrings.AreaExtensions2Title + " (" + ResourceStrings.Active + ")"
+            ? ResourceStrings.AreaExtensions2Title + " (" + ResourceStrings.Active() + ")"
             : ResourceStrings.AreaExtensions2Title ?? string.Empty;
     }
 

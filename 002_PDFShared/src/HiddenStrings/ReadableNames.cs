@@ -1,5 +1,5 @@
 // Holders of readable string names that the code reads and no file declares. Each value is the member's
-// own name (a file search pattern matches every file); Get(int) reaches PDFShared.HiddenStrings.
+// own name; a name of a character or separator holds that character (a file search pattern matches every file); Get(int) reaches PDFShared.HiddenStrings.
 
 namespace PDFShared.Classes
 {
@@ -11,7 +11,7 @@ namespace PDFShared.Classes
         public const string AVAILABLE_ITEM_FILES = "*";
         public const string AdditionalInformationSeparator = "AdditionalInformationSeparator";
         public const string AdditionalInformationSeparator2 = "AdditionalInformationSeparator2";
-        public const string BACKSLASH = "BACKSLASH";
+        public const string BACKSLASH = "\\";
         public const string CCacheFolderName = "CCacheFolderName";
         public const string CFileNameErrorFile = "CFileNameErrorFile";
         public const string CFileNameLogFile = "CFileNameLogFile";
@@ -24,8 +24,8 @@ namespace PDFShared.Classes
         public const string CFlyGuardPDFJobsServiceFileName = "CFlyGuardPDFJobsServiceFileName";
         public const string CFlyGuardPDFServiceFileName = "CFlyGuardPDFServiceFileName";
         public const string CIxreBexCrashReportsFolderName = "CIxreBexCrashReportsFolderName";
-        public const string CR = "CR";
-        public const string CRLF = "CRLF";
+        public const string CR = "\r";
+        public const string CRLF = "\r\n";
         public const string CWorkFolderName = "CWorkFolderName";
         public const string ControlPropertyDisplayMember = "ControlPropertyDisplayMember";
         public const string ControlPropertyValueMember = "ControlPropertyValueMember";
@@ -35,7 +35,7 @@ namespace PDFShared.Classes
         public const string FoundImagesReplaced = "FoundImagesReplaced";
         public const string InListSeparator = "InListSeparator";
         public const string InternalFolderName = "InternalFolderName";
-        public const string LOWER_B = "LOWER_B";
+        public const string LOWER_B = "b";
         public const string NO_VALUE_FOUND = "NO_VALUE_FOUND";
         public const string PendingProcessingFolderName = "PendingProcessingFolderName";
         public const string TaskNamespaceDateSetting = "TaskNamespaceDateSetting";
@@ -203,9 +203,9 @@ namespace PDFShared
     public static class Strings
     {
         public static string Get(int id) => HiddenStrings.Get(id);
-        public const string CarriageReturn = "CarriageReturn";
-        public const string CarriageReturnAndLineFeed = "CarriageReturnAndLineFeed";
-        public const string LineFeed = "LineFeed";
+        public const string CarriageReturn = "\r";
+        public const string CarriageReturnAndLineFeed = "\r\n";
+        public const string LineFeed = "\n";
         public const string MenuOverheadLiterals = "MenuOverheadLiterals";
         public const string MenuOverheadPlaceholders = "MenuOverheadPlaceholders";
         public const string OutlookLogAcquireFailed = "OutlookLogAcquireFailed";
@@ -289,14 +289,14 @@ namespace PDFShared
     {
         public const string AcroForm = "AcroForm";
         public const string Annots = "Annots";
-        public const string Comma = "Comma";
+        public const string Comma = ",";
         public const string DocumentSplitter = "DocumentSplitter";
         public const string Fields = "Fields";
         public const string Kids = "Kids";
         public const string Temp = "Temp";
-        public const string aster4 = "aster4";
+        public const string aster4 = "-";
         public const string aster6dotpdf = "*";
         public const string dotpdf = "dotpdf";
-        public const string semicolon = "semicolon";
+        public const string semicolon = ";";
     }
 }
