@@ -9,7 +9,7 @@ using ZalvoNix.Classes;
 /// Process-wide singleton holding settings, profiles and the PDF manager; created eagerly through
 /// the static Instance field.
 /// </summary>
-internal sealed class ApplicationCore
+internal sealed partial class ApplicationCore
 {
     private ApplicationCore() {
         // Registers the pruned-records handler once per process; the cached delegate is reused, so

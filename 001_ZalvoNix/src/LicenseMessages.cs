@@ -24,6 +24,17 @@ public static class LicenseMessages
         return true;
     }
 
+    /// <summary>
+    /// Activation could not be carried out, as opposed to the key being refused: the key was not
+    /// rejected for a reason of its own and the licence server gave no answer (0) or a server error
+    /// (5xx). The licence dialog then offers to retry.
+    /// </summary>
+    public static bool IsUnableToActivateError(Decryption.Version4.LicenseRejectReason reason, int serverStatusCode)
+    {
+        return reason == Decryption.Version4.LicenseRejectReason.None
+            && (serverStatusCode == 0 || serverStatusCode >= 500);
+    }
+
     public static string GetRejectMessage(
         Decryption.Version4.LicenseRejectReason reason,
         DateTime date)

@@ -20,12 +20,12 @@ public sealed class PlaceholderWarningDialog : Form
         // The localized message text is used as a format string; its placeholder receives the
         // count, so a resource without "{0}" leaves the count out.
         messageLabel.Text = string.Format(messageLabel.Text, count);
-        // The option starts checked on every open; read GetOptionChecked after the dialog closes
+        // The option starts checked on every open; read GetSelection after the dialog closes
         // to get the user's choice.
         optionCheckBox.Checked = true;
     }
     
-    public bool GetOptionChecked()
+    public bool GetSelection()
     {
         return optionCheckBox.Checked;
     }

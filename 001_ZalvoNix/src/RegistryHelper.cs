@@ -59,6 +59,43 @@ public static class RegistryHelper
             }
 
             /// <summary>
+            /// Claims this version's registry key for the program: opens it writable, creating it
+            /// when it is missing.
+            /// </summary>
+            /// <param name="keyPath">The key's full path (e.g., "HKEY_CURRENT_USER\\Software\\MyApp").</param>
+            /// <param name="createdNew">Out param: true if the key did not exist and was created now.</param>
+            /// <param name="logValue">Out param: the key and what was done, or the error, for the log.</param>
+            /// <returns>True if the key could be opened or created.</returns>
+            public static bool TryLockVersion4(string keyPath, out bool createdNew, out string logValue)
+            {
+                createdNew = false;
+                RegistryKey baseKey = null;
+                try
+                {
+                    var (hive, subKey) = GetBaseKeyAndSubKey(keyPath);
+                    baseKey = hive;
+                    using (RegistryKey existing = baseKey.OpenSubKey(subKey))
+                    {
+                        createdNew = existing == null;
+                    }
+                    using (RegistryKey key = baseKey.CreateSubKey(subKey, true))
+                    {
+                        logValue = keyPath + (createdNew ? " (created)" : " (existing)");
+                        return key != null;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logValue = keyPath + ": " + ex.Message;
+                    return false;
+                }
+                finally
+                {
+                    baseKey?.Close();
+                }
+            }
+
+            /// <summary>
             /// Clones an existing registry key to a new location recursively.
             /// </summary>
             /// <param name="sourceKeyPath">The source key full path (e.g., "HKEY_CURRENT_USER\\Software\\MyApp").</param>

@@ -5,7 +5,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Retry;
 
-public sealed class TaskData
+public sealed class RefreshSource
 {
     #region General processing methods
 

@@ -1,0 +1,14 @@
+public sealed partial class ImportSaveDialogHelper
+{
+    /// <summary>
+    /// What an import does with a profile whose name is taken: Standard and Skip leave it out,
+    /// Replace replaces the existing profile, AddCopy adds it under a new name.
+    /// </summary>
+    public enum ImportMode
+    {
+        Standard,
+        Skip,
+        Replace,
+        AddCopy
+    }
+}
