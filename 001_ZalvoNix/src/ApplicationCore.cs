@@ -15,7 +15,7 @@ internal sealed partial class ApplicationCore
         // Registers the pruned-records handler once per process; the cached delegate is reused, so
         // repeated registration passes the same instance.
         ProcessingHistoryStore.Instance.AddRecordsPrunedHandler(ApplicationCore.HandlerCache.ProfileIdsChanged ?? (ApplicationCore.HandlerCache.ProfileIdsChanged = new EventHandler<System.Collections.Generic.IReadOnlyCollection<Guid>>(ApplicationCore.HandlerCache.Instance.OnProfileIdsChanged)));
-        ProcessingHistory.Current = ProcessingHistoryStore.Instance;
+        PDFShared.Classes.ProcessingHistory.Current = ProcessingHistoryStore.Instance;
     }
 
     public static readonly ApplicationCore Instance = new ApplicationCore();
@@ -80,10 +80,10 @@ internal sealed partial class ApplicationCore
     {
         UserProfiles.Save();
         if (reloadProfiles)
-            ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.MonitorCommand.ReloadProfiles);
+            ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.Command.ReloadProfiles);
         // A backup is requested only when both backup options are on.
         if (Options.Instance.Backup.CreateBackups && Options.Instance.Backup.BackupAfterProfileChanges)
-            ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.MonitorCommand.CreateBackup);
+            ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.Command.CreateBackup);
         UpdateLanguagePacks();
     }
 

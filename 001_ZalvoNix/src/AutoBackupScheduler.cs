@@ -10,7 +10,7 @@ using PDFShared.Classes._Options;
 /// Singleton that runs periodic backups and guards every backup path with a single in-process run
 /// flag.
 /// </summary>
-public sealed class AutoBackupScheduler
+public sealed partial class AutoBackupScheduler
 {
     public static readonly AutoBackupScheduler Instance =
         new AutoBackupScheduler();
@@ -358,7 +358,7 @@ public sealed class AutoBackupScheduler
             {
                 PDFShared.Classes.FileHelper.TryDeleteFile(
                     tempPath,
-                    ref deleteError);
+                    out deleteError);
             }
 
             if (!shutDownWasRequested)
@@ -488,7 +488,7 @@ public sealed class AutoBackupScheduler
         {
             if (tempPath != null)
             {
-                PDFShared.Classes.FileHelper.TryDeleteFile(tempPath, ref deleteError);
+                PDFShared.Classes.FileHelper.TryDeleteFile(tempPath, out deleteError);
             }
         }
     }

@@ -1,0 +1,19 @@
+public sealed partial class ProcessingMonitor2
+{
+    /// <summary>
+    /// What HandleCommand is asked to do; the commands it has no case for are taken and dropped.
+    /// </summary>
+    public enum Command
+    {
+        HideNotification,
+        ShowNotification,
+        ViewActivityTracker,
+        ViewHelp,
+        CancelBackup,
+        ClearFilteredLog,
+        ClearLog,
+        ReloadProfiles,
+        CreateBackup,
+        Start
+    }
+}
