@@ -25,6 +25,10 @@ global using LegacyDataImporter = ImportSaveDialogHelper;
 // The processed-items source of the main window (TaskData.cs) under its callers' other names.
 global using ProcessingResults = RefreshSource;
 global using ItemSource = RefreshSource;
+// The licence dialog's key-entry page and its link holder.
+global using AlphanumericFilterPanel = AlphanumericTextBox;
+global using MouseGestureEventArgs = VersionInfo;
+global using LinkLauncher = VersionInfo;
 
 using PDFShared;
 using PDFShared.Classes;

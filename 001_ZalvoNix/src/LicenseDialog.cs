@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Licence activation dialog with three pages hosted in one group box; only the page passed to
@@ -18,7 +19,7 @@ public sealed class LicenseDialog : Form
 
     private IStatusToggle m_EnterActivationCodeControl;
     private IEventNotifier m_ActivationErrorControl;
-    private IToggleable m_DeactivateLicenseControl;
+    private ZalvoNix.Interfaces.IToggleable m_DeactivateLicenseControl;
     private ViewState m_CurrentPage;
     private System.ComponentModel.IContainer components;
     private Label _labelInfo;

@@ -74,7 +74,7 @@ internal static class ApplicationStartup
       LogInstanceGuardDiagnostics(instanceGuard);
       // Another instance is already running. Set the language from options, release the guard and
       // exit.
-      if (instanceGuard.Result == SingleInstanceResult.ForwardedToExisting)
+      if (instanceGuard.Result == SingleInstanceResult.AlreadyRunning)
       {
          string languageIso2 = Options.Options.Instance.General.Language.Equals(EncodedStrings.Get(25400657))
                                   ? EncodedStrings.Get(25400643)
@@ -94,7 +94,7 @@ internal static class ApplicationStartup
 
       PDFDataProvider.InteractiveMode = true;
       // Resolved before profiles are loaded.
-      DriveMappingResolver.Instance.Initialize(requireMappedRoot: true);
+      DriveMappingResolver.Instance.Initialize(isInteractive: true);
 
       try // So we don't pick up some unhandled program exception
       {
@@ -248,7 +248,7 @@ internal static class ApplicationStartup
             Profile.DatabaseSecretsPersistRequired = false;
          }
 
-         ErrorLog.Instance.ApplicationName = ErrorLog.ApplicationNames.WatchFolderClient;
+         ErrorLog.Instance.ApplicationName = ErrorLog.ApplicationNames.Main;
 
          // Cleanup old (but not leftover) files in sys temp path
          TempOCRProvider.CleanupStaleTempFiles(6);
