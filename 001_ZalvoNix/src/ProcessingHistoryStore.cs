@@ -477,7 +477,7 @@ public sealed class ProcessingHistoryStore : IProcessingHistory
                     PDFInfosTransferReader.Instance.ImportTransferFiles(
                         ImportTransferFileBatch,
                         50,
-                        ref hasMoreTransfers);
+                        out hasMoreTransfers);
                     SetHasMoreTransfers(hasMoreTransfers);
                     TrimMemory();
 

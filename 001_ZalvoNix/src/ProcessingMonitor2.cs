@@ -417,7 +417,7 @@ public sealed partial class ProcessingMonitor2
         {
             var serviceInfo = ProcessorServiceLocator.Find(ExternalProcessorGuard.GetProcessorPath());
             isDelayedAutoStartCache = (serviceInfo != null)
-                && serviceInfo.ConfigState == ProcessorServiceConfigState.Installed
+                && serviceInfo.ConfigState == ProcessorServiceConfigState.Ok
                 && serviceInfo.StartMode == ProcessorServiceStartMode.Automatic
                 && serviceInfo.IsDelayedAutoStart;
         }
@@ -588,7 +588,7 @@ public sealed partial class ProcessingMonitor2
 
         switch (result)
         {
-            case AttemptThrottle.AttemptResult.Retrying:
+            case AttemptThrottle.AttemptResult.Failed:
                 // log only on the first attempt
                 if (backupThrottle.GetAttemptCount() == 1)
                 {
@@ -596,7 +596,7 @@ public sealed partial class ProcessingMonitor2
                 }
                 break;
 
-            case AttemptThrottle.AttemptResult.GaveUp:
+            case AttemptThrottle.AttemptResult.LimitReached:
                 HealthLogger.Warn("Automatic backup could not be completed after repeated attempts.");
                 ErrorLog.Instance.Add(new ErrorLogItem(new Exception(LocalizedStrings.GetBackupFailedText()), string.Empty));
                 break;
