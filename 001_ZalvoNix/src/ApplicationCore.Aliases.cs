@@ -41,6 +41,9 @@ internal sealed partial class ApplicationCore
     public static ApplicationCore ProfileStore => Instance;
 
     public Profiles ProfileCollection => UserProfiles;
+    public Profiles Profiles => UserProfiles;
+    public Settings Settings => GetSettings();
+    public PDFLManager LManager => GetPdfManager();
 
     public PDFLManager GetLicenseManager() { return GetPdfManager(); }
 

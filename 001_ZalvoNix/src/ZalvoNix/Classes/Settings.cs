@@ -40,6 +40,7 @@ namespace ZalvoNix.Classes
         public int DeferredFormWidth { get; set; }
         public int DeferredFormHeight { get; set; }
         public int DeferredSplitterDistance { get; set; }
+        public bool DeferredFormMaximized { get; set; }
         public int ProcessingTimeDiagnosticsFormWidth { get; set; }
         public int ProcessingTimeDiagnosticsFormHeight { get; set; }
         public int ProcessingTimeProfileDetailsFormWidth { get; set; }
