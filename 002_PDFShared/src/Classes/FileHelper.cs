@@ -422,14 +422,14 @@ public static class FileHelper
     DiscardStaleFallbackTempFiles();
     // The temp folder can be on another volume, so the final move out of it may become a copy plus
     // a delete rather than a rename.
-    return Path.Combine(Path.GetTempPath(), EncodedStrings.Get(-839583703) + Guid.NewGuid().ToString(EncodedStrings.Get(-839586964)) + EncodedStrings.Get(-839589507));
+    return Path.Combine(Path.GetTempPath(), EncodedStrings.Get(-839583703) + Guid.NewGuid().ToString() + EncodedStrings.Get(-839589507));
   }
 
   public static string BuildSiblingFileName(string targetPath, string suffix)
   {
     return EncodedStrings.Get(-839583683) 
       + GetTargetHash(targetPath) + EncodedStrings.Get(-839587192) + 
-      Guid.NewGuid().ToString(EncodedStrings.Get(-839586964)).Substring(0, 8) + suffix;
+      Guid.NewGuid().ToString().Substring(0, 8) + suffix;
   }
 
   public static string GetSiblingSearchPattern(string targetPath, string suffix)
@@ -520,7 +520,7 @@ public static class FileHelper
       // A temp file younger than 24 hours may belong to a write still running in another process,
       // so only older ones are removed.
       var staleBefore = DateTime.UtcNow.AddHours(-StaleCompanionFileHours);
-      foreach (var filePath in Directory.EnumerateFiles(folder, EncodedStrings.Get(-839583540)))
+      foreach (var filePath in Directory.EnumerateFiles(folder, "*"))
       {
         if (GetIsSiblingTempFileName(Path.GetFileName(filePath)) && System.IO.File.GetLastWriteTimeUtc(filePath) < staleBefore)
           TryDeleteFile(filePath, out _);
@@ -553,7 +553,7 @@ public static class FileHelper
       if (string.IsNullOrEmpty(folder) || !ShouldRunStaleSweep(folder) || !Directory.Exists(folder))
         return;
       var staleBefore = DateTime.UtcNow.AddHours(-StaleCompanionFileHours);
-      foreach (var filePath in Directory.EnumerateFiles(folder, EncodedStrings.Get(-839583521)))
+      foreach (var filePath in Directory.EnumerateFiles(folder, "*"))
       {
         if (GetIsFallbackTempFileName(Path.GetFileName(filePath)) && System.IO.File.GetLastWriteTimeUtc(filePath) < staleBefore)
           TryDeleteFile(filePath, out _);
@@ -772,7 +772,7 @@ public static class FileHelper
     var startTime = DateTime.UtcNow;
     // Begin and End are paired in finally so the wait count stays balanced even when the loop
     // throws.
-    FileLockWait.BeginWaiting();
+    FileLockWait.EnterRunning();
     try
     {
       // Checks every 50 ms until maxSeconds. A zero maxSeconds still makes one check.
@@ -785,7 +785,7 @@ public static class FileHelper
     }
     finally
     {
-      FileLockWait.EndWaiting();
+      FileLockWait.LeaveRunning();
     }
 
     if (!isAvailable)
@@ -1034,7 +1034,7 @@ public static class FileHelper
     var exception = new IOException(string.Format(SharedGlobalStrings.PapierkorbLoeschenFehlgeschlagen, path, errorCode));
     if (errorCode > 0 && errorCode < 0x10000)
       // winerror.h: the HRESULT is FACILITY_WIN32 with the error code in the low 16 bit
-      exception.HResult = unchecked((int)0x80070000 | errorCode);
+      throw new IOException(exception.Message, unchecked((int)0x80070000 | errorCode));
     throw exception;
   }
 

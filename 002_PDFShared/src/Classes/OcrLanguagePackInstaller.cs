@@ -589,7 +589,7 @@ namespace PDFShared.Classes
             {
                 // Passing the status code lets GetFailureReason report it as a server error
                 // instead of a connection failure.
-                throw new HttpRequestException(null, null, response.StatusCode);
+                throw HttpRequestExceptionCompat.Create(null, null, response.StatusCode);
             }
 
             long? totalLength = response.Content.Headers.ContentLength;
@@ -920,7 +920,7 @@ namespace PDFShared.Classes
                 InstallLock installLock = new InstallLock();
                 try
                 {
-                    installLock.mutex = ProcessingSingleInstanceLock.CreateMutex("OcrLanguagePackInstaller_" + ProcessingSingleInstanceLock.GetDataDirectoryKey(ocrDataPath));
+                    installLock.mutex = ProcessingSingleInstanceLock.CreateOrOpen("OcrLanguagePackInstaller_" + ProcessingSingleInstanceLock.GetDataDirectoryKey(ocrDataPath));
                 }
                 catch
                 {

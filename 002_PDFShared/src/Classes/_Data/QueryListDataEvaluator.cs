@@ -6,6 +6,7 @@ using PDFShared.Classes._Options;
 using PDFShared.Classes._Data.CsvImport;
 using PDFShared.Classes;
 using PDFShared.Classes.MainWindow;
+using Tr = PDFShared;
 
 namespace PDFShared.Classes._Data
 {
@@ -28,7 +29,7 @@ namespace PDFShared.Classes._Data
 
             var queryListData = rule.General.DataType.QueryListData;
 
-            if (queryListData.ListType == QueryListType.LongText)
+            if (queryListData.ListType == QueryListData.ListTypes.Static)
                 return EvaluateLongTextList(queryListData, documentText, out matches);
 
             return EvaluateDynamicList(rule, queryListData, documentText, out matches, out errorMsg);

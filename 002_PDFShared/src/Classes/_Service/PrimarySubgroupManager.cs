@@ -1,18 +1,6 @@
 using PDFShared.Classes._CustomExceptions;
-using PDFShared.Classes._CustomExceptions._NonCustomExceptions;
 using PDFShared.Classes._Data;
-using PDFShared.Classes._Encrpytion;
-using PDFShared.Classes._Events;
-using PDFShared.Classes._FileSystem;
-using PDFShared.Classes._Helpers;
-using PDFShared.Classes._OCR;
-using PDFShared.Classes._PDF;
-using PDFShared.Classes._PDF.OCR;
-using PDFShared.Classes._Serial;
-using PDFShared.Classes._Static;
-using PDFShared.Classes._TrackEvent;
 using PDFShared.Properties;
-using PDFShared.TestModels;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -298,7 +286,7 @@ public class PrimarySubgroupManager
 
             // Prüfung zur unterschiedlichen Erstellungszeitpunkt
             // true wenn es keine Rolle spielt oder die Anzahl der Sekunden zwischen Erstellungszeitpunkt Primärdatei und aktueller Datei kleiner bzw. gleich dem max. Wert
-            bool ShouldProcessCreationDateDeviationIfSet() => _profile.FileGroup.CreationDateDeviation == CreationDateDeviation.Unimportant || Math.Abs((_primaryFileCreationTimeUtc - File.GetCreationTimeUtc(filePath)).TotalSeconds) <= _profile.FileGroup.MaxCreationDateDeviation;
+            bool ShouldProcessCreationDateDeviationIfSet() => _profile.FileGroup.CreationDateDeviation == FileGroup.CreationDateDeviations.Unlimited || Math.Abs((_primaryFileCreationTimeUtc - File.GetCreationTimeUtc(filePath)).TotalSeconds) <= _profile.FileGroup.MaxCreationDateDeviation;
 
             // The creation time check runs only after a clean read. A mismatch in time is not an
             // error, so readErrorMsg stays empty and the file is just skipped.
@@ -405,7 +393,7 @@ public class PrimarySubgroupManager
         {
             // With IncludeAlreadyKnownFiles set, automatic runs never treat a file as known.
             // Manual and test runs still exclude their own listed files.
-            if (_processData.ProcessType == ProcessedItem.ItemProcessType.Auto || _processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
+            if (_processData.ProcessType == ProcessedItem.ItemProcessType.Regular || _processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
             {
                 //Auto oder Retry (bereits bekannte Dateien werden einbezogen)
                 return false;
@@ -415,7 +403,7 @@ public class PrimarySubgroupManager
             return _processData.KnownPrimarySubgroupFiles.Contains(fileInfo.FullName);
         }
 
-        if (_processData.ProcessType == ProcessedItem.ItemProcessType.Auto || _processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
+        if (_processData.ProcessType == ProcessedItem.ItemProcessType.Regular || _processData.ProcessType == ProcessedItem.ItemProcessType.Retry)
         {
             //Auto oder Retry (wir prüfen nur noch die bekannten Dateiliste)
             return FileHashes.Instance.GetContainsKey(fileInfo.FullName, fileInfo.Length, fileInfo.LastWriteTimeUtc);

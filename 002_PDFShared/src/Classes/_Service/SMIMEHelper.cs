@@ -7,6 +7,9 @@ using System.IO;
 using System.Resources;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
+using CmsSigner = System.Security.Cryptography.Pkcs.CmsSigner;
+using SubjectIdentifierType = System.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using X509KeyUsageFlags = System.Security.Cryptography.X509Certificates.X509KeyUsageFlags;
 
 namespace PDFShared.Classes._Service {
     /// <summary>
@@ -35,7 +38,7 @@ namespace PDFShared.Classes._Service {
             certificate = null;
             errorMessage = string.Empty;
             try {
-                if (settings.SMIMECertificateSource == CertificateSource.Store) {
+                if (settings.SMIMECertificateSource == SendSettings.SMIMECertificateSources.WindowsStore) {
                     return TryGetSigningCertificateFromStore(settings.SMIMECertificateThumbprint, out certificate, out errorMessage);
                 }
 

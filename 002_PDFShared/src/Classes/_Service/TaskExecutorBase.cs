@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using PDFShared.Classes._Data;
-using PDFShared.Classes.Filter;
+using static PDFShared.Classes.Filter;
 
 namespace PDFShared.Classes._Service;
 
@@ -143,11 +143,11 @@ internal abstract class TaskExecutorBase
 
             // Each storage target works on its own copy of the task data, so a failure or
             // destination written for one target does not leak into the next target's result.
-            TaskData newTaskData = pTaskData.GetCopy();
-            var pmNewTaskDataServices = FilenameServicesForTaskData.Create(ProfileTaskType, pTaskObjects);
+            TaskData newTaskData = (TaskData)pTaskData.GetCopy();
+            var pmNewTaskDataServices = TaskProcessing.PdfModificationContext.Capture(ProfileTaskType, pTaskObjects);
 
             //#596 nicht bearbeiten, nicht linearisieren und nicht Rename signierter Dateien
-            if (pmNewTaskDataServices.ShouldSkipForSigned())
+            if (pmNewTaskDataServices.KeepSignedUnchanged())
             {
               newTaskData.ProcessStatus = TaskData.TaskProcessStatus.NoMatch;
               newTaskData.ErrorMessage = SharedGlobalStrings.SignierteDateiNichtVerändert;
@@ -158,23 +158,23 @@ internal abstract class TaskExecutorBase
             //Bei einem Compress-Task (und EinbettenTask und ZugferdTask und ConvertToPdfA-Task) wird die Zieldatei einfach nur ein wenig umgebaut. Ein Generieren eines neuen Dateinamens ist aufgrund der Vielzahl der Variablen schwierig ...
             if (ProfileTaskType == TaskSettings.Types.Compress)
             {
-              success = CompressOperator.PerformTask(pTaskObjects, newTaskData as TaskDataCompress);
+              success = _Other.BackgroundTaskCollection.Compress(pTaskObjects, newTaskData as TaskDataCompress);
             }
             else if (ProfileTaskType == TaskSettings.Types.EmbedAttachments)
             {
-              success = EmbedAttachmentsOperator.PerformTask(pTaskObjects, newTaskData as TaskDataEmbedAttachments);
+              success = EmbedAttachmentsTaskRunner.TryRun(pTaskObjects, newTaskData as TaskDataEmbedAttachments);
             }
             else if (ProfileTaskType == TaskSettings.Types.CreateZugferd)
             {
-              success = CreateZugferdOperator.PerformTask(pTaskObjects, newTaskData as TaskDataCreateZugferd);
+              success = _ExtDLLOCRTemplatesService.CreateZugferdPdfService.Perform(pTaskObjects, newTaskData as TaskDataCreateZugferd);
             }
             else if (ProfileTaskType == TaskSettings.Types.ConvertToPdfA)
             {
-              success = ConvertToPdfAOperator.PerformTask(pTaskObjects, newTaskData as TaskDataConvertToPdfA);
+              success = TaskObjectActionTakerConvertToPdfA.TryProcessOneFile(pTaskObjects, newTaskData as TaskDataConvertToPdfA);
             }
             else if (ProfileTaskType == TaskSettings.Types.RemovePages)
             {
-              success = RemovePagesOperator.PerformTask(pTaskObjects, newTaskData as TaskDataRemovePages);
+              success = PDFCore.Methods._Pages.DeletePages.Run(pTaskObjects, newTaskData as TaskDataRemovePages);
             }
             else if (ProfileTaskType == TaskSettings.Types.AddAnnotations)
             {
@@ -190,11 +190,11 @@ internal abstract class TaskExecutorBase
             }
             else if (ProfileTaskType == TaskSettings.Types.FlattenPages)
             {
-              success = FlattenPagesOperator.PerformTask(pTaskObjects, newTaskData as TaskDataFlattenPages);
+              success = TaskObjectActionTakerFlattenPages.TryProcessOneFile(pTaskObjects, newTaskData as TaskDataFlattenPages);
             }
             else if (ProfileTaskType == TaskSettings.Types.AutoRotatePages)
             {
-              success = AutoRotatePagesOperator.PerformTask(pTaskObjects, newTaskData as TaskDataAutoRotatePages);
+              success = TaskProcessing.TasksContinued.TaskAutoRotatePages.Run(pTaskObjects, newTaskData as TaskDataAutoRotatePages);
             }
             else if (ProfileTaskType == TaskSettings.Types.RedactText)
             {
@@ -202,15 +202,15 @@ internal abstract class TaskExecutorBase
             }
             else
             {
-              success = RenameMoveCopyOperator.PerformTask(pTaskObjects, newTaskData as IGetTaskDestination);
+              success = TaskHelper.GetTaskDestination(pTaskObjects, newTaskData as IGetTaskDestination);
             }
 
             // Task objects and data are updated only after a successful operation, so a failed
             // target keeps the previous path and names.
             if (success)
             {
-              pmNewTaskDataServices.UpdateTaskObjects(newTaskData, pTaskObjects);
-              pmNewTaskDataServices.UpdateTaskData(newTaskData);
+              pmNewTaskDataServices.ApplyPostProcessing(newTaskData, pTaskObjects);
+              pmNewTaskDataServices.ApplySignatureDamageNotice(newTaskData);
             }
 
             // When a target overwrites the original, the file on disk has changed under the same
@@ -252,31 +252,31 @@ internal abstract class TaskExecutorBase
       else if (ProfileTaskType == TaskSettings.Types.SendEmail)
       {
         var sendEmailTaskData = pTaskData as TaskDataSendEmail;
-        success = SendEmailOperator.PerformTask(pTaskObjects, sendEmailTaskData);
+        success = TaskDataSendEmail_SendEmail.SendEmail(pTaskObjects, sendEmailTaskData);
         Control.AfterTaskFinished(pTaskObjects, pTaskData);
       }
       else if (ProfileTaskType == TaskSettings.Types.Delete)
       {
         var deleteTaskData = pTaskData as TaskDataDelete;
-        success = DeleteOperator.PerformTask(pTaskObjects, deleteTaskData);
+        success = TaskDataDelete._CrtExecute(pTaskObjects, deleteTaskData);
         Control.AfterTaskFinished(pTaskObjects, pTaskData);
       }
       else if (ProfileTaskType == TaskSettings.Types.ChangeFileProtection)
       {
         var changeFileProtectionTaskData = pTaskData as TaskDataChangeFileProtection;
-        var pmChangeFileProtectionTaskDataServices = FilenameServicesForTaskData.Create(ProfileTaskType, pTaskObjects);
+        var pmChangeFileProtectionTaskDataServices = TaskProcessing.PdfModificationContext.Capture(ProfileTaskType, pTaskObjects);
 
         //#596 nicht bearbeiten
-        if (pmChangeFileProtectionTaskDataServices.ShouldSkipForSigned())
+        if (pmChangeFileProtectionTaskDataServices.KeepSignedUnchanged())
         {
           changeFileProtectionTaskData.ProcessStatus = TaskData.TaskProcessStatus.NoMatch;
           changeFileProtectionTaskData.ErrorMessage = SharedGlobalStrings.SignierteDateiNichtVerändert;
         }
         else
         {
-          success = FileProtectionOperator.PerformTask(pTaskObjects, changeFileProtectionTaskData);
+          success = TaskDataChangeFileProtection._CrtExecute(pTaskObjects, changeFileProtectionTaskData);
           if (success)
-            pmChangeFileProtectionTaskDataServices.UpdateTaskData(changeFileProtectionTaskData);
+            pmChangeFileProtectionTaskDataServices.ApplySignatureDamageNotice(changeFileProtectionTaskData);
         }
         Control.AfterTaskFinished(pTaskObjects, pTaskData);
       }
@@ -289,7 +289,7 @@ internal abstract class TaskExecutorBase
       else if (ProfileTaskType == TaskSettings.Types.SaveToDatabase)
       {
         var saveToDatabaseTaskData = pTaskData as TaskDataSaveToDatabase;
-        success = SaveToDatabaseOperator.PerformTask(pTaskObjects, saveToDatabaseTaskData);
+        success = TaskSaveToDatabaseExecution.Execute(pTaskObjects, saveToDatabaseTaskData);
         Control.AfterTaskFinished(pTaskObjects, pTaskData);
       }
     }
