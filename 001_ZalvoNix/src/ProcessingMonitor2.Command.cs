@@ -13,9 +13,9 @@ public sealed partial class ProcessingMonitor2
         ClearFilteredLog,
         ClearLog,
         ReloadProfiles,
+        Start,
         // HandleCommand's CancelBackup case marks a backup as due (backupThrottle.Block, which
         // CheckAutoBackup then runs); that is what the profile save asks for under this name.
-        CreateBackup = CancelBackup,
-        Start
+        CreateBackup = CancelBackup
     }
 }
