@@ -413,9 +413,10 @@ namespace PDFShared.Classes
                 {
                     try
                     {
+                        // With a form-fill environment the document's AcroForm fields can be read.
                         return content != null
-                            ? PdfDocument.Load(content, null, password)
-                            : PdfDocument.Load(largeFileTempPath, null, password);
+                            ? PdfDocument.Load(content, new PdfForms(), password)
+                            : PdfDocument.Load(largeFileTempPath, new PdfForms(), password);
                     }
                     catch (InvalidPasswordException ex)
                     {
