@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Patagames.Pdf.Enums;
 using Patagames.Pdf.Net;
@@ -16,25 +15,9 @@ namespace PDFShared.Classes
             document.Save(path, flags);
         }
 
-        /// <summary>
-        /// Saves through a temp file and writes it into the stream at its current position.
-        /// </summary>
         public static void SaveWithoutLibraryMark(PdfDocument document, Stream stream, SaveFlags flags)
         {
-            string tempPath = Path.Combine(AppData.GetTempDirectory(), Guid.NewGuid().ToString("N") + ".pdf");
-            try
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(tempPath));
-                SaveWithoutLibraryMark(document, tempPath, flags);
-                using (var saved = new FileStream(tempPath, FileMode.Open, FileAccess.Read))
-                {
-                    saved.CopyTo(stream);
-                }
-            }
-            finally
-            {
-                FileHelper.TryDeleteFile(tempPath);
-            }
+            document.Save(stream, flags);
         }
     }
 }
