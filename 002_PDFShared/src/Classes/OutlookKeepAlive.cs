@@ -9,7 +9,7 @@ namespace PDFShared.Classes
     /// Singleton that keeps a late-bound Outlook application object alive while Outlook is in use
     /// and releases it after a period of idleness.
     /// </summary>
-    public sealed class OutlookKeepAlive
+    public sealed partial class OutlookKeepAlive
     {
         private readonly OutlookKeepAliveEnvironment _environment;
         private object _application;
