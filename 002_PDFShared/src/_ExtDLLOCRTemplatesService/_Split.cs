@@ -93,9 +93,9 @@ namespace _ExtDLLOCRTemplatesService
             if (string.IsNullOrWhiteSpace(text)) return false;
             // An empty filter setting imposes no condition; both filters must pass.
             bool containsOk = string.IsNullOrWhiteSpace(_settings.FromPagesContaining)
-                              || Filter.IsValidProperty(_settings.FromPagesContaining, text, Filter.ComparisonOperators.Contains);
+                              || Filter.IsValidProperty(_settings.FromPagesContaining, text, Filter.ComparisonOperators.Contains, false);
             bool containsNotOk = string.IsNullOrWhiteSpace(_settings.FromPagesNotContaining)
-                              || Filter.IsValidProperty(_settings.FromPagesNotContaining, text, Filter.ComparisonOperators.DoesNotContain);
+                              || Filter.IsValidProperty(_settings.FromPagesNotContaining, text, Filter.ComparisonOperators.DoesNotContain, false);
 
             if (containsOk && containsNotOk) return true;
             return false;
@@ -108,9 +108,9 @@ namespace _ExtDLLOCRTemplatesService
             // it.
             if (string.IsNullOrWhiteSpace(text)) return false;
             bool containsOk = string.IsNullOrWhiteSpace(_settings.ToPagesContaining)
-                              || Filter.IsValidProperty(_settings.ToPagesContaining, text, Filter.ComparisonOperators.Contains);
+                              || Filter.IsValidProperty(_settings.ToPagesContaining, text, Filter.ComparisonOperators.Contains, false);
             bool containsNotOk = string.IsNullOrWhiteSpace(_settings.ToPagesNotContaining)
-                              || Filter.IsValidProperty(_settings.ToPagesNotContaining, text, Filter.ComparisonOperators.DoesNotContain);
+                              || Filter.IsValidProperty(_settings.ToPagesNotContaining, text, Filter.ComparisonOperators.DoesNotContain, false);
             if (containsOk && containsNotOk) return true;
             return false;
         }
@@ -194,9 +194,9 @@ namespace _ExtDLLOCRTemplatesService
             if (!string.IsNullOrWhiteSpace(text))
             {
                 bool containsOk = string.IsNullOrWhiteSpace(_settings.ToPagesContaining)
-                                  || Filter.IsValidProperty(_settings.ToPagesContaining, text, Filter.ComparisonOperators.Contains);
+                                  || Filter.IsValidProperty(_settings.ToPagesContaining, text, Filter.ComparisonOperators.Contains, false);
                 bool containsNotOk = string.IsNullOrWhiteSpace(_settings.ToPagesNotContaining)
-                                  || Filter.IsValidProperty(_settings.ToPagesNotContaining, text, Filter.ComparisonOperators.DoesNotContain);
+                                  || Filter.IsValidProperty(_settings.ToPagesNotContaining, text, Filter.ComparisonOperators.DoesNotContain, false);
 
                 return (containsOk && containsNotOk)
                     ? false
