@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Security;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 using MailKit;
 using MailKit.Net.Smtp;
 using MailKit.Security;
 using MimeKit;
 using MimeKit.Utils;
-using PDFMailTool.Classes;
-using PDFMailTool.Classes._Service;
-using PDFMailTool.Classes._Service._SMIMEHelper;
 using PDFShared._Helpers;
 using PDFShared.Classes._Options;
 
@@ -113,7 +111,7 @@ namespace PDFShared.Classes._Service
                     // same encoded file name.
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("name", out var parameter))
+                    if (attachment.ContentType.Parameters.TryGetValue("name", out Parameter parameter))
                         parameter.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                 }
 
@@ -166,7 +164,7 @@ namespace PDFShared.Classes._Service
                 {
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("name", out var parameter))
+                    if (attachment.ContentType.Parameters.TryGetValue("name", out Parameter parameter))
                         parameter.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                 }
 
@@ -207,7 +205,7 @@ namespace PDFShared.Classes._Service
                 {
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("name", out var parameter))
+                    if (attachment.ContentType.Parameters.TryGetValue("name", out Parameter parameter))
                         parameter.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                 }
 

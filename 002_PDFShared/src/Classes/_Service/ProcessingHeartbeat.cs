@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
-using DataUtils;
+using Timer = System.Threading.Timer;
 
 namespace PDFShared.Classes._Service
 {
