@@ -152,7 +152,7 @@ namespace _ExtDLLOCRTemplatesService
 
             if (!result.IsOk())
             {
-                throw new UserMessageException(string.Format(SharedGlobalStrings.PdfAUmwandlungGescheitert, result.Message).Trim());
+                throw new UserMessageException(string.Format(SharedGlobalStrings.PdfAUmwandlungGescheitert, result.Message).Trim(), null);
             }
         }
 

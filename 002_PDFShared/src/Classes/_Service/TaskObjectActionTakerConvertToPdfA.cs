@@ -127,7 +127,7 @@ namespace PDFShared.Classes._Service
                     ourTaskData.ErrorMessage = string.Join("; ", meldungenA);
 
                     // Remove from current PDF info, because a new file has to be read
-                    PDFInfoCache.RemovePathFromStorage(ourTaskData.Destination, ourTaskData.Profile);
+                    PDFInfoCache.RemovePathFromStorage(ourTaskData.Destination, taskObjects.Profile);
 
                     return true;
                 }

@@ -96,7 +96,7 @@ namespace PDFShared.Classes._Service
                 ourTaskData.ProcessStatus = TaskData.TaskProcessStatus.Success;
 
                 // Remove from current PDF info, because a new file has to be read
-                PDFInfoCache.RemovePathFromStorage(ourTaskData.Destination, ourTaskData.Profile);
+                PDFInfoCache.RemovePathFromStorage(ourTaskData.Destination, taskObjects.Profile);
 
                 return true;
             }
