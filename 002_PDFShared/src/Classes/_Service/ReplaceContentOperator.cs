@@ -74,7 +74,8 @@ namespace PDFShared.Classes._Service
                 if (!string.IsNullOrEmpty(targetDir))
                     Directory.CreateDirectory(targetDir);
 
-                // Written beside the target and moved into place, so a failed run leaves no half file.
+                // Written beside the target and moved into place, so a failed run leaves no half
+                // file. A run where every found text failed writes nothing.
                 string tempDest = FileHelper.GetTempPathBesideTarget(taskData.Destination);
                 try
                 {
@@ -87,20 +88,19 @@ namespace PDFShared.Classes._Service
                         requestItems[i].ErrorMessage = replaced[i].ErrorMessage;
                     }
 
+                    taskData.Results = resultItems;
+                    if (resultItems.Count > 0 && resultItems.All(x => !x.Success))
+                    {
+                        taskData.ErrorMessage = resultItems[0].RuleName + ": " + resultItems[0].ErrorMessage;
+                        return false;
+                    }
+
                     FileHelper.MoveReplacing(tempDest, taskData.Destination);
                 }
                 finally
                 {
                     if (File.Exists(tempDest))
                         FileHelper.TryDeleteFile(tempDest, out _);
-                }
-
-                taskData.Results = resultItems;
-                var failed = resultItems.FirstOrDefault(x => !x.Success);
-                if (failed != null)
-                {
-                    taskData.ErrorMessage = failed.RuleName + ": " + failed.ErrorMessage;
-                    return false;
                 }
 
                 taskData.ProcessStatus = TaskData.TaskProcessStatus.Success;
