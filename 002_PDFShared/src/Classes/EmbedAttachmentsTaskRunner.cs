@@ -61,7 +61,7 @@ namespace PDFShared.Classes
                         // The converted copy goes to the system temp folder under a unique name,
                         // so parallel tasks do not collide.
                         tempA3 = Path.Combine(Path.GetTempPath(), "OCRmyPDF_EAT_" + Guid.NewGuid().ToString("N") + ".pdf");
-                        convertedA3 = PdfAConverter.ConvertPdfA(sourcePath, tempA3, DevExpress.Pdf.PdfCompatibility.PdfA3b).Convert();
+                        convertedA3 = PdfAConverter.CallConversion(sourcePath, tempA3, DevExpress.Pdf.PdfCompatibility.PdfA3b).IsSuccess();
                     }
 
                     // The embedding works on the converted copy when conversion succeeded, but the

@@ -74,21 +74,21 @@ namespace PDFShared.Classes
 				EventLogUtil.AppendLocalizedDateTime(builder, lockedFileInfo.LockedSince,
 					displayCulture ?? CultureInfo.CurrentCulture, "display");
 
-			_searchTexts[(int)LogSearchField.Category]       = string.Empty;
+			_searchTexts[(int)LogSearchField.Type]           = string.Empty;
 			// The file name is stored in the Profile column, which is where it shows in the log
 			// view.
 			_searchTexts[(int)LogSearchField.Profile]        = name;
-			_searchTexts[(int)LogSearchField.Directory]      = dir;
-			_searchTexts[(int)LogSearchField.Filename]       = fullPath;
+			_searchTexts[(int)LogSearchField.Folder]         = dir;
+			_searchTexts[(int)LogSearchField.Path]           = fullPath;
 			_searchTexts[(int)LogSearchField.Summary]        = string.Empty;
-			_searchTexts[(int)LogSearchField.Message]        = EventLogUtil.NormalizeSearchText(lockedFileInfo?.Reason ?? string.Empty);
-			_searchTexts[(int)LogSearchField.Run]            = builder.ToString();
+			_searchTexts[(int)LogSearchField.Status]         = EventLogUtil.NormalizeSearchText(lockedFileInfo?.Reason ?? string.Empty);
+			_searchTexts[(int)LogSearchField.Date]           = builder.ToString();
 			_searchTexts[(int)LogSearchField.ErrorCode]      = string.Empty;
 			// AdditionalInfo joins path, reason and lock time so one search term can match any of
 			// them.
-			_searchTexts[(int)LogSearchField.AdditionalInfo] =
-				string.Join(" ", fullPath, _searchTexts[(int)LogSearchField.Message],
-					_searchTexts[(int)LogSearchField.Run]);
+			_searchTexts[(int)LogSearchField.All] =
+				string.Join(" ", fullPath, _searchTexts[(int)LogSearchField.Status],
+					_searchTexts[(int)LogSearchField.Date]);
 		}
 
 		public string GetSearchText(LogSearchField field)

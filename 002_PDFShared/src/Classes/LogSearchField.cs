@@ -17,5 +17,7 @@ namespace PDFShared.Classes
         Status,
         Date,
         Type,
+        Summary,
+        ErrorCode,
     }
 }

@@ -202,8 +202,8 @@ namespace PDFShared.Classes
             {
                 // Only settings still marked as using the default are replaced, with the preset
                 // values in effect at upgrade time, so explicit choices are kept.
-                var autoRotate = Options.Instance.Presets.AutoRotatePages == true ? PagePrintSettings.AutoRotateOptions.Enabled : PagePrintSettings.AutoRotateOptions.Disabled;
-                var autoCenter = Options.Instance.Presets.AutoCenterContent == true ? PagePrintSettings.AutoCenterOptions.Enabled : PagePrintSettings.AutoCenterOptions.Disabled;
+                var autoRotate = Options.Instance.Presets.AutoRotatePages == true ? PagePrintSettings.AutoRotateOptions.DoAutoRotate : PagePrintSettings.AutoRotateOptions.DoNotAutoRotate;
+                var autoCenter = Options.Instance.Presets.AutoCenterContent == true ? PagePrintSettings.AutoCenterOptions.DoAutoCenter : PagePrintSettings.AutoCenterOptions.DoNotAutoCenter;
                 var printSize = Options.Instance.Presets.PrintSizeMode;
 
                 foreach (var fieldName in new string[] {

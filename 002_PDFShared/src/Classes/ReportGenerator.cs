@@ -318,22 +318,22 @@ namespace PDFShared.Classes
             row++;
 
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.DateienMitStatus + " \"" + SharedGlobalStrings.ErfolgreicheVerarbeitung + "\"", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, totalValues.SuccessfulCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, totalValues.totalProcessedCount, subHeaderFormatIndex);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.DateienMitStatus + " \"" + SharedGlobalStrings.Fehler + "\"");
-            _report.SetCellValue(row++, valueColumn, totalValues.ProcessingErrorCount);
+            _report.SetCellValue(row++, valueColumn, totalValues.totalNotChangedCount);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.DateienMitStatus + " \"" + SharedGlobalStrings.NichtÜberschrieben + "\"", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, totalValues.NotOverwrittenCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, totalValues.totalNotOverwrittenCount, subHeaderFormatIndex);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.DateienMitStatus + " \"" + SharedGlobalStrings.KeinTreffer + "\"");
-            _report.SetCellValue(row++, valueColumn, totalValues.NoMatchCount);
+            _report.SetCellValue(row++, valueColumn, totalValues.totalMatchNoResult);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.DateienMitStatus + " \"" + SharedGlobalStrings.KeinText + "\"", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, totalValues.NoTextCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, totalValues.totalNoTextCount, subHeaderFormatIndex);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.DateienMitStatus + " \"" + SharedGlobalStrings.ErfolgloseWiederholungen + "\"");
-            _report.SetCellValue(row++, valueColumn, totalValues.ErrorsWithDebugInfoCount);
+            _report.SetCellValue(row++, valueColumn, totalValues.totalAbortedCount);
 
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.DateienMitStatus + " \"" + SharedGlobalStrings.VerzoegerteVerarbeitungenTab + "\"", subHeaderFormatIndex);
             // The deferred count is taken from the deferred-processing store, not from the status
@@ -346,43 +346,43 @@ namespace PDFShared.Classes
             var taskTotalValues = PDFInfos.Instance.GetTaskSpecificTotalValues(_startDate, _endDate);
 
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.AufgeteilteDokumente + ":", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.DividedDocumentsCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalSplitCount, subHeaderFormatIndex);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.GespeicherteAnhänge + ":");
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.StoredAttachmentsCount);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalSaveAttachmentCount);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.GespeicherteExtrakte + ":", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.StoredExtractsCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalExtractCount, subHeaderFormatIndex);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.ErstellteKopien + ":");
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.PrintedFilesBySendMethodCount);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalCopyCount);
 
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.VerschobeneDateien + ":", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.MovedFilesCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalMoveCount, subHeaderFormatIndex);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.UmbenannteDateien + ":");
             _report.SetCellValue(row++, valueColumn, taskTotalValues.Item8);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.GedruckteDateien + ":", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.PrintedFilesByPrinterActionCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalPrintCount, subHeaderFormatIndex);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.VersendeteDateien + ":");
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.SendFilesCount);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalSendEmailCount);
 
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.GelöschteDateien + ":", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.DeletedFilesCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalDeleteCount, subHeaderFormatIndex);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.Dateischutzänderungen + ":");
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.FileProtectionChangedCount);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalAddPasswordCount);
 
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.VorlagenVerwendet + ":", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.TemplatesUsedCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalUseTemplateCount, subHeaderFormatIndex);
 
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.PdfAKonvertierungen + ":");
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.ConvertedToPdfACount);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalConvertToPDFACount);
             
             _report.SetCellValue(row, labelColumn, SharedGlobalStrings.EingebetteteAnhänge + ":", subHeaderFormatIndex);
-            _report.SetCellValue(row++, valueColumn, taskTotalValues.AttachmentsEmbeddedCount, subHeaderFormatIndex);
+            _report.SetCellValue(row++, valueColumn, taskTotalValues.totalEmbedAttachementsCount, subHeaderFormatIndex);
         }
         
         /// <summary>

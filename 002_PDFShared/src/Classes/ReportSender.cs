@@ -42,7 +42,7 @@ namespace PDFShared.Classes
 						// started, the report is silently not sent.
 						OutlookHelper.RunOnTemporaryThread(() =>
 						{
-							var outlookApplication = OutlookHelper.StartOutlookAndReturnAsInstance();
+							var outlookApplication = OutlookLoader.GetOutlookApplication();
 
 							if (outlookApplication != null)
 							{

@@ -8,7 +8,7 @@ namespace PDFShared.Classes
         /// A null array throws rather than counting as empty. Only a length above zero returns
         /// true.
         /// </summary>
-        internal static bool IsNotNullOrEmpty<T>(T[] value)
+        internal static bool IsNotNullOrEmpty<T>(this T[] value)
         {
             if (value is null)
             {

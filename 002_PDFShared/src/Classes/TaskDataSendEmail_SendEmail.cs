@@ -50,7 +50,7 @@ internal sealed class TaskDataSendEmail_SendEmail
 			OptionsTransmissions optionsTransmissions = ((!taskSettingsSendEmail.UseCustomSendSettings) ? Options.Instance.Transmissions : taskSettingsSendEmail.CustomSendSettings);
 			// The draft path is chosen before the account-specific send paths. With AccountType
 			// None, SaveAsDraft is ignored and the Outlook branch is used.
-			if (taskSettingsSendEmail.SaveAsDraft && optionsTransmissions.AccountType != SendSettings.AccountTypes.None)
+			if (taskSettingsSendEmail.SaveAsDraft && optionsTransmissions.AccountType != SendSettings.AccountTypes.Outlook)
 			{
 				MimeKit.MimeMessage mimeMessage = ((optionsTransmissions.AccountType == SendSettings.AccountTypes.SMTP) ? EmailSenderSMTP.BuildMimeMessage(taskObjects, taskData, taskSettingsSendEmail, optionsTransmissions, list) : EmailSenderExchangeOnline.BuildMimeMessage(taskObjects, taskData, taskSettingsSendEmail, optionsTransmissions, list));
 				if (mimeMessage != null && taskData.ProcessStatus != TaskData.TaskProcessStatus.Error)

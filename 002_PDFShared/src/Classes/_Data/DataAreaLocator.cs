@@ -28,7 +28,7 @@ public class DataAreaLocator
 		areaLocation = new DataPageAreaLocation();
 		// When the source is the document and there is neither a phrase nor an active date search,
 		// there is nothing to look for.
-		if (_dataDetermination.Source == DataDetermination.Sources.PdfDocument && string.IsNullOrWhiteSpace(determination.AreaDetermination.Search.Phrase) && !_rule.General.DataType.GetHasActiveSearchForDates())
+		if (_dataDetermination.Source == DataDetermination.Sources.DocumentText && string.IsNullOrWhiteSpace(determination.AreaDetermination.Search.Phrase) && !_rule.General.DataType.GetHasActiveSearchForDates())
 		{
 			return false;
 		}
@@ -74,7 +74,7 @@ public class DataAreaLocator
 	private void FindAreaLocations(Patagames.Pdf.Net.PdfPage page, int pageIndex, DataExtractionRuleDeterminationByKeyword determination)
 	{
 		DataAreaDeterminationByKeyword areaDetermination = determination.AreaDetermination;
-		if (_dataDetermination.Source == DataDetermination.Sources.PdfDocument && string.IsNullOrEmpty(areaDetermination.Search.Phrase) && !_rule.General.DataType.GetHasActiveSearchForDates())
+		if (_dataDetermination.Source == DataDetermination.Sources.DocumentText && string.IsNullOrEmpty(areaDetermination.Search.Phrase) && !_rule.General.DataType.GetHasActiveSearchForDates())
 		{
 			return;
 		}

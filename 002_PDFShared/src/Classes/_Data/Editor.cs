@@ -163,7 +163,7 @@ namespace PDFShared.Classes._Data {
 
             // ReplaceWithNullString keeps an empty replacement. Any other secondary part that
             // produced nothing stops the task and logs a secondary error.
-            if (taskCopy.SecondaryTaskPart != EditingTask.SecondaryTaskParts.ReplaceWithNullString) {
+            if (taskCopy.SecondaryTaskPart != EditingTask.SecondaryTaskParts.ReplaceWithTheText) {
                 if (!replacementFound) {
                     SecondaryEditingErrors.Add(taskCopy.SecondaryTaskPart);
                     return input;

@@ -53,6 +53,14 @@ namespace PDFShared.Classes._Data
             QueryListFileNotFound,
             QueryListFileError,
             QueryListDynamicListNotFound,
+            FileDoesNotExist,
+            FileCanOnlyBeReadByAdmins,
+            FileIsLocked,
+            VersionNotPdfCompatible,
+            NoPermissionForDataExtraction,
+            FormDoesNotHaveFormFields,
+            FormFieldNotExisting,
+            ScannedDocumentHasNoTextButImages,
 
             // If new verifications are added they must also be added to the lists for Table, Label and Query.
         }

@@ -9,5 +9,16 @@ namespace PDFShared.Classes._Options
             : base()
         {
         }
+
+        private string _prefix = string.Empty;
+
+        /// <summary>
+        /// Put in front of the subject of the report mail.
+        /// </summary>
+        public string Prefix
+        {
+            get { return _prefix; }
+            set { _prefix = value; }
+        }
     }
 }

@@ -351,8 +351,9 @@ namespace PDFShared.Classes._Options
         public static string GetDayOfMonthAsString(int num)
         {
             var language = Options.Instance.General.Language;
-            // German uses the dot suffix for every number, including zero and negatives.
-            if (language == Classes._Options.Options.LanguageType.German)
+            // German uses the dot suffix for every number, including zero and negatives. As in
+            // Options.GetCulture, every language but "English" counts as German.
+            if (!language.Equals("English"))
                 return num + SharedGlobalStrings.DayOfMonthSuffixDot;
 
             // Zero and negative numbers get no ordinal suffix in the other languages.

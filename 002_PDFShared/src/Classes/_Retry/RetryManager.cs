@@ -293,9 +293,9 @@ namespace PDFShared.Classes._Retry
 
             switch (errorInfo.ProcessScope)
             {
-                case PDFShared.Classes._Service.ProcessData.ProcessScopes.Complete:
+                case PDFShared.Classes._Service.ProcessData.ProcessScopes.PrimarySubgroup:
                 case PDFShared.Classes._Service.ProcessData.ProcessScopes.Primary:
-                case PDFShared.Classes._Service.ProcessData.ProcessScopes.Partial:
+                case PDFShared.Classes._Service.ProcessData.ProcessScopes.PrimaryIndividually:
                     isInScope = true;
                     break;
                 case PDFShared.Classes._Service.ProcessData.ProcessScopes.Secondary:

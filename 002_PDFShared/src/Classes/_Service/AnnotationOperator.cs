@@ -427,7 +427,7 @@ namespace PDFShared.Classes._Service {
         /// with a grid of watermarks spaced by the tile spacing.
         /// </summary>
         public static void RenderWatermark(PdfPage page, WatermarkSettings watermark, string resolvedText) {
-            if (watermark.Position == WatermarkSettings.PositionTypes.Single) {
+            if (watermark.Position == WatermarkSettings.PositionTypes.Center) {
                 DrawWatermarkText(page, watermark, resolvedText, 0f, 0f);
                 return;
             }

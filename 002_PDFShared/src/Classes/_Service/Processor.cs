@@ -130,7 +130,7 @@ namespace PDFShared.Classes._Service
 
             // Only the All scope waits for the file to be free and its size to stay stable. The
             // other scopes go straight to reading.
-            if (_processData.ProcessScope == ProcessData.ProcessScopes.All)
+            if (_processData.ProcessScope == ProcessData.ProcessScopes.Primary)
             {
                 FileHelper.WaitUntilFileIsAvailable(
                     filePath,
@@ -238,13 +238,13 @@ namespace PDFShared.Classes._Service
                     }
                 }
 
-                if (_processData.ProcessScope == ProcessData.ProcessScopes.All)
+                if (_processData.ProcessScope == ProcessData.ProcessScopes.Primary)
                 {
                     // NoWait, or a cancellation with no profile having processed the file, leaves
                     // before fileCounted is set. The finally block then skips counting,
                     // notifications and storing the PDFInfo for this file.
                     if (ApplyFileGroups(pdfInfo) ==
-                        FileGroupManager.GroupingStatus.NoWait ||
+                        FileGroupManager.GroupingStatus.Postponed ||
                         (_processData.GetPostProcessingWasCancelled() &&
                         !_processData.GetFileHasBeenProcessedByAnyProfile()))
                     {
@@ -968,7 +968,7 @@ namespace PDFShared.Classes._Service
                 // At least one profile had a matching file group: run the tasks now.
                 _profileIterator.RunTasks(pdfInfo.ProcessedProfileIds);
             }
-            else if (status == FileGroupManager.GroupingStatus.NoWait ||
+            else if (status == FileGroupManager.GroupingStatus.Postponed ||
                      status == FileGroupManager.GroupingStatus.Failure)
             {
                 // Run the profiles that do not wait on file groups.
