@@ -1850,9 +1850,9 @@ namespace PDFShared.Classes
         /// The markers are built from the enum names, so renaming an enum member changes the marker
         /// text and breaks filter texts that are already saved.
         /// </summary>
-        static string BeginOfRegexMarker => $"Ⓐ{Placeholders.BeginOfRegex}Ⓐ";
+        internal static string BeginOfRegexMarker => $"Ⓐ{Placeholders.BeginOfRegex}Ⓐ";
 
-        static string EndOfRegexMarker => $"Ⓐ{Placeholders.EndOfRegex}Ⓐ";
+        internal static string EndOfRegexMarker => $"Ⓐ{Placeholders.EndOfRegex}Ⓐ";
 
         static string NumberRangeMarker => $"Ⓐ{Placeholders.NumberRange}";
 

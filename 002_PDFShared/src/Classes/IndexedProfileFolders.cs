@@ -60,7 +60,7 @@ namespace PDFShared.Classes
 		{
 			string errorText;
 			if (new Serializer(AppData.GetAppDataPath(Filename.AppPath + cFileName)).TrySave
-				(this, out errorText, suppressBackups: true))
+				(this, out errorText, createBackup: false))
 			{
 				// The dirty flag is cleared only on a successful save; a failed save is logged and
 				// retried on the next SaveIfDirty.

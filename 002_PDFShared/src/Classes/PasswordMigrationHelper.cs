@@ -73,6 +73,15 @@ namespace PDFShared.Classes
         }
 
         /// <summary>
+        /// True when the stored value cannot be used as it is: empty, or the vault marker with no
+        /// vault entry behind it.
+        /// </summary>
+        internal static bool IsLegacyOrEmptyValue(string storedPassword, string credentialTarget, string defaultTarget)
+        {
+            return string.IsNullOrEmpty(storedPassword) || IsMissingInVault(storedPassword, credentialTarget, defaultTarget);
+        }
+
+        /// <summary>
         /// On success userText stays null and a null vault password becomes empty. On failure
         /// password is empty, and the user message is also logged.
         /// </summary>

@@ -203,7 +203,7 @@ namespace PDFShared.Classes
 
       // Hyperlinks are requested here, so the text can contain markup beyond the line breaks
       // replaced below.
-      string statusValues = processedItem.GetStatusValues(pdfInfo, withFilter: false, withHyperlinks: true, processedItem.ProcessType);
+      string statusValues = processedItem.GetStatusValues(pdfInfo, limitDetails: false, errorMessagesAsOneliner: true, processedItem.ProcessType);
       // The value is built for display with line breaks and HTML breaks. Both kinds are turned
       // into the separator so that each entry stays on one physical CSV line.
       statusValues = statusValues.Replace(Environment.NewLine, Constants.AdditionalInformationSeparator).Replace("<br />", Constants.AdditionalInformationSeparator);

@@ -223,7 +223,7 @@ public class DataAreaLocator
 		foreach (PDFAnnotationInfo annotation in annotations)
 		{
 			// Only the first date in each annotation is recorded, always at CharIndex 0.
-			string text = annotation.GetAsString(input_is_file_path: false);
+			string text = annotation.GetAsString(includeLabels: false);
 			if (!string.IsNullOrEmpty(text) && DateRegexBuilder.Instance.TryGetFirstDateTimeFromText(text, _rule, out var result, out var foundDate))
 			{
 				DataPageAreaLocation item = new DataPageAreaLocation
@@ -348,7 +348,7 @@ public class DataAreaLocator
 		foreach (PDFAnnotationInfo item in annotations)
 		{
 			num = 0;
-			string text = item.GetAsString(input_is_file_path: false);
+			string text = item.GetAsString(includeLabels: false);
 			if (string.IsNullOrEmpty(text))
 			{
 				continue;

@@ -336,7 +336,7 @@ namespace PDFShared.Classes._Data
             // Both the filter helper's own form and the plain start-marker/end-marker form of the
             // regex begin and end markers are matched. Number-range and list-entry filters carry
             // arguments, so for those only the prefix is compared.
-            return datenausgabe == Filter.GetPlaceholder(Filter.Placeholders.BeginOfRegex) || datenausgabe == Filter.GetPlaceholder(Filter.Placeholders.EndOfRegex) ||
+            return datenausgabe == Filter.BeginOfRegexMarker || datenausgabe == Filter.EndOfRegexMarker ||
                     datenausgabe == $"{Placeholders.Start}{Filter.Placeholders.BeginOfRegex}{Placeholders.End}" || datenausgabe == $"{Placeholders.Start}{Filter.Placeholders.EndOfRegex}{Placeholders.End}" ||
                     datenausgabe.StartsWith($"{Placeholders.Start}{Filter.Placeholders.NumberRange}") || datenausgabe.StartsWith($"{Placeholders.Start}{Filter.Placeholders.EntryFromList}");
         }

@@ -191,7 +191,7 @@ public class DataPageLocator
         catch( Exception ex )
         {
             SetLastFailure( Failures.Error );
-            _ = ErrorLog.Instance.Add( new ErrorLogItem( ex ) );
+            ErrorLog.Instance.Add( new ErrorLogItem( ex ) );
         }
 
         // Keeps Error when an exception was caught; otherwise an empty or too-short match list
@@ -388,7 +388,7 @@ public class DataPageLocator
 
         foreach( var pageAnnotation in pageAnnotations )
         {
-            var annotationText = pageAnnotation.GetAsString();
+            var annotationText = pageAnnotation.GetAsString(false);
 
             // Only the first date per annotation is recorded, with CharIndex 0.
             if( !string.IsNullOrEmpty( annotationText ) &&
@@ -543,7 +543,7 @@ public class DataPageLocator
             // Position restarts for each annotation, but found does not, so after one literal hit
             // later annotations skip the regex fallback.
             position = 0;
-            var annotationText = pageAnnotation.GetAsString();
+            var annotationText = pageAnnotation.GetAsString(false);
 
             if( !string.IsNullOrEmpty( annotationText ) )
             {

@@ -27,12 +27,12 @@ namespace PDFShared.Classes._Data
     /// The default delimiter and the default list are built from the same packed separator, so the
     /// two defaults split consistently. Changing one without the other breaks the default list.
     /// </summary>
-    private string  _delimiter                 = ";".packen();
+    private string  _delimiter                 = ";";
     /// <summary>
     /// Default list contains the long and the short company name, so a new query finds either form
     /// without configuration.
     /// </summary>
-    private string _listText                  = $"{SharedGlobalStrings.LangerFirmenname}{";".packen()}{SharedGlobalStrings.AbgekürzterFirmenname}";
+    private string _listText                  = $"{SharedGlobalStrings.LangerFirmenname}{";"}{SharedGlobalStrings.AbgekürzterFirmenname}";
     private string _listTextIfNoMatch         = string.Empty;
     private string _listName                  = string.Empty;
     /// <summary>

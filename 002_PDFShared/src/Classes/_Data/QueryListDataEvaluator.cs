@@ -170,8 +170,8 @@ namespace PDFShared.Classes._Data
 
             string correctedFilterText = Filter.GetFilterTextWithProperAndOr(documentText);
 
-            int separatorAndOperator = correctedFilterText.IndexOf(Filter.AndOperator, StringComparison.Ordinal);
-            int separatorOrOperator = correctedFilterText.IndexOf(Filter.OrOperator, StringComparison.Ordinal);
+            int separatorAndOperator = correctedFilterText.IndexOf(SharedGlobalStrings.Und, StringComparison.Ordinal);
+            int separatorOrOperator = correctedFilterText.IndexOf(SharedGlobalStrings.Oder, StringComparison.Ordinal);
             // Split at whichever operator comes first; -1 when neither occurs.
             int separator = separatorAndOperator < 0 ? separatorOrOperator : separatorOrOperator < 0 ? separatorAndOperator : Math.Min(separatorAndOperator, separatorOrOperator);
 

@@ -91,7 +91,7 @@ namespace PDFShared.Classes._Service
                 FileHelper.MoveFileReportErrors(tryInfFile, Options.Instance.Processing.PathForFilesCausingErrors, processedItem, _PDFInfo, out targetFileExisted, out continueWithPostProcessing);
             }
 
-            PDFInfos.Instance.AddOrUpdate(_PDFInfo, bAddProcessData: _ProcessData.ProcessType == ProcessedItem.ItemProcessType.Regular);
+            PDFInfos.Instance.AddOrUpdate(_PDFInfo, flush: _ProcessData.ProcessType == ProcessedItem.ItemProcessType.Regular);
             // A file whose move target already existed is not registered as known.
             if (!targetFileExisted)
             {
@@ -130,7 +130,7 @@ namespace PDFShared.Classes._Service
             }
             // Added only after move and send, so the item holds whatever those steps wrote to it.
             _PDFInfo.ProcessedItems.Add(processedItem);
-            PDFInfos.Instance.AddOrUpdate(_PDFInfo, bAddProcessData: _ProcessData.ProcessType == ProcessedItem.ItemProcessType.Regular);
+            PDFInfos.Instance.AddOrUpdate(_PDFInfo, flush: _ProcessData.ProcessType == ProcessedItem.ItemProcessType.Regular);
             if (!targetExisted)
             {
                 FileHashes.Instance.RegisterFileAsGloballyKnown(tryInfFile);

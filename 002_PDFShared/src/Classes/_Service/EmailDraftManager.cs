@@ -348,9 +348,9 @@ namespace PDFShared.Classes._Service
             }
 
             bool useCurrentPassword =
-                PasswordMigrationHelper.IsLegacyOrEmptyValue(draftSend.Password, draftSend.CredentialTarget, EncryptionData.EncryptionDescriptions.OptionsTransmissions_Send_Password);
+                PasswordMigrationHelper.IsLegacyOrEmptyValue(draftSend.Password, draftSend.CredentialTarget, CredentialManagerHelper.FreefaxSMTPCertificatePasswordTarget);
             bool useCurrentSmimePassword =
-                PasswordMigrationHelper.IsLegacyOrEmptyValue(draftSend.SMIMECertificatePassword, draftSend.SMIMECredentialTarget, EncryptionData.EncryptionDescriptions.OptionsTransmissions_SMIMECertificatePassword) &&
+                PasswordMigrationHelper.IsLegacyOrEmptyValue(draftSend.SMIMECertificatePassword, draftSend.SMIMECredentialTarget, CredentialManagerHelper.FreefaxSMIMECertificatePasswordTarget) &&
                 string.Equals(draftSend.SMIMECertificatePath ?? String.Empty, currentSend.SMIMECertificatePath ?? String.Empty, StringComparison.OrdinalIgnoreCase);
 
             if (!useCurrentPassword && !useCurrentSmimePassword)

@@ -715,7 +715,7 @@ public class FileGroupManager
           // MaxCreationDateDeviation seconds is skipped silently, because its error stays empty.
           // Read, filter or extraction errors throw and stop the whole group.
           if (string.IsNullOrEmpty(error)
-              && (ssg.CreationDateDeviation == SecondarySubgroup.CreationDateDeviations.None
+              && (ssg.CreationDateDeviation == FileGroup.CreationDateDeviations.Unlimited
                   || Math.Abs((_primaryFileCreationTimeUTC - File.GetCreationTimeUtc(file.path)).TotalSeconds) <= ssg.MaxCreationDateDeviation))
           {
             error = entry.FilterErrorMsg;

@@ -295,8 +295,8 @@ public static class LegacyTimeWindowWaitEntries
         // Checks up to 400 days ahead so yearly slots can also match. A slot that never applies on
         // any of those days is invalid.
         if (!Enumerable.Range(0, 400).Select(day => startDate.AddDays(day)).Any(startDay =>
-                ProcessingScheduleValidator.IsMatchingStartingDay(slot, startDay)
-                && ProcessingScheduleValidator.IsValidForDay(slot, startDay)))
+                ProcessingScheduleValidator.IsTimeValidForWeekday(slot, startDay)
+                && ProcessingScheduleValidator.IsTimeValidForRepeat(slot, startDay)))
         {
             return LegacyScheduleSeverity.DirectionallyInvalid;
         }

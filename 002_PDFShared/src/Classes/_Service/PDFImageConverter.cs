@@ -75,7 +75,7 @@ namespace PDFShared.Classes._Service
                             // white.
                             using (System.Drawing.Bitmap canvas = new System.Drawing.Bitmap(((System.Drawing.Image) source).Width, ((System.Drawing.Image) source).Height))
                             {
-                                ((System.Drawing.Image) canvas).SetResolution(((System.Drawing.Image) source).HorizontalResolution, ((System.Drawing.Image) source).VerticalResolution);
+                                canvas.SetResolution(((System.Drawing.Image) source).HorizontalResolution, ((System.Drawing.Image) source).VerticalResolution);
                                 using (Graphics graphics = Graphics.FromImage((System.Drawing.Image) canvas))
                                 {
                                     graphics.Clear(System.Drawing.Color.White);

@@ -105,7 +105,7 @@ namespace PDFShared.Classes._Service
                     FileHelper.MoveFileReportErrors(this.filePath, PDFShared.Classes._Options.Options.Instance.Processing.PathForFilesCausingErrors, processedItem, pdfInfo, out fileMoved, out moveNotificationSent);
                 // Only a full-scope run persists the entry. The second argument is true only for
                 // regular processing.
-                if (this.processData.ProcessScope == ProcessData.ProcessScopeType.Full)
+                if (this.processData.ProcessScope == ProcessData.ProcessScopes.Primary)
                     PDFInfos.Instance.AddOrUpdate(pdfInfo, this.processData.ProcessType == ProcessedItem.ItemProcessType.Regular);
             }
             else

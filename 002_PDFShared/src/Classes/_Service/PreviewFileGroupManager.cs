@@ -143,7 +143,7 @@ namespace PDFShared.Classes._Service
 
         private static bool SecondaryFileMatchesWithPrimaryFile(SecondarySubgroup subgroup, string file, ref DateTime creationTimePrimary)
         {
-            if (subgroup.CreationDateDeviation != SecondarySubgroup.CreationDateDeviationRules.Ignore)
+            if (subgroup.CreationDateDeviation != FileGroup.CreationDateDeviations.Unlimited)
             {
                 var creationTimeSecondary = File.GetCreationTimeUtc(file);
                 // The absolute difference is compared in seconds. For example, a primary created

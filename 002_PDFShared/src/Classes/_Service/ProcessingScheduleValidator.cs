@@ -169,7 +169,7 @@ public static class ProcessingScheduleValidator
 		return Math.Max(1, (int)Math.Ceiling(totalDays));
 	}
 	
-	static bool IsTimeValidForWeekday(ProcessingTimeSlot slot, DateTime dateTime)
+	internal static bool IsTimeValidForWeekday(ProcessingTimeSlot slot, DateTime dateTime)
 	{
 		switch (slot.WeekdayType)
 		{
@@ -202,7 +202,7 @@ public static class ProcessingScheduleValidator
 		return currentDay == targetDay;
 	}
 	
-	static bool IsTimeValidForRepeat(ProcessingTimeSlot slot, DateTime dateTime)
+	internal static bool IsTimeValidForRepeat(ProcessingTimeSlot slot, DateTime dateTime)
 	{
 		switch (slot.RepeatType)
 		{

@@ -40,12 +40,12 @@ public static class ProcessingTimeDiagnostics
 
     private static DateTime? GetCandidateForDay(ProcessingTimeSlot slot, DateTime from, DateTime day)
     {
-        if (!ProcessingScheduleValidator.IsDayAllowed(slot, day))
+        if (!ProcessingScheduleValidator.IsTimeValidForWeekday(slot, day))
         {
             return null;
         }
 
-        if (!ProcessingScheduleValidator.IsDateAllowed(slot, day))
+        if (!ProcessingScheduleValidator.IsTimeValidForRepeat(slot, day))
         {
             return null;
         }

@@ -137,7 +137,7 @@ namespace PDFShared.Classes._Service
                     out bool isAvailable,
                     Options.Instance.Processing.FileAvailabilityTimeoutSeconds,
                     Options.Instance.Processing.FileSizeStableSeconds,
-                    waitWithMutex: true);
+                    registerAsLocked: true);
 
                 if (!isAvailable)
                 {
@@ -272,7 +272,7 @@ namespace PDFShared.Classes._Service
                     if (foundTaskErrorOne)
                     {
                         var processedItemWithError = _processData.GetCurrentProcessedItemsAsList()
-                            .FirstOrDefault(x => x.GetTaskDataListJoined(exceptErrors: false).Any(z => z.ProcessStatus == TaskData.TaskProcessStatus.Error));
+                            .FirstOrDefault(x => x.GetTaskDataListJoined().Any(z => z.ProcessStatus == TaskData.TaskProcessStatus.Error));
 
                         // Stays false when ApplyActionsOnError is skipped because no item has an
                         // error or a retry is pending.
@@ -352,7 +352,7 @@ namespace PDFShared.Classes._Service
                     // hashIsKnown is always false.
                     var hashIsKnown = _processData.ProcessType != ProcessedItem.ItemProcessType.Subsequent
                         && FileHashes.Instance.GetContainsKey(
-                            path: pdfInfo.OriginalPath.GetFullPath(),
+                            fullPath: pdfInfo.OriginalPath.GetFullPath(),
                             fileSize: pdfInfo.FileSize,
                             dateModifiedUTC: pdfInfo.DateModifiedUTC);
 
@@ -1166,7 +1166,7 @@ namespace PDFShared.Classes._Service
             HealthLogger.InfoThrottled(
                 summaryKey,
                 $"Postponed file rerun finished: {postponedCount} postponed event(s), {filesToRerun.Count} file(s) retried.",
-                minimumSecondsBetweenLogs: 15);
+                minIntervalMinutes: 15);
         }
 
         /// <summary>

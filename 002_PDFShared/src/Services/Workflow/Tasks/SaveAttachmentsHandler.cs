@@ -56,7 +56,7 @@ internal sealed class SaveAttachmentsHandler(ProcessData processData)
             }
 
             // ToList forces the catalog enumeration to run now, while the document is still open.
-            var fileList = EmbeddedFilesEnumerator.FromCatalog(doc).Select(f => (f.fileName, f.content.DecodedData)).ToList();
+            var fileList = EmbeddedFilesEnumerator.FromCatalog(doc).Select(f => (f.FileName, f.Stream.DecodedData)).ToList();
             fileList.AddRange(EmbeddedFilesEnumerator.FromAnnotations(doc));
             return fileList;
         }
