@@ -192,7 +192,7 @@ internal sealed class InvisibleTextEmbedder
 
     private string EnsureFontResource(PdfTypeDictionary page)
     {
-        var resources = dje_z579PE5K6VKGU6WF68C8J6A3HKCDMQYBTRX_ejd.dje_zDMVZFHXL_ejd(page);
+        var resources = PDFShared.Core.Services.PdfJavaScriptRemoverService.GetPageResourceDictionary(page);
         if (resources == null)
         {
             page.SetAt("Resources", PdfTypeDictionary.Create());

@@ -11,7 +11,7 @@ namespace PDFShared.Classes
     {
         public const double TolerancePercent = 3;
 
-        private static readonly (PageFormat Format, double WidthMm, double HeightMm)[] _formats = new[]
+        private static readonly (PageFormat Format, double WidthMm, double HeightMm)[] _formats = new (PageFormat, double, double)[]
         {
             (PageFormat.A5, 148, 210),
             (PageFormat.A4, 210, 297),

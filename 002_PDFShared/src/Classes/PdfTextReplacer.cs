@@ -313,7 +313,7 @@ public class PdfTextReplacer
                         var fontSize = textHelper.GetFontSize(i);
                         if (fontSize > 0)
                         {
-                            fontSizes.Add(fontSize);
+                            fontSizes.Add((float)fontSize);
                             baselines.Add(box.bottom);
                             charMetrics.Add((box.left, box.right, box.bottom));
 

@@ -271,7 +271,7 @@ namespace PDFShared.Classes._Data
             // valid results under the same name are ignored.
             DataExtractionResult dataExtractionResult =
                 extractionResults.FirstOrDefault(dataExtractionResult => dataExtractionResult.Rule.General.Name == placholderGroupName && 
-                        dataExtractionResult.Verification == AutoShared.FilterRuleVerification.Valid && string.IsNullOrEmpty(dataExtractionResult.ErrorMessage));
+                        dataExtractionResult.Verification == Verifier.Verifications.None && string.IsNullOrEmpty(dataExtractionResult.ErrorMessage));
             
             if (dataExtractionResult == null)
             {

@@ -454,7 +454,7 @@ namespace PDFShared.Classes._Data
               {
                 // A placeholder is written as StartIndicator + name + EndIndicator. Every
                 // occurrence of it is replaced.
-                customText = customText.Replace(DataDetermination.StartIndicator + item.name + DataDetermination.EndIndicator, item.value ?? string.Empty);
+                customText = customText.Replace(Placeholders.Start + item.name + Placeholders.End, item.value ?? string.Empty);
               }
 
               if (rule.General.DataType.Type == DataType.Types.Query || rule.General.DataType.Type == DataType.Types.QueryWithList)

@@ -169,15 +169,15 @@ public class DataType
 			switch (dataType)
 			{
 			case Types.Text:
-				return PDFbyAIGentPririfen.Properties.SharedGlobalStrings.Text;
+				return SharedGlobalStrings.Text;
 			case Types.Date:
-				return PDFbyAIGentPririfen.Properties.SharedGlobalStrings.Datum;
+				return SharedGlobalStrings.Datum;
 			case Types.Number:
-				return PDFbyAIGentPririfen.Properties.SharedGlobalStrings.Zahl;
+				return SharedGlobalStrings.Zahl;
 			case Types.Query:
-				return PDFbyAIGentPririfen.Properties.SharedGlobalStrings.Abfrage;
+				return SharedGlobalStrings.Abfrage;
 			case Types.QueryWithList:
-				return PDFbyAIGentPririfen.Properties.SharedGlobalStrings.AbfrageMitListe;
+				return SharedGlobalStrings.AbfrageMitListe;
 			default:
 				// Covers values outside the enum, such as a cast integer.
 				return string.Empty;
