@@ -903,7 +903,7 @@ namespace PDFShared.Classes
         }
 
         public static bool IsValidProperty(string filterText, string propertyValue,
-            ComparisonOperators comparisonOperator, bool evaluateLeadingAndTrailingSpaces)
+            ComparisonOperators comparisonOperator, bool evaluateLeadingAndTrailingSpaces = false)
         {
             var filterOptions = new FilterOptions
             {

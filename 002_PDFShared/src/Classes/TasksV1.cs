@@ -10,7 +10,7 @@ namespace PDFShared.Classes
 	/// This is the persisted task configuration. Each task type has a fixed number of numbered
 	/// slots (one or three), which are serialized individually and exposed as lists for iteration.
 	/// </summary>
-	public class TasksV1
+	public partial class TasksV1
 	{
 		#region CTOR
 

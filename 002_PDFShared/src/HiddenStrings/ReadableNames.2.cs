@@ -45,6 +45,12 @@ namespace PDFShared
         public const string DriveMappingsFileName = "DriveMappingsFileName";
     }
 
+    // Tx(.., .., text) hands back the text it is given.
+    internal static class Loc
+    {
+        public static string Tx(int number, int form, string text) => text;
+    }
+
     internal static class ShT
     {
         public const string DokumentMitTextAufklärungUngültigSeitenanzahlAbweichend = "DokumentMitTextAufklärungUngültigSeitenanzahlAbweichend";
@@ -161,6 +167,11 @@ namespace PDFShared.Classes._Service
         public const string DefaultFontFamily = "DefaultFontFamily";
         public const string PageNumberToken = "PageNumberToken";
         public const string TotalPageCountToken = "TotalPageCountToken";
+    }
+
+    internal static class ApplicationProcessName
+    {
+        public const string MainApp = "MainApp";
     }
 
     internal static class GlobalResources

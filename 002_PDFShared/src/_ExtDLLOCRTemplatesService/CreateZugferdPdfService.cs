@@ -138,10 +138,10 @@ namespace _ExtDLLOCRTemplatesService
 
         private static void ConvertSourceToPdfA(string sourceAbsolutePath, string pdfaTempPath)
         {
-            PdfDocumentPdfAConverter.PdfAConversionResult result;
+            PdfAConverter.ConversionAttemptResult result;
             try
             {
-                result = PdfDocumentPdfAConverter.ConvertToPdfA(sourceAbsolutePath, pdfaTempPath, PdfCompatibility.PdfA3b);
+                result = PdfAConverter.CallConversion(sourceAbsolutePath, pdfaTempPath, PdfCompatibility.PdfA3b);
             }
             catch (Exception ex)
             {
@@ -150,9 +150,9 @@ namespace _ExtDLLOCRTemplatesService
                 throw new UserMessageException(string.Format(SharedGlobalStrings.PdfAUmwandlungGescheitert, ExceptionMessageHelper.GetTaskErrorMessage(ex)).Trim(), ex);
             }
 
-            if (!result.IsOk())
+            if (!result.IsSuccess())
             {
-                throw new UserMessageException(string.Format(SharedGlobalStrings.PdfAUmwandlungGescheitert, result.Message).Trim());
+                throw new UserMessageException(string.Format(SharedGlobalStrings.PdfAUmwandlungGescheitert, result.ErrorMessage).Trim(), null);
             }
         }
 

@@ -274,7 +274,7 @@ namespace PDFShared.Classes._Service
             {
                 string folder = AppData.GetDeferredProcessingDirectory();
                 return Directory.Exists(folder)
-                    ? Directory.GetFiles(folder, $"*{CSsE.e(SensitiveStrings.s_PS_5)}").Length
+                    ? Directory.GetFiles(folder, "*").Length
                     : 0;
             }
             catch

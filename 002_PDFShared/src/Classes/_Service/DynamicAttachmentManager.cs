@@ -210,7 +210,7 @@ public class DynamicAttachmentManager
                     // This probes the path only so that an invalid path turns into an error that
                     // names the folder. A missing directory is not caught here; it fails later,
                     // during enumeration.
-                    _ = new DirectoryInfo(resolvedFolder);
+                    new DirectoryInfo(resolvedFolder);
                 }
                 catch (Exception ex)
                 {
@@ -275,7 +275,7 @@ public class DynamicAttachmentManager
 
             try
             {
-                _ = new DirectoryInfo(resolvedFolder);
+                new DirectoryInfo(resolvedFolder);
             }
             catch (Exception ex)
             {
@@ -334,7 +334,7 @@ public class DynamicAttachmentManager
 
                     originalFilename = Path.GetFileName(_);
 
-                    if (Filter.IsValidProperty(filename, originalFilename, dynamicAttachment.ComparisonOperator, caseSensitive: false))
+                    if (Filter.IsValidProperty(filename, originalFilename, dynamicAttachment.ComparisonOperator))
                     {
                         var values = _filesByDynamicAttachment[dynamicAttachment];
                         var value = (_, dynamicAttachment);

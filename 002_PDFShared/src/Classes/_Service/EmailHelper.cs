@@ -109,7 +109,7 @@ namespace PDFShared.Classes._Service
         /// </summary>
         public static void GetImageContentIDs(string html, out Queue<string> contentIDs, out IEnumerable<string> imagePaths)
         {
-            var document = new HtmlDocument();
+            var document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(html ?? string.Empty);
 
             List<string> paths = document.DocumentNode.Descendants("img")
@@ -190,7 +190,8 @@ namespace PDFShared.Classes._Service
             string sourceFolder = Path.GetDirectoryName(taskObjects.PDFInfo.CurrentPath.GetFullPath());
             foreach (string pattern in settings.OtherFilesFromSourceFolder.Where(p => !string.IsNullOrWhiteSpace(p)))
             {
-                files.AddRange(Directory.GetFiles(sourceFolder, pattern).Where(f => !ContainsFile(files, f)));
+                var found = files;
+                files.AddRange(Directory.GetFiles(sourceFolder, pattern).Where(f => !ContainsFile(found, f)));
             }
 
             if (settings.DynamicAttachments.Any())

@@ -294,7 +294,7 @@ namespace PDFShared.Classes._Service
 
                 // The file length is read only if some profile filters by size. Otherwise 0 is
                 // passed and the disk access is saved.
-                if (profilesForFile.Any(profile => profile.Filter.FILE_Size.Operator != default(Global.Conditions)))
+                if (profilesForFile.Any(profile => profile.Filter.FILE_Size.Operator != default(FileSizeFilter.ComparisonOperators)))
                 {
                     fileSize = new FileInfo(filePath).Length;
                 }

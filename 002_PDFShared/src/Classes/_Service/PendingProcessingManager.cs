@@ -79,7 +79,7 @@ namespace PDFShared.Classes._Service
         /// </summary>
         public string PendingFolder => Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-            AppInfo.ProductName,
+            AppData.cAppName,
             Constants.InternalFolderName,
             Constants.PendingProcessingFolderName);
 
