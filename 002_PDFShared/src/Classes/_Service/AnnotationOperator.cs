@@ -131,7 +131,7 @@ namespace PDFShared.Classes._Service {
                     // Success is set only after the move, so a failed move leaves the status at
                     // Error.
                     taskData.ProcessStatus = TaskData.TaskProcessStatus.Success;
-                    LogHelper.AddProcessedLog(taskData.Destination, taskObjects.Profile);
+                    PDFInfoCache.RemovePathFromStorage(taskData.Destination, taskObjects.Profile);
 
                     return true;
                 }

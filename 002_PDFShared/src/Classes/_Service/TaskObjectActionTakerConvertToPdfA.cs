@@ -94,10 +94,8 @@ namespace PDFShared.Classes._Service
 
                 try
                 {
-                    PdfACompatibilityResult compatResult = Decryption.PdfAHelper.ConvertToPdfA(
-                        inputPath,
-                        tempPath,
-                        MapVersionToCompatibility(effectiveVersion));
+                    var attempt = PdfAConverter.CallConversion(inputPath, tempPath, MapVersionToCompatibility(effectiveVersion));
+                    PdfACompatibilityResult compatResult = new PdfACompatibilityResult { ConversionSuccess = attempt.IsSuccess(), Details = attempt.ErrorMessage };
 
                     if (!compatResult.ConversionSuccess)
                     {
