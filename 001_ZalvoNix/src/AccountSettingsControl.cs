@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using static PDFShared.Classes._Options.SendSettings;
+using _Options = PDFShared.Classes._Options;
 
 public sealed partial class AccountSettingsControl : UserControl
 {

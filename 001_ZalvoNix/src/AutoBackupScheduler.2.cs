@@ -15,48 +15,13 @@ using static PDFShared.Classes.AppData;
 /// A single Instance exists, but the public constructor allows more schedulers, each with its own
 /// timer and its own in-progress flag.
 /// </summary>
-public sealed class AutoBackupScheduler
+public sealed partial class AutoBackupScheduler
 {
-    public static readonly AutoBackupScheduler Instance = new AutoBackupScheduler();
     bool _BackupInProgress;
-    Timer _BackupTimer;
-
-    public AutoBackupScheduler()
-    {
-        // The timer only polls once a minute; the real interval comes from HourlyInterval measured
-        // against IPCData.LastAutoBackup.
-        this._BackupTimer = new Timer()
-        {
-            Interval = 60000,
-            Enabled = true
-        };
-
-        this._BackupTimer.Elapsed += _BackupTimer_Elapsed;
-    }
 
     public bool IsBackupRunning() => this._BackupInProgress;
 
     void SetBackupInProgress(bool inProgress) => this._BackupInProgress = inProgress; //this is here so it is set when a manual backup occurs.
-
-    void _BackupTimer_Elapsed(object sender, ElapsedEventArgs e)
-    {
-        if (!this.IsBackupRunning() && Options.Instance.Backup.CreateBackups && Options.Instance.Backup.BackupEveryXHours)
-        {
-            if ((DateTime.UtcNow - IPCData.LastAutoBackup).TotalHours >= Options.Instance.Backup.HourlyInterval)
-            {
-                // Stopping the timer stops further Elapsed calls from piling up while a long
-                // archive is written.
-                this._BackupTimer.Enabled = false;
-
-                // LastAutoBackup only moves on success, so a failed backup is retried on the next
-                // tick a minute later.
-                if (this.CreateBackup())
-                    IPCData.LastAutoBackup = DateTime.UtcNow;
-
-                this._BackupTimer.Enabled = true;
-            }
-        }
-    }
 
     /// <summary>
     /// Create a backup of the data.

@@ -10,7 +10,7 @@ using PDFShared.Classes._Options;
 /// Singleton that runs periodic backups and guards every backup path with a single in-process run
 /// flag.
 /// </summary>
-public sealed class AutoBackupScheduler
+public sealed partial class AutoBackupScheduler
 {
     public static readonly AutoBackupScheduler Instance =
         new AutoBackupScheduler();

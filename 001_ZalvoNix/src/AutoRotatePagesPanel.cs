@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
+using ZalvoNix.Interfaces;
 
 public sealed partial class AutoRotatePagesPanel : UserControl, ITaskSettingsProvider, IGroupBoxProvider, IControlMapProvider
 {

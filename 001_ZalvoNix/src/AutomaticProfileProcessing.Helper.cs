@@ -6,7 +6,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using PDFShared.Classes._Service;
-using PDFShared.Classes.ExtractManager;
+using static PDFShared.Classes.ExtractManager;
 using Patagames.Pdf.Net;
 
 // ReSharper disable InconsistentNaming

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using ZalvoNix.Interfaces;
 
 public sealed class ChangeFileProtectionControl : System.Windows.Forms.UserControl, ITaskSettingsProvider, IControlMapProvider {
     private PDFShared.Classes.TaskSettings.Types taskType;

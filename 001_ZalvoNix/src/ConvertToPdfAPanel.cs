@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 public sealed class ConvertToPdfAPanel : System.Windows.Forms.UserControl, ITaskSettingsProvider, IGroupBoxProvider, IControlMapProvider {
     private PDFShared.Classes.TaskSettings.Types taskType;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
-using PDFShared.Controls._UI;
 
 public sealed class DataPositionEditor : UserControl
 {

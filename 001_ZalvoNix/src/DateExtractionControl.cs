@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using PDFShared.Classes._Data;
 using PDFShared.Classes;
 using TaskSettings = PDFShared.Classes.TaskSettings;
+using ZalvoNix.Interfaces;
 
 public sealed partial class DateExtractionControl : UserControl, IGroupBoxSource
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
+using Properties = ZalvoNix.Properties;
 
 /// <summary>
 /// Date list editor form.

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Service;
+using ZalvoNix.Interfaces;
 
 public sealed partial class DeferredProcessingControl : UserControl, IProfileProcessor
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Settings panel for the delete step. Only the parent-directory option is stored, while the

@@ -1,6 +1,7 @@
 using System.Globalization;
 
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 public partial class DetermineValuesByExampleControl : UserControl, IProfileProcessor
 {
@@ -70,13 +71,13 @@ public partial class DetermineValuesByExampleControl : UserControl, IProfileProc
         {
             StatusReporter.SetStatus(string.Empty);
             openFileDialog.Filter = LocalizedStrings.GetAcceptFilesDialogFilter();
-            openFileDialog.FileName = Helpers.ProfileStore.GetSettings().LastExampleFile;
+            openFileDialog.FileName = ProfileStore.GetSettings().LastExampleFile;
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Save last example file so the next time the example file dialog is showing, we will
                 // show it in the directory where the user selected the example files last time
-                Helpers.ProfileStore.GetSettings().LastExampleFile = openFileDialog.FileName;
+                ProfileStore.GetSettings().LastExampleFile = openFileDialog.FileName;
 
                 // Support for single file as well as multiple files
                 profile!.ExampleFiles.AddRange(openFileDialog.FileNames.Where(s => !profile.ExampleFiles.Contains(s)));

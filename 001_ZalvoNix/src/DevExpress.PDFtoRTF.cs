@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-internal sealed class InputDialog {
+internal sealed partial class InputDialog {
 	/// <summary>
 	/// Sizes and offsets are given at 96 DPI and scaled through the owner handle, so the 400x110
 	/// client area and the two 75-wide buttons keep their layout on high-DPI screens. The text is

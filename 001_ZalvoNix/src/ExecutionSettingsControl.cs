@@ -4,6 +4,7 @@ using PDFShared.Classes._Data;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 #endregion
 public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSource
 {

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
+using ZalvoNix.Interfaces;
 
 public sealed partial class ExtractOptionsControl : UserControl, IGroupBoxSource
 {

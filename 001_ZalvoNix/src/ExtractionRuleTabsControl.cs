@@ -13,6 +13,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using RuleEditorKinds = Enumerations;
+using Timer = System.Windows.Forms.Timer;
 
 public sealed class ExtractionRuleTabsControl : UserControl
 {

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 public sealed partial class FileFilterPanel : UserControl, IProfileProcessor
 {

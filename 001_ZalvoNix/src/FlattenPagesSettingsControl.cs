@@ -1,6 +1,7 @@
 using System.ComponentModel;
 
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 public sealed class FlattenPagesSettingsControl : UserControl, ITaskSettingsProvider, IGroupBoxProvider, IControlMapProvider
 {

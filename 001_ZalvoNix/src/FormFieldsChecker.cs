@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PDFShared;
 using PDFShared.Classes;
+using ZalvoNix;
 
 public static class FormFieldsChecker
 {

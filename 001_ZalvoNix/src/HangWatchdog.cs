@@ -104,7 +104,7 @@ public sealed class HangWatchdog : IDisposable
       try
       {
         // A cleared flag means the last ping ran on the UI thread, so any recorded hang has ended.
-        if (Volatile.Read(in _pingPending) == 0)
+        if (Volatile.Read(ref _pingPending) == 0)
         {
           if (_isHung)
           {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-internal sealed class InputDialog
+internal sealed partial class InputDialog
 {
     public static DialogResult ShowInputDialog(
         IntPtr appHandle, ref string location, string title, string promptText)

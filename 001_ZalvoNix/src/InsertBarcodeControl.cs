@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 public sealed partial class InsertBarcodeControl : UserControl, ITaskSettingsProvider, IGroupBoxProvider, IControlMapProvider
 {

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Licence activation dialog with three pages hosted in one group box; only the page passed to

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Decryption.Version4;
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 public sealed partial class LicensePanelControl : UserControl, IEventNotifier
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
-using static PDFShared.Classes._Data;
+using PDFShared.Classes._Data;
 
 /// <summary>
 /// Settings panel for locating a value by keyword. Edits from the child editors are copied into the

@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using PDFShared.CustomControls;
 
 /// <summary>
 /// Shows one editor row per LogFilter item, keeping the row order in fpMain equal to the item index

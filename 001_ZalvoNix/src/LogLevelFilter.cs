@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZalvoNix.Classes;
+using ZalvoNix.Interfaces;
 
 public sealed class LogLevelFilter : UserControl, ILogFilterEditor
 {

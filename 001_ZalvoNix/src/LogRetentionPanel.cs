@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using PDFShared.Classes;
+using _Options = PDFShared.Classes._Options;
 
 public sealed partial class LogRetentionPanel : UserControl, IOptionsCollection
 {
