@@ -40,6 +40,8 @@ public sealed class DataExtractionControl : UserControl, IExtractionRuleStore
     /// </summary>
     [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public EventHandler Changed { get; set; }
+    EventHandler IExtractionRuleStore.GetChanged() => Changed;
+    void IExtractionRuleStore.SetChanged(EventHandler value) => Changed = value;
 
     [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public new EventHandler<StringEventArgs> TextChanged { get; set; }

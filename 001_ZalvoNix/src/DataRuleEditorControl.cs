@@ -24,6 +24,8 @@ public sealed partial class DataRuleEditorControl : UserControl, IExtractionRule
         get { return committed; }
         set { committed = value; }
     }
+    EventHandler IExtractionRuleStore.GetChanged() => Committed;
+    void IExtractionRuleStore.SetChanged(EventHandler value) => Committed = value;
 
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

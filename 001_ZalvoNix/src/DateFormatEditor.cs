@@ -28,6 +28,8 @@ public sealed partial class DateFormatEditor : UserControl, IExtractionRuleStore
             _RefreshRequested = value;
         }
     }
+    EventHandler IExtractionRuleStore.GetChanged() => FormatChanged;
+    void IExtractionRuleStore.SetChanged(EventHandler value) => FormatChanged = value;
     #endregion "Delegates"
 
     #region "Variables, Enums"

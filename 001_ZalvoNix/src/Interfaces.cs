@@ -18,7 +18,6 @@ internal interface IRefreshable
 public interface IRuleCollection
 {
     void AddRule(DataExtractionRule rule);
-    void RemoveRule(DataExtractionRule rule);
     bool ContainsRule(DataExtractionRule rule);
     string Translate(string text);
     /// <summary>
@@ -85,7 +84,7 @@ internal interface IRuleEnumerable<T> : IEnumeratorSource
 public interface IOptionsCollection
 {
     void Add(Options options);
-    void Remove(Options options);
+    void Save(Options options);
     bool Validate();
 }
 
@@ -100,7 +99,7 @@ internal interface IDataEnumerator<T> : IItemEnumerator, IRefreshable
 public interface IProfileCollection
 {
     void Add(Profile profile);
-    void Remove(Profile profile);
+    void Save(Profile profile);
     bool Contains(Profile profile);
     string Translate(string text);
 }

@@ -19,7 +19,7 @@ public sealed class LicenseDialog : Form
 
     private IStatusToggle m_EnterActivationCodeControl;
     private IEventNotifier m_ActivationErrorControl;
-    private IToggleable m_DeactivateLicenseControl;
+    private ZalvoNix.Interfaces.IToggleable m_DeactivateLicenseControl;
     private ViewState m_CurrentPage;
     private System.ComponentModel.IContainer components;
     private Label _labelInfo;

@@ -1,4 +1,4 @@
-public sealed class LicenseStatusPanel : System.Windows.Forms.UserControl, IToggleable
+public sealed class LicenseStatusPanel : System.Windows.Forms.UserControl, ZalvoNix.Interfaces.IToggleable
 {
 #region Fields (4) 
 

@@ -31,6 +31,8 @@ public sealed class LocateByKeywordControl : System.Windows.Forms.UserControl, I
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     [Browsable(false)]
     public EventHandler RuleChanged { get => ruleChanged; set => ruleChanged = value; }
+    EventHandler IExtractionRuleStore.GetChanged() => RuleChanged;
+    void IExtractionRuleStore.SetChanged(EventHandler value) => RuleChanged = value;
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     [Browsable(false)]
     public EventHandler<StringEventArgs> TextEdited { get => textEdited; set => textEdited = value; }

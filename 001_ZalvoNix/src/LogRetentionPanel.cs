@@ -13,6 +13,7 @@ public sealed partial class LogRetentionPanel : UserControl, IOptionsCollection
     {
         options.Log.SafekeepingPeriod = (int)retentionDaysUpDown.Value;
     }
+    void IOptionsCollection.Save(_Options.Options options) => SaveSettings(options);
 
     public bool Validate()
     {
