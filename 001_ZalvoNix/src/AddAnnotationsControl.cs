@@ -454,7 +454,7 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
             return true;
 
         var selectionType = (PageSelectorSettings.SelectionTypes)selectionTypeComboBox.SelectedValue;
-        if (selectionType == PageSelectorSettings.SelectionTypes.Range)
+        if (selectionType == PageSelectorSettings.SelectionTypes.PageRange)
         {
             if (!PageSelectorSettings.IsValidPageRange(pageRangeTextBox.Text))
             {
@@ -463,8 +463,8 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
                 return false;
             }
         }
-        else if (selectionType == PageSelectorSettings.SelectionTypes.ContainsText ||
-            selectionType == PageSelectorSettings.SelectionTypes.NotContainsText)
+        else if (selectionType == PageSelectorSettings.SelectionTypes.PagesContainingText ||
+            selectionType == PageSelectorSettings.SelectionTypes.PagesNotContainingText)
         {
             // Whitespace-only search text counts as empty for both text-based selection types.
             if (string.IsNullOrWhiteSpace(searchTextBox.Template))
@@ -590,8 +590,8 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
         // The nullable cast gives null when nothing is selected, in which case both the range and
         // the search inputs are hidden.
         var selectionType = selectionTypeComboBox.SelectedValue as PageSelectorSettings.SelectionTypes?;
-        var isRange = selectionType == PageSelectorSettings.SelectionTypes.Range;
-        var isTextSearch = selectionType == PageSelectorSettings.SelectionTypes.ContainsText || selectionType == PageSelectorSettings.SelectionTypes.NotContainsText;
+        var isRange = selectionType == PageSelectorSettings.SelectionTypes.PageRange;
+        var isTextSearch = selectionType == PageSelectorSettings.SelectionTypes.PagesContainingText || selectionType == PageSelectorSettings.SelectionTypes.PagesNotContainingText;
         pageRangeTextBox.Visible = isRange;
         pageRangeLabel.Visible = isRange;
         pageRangeHintLabel.Visible = isRange;

@@ -290,7 +290,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                     _ = MessageBox.Show(LocalizedStrings.PdfInfoNotFoundMessage(), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     break;
-                case PDFShared.Classes._Retry.PendingTasksRequest.States.ProfileNotFound:
+                case PDFShared.Classes._Retry.PendingTasksRequest.States.ProfileMissing:
                     _ = MessageBox.Show(LocalizedStrings.ProfileNotFoundMessage(), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     break;

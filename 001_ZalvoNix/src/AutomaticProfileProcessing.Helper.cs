@@ -162,7 +162,7 @@ public static partial class ProfileReportBuilder
     {
         // Only encryption that takes its password from an extraction rule is checked here. Plain
         // encryption and disabled encryption return without logging.
-        if (settings is not { Encrypt: true, PasswordType: FileEncryptionSettings.PasswordTypes.AusExtraktion })
+        if (settings is not { Encrypt: true, PasswordType: FileEncryptionSettings.PasswordTypes.Dynamic })
         {
             return;
         }

@@ -98,7 +98,7 @@ public sealed class ChangeFileProtectionControl : System.Windows.Forms.UserContr
         protectionManager.RemovePassword = this.removePasswordCheckBox.Checked;
         PDFShared.Classes.FileEncryptionSettings userSettings = protectionManager.UserPasswordEncryptionSettings;
         userSettings.Encrypt = this.userPasswordEncryptionCheckBox.Checked;
-        userSettings.PasswordType = this.userPasswordRadioButton.Checked ? PDFShared.Classes.FileEncryptionSettings.PasswordTypes.PasswordAssistant : PDFShared.Classes.FileEncryptionSettings.PasswordTypes.RuleBased;
+        userSettings.PasswordType = this.userPasswordRadioButton.Checked ? PDFShared.Classes.FileEncryptionSettings.PasswordTypes.Static : PDFShared.Classes.FileEncryptionSettings.PasswordTypes.Dynamic;
         if (this.userPasswordRadioButton.Checked) {
             userSettings.PasswordManager.Password = PDFShared.Classes.PasswordManager.GetPasswordEncrypted(this.userPasswordTextBox.Text);
         } else {
@@ -107,7 +107,7 @@ public sealed class ChangeFileProtectionControl : System.Windows.Forms.UserContr
         protectionManager.ExcludeMetadataFromEncryption = this.excludeMetadataCheckBox.Checked;
         PDFShared.Classes.FileEncryptionSettings permissionsSettings = protectionManager.PermissionsPasswordEncryptionSettings;
         permissionsSettings.Encrypt = this.permissionsEncryptionCheckBox.Checked;
-        permissionsSettings.PasswordType = this.permissionsPasswordRadioButton.Checked ? PDFShared.Classes.FileEncryptionSettings.PasswordTypes.PasswordAssistant : PDFShared.Classes.FileEncryptionSettings.PasswordTypes.RuleBased;
+        permissionsSettings.PasswordType = this.permissionsPasswordRadioButton.Checked ? PDFShared.Classes.FileEncryptionSettings.PasswordTypes.Static : PDFShared.Classes.FileEncryptionSettings.PasswordTypes.Dynamic;
         if (this.permissionsPasswordRadioButton.Checked) {
             permissionsSettings.PasswordManager.Password = PDFShared.Classes.PasswordManager.GetPasswordEncrypted(this.permissionsPasswordTextBox.Text);
         } else {
@@ -130,15 +130,15 @@ public sealed class ChangeFileProtectionControl : System.Windows.Forms.UserContr
         PDFShared.Classes.Profile profile,
         PDFShared.Classes.TaskSettings.Types taskType,
         PDFShared.Classes.TaskSettings settings) {
-        this.activeSelector.SetStatusText(PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.FileProtection) ?? string.Empty);
+        this.activeSelector.SetStatusText(PDFShared.Classes.TaskSettings.GetTaskTypeAsString(PDFShared.Classes.TaskSettings.Types.ChangeFileProtection) ?? string.Empty);
         PDFShared.Classes.TaskSettingsChangeFileProtection protectionSettings = settings as PDFShared.Classes.TaskSettingsChangeFileProtection;
         this.activeSelector.IsPrimarySelected = protectionSettings.Active;
         PDFShared.Classes.FileProtectionManager protectionManager = protectionSettings.FileProtectionManager;
         this.removePasswordCheckBox.Checked = protectionManager.RemovePassword;
         this.userPasswordEncryptionCheckBox.Checked = protectionManager.UserPasswordEncryptionSettings.Encrypt;
         PDFShared.Classes.FileEncryptionSettings userSettings = protectionManager.UserPasswordEncryptionSettings;
-        this.userPasswordRadioButton.Checked = userSettings.PasswordType == PDFShared.Classes.FileEncryptionSettings.PasswordTypes.PasswordAssistant;
-        this.userRuleRadioButton.Checked = userSettings.PasswordType == PDFShared.Classes.FileEncryptionSettings.PasswordTypes.RuleBased;
+        this.userPasswordRadioButton.Checked = userSettings.PasswordType == PDFShared.Classes.FileEncryptionSettings.PasswordTypes.Static;
+        this.userRuleRadioButton.Checked = userSettings.PasswordType == PDFShared.Classes.FileEncryptionSettings.PasswordTypes.Dynamic;
         this.userPasswordTextBox.Text = userSettings.PasswordManager.GetPasswordDecrypted();
         profile.ExtractionRules.UpdateRuleInfos(
             new System.Collections.Generic.List<PDFShared.Classes.RuleInfo>() { userSettings.RuleInfo });
@@ -151,8 +151,8 @@ public sealed class ChangeFileProtectionControl : System.Windows.Forms.UserContr
         this.excludeMetadataCheckBox.Checked = protectionManager.ExcludeMetadataFromEncryption;
         this.permissionsEncryptionCheckBox.Checked = protectionManager.PermissionsPasswordEncryptionSettings.Encrypt;
         PDFShared.Classes.FileEncryptionSettings permissionsSettings = protectionManager.PermissionsPasswordEncryptionSettings;
-        this.permissionsPasswordRadioButton.Checked = permissionsSettings.PasswordType == PDFShared.Classes.FileEncryptionSettings.PasswordTypes.PasswordAssistant;
-        this.permissionsRuleRadioButton.Checked = permissionsSettings.PasswordType == PDFShared.Classes.FileEncryptionSettings.PasswordTypes.RuleBased;
+        this.permissionsPasswordRadioButton.Checked = permissionsSettings.PasswordType == PDFShared.Classes.FileEncryptionSettings.PasswordTypes.Static;
+        this.permissionsRuleRadioButton.Checked = permissionsSettings.PasswordType == PDFShared.Classes.FileEncryptionSettings.PasswordTypes.Dynamic;
         this.permissionsPasswordTextBox.Text = permissionsSettings.PasswordManager.GetPasswordDecrypted();
         profile.ExtractionRules.UpdateRuleInfos(
             new System.Collections.Generic.List<PDFShared.Classes.RuleInfo>() { permissionsSettings.RuleInfo });
@@ -403,7 +403,7 @@ public sealed class ChangeFileProtectionControl : System.Windows.Forms.UserContr
         this.activeSelector.BackColor = System.Drawing.SystemColors.Window;
         this.activeSelector.Name = "SEL_ACTIVE";
         this.activeSelector.SetChangedHandler(null);
-        this.activeSelector.SetTaskType(PDFShared.Classes.TaskSettings.Types.Undefined);
+        this.activeSelector.SetTaskType(PDFShared.Classes.TaskSettings.Types.None);
         // GB_ENCRYPTION
         resources.ApplyResources(this.encryptionGroupBox, "GB_ENCRYPTION");
         this.encryptionGroupBox.Controls.Add(this.encryptionLayout);
@@ -614,12 +614,12 @@ public sealed class ChangeFileProtectionControl : System.Windows.Forms.UserContr
         resources.ApplyResources(this.dateExtractionControl, "selExecutionTask");
         this.dateExtractionControl.BackColor = System.Drawing.SystemColors.Window;
         this.dateExtractionControl.Name = "selExecutionTask";
-        this.dateExtractionControl.SetTaskType(PDFShared.Classes.TaskSettings.Types.Undefined);
+        this.dateExtractionControl.SetTaskType(PDFShared.Classes.TaskSettings.Types.None);
         // selTaskSpecificExecutionManager
         resources.ApplyResources(this.executionSettingsControl, "selTaskSpecificExecutionManager");
         this.executionSettingsControl.BackColor = System.Drawing.SystemColors.Window;
         this.executionSettingsControl.Name = "selTaskSpecificExecutionManager";
-        this.executionSettingsControl.SetTaskType(PDFShared.Classes.TaskSettings.Types.Undefined);
+        this.executionSettingsControl.SetTaskType(PDFShared.Classes.TaskSettings.Types.None);
         // Protection
         resources.ApplyResources(this, "$this");
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -149,7 +149,7 @@ public sealed partial class CharacterVerificationEditor : UserControl
     {
         // Only the two character-class operators show the class list; every other operator shows
         // the text box.
-        return (new[] { CharacterVerification.ComparisonOperators.CharacterClass, CharacterVerification.ComparisonOperators.NotCharacterClass }.Contains((CharacterVerification.ComparisonOperators)this.cmbOperator.SelectedValue));
+        return (new[] { CharacterVerification.ComparisonOperators.IsCharacterClass, CharacterVerification.ComparisonOperators.IsNotCharacterClass }.Contains((CharacterVerification.ComparisonOperators)this.cmbOperator.SelectedValue));
     }
 
     private void cludeIndex_OccurrenceChanged(object sender, EventArgs e)

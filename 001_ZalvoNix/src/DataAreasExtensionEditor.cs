@@ -22,7 +22,7 @@ public sealed partial class DataAreasExtensionEditor: UserControl {
         return new DataAreaExtension();
       var value = new DataAreaExtension();
       // If no item is selected, the type falls back to ExtensionBy.
-      value.Type = cbType.SelectedValue is DataAreaExtension.Types? (DataAreaExtension.Types) cbType.SelectedValue : DataAreaExtension.Types.ExtensionBy;
+      value.Type = cbType.SelectedValue is DataAreaExtension.Types? (DataAreaExtension.Types) cbType.SelectedValue : DataAreaExtension.Types.By;
       value.ExtensionBy = tbExtension.DataArea;
       value.ExtensionUntil = tbExtensionUntil.Search;
       return value;
@@ -83,9 +83,9 @@ public sealed partial class DataAreasExtensionEditor: UserControl {
 
   void cbType_SelectedIndexChanged(object sender, EventArgs e) {
     var type = (DataAreaExtension.Types) cbType.SelectedValue;
-    tbExtension.Visible = type == DataAreaExtension.Types.ExtensionBy;
+    tbExtension.Visible = type == DataAreaExtension.Types.By;
     // Both "until" types share the search panel. They differ only in the stored type.
-    tbExtensionUntil.Visible = type == DataAreaExtension.Types.ExtensionUntil || type == DataAreaExtension.Types.ExtensionUntilIncluded;
+    tbExtensionUntil.Visible = type == DataAreaExtension.Types.UpToBeforeKeyword || type == DataAreaExtension.Types.UpToBehindKeyword;
     DataAreasExtensionEditor_ValueChanged(this, EventArgs.Empty);
   }
 

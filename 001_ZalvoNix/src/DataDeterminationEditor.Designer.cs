@@ -174,7 +174,7 @@ public sealed class DataDeterminationEditor : UserControl
 	{
 		var dataDetermination = this.BuildDetermination();
 
-		if (dataDetermination.Source == DataDetermination.Sources.CustomText)
+		if (dataDetermination.Source == DataDetermination.Sources.CustomData)
 		{
 			var rulesBefore = DataDetermination.GetPrecedingPlaceholderNames(this.GetData().ExtractionRules.Items, this.GetSelectedRule());
 
@@ -256,7 +256,7 @@ public sealed class DataDeterminationEditor : UserControl
 
 	private void comboBoxSource_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		if (this.comboBoxSource.SelectedValue is DataDetermination.Sources sources && sources == DataDetermination.Sources.Formular)
+		if (this.comboBoxSource.SelectedValue is DataDetermination.Sources sources && sources == DataDetermination.Sources.FormFieldValue)
 		{
 			var selectedDocuments = this.exampleFileSelector.GetSelectedFiles();
 
@@ -289,9 +289,9 @@ public sealed class DataDeterminationEditor : UserControl
 		this.tableLayoutPanelBarcode.Visible = selectedSource == DataDetermination.Sources.Barcode;
 		this.tableLayoutPanelPdfProperty.Visible = selectedSource == DataDetermination.Sources.PDFProperty;
 		this.tableLayoutPanelFileProperty.Visible = selectedSource == DataDetermination.Sources.FileProperty;
-		this.tableLayoutPanelCustomText.Visible = selectedSource == DataDetermination.Sources.CustomText;
-		this.tableLayoutPanelPlaceholder.Visible = selectedSource == DataDetermination.Sources.RelativeToPlaceholder;
-		this.tableLayoutPanelFormFields.Visible = selectedSource == DataDetermination.Sources.Formular;
+		this.tableLayoutPanelCustomText.Visible = selectedSource == DataDetermination.Sources.CustomData;
+		this.tableLayoutPanelPlaceholder.Visible = selectedSource == DataDetermination.Sources.PlaceholderValue;
+		this.tableLayoutPanelFormFields.Visible = selectedSource == DataDetermination.Sources.FormFieldValue;
 
 		if (this.tableLayoutPanelPdfProperty.Visible)
 		{

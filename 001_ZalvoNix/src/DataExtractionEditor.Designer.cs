@@ -130,7 +130,7 @@ partial class DataExtractionEditor {
                 SearchInPageAnnotations = false,
                 SearchInPageText = true
             },
-            Type = PDFShared.Classes._Data.DataPageDetermination.Types.Search
+            Type = PDFShared.Classes._Data.DataPageDetermination.Types.Keyword
         });
         this.pageDetermination.Name = ResourceStrings2.Lookup(-734825603);
         this.pageDetermination.SetChangedHandler(null);
@@ -162,7 +162,7 @@ partial class DataExtractionEditor {
                     SearchInPageAnnotations = false,
                     SearchInPageText = true
                 },
-                Type = PDFShared.Classes._Data.DataPageDetermination.Types.Search
+                Type = PDFShared.Classes._Data.DataPageDetermination.Types.Keyword
             }
         });
         this.areaSelection.SetAutoPreview(false);

@@ -100,7 +100,7 @@ public sealed partial class DataExtractionRuleControl : System.Windows.Forms.Use
 
         // Empty values are allowed only when the rule takes its data from Forms and those settings
         // permit it.
-        var allowEmptyValues = rule.General.DataDetermination.Source == PDFShared.Classes._Data.DataDetermination.Sources.Forms && rule.General.DataDetermination.FormsSettings.AllowEmptyValues;
+        var allowEmptyValues = rule.General.DataDetermination.Source == PDFShared.Classes._Data.DataDetermination.Sources.FormFieldValue && rule.General.DataDetermination.FormsSettings.AllowEmptyValues;
         var verifications = new PDFShared.Classes._Data.DataExtractionRuleVerifications
         { QueryVerification = new PDFShared.Classes._Data.VerificationForDataTypeQuery() };
         var verification = default(PDFShared.Classes._Data.Verifier.Verifications);

@@ -55,7 +55,7 @@ public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl,
         ucPreview.SetExtractedTextHandler(ucPreview.GetExtractedTextHandler() + new EventHandler<PdfPreviewControl.ExtractedTextEventArgs>(UcPreview_ExtractedText));
         ucPageDetermination.SetChangedHandler(ucPageDetermination.GetChangedHandler() + new EventHandler(UcPageDefinition_TypeChanged));
         ucAreaDetermination.SetChangeHandler(ucAreaDetermination.GetChangeHandler() + new EventHandler(UcAreaDetermination_ucTypeChanged));
-        ucPageDetermination.SetTextDetermination(DataDetermination.TextDeterminations.ByKeyword);
+        ucPageDetermination.SetTextDetermination(DataDetermination.TextDeterminations.Keyword);
         ucDetermination_AreaExtensions.SetChangedHandler(ucDetermination_AreaExtensions.GetChangedHandler() + new EventHandler(UcDetermination_AreaExtensions_ucTypeChanged));
         ucDetermination_AreaExtensions1.SetChangedHandler(ucDetermination_AreaExtensions1.GetChangedHandler() + new EventHandler(UcDetermination_AreaExtensions1_ucTypeChanged));
         ucExampleFile.SetFiles(exampleFiles);
@@ -128,7 +128,7 @@ public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl,
         }
         else
         {
-            rtbHighlighted.Text = ucPreview.GetDetermination().PageDetermination.Type == DataPageDetermination.Types.PageNumber
+            rtbHighlighted.Text = ucPreview.GetDetermination().PageDetermination.Type == DataPageDetermination.Types.Index
                 ? ResourceStrings.PageNotFoundByNumber
                 : ResourceStrings.PageNotFoundByKeyword;
             rtbHighlighted.Select(0, rtbHighlighted.Text.Length);
@@ -345,7 +345,7 @@ public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl,
         this.ucPageDetermination.BackColor = System.Drawing.SystemColors.Window;
         this.ucPageDetermination.Name = "ucPageDetermination";
         this.ucPageDetermination.SetChangedHandler(null);
-        this.ucPageDetermination.SetTextDetermination(PDFShared.Classes._Data.DataDetermination.TextDeterminations.ByKeyword);
+        this.ucPageDetermination.SetTextDetermination(PDFShared.Classes._Data.DataDetermination.TextDeterminations.Keyword);
         // 
         // tabArea
         // 

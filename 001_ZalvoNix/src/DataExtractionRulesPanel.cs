@@ -65,7 +65,7 @@ public sealed class DataExtractionRulesPanel : UserControl
 		foreach (var f in e.SelectedFormFields)
 		{
 			// Should not be necessary but to make sure there is only one rule for each form field
-			if (!GetData().ExtractionRules.Items.Any(x => x.General.DataDetermination.Source == DataDetermination.Sources.AcroForm && x.General.DataDetermination.FormsSettings.NameInclIndex == f.GetFullName()))
+			if (!GetData().ExtractionRules.Items.Any(x => x.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue && x.General.DataDetermination.FormsSettings.NameInclIndex == f.GetFullName()))
 			{
 				var rule = new DataExtractionRule();
 
@@ -73,7 +73,7 @@ public sealed class DataExtractionRulesPanel : UserControl
 				{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.Trim }); }
 
 				rule.General.Name = f.GetFullName();
-				rule.General.DataDetermination.Source = DataDetermination.Sources.AcroForm;
+				rule.General.DataDetermination.Source = DataDetermination.Sources.FormFieldValue;
 				rule.General.DataDetermination.FormsSettings.NameInclIndex = f.GetFullName();
 				GetData().ExtractionRules.Add(rule);
 			}

@@ -95,7 +95,7 @@ public sealed class DateFilterPanel : UserControl
 		DateFilter.ComparisonOperators comparisonOperator = (DateFilter.ComparisonOperators)operatorComboBox.SelectedValue;
 		bool isRange = comparisonOperator == DateFilter.ComparisonOperators.Between;
 		dateFromPicker.Visible = andLabel.Visible = dateToPicker.Visible = isRange;
-		bool isRelative = comparisonOperator == DateFilter.ComparisonOperators.WithinLast || comparisonOperator == DateFilter.ComparisonOperators.OlderThan;
+		bool isRelative = comparisonOperator == DateFilter.ComparisonOperators.NewerThan || comparisonOperator == DateFilter.ComparisonOperators.OlderThan;
 		valueNumericUpDown.Visible = periodComboBox.Visible = isRelative;
 	}
 

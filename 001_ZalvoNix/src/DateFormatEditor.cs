@@ -243,10 +243,10 @@ public sealed partial class DateFormatEditor : UserControl, IExtractionRuleStore
     // static list of the elements that should be offered in the context menu:
     private static readonly (DataPlaceHolderHelper.DateParts DatePart, string Placehold)[] _DataPlaceholders =
     [
-        (DataPlaceHolderHelper.DateParts.Year,              Translations.Year),
+        (DataPlaceHolderHelper.DateParts.Year4,              Translations.Year),
         (DataPlaceHolderHelper.DateParts.Month,             Translations.Month),
         (DataPlaceHolderHelper.DateParts.Day,               Translations.Day),
-        (DataPlaceHolderHelper.DateParts.Hour,              Translations.Hour),
+        (DataPlaceHolderHelper.DateParts.Hour24,              Translations.Hour),
         (DataPlaceHolderHelper.DateParts.Minute,            Translations.Minute),
         (DataPlaceHolderHelper.DateParts.Second,            Translations.Second),
         (DataPlaceHolderHelper.DateParts.Millisecond,       Translations.Millisecond),

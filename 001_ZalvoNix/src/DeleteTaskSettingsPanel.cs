@@ -89,7 +89,7 @@ public sealed class DeleteTaskSettingsPanel : UserControl, ITaskSettingsPanel
     {
         // Falls back to an empty label when the type has no name, so the label is never set to
         // null.
-        pdfBrowser.SetLabelText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.PDFDelete) ?? string.Empty);
+        pdfBrowser.SetLabelText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Delete) ?? string.Empty);
 
         TaskSettingsDelete settings = GetTaskSettings(profile);
         pdfBrowser.SetActive(settings.Active);

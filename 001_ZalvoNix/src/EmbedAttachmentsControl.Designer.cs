@@ -70,7 +70,7 @@ partial class EmbedAttachmentsControl
         this.control_TaskSettingsSwitch.BackColor = System.Drawing.SystemColors.Window;
         this.control_TaskSettingsSwitch.Name = "control_TaskSettingsTitle";
         this.control_TaskSettingsSwitch.SetChangedHandler(null);
-        this.control_TaskSettingsSwitch.SetTaskType(PDFShared.Classes.TaskSettings.Types.clascTaskPrint);
+        this.control_TaskSettingsSwitch.SetTaskType(PDFShared.Classes.TaskSettings.Types.Print);
         // 
         // groupBoxAttachments
         // 
@@ -188,21 +188,21 @@ partial class EmbedAttachmentsControl
         resources.ApplyResources(this.control_TaskSettingsStorage, "control_TaskSettingsStorage");
         this.control_TaskSettingsStorage.BackColor = System.Drawing.SystemColors.Window;
         this.control_TaskSettingsStorage.Name = "control_TaskSettingsStorage";
-        this.control_TaskSettingsStorage.SetTaskType(PDFShared.Classes.TaskSettings.Types.clascTaskPrint);
+        this.control_TaskSettingsStorage.SetTaskType(PDFShared.Classes.TaskSettings.Types.Print);
         // 
         // control_TaskSettingsDateManager
         // 
         resources.ApplyResources(this.control_TaskSettingsDateManager, "control_TaskSettingsDateManager");
         this.control_TaskSettingsDateManager.BackColor = System.Drawing.SystemColors.Window;
         this.control_TaskSettingsDateManager.Name = "control_TaskSettingsDateManager";
-        this.control_TaskSettingsDateManager.SetTaskType(PDFShared.Classes.TaskSettings.Types.clascTaskPrint);
+        this.control_TaskSettingsDateManager.SetTaskType(PDFShared.Classes.TaskSettings.Types.Print);
         // 
         // control_TaskSettingsExecutionManager
         // 
         resources.ApplyResources(this.control_TaskSettingsExecutionManager, "control_TaskSettingsExecutionManager");
         this.control_TaskSettingsExecutionManager.BackColor = System.Drawing.SystemColors.Window;
         this.control_TaskSettingsExecutionManager.Name = "control_TaskSettingsExecutionManager";
-        this.control_TaskSettingsExecutionManager.SetTaskType(PDFShared.Classes.TaskSettings.Types.clascTaskPrint);
+        this.control_TaskSettingsExecutionManager.SetTaskType(PDFShared.Classes.TaskSettings.Types.Print);
         // 
         // EmbedAttachmentsControl
         // 

@@ -157,7 +157,7 @@ public sealed partial class EmbedAttachmentsControl : UserControl, ITaskSettings
         // the profile's own rules.
         _dataExtractionRules = Serializer.GetObjectCopy<DataExtractionRules>(profile.ExtractionRules);
 
-        control_TaskSettingsSwitch.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.clascTaskEmbedAttachments) ?? string.Empty);
+        control_TaskSettingsSwitch.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.EmbedAttachments) ?? string.Empty);
         // The settings object is assumed to be a TaskSettingsEmbedAttachments; any other type
         // makes taskSettings null and the next line throws.
         TaskSettingsEmbedAttachments taskSettings = SS as TaskSettingsEmbedAttachments;
@@ -237,9 +237,9 @@ public sealed partial class EmbedAttachmentsControl : UserControl, ITaskSettings
         // labels and SelectedValue returns the AttachmentExistsOptions value.
         comboBoxAttachments.DataSource = new IdLabelPair<AttachmentExistsOptions, string>[]
         {
-            new IdLabelPair<AttachmentExistsOptions, string>(AttachmentExistsOptions.GenerateUniqueFilename, LocalizedStrings.GetResourceString25376664()),
-            new IdLabelPair<AttachmentExistsOptions, string>(AttachmentExistsOptions.PreventProcessing, LocalizedStrings.RenumberDestFileAlreadyExistsPreventProcessingFile()),
-            new IdLabelPair<AttachmentExistsOptions, string>(AttachmentExistsOptions.OverwriteExistentFile, LocalizedStrings.RenumberDestFileAlreadyExistsOverwriteDestFile())
+            new IdLabelPair<AttachmentExistsOptions, string>(AttachmentExistsOptions.AddWithNumbering, LocalizedStrings.GetResourceString25376664()),
+            new IdLabelPair<AttachmentExistsOptions, string>(AttachmentExistsOptions.Skip, LocalizedStrings.RenumberDestFileAlreadyExistsPreventProcessingFile()),
+            new IdLabelPair<AttachmentExistsOptions, string>(AttachmentExistsOptions.Overwrite, LocalizedStrings.RenumberDestFileAlreadyExistsOverwriteDestFile())
         }.ToList();
     }
 

@@ -112,7 +112,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         this.model.Margin = new Padding(11, 0, 11, 13);
         this.model.Name = StringTable.Get(25427278);
         this.model.SetChangedHandler(null);
-        this.model.SetTaskType(PDFShared.Classes.TaskSettings.Types.ExcelCapture);
+        this.model.SetTaskType(PDFShared.Classes.TaskSettings.Types.SaveToDatabase);
 
         // this.connectionGroup
         d.ApplyResources(connectionGroup, StringTable.Get(25421346));

@@ -14,7 +14,7 @@ partial class ExchangeAccountChoiceDialog
     System.Windows.Forms.Label signedInDescriptionLabel;
     System.Windows.Forms.TableLayoutPanel buttonLayout;
     System.Windows.Forms.Button cancelButton;
-    PDFShared.Classes._Service.ExchangeOnlineAccountChoice selectedChoice = PDFShared.Classes._Service.ExchangeOnlineAccountChoice.NA;
+    PDFShared.Classes._Service.ExchangeOnlineAccountChoice selectedChoice = PDFShared.Classes._Service.ExchangeOnlineAccountChoice.Cancel;
     protected override void Dispose(bool disposing)
     {
         if (disposing && (components != null))

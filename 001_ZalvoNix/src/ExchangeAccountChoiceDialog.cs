@@ -70,9 +70,9 @@ public sealed partial class ExchangeAccountChoiceDialog : Form
             label.Font = new Font(Font, FontStyle.Bold);
         }
 
-        SetupOption(servicePanel, ExchangeOnlineAccountChoice.Service);
-        SetupOption(senderPanel, ExchangeOnlineAccountChoice.Sender);
-        SetupOption(signedInPanel, ExchangeOnlineAccountChoice.SignedInAccount);
+        SetupOption(servicePanel, ExchangeOnlineAccountChoice.KeepAccount);
+        SetupOption(senderPanel, ExchangeOnlineAccountChoice.SignInWithSender);
+        SetupOption(signedInPanel, ExchangeOnlineAccountChoice.SendAsSignedInAccount);
     }
 
     public static ExchangeOnlineAccountChoice Ask(
@@ -91,7 +91,7 @@ public sealed partial class ExchangeAccountChoiceDialog : Form
     {
         SetChoice(choice);
         // NA maps to Cancel so that Cancel and the Escape key leave the choice unset.
-        DialogResult = choice == ExchangeOnlineAccountChoice.NA ? DialogResult.Cancel : DialogResult.OK;
+        DialogResult = choice == ExchangeOnlineAccountChoice.Cancel ? DialogResult.Cancel : DialogResult.OK;
         Close();
     }
 
@@ -129,6 +129,6 @@ public sealed partial class ExchangeAccountChoiceDialog : Form
 
     private void OnCancelClick(object sender, EventArgs e)
     {
-        Choose(ExchangeOnlineAccountChoice.NA);
+        Choose(ExchangeOnlineAccountChoice.Cancel);
     }
 }

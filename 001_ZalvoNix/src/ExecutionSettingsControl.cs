@@ -79,7 +79,7 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 	{
 		// Splitting applies only to data-extraction jobs that run per job. With run-only-once
 		// checked, the choice has no effect and is hidden.
-		splittingOptionComboBox.Visible = GetTaskType() == PDFShared.Classes.TaskSettings.Types.ExtractData && !runOnlyOnceCheckBox.Checked;
+		splittingOptionComboBox.Visible = GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract && !runOnlyOnceCheckBox.Checked;
 	}
 	private void UpdateProgramSettingsEnabled()
 	{
@@ -90,7 +90,7 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 		bool isValid = true;
 		// The cast assumes a selected value. SplittingOption is only checked for data-extraction
 		// tasks, because the combo box is shown only for that task type.
-		if ( GetTaskType() == PDFShared.Classes.TaskSettings.Types.ExtractData && ( ExecutionManager.SplittingOptions )splittingOptionComboBox.SelectedValue == ExecutionManager.SplittingOptions.BarcodeIdentifier )
+		if ( GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract && ( ExecutionManager.SplittingOptions )splittingOptionComboBox.SelectedValue == ExecutionManager.SplittingOptions.BarcodeIdentifier )
 		{
 			// This parameter cannot work with barcode splitting, so it is refused here rather than
 			// failing when the program runs.

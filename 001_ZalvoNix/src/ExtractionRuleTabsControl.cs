@@ -268,15 +268,15 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			// selection lands on a tab UpdateTabs keeps visible.
 			if (selectedCategory == RuleEditorKinds.RuleCategory.DeterminationByKeyword || selectedCategory == RuleEditorKinds.RuleCategory.DeterminationByTextOfPages || selectedCategory == RuleEditorKinds.RuleCategory.DeterminationByPosition)
 			{
-				if (currentRule.General.DataDetermination.GetSourceIsDocumentText() && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByPosition)
+				if (currentRule.General.DataDetermination.GetSourceIsDocumentText() && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position)
 				{
 					selectedCategory = RuleEditorKinds.RuleCategory.DeterminationByPosition;
 				}
-				else if (currentRule.General.DataDetermination.GetSourceIsDocumentTextOnly() && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfSinglePageNumber)
+				else if (currentRule.General.DataDetermination.GetSourceIsDocumentTextOnly() && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfPages)
 				{
 					selectedCategory = RuleEditorKinds.RuleCategory.DeterminationByTextOfPages;
 				}
-				else if (currentRule.General.DataDetermination.GetSourceIsDocumentText() && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByKeyword)
+				else if (currentRule.General.DataDetermination.GetSourceIsDocumentText() && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
 				{
 					selectedCategory = RuleEditorKinds.RuleCategory.DeterminationByKeyword;
 				}
@@ -363,7 +363,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			DataDetermination dataDetermination = item.General.DataDetermination;
 			// A placeholder reference is updated only when the source is Placeholder and the group
 			// name equals the old name exactly.
-			if (dataDetermination.Source == DataDetermination.Sources.Placeholder && dataDetermination.PlacholderGroupName == previousRuleName)
+			if (dataDetermination.Source == DataDetermination.Sources.PlaceholderValue && dataDetermination.PlacholderGroupName == previousRuleName)
 			{
 				dataDetermination.PlacholderGroupName = text;
 			}
@@ -463,7 +463,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		// With no current rule, the check runs against a default rule, so text from the editor is
 		// accepted only if those defaults match.
 		DataExtractionRule dataExtractionRule = currentRule ?? new DataExtractionRule();
-		if (dataExtractionRule.General.DataDetermination.GetSourceIsDocumentText() && dataExtractionRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByPosition)
+		if (dataExtractionRule.General.DataDetermination.GetSourceIsDocumentText() && dataExtractionRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position)
 		{
 			exampleText = text;
 			UpdatePreviews();
@@ -473,7 +473,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 	private void ApplyKeywordText(string text)
 	{
 		DataExtractionRule dataExtractionRule = currentRule ?? new DataExtractionRule();
-		if (dataExtractionRule.General.DataDetermination.GetSourceIsDocumentText() && dataExtractionRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByKeyword)
+		if (dataExtractionRule.General.DataDetermination.GetSourceIsDocumentText() && dataExtractionRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
 		{
 			exampleText = text;
 			UpdatePreviews();
@@ -483,7 +483,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 	private void ApplyTextOfPagesText(string text)
 	{
 		DataExtractionRule dataExtractionRule = currentRule ?? new DataExtractionRule();
-		if (dataExtractionRule.General.DataDetermination.GetSourceIsDocumentTextOnly() && dataExtractionRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfSinglePageNumber)
+		if (dataExtractionRule.General.DataDetermination.GetSourceIsDocumentTextOnly() && dataExtractionRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfPages)
 		{
 			exampleText = text;
 			UpdatePreviews();
@@ -493,7 +493,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 	private void ApplyQueryText(string text)
 	{
 		DataExtractionRule dataExtractionRule = currentRule ?? new DataExtractionRule();
-		if (dataExtractionRule.General.DataDetermination.GetSourceIsDocumentText() && (dataExtractionRule.General.DataType.Type == DataType.Types.Query || dataExtractionRule.General.DataType.Type == DataType.Types.DatabaseQuery))
+		if (dataExtractionRule.General.DataDetermination.GetSourceIsDocumentText() && (dataExtractionRule.General.DataType.Type == DataType.Types.Query || dataExtractionRule.General.DataType.Type == DataType.Types.QueryWithList))
 		{
 			exampleText = text;
 			UpdatePreviews();
@@ -523,7 +523,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		}
 		editors[RuleEditorKinds.RuleCategory.General].Update(dataExtractionRule);
 		editors[RuleEditorKinds.RuleCategory.VerificationForDate].Update(dataExtractionRule);
-		if (dataExtractionRule.General.DataDetermination.Source == DataDetermination.Sources.FormField)
+		if (dataExtractionRule.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue)
 		{
 			formFieldControl.ShowExampleText(exampleText);
 		}
@@ -542,7 +542,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			numberFormatControl.UpdatePreview(renderedText, dataExtractionRule);
 			break;
 		case DataType.Types.Query:
-		case DataType.Types.DatabaseQuery:
+		case DataType.Types.QueryWithList:
 			queryVerificationControl.UpdatePreview(exampleText, dataExtractionRule);
 			break;
 		}
@@ -658,15 +658,15 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		DataDetermination dataDetermination = dataExtractionRule.General.DataDetermination;
 		if (dataDetermination.GetSourceIsDocumentText())
 		{
-			if (dataExtractionRule.General.DataType.Type == DataType.Types.Query || dataExtractionRule.General.DataType.Type == DataType.Types.DatabaseQuery)
+			if (dataExtractionRule.General.DataType.Type == DataType.Types.Query || dataExtractionRule.General.DataType.Type == DataType.Types.QueryWithList)
 			{
 				queryControl.SetRule(dataExtractionRule);
 			}
-			else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByKeyword)
+			else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
 			{
 				keywordControl.SetDetermination(dataExtractionRule.General.DataDetermination);
 			}
-			else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByPosition)
+			else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position)
 			{
 				positionControl.SetDetermination(dataExtractionRule.General.DataDetermination);
 			}
@@ -701,15 +701,15 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		{
 		case DataDetermination.Sources.DocumentText:
 		case DataDetermination.Sources.OcrText:
-			if (dataExtractionRule.General.DataType.Type == DataType.Types.Query || dataExtractionRule.General.DataType.Type == DataType.Types.DatabaseQuery)
+			if (dataExtractionRule.General.DataType.Type == DataType.Types.Query || dataExtractionRule.General.DataType.Type == DataType.Types.QueryWithList)
 			{
 				queryControl.LoadExampleRule(dataExtractionRule);
 			}
-			else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByKeyword)
+			else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
 			{
 				keywordControl.ApplyRule(dataExtractionRule);
 			}
-			else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfSinglePageNumber)
+			else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfPages)
 			{
 				textOfPagesControl.RefreshRule(dataExtractionRule);
 			}
@@ -718,7 +718,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 				positionControl.SetRuleAndRefresh(dataExtractionRule);
 			}
 			break;
-		case DataDetermination.Sources.PdfProperty:
+		case DataDetermination.Sources.PDFProperty:
 			if (dataDetermination.TryGetPDFPropertyValue(out var extractedText, out var extractedTextFormatted))
 			{
 				SetExampleText(extractedTextFormatted);
@@ -765,7 +765,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 					// A result carrying the current rule's Id is expected here. That result's
 					// Value is used, or its TextForQueryEvaluation for query types.
 					string text21 = dataExtractionResults.First((DataExtractionResult result) => result.Rule.General.Id == currentRule.General.Id).Value;
-					if (currentRule.General.DataType.Type == DataType.Types.Query || currentRule.General.DataType.Type == DataType.Types.DatabaseQuery)
+					if (currentRule.General.DataType.Type == DataType.Types.Query || currentRule.General.DataType.Type == DataType.Types.QueryWithList)
 					{
 						string text22 = (from result in dataExtractionResults
 							where result.Rule.General.Id == currentRule.General.Id
@@ -783,7 +783,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 				}
 			}
 			break;
-		case DataDetermination.Sources.Placeholder:
+		case DataDetermination.Sources.PlaceholderValue:
 			if (DocumentData.ExampleFiles.Any())
 			{
 				// The placeholder preview uses the example file selected in the General tab and
@@ -844,7 +844,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			}
 			break;
 		}
-		case DataDetermination.Sources.FormField:
+		case DataDetermination.Sources.FormFieldValue:
 			if (DocumentData.ExampleFiles.Any())
 			{
 				// The form-field preview reads only this scratch rule against the selected example
@@ -895,7 +895,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		// This warns when rules sharing a name have more than one data type. Query, database query
 		// and free-script rules are left out of the count. For example, two rules named alike, one
 		// Text and one Date, give a distinct count of 2, which triggers the message.
-		if (DocumentData.ExtractionRules.Items.Where((DataExtractionRule rule) => rule.General.DataType.Type != DataType.Types.Query && rule.General.DataType.Type != DataType.Types.DatabaseQuery && rule.General.DataDetermination.Source != DataDetermination.Sources.FreeScript)
+		if (DocumentData.ExtractionRules.Items.Where((DataExtractionRule rule) => rule.General.DataType.Type != DataType.Types.Query && rule.General.DataType.Type != DataType.Types.QueryWithList && rule.General.DataDetermination.Source != DataDetermination.Sources.FreeScript)
 			.GroupBy((DataExtractionRule rule) => rule.General.Name, (string name, IEnumerable<DataExtractionRule> rules) => new KeyedCount<string, int>(name, rules.Select((DataExtractionRule rule) => rule.General.DataType.Type).Distinct().Count()))
 			.Where((KeyedCount<string, int> group) => group.GetCount() > 1)
 			.Select((KeyedCount<string, int> group) => group.GetKey())
@@ -915,18 +915,18 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		// The second argument groups the tabs: 1 for determination, 2 for clean-up or query
 		// verification, 3 for verification, 4 for format. The groups keep their relative order as
 		// pages come and go.
-		UpdateTab(tabPosition, 1, dataDetermination.GetSourceIsDocumentText() && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByPosition && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.DatabaseQuery);
-		UpdateTab(tabKeyword, 1, dataDetermination.GetSourceIsDocumentText() && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.ByKeyword && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.DatabaseQuery);
-		UpdateTab(tabTextOfPages, 1, dataDetermination.GetSourceIsDocumentTextOnly() && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfSinglePageNumber && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.DatabaseQuery);
-		UpdateTab(tabQuery, 1, dataDetermination.GetSourceIsDocumentText() && (dataType.Type == DataType.Types.Query || dataType.Type == DataType.Types.DatabaseQuery));
-		UpdateTab(tabFormField, 1, dataDetermination.Source == DataDetermination.Sources.FormField);
+		UpdateTab(tabPosition, 1, dataDetermination.GetSourceIsDocumentText() && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.QueryWithList);
+		UpdateTab(tabKeyword, 1, dataDetermination.GetSourceIsDocumentText() && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.QueryWithList);
+		UpdateTab(tabTextOfPages, 1, dataDetermination.GetSourceIsDocumentTextOnly() && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.TextOfPages && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.QueryWithList);
+		UpdateTab(tabQuery, 1, dataDetermination.GetSourceIsDocumentText() && (dataType.Type == DataType.Types.Query || dataType.Type == DataType.Types.QueryWithList));
+		UpdateTab(tabFormField, 1, dataDetermination.Source == DataDetermination.Sources.FormFieldValue);
 		// Query, database query and free-script rules have no clean-up step, so the tab is hidden
 		// for them.
-		UpdateTab(tabCleanUp, 2, dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.DatabaseQuery && dataDetermination.Source != DataDetermination.Sources.FreeScript);
+		UpdateTab(tabCleanUp, 2, dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.QueryWithList && dataDetermination.Source != DataDetermination.Sources.FreeScript);
 		UpdateTab(tabVerificationText, 3, dataType.Type == DataType.Types.Text && dataDetermination.Source != DataDetermination.Sources.FreeScript);
 		UpdateTab(tabVerificationDate, 3, dataType.Type == DataType.Types.Date && dataDetermination.Source != DataDetermination.Sources.FreeScript);
 		UpdateTab(tabVerificationNumber, 3, dataType.Type == DataType.Types.Number && dataDetermination.Source != DataDetermination.Sources.FreeScript);
-		UpdateTab(tabVerificationQuery, 2, dataType.Type == DataType.Types.Query || dataType.Type == DataType.Types.DatabaseQuery);
+		UpdateTab(tabVerificationQuery, 2, dataType.Type == DataType.Types.Query || dataType.Type == DataType.Types.QueryWithList);
 		UpdateTab(tabFormat, 4, dataType.Type == DataType.Types.Text && dataDetermination.Source != DataDetermination.Sources.FreeScript);
 		UpdateTab(tabFormatDate, 4, dataType.Type == DataType.Types.Date && dataDetermination.Source != DataDetermination.Sources.FreeScript);
 		UpdateTab(tabFormatNumber, 4, dataType.Type == DataType.Types.Number && dataDetermination.Source != DataDetermination.Sources.FreeScript);

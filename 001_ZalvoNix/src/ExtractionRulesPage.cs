@@ -64,7 +64,7 @@ public sealed class ExtractionRulesPage : UserControl, IProfilePage
 		}
 		// The check runs only when some rule reads a form field. Rules from other sources are
 		// edited even if the example files have different form fields.
-		if (data.ExtractionRules.Items.Any(item => item.General.DataDetermination.Source == DataDetermination.Sources.FormField)) {
+		if (data.ExtractionRules.Items.Any(item => item.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue)) {
 
 			if (!PDFDataProvider.Instance.GetAllDocumentsHaveTheSameFormFields(data.ExampleFiles, out var str))
 			{

@@ -75,7 +75,7 @@ public sealed partial class FieldSelectionDialog : Form
                 {
                     var determination = rule.General.DataDetermination;
                     return determination != null &&
-                           determination.Source == DataDetermination.Sources.PDFForm &&
+                           determination.Source == DataDetermination.Sources.FormFieldValue &&
                            determination.FormsSettings.NameInclIndex == field.GetFullName();
                 });
             }

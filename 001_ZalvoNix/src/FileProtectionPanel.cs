@@ -95,7 +95,7 @@ public sealed partial class FileProtectionPanel : UserControl, IProfileTaskContr
         protectionManager.RemovePassword = chkRemoveExistingProtection.Checked;
         FileEncryptionSettings userPasswordSettings = protectionManager.UserPasswordEncryptionSettings;
         userPasswordSettings.Encrypt = chkOpenPasswordEncryption.Checked;
-        userPasswordSettings.PasswordType = rdoOpenPasswordTypeStringLiteral.Checked ? FileEncryptionSettings.PasswordTypes.StringLiteral : FileEncryptionSettings.PasswordTypes.RuleInfo;
+        userPasswordSettings.PasswordType = rdoOpenPasswordTypeStringLiteral.Checked ? FileEncryptionSettings.PasswordTypes.Static : FileEncryptionSettings.PasswordTypes.Dynamic;
         // Only the chosen source is written. The stored password or RuleInfo of the unchosen
         // source keeps its previous value in the profile.
         if (rdoOpenPasswordTypeStringLiteral.Checked) {
@@ -108,7 +108,7 @@ public sealed partial class FileProtectionPanel : UserControl, IProfileTaskContr
         protectionManager.ExcludeMetadataFromEncryption = chkExcludeMetadataFromEncryption.Checked;
         FileEncryptionSettings permissionsPasswordSettings = protectionManager.PermissionsPasswordEncryptionSettings;
         permissionsPasswordSettings.Encrypt = chkPermissionsPasswordEncryption.Checked;
-        permissionsPasswordSettings.PasswordType = rdoPermissionsPasswordTypeStringLiteral.Checked ? FileEncryptionSettings.PasswordTypes.StringLiteral : FileEncryptionSettings.PasswordTypes.RuleInfo;
+        permissionsPasswordSettings.PasswordType = rdoPermissionsPasswordTypeStringLiteral.Checked ? FileEncryptionSettings.PasswordTypes.Static : FileEncryptionSettings.PasswordTypes.Dynamic;
         if (rdoPermissionsPasswordTypeStringLiteral.Checked) {
             permissionsPasswordSettings.PasswordManager.Password = PasswordManager.GetPasswordEncrypted(txtPermissionPasswordStringLiteral.Text);
         } else {
@@ -142,8 +142,8 @@ public sealed partial class FileProtectionPanel : UserControl, IProfileTaskContr
         chkRemoveExistingProtection.Checked = protectionManager.RemovePassword;
         chkOpenPasswordEncryption.Checked = protectionManager.UserPasswordEncryptionSettings.Encrypt;
         FileEncryptionSettings userPasswordSettings = protectionManager.UserPasswordEncryptionSettings;
-        rdoOpenPasswordTypeStringLiteral.Checked = userPasswordSettings.PasswordType == FileEncryptionSettings.PasswordTypes.StringLiteral;
-        rdoOpenPasswordTypeRuleInfo.Checked = userPasswordSettings.PasswordType == FileEncryptionSettings.PasswordTypes.RuleInfo;
+        rdoOpenPasswordTypeStringLiteral.Checked = userPasswordSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Static;
+        rdoOpenPasswordTypeRuleInfo.Checked = userPasswordSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Dynamic;
         txtOpenPasswordStringLiteral.Text = userPasswordSettings.PasswordManager.GetPasswordDecrypted();
 
         // The stored rule is merged into the extraction rules first, so the distinct list below
@@ -161,8 +161,8 @@ public sealed partial class FileProtectionPanel : UserControl, IProfileTaskContr
         chkExcludeMetadataFromEncryption.Checked = protectionManager.ExcludeMetadataFromEncryption;
         chkPermissionsPasswordEncryption.Checked = protectionManager.PermissionsPasswordEncryptionSettings.Encrypt;
         FileEncryptionSettings permissionsPasswordSettings = protectionManager.PermissionsPasswordEncryptionSettings;
-        rdoPermissionsPasswordTypeStringLiteral.Checked = permissionsPasswordSettings.PasswordType == FileEncryptionSettings.PasswordTypes.StringLiteral;
-        rdoPermissionsPasswordTypeRuleInfo.Checked = permissionsPasswordSettings.PasswordType == FileEncryptionSettings.PasswordTypes.RuleInfo;
+        rdoPermissionsPasswordTypeStringLiteral.Checked = permissionsPasswordSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Static;
+        rdoPermissionsPasswordTypeRuleInfo.Checked = permissionsPasswordSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Dynamic;
         txtPermissionPasswordStringLiteral.Text = permissionsPasswordSettings.PasswordManager.GetPasswordDecrypted();
 
         // The list is rebuilt after the second merge, so the permissions rule is present even when

@@ -93,8 +93,8 @@ partial class FilterEditorControl {
     private static int GetEnumIndex<T>(T value) where T : struct, Enum => Array.IndexOf((T[])Enum.GetValues(typeof(T)), value);
     private void UpdateDateControls() {
         PDFShared.Classes.DateFilter.ComparisonOperators selectedOperator = GetEnumValue<PDFShared.Classes.DateFilter.ComparisonOperators>(dateOperatorComboBox.SelectedIndex);
-        dateAndLabel.Visible = dateToPicker.Visible = dateFromPicker.Visible = selectedOperator == PDFShared.Classes.DateFilter.ComparisonOperators.BetweenOperator;
-        periodValueUpDown.Visible = periodComboBox.Visible = selectedOperator == PDFShared.Classes.DateFilter.ComparisonOperators.AgoOperator || selectedOperator == PDFShared.Classes.DateFilter.ComparisonOperators.AfterOperator;
+        dateAndLabel.Visible = dateToPicker.Visible = dateFromPicker.Visible = selectedOperator == PDFShared.Classes.DateFilter.ComparisonOperators.Between;
+        periodValueUpDown.Visible = periodComboBox.Visible = selectedOperator == PDFShared.Classes.DateFilter.ComparisonOperators.OlderThan || selectedOperator == PDFShared.Classes.DateFilter.ComparisonOperators.NewerThan;
     }
     private void UpdateNumberControls() {
         PDFShared.Classes.NumberFilter.ComparisonOperators selectedOperator = GetEnumValue<PDFShared.Classes.NumberFilter.ComparisonOperators>(numberOperatorComboBox.SelectedIndex);

@@ -191,7 +191,7 @@ public sealed class FlattenPagesSettingsControl : UserControl, ITaskSettingsProv
         FeatureFlags.BackColor = SystemColors.Window;
         FeatureFlags.Name = "ctlTaskSettings";
         FeatureFlags.SetChangedHandler(null);
-        FeatureFlags.SetTaskType(TaskSettings.Types.Undefined);
+        FeatureFlags.SetTaskType(TaskSettings.Types.None);
         // 
         // grpOptionsParameters
         // 
@@ -232,21 +232,21 @@ public sealed class FlattenPagesSettingsControl : UserControl, ITaskSettingsProv
         resources.ApplyResources(ctlFlattenStorage, "ctlFlattenStorage");
         ctlFlattenStorage.BackColor = SystemColors.Window;
         ctlFlattenStorage.Name = "ctlFlattenStorage";
-        ctlFlattenStorage.SetTaskType(TaskSettings.Types.Undefined);
+        ctlFlattenStorage.SetTaskType(TaskSettings.Types.None);
         // 
         // ctlDates
         // 
         resources.ApplyResources(ctlDates, "ctlDates");
         ctlDates.BackColor = SystemColors.Window;
         ctlDates.Name = "ctlDates";
-        ctlDates.SetTaskType(TaskSettings.Types.Undefined);
+        ctlDates.SetTaskType(TaskSettings.Types.None);
         // 
         // ctlExecution
         // 
         resources.ApplyResources(ctlExecution, "ctlExecution");
         ctlExecution.BackColor = SystemColors.Window;
         ctlExecution.Name = "ctlExecution";
-        ctlExecution.SetTaskType(TaskSettings.Types.Undefined);
+        ctlExecution.SetTaskType(TaskSettings.Types.None);
         // 
         // FlattenPagesSettingsControl
         // 

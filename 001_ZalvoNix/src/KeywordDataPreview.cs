@@ -192,7 +192,7 @@ public sealed class KeywordDataPreview : UserControl
         this.rule = rule;
         this.dataDetermination = rule.General.DataDetermination;
         DataType.Types type = rule.General.DataType.Type;
-        DataPageDetermination dataPageDetermination = ((this.KeywordDetermination.PageDetermination.Type == DataPageDetermination.Types.FromArea) ? DataPageLocator.GetPageDeterminationFromAreaDetermination(this.KeywordDetermination.AreaDetermination, this.dataDetermination) : this.KeywordDetermination.PageDetermination);
+        DataPageDetermination dataPageDetermination = ((this.KeywordDetermination.PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword) ? DataPageLocator.GetPageDeterminationFromAreaDetermination(this.KeywordDetermination.AreaDetermination, this.dataDetermination) : this.KeywordDetermination.PageDetermination);
         bool flag = this.EnsureDocumentLoaded();
         // Image and Barcode data types get no highlighting. Listeners receive the document text,
         // or an empty string when the document or its text is unavailable.
@@ -260,7 +260,7 @@ public sealed class KeywordDataPreview : UserControl
         }
         // The page determination is re-derived here because zoom and size changes call this method
         // without going through ApplyRule.
-        DataPageDetermination dataPageDetermination = ((this.KeywordDetermination.PageDetermination.Type == DataPageDetermination.Types.FromArea) ? DataPageLocator.GetPageDeterminationFromAreaDetermination(this.KeywordDetermination.AreaDetermination, this.dataDetermination) : this.KeywordDetermination.PageDetermination);
+        DataPageDetermination dataPageDetermination = ((this.KeywordDetermination.PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword) ? DataPageLocator.GetPageDeterminationFromAreaDetermination(this.KeywordDetermination.AreaDetermination, this.dataDetermination) : this.KeywordDetermination.PageDetermination);
         DataPageAreaLocation dataPageAreaLocation;
         if (!new DataPageLocator().TryGetPageNumber(this.PdfPath, this.rule, dataPageDetermination, this.document, out dataPageAreaLocation))
         {
@@ -317,13 +317,13 @@ public sealed class KeywordDataPreview : UserControl
         {
             switch (context.AreaLocation.SearchLocation)
             {
-                case DataPageAreaLocation.SearchLocations.Annotation:
+                case DataPageAreaLocation.SearchLocations.PageAnnotations:
                     this.HighlightPageAnnotation(ref context);
                     break;
-                case DataPageAreaLocation.SearchLocations.Text:
+                case DataPageAreaLocation.SearchLocations.PageText:
                     this.HighlightPageText(ref context);
                     break;
-                case DataPageAreaLocation.SearchLocations.Barcode:
+                case DataPageAreaLocation.SearchLocations.PageBarcodes:
                     KeywordDataPreview.DoNothing();
                     break;
             }
@@ -338,13 +338,13 @@ public sealed class KeywordDataPreview : UserControl
         context.Page = page;
         switch (context.AreaLocation.SearchLocation)
         {
-            case DataPageAreaLocation.SearchLocations.Annotation:
+            case DataPageAreaLocation.SearchLocations.PageAnnotations:
                 this.HighlightAreaAnnotation(ref context);
                 break;
-            case DataPageAreaLocation.SearchLocations.Text:
+            case DataPageAreaLocation.SearchLocations.PageText:
                 this.HighlightAreaText(ref context);
                 break;
-            case DataPageAreaLocation.SearchLocations.Barcode:
+            case DataPageAreaLocation.SearchLocations.PageBarcodes:
                 this.HighlightAreaBarcode(ref context);
                 break;
         }

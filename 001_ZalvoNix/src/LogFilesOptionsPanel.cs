@@ -43,10 +43,10 @@ public sealed partial class LogFilesOptionsPanel : UserControl, IOptionsPanel
         // Only these four encodings can be chosen; a stored encoding outside this list leaves the
         // combo unselected on Load.
         EncodingUtils.EncodingTypes[] encodings = {
-            EncodingUtils.EncodingTypes.Utf8WithoutBom,
-            EncodingUtils.EncodingTypes.Utf8WithBom,
-            EncodingUtils.EncodingTypes.Utf16,
-            EncodingUtils.EncodingTypes.Windows1252
+            EncodingUtils.EncodingTypes.UTF8,
+            EncodingUtils.EncodingTypes.UTF8WithBOM,
+            EncodingUtils.EncodingTypes.UTF16LE,
+            EncodingUtils.EncodingTypes.ANSI
         };
         foreach (EncodingUtils.EncodingTypes encoding in encodings)
         {
