@@ -120,11 +120,11 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             // The selected tab's Tag holds its TabPageType, and this decides which list the
             // current row index is looked up in.
-            var tabPageType = (ProcessedLogCache.TabPageType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
             // Locked files have no processing record, so they are opened directly by path and only
             // if the file still exists.
-            if(tabPageType == ProcessedLogCache.TabPageType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.TabPageType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
 
 
@@ -137,7 +137,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                     global::System.Diagnostics.Process.Start(new global::System.Diagnostics.ProcessStartInfo(lockedFile.Path) { UseShellExecute = true });
                 }
             }
-            else if(tabPageType == ProcessedLogCache.TabPageType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.TabPageType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 ProcessedItemActions.OpenFile(retryEntry.Item2);
             }
@@ -162,9 +162,9 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                 return;
             }
 
-            var tabPageType = (ProcessedLogCache.TabPageType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.TabPageType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.TabPageType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
 
 
@@ -173,7 +173,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                     PDFShared.Classes.FileHelper.ShowFileInExplorer(lockedFile.Path);
                 }
             }
-            else if(tabPageType == ProcessedLogCache.TabPageType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.TabPageType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 ProcessedItemActions.ShowInFolder(retryEntry.Item2);
             }
@@ -203,9 +203,9 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             PDFShared.Classes.ProcessedItem processedItem = null;
 
-            var tabPageType = (ProcessedLogCache.TabPageType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.TabPageType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.TabPageType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 processedItem = retryEntry.Item2;
             }
@@ -265,9 +265,9 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             PDFShared.Classes.ProcessedItem processedItem = null;
 
-            var tabPageType = (ProcessedLogCache.TabPageType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.TabPageType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.TabPageType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 processedItem = retryEntry.Item2;
             }
@@ -353,11 +353,11 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                 return;
             }
 
-            var tabPageType = (ProcessedLogCache.TabPageType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
             // For locked files the summary is just the path, as there is no processed record to
             // report on.
-            if(tabPageType == ProcessedLogCache.TabPageType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.TabPageType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
                 global::System.Windows.Forms.Clipboard.SetText(lockedFile.Path);
                 return;
@@ -367,9 +367,9 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
             PDFShared.Classes.ProcessedItem processedItem = null;
             PDFShared.Classes.PDFInfo info = null;
 
-            if(tabPageType == ProcessedLogCache.TabPageType.Retry)
+            if(tabPageType == ProcessedLogCache.CellType.Retry)
             {
-                if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.TabPageType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry) || !ProcessingHistoryStore.Instance.TryGetInfo(retryEntry.Item2.PDFInfoId, out info)) {
+                if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry) || !ProcessingHistoryStore.Instance.TryGetInfo(retryEntry.Item2.PDFInfoId, out info)) {
                     return;
                 }
                 processedItem = retryEntry.Item2;

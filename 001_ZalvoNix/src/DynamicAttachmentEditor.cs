@@ -87,7 +87,7 @@ public sealed class DynamicAttachmentEditor : UserControl
             Name = _ctlNameTextBox.Text,
             SourceFolder = _ctlSourceFolderTextBox.Text,
             Filename = _ctlFilenameTextBox.Text,
-            ComparisonOperator = (DynamicAttachment.ComparisonOperators)_ctlComparisonOperatorComboBox.SelectedValue,
+            ComparisonOperator = (Filter.ComparisonOperators)_ctlComparisonOperatorComboBox.SelectedValue,
             ExistenceType = (DynamicAttachment.ExistenceTypes)_ctlExistenceTypeComboBox.SelectedValue,
             MaxWaitingTimeInSeconds = (int)_ctlMaxWaitingTimeNumericUpDown.Value,
             MultiMatchHandling = (DynamicAttachment.MultiMatchHandlings)_ctlMultiMatchHandlingComboBox.SelectedValue,
@@ -150,9 +150,9 @@ public sealed class DynamicAttachmentEditor : UserControl
 
         _ctlComparisonOperatorComboBox.DisplayMember = "Description";
         _ctlComparisonOperatorComboBox.ValueMember = "Type";
-        _ctlComparisonOperatorComboBox.DataSource = Enum.GetValues(typeof(DynamicAttachment.ComparisonOperators))
-            .Cast<DynamicAttachment.ComparisonOperators>()
-            .Select(t => new DisplayItem<DynamicAttachment.ComparisonOperators, string>(t, DynamicAttachment.GetComparisonOperatorDescription(t)))
+        _ctlComparisonOperatorComboBox.DataSource = Enum.GetValues(typeof(Filter.ComparisonOperators))
+            .Cast<Filter.ComparisonOperators>()
+            .Select(t => new DisplayItem<Filter.ComparisonOperators, string>(t, DynamicAttachment.GetComparisonOperatorDescription(t)))
             .ToList();
     }
 

@@ -207,7 +207,7 @@ public sealed class ExtractOptionsPanel : UserControl
     {
         // Codepage label and combo are shown only when the encoding type is Codepage; this handler
         // raises no event of its own.
-        this._CodepageLabel.Visible = this._CodepageCombo.Visible = (ExtractManager.EncodingTypes)this._EncodingCombo.SelectedValue is ExtractManager.EncodingTypes.Codepage;
+        this._CodepageLabel.Visible = this._CodepageCombo.Visible = (ExtractManager.EncodingTypes)this._EncodingCombo.SelectedValue is ExtractManager.EncodingTypes.OTHER;
     }
 
     /// <summary>
