@@ -62,7 +62,7 @@ public sealed partial class AccountSettingsControl : UserControl
         // as loaded.
         smtpSettingsControl.SaveSettings(sendSettings);
         exchangeSettingsControl.SaveSettings(sendSettings);
-        webServicesSettingsControl.SaveToSettings(sendSettings);
+        webServicesSettingsControl.WriteSettings(sendSettings);
 
         // The Outlook control is saved only when Outlook is included in the build.
         if (AppData.GetShouldIncludeOutlook())

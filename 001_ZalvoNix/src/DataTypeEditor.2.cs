@@ -91,7 +91,7 @@ public sealed partial class DataTypeEditor : UserControl {
         if (this.DesignMode) {
             return;
         }
-        dudDate.SetChangedHandler((EventHandler)Delegate.Combine(dudDate.GetChangedHandler(), new EventHandler(dudDate_ValueChanged)));
+        dudDate.SetOnDateSettingsChanged((EventHandler)Delegate.Combine(dudDate.GetChangedHandler(), new EventHandler(dudDate_ValueChanged)));
         qdQuery.SetChangedHandler((EventHandler)Delegate.Combine(qdQuery.GetChangedHandler(), new EventHandler(qddQuery_ValueChanged)));
         qudQueryList.SetChangedHandler((EventHandler)Delegate.Combine(qudQueryList.GetChangedHandler(), new EventHandler(qudQueryList_ValueChanged)));
         qdPdf.SetCaption(ResourceStrings.ExampleFileCaption);

@@ -115,7 +115,7 @@ partial class DataTypeEditor {
         this.dudDate.SetDateData(DateData1);
         resources.ApplyResources(this.dudDate, "dudDate");
         this.dudDate.Name = "dudDate";
-        this.dudDate.SetChangedHandler(null);
+        this.dudDate.SetOnDateSettingsChanged(null);
         // 
         // DataTypeEditor
         // 

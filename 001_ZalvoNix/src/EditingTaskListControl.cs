@@ -123,15 +123,15 @@ public sealed class EditingTaskListControl : UserControl
         taskControl.Parent = panelTasks;
         taskControl.Dock = DockStyle.Top;
         taskControl.Tag = editingTask;
-        taskControl.SetEditingTask(editingTask);
+        taskControl.SetTask(editingTask);
         // The comparison is against the list ends, so only the top row has Move Up disabled and
         // only the bottom row has Move Down disabled.
-        taskControl.EnableMoveUp(editingTask != _editingTasks.Items.First());
-        taskControl.EnableMoveDown(editingTask != _editingTasks.Items.Last());
-        taskControl.SetDeleteEvent(TaskControlDeleteClick);
-        taskControl.SetMoveUpEvent(TaskControlMoveUpClick);
-        taskControl.SetMoveDownEvent(TaskControlMoveDownClick);
-        taskControl.SetChangeHandler(TaskControlChanged);
+        taskControl.SetMoveUpEnabled(editingTask != _editingTasks.Items.First());
+        taskControl.SetMoveDownEnabled(editingTask != _editingTasks.Items.Last());
+        taskControl.SetDeleteRequestedHandler(TaskControlDeleteClick);
+        taskControl.SetMoveUpRequestedHandler(TaskControlMoveUpClick);
+        taskControl.SetMoveDownRequestedHandler(TaskControlMoveDownClick);
+        taskControl.SetChangedHandler(TaskControlChanged);
     }
 
     private void ButtonAddNewTaskClick(object sender, EventArgs e)
@@ -193,8 +193,8 @@ public sealed class EditingTaskListControl : UserControl
             var index = panelTasks.Controls.GetChildIndex(task);
             // The highest child index is the top row, so it cannot move up. Index 0 is the bottom
             // row.
-            task.EnableMoveUp(index != panelTasks.Controls.Count - 1);
-            task.EnableMoveDown(index != 0);
+            task.SetMoveUpEnabled(index != panelTasks.Controls.Count - 1);
+            task.SetMoveDownEnabled(index != 0);
         }
     }
 
@@ -216,7 +216,7 @@ public sealed class EditingTaskListControl : UserControl
 
             // The Tag is updated with the new instance so that the next lookup still finds this
             // row.
-            task.Tag = _editingTasks.Items[index] = task.GetEditingTask();
+            task.Tag = _editingTasks.Items[index] = task.GetTask();
         }
 
         GetChangeHandler()?.Invoke(this, EventArgs.Empty);

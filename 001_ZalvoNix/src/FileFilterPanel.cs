@@ -59,8 +59,8 @@ public sealed partial class FileFilterPanel : UserControl, IProfileProcessor
         mFilter.FILE_Name_ScopeDNC = ucFileNameFilter.SecondaryScopes;
 
         mFilter.FILE_Size = ucFileSizeFilter.GetFilter();
-        mFilter.FILE_DateCreated = ucFileDateCreatedFilter.GetFilterSettings();
-        mFilter.FILE_DateModified = ucFileDateModifiedFilter.GetFilterSettings();
+        mFilter.FILE_DateCreated = ucFileDateCreatedFilter.GetFilter();
+        mFilter.FILE_DateModified = ucFileDateModifiedFilter.GetFilter();
 
         mFilter.FILE_EvaluateLeadingAndTrailingSpaces = chkSpaces.Checked;
     }

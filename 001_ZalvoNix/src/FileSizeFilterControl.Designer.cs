@@ -74,14 +74,14 @@ partial class FileSizeFilterControl
         // value1Input
         value1Default.Unit = PDFShared.Classes.FileSizeValue.Units.Kb;
         value1Default.Value = 0;
-        value1Input.SetValue(value1Default);
+        value1Input.SetSizeValue(value1Default);
         resources.ApplyResources(value1Input, StringTable.Get(25178756));
         value1Input.Name = StringTable.Get(25178756);
 
         // value2Input
         value2Default.Unit = PDFShared.Classes.FileSizeValue.Units.Kb;
         value2Default.Value = 0;
-        value2Input.SetValue(value2Default);
+        value2Input.SetSizeValue(value2Default);
         resources.ApplyResources(value2Input, StringTable.Get(25178860));
         value2Input.Name = StringTable.Get(25178860);
 

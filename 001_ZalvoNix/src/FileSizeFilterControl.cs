@@ -20,8 +20,8 @@ public sealed partial class FileSizeFilterControl : UserControl {
 
       return new PDFShared.Classes.FileSizeFilter {
          Operator = (PDFShared.Classes.FileSizeFilter.ComparisonOperators)operatorComboBox.SelectedValue,
-         Value1 = value1Input.GetValue(),
-         Value2 = value2Input.GetValue()
+         Value1 = value1Input.GetSizeValue(),
+         Value2 = value2Input.GetSizeValue()
       };
    }
 
@@ -33,8 +33,8 @@ public sealed partial class FileSizeFilterControl : UserControl {
       }
 
       operatorComboBox.SelectedValue = filter.Operator;
-      value1Input.SetValue(filter.Value1);
-      value2Input.SetValue(filter.Value2);
+      value1Input.SetSizeValue(filter.Value1);
+      value2Input.SetSizeValue(filter.Value2);
 
       // Setting SelectedValue may not raise SelectedIndexChanged when the index is unchanged, so
       // visibility is refreshed explicitly.
