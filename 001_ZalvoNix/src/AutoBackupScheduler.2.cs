@@ -1,7 +1,6 @@
 using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
-using PDFShared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,8 +11,7 @@ using System.Timers;
 using static PDFShared.Classes.AppData;
 
 /// <summary>
-/// A single Instance exists, but the public constructor allows more schedulers, each with its own
-/// timer and its own in-progress flag.
+/// The archive part of the scheduler; its instance and timer are in AutoBackupScheduler.cs.
 /// </summary>
 public sealed partial class AutoBackupScheduler
 {

@@ -358,7 +358,7 @@ public sealed partial class AutoBackupScheduler
             {
                 PDFShared.Classes.FileHelper.TryDeleteFile(
                     tempPath,
-                    ref deleteError);
+                    out deleteError);
             }
 
             if (!shutDownWasRequested)
@@ -488,7 +488,7 @@ public sealed partial class AutoBackupScheduler
         {
             if (tempPath != null)
             {
-                PDFShared.Classes.FileHelper.TryDeleteFile(tempPath, ref deleteError);
+                PDFShared.Classes.FileHelper.TryDeleteFile(tempPath, out deleteError);
             }
         }
     }

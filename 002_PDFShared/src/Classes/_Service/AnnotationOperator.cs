@@ -131,7 +131,7 @@ namespace PDFShared.Classes._Service {
                     // Success is set only after the move, so a failed move leaves the status at
                     // Error.
                     taskData.ProcessStatus = TaskData.TaskProcessStatus.Success;
-                    LogHelper.AddProcessedLog(taskData.Destination, taskObjects.Profile);
+                    PDFInfoCache.RemovePathFromStorage(taskData.Destination, taskObjects.Profile);
 
                     return true;
                 }
@@ -427,7 +427,7 @@ namespace PDFShared.Classes._Service {
         /// with a grid of watermarks spaced by the tile spacing.
         /// </summary>
         public static void RenderWatermark(PdfPage page, WatermarkSettings watermark, string resolvedText) {
-            if (watermark.Position == WatermarkSettings.PositionTypes.Single) {
+            if (watermark.Position == WatermarkSettings.PositionTypes.Center) {
                 DrawWatermarkText(page, watermark, resolvedText, 0f, 0f);
                 return;
             }

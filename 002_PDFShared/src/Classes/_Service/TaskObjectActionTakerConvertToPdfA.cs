@@ -94,10 +94,8 @@ namespace PDFShared.Classes._Service
 
                 try
                 {
-                    PdfACompatibilityResult compatResult = Decryption.PdfAHelper.ConvertToPdfA(
-                        inputPath,
-                        tempPath,
-                        MapVersionToCompatibility(effectiveVersion));
+                    var attempt = PdfAConverter.CallConversion(inputPath, tempPath, MapVersionToCompatibility(effectiveVersion));
+                    PdfACompatibilityResult compatResult = new PdfACompatibilityResult { ConversionSuccess = attempt.IsSuccess(), Details = attempt.ErrorMessage };
 
                     if (!compatResult.ConversionSuccess)
                     {
@@ -127,7 +125,7 @@ namespace PDFShared.Classes._Service
                     ourTaskData.ErrorMessage = string.Join("; ", meldungenA);
 
                     // Remove from current PDF info, because a new file has to be read
-                    PDFInfoCache.RemovePathFromStorage(ourTaskData.Destination, ourTaskData.Profile);
+                    PDFInfoCache.RemovePathFromStorage(ourTaskData.Destination, taskObjects.Profile);
 
                     return true;
                 }
