@@ -74,7 +74,7 @@ public sealed class FileGroupControl : UserControl
         List<FileGroupValidation> items = new List<FileGroupValidation>();
         foreach (ValidationRuleEditor con in this.pnlFileGroup.Controls.Cast<ValidationRuleEditor>().Reverse())
         {
-            FileGroupValidation f =   con.GetUpdatedValidation();
+            FileGroupValidation f =   con.GetValidation();
             items.Add(f);
         }
         FileGroupValidations fileGroupValidations = new FileGroupValidations();
@@ -88,14 +88,14 @@ public sealed class FileGroupControl : UserControl
     /// </summary>
     public bool AllRowsValid()
     {
-        return this.pnlFileGroup.Controls.Cast<ValidationRuleEditor>().All(x => x.HasVerifiedAllItems());
+        return this.pnlFileGroup.Controls.Cast<ValidationRuleEditor>().All(x => x.AllComboBoxesSelected());
     }
 
   
 
     public void RefreshAllRows()
     {
-        this.pnlFileGroup.Controls.Cast<ValidationRuleEditor>().ToList().ForEach(x => x.RefreshValidationsDisplay());
+        this.pnlFileGroup.Controls.Cast<ValidationRuleEditor>().ToList().ForEach(x => x.RefreshValidation());
     }
 
     public void AddValidation()
@@ -126,9 +126,9 @@ public sealed class FileGroupControl : UserControl
             contactObj.Parent = this.pnlFileGroup;
             contactObj.Dock = DockStyle.Top;
             contactObj.Tag = con;
-            contactObj.SetFileGroupValidationField(con, _profile, _getProfilesCallback,_getProfileCallback);
-            contactObj.AddRequested = new EventHandler(OnRowRemoveRequested);
-            contactObj.RuleChanged = new EventHandler(OnRowChanged);
+            contactObj.BindValidation(con, _profile, _getProfilesCallback,_getProfileCallback);
+            contactObj.SetBrowseRequested(new EventHandler(OnRowRemoveRequested));
+            contactObj.SetChanged(new EventHandler(OnRowChanged));
         }
         this.pnlFileGroup.ResumeLayout();
     }

@@ -30,9 +30,7 @@ global using WebServicesSettingsControl = ExchangeOnlineSettingsControl;
 // The help and web links (OpenTarget, PathAlpha..PathEpsilon).
 global using HelpLinks = VersionInfo; // (shared)
 global using HelpTargets = VersionInfo;
-global using LinkLauncher = VersionInfo;
 global using ShellLauncher = VersionInfo;
-global using MouseGestureEventArgs = VersionInfo;
 // The profile settings dialog that hosts a control (GetOcrHostForm).
 global using OcrFormLocator = OcrHelper; // (shared)
 global using OcrHostFormLocator = OcrHelper;
@@ -51,3 +49,5 @@ global using IDataExtractionRuleView = IRuleCollection;
 global using IDataExtractionRuleParameter = IRuleCollection;
 global using IExtractionRuleEditor = IRuleCollection;
 global using IRuleControl = IRuleCollection;
+// The row editor of a file group's validation rules.
+global using ValidationRuleEditor = FileGroupValidationEditor;
