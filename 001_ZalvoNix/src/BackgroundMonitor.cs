@@ -376,7 +376,7 @@ public sealed class BackgroundMonitor
             string.Empty,
             null,
             null));
-          reader.TryGetPDFInfoFromFile(ref pdfInfo);
+          reader.TryGetPDFInfoFromFile(out pdfInfo);
         }
         catch { }
 

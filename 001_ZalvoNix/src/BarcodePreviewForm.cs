@@ -144,7 +144,7 @@ public sealed partial class BarcodePreviewForm : Form
             {
                 List<int> pageIndices = null;
                 string pageError = null;
-                if (!PageSelector.TryGetPageIndices(_pageSelectorSettings, document, ref pageIndices, ref pageError))
+                if (!PageSelector.TryGetPageIndices(_pageSelectorSettings, document, out pageIndices, out pageError))
                 {
                     lblInfo.Text = $"{LocalizedStrings.PageNumbersError()}{StringResources.Get(25305035)}{pageError}";
                     return;

@@ -105,7 +105,7 @@ public sealed partial class DataExtractionRuleControl : System.Windows.Forms.Use
         { QueryVerification = new PDFShared.Classes._Data.VerificationForDataTypeQuery() };
         var verification = default(PDFShared.Classes._Data.Verifier.Verifications);
         var verifier = new PDFShared.Classes._Data.Verifier(rule, sourceText, allowEmptyValues);
-        var isVerified = verifier.GetIsValid(verifications, dataType, ref verification);
+        var isVerified = verifier.GetIsValid(verifications, dataType, out verification);
         var isValueValid = false;
         var errorMessage = string.Empty;
         System.Collections.Generic.List<string> queryMessages = null;
@@ -113,7 +113,7 @@ public sealed partial class DataExtractionRuleControl : System.Windows.Forms.Use
         if (isVerified)
         {
             queryResult = dataType.Type == PDFShared.Classes._Data.DataType.Types.Query ? PDFShared.Classes._Data.QueryDataEvaluator.GetQueryResult(dataType.QueryData, sourceText, out queryMessages)
-                : PDFShared.Classes._Data.QueryListDataEvaluator.GetQueryResult(rule, sourceText, ref queryMessages, ref errorMessage);
+                : PDFShared.Classes._Data.QueryListDataEvaluator.GetQueryResult(rule, sourceText, out queryMessages, out errorMessage);
 
             // Evaluation succeeded (meaning the query result was returned without runtime error).
             var allowEmptyQueryResult = dataType.Type == PDFShared.Classes._Data.DataType.Types.Query ? dataType.QueryData.AllowEmptyQueryResult : dataType.QueryListData.AllowEmptyQueryResult;

@@ -166,7 +166,7 @@ public sealed class DataPreviewChild : UserControl
         }
         else
         {
-            PDFPageRotator.GetHasCorrectedRotation(this.currentPage, ref this.rotatedDocument, ref this.rotatedPage);
+            PDFPageRotator.GetHasCorrectedRotation(this.currentPage, out this.rotatedDocument, out this.rotatedPage);
             if (pageIndex == -1)
             {
                 this.AutoScrollPosition = new Point(0, 0);

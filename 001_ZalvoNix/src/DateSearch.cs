@@ -207,7 +207,7 @@ public sealed partial class DateSearch : UserControl, IRuleControl
 
     // This stays MinValue when no date can be read.
     DateTime p_dtExtractedValue = DateTime.MinValue;
-    if (new Verifier(DER, p_strJustExtractedText, false).TryGetDate(ref p_dtExtractedValue))
+    if (new Verifier(DER, p_strJustExtractedText, false).TryGetDate(out p_dtExtractedValue))
     {
       txtExtractedValue.Text = p_dtExtractedValue == p_dtExtractedValue.Date ? p_dtExtractedValue.ToString(ResourceStrings2.Lookup(-734828114), AppData.OriginalCulture) : p_dtExtractedValue.ToString(AppData.OriginalCulture);
     }
@@ -223,7 +223,7 @@ public sealed partial class DateSearch : UserControl, IRuleControl
     Verifier.Verifications l_oVerification = default(Verifier.Verifications);
     // Verification uses the current control values from GetVerification, not the rule's stored
     // verifications, so an unsaved edit to the range is reflected immediately.
-    if (new Verifier(DER, p_strJustExtractedText, l_bIsExtracting).GetIsValid(l_oVerifications, m_oDataType, ref l_oVerification))
+    if (new Verifier(DER, p_strJustExtractedText, l_bIsExtracting).GetIsValid(l_oVerifications, m_oDataType, out l_oVerification))
     {
       lblVerificationResult.Text = ResourceStrings.VerificationCorrect();
       lblVerificationResult.ForeColor = Color.Green;

@@ -735,7 +735,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 				string searchResult = null;
 				// For file properties, the formatted value goes through the number search for the
 				// rule's data type before it is shown.
-				NumberFinder.TryApplySearch(dataExtractionRule.General.DataType, ref extractedTextFormatted6, ref searchResult);
+				NumberFinder.TryApplySearch(dataExtractionRule.General.DataType, ref extractedTextFormatted6, out searchResult);
 				SetExampleText(extractedTextFormatted6);
 			}
 			else
@@ -802,7 +802,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 				if (DataReader.TryGetDocumentData(config2, out var dataExtractionResults2, out var failedReason2))
 				{
 					string formattedValue = null;
-					if (!dataDetermination.TryGetPlaceholderValue(dataExtractionResults2, ref failedReason2, ref formattedValue))
+					if (!dataDetermination.TryGetPlaceholderValue(dataExtractionResults2, out failedReason2, out formattedValue))
 					{
 						SetExampleText(failedReason2);
 					}

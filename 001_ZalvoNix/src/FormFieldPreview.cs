@@ -207,7 +207,7 @@ public sealed partial class FormFieldPreview : UserControl
         // is drawn.
         if (this.CloseRender(PageIndex) == false) { this.CloseRender(-1); return; }
 
-        PDFPageRotator.GetHasCorrectedRotation(this.mPDFPage, ref this.mPDFDocumentCorrect, ref this.mPDFPageCorrect);
+        PDFPageRotator.GetHasCorrectedRotation(this.mPDFPage, out this.mPDFDocumentCorrect, out this.mPDFPageCorrect);
 
         // With no matching field, the page is shown from its top left without an outline.
         if (PageIndex == -1)

@@ -120,7 +120,7 @@ public sealed class HashCodeSerializer
         }
         catch ( Exception ex )
         {
-            _ = ErrorLog.Instance.Add( new ErrorLogItem( ex, string.Empty ) );
+            ErrorLog.Instance.Add( new ErrorLogItem( ex, string.Empty ) );
         }
 
     }
@@ -149,11 +149,11 @@ public sealed class HashCodeSerializer
                 return true;
             }
 
-            _ = ErrorLog.Instance.Add( new ErrorLogItem( new Exception( ex ), string.Empty ) );
+            ErrorLog.Instance.Add( new ErrorLogItem( new Exception( ex ), string.Empty ) );
         }
         catch ( Exception ex )
         {
-            _ = ErrorLog.Instance.Add( new ErrorLogItem( ex, string.Empty ) );
+            ErrorLog.Instance.Add( new ErrorLogItem( ex, string.Empty ) );
         }
 
         return false;
@@ -171,7 +171,7 @@ public sealed class HashCodeSerializer
         }
         catch ( Exception ex )
         {
-            _ = ErrorLog.Instance.Add( new ErrorLogItem( ex, string.Empty ) );
+            ErrorLog.Instance.Add( new ErrorLogItem( ex, string.Empty ) );
             return null;
         }
 
@@ -187,7 +187,7 @@ public sealed class HashCodeSerializer
         }
         catch ( Exception ex )
         {
-            _ = ErrorLog.Instance.Add( new ErrorLogItem( ex, string.Empty ) );
+            ErrorLog.Instance.Add( new ErrorLogItem( ex, string.Empty ) );
         }
     }
 }

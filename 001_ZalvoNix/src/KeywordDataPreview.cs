@@ -277,7 +277,7 @@ public sealed class KeywordDataPreview : UserControl
         PdfPage targetPage;
         // Pages whose rotation the rotator corrects are searched on the rotated copy. Coordinates
         // must then come from that copy to match the rendered image.
-        if (PDFPageRotator.GetHasCorrectedRotation(this.page, ref this.rotatedDocument, ref this.rotatedPage))
+        if (PDFPageRotator.GetHasCorrectedRotation(this.page, out this.rotatedDocument, out this.rotatedPage))
         {
             targetPage = this.rotatedPage ?? this.page;
         }
@@ -356,7 +356,7 @@ public sealed class KeywordDataPreview : UserControl
         string message = null;
         // The data type's number search may rewrite the text. An error message is ignored, and the
         // text is returned as the search left it.
-        NumberFinder.TryApplySearch(this.rule.General.DataType, ref text, ref message);
+        NumberFinder.TryApplySearch(this.rule.General.DataType, ref text, out message);
         return text;
     }
 
@@ -365,7 +365,7 @@ public sealed class KeywordDataPreview : UserControl
         // When the rotator corrects the page, text is read through the rotated copy so the area
         // matches what was drawn. Otherwise it is read from the page directly. Either way a null
         // result becomes an empty string.
-        string text = ((this.rotatedPage != null || PDFPageRotator.GetHasCorrectedRotation(this.page, ref this.rotatedDocument, ref this.rotatedPage)) ? PDFPageRotator.GetTextFromRect(this.page, this.rotatedPage, area) : (this.page.Text.GetBoundedText(area) ?? string.Empty));
+        string text = ((this.rotatedPage != null || PDFPageRotator.GetHasCorrectedRotation(this.page, out this.rotatedDocument, out this.rotatedPage)) ? PDFPageRotator.GetTextFromRect(this.page, this.rotatedPage, area) : (this.page.Text.GetBoundedText(area) ?? string.Empty));
         return (text ?? string.Empty).Trim();
     }
 
@@ -421,7 +421,7 @@ public sealed class KeywordDataPreview : UserControl
                 FS_RECTF fs_RECTF = default(FS_RECTF);
                 // Both extensions apply in sequence, the second to the result of the first.
                 // dataArea changes only when both succeed.
-                if (this.KeywordDetermination.AreaExtensions1.TryGetExtendedArea(this.page, this.rotatedPage, this.dataArea, ref fs_RECTF) && this.KeywordDetermination.AreaExtensions2.TryGetExtendedArea(this.page, this.rotatedPage, fs_RECTF, ref fs_RECTF))
+                if (this.KeywordDetermination.AreaExtensions1.TryGetExtendedArea(this.page, this.rotatedPage, this.dataArea, out fs_RECTF) && this.KeywordDetermination.AreaExtensions2.TryGetExtendedArea(this.page, this.rotatedPage, fs_RECTF, out fs_RECTF))
                 {
                     this.dataArea = fs_RECTF;
                 }

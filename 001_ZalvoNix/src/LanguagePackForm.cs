@@ -123,7 +123,7 @@ public sealed class LanguagePackForm : Form
             string errorMessage = string.Empty;
             try
             {
-                success = await Task.Run(() => OcrLanguagePackInstaller.TryInstallDownloadedPackage(ocrDataPath, languageCode, downloadedFilePath, ref errorMessage));
+                success = await Task.Run(() => OcrLanguagePackInstaller.TryInstallDownloadedPackage(ocrDataPath, languageCode, downloadedFilePath, out errorMessage));
             }
             catch (Exception ex)
             {
