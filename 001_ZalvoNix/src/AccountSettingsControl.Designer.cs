@@ -68,7 +68,7 @@ partial class AccountSettingsControl
         resources.ApplyResources(this.exchangeSettingsControl, "dje_zA2A59AY85BTXMV2_ejd");
         this.exchangeSettingsControl.BackColor = System.Drawing.SystemColors.Window;
         this.exchangeSettingsControl.Name = "dje_zA2A59AY85BTXMV2_ejd";
-        this.exchangeSettingsControl.SetPurposes(PDFShared.Classes._Options.SendSettings.Purposes.notification);
+        this.exchangeSettingsControl.SetPurposes(PDFShared.Classes._Options.SendSettings.Purposes.Notification);
         // 
         // outlookSendSettingsControl
         // 
@@ -81,7 +81,7 @@ partial class AccountSettingsControl
         resources.ApplyResources(this.webServicesSettingsControl, "dje_zBN5TU9BH2LZZURLQNZFH3_ejd");
         this.webServicesSettingsControl.BackColor = System.Drawing.SystemColors.Window;
         this.webServicesSettingsControl.Name = "dje_zBN5TU9BH2LZZURLQNZFH3_ejd";
-        this.webServicesSettingsControl.SetPurposes(PDFShared.Classes._Options.SendSettings.Purposes.notification);
+        this.webServicesSettingsControl.SetPurposes(PDFShared.Classes._Options.SendSettings.Purposes.Notification);
         // 
         // AccountSettingsControl
         // 

@@ -52,7 +52,7 @@ public sealed partial class AccountSettingsControl : UserControl
 
         // Transmission purpose writes to options.Transmissions; any other purpose writes to
         // options.Notifications.
-        if (GetPurpose() == Purposes.transmission)
+        if (GetPurpose() == Purposes.Transmission)
             sendSettings = options.Transmissions;
 
         // A null selection falls back to pdfexchange, so a saved AccountType is always set.
@@ -77,7 +77,7 @@ public sealed partial class AccountSettingsControl : UserControl
 
         _Options.SendSettings sendSettings = options.Notifications;
 
-        if (GetPurpose() == Purposes.transmission)
+        if (GetPurpose() == Purposes.Transmission)
             sendSettings = options.Transmissions;
 
         try

@@ -581,7 +581,7 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
         customXLabel.Enabled = isCustomPosition;
         customYLabel.Enabled = isCustomPosition;
 
-        var isTiled = watermarkPositionComboBox.SelectedValue is WatermarkSettings.PositionTypes watermarkPosition && watermarkPosition == WatermarkSettings.PositionTypes.Tiled;
+        var isTiled = watermarkPositionComboBox.SelectedValue is WatermarkSettings.PositionTypes watermarkPosition && watermarkPosition == WatermarkSettings.PositionTypes.TileAcrossPage;
         tileSpacingXUpDown.Enabled = isTiled;
         tileSpacingYUpDown.Enabled = isTiled;
         tileSpacingXLabel.Enabled = isTiled;

@@ -175,11 +175,11 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
             }
             else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
-                ProcessedItemActions.ShowInFolder(retryEntry.Item2);
+                ProcessedItemActions.ShowInExplorer(retryEntry.Item2);
             }
             else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
             {
-                ProcessedItemActions.ShowInFolder(processedItem);
+                ProcessedItemActions.ShowInExplorer(processedItem);
             }
         }
         catch(Exception ex)

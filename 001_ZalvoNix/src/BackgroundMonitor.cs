@@ -369,7 +369,7 @@ public sealed class BackgroundMonitor
         try
         {
           var reader = new PDFInfoReader(crash.FilePath, new ProcessData(
-            ProcessedItem.ItemProcessType.General,
+            ProcessedItem.ItemProcessType.Regular,
             default(ProcessData.ProcessScopes),
             null,
             new List<SimpleFileInfo>(),
@@ -415,7 +415,7 @@ public sealed class BackgroundMonitor
             : DecryptableStringLiterials.GetStringAsBytes(
                 "PROCUNREACH",
                 "UNREACHABLE PROCESSING"),
-          ProcessType = ProcessedItem.ItemProcessType.General,
+          ProcessType = ProcessedItem.ItemProcessType.Regular,
           ProcessedDate = crash.CrashTime,
           PDFInfoId = pdfInfo.Id
         });

@@ -60,7 +60,7 @@ partial class FileFilterPanel
         dateFilter3.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
         dateFilter3.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
         dateFilter3.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.equal;
-        dateFilter3.Period = PDFShared.Classes.DateFilter.Periods.day;
+        dateFilter3.Period = PDFShared.Classes.DateFilter.Periods.Days;
         dateFilter3.Value = 1;
         this.ucFileDateModifiedFilter.ApplyFilter(dateFilter3);
         this.ucFileDateModifiedFilter.Name = "ucFileDateModifiedFilter";
@@ -71,7 +71,7 @@ partial class FileFilterPanel
         dateFilter4.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
         dateFilter4.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
         dateFilter4.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.equal;
-        dateFilter4.Period = PDFShared.Classes.DateFilter.Periods.day;
+        dateFilter4.Period = PDFShared.Classes.DateFilter.Periods.Days;
         dateFilter4.Value = 1;
         this.ucFileDateCreatedFilter.ApplyFilter(dateFilter4);
         this.ucFileDateCreatedFilter.Name = "ucFileDateCreatedFilter";

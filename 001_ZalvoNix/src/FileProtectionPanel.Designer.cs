@@ -139,7 +139,7 @@ partial class FileProtectionPanel {
         ucProfileTopRow.BackColor = System.Drawing.SystemColors.Window;
         ucProfileTopRow.Name = "ucProfileTopRow";
         ucProfileTopRow.SetChangedHandler(null);
-        ucProfileTopRow.SetTaskType(TaskSettings.Types.FilePrefix);
+        ucProfileTopRow.SetTaskType(TaskSettings.Types.ChangeFileProtection);
         // 
         // grpPdfEncryption
         // 
@@ -426,14 +426,14 @@ partial class FileProtectionPanel {
         resources.ApplyResources(ucProfileSourceFileControls, "ucProfileSourceFileControls");
         ucProfileSourceFileControls.BackColor = System.Drawing.SystemColors.Window;
         ucProfileSourceFileControls.Name = "ucProfileSourceFileControls";
-        ucProfileSourceFileControls.SetTaskType(TaskSettings.Types.FilePrefix);
+        ucProfileSourceFileControls.SetTaskType(TaskSettings.Types.ChangeFileProtection);
         // 
         // ucProfileDestinationFileControls
         // 
         resources.ApplyResources(ucProfileDestinationFileControls, "ucProfileDestinationFileControls");
         ucProfileDestinationFileControls.BackColor = System.Drawing.SystemColors.Window;
         ucProfileDestinationFileControls.Name = "ucProfileDestinationFileControls";
-        ucProfileDestinationFileControls.SetTaskType(TaskSettings.Types.FilePrefix);
+        ucProfileDestinationFileControls.SetTaskType(TaskSettings.Types.ChangeFileProtection);
         // 
         // FileProtectionPanel
         // 

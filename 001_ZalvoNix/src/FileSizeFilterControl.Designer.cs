@@ -72,14 +72,14 @@ partial class FileSizeFilterControl
         andLabel.Name = StringTable.Get(25169886);
 
         // value1Input
-        value1Default.Unit = PDFShared.Classes.FileSizeValue.Units.Kb;
+        value1Default.Unit = PDFShared.Classes.FileSizeValue.Units.KB;
         value1Default.Value = 0;
         value1Input.SetSizeValue(value1Default);
         resources.ApplyResources(value1Input, StringTable.Get(25178756));
         value1Input.Name = StringTable.Get(25178756);
 
         // value2Input
-        value2Default.Unit = PDFShared.Classes.FileSizeValue.Units.Kb;
+        value2Default.Unit = PDFShared.Classes.FileSizeValue.Units.KB;
         value2Default.Value = 0;
         value2Input.SetSizeValue(value2Default);
         resources.ApplyResources(value2Input, StringTable.Get(25178860));

@@ -148,7 +148,7 @@ public sealed class FileSizeFilterEditor : UserControl
         // 
         // numValue
         // 
-        size.Unit = FileSizeValue.Units.Bytes;
+        size.Unit = FileSizeValue.Units.B;
         size.Value = 0;
         numValue.SetSizeValue(size);
         resources.ApplyResources(numValue, "numValue");
@@ -156,7 +156,7 @@ public sealed class FileSizeFilterEditor : UserControl
         // 
         // numValueRangeEnd
         // 
-        size2.Unit = FileSizeValue.Units.Bytes;
+        size2.Unit = FileSizeValue.Units.B;
         size2.Value = 0;
         numValueRangeEnd.SetSizeValue(size2);
         resources.ApplyResources(numValueRangeEnd, "numValueRangeEnd");

@@ -61,7 +61,7 @@ public sealed class GeneralOptionsPage : UserControl, IOptionsPage
 		options.General.AllowEditingOfCentrallyManagedProfileFile = checkBoxAllowEditingOfProfileFile.Checked;
 		options.General.SuppressRegularProcessingInAdminMode = checkBoxSuppressRegularProcessing.Checked;
 		options.General.WorkingDir = textBoxWorkingDir.Text.Trim();
-		options.General.PasswordStorageMode = checkBoxUseCredentialManager.Checked ? PDFShared.Classes._Options.PasswordStorageModes.CredentialManager : PDFShared.Classes._Options.PasswordStorageModes.EncryptedText;
+		options.General.PasswordStorageMode = checkBoxUseCredentialManager.Checked ? PDFShared.Classes._Options.PasswordStorageModes.WindowsCredentialManager : PDFShared.Classes._Options.PasswordStorageModes.EncryptedInConfig;
 
 		if (languageChanged)
 		{
@@ -104,7 +104,7 @@ public sealed class GeneralOptionsPage : UserControl, IOptionsPage
 		checkBoxSuppressRegularProcessing.Checked = options.General.SuppressRegularProcessingInAdminMode;
 
 		textBoxWorkingDir.Text = options.General.WorkingDir;
-		checkBoxUseCredentialManager.Checked = options.General.PasswordStorageMode == PDFShared.Classes._Options.PasswordStorageModes.CredentialManager;
+		checkBoxUseCredentialManager.Checked = options.General.PasswordStorageMode == PDFShared.Classes._Options.PasswordStorageModes.WindowsCredentialManager;
 	}
 
     //--------------------------------------------------------------------------------
@@ -134,7 +134,7 @@ public sealed class GeneralOptionsPage : UserControl, IOptionsPage
 		// uses the credential manager, availability is not re-tested. On failure the box is
 		// unticked and true is still returned, so the save goes ahead with encrypted-text storage
 		// instead of being blocked.
-		if (checkBoxUseCredentialManager.Checked && PDFShared.Classes._Options.Options.Instance.General.PasswordStorageMode != PDFShared.Classes._Options.PasswordStorageModes.CredentialManager && !PDFShared.Classes.CredentialManagerHelper.IsAvailable())
+		if (checkBoxUseCredentialManager.Checked && PDFShared.Classes._Options.Options.Instance.General.PasswordStorageMode != PDFShared.Classes._Options.PasswordStorageModes.WindowsCredentialManager && !PDFShared.Classes.CredentialManagerHelper.IsAvailable())
 		{
 			MessageBox.Show(LocalizedStrings.CredentialManagerNotAvailable(), LocalizedStrings.GetErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			checkBoxUseCredentialManager.Checked = false;
