@@ -60,7 +60,7 @@ public sealed partial class AccountSettingsControl : UserControl
 
         // Every sub-control saves, whatever type is selected, so hidden settings are written back
         // as loaded.
-        smtpSettingsControl.SaveSettings(sendSettings);
+        smtpSettingsControl.CollectSettings(sendSettings);
         exchangeSettingsControl.SaveSettings(sendSettings);
         webServicesSettingsControl.WriteSettings(sendSettings);
 
@@ -90,7 +90,7 @@ public sealed partial class AccountSettingsControl : UserControl
             accountTypeComboBox.SelectedIndex = 0;
         }
 
-        smtpSettingsControl.LoadSettings(sendSettings);
+        smtpSettingsControl.ShowSettings(sendSettings);
         exchangeSettingsControl.LoadSettings(sendSettings);
         webServicesSettingsControl.LoadFromSettings(sendSettings);
 

@@ -395,7 +395,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		generalControl.ExampleFilesChanged = (EventHandler)Delegate.Combine(generalControl.ExampleFilesChanged, new EventHandler(OnRefreshRequested));
 		dateVerificationControl.RuleChanged = (EventHandler)Delegate.Combine(dateVerificationControl.RuleChanged, new EventHandler(OnRefreshRequested));
 		dateFormatControl.FormatChanged = (EventHandler)Delegate.Combine(dateFormatControl.FormatChanged, new EventHandler(OnRefreshRequested));
-		numberFormatControl.ValueChanged = (EventHandler)Delegate.Combine(numberFormatControl.ValueChanged, new EventHandler(OnRefreshRequested));
+		numberFormatControl.RuleChanged = (EventHandler)Delegate.Combine(numberFormatControl.RuleChanged, new EventHandler(OnRefreshRequested));
 		// DocumentData must be set before this call, because the example files are read here
 		// without a null check.
 		positionControl.SetAvailableTexts(DocumentData.ExampleFiles);
@@ -1274,7 +1274,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		numberFormatControl.BackColor = System.Drawing.SystemColors.Window;
 		numberFormatControl.Dock = System.Windows.Forms.DockStyle.Fill;
 		numberFormatControl.Name = "dje_zAVHAN5ZBLLZG6MQ_ejd";
-		numberFormatControl.ValueChanged = null;
+		numberFormatControl.RuleChanged = null;
 		translationTimer.Interval = 1000;
 		translationTimer.Tick += new System.EventHandler(TranslationTimer_Tick);
 		resources.ApplyResources(this, "$this");

@@ -20,7 +20,7 @@ public sealed partial class ExtractionRulesControl : UserControl, IProfileTab
     public void Save(Profile profile)
     {
         _FilteringInclude.Save(profile);
-        _ReviewInclude.Save(profile);
+        _ReviewInclude.ResetProfile(profile);
     }
 
     public void Add(Profile profile)
@@ -31,20 +31,20 @@ public sealed partial class ExtractionRulesControl : UserControl, IProfileTab
         _data.ExampleFiles = Serializer.GetObjectCopy<List<string>>(profile.ExampleFiles);
         _data.ExtractionRules = Serializer.GetObjectCopy<DataExtractionRules>(profile.ExtractionRules);
         _FilteringInclude.Add(profile);
-        _ReviewInclude.Add(profile);
+        _ReviewInclude.ApplyProfile(profile);
         RefreshSelectedTab();
     }
 
     public bool Contains(Profile profile)
     {
-        return _FilteringInclude.Contains(profile) && _ReviewInclude.Contains(profile);
+        return _FilteringInclude.Contains(profile) && _ReviewInclude.IsProfileValid(profile);
     }
 
     public string Translate(string text)
     {
         // Tab titles are refreshed from here, so their counts match whatever this call returns.
         _filterCount = _FilteringInclude.GetFilterCount();
-        _reviewCount = _ReviewInclude.GetFilterCount();
+        _reviewCount = _ReviewInclude.GetTotalMetadataFilterCount();
         UpdateTabTitles();
 
         int total = _filterCount + _reviewCount;

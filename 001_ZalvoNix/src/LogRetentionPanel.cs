@@ -11,7 +11,7 @@ public sealed partial class LogRetentionPanel : UserControl, IOptionsCollection
 
     public void SaveSettings(_Options.Options options)
     {
-        options.Log.SafekeepingPeriod = (int)retentionDaysUpDown.Value;
+        options.Log.RetentionPeriod = (int)retentionDaysUpDown.Value;
     }
     void IOptionsCollection.Save(_Options.Options options) => SaveSettings(options);
 
@@ -23,6 +23,6 @@ public sealed partial class LogRetentionPanel : UserControl, IOptionsCollection
     public void Add(_Options.Options options)
     {
         // NumericUpDown throws if the stored period falls outside 30 to 1000.
-        retentionDaysUpDown.Value = options.Log.SafekeepingPeriod;
+        retentionDaysUpDown.Value = options.Log.RetentionPeriod;
     }
 }
