@@ -21,6 +21,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed partial class ApplicationWindow
 {

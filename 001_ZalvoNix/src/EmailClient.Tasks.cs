@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Screenshot;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ScreenshotCapture
 {

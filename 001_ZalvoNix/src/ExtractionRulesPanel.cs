@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using ZalvoNix.Interfaces;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed class ExtractionRulesPanel : UserControl, IProfileProcessor
 {

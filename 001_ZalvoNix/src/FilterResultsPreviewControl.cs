@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed partial class FilterResultsPreviewControl : UserControl
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using ZalvoNix.Settings.Forms.Profiles;
 public sealed class ItemWithIndex
 {
     private readonly ProfileSettingsForm.SettingsSection item;

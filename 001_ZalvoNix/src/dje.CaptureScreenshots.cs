@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Screenshot;
 using PDFShared.Windows;
+using ZalvoNix.Settings.Forms.Profiles;
 
 /// <summary>
 /// Captures documentation screenshots of the profile settings form.
