@@ -94,7 +94,6 @@ using PDFShared.ScriptExecution;
 using PDFShared.Security.CertPasswords;
 using IronOcr;
 using Decryption;
-using TaskStatus = PDFShared.Classes.TaskStatus;
 using Point = System.Drawing.Point;
 using Thread = System.Threading.Thread;
 using Timer = System.Timers.Timer;

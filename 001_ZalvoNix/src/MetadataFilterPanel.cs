@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 public sealed partial class MetadataFilterPanel : UserControl, IProfileProcessor
 {

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 public sealed class MoveAdditionalFilesPanel : UserControl, IGroupBoxSource
 {

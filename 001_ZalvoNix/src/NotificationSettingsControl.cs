@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using InactivityModes = PDFShared.Classes.Notification.InactivityModes;
+using ZalvoNix.Interfaces;
 
 public sealed class NotificationSettingsControl : UserControl, IProfileProcessor
 {

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 /// <summary>A UI control for setting OCRSettings.</summary>
 public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource

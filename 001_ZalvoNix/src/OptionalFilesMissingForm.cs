@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using PDFShared.Classes.CatchUpSettings;
+using static PDFShared.Classes.CatchUpSettings;
 
 public sealed partial class OptionalFilesMissingForm : Form
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using PDFShared.Classes.ExecutionManager;
-using PDFShared.Classes.PropertyReader;
+using static PDFShared.Classes.ExecutionManager;
+using static PDFShared.Classes.PropertyReader;
 using System.Windows.Forms;
 using PDFShared.Classes._Data;
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 public sealed class PrintTilePage : UserControl,
                                     ITaskSettingsProvider,

@@ -12,7 +12,7 @@ using PDFShared.Classes;
 
 using PDFShared.Classes._Retry;
 
-using PDFShared.Classes.TaskData;
+using static PDFShared.Classes.TaskData;
 
 
 

@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using PDFShared;
 using PDFShared.Classes;
-using static PDFShared.Classes._ProcessingDetails;
+using PDFShared.Classes._ProcessingDetails;
 using static PDFShared.Classes.AppData;
 
 /// <summary>

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
+using ZalvoNix.Interfaces;
 
 public sealed partial class ProfileEditorControl : UserControl, IProfileProcessor
 {

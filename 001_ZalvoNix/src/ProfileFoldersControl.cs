@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared;
+using ZalvoNix.Interfaces;
 
 #endregion
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
 
 public sealed partial class ProfileGeneralSettingsControl : UserControl, IProfileProcessor {
     /// <summary>

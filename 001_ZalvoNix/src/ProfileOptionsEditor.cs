@@ -7,6 +7,7 @@ using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Profile;
 using PDFShared.Classes._Service;
+using ZalvoNix.Interfaces;
 
 public sealed partial class ProfileOptionsEditor : UserControl, IProfileProcessor {
     private Label inactivityLabel;

@@ -8,7 +8,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using PDFShared.Classes._Dialogs;
-using PDFShared.Classes._Data.Barcode;
+using static PDFShared.Classes._Data.Barcode;
 using PDFShared.Classes._Data.Apps;
 using PDFShared.Classes._Forms;
 using PDFShared.Classes._Profile;

@@ -1,6 +1,6 @@
 using PDFShared.Classes._Data;
 using PDFShared.Classes._Options;
-using PDFShared.Classes.Filter;
+using static PDFShared.Classes.Filter;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

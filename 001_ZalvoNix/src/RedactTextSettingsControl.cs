@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._TaskSettings;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Settings panel for one redact-text task. The list view is the only working copy of the rule

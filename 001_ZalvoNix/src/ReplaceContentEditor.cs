@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using static ZalvoNix.Helpers.Zentelix;
+using ZalvoNix.Interfaces;
 
 public sealed partial class ReplaceContentEditor : UserControl, ITaskSettingsProvider, IGroupBoxProvider, IControlMapProvider
 {

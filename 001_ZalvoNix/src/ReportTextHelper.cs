@@ -1,7 +1,7 @@
 using PDFShared.Classes._Data;
-using PDFShared.Classes.ExecutionManager;
-using PDFShared.Classes.Filter;
-using PDFShared.Classes.PropertyReader;
+using static PDFShared.Classes.ExecutionManager;
+using static PDFShared.Classes.Filter;
+using static PDFShared.Classes.PropertyReader;
 using System.Linq;
 using System.Windows.Forms;
 

@@ -6,7 +6,7 @@ using ZalvoNix.Classes;
 using Patagames.Pdf.Enums;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
-using PDFShared.Classes._Data.DataType;
+using static PDFShared.Classes._Data.DataType;
 
 public partial class RuleSettingsForm : Form
 {

@@ -1,9 +1,6 @@
 using System.ComponentModel;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
-using PDFShared.Classes._Logs;
-using PDFShared.Classes.Execution._Utilization;
-using PDFShared.Libraries.DataLibraries;
 
 public sealed partial class RuleValueControl : UserControl, IExtractionRuleStore {
     private EventHandler changedHandler;

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 public sealed class TSBasePNF : UserControl, IGroupBoxSource
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 public sealed partial class TaskPanelSaveToDatabase : UserControl, ITaskSettingsProvider, IControlMapProvider
 {

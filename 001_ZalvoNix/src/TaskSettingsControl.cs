@@ -6,6 +6,8 @@ using System.Drawing;
 
 using PDFShared;
 using PDFShared.Classes;
+using ZalvoNix.Interfaces;
+using ZalvoNix.Decision_Content.Custom_Attachments;
 
 public  sealed class TaskSettingsControl : System.Windows.Forms.UserControl,ITaskSettingsProvider,IGroupBoxSource{
 #region  Class-level fields and delegates

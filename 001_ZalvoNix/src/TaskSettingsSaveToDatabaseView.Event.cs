@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using PDFShared.Properties;
+using ZalvoNix.Interfaces;
 
 // ReSharper disable once InconsistentNaming
 public sealed partial class TaskSettingsSaveToDatabaseView : UserControl, ITaskSettingsProvider, IControlMapProvider

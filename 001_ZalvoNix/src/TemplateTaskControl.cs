@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Settings panel for the apply-template task. It loads a TaskSettingsUseTemplate into the child

@@ -46,7 +46,7 @@ public sealed class UniqueCriteriaCheckControl : UserControl {
     private void CheckWorker_DoWork(object sender, DoWorkEventArgs e) {
         // Only the profile (the third tuple item) is passed to the verifier; the data and filter
         // travel in the argument but are not read here.
-        Classes.FilterUniquenessVerifier.GetHasUniqueCriteria((((Data, Filter, Profile)) (dynamic) e.Argument).Item3, out string report);
+        FilterUniquenessVerifier.GetHasUniqueCriteria((((Data, Filter, Profile)) (dynamic) e.Argument).Item3, out string report);
 
         e.Result = report;
     }

@@ -1,6 +1,5 @@
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
-using PDFShared.Tools;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using PDFShared;
-using PDFShared.LangTools;
 using System;
 using System.Threading.Tasks;
 using System.Net;

@@ -1,6 +1,7 @@
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using static PDFShared.Classes.ZugferdSettings;
+using ZalvoNix.Interfaces;
 
 public sealed partial class ZugferdTaskPanel : UserControl, ITaskSettingsProvider, IGroupBoxProvider, IControlMapProvider
 {

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Detailed preview of the outcomes of the current profile.

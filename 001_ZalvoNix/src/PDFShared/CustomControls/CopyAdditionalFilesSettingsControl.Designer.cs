@@ -1,4 +1,5 @@
 using PDFShared.CustomControls;
+using ZalvoNix.Interfaces;
 
 namespace PDFShared.CustomControls
 {

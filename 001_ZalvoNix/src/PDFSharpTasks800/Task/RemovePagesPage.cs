@@ -1,3 +1,4 @@
+using ZalvoNix.Interfaces;
 namespace PDFSharpTasks800.Task
 {
     using PDFShared;

@@ -1,7 +1,6 @@
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using System.Text;
-using Encoding = PDFShared.Classes.Encoding;
 
 namespace ZalvoNix.Interfaces
 {

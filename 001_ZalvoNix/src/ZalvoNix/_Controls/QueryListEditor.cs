@@ -7,7 +7,7 @@ using System.Linq;
 using PDFShared.Classes._Data;
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
-using PDFShared.Classes.Filter;
+using static PDFShared.Classes.Filter;
 
 namespace ZalvoNix._Controls
 {

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 namespace ZalvoNix.Decision_Content.Custom_Attachments;
 

@@ -5,7 +5,6 @@ namespace ZalvoNix.Forms.DataExtractionTab
     using PDFShared;
     using PDFShared.Classes;
     using PDFShared.Classes._Data;
-    using Settings = Classes.Settings;
 
     /// <summary>
     /// Represents a standalone Form for editing rules

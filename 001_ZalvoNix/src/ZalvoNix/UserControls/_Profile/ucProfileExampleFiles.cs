@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZalvoNix.Classes;
 using PDFShared.Classes;
 using ZalvoNix.Interfaces;
-using Tools = PDFShared.Helper.Tools;
 
 namespace ZalvoNix.UserControls._Profile
 {

@@ -43,7 +43,7 @@ namespace ZalvoNix.UserControls._Profile
             this.label2 = new System.Windows.Forms.Label();
             this.cbEncodings = new System.Windows.Forms.ComboBox();
             this.lblCodepage = new System.Windows.Forms.Label();
-            this.tsRules = new PDFShared.UserControls.ToolStripEx();
+            this.tsRules = new ToolStripEx();
             this.btnActivateAll = new System.Windows.Forms.ToolStripButton();
             this.btnDeactivateAll = new System.Windows.Forms.ToolStripButton();
             this.btnActivateSelection = new System.Windows.Forms.ToolStripButton();
@@ -263,7 +263,7 @@ namespace ZalvoNix.UserControls._Profile
         private System.Windows.Forms.ComboBox cbEncodings;
         private System.Windows.Forms.Label lblCodepage;
         private System.Windows.Forms.Label label6;
-        private PDFShared.UserControls.ToolStripEx tsRules;
+        private ToolStripEx tsRules;
         private System.Windows.Forms.ListView lvRules;
         private System.Windows.Forms.ToolStripButton btnActivateSelection;
         private System.Windows.Forms.ToolStripButton btnActivateAll;

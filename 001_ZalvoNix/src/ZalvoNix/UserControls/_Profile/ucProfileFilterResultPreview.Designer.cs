@@ -44,7 +44,7 @@ namespace ZalvoNix.UserControls._Profile
       this.tbOverlapInfo = new System.Windows.Forms.TextBox();
       this.tpnlOverlaps = new System.Windows.Forms.TableLayoutPanel();
       this.label1 = new System.Windows.Forms.Label();
-      this.toolStrip1 = new ZalvoNix.ToolStripEx();
+      this.toolStrip1 = new ToolStripEx();
       this.btnOpenFile = new System.Windows.Forms.ToolStripButton();
       this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
       this.tpnlFilterResults.SuspendLayout();

@@ -84,7 +84,7 @@ namespace ZalvoNix.UserControls._Profile
       if (string.IsNullOrEmpty(errorMessage))
       {
         tpnlOverlaps.Visible = false;
-        tbOverlapInfo.Text = Texts.GlobalStrings.KeineÜberschneidungenFestgestellt;
+        tbOverlapInfo.Text = GlobalStrings.KeineÜberschneidungenFestgestellt;
       }
       else
       {
@@ -206,7 +206,7 @@ namespace ZalvoNix.UserControls._Profile
       }
       catch
       {
-        MessageBox.Show(Texts.GlobalStrings.FehlerBeimÖffnenDerAusgewähltenDatei, Texts.GlobalStrings.Fehler, MessageBoxButtons.OK);
+        MessageBox.Show(GlobalStrings.FehlerBeimÖffnenDerAusgewähltenDatei, GlobalStrings.Fehler, MessageBoxButtons.OK);
       }
     }
   }

@@ -32,14 +32,14 @@ namespace ZalvoNix.UserControls._Profile
 			this.gbMain = new System.Windows.Forms.GroupBox();
 			this.tpnlMain = new System.Windows.Forms.TableLayoutPanel();
 			this.gbSkipPages = new System.Windows.Forms.GroupBox();
-			this.vwExcludeByContent = new PDFShared.Controls.ucFilterGroupText();
+			this.vwExcludeByContent = new ZalvoNix.UserControls.ucFilterGroupText();
 			this.tpnlLessThanXCharacters = new System.Windows.Forms.TableLayoutPanel();
 			this.udLessThanXCharacters = new System.Windows.Forms.NumericUpDown();
 			this.label13 = new System.Windows.Forms.Label();
 			this.chkLessThanXCharacters = new System.Windows.Forms.CheckBox();
 			this.tpnlSplitByKeywords = new System.Windows.Forms.TableLayoutPanel();
-			this.vwToPage = new PDFShared.Controls.ucFilterGroupText();
-			this.vwFromPage = new PDFShared.Controls.ucFilterGroupText();
+			this.vwToPage = new ZalvoNix.UserControls.ucFilterGroupText();
+			this.vwFromPage = new ZalvoNix.UserControls.ucFilterGroupText();
 			this.tpnlSplitByBookmarks = new System.Windows.Forms.TableLayoutPanel();
 			this.lblFolderCaption = new System.Windows.Forms.Label();
 			this.cbSplittingTypes = new System.Windows.Forms.ComboBox();
@@ -283,13 +283,13 @@ namespace ZalvoNix.UserControls._Profile
 		private System.Windows.Forms.TableLayoutPanel tpnlSplitByBookmarks;
 		private System.Windows.Forms.Label label9;
 		private System.Windows.Forms.Label label10;
-		private PDFShared.Controls.ucFilterGroupText vwFromPage;
-		private PDFShared.Controls.ucFilterGroupText vwToPage;
+		private ZalvoNix.UserControls.ucFilterGroupText vwFromPage;
+		private ZalvoNix.UserControls.ucFilterGroupText vwToPage;
 		private System.Windows.Forms.GroupBox gbSkipPages;
 		private System.Windows.Forms.TableLayoutPanel tpnlLessThanXCharacters;
 		private System.Windows.Forms.NumericUpDown udLessThanXCharacters;
 		private System.Windows.Forms.Label label13;
 		private System.Windows.Forms.CheckBox chkLessThanXCharacters;
-		private PDFShared.Controls.ucFilterGroupText vwExcludeByContent;
+		private ZalvoNix.UserControls.ucFilterGroupText vwExcludeByContent;
 	}
 }

@@ -10,7 +10,7 @@ using ZalvoNix.UserControls._Rule._Determination;
 using ZalvoNix.UserControls._Rule._Other;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
-using PDFShared.Classes._Data.DataDetermination;
+using static PDFShared.Classes._Data.DataDetermination;
 using ZalvoNix.UserControls._Rule.DeterminationByKeyword;
 
 namespace ZalvoNix.UserControls._Rule

@@ -1,4 +1,4 @@
-using ZalvoNix.Classes.RuleSettings;
+using static ZalvoNix.Classes.RuleSettings;
 using ZalvoNix.Interfaces;
 using PDFShared.Classes._Data;
 using PDFShared.Classes._Data._Editing;

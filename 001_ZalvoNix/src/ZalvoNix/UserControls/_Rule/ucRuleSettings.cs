@@ -1,6 +1,6 @@
 using ZalvoNix.Classes;
 using ZalvoNix.Classes.API;
-using ZalvoNix.Classes.RuleSettings;
+using static ZalvoNix.Classes.RuleSettings;
 using ZalvoNix.Forms.Debugger;
 using ZalvoNix.Helpers;
 using ZalvoNix.Interfaces;
@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
+using PDFShared.Classes;
 
 namespace ZalvoNix.UserControls._Rule
 {

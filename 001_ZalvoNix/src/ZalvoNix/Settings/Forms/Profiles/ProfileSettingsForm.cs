@@ -14,6 +14,7 @@ using PDFShared.Classes._Data;
 using Newtonsoft.Json;
 using PDFShared.Classes._Options;
 using ZalvoNix.Settings.UserControls.Profiles;
+using ZalvoNix.Interfaces;
 namespace ZalvoNix.Settings.Forms.Profiles
 {
     public sealed class ProfileSettingsForm : Form, IProfileProvider

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using PDFShared.Classes;
 
 namespace ZalvoNix.UserControls._Rule._Other
 {

@@ -58,7 +58,7 @@ namespace ZalvoNix.UserControls._Rule._Other
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucRuleDataTypeQueryList));
             this.tpnlQueryWithList = new System.Windows.Forms.TableLayoutPanel();
             this.label28 = new System.Windows.Forms.Label();
-            this.toolStrip1 = new ZalvoNix.UserControls.ToolStripEx();
+            this.toolStrip1 = new ToolStripEx();
             this.toolStripLabel2 = new System.Windows.Forms.ToolStripLabel();
             this.cbListTypes = new System.Windows.Forms.ToolStripComboBox();
             this.lblSeparator = new System.Windows.Forms.ToolStripLabel();
