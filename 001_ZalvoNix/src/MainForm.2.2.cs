@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed partial class MainForm : Form
 {

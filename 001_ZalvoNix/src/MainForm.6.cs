@@ -5,10 +5,10 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed partial class MainForm : Form
 {
-	private bool exitRequested;
 
 	private FolderWatcher fileWatcher;
 

@@ -11,55 +11,6 @@ using PDFShared.Classes._Service;
 
 public sealed partial class MainForm : Form
 	{
-		private void OnFormLoad(object sender, EventArgs e)
-		{
-			if (base.DesignMode)
-			{
-				return;
-			}
-			// This flag is on only between Load and Shown; OnFormShown turns it off again.
-			autoSaveEnabled = true;
-			manageDelayedButton.Text = (manageDelayedButton.ToolTipText = SharedGlobalStrings.VerzoegerteVerarbeitungenVerwalten);
-			catchUpMenuItem.Text = LocalizedStrings.GetResourceString25374151();
-			// The repair runs on a thread-pool thread so that form loading does not wait for it;
-			// the delegate is cached so the same instance is reused.
-			Task.Run(ActionCache.RepairOcrDataAction ?? (ActionCache.RepairOcrDataAction = ActionCache.Instance.RepairOcrData));
-			UpdateChecker updateChecker = new UpdateChecker(string.Empty);
-			updateChecker.SetUpdateHandler(ShowBackupButton);
-			UpdateTitle();
-			SetUpToolbar();
-			SetUpProfileList();
-			RefreshFoldersBanner();
-			LanguagePackInstallService.Instance.AddStatusChanged(ScheduleUiRefresh);
-			base.Disposed += SubscribeToUpdates;
-			RunUiRefresh();
-			BackupZipBuilder.ProfileOverviewProvider = BuildProfileSummary;
-			Profiles.ConflictResolver = AskConflictChoice;
-			Profiles.CentralFileSyncSink = UpdateCentralFileState;
-			base.Disposed += ActionCache.ClearSyncHandlersHandler ?? (ActionCache.ClearSyncHandlersHandler = ActionCache.Instance.ClearSyncHandlers);
-			// Column settings are loaded before the sort indicators and list contents, which
-			// depend on them.
-			LoadColumnSettings();
-			UpdateSortIndicators();
-			FillProfileList();
-			BackgroundMonitor.Instance.AddDataChanged(OnRefreshRequested);
-			BackgroundMonitor.Instance.AddFilterChanged(OnFilterChanged);
-			// One poll cycle runs right after both handlers are attached, so the first data change
-			// already reaches this form.
-			BackgroundMonitor.Instance.RunPollCycle();
-			if (AppState.Instance.GetSettings().SuccessfullyLoaded)
-			{
-				RestoreWindowLayout();
-			}
-			// When starting to the tray the form is hidden with a normal window state, so a later
-			// restore shows a normal window instead of a minimised one.
-			if (!AppState.Instance.GetIsReady() && Options.Instance.General.StartToTray)
-			{
-				Hide();
-				base.WindowState = FormWindowState.Normal;
-				base.ShowInTaskbar = false;
-			}
-		}
 
 		private void OnFormShown(object sender, EventArgs e)
 		{
@@ -173,56 +124,6 @@ public sealed partial class MainForm : Form
 			}
 		}
 
-		private void UpdateTitle()
-		{
-			Text = AppData.AppNamePlusVersion;
-			UpdateLicenseBanner();
-			// The title always starts from the name and version, and licence details are appended
-			// after it.
-			if (((LManager4)AppState.Instance.GetPdfManager()).Valid)
-			{
-				if (((LManager4)AppState.Instance.GetPdfManager()).FullLInfo.LType.ToString().EndsWith(StringTable.Get(25190033)))
-				{
-					Text = Text + StringTable.Get(25303799) + LocalizedStrings.GetResourceString25373923();
-				}
-				else if (((LManager4)AppState.Instance.GetPdfManager()).FullLInfo.LType == PIDType.FullValid)
-				{
-					try
-					{
-						MainForm form = this;
-						form.Text = form.Text + StringTable.Get(25303799) + LocalizedStrings.GetResourceString25373813() + StringTable.Get(25303789) + ((LManager4)AppState.Instance.GetPdfManager()).MaxDate.ToString(StringTable.Get(25301464), AppData.OriginalCulture);
-					}
-					catch
-					{
-					}
-				}
-				else
-				{
-					try
-					{
-						MainForm form = this;
-						// For licence types other than the two above, the date shown is MaxDate
-						// moved back 21 days, so a MaxDate of 31 March appears as 10 March.
-						form.Text = form.Text + StringTable.Get(25303799) + LocalizedStrings.GetResourceString25373813() + StringTable.Get(25303789) + ((LManager4)AppState.Instance.GetPdfManager()).MaxDate.AddDays(-21.0).ToString(StringTable.Get(25301464), AppData.OriginalCulture);
-					}
-					catch
-					{
-					}
-				}
-			}
-			else
-			{
-				string text = LicenseMessages.GetRejectMessageInOriginalCulture(((LManager4)AppState.Instance.GetPdfManager()).LastRejectReason, ((LManager4)AppState.Instance.GetPdfManager()).LastRejectDate);
-				if (!string.IsNullOrEmpty(text))
-				{
-					Text = Text + StringTable.Get(25303799) + text;
-				}
-			}
-			// The buy button is shown for every licence that is not purchased, including valid
-			// trial states.
-			buyButton.Visible = !AppState.Instance.GetPdfManager().IsPurchased;
-		}
-
 		private void OnRefreshRequested(object sender, EventArgs e)
 		{
 			RefreshSummary();
@@ -261,35 +162,6 @@ public sealed partial class MainForm : Form
 			{
 				ProcessedLogCache processedLogCache = BackgroundMonitor.Instance.GetChangeNotifier();
 				fileWatcher?.ShowStatus(processedLogCache.HasQuery(), processedLogCache.GetCombinedCount(), processedLogCache.GetQueryError());
-			}
-			catch
-			{
-			}
-		}
-
-		private void RefreshProfileList()
-		{
-			try
-			{
-				AppState.Instance.UserProfiles.ImportLastApplicationTime();
-				foreach (ListViewItem item in profileList.Items)
-				{
-					// Rows without a profile, without a status, or with no sixth column are
-					// skipped so that SubItems[5] is always present.
-					if (!(item.Tag is Profile profile) || profile.Status == null || item.SubItems.Count <= 5)
-					{
-						continue;
-					}
-					string lastCaughtUpTime = profile.Status.GetLastCaughtUpTime(AppData.OriginalCulture);
-					UpdateItemStatus(item, profile);
-					// The text is written only when it has changed, which avoids needless redraws
-					// of the row.
-					if (item.SubItems[5].Text != lastCaughtUpTime)
-					{
-						item.SubItems[5].Text = lastCaughtUpTime;
-					}
-				}
-				UpdateListColors();
 			}
 			catch
 			{

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using InactivityModes = PDFShared.Classes.Notification.InactivityModes;
 using ZalvoNix.Interfaces;
+using Timer = System.Windows.Forms.Timer;
 
 public sealed class NotificationSettingsControl : UserControl, IProfileProcessor
 {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed class OcrHelper
 {

@@ -22,11 +22,6 @@ internal interface IStateProvider<TState> : IStateSource, IRefreshable
     new TState GetState();
 }
 
-internal interface IRefreshable
-{
-    void Refresh();
-}
-
 internal interface ISequenceSource
 {
     /// <summary>
@@ -48,11 +43,6 @@ public interface ICustomOptionsEditForm
     void Load(Options options);
     void Save(Options options);
     bool IsValid();
-}
-
-public interface IProfileProvider
-{
-    Profile GetProfile();
 }
 
 /// <summary>

@@ -8,6 +8,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
+using Timer = System.Timers.Timer;
 
 public sealed partial class ProcessingService
 {

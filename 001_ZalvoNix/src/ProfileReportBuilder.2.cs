@@ -1,4 +1,5 @@
 using System.Linq;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ProfileReportBuilder
 {

@@ -17,6 +17,7 @@ using PDFShared.Classes._Extensions;
 using PDFShared.Classes._Service;
 using PDFShared.Classes._Options;
 using Crit = PDFShared.Classes.Filter.Criteria;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ProfileReportBuilder
 {

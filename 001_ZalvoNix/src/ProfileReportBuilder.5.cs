@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using PDFShared.Classes;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ProfileReportBuilder
 {

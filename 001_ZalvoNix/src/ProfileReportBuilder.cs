@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ProfileReportBuilder
 {

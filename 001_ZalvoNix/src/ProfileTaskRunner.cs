@@ -4,6 +4,7 @@ using PDFShared.Classes;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ZalvoNix.Settings.Forms.Profiles;
 
 /// <summary>
 /// Runs document-processing tasks through a hidden settings form and gathers one result per task

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 
 partial class ProgressForm
 {

@@ -5,6 +5,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using PDFShared.Classes._Service;
+using ZalvoNix.Settings.Forms.Profiles;
 
 /// <summary>
 /// Stateless helper that turns one profile, compared with all profiles, into a list of warnings. It

@@ -33,8 +33,8 @@ public sealed class ScalableToolStrip : System.Windows.Forms.ToolStrip
           // WM_MOUSEACTIVATE (0x21) returning MA_ACTIVATEANDEAT (2) would swallow the click that
           // activates the window; changing it to MA_ACTIVATE (1) lets that first click reach the
           // button. The base handler must run first so its result can be rewritten.
-          if (clickActivation && m.Msg == 0x21 && m.Result == 2)
-              m.Result = 1;
+          if (clickActivation && m.Msg == 0x21 && m.Result == (IntPtr)2)
+              m.Result = (IntPtr)1;
       }
 
     public System.Nullable<float> GetScaleOverride()

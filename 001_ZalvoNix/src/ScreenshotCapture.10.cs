@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ScreenshotCapture
 {

@@ -1,5 +1,6 @@
 using PDFShared.Classes;
 using System.Windows.Forms;
+using ZalvoNix.Settings.Forms.Profiles;
 
 /// <summary>
 /// Provides functionality for capturing screenshots of the sections of the profile settings form

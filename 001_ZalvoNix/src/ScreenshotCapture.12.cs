@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PDFShared.Classes._Screenshot;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ScreenshotCapture
 {

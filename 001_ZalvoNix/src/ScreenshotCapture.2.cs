@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
 using static PDFShared.Classes.TaskSettings;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ScreenshotCapture
 {

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Types = PDFShared.Classes.TaskSettings.Types;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ScreenshotCapture {
     /// <summary>

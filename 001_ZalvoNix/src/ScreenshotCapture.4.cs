@@ -15,6 +15,7 @@ using PDFShared.forms.Tasks;
 using PDFShared.forms.Settings;
 using System.IO;
 using PDFShared.forms.TaskSettings;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ScreenshotCapture
 {

@@ -2,6 +2,7 @@ using PDFShared.Classes;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ScreenshotCapture
 {

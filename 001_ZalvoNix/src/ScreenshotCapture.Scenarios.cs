@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using PDFShared.Classes._Screenshot;
 using PDFShared.Classes;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ScreenshotCapture
 {

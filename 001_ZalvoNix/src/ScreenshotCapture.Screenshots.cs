@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Screenshot;
+using ZalvoNix.Settings.Forms.Profiles;
 
 /// <summary>
 /// Screenshot capturing for the profile settings window.

@@ -4,6 +4,7 @@ using DevExpress.Utils;
 using DevExpress.Utils.Extensions;
 
 using PDFShared.Classes._Data;
+using System.ComponentModel;
 
 public sealed partial class SearchPanel : UserControl
 {

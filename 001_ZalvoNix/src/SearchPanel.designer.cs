@@ -1,3 +1,4 @@
+using System.ComponentModel;
 public sealed partial class SearchPanel
 {
 	private IContainer? components = null;

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed class SecondarySubgroupEditor : UserControl
 {

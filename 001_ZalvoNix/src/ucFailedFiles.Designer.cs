@@ -5,6 +5,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Retry;
+using static RefreshSource;
 
 public sealed partial class ucFailedFiles : UserControl
 {

@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;
 using ZalvoNix.Interfaces;
+using ZalvoNix.Settings.Forms.Profiles;
 
 /// <summary>
 /// Detailed preview of the outcomes of the current profile.

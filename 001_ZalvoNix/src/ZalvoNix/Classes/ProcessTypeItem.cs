@@ -1,4 +1,4 @@
-using LogItems;
+using static RefreshSource;
 using System;
 using System.Collections.Generic;
 

@@ -39,7 +39,7 @@ namespace ZalvoNix.UserControls._Profile
       this.tpgAdditionalStaticAttachments = new System.Windows.Forms.TabPage();
       this.vwStaticFiles = new ZalvoNix.UserControls._Profile.ucProfileEmailAdditionalStaticFiles();
       this.tpgAdditionalDynamicAttachments = new System.Windows.Forms.TabPage();
-      this.vwDynamicFiles = new ZalvoNix.UserControls._Profile.ucProfileEmailAdditionalDynamicFiles();
+      this.vwDynamicFiles = new ZalvoNix.UserControls._Profile.ucProfileEmailAdditionalStaticFiles();
       this.tpgOther = new System.Windows.Forms.TabPage();
       this.lblOpenSendSettings = new System.Windows.Forms.LinkLabel();
       this.tpnlMain.SuspendLayout();
@@ -178,7 +178,7 @@ namespace ZalvoNix.UserControls._Profile
     private ucProfileEmailMessageText vwMessageText;
     private ucProfileEmailAdditionalStaticFiles vwStaticFiles;
     private System.Windows.Forms.TabPage tpgAdditionalDynamicAttachments;
-    private ucProfileEmailAdditionalDynamicFiles vwDynamicFiles;
+    private ucProfileEmailAdditionalStaticFiles vwDynamicFiles;
     private System.Windows.Forms.TabPage tpgOther;
     private System.Windows.Forms.LinkLabel lblOpenSendSettings;
   }

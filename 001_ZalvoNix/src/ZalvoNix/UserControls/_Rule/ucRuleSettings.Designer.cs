@@ -38,7 +38,7 @@ namespace ZalvoNix.UserControls._Rule
             this.vwFormat = new ZalvoNix.UserControls._Rule.ucRuleEditing();
             this.tmrUpdate = new System.Windows.Forms.Timer(this.components);
             this.tpgDeterminationByQuery = new System.Windows.Forms.TabPage();
-            this.vwDeterminationByQuery = new ZalvoNix.UserControls._Rule.ucRuleDeterminationByQuery();
+            this.vwDeterminationByQuery = new ZalvoNix.UserControls._Rule.ucRuleDeterminationByKeyword();
             this.tcSettings.SuspendLayout();
             this.tpgGeneral.SuspendLayout();
             this.tpgDeterminationByPosition.SuspendLayout();
@@ -272,6 +272,6 @@ namespace ZalvoNix.UserControls._Rule
         private System.Windows.Forms.TabPage tpgVerificationForQuery;
         private ucRuleVerificationForQuery vwVerificationForQuery;
         private System.Windows.Forms.TabPage tpgDeterminationByQuery;
-        private ucRuleDeterminationByQuery vwDeterminationByQuery;
+        private ucRuleDeterminationByKeyword vwDeterminationByQuery;
     }
 }

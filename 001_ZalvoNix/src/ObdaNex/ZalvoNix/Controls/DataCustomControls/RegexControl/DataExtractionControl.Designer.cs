@@ -38,7 +38,7 @@ namespace ObdaNex.ZalvoNix.Controls.DataCustomControls.RegexControl
             this._previewTab = new System.Windows.Forms.TabPage();
             this._tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this._previewBox = new System.Windows.Forms.RichTextBox();
-            this._regexControlChooser = new ObdaNex.ZalvoNix.Controls.DataCustomControls.RegexControl.PdfPreviewPanel();
+            this._regexControlChooser = new PdfPreviewPanel();
             this._tableLayoutPanel.SuspendLayout();
             this._preAndPostTabControl.SuspendLayout();
             this._previewTab.SuspendLayout();
@@ -148,6 +148,6 @@ namespace ObdaNex.ZalvoNix.Controls.DataCustomControls.RegexControl
         private System.Windows.Forms.TabPage _previewTab;
         private System.Windows.Forms.TableLayoutPanel _tableLayoutPanel1;
         private System.Windows.Forms.RichTextBox _previewBox;
-        private DataCustomControls.RegexControl.PdfPreviewPanel _regexControlChooser;
+        private PdfPreviewPanel _regexControlChooser;
     }
 }
