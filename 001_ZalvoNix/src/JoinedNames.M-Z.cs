@@ -1,10 +1,8 @@
 // Names under which files of this part (M-Z and the subfolders) call classes that exist under another name;
 // each alias joins the name to that class.
-global using ActionToolStrip = ScalableToolStrip;
+// (TaskTypePicker, ActionToolStrip, OutputSettingsControl, StorageSettingsControl, HelpLinks and OcrFormLocator,
+// which files here use too, stand in JoinedNames.A-L.cs.)
 global using ToolStripEx = ScalableToolStrip;
-global using TaskTypePicker = TaskTypeSelector;
-global using StorageSettingsControl = TSBasePNF;
-global using OutputSettingsControl = TSBasePNF;
 global using PrintToFileStorageControl = TSBasePNF;
 global using CreateZugferdStorageManager = TSBasePNF;
 global using TextPageProcessingSettings = TSBasePNF;
@@ -16,13 +14,11 @@ global using CopyAdditionalFilesPanel = MoveAdditionalFilesPanel;
 global using NumberRuleEditor = NumberVerificationSettingsControl;
 global using OcrActivationHelper = OcrHelper;
 global using OcrCoordinator = OcrHelper;
-global using OcrFormLocator = OcrHelper;
 global using OcrHostLocator = OcrHelper;
 global using OcrHostResolver = OcrHelper;
 global using ParentFinder = OcrHelper;
 global using FormHelper = OcrHelper;
 global using ParentFormSearchProvider = OcrHelper;
-global using HelpLinks = VersionInfo;
 global using WebPDBIntegration = VersionInfo;
 global using Request = ProcessPdfFileResult;
 global using DocumentContext = ProcessPdfFileResult;
@@ -42,3 +38,6 @@ global using PickerKind = PathPickerForm.BrowseKind;
 global using RuleEditor = Enumerations;
 global using dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd = RefreshSource;
 global using dje_zW86VX8FWFS7FF6L3E5V7ZGH6VSJC4JRAERMERKL7X8EMVP5QHCYWSTFBHGWA_ejd = SubgroupListEditor;
+global using PreViewRichEdit = HandCursorRichTextBox;
+global using FilenameExtractionOutputControl = FilterResultsPreviewControl;
+global using TestFileExtractionOutputControl = UniqueCriteriaControl;

@@ -126,7 +126,7 @@ namespace ZalvoNix.UserControls
 
             // The placeholder warning is shown only once per settings store: the flag is saved
             // before returning false, so a later call with the same "*" or "?" text returns true.
-            if (!Classes.App.Instance.Settings.MessageDisplayedPlaceholdersNotSupported)
+            if (!App.Instance.Settings.MessageDisplayedPlaceholdersNotSupported)
             {
                 string[] ns = { "*", "?" };
 
@@ -136,8 +136,8 @@ namespace ZalvoNix.UserControls
                     string.Format("Filter \"{0}\":", FilterDescription) + Environment.NewLine + Environment.NewLine
                     + GlobalStrings.PlatzhalterWerdenNichtUnterstützt, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                    Classes.App.Instance.Settings.MessageDisplayedPlaceholdersNotSupported = true;
-                    Classes.App.Instance.Settings.Save();
+                    App.Instance.Settings.MessageDisplayedPlaceholdersNotSupported = true;
+                    App.Instance.Settings.Save();
 
                     return false;
                 }

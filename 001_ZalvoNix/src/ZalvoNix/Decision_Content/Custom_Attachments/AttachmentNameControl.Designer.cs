@@ -31,7 +31,7 @@ public sealed partial class AttachmentNameControl
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AttachmentNameControl));
         this.groupBox = new System.Windows.Forms.GroupBox();
         this.mainLayout = new System.Windows.Forms.TableLayoutPanel();
-        this.filterEditor = new ZalvoNix.Decision_Content.Custom_Attachments.FilterEditor();
+        this.filterEditor = new FilterEditor();
         this.groupBox.SuspendLayout();
         this.mainLayout.SuspendLayout();
         this.SuspendLayout();

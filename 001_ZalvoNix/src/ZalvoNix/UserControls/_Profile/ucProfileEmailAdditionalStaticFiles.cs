@@ -56,10 +56,10 @@ namespace ZalvoNix.UserControls._Profile
             {
                 // Only FileName, the first selected file, is remembered as the starting point even
                 // when several are picked.
-                dlgSelectFiles.FileName = global::ZalvoNix.Classes.App.Instance.Settings.LastEmailAddition;
+                dlgSelectFiles.FileName = App.Instance.Settings.LastEmailAddition;
                 if (dlgSelectFiles.ShowDialog() == DialogResult.OK)
                 {
-                    global::ZalvoNix.Classes.App.Instance.Settings.LastEmailAddition = dlgSelectFiles.FileName;
+                    App.Instance.Settings.LastEmailAddition = dlgSelectFiles.FileName;
 
                     var prevFiles = GetFileList();
                     // Paths already listed are skipped. The match is exact and case-sensitive, so
