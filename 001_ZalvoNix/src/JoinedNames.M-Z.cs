@@ -41,3 +41,5 @@ global using dje_zW86VX8FWFS7FF6L3E5V7ZGH6VSJC4JRAERMERKL7X8EMVP5QHCYWSTFBHGWA_e
 global using PreViewRichEdit = HandCursorRichTextBox;
 global using FilenameExtractionOutputControl = FilterResultsPreviewControl;
 global using TestFileExtractionOutputControl = UniqueCriteriaControl;
+global using IOptionsTabControl = ICustomOptionsEditForm;
+global using IOptionsControl = ICustomOptionsEditForm;
