@@ -130,14 +130,14 @@ namespace PDFShared.Classes._Service
 
             // Only the All scope waits for the file to be free and its size to stay stable. The
             // other scopes go straight to reading.
-            if (_processData.ProcessScope == ProcessData.ProcessScopes.All)
+            if (_processData.ProcessScope == ProcessData.ProcessScopes.Primary)
             {
                 FileHelper.WaitUntilFileIsAvailable(
                     filePath,
                     out bool isAvailable,
                     Options.Instance.Processing.FileAvailabilityTimeoutSeconds,
                     Options.Instance.Processing.FileSizeStableSeconds,
-                    waitWithMutex: true);
+                    registerAsLocked: true);
 
                 if (!isAvailable)
                 {
@@ -238,13 +238,13 @@ namespace PDFShared.Classes._Service
                     }
                 }
 
-                if (_processData.ProcessScope == ProcessData.ProcessScopes.All)
+                if (_processData.ProcessScope == ProcessData.ProcessScopes.Primary)
                 {
                     // NoWait, or a cancellation with no profile having processed the file, leaves
                     // before fileCounted is set. The finally block then skips counting,
                     // notifications and storing the PDFInfo for this file.
                     if (ApplyFileGroups(pdfInfo) ==
-                        FileGroupManager.GroupingStatus.NoWait ||
+                        FileGroupManager.GroupingStatus.Postponed ||
                         (_processData.GetPostProcessingWasCancelled() &&
                         !_processData.GetFileHasBeenProcessedByAnyProfile()))
                     {
@@ -272,7 +272,7 @@ namespace PDFShared.Classes._Service
                     if (foundTaskErrorOne)
                     {
                         var processedItemWithError = _processData.GetCurrentProcessedItemsAsList()
-                            .FirstOrDefault(x => x.GetTaskDataListJoined(exceptErrors: false).Any(z => z.ProcessStatus == TaskData.TaskProcessStatus.Error));
+                            .FirstOrDefault(x => x.GetTaskDataListJoined().Any(z => z.ProcessStatus == TaskData.TaskProcessStatus.Error));
 
                         // Stays false when ApplyActionsOnError is skipped because no item has an
                         // error or a retry is pending.
@@ -352,7 +352,7 @@ namespace PDFShared.Classes._Service
                     // hashIsKnown is always false.
                     var hashIsKnown = _processData.ProcessType != ProcessedItem.ItemProcessType.Subsequent
                         && FileHashes.Instance.GetContainsKey(
-                            path: pdfInfo.OriginalPath.GetFullPath(),
+                            fullPath: pdfInfo.OriginalPath.GetFullPath(),
                             fileSize: pdfInfo.FileSize,
                             dateModifiedUTC: pdfInfo.DateModifiedUTC);
 
@@ -968,7 +968,7 @@ namespace PDFShared.Classes._Service
                 // At least one profile had a matching file group: run the tasks now.
                 _profileIterator.RunTasks(pdfInfo.ProcessedProfileIds);
             }
-            else if (status == FileGroupManager.GroupingStatus.NoWait ||
+            else if (status == FileGroupManager.GroupingStatus.Postponed ||
                      status == FileGroupManager.GroupingStatus.Failure)
             {
                 // Run the profiles that do not wait on file groups.
@@ -1166,7 +1166,7 @@ namespace PDFShared.Classes._Service
             HealthLogger.InfoThrottled(
                 summaryKey,
                 $"Postponed file rerun finished: {postponedCount} postponed event(s), {filesToRerun.Count} file(s) retried.",
-                minimumSecondsBetweenLogs: 15);
+                minIntervalMinutes: 15);
         }
 
         /// <summary>
