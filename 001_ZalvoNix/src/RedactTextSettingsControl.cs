@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._TaskSettings;
 using ZalvoNix.Interfaces;
+using ZalvoNix;
 
 /// <summary>
 /// Settings panel for one redact-text task. The list view is the only working copy of the rule

@@ -31,7 +31,7 @@ namespace ZalvoNix.UserControls._Profile
             extractManager.FileFormat = (ExtractManager.FileFormats)cbFileFormats.SelectedValue;
             // Only checked items are saved, in list order, and that order is the order the rules
             // are stored in.
-            extractManager.CheckedRuleInfos = lvRules.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => (ExtractManager.RuleInfo)i.Tag).ToList();
+            extractManager.CheckedRuleInfos = lvRules.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => (RuleInfo)i.Tag).ToList();
             extractManager.CSVDelimiter = tbCSVDelimiter.Text;
             extractManager.CSVColumnHeader = chkCSVColumnHeader.Checked;
             extractManager.CSVCollectiveFile = chkCSVCollectiveFile.Checked;
@@ -53,7 +53,7 @@ namespace ZalvoNix.UserControls._Profile
             // Stored rule infos are matched to current rules by ID first, then by name. A name
             // match adopts the current ID, so a rule recreated under the same name stays checked.
             // Entries matching neither get no list item, so the next GetControlValues drops them.
-            foreach (ExtractManager.RuleInfo ruleInfo in extractManager.CheckedRuleInfos)
+            foreach (RuleInfo ruleInfo in extractManager.CheckedRuleInfos)
             {
                 DataExtractionRule dataExtractionRuleByID = dataExtractionRules.Items.FirstOrDefault(e => e.General.Id == ruleInfo.ID);
 
@@ -80,7 +80,7 @@ namespace ZalvoNix.UserControls._Profile
             // alphabetically.
             dataExtractionRules.Items.GroupBy(r => r.General.Name).Select(g => g.FirstOrDefault(r => extractManager.CheckedRuleInfos.Select(c => c.ID).Contains(r.General.Id)) ?? g.First()).OrderBy(r => extractManager.CheckedRuleInfos.Select(c => c.ID).ToList().IndexOf(r.General.Id) > -1 ? "0" : "1 " + r.General.Name).ThenBy(r => extractManager.CheckedRuleInfos.Select(c => c.ID).ToList().IndexOf(r.General.Id)).ToList().ForEach(r =>
             {
-                lvRules.Items.Add(r.General.Name).Tag = new ExtractManager.RuleInfo() { ID = r.General.Id, Name = r.General.Name };
+                lvRules.Items.Add(r.General.Name).Tag = new RuleInfo() { ID = r.General.Id, Name = r.General.Name };
             });
 
             lvRules.Items.Cast<ListViewItem>().ToList().ForEach(i => i.Checked = extractManager.CheckedRuleInfos.Select(c => c.ID).Contains(((ExtractManager.RuleInfo)i.Tag).ID));
