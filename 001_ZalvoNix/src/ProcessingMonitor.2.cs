@@ -19,7 +19,7 @@ public sealed partial class ProcessingMonitor {
    _updateRequests =
     new Queue<int>(); private readonly object _updateLock = new object();
 
-  private void InitRefreshSource() {
+  private void InitializeRefresh() {
       SetSource(new RefreshSource());
 
     _timer = new System.Windows.Forms.Timer {Interval = 100};

@@ -21,6 +21,7 @@ public sealed partial class ProcessingMonitor
 
     private ProcessingMonitor()
     {
+        InitializeRefresh();
         try
         {
             // A failed first load is logged and leaves both collections empty, so the static
@@ -31,7 +32,6 @@ public sealed partial class ProcessingMonitor
         {
             ErrorLog.Instance.Add(new ErrorLogItem(ex));
         }
-        InitRefreshSource();
     }
 
     public static readonly ProcessingMonitor Instance = new ProcessingMonitor();
