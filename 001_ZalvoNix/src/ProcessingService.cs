@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using Microsoft.Win32;
 using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
-using Timer = System.Timers.Timer;
 
 public sealed partial class ProcessingService
 {
