@@ -7,6 +7,8 @@ using System.Linq;
 using System.Windows.Forms;
 
 using InactivityModes = PDFShared.Classes.Notification.InactivityModes;
+using ZalvoNix.Interfaces;
+using Timer = System.Windows.Forms.Timer;
 
 public sealed class NotificationSettingsControl : UserControl, IProfileProcessor
 {

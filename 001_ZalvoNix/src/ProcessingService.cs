@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using Microsoft.Win32;
 using PDFShared;
 using PDFShared.Classes;
