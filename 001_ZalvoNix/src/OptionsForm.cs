@@ -6,6 +6,12 @@ using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using PDFShared.Classes.UI;
+using General = GeneralOptionsPage;
+using SendSettings = SendSettingsTabsPanel;
+using Backup = ZalvoNix.BackupOptionsControl;
+using ProvidedDynamicQueries = DynamicQueryListsControl;
+using PasswordList = UserControlPasswordList;
+using Other = OtherOptionsTab;
 
 public sealed partial class OptionsForm : Form
 {
