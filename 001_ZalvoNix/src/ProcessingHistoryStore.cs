@@ -17,7 +17,7 @@ using PDFShared.Classes;
 /// <para>At startup the latest N entries (<c>MaxNumberOfLogEntriesDisplayed</c>) are loaded into
 /// the working set, and rows that lack a stored processed range get it written in the background.</para>
 /// </summary>
-public sealed class ProcessingHistoryStore : IProcessingHistory
+public sealed partial class ProcessingHistoryStore : IProcessingHistory
 {
     /// <summary>True once the history has been loaded; reset by <see cref="Close"/>.</summary>
     public bool IsLoaded;
