@@ -29,6 +29,9 @@ internal static class ApplicationStartup
          return;
       }
 
+      // The screenshot switches (--screenshot, --screenshot=<id>, --output, --language).
+      PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ParseArguments(args);
+
       if (OperatingSystem.IsWindows())
       {
          try
@@ -266,7 +269,9 @@ internal static class ApplicationStartup
 
          AutoBackupScheduler.Instance.Start();
 
-         Application.Run(new MainForm());
+         var mainForm = new MainForm();
+         mainForm.Shown += (sender, e) => PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ExecuteScreenshots(mainForm);
+         Application.Run(mainForm);
       } // try
       catch (Exception ex)
       {
