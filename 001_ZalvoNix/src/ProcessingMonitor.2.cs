@@ -9,7 +9,7 @@ using PDFShared.Classes;
 
 #endregion
 
-public sealed class ProcessingMonitor {
+public sealed partial class ProcessingMonitor {
   private RefreshSource _source;
   private EventHandler _changed; private System.Windows.Forms.Timer _timer;
   private bool _busy = true;
@@ -19,15 +19,12 @@ public sealed class ProcessingMonitor {
    _updateRequests =
     new Queue<int>(); private readonly object _updateLock = new object();
 
-  public ProcessingMonitor() {
+  private void InitializeRefresh() {
       SetSource(new RefreshSource());
 
     _timer = new System.Windows.Forms.Timer {Interval = 100};
     _timer.Tick += Timer_Tick;
   }
-
-    public static readonly ProcessingMonitor Instance =
-         new ProcessingMonitor();
 
     public RefreshSource GetSource() { return _source; }
 

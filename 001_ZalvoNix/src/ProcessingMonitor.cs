@@ -11,7 +11,7 @@ using PDFShared.Classes._ProcessingDetails;
 /// Singleton view over the processing state saved in the registry; every public method catches and
 /// logs its own errors rather than throwing.
 /// </summary>
-public sealed class ProcessingMonitor
+public sealed partial class ProcessingMonitor
 {
     private Dictionary<int, (ProcessingTaskInfo TaskInfo, ProcessingFileInfo FileInfo)> _activeTaskMap = new Dictionary<int, (ProcessingTaskInfo, ProcessingFileInfo)>();
     private List<ProcessingFileInfo> _activeFiles = new List<ProcessingFileInfo>();
@@ -21,6 +21,7 @@ public sealed class ProcessingMonitor
 
     private ProcessingMonitor()
     {
+        InitializeRefresh();
         try
         {
             // A failed first load is logged and leaves both collections empty, so the static

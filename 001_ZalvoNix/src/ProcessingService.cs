@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using Microsoft.Win32;
 using PDFShared;
 using PDFShared.Classes;
@@ -314,6 +315,17 @@ public sealed partial class ProcessingService
 
                 case ProcessCommand.ResetRemovedPDFs:
                     ResetRemovedPDFs();
+                    break;
+
+                case ProcessCommand.Pause:
+                    // The processor holds back while the pause lasts (at most the IPC limit).
+                    SetPaused(true);
+                    IPCData.ProcessingPausedUntilUtc = DateTime.UtcNow.AddMinutes(IPCData.cMaxProcessingPauseMinutes);
+                    break;
+
+                case ProcessCommand.Resume:
+                    SetPaused(false);
+                    IPCData.ClearProcessingPause();
                     break;
             }
         }
