@@ -1,4 +1,2 @@
-// Names the log filter's files use for types that stand under other names or namespaces.
+// The log filter row's name for its processing-type editor.
 global using dje_zABRXNLRV2PT7FMJVR6TTLQM5VZKEPLVHAC59M372FFYM482_ejd = LogLevelFilter;
-global using ILogFilterEditor = ZalvoNix.Interfaces.ILogFilterEditor;
-global using DesignSafeUserControl = PDFShared.CustomControls.DesignSafeUserControl;
