@@ -21,4 +21,13 @@ public sealed partial class ProcessingMonitor2
             IPCData.PendingUserAction = IPCData.UserActions.RequestPostProcessor;
         }
     }
+
+    /// <summary>
+    /// The history can be read at once while the processor is idle; during a run the monitor
+    /// waits for its own interval instead.
+    /// </summary>
+    public bool StartUpdateWaitForForegroundAccess()
+    {
+        return IPCData.GetIsExecutionIdle();
+    }
 }
