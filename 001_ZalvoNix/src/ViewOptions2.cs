@@ -5,7 +5,7 @@ using PDFShared.Classes.Helpers;
 /// <summary>
 /// Holds an action kind and eight boolean view settings through explicit get and set methods.
 /// </summary>
-public sealed class ViewOptions2
+public sealed partial class ViewOptions2
 {
     #region Properties
 
