@@ -67,7 +67,7 @@ public static class ExternalProcessorGuard
         if (serviceInfo.ConfigState != ProcessorServiceConfigState.None)
         {
             ExternalProcessorGuard.s_reported = true;
-            ServiceAccountDialogs.ShowPopup(parent, serviceInfo);
+            ServiceAccountDialogs.HandleService(parent, serviceInfo);
             return;
         }
 
