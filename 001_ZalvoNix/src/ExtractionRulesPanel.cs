@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
+using ZalvoNix.Interfaces;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed class ExtractionRulesPanel : UserControl, IProfileProcessor
 {
