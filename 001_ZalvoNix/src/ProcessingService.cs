@@ -316,6 +316,17 @@ public sealed partial class ProcessingService
                 case ProcessCommand.ResetRemovedPDFs:
                     ResetRemovedPDFs();
                     break;
+
+                case ProcessCommand.Pause:
+                    // The processor holds back while the pause lasts (at most the IPC limit).
+                    SetPaused(true);
+                    IPCData.ProcessingPausedUntilUtc = DateTime.UtcNow.AddMinutes(IPCData.cMaxProcessingPauseMinutes);
+                    break;
+
+                case ProcessCommand.Resume:
+                    SetPaused(false);
+                    IPCData.ClearProcessingPause();
+                    break;
             }
         }
     }
