@@ -384,7 +384,7 @@ public sealed class TaskListControl : UserControl
             AutoSize = false,
             Dock = DockStyle.Top,
             TextAlign = ContentAlignment.MiddleLeft,
-            Height = addButton.Height + DpiScaling.ScaleValue(Handle, 4),
+            Height = addButton.Height + DpiScaling.ScaleLength(Handle, 4),
             Tag = taskControl,
             Text = taskTypeNames[taskType],
             Padding = new System.Windows.Forms.Padding(7, 0, 0, 0)

@@ -344,7 +344,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
                     AutoSize = false,
                     Dock = DockStyle.Top,
                     TextAlign = ContentAlignment.MiddleLeft,
-                    Height = buttonOk.Height - DpiScaling.ScaleValue(this.Handle, 3),
+                    Height = buttonOk.Height - DpiScaling.ScaleLength(this.Handle, 3),
                     Tag = section,
                     Text = GetSectionTitle(section),
                     Padding = new Padding(7, 0, 0, 0)
@@ -545,7 +545,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
             }
 
             // Store the edited data into the working copy
-            taskListControl.StoreTasks(workingCopy);
+            taskListControl.SaveTasks(workingCopy);
 
             // Only update some settings if necessary
             var newJson = JsonConvert.SerializeObject(workingCopy, settings);
@@ -569,7 +569,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
             {
                 sectionControls[userControl].ResetProfile(GetProfile2());
             }
-            taskListControl.StoreTasks(GetProfile2());
+            taskListControl.SaveTasks(GetProfile2());
             // The acknowledgement list set by ConfirmValidationHints is stored even when it is
             // null.
             GetProfile2().General.AcknowledgedEarlierStopProfileIds = acknowledgedStopProfileIds;
@@ -631,7 +631,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
 
             // The acknowledgement state used when no confirmation happens. It is replaced with the
             // saving form only after the user accepts.
-            acknowledgedStopProfileIds = EarlierStopProfileHint.GetAcknowledgementToSave(mCoveringIds, mPreviouslyAcknowledged, forSave: false);
+            acknowledgedStopProfileIds = EarlierStopProfileHint.GetAcknowledgementToSave(mCoveringIds, mPreviouslyAcknowledged, confirmedNow: false);
 
             if (mHints.Count == 0)
             {
@@ -663,7 +663,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
 
             if (mHasActionableCriterion)
             {
-                acknowledgedStopProfileIds = EarlierStopProfileHint.GetAcknowledgementToSave(mCoveringIds, mPreviouslyAcknowledged, forSave: true);
+                acknowledgedStopProfileIds = EarlierStopProfileHint.GetAcknowledgementToSave(mCoveringIds, mPreviouslyAcknowledged, confirmedNow: true);
                 // "Don't show again" turns the hint off globally, but only when an earlier-stop
                 // warning was actually part of the confirmation.
                 if (mDontShowAgain)
@@ -751,7 +751,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
 
             // The task editor shares panelDetail with the sections and has to be hidden before the
             // panel is cleared.
-            taskListControl.HideEditor(); // hide
+            taskListControl.ClearSelection(); // hide
 
             this.selectedSection = section;
 
@@ -822,7 +822,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
         {
             try
             {
-                taskListControl.StoreTasks(workingCopy);
+                taskListControl.SaveTasks(workingCopy);
             }
             catch (System.Exception ex)
             {
@@ -888,7 +888,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
         {
             if (taskListControl != null)
             {
-                taskListControl.AddTaskOfType(taskType);
+                taskListControl.AddAndSelectTask(taskType);
             }
         }
         public Label GetSectionLabel(SettingsSection section) // FindLabelFromProfilePart
@@ -1026,7 +1026,7 @@ namespace ZalvoNix.Settings.Forms.Profiles
                         {
                             // Turning postponement on or off in the advanced options shows or
                             // hides the deferred section right away.
-                            this.SetDeferredSectionVisible(advancedOptions_Control.GetPostponeProcessing());
+                            this.SetDeferredSectionVisible(advancedOptions_Control.IsPostponementEnabled());
                         });
                         sectionControls[section] = advancedOptions_Control;
                         break;

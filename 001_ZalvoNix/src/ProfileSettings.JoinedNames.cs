@@ -1,0 +1,20 @@
+// Names that the profile settings dialog and its task editors use for classes that already exist
+// under another name; each name below stands for the one class that does the job.
+
+// The profile settings dialog (the one with sections; the older dialog of the same name stays out).
+global using ProfileSettingsForm = ZalvoNix.Settings.Forms.Profiles.ProfileSettingsForm;
+// The scrolling panel that holds a section's or a task's editor and keeps its scroll position.
+global using SectionPanel = FlowLayoutPanelWithMouseWheelSupport;
+global using EditorScrollPanel = FlowLayoutPanelWithMouseWheelSupport;
+// The sections of the dialog.
+global using OcrSupportControl = OcrSettingsControl;
+global using ExampleFilesControl = ExampleFilesPanel;
+global using OverviewControl = ucPreProcessing_Vorschau;
+// The OCR helper of the dialog (ResolveAlternatePath, ResolveSearchablePath).
+global using OcrActivationHelper = OcrHelper;
+// The dialog that reads the barcodes of an example file (SetFilePath, SetDetermination).
+global using BarcodeOptions = CombinePDFDialog;
+// The task editors that TaskListControl creates.
+global using GeneralTaskControl = TaskSettingsControl;
+global using PrintTaskControl = PrintTilePage;
+global using RemovePagesControl = PDFSharpTasks800.Task.RemovePagesPage;
