@@ -10,8 +10,6 @@ global using EditorScrollPanel = FlowLayoutPanelWithMouseWheelSupport;
 global using OcrSupportControl = OcrSettingsControl;
 global using ExampleFilesControl = ExampleFilesPanel;
 global using OverviewControl = ucPreProcessing_Vorschau;
-// The OCR helper of the dialog (ResolveAlternatePath, ResolveSearchablePath).
-global using OcrActivationHelper = OcrHelper;
 // The dialog that reads the barcodes of an example file (SetFilePath, SetDetermination).
 global using BarcodeOptions = CombinePDFDialog;
 // The task editors that TaskListControl creates.

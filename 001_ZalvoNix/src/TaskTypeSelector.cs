@@ -3,7 +3,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-public sealed class TaskTypeSelector : UserControl
+public sealed partial class TaskTypeSelector : UserControl
 {
     public TaskTypeSelector()
     {
