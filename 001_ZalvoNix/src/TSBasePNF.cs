@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-public sealed class TSBasePNF : UserControl, IGroupBoxSource
+public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
 {
     #region Fields
 

@@ -496,7 +496,7 @@ public sealed class TaskListControl : UserControl
                 return attachmentsControl;
             case PDFShared.Classes.TaskSettings.Types.CreateZugferd:
                 ZugferdTaskPanel zugferdControl = new ZugferdTaskPanel();
-                zugferdControl.SetTaskType(taskType);
+                zugferdControl.SetTaskSettingsType(taskType);
                 return zugferdControl;
             case PDFShared.Classes.TaskSettings.Types.ConvertToPdfA:
                 ConvertToPdfAPanel pdfAControl = new ConvertToPdfAPanel();
@@ -504,7 +504,7 @@ public sealed class TaskListControl : UserControl
                 return pdfAControl;
             case PDFShared.Classes.TaskSettings.Types.RemovePages:
                 RemovePagesControl removePagesControl = new RemovePagesControl();
-                removePagesControl.SetTaskType(taskType);
+                removePagesControl.SetSettingsType(taskType);
                 return removePagesControl;
             case PDFShared.Classes.TaskSettings.Types.AddAnnotations:
                 AddAnnotationsControl annotationsControl = new AddAnnotationsControl();
