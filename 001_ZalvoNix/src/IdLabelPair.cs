@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-sealed class IdLabelPair<TId, TLabel> {
+public class IdLabelPair<TId, TLabel> {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     readonly TId id_;
 
