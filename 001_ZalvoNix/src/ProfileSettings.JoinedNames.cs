@@ -3,6 +3,9 @@
 
 // The profile settings dialog (the one with sections; the older dialog of the same name stays out).
 global using ProfileSettingsForm = ZalvoNix.Settings.Forms.Profiles.ProfileSettingsForm;
+// The extraction-rule dialog (the one in ZalvoNix.Forms.DataExtractionTab; the older dialog of the same
+// name stays out).
+global using RuleSettingsForm = ZalvoNix.Forms.DataExtractionTab.RuleSettingsForm;
 // The scrolling panel that holds a section's or a task's editor and keeps its scroll position.
 global using SectionPanel = FlowLayoutPanelWithMouseWheelSupport;
 global using EditorScrollPanel = FlowLayoutPanelWithMouseWheelSupport;
