@@ -334,7 +334,7 @@ public sealed partial class FileGroupEditor : UserControl, IProfileProcessor
             return;
 
         // The maximum-deviation input and its label apply only to the Absolute mode.
-        numericupdownCreationDateMaxDeviation.Visible = labelCreationDateDeviation.Visible = comboboxCreationDateDeviation.SelectedValue is FileGroup.CreationDateDeviations value && value == FileGroup.CreationDateDeviations.Absolute;
+        numericupdownCreationDateMaxDeviation.Visible = labelCreationDateDeviation.Visible = comboboxCreationDateDeviation.SelectedValue is FileGroup.CreationDateDeviations value && value == FileGroup.CreationDateDeviations.Limited;
 
         // Extending task execution to the primary subgroup is offered only when secondary files
         // are not processed individually.

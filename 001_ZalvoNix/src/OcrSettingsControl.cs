@@ -67,9 +67,9 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			Margin = new Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3)),
 		};
 		foreach (PDFShared.Classes.OcrSupport.TextLayerHandlings mode in new PDFShared.Classes.OcrSupport.TextLayerHandlings[] {
-					PDFShared.Classes.OcrSupport.TextLayerHandlings.Keep,
-					PDFShared.Classes.OcrSupport.TextLayerHandlings.Skip,
-					PDFShared.Classes.OcrSupport.TextLayerHandlings.Replace,
+					PDFShared.Classes.OcrSupport.TextLayerHandlings.UseAsIs,
+					PDFShared.Classes.OcrSupport.TextLayerHandlings.AddTextFromImages,
+					PDFShared.Classes.OcrSupport.TextLayerHandlings.RecognizeAll,
 				}) {
 			comboBoxTextLayerHandling.Items.Add(new TextLayerItem(mode));
 		}
@@ -211,7 +211,7 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 	/// <summary>
 	/// With no selection, Keep is returned.
 	/// </summary>
-	private PDFShared.Classes.OcrSupport.TextLayerHandlings GetTextLayerHandling() => (comboBoxTextLayerHandling.SelectedItem as TextLayerItem)?.GetHandling() ?? PDFShared.Classes.OcrSupport.TextLayerHandlings.Keep;
+	private PDFShared.Classes.OcrSupport.TextLayerHandlings GetTextLayerHandling() => (comboBoxTextLayerHandling.SelectedItem as TextLayerItem)?.GetHandling() ?? PDFShared.Classes.OcrSupport.TextLayerHandlings.UseAsIs;
 
 	private void UpdateComboBoxTextLayerHandlingWidth() {
 		int width = 0;

@@ -150,7 +150,7 @@ public sealed class ProfileFoldersControl : UserControl, IProfileProcessor
     {
         using (var fbd = new PathPickerForm())
         {
-            fbd.ConfigureMode(PathPickerForm.PathKind.New, PathPickerForm.BrowseKind.Folder);
+            fbd.ConfigureMode(PathPickerForm.PathKind.Input, PathPickerForm.BrowseKind.Folder);
 
             var dr = fbd.ShowDialog();
             if (dr == DialogResult.OK)
@@ -184,7 +184,7 @@ public sealed class ProfileFoldersControl : UserControl, IProfileProcessor
         fbd.SetPath(f);
         using (fbd)
         {
-            fbd.ConfigureMode(PathPickerForm.PathKind.Existing, PathPickerForm.BrowseKind.Folder);
+            fbd.ConfigureMode(PathPickerForm.PathKind.Input, PathPickerForm.BrowseKind.Folder);
 
             var dr = fbd.ShowDialog();
             if (dr == DialogResult.OK)

@@ -211,12 +211,12 @@ public sealed partial class ProfileOptionsEditor : UserControl, IProfileProcesso
         profile.General.RetrySettings.TimeSpanValue = (int)retryIntervalNumericUpDown.Value;
         profile.General.RetrySettings.DateUnit = retryUnitComboBox.SelectedValue is RetrySettings.DateUnits dateUnit
             ? dateUnit
-            : RetrySettings.DateUnits.Hours;
+            : RetrySettings.DateUnits.Hour;
 
         profile.General.ExtractValuesOnlyOnce = extractValuesOnlyOnceCheckBox.Checked;
         profile.General.FileGroupWaitMode = fileGroupWaitModeComboBox.SelectedValue is General.FileGroupWaitModes waitMode
             ? waitMode
-            : General.FileGroupWaitModes.None;
+            : General.FileGroupWaitModes.WaitForNone;
         profile.General.WaitForFileGroupProfileIds = fileGroupProfilesCheckedListBox.CheckedItems
             .Cast<ProfileListItem>()
             .Select(item => item.GetProfileId())
@@ -244,7 +244,7 @@ public sealed partial class ProfileOptionsEditor : UserControl, IProfileProcesso
         profile.General.Postponement.Value = (int)postponeValueNumericUpDown.Value;
         profile.General.Postponement.Unit = postponeUnitComboBox.SelectedValue is Postponement.Units unit
             ? unit
-            : Postponement.Units.Hours;
+            : Postponement.Units.Hour;
     }
 
     public void ApplyProfile(Profile profile) {
@@ -338,9 +338,9 @@ public sealed partial class ProfileOptionsEditor : UserControl, IProfileProcesso
         fileGroupWaitModeComboBox.DisplayMember = "Label";
         fileGroupWaitModeComboBox.ValueMember = "Id";
         fileGroupWaitModeComboBox.DataSource = new[] {
-            new IdLabelPair<General.FileGroupWaitModes, string>(General.FileGroupWaitModes.None, GetFileGroupWaitModeText(General.FileGroupWaitModes.None)),
-            new IdLabelPair<General.FileGroupWaitModes, string>(General.FileGroupWaitModes.SpecificProfiles, GetFileGroupWaitModeText(General.FileGroupWaitModes.SpecificProfiles)),
-            new IdLabelPair<General.FileGroupWaitModes, string>(General.FileGroupWaitModes.AllProfiles, GetFileGroupWaitModeText(General.FileGroupWaitModes.AllProfiles))
+            new IdLabelPair<General.FileGroupWaitModes, string>(General.FileGroupWaitModes.WaitForNone, GetFileGroupWaitModeText(General.FileGroupWaitModes.WaitForNone)),
+            new IdLabelPair<General.FileGroupWaitModes, string>(General.FileGroupWaitModes.WaitForSelected, GetFileGroupWaitModeText(General.FileGroupWaitModes.WaitForSelected)),
+            new IdLabelPair<General.FileGroupWaitModes, string>(General.FileGroupWaitModes.WaitForAll, GetFileGroupWaitModeText(General.FileGroupWaitModes.WaitForAll))
         }.ToList();
         fileGroupWaitModeComboBox.SelectedValueChanged += FileGroupWaitModeComboBox_SelectedValueChanged;
     }
@@ -373,7 +373,7 @@ public sealed partial class ProfileOptionsEditor : UserControl, IProfileProcesso
     /// </summary>
     private void UpdateFileGroupProfilesVisibility() {
         bool showProfiles = fileGroupWaitModeComboBox.SelectedValue is General.FileGroupWaitModes mode
-            && mode == General.FileGroupWaitModes.SpecificProfiles;
+            && mode == General.FileGroupWaitModes.WaitForSelected;
         fileGroupProfilesCheckedListBox.Visible = showProfiles;
     }
 
