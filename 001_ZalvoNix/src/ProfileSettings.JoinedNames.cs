@@ -13,6 +13,8 @@ global using EditorScrollPanel = FlowLayoutPanelWithMouseWheelSupport;
 global using OcrSupportControl = OcrSettingsControl;
 global using ExampleFilesControl = ExampleFilesPanel;
 global using OverviewControl = ucPreProcessing_Vorschau;
+// What the overview reads from processing an example file with the profile (Create).
+global using PreProcessingPreview = ProcessPdfFileResult;
 // The dialog that reads the barcodes of an example file (SetFilePath, SetDetermination).
 global using BarcodeOptions = CombinePDFDialog;
 // The task editors that TaskListControl creates.
