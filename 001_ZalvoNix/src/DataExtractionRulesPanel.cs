@@ -311,23 +311,23 @@ public sealed class DataExtractionRulesPanel : UserControl
 		{
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
-				foreach (var rule in dlg.GetResult())
+				foreach (var rule in dlg.GetRules())
 				{ GetData().ExtractionRules.Add(rule); }
 
-				foreach (var rule in dlg.GetResult())
+				foreach (var rule in dlg.GetRules())
 				{
 					var lvi = lstExtractionRules.Items.Add(rule.General.Name);
 					lvi.Tag = rule;
 
 					// Rules are matched by Id, so the first imported rule supplies the index to
 					// select. Selecting and raising the event happen once, at the last rule.
-					if (rule.General.Id == dlg.GetResult().First().General.Id)
+					if (rule.General.Id == dlg.GetRules().First().General.Id)
 					{
 						selectedRuleIndex = lvi.Index;
 						ruleHistory.Add(rule);
 					}
 
-					if (rule.General.Id == dlg.GetResult().Last().General.Id)
+					if (rule.General.Id == dlg.GetRules().Last().General.Id)
 					{
 						SelectItem_LastUsedIndex();
 

@@ -21,3 +21,9 @@ global using BarcodeOptions = CombinePDFDialog;
 global using GeneralTaskControl = TaskSettingsControl;
 global using PrintTaskControl = PrintTilePage;
 global using RemovePagesControl = PDFSharpTasks800.Task.RemovePagesPage;
+// The rules section's dialogs: test the rules on the example files (results view), and add
+// rules taken from other profiles.
+global using RuleTestForm = PDFPageOrganizerDialog;
+global using RuleImportDialog = RuleSelectionForm;
+// The text verification tab of the rule editor.
+global using TextVerificationControl = TextRuleEditor;
