@@ -10,7 +10,7 @@ using PDFShared.Classes._Data._Editing;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Processing;
 
-public sealed class DataExtractionRulesPanel : UserControl
+public sealed partial class DataExtractionRulesPanel : UserControl
 {
 	public sealed class RuleSelectedEventArgs : EventArgs
 	{

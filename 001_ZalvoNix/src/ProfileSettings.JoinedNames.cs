@@ -6,6 +6,8 @@ global using ProfileSettingsForm = ZalvoNix.Settings.Forms.Profiles.ProfileSetti
 // The extraction-rule dialog (the one in ZalvoNix.Forms.DataExtractionTab; the older dialog of the same
 // name stays out).
 global using RuleSettingsForm = ZalvoNix.Forms.DataExtractionTab.RuleSettingsForm;
+// The rule list of the rule dialog.
+global using ExtractionRulesPanel2 = DataExtractionRulesPanel;
 // The scrolling panel that holds a section's or a task's editor and keeps its scroll position.
 global using SectionPanel = FlowLayoutPanelWithMouseWheelSupport;
 global using EditorScrollPanel = FlowLayoutPanelWithMouseWheelSupport;

@@ -16,7 +16,7 @@ namespace ZalvoNix.Forms.DataExtractionTab
 
         private void RulesPanel_RuleSelected(object sender, ExtractionRulesPanel2.RuleSelectedEventArgs e)
         {
-            ApplySelectedRule(e.Rule());
+            ApplySelectedRule(e.GetRule());
         }
 
         private void RulesPanel_RulesChanged(object sender, EventArgs e)
