@@ -79,7 +79,7 @@ public sealed class PrintSettingsPanel : UserControl
     public string GetSelectedPagesText()
     {
         // An empty string is returned unless a range of explicitly selected pages is set.
-        return this.pageRange != null && this.pageRange.Range == PDFShared.Classes.PageRange.Ranges.Select ? PageFormats.GetCompactText((IEnumerable<PageFormat>)this.pageRange.Formats) : string.Empty;
+        return this.pageRange != null && this.pageRange.Range == PDFShared.Classes.PageRange.Ranges.PagesOfFormats ? PageFormats.GetCompactText((IEnumerable<PageFormat>)this.pageRange.Formats) : string.Empty;
     }
 
     private void xm_cbDefaultWindowsPrinter_CheckedChanged(
@@ -98,8 +98,8 @@ public sealed class PrintSettingsPanel : UserControl
         // A copy is stored so later edits in the panel do not change the saved settings, and a
         // missing range becomes a fresh default.
         settings.PageRange = (this.pageRange ?? new PDFShared.Classes.PageRange()).GetCopy();
-        settings.AutoRotateOption = this.xm_cbAutoRotate.Checked ? PagePrintSettings.AutoRotateOptions.Allow : PagePrintSettings.AutoRotateOptions.NotAllow;
-        settings.AutoCenterOption = this.xm_cbAutoCenter.Checked ? PagePrintSettings.AutoCenterOptions.Allow : PagePrintSettings.AutoCenterOptions.NotAllow;
+        settings.AutoRotateOption = this.xm_cbAutoRotate.Checked ? PagePrintSettings.AutoRotateOptions.DoAutoRotate : PagePrintSettings.AutoRotateOptions.DoNotAutoRotate;
+        settings.AutoCenterOption = this.xm_cbAutoCenter.Checked ? PagePrintSettings.AutoCenterOptions.DoAutoCenter : PagePrintSettings.AutoCenterOptions.DoNotAutoCenter;
         // If nothing is selected or the value is not a size mode, NoModification is stored.
         settings.PrintSizeModeOption = this.cboScaleOption.SelectedValue is PagePrintSettings.PrintSizeModeOptions sizeModeOption ? sizeModeOption : PagePrintSettings.PrintSizeModeOptions.NoModification;
         // The control allows no decimals, so the cast loses nothing.
@@ -128,8 +128,8 @@ public sealed class PrintSettingsPanel : UserControl
         // A copy is kept so that dialog edits do not reach the caller's settings object until
         // ApplySettings runs.
         this.pageRange = (settings.PageRange ?? new PDFShared.Classes.PageRange()).GetCopy();
-        this.xm_cbAutoRotate.Checked = settings.AutoRotateOption == PagePrintSettings.AutoRotateOptions.Allow;
-        this.xm_cbAutoCenter.Checked = settings.AutoCenterOption == PagePrintSettings.AutoCenterOptions.Allow;
+        this.xm_cbAutoRotate.Checked = settings.AutoRotateOption == PagePrintSettings.AutoRotateOptions.DoAutoRotate;
+        this.xm_cbAutoCenter.Checked = settings.AutoCenterOption == PagePrintSettings.AutoCenterOptions.DoAutoCenter;
         // Subscribed only after the scale options are bound, because the handler casts
         // SelectedValue and would throw on the null value an unbound combo box reports.
         this.cboScaleOption.SelectedIndexChanged += new EventHandler(this.cboScaleOption_SelectedIndexChanged);
@@ -173,7 +173,7 @@ public sealed class PrintSettingsPanel : UserControl
 
         // This cast throws if SelectedValue is null, so the scale options must be bound before any
         // checkbox event reaches this method.
-        xm_tlpScaling.Visible = (PagePrintSettings.PrintSizeModeOptions)this.cboScaleOption.SelectedValue == PagePrintSettings.PrintSizeModeOptions.OwnScale;
+        xm_tlpScaling.Visible = (PagePrintSettings.PrintSizeModeOptions)this.cboScaleOption.SelectedValue == PagePrintSettings.PrintSizeModeOptions.CustomScale;
         labelMinPagesForBatching.Enabled = checkBoxEnableBatchSplitting.Checked;
         numericMinPagesForBatching.Enabled = checkBoxEnableBatchSplitting.Checked;
         labelBatchPageCount.Enabled = checkBoxEnableBatchSplitting.Checked;

@@ -28,7 +28,7 @@ public sealed class PrintSettingsPanel2 : System.Windows.Forms.UserControl, IGro
     /// </summary>
     public string GetSummary()
     {
-        return this.settingsPanel.GetSummary();
+        return this.settingsPanel.GetSelectedPagesText();
     }
 
     /// <summary>

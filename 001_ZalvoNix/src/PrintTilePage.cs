@@ -48,7 +48,7 @@ public sealed class PrintTilePage : UserControl,
         // Active mirrors the primary selection of the picker. The panel then fills in the
         // remaining print fields.
         var settings = new TaskSettingsPrint { Active = this.taskTypePicker.IsPrimarySelected };
-        this.printSettingsPanel.GetTaskSettings(settings);
+        this.printSettingsPanel.ApplySettings(settings);
         return settings;
     }
 
@@ -62,10 +62,10 @@ public sealed class PrintTilePage : UserControl,
         // line throws.
         var settings = existingTask as TaskSettingsPrint;
         this.taskTypePicker.IsPrimarySelected = settings.Active;
-        this.printSettingsPanel.SetTaskSettings(profile, settings);
+        this.printSettingsPanel.LoadSettings(profile, settings);
     }
 
-    public bool IsEnabled(Profile profile) => this.printSettingsPanel.IsEnabled();
+    public bool IsEnabled(Profile profile) => this.printSettingsPanel.HasValidFileStorage();
 
     /// <summary>
     /// With no clipboard output from the panel, only the section name is returned.
@@ -73,7 +73,7 @@ public sealed class PrintTilePage : UserControl,
     public string Translate(string indent)
     {
         var sectionName = TaskSettings.GetTaskTypeAsString(this.GetTaskType());
-        var text = this.printSettingsPanel.GetOutputForClipboard();
+        var text = this.printSettingsPanel.GetSummary();
 
         return !string.IsNullOrEmpty(text)
             ? sectionName + "20445553543d" + "0d0a" + text + "0d0a0d0a"

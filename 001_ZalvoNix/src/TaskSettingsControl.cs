@@ -96,7 +96,7 @@ public  sealed class TaskSettingsControl : System.Windows.Forms.UserControl,ITas
 		} else if (GetTaskType() == TaskSettings.Types.SaveExtract) {
 			_extractOptions.SaveSettings(((dynamic)settings).ExtractManager);
 		} else if (GetTaskType() == TaskSettings.Types.Merge) {
-			_mergeOptions.ApplyToSettings(((dynamic)settings).MergeSettings);
+			_mergeOptions.SaveSettings(((dynamic)settings).MergeSettings);
 		} else if (GetTaskType() == TaskSettings.Types.Split) {
 			_splittingSettings.SaveToSettings(((dynamic)settings).SplittingSettings);
 		} else if (GetTaskType() == TaskSettings.Types.OCR) {
@@ -150,7 +150,7 @@ public  sealed class TaskSettingsControl : System.Windows.Forms.UserControl,ITas
 			OnCollectiveFileChanged(this, EventArgs.Empty);
 		}else if (GetTaskType()==TaskSettings.Types.Merge) {
 			_mergeOptions.Visible=true;
-			_mergeOptions.LoadFromSettings(profile, ((dynamic)settings).MergeSettings);
+			_mergeOptions.LoadSettings(profile, ((dynamic)settings).MergeSettings);
 		}else if (GetTaskType()==TaskSettings.Types.Split) {
 			_splittingSettings.Visible=true;
 			_splittingSettings.LoadFromSettings(((dynamic)settings).SplittingSettings, profile.ExtractionRules);
@@ -195,7 +195,7 @@ public  sealed class TaskSettingsControl : System.Windows.Forms.UserControl,ITas
 					_extractOptions.Validate();
 		case TaskSettings.Types.Merge:
 			return ValidateCommon() && 
-				   _mergeOptions.IsValid();
+				   _mergeOptions.ValidateSettings();
 		case TaskSettings.Types.Split:
 			return ValidateCommon() &&
 				   _splittingSettings.ValidateSettings() &&
@@ -447,15 +447,15 @@ public  sealed class TaskSettingsControl : System.Windows.Forms.UserControl,ITas
 	
 	private Boolean ValidateSplitFilename(){
 		// This key matches the document type placeholder of the split step in the output filename.
-		String searchKey=@"settings:taskSplit:splitting"+PropertyReader.FileProperty.DocumentType.ToString()+@":";
+		String searchKey=@"settings:taskSplit:splitting"+PropertyReader.FileProperty.SplittingValue.ToString()+@":";
 		
 		if(_outputSettings.MatchesSearch(searchKey)){
 			SplittingSettings.SplittingTypes? splittingType=_splittingSettings.GetSplittingType();
 			// The placeholder can only be filled when the splitting type provides a value. A null
 			// splitting type passes this check.
 			if(splittingType.HasValue && !SplittingSettings.GetProvidesSplittingValue(splittingType.Value)){
-				MessageBox.Show(String.Format(LocalizedStrings.SplitPlaceholderWarningText(),PropertyReader.GetDescription(PropertyReader.FileProperty.DocumentType),
-								(String) SplittingSettings.GetDescription(SplittingSettings.SplittingTypes.CollectivePDFBySpecificPages),(String)SplittingSettings.GetDescription(SplittingSettings.SplittingTypes.IndividualPDFBySpecificPages)),LocalizedStrings.LocalizedText67(),MessageBoxButtons.OK,MessageBoxIcon.Information);
+				MessageBox.Show(String.Format(LocalizedStrings.SplitPlaceholderWarningText(),PropertyReader.GetDescription(PropertyReader.FileProperty.SplittingValue),
+								(String) SplittingSettings.GetDescription(SplittingSettings.SplittingTypes.Barcode),(String)SplittingSettings.GetDescription(SplittingSettings.SplittingTypes.PlaceholderValue)),LocalizedStrings.LocalizedText67(),MessageBoxButtons.OK,MessageBoxIcon.Information);
 				return false;
 			}
 		}
