@@ -32,7 +32,7 @@ public sealed partial class DateExtractionControl : UserControl, IGroupBoxSource
             // No selection means the date is never overwritten, whatever the checkbox shows; -1
             // marks "no extraction rule".
             dateManager.CreationDate.UpdateDate = false;
-            dateManager.CreationDate.DateType = DateManager.DateTypes.Nothing;
+            dateManager.CreationDate.DateType = DateManager.DateTypes.OriginalDate;
             dateManager.CreationDate.RuleIdOfExtractedDate = -1;
         }
         else
@@ -51,7 +51,7 @@ public sealed partial class DateExtractionControl : UserControl, IGroupBoxSource
         if (ComboBox_ModificationDate.SelectedValue == null)
         {
             dateManager.ModificationDate.UpdateDate = false;
-            dateManager.ModificationDate.DateType = DateManager.DateTypes.Nothing;
+            dateManager.ModificationDate.DateType = DateManager.DateTypes.OriginalDate;
             dateManager.ModificationDate.RuleIdOfExtractedDate = -1;
         }
         else
@@ -153,7 +153,7 @@ public sealed partial class DateExtractionControl : UserControl, IGroupBoxSource
                 dateEntry =>
                     new IdLabelPair<(DateManager.DateTypes DateType, int RuleId, string PreviewText), string>(
                         dateEntry,
-                        dateEntry.PreviewText
+                        dateEntry.DisplayName
                     )
             )
             .ToList();
@@ -170,7 +170,7 @@ public sealed partial class DateExtractionControl : UserControl, IGroupBoxSource
                 dateEntry =>
                     new IdLabelPair<(DateManager.DateTypes DateType, int RuleId, string PreviewText), string>(
                         dateEntry,
-                        dateEntry.PreviewText
+                        dateEntry.DisplayName
                     )
             )
             .ToList();

@@ -96,7 +96,7 @@ public sealed class TaskSettingsPanel : UserControl, ITaskSettingsProvider
         // the header's primary selection.
         TaskSettingsSendEmail setEmailSetting = new TaskSettingsSendEmail();
         setEmailSetting.Active = this.taskTypeHeader.IsPrimarySelected;
-        this.toAddressControl.SaveSettings(setEmailSetting);
+        this.toAddressControl.SaveToTask(setEmailSetting);
         this.moreEmailsControl.ApplyToTaskSettings(setEmailSetting);
         this.attachmentFilesControl.SaveAttachments(setEmailSetting);
         this.extractedFolderAttachmentsControl.SaveAttachments(setEmailSetting);
@@ -122,7 +122,7 @@ public sealed class TaskSettingsPanel : UserControl, ITaskSettingsProvider
         // This expects a TaskSettingsSendEmail. Every loader below reads from the cast result.
         TaskSettingsSendEmail setEmailSetting = taskSettings as TaskSettingsSendEmail;
         this.taskTypeHeader.IsPrimarySelected = setEmailSetting.Active;
-        this.toAddressControl.LoadSettings(profile, setEmailSetting);
+        this.toAddressControl.LoadFromTask(profile, setEmailSetting);
         this.moreEmailsControl.LoadSettings(profile, setEmailSetting);
         this.attachmentFilesControl.LoadAttachments(setEmailSetting);
         this.extractedFolderAttachmentsControl.LoadAttachments(profile, setEmailSetting);
@@ -142,7 +142,7 @@ public sealed class TaskSettingsPanel : UserControl, ITaskSettingsProvider
         // run in order and stop at the first failure.
         if (!this.taskTypeHeader.IsPrimarySelected)
             return true;
-        return this.toAddressControl.ValidateInput() && this.moreEmailsControl.ValidatePlaceHolders() && this.attachmentFilesControl.ValidateAttachments() && this.attachmentLinksControl.IsValid() && this.extractedFolderAttachmentsControl.EnsureNoDuplicate() && this.sourceFolderAttachmentsControl.IsValid();
+        return this.toAddressControl.Validate() && this.moreEmailsControl.ValidatePlaceHolders() && this.attachmentFilesControl.ValidateAttachments() && this.attachmentLinksControl.IsValid() && this.extractedFolderAttachmentsControl.EnsureNoDuplicate() && this.sourceFolderAttachmentsControl.IsValid();
     }
 
     public string Translate(string text)
