@@ -145,7 +145,7 @@ public sealed partial class AutoRotatePagesPanel : UserControl, ITaskSettingsPro
 			languages = new() { (IronOcr.OcrLanguage.English, StringTable.Get(25329974)) };
 		}
 
-		LanguageComboBoxHelper.PopulateComboBox(ocrLanguageComboBox, LanguageComboBoxHelper.BuildLanguageItems(languages, selectedOcrLanguage));
+		LanguageComboBoxHelper.PopulateComboBox(ocrLanguageComboBox, LanguageComboBoxHelper.BuildLanguageItems(languages, new IronOcr.OcrLanguage?[] { selectedOcrLanguage }));
 	}
 
 	private void SelectOcrLanguage(IronOcr.OcrLanguage language)

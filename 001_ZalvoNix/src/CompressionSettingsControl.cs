@@ -257,7 +257,7 @@ public sealed partial class CompressionSettingsControl : UserControl,
         // disabled.
         var maxDpiEnabled = compressImages && 
             (cmbResolutionMode.SelectedValue is CompressionSettings.ImageResolutionModes mode) && 
-             mode == CompressionSettings.ImageResolutionModes.WithMaximumDPI;
+             mode == CompressionSettings.ImageResolutionModes.ReduceToMaxDpi;
         cmbMaxDpi.Enabled = maxDpiEnabled;
         lblMaxResolution.Enabled = maxDpiEnabled;
     }

@@ -278,7 +278,7 @@ public sealed class TemplateTaskControl : UserControl, ITaskSettingsProvider, IC
         // an unknown stored type.
         encodingTypeComboBox.DataSource = Enum.GetValues(typeof(EncodingUtils.EncodingTypes))
                                                    .Cast<EncodingUtils.EncodingTypes>()
-                                                   .Where(x => x != EncodingUtils.EncodingTypes.Invalid)
+                                                   .Where(x => x != EncodingUtils.EncodingTypes.OTHER)
                                                    .Select(x => new IdLabelPair<EncodingUtils.EncodingTypes, string>(x, EncodingUtils.GetEncodingDescription(x)))
                                                    .ToList();
 
