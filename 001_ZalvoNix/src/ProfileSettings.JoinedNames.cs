@@ -29,3 +29,5 @@ global using RuleTestForm = PDFPageOrganizerDialog;
 global using RuleImportDialog = RuleSelectionForm;
 // The text verification tab of the rule editor.
 global using TextVerificationControl = TextRuleEditor;
+// The date verification tab of the rule editor.
+global using DateRuleEditor = ZalvoNix.UserControls._Rule.ucRuleVerificationForDate;
