@@ -159,7 +159,7 @@ public sealed partial class PlaceholderMenuBuilder
             }
         }
     }
-    public void HideItems(string[] filters)
+    public void HideItems(params string[] filters)
     {
         foreach (string str in filters)
         {

@@ -1,0 +1,20 @@
+public sealed partial class PlaceholderMenuBuilder
+{
+    /// <summary>
+    /// The optional parts of the placeholder menu that FillMenu adds when asked: the program
+    /// parameters and the dynamic query lists.
+    /// </summary>
+    public enum MenuSection
+    {
+        ProgramParameters,
+        DynamicQueryLists
+    }
+
+    // The names under which the editors fill the menu; each is FillMenu.
+    public void Generate(MenuSection[] sections) => FillMenu(sections);
+    public void SetSections(MenuSection[] sections) => FillMenu(sections);
+    public void AddSections(MenuSection[] sections) => FillMenu(sections);
+    public void HideSections(MenuSection[] sections) => FillMenu(sections);
+    public void BuildMenu() => FillMenu(new MenuSection[0]);
+    public void SetupContextMenuButtons(MenuSection[] sections) => FillMenu(sections);
+}
