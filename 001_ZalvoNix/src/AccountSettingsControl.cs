@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using static PDFShared.Classes._Options.SendSettings;
+using _Options = PDFShared.Classes._Options;
 
 public sealed partial class AccountSettingsControl : UserControl
 {
@@ -51,7 +52,7 @@ public sealed partial class AccountSettingsControl : UserControl
 
         // Transmission purpose writes to options.Transmissions; any other purpose writes to
         // options.Notifications.
-        if (GetPurpose() == Purposes.transmission)
+        if (GetPurpose() == Purposes.Transmission)
             sendSettings = options.Transmissions;
 
         // A null selection falls back to pdfexchange, so a saved AccountType is always set.
@@ -59,9 +60,9 @@ public sealed partial class AccountSettingsControl : UserControl
 
         // Every sub-control saves, whatever type is selected, so hidden settings are written back
         // as loaded.
-        smtpSettingsControl.SaveSettings(sendSettings);
+        smtpSettingsControl.CollectSettings(sendSettings);
         exchangeSettingsControl.SaveSettings(sendSettings);
-        webServicesSettingsControl.SaveToSettings(sendSettings);
+        webServicesSettingsControl.WriteSettings(sendSettings);
 
         // The Outlook control is saved only when Outlook is included in the build.
         if (AppData.GetShouldIncludeOutlook())
@@ -76,7 +77,7 @@ public sealed partial class AccountSettingsControl : UserControl
 
         _Options.SendSettings sendSettings = options.Notifications;
 
-        if (GetPurpose() == Purposes.transmission)
+        if (GetPurpose() == Purposes.Transmission)
             sendSettings = options.Transmissions;
 
         try
@@ -89,7 +90,7 @@ public sealed partial class AccountSettingsControl : UserControl
             accountTypeComboBox.SelectedIndex = 0;
         }
 
-        smtpSettingsControl.LoadSettings(sendSettings);
+        smtpSettingsControl.ShowSettings(sendSettings);
         exchangeSettingsControl.LoadSettings(sendSettings);
         webServicesSettingsControl.LoadFromSettings(sendSettings);
 

@@ -91,7 +91,7 @@ public sealed partial class DataTypeEditor : UserControl {
         if (this.DesignMode) {
             return;
         }
-        dudDate.SetChangedHandler((EventHandler)Delegate.Combine(dudDate.GetChangedHandler(), new EventHandler(dudDate_ValueChanged)));
+        dudDate.SetOnDateSettingsChanged((EventHandler)Delegate.Combine(dudDate.GetChangedHandler(), new EventHandler(dudDate_ValueChanged)));
         qdQuery.SetChangedHandler((EventHandler)Delegate.Combine(qdQuery.GetChangedHandler(), new EventHandler(qddQuery_ValueChanged)));
         qudQueryList.SetChangedHandler((EventHandler)Delegate.Combine(qudQueryList.GetChangedHandler(), new EventHandler(qudQueryList_ValueChanged)));
         qdPdf.SetCaption(ResourceStrings.ExampleFileCaption);
@@ -145,10 +145,10 @@ public sealed partial class DataTypeEditor : UserControl {
         DataType.Types type = (DataType.Types)cboType.SelectedValue;
         // The example file picker is shown only for text-search and list types, and never when the
         // source is the file name.
-        lblType.Visible = qdPdf.Visible = (type == DataType.Types.Query || type == DataType.Types.QueryList) && source != DataDetermination.Sources.FileName;
+        lblType.Visible = qdPdf.Visible = (type == DataType.Types.Query || type == DataType.Types.QueryWithList) && source != DataDetermination.Sources.FileName;
         dudDate.Visible = type == DataType.Types.Date;
         qdQuery.Visible = type == DataType.Types.Query;
-        qudQueryList.Visible = type == DataType.Types.QueryList;
+        qudQueryList.Visible = type == DataType.Types.QueryWithList;
     }
 
     /// <summary>

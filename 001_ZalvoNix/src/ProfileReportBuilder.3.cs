@@ -8,7 +8,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using PDFShared.Classes._Dialogs;
-using PDFShared.Classes._Data.Barcode;
+using static PDFShared.Classes._Data.Barcode;
 using PDFShared.Classes._Data.Apps;
 using PDFShared.Classes._Forms;
 using PDFShared.Classes._Profile;
@@ -17,6 +17,7 @@ using PDFShared.Classes._Extensions;
 using PDFShared.Classes._Service;
 using PDFShared.Classes._Options;
 using Crit = PDFShared.Classes.Filter.Criteria;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public static partial class ProfileReportBuilder
 {
