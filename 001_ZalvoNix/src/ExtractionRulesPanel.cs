@@ -80,7 +80,7 @@ public sealed class ExtractionRulesPanel : UserControl, IProfileProcessor
         // The form-field check runs only when some rule takes its value from content filename;
         // other rules skip it.
         if (data.ExtractionRules.Items.Any(r => r.General.DataDetermination.Source ==
-                                                DataDetermination.Sources.ContentFilename)) {
+                                                DataDetermination.Sources.FormFieldValue)) {
             // A false result means the check itself was cancelled or failed, so nothing is shown
             // and the editor does not open.
             if (!FormFieldsChecker.CheckSameFormFields(FindForm(), data.ExampleFiles, out bool sameFormFields)) {

@@ -95,7 +95,7 @@ public sealed partial class ProfileEditorControl : UserControl, IProfileProcesso
         generalWarningCount = userControl_Settings_Profiles_General_PageSettings.GetFilterCount();
         // The counts are stored in fields because UpdateTabNames reads them; they must be set
         // before it runs.
-        matchingWarningCount = userControl_Settings_Profiles_General_MatchingSettings.GetFilterCount();
+        matchingWarningCount = userControl_Settings_Profiles_General_MatchingSettings.GetTotalMetadataFilterCount();
         // The extraction tab counts active rows rather than filters, so its number means something
         // different from the other two tabs.
         extractionWarningCount = userControl_Settings_Profiles_General_ExtractionSettings.CountActiveRows();
