@@ -70,7 +70,7 @@ public sealed partial class DataExtractionRulesPanel : UserControl
 				var rule = new DataExtractionRule();
 
 				if (Options.Instance.Other.AddTrimFunctionToNewRules)
-				{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.Trim }); }
+				{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.TrimAllLines }); }
 
 				rule.General.Name = f.GetFullName();
 				rule.General.DataDetermination.Source = DataDetermination.Sources.FormFieldValue;
@@ -193,7 +193,7 @@ public sealed partial class DataExtractionRulesPanel : UserControl
 		var rule = new DataExtractionRule();
 
 		if (Options.Instance.Other.AddTrimFunctionToNewRules)
-		{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.Trim }); }
+		{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.TrimAllLines }); }
 
 		GetData().ExtractionRules.Add(rule);
 
@@ -431,7 +431,7 @@ public sealed partial class DataExtractionRulesPanel : UserControl
 		// 
 		// toolStrip1
 		// 
-		toolStrip1.SetAllowItemReorder(true);
+		toolStrip1.AllowItemReorder = true;
 		toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 		toolStrip1.ImageScalingSize = new System.Drawing.Size(32, 32);
 		toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
