@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Linq;
+using PDFShared.Classes;
+using PDFShared.Classes._Options;
+using PDFShared.Classes._Service;
+using Xunit;
+
+namespace ZalvoNix.Tests
+{
+    // Profiles, options and the folder watcher of the shared library, each test in a data folder of its own.
+    public class SharedLibraryTests : IDisposable
+    {
+        private readonly TestFiles _files = new TestFiles();
+
+        public void Dispose() => _files.Dispose();
+
+        private static Profile NewProfile(string name, params string[] folders)
+        {
+            var profile = new Profile();
+            profile.General.Name = name;
+            profile.General.Active = true;
+            profile.MonitoredFolders.Paths = folders.ToList();
+            return profile;
+        }
+
+        private static void SaveProfiles(params Profile[] list)
+        {
+            var profiles = new Profiles();
+            foreach (var profile in list)
+                profiles.Add(profile);
+            profiles.Save();
+        }
+
+        [Fact]
+        public void ProfilesAreSavedAndLoadedAgain()
+        {
+            SaveProfiles(NewProfile("Invoices", _files.Folder), NewProfile("Orders"));
+
+            var loaded = Profiles.Load().List;
+
+            Assert.Equal(["Invoices", "Orders"], loaded.Select(p => p.General.Name));
+            Assert.Equal([_files.Folder], loaded[0].MonitoredFolders.Paths);
+            Assert.NotEqual(loaded[0].General.Id, loaded[1].General.Id);
+        }
+
+        [Fact]
+        public void CorruptProfilesFileFallsBackToTheBackupCopy()
+        {
+            SaveProfiles(NewProfile("Invoices"));
+            SaveProfiles(NewProfile("Invoices"), NewProfile("Orders"));
+            File.WriteAllText(AppData.GetAppDataPath(Profiles.cFileName), "{ \"List\": [ {");
+
+            Assert.Equal(["Invoices"], Profiles.Load().List.Select(p => p.General.Name));
+        }
+
+        [Fact]
+        public void OptionsAreSavedAndLoadedAgain()
+        {
+            var options = new Options();
+            options.General.Language = "English";
+            options.Processing.EnableFileHashTracking = false;
+
+            Assert.True(options.Save());
+            var loaded = Options.Load();
+
+            Assert.Equal("English", loaded.General.Language);
+            Assert.False(loaded.Processing.EnableFileHashTracking);
+            Assert.Equal(Options.CurrentVersion, loaded.Version);
+        }
+
+        [Fact]
+        public void OldOptionsFileIsMigratedAndMissingSectionsGetDefaults()
+        {
+            File.WriteAllText(AppData.GetAppDataPath("Options.json"), "{ \"Version\": 1, \"General\": { \"Language\": \"English\" } }");
+
+            var loaded = Options.Load();
+
+            Assert.Equal(Options.CurrentVersion, loaded.Version);
+            Assert.Equal("English", loaded.General.Language);
+            Assert.NotNull(loaded.Processing);
+            Assert.NotNull(loaded.PasswordList.PasswordManager);
+        }
+
+        [Fact]
+        public void WatcherReportsOnlyFilesThatArriveAfterTheFirstScan()
+        {
+            string folder = Directory.CreateDirectory(_files.PathOf("in")).FullName;
+            File.WriteAllText(Path.Combine(folder, "old.pdf"), "old");
+            SaveProfiles(NewProfile("Invoices", folder));
+            var watcher = new Watcher();
+
+            // The first scan records the folder as read, the next indexes it for the new profile.
+            Assert.Empty(watcher.CheckForNewFiles());
+            Assert.Empty(watcher.CheckForNewFiles());
+            File.WriteAllText(Path.Combine(folder, "new.pdf"), "new");
+
+            Assert.Equal(["new.pdf"], watcher.CheckForNewFiles().Select(f => Path.GetFileName(f.Path)));
+        }
+
+        [Fact]
+        public void WatcherSkipsMissingFoldersAndInactiveProfiles()
+        {
+            string folder = Directory.CreateDirectory(_files.PathOf("in")).FullName;
+            var inactive = NewProfile("Inactive", folder);
+            inactive.General.Active = false;
+            SaveProfiles(NewProfile("Missing", _files.PathOf("gone")), inactive);
+            var watcher = new Watcher();
+            watcher.CheckForNewFiles();
+            watcher.CheckForNewFiles();
+            File.WriteAllText(Path.Combine(folder, "new.pdf"), "new");
+
+            Assert.Empty(watcher.CheckForNewFiles());
+        }
+
+    }
+}
