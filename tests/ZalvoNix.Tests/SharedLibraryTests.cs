@@ -112,6 +112,5 @@ namespace ZalvoNix.Tests
 
             Assert.Empty(watcher.CheckForNewFiles());
         }
-
     }
 }

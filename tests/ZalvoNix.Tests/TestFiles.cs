@@ -29,14 +29,17 @@ namespace ZalvoNix.Tests
 
         public string PathOf(string name) => Path.Combine(Folder, name);
 
-        // One page per text, each written at (72, 100) from the top left; a user password when given.
+        // One page per text, its lines written at x 72 pt, the first at 100 pt from the top, each next
+        // 300 pt lower; a user password when given.
         public string MakePdf(string name, string[] pageTexts, string password = null)
         {
             using var document = new PdfSharp.Pdf.PdfDocument();
             foreach (string text in pageTexts)
             {
                 using XGraphics graphics = XGraphics.FromPdfPage(document.AddPage());
-                graphics.DrawString(text, new XFont("Arial", 20), XBrushes.Black, 72, 100);
+                string[] lines = text.Split('\n');
+                for (int i = 0; i < lines.Length; i++)
+                    graphics.DrawString(lines[i], new XFont("Arial", 20), XBrushes.Black, 72, 100 + 300 * i);
             }
             if (password != null)
                 document.SecuritySettings.UserPassword = password;

@@ -1,0 +1,78 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using PDFShared;
+using PDFShared.Classes;
+using PDFShared.Classes._Data;
+using PDFShared.Classes._Service;
+using Xunit;
+
+namespace ZalvoNix.Tests
+{
+    // PDF files a test makes, opened, read, split and saved through the library's own code.
+    public class PdfTests : IDisposable
+    {
+        private readonly TestFiles _files = new TestFiles();
+
+        public void Dispose() => _files.Dispose();
+
+        [Fact]
+        public void TextIsReadWholeAndFromAnAreaOfThePage()
+        {
+            string path = _files.MakePdf("invoice.pdf", ["Invoice 4711\nTotal 99"]);
+            var rule = new DataExtractionRule();
+            rule.General.Name = "Number";
+            rule.General.DataDetermination.Source = DataDetermination.Sources.DocumentText;
+            rule.General.DataDetermination.TextDetermination = DataDetermination.TextDeterminations.Position;
+            // Image pixels at 120 dpi: the top line's band, 63 to 357 pt wide, 69 to 117 pt from the top.
+            rule.DeterminationByPosition.AreaDetermination.Rect = new Rectangle(100, 110, 500, 90);
+            var config = new DataReaderConfig { Path = path, Rules = new DataExtractionRules() };
+            config.Rules.Items.Add(rule);
+
+            Assert.True(PDFDataProvider.Instance.TryGetDocumentText(path, out string text, out _));
+            Assert.Contains("Invoice 4711", text);
+            Assert.Contains("Total 99", text);
+
+            Assert.True(DataReader.TryGetDocumentData(config, out var results, out string error), error);
+            Assert.Equal("Invoice 4711", results.Single().Value);
+        }
+
+        [Fact]
+        public void DocumentIsSplitIntoPartsOfTwoPages()
+        {
+            string path = _files.MakePdf("three.pdf", ["Page 1", "Page 2", "Page 3"]);
+            var task = new TaskSettingsSplit();
+            task.SplittingSettings.SplittingType = SplittingSettings.SplittingTypes.NumberOfPages;
+            task.SplittingSettings.NumberOfPages = 2;
+            var taskObjects = new TaskObjects { Task = task, Profile = new Profile(), PDFInfo = new PDFInfo(path, 1, out _) };
+
+            var parts = new DocumentSplitter(null).GetBatches(taskObjects, out string error);
+
+            Assert.Equal(string.Empty, error);
+            Assert.Equal([2, 1], parts.Select(p => p.PageCount));
+            Assert.Equal("3", parts[1].SourcePages);
+            Assert.True(PDFDataProvider.Instance.TryGetDocumentText(parts[1].ContentTempPath, out string text, out _));
+            Assert.Equal("Page 3", text.Trim());
+        }
+
+        [Fact]
+        public void ProtectedOrBrokenFilesAreNotOpened()
+        {
+            string path = _files.MakePdf("secret.pdf", ["Secret"], "open sesame");
+            File.WriteAllText(_files.PathOf("broken.pdf"), "%PDF-1.4 nothing else");
+            var wrong = new PasswordManager();
+            wrong.SetPassword("wrong");
+            var right = new PasswordManager();
+            right.SetPassword("open sesame");
+
+            Assert.Null(PDFDataProvider.Instance.GetDocument(path, [wrong], out string error));
+            Assert.NotEmpty(error);
+            Assert.Null(PDFDataProvider.Instance.GetDocument(_files.PathOf("broken.pdf"), out error));
+            Assert.NotEmpty(error);
+
+            using var document = PDFDataProvider.Instance.GetDocument(path, [wrong, right], out error);
+            Assert.Equal(1, document.Pages.Count);
+        }
+    }
+}
