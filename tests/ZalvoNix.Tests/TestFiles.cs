@@ -47,6 +47,21 @@ namespace ZalvoNix.Tests
             return PathOf(name);
         }
 
+        // One page holding the image, drawn over the whole page.
+        public string MakeImagePdf(string name, System.Drawing.Bitmap image)
+        {
+            using var png = new MemoryStream();
+            image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            png.Position = 0;
+            using var document = new PdfSharp.Pdf.PdfDocument();
+            var page = document.AddPage();
+            using (XGraphics graphics = XGraphics.FromPdfPage(page))
+            using (XImage picture = XImage.FromStream(png))
+                graphics.DrawImage(picture, 0, 0, page.Width.Point, page.Width.Point * image.Height / image.Width);
+            document.Save(PathOf(name));
+            return PathOf(name);
+        }
+
         public void Dispose()
         {
             Environment.SetEnvironmentVariable(DataFolderVariable, null);
