@@ -82,5 +82,20 @@ namespace ZalvoNix.Tests
             list.ResultColumnIndex = 3;
             Assert.Throws<MissingCSVFieldException>(() => ListReader.GetListEntriesForQuery(list));
         }
+
+        [Fact]
+        public void ProcessingReportIsWrittenAsASpreadsheet()
+        {
+            var settings = new ReportSettings { OutputTarget = ReportSettings.OutputTargets.CustomDirectory, StorageDirectory = _files.PathOf("reports"), Period = ReportGenerator.Periods.Unrestricted, OpenReportAfterCreating = false };
+
+            Assert.True(ReportGenerator.Instance.GenerateReport(settings));
+
+            string report = Directory.GetFiles(settings.StorageDirectory, "*.xlsx").Single();
+            var overview = ListReader.GetListEntriesForQuery(new DynamicQueryList { Path = report, SearchValueColumnIndex = 1, ResultColumnIndex = 2 });
+            // A new data folder has processed nothing: every status and task count is 0.
+            var counts = overview.Select(entry => entry.ResultText).Where(count => count != string.Empty).ToList();
+            Assert.True(counts.Count > 10);
+            Assert.All(counts, count => Assert.Equal("0", count));
+        }
     }
 }
