@@ -8,7 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZalvoNix.Interfaces;
 
-public sealed class TSBasePNF : UserControl, IGroupBoxSource
+public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
 {
     #region Fields
 
