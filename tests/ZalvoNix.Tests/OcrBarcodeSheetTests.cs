@@ -17,7 +17,7 @@ namespace ZalvoNix.Tests
         public void Dispose() => _files.Dispose();
 
         [Fact]
-        public void ScannedPageIsMadeSearchableByOcr()
+        public void ScannedPageIsMadeSearchableByOcrAndTypedPageIsNot()
         {
             using var image = new Bitmap(1240, 400);
             using (var graphics = Graphics.FromImage(image))
@@ -35,6 +35,11 @@ namespace ZalvoNix.Tests
             Assert.NotEqual(path, readPath);
             Assert.True(PDFDataProvider.Instance.TryGetDocumentText(readPath, out string text, out _));
             Assert.Contains("HELLO SCANNED WORLD", text.ToUpperInvariant());
+
+            // A page with a text layer of its own (20 characters or more) is read as it stands.
+            string typed = _files.MakePdf("typed.pdf", ["This page has text of its own"]);
+            Assert.True(provider.TryGetSearchableReadPath(typed, ocrSupport, out readPath, out _));
+            Assert.Equal(typed, readPath);
         }
 
         [Fact]

@@ -54,6 +54,7 @@ namespace ZalvoNix.Tests
             Assert.Equal("3", parts[1].SourcePages);
             Assert.True(PDFDataProvider.Instance.TryGetDocumentText(parts[1].ContentTempPath, out string text, out _));
             Assert.Equal("Page 3", text.Trim());
+            parts.ForEach(part => File.Delete(part.ContentTempPath));
         }
 
         [Fact]
