@@ -58,6 +58,27 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void DocumentIsSplitWherePagesHoldTheKeywordAndUnsplitWithoutIt()
+        {
+            string path = _files.MakePdf("batch.pdf", ["Invoice 1", "Terms", "Invoice 2", "Terms"]);
+            var task = new TaskSettingsSplit();
+            task.SplittingSettings.SplittingType = SplittingSettings.SplittingTypes.Keywords;
+            task.SplittingSettings.FromPagesContaining = "Invoice";
+            task.SplittingSettings.ThrowExceptionIfDocumentDoesNotContainKeyword = true;
+            var taskObjects = new TaskObjects { Task = task, Profile = new Profile(), PDFInfo = new PDFInfo(path, 1, out _) };
+
+            var parts = new DocumentSplitter(null).GetBatches(taskObjects, out string error);
+
+            Assert.Equal(string.Empty, error);
+            Assert.Equal(["1-2", "3-4"], parts.Select(p => p.SourcePages));
+            parts.ForEach(part => File.Delete(part.ContentTempPath));
+
+            taskObjects.PDFInfo = new PDFInfo(_files.MakePdf("terms.pdf", ["Terms", "Terms"]), 2, out _);
+            Assert.Empty(new DocumentSplitter(null).GetBatches(taskObjects, out error));
+            Assert.Equal(SharedGlobalStrings.DokumentIstUnverändertSchlüsselwortNichtEnthalten, error);
+        }
+
+        [Fact]
         public void ProtectedOrBrokenFilesAreNotOpened()
         {
             string path = _files.MakePdf("secret.pdf", ["Secret"], "open sesame");
