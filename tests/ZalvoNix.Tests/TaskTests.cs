@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Patagames.Pdf.Enums;
+using Patagames.Pdf.Net;
+using PDFShared.Classes;
+using PDFShared.Classes._Service;
+using Xunit;
+
+namespace ZalvoNix.Tests
+{
+    // Each task type runs through the chain the program joins: ProfileIterator, the type's
+    // executor, TaskExecutorBase and the type's operation, on a PDF the test makes.
+    public class TaskTests : IDisposable
+    {
+        private static int _profileId = 1000;
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "TaskTests_" + Guid.NewGuid().ToString("N"));
+
+        public TaskTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_folder, true); } catch { }
+        }
+
+        private string MakePdf(string name, int pageCount)
+        {
+            string path = Path.Combine(_folder, name);
+            using (var document = PdfDocument.CreateNew())
+            {
+                for (int i = 0; i < pageCount; i++)
+                    document.Pages.InsertPageAt(i, 595, 842);
+                document.Save(path, SaveFlags.NoIncremental);
+            }
+            return path;
+        }
+
+        private static void Run(TaskSettings task, string path)
+        {
+            task.Active = true;
+            var profile = new Profile();
+            profile.General.Id = ++_profileId;
+            profile.Tasks.List.Add(task);
+            var processData = new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.PrimaryIndividually, profile, new List<SimpleFileInfo>());
+            var taskObjects = new TaskObjects
+            {
+                PDFInfo = new PDFInfo(path, 1, out _),
+                ProcessDate = DateTime.Now,
+                DataExtractionManager = new DataExtractionManager()
+            };
+            processData.PDFInfo = taskObjects.PDFInfo;
+            new ProfileIterator(processData, taskObjects).RunTasksForProfile(profile);
+        }
+
+        [Fact]
+        public void RenameGivesTheFileItsNewName()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var rename = new TaskSettingsRename();
+            rename.StorageManager.Filename = "renamed";
+
+            Run(rename, path);
+
+            Assert.True(File.Exists(Path.Combine(_folder, "renamed.pdf")));
+            Assert.False(File.Exists(path));
+        }
+
+        [Fact]
+        public void SplitByPageCountWritesOnePartPerPage()
+        {
+            string path = MakePdf("in.pdf", 3);
+            var split = new TaskSettingsSplit();
+            split.SplittingSettings.SplittingType = SplittingSettings.SplittingTypes.NumberOfPages;
+            split.SplittingSettings.NumberOfPages = 1;
+            split.StorageManager.FolderPath = Path.Combine(_folder, "parts");
+            split.StorageManager.Filename = "part";
+
+            Run(split, path);
+
+            var parts = Directory.GetFiles(Path.Combine(_folder, "parts"), "*.pdf");
+            Assert.Equal(3, parts.Length);
+            Assert.All(parts, part => { using var document = PdfDocument.Load(part); Assert.Equal(1, document.Pages.Count); });
+        }
+
+        [Fact]
+        public void PrintSendsEveryPageToTheDefaultPrinter()
+        {
+            // The default printer is CUPS's cups-pdf queue, which leaves each job as a PDF in ~/PDF.
+            string output = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            var before = Directory.Exists(output) ? Directory.GetFiles(output, "*.pdf") : new string[0];
+            string path = MakePdf("in.pdf", 2);
+            var print = new TaskSettingsPrint();
+            print.PrintSettings.UseDefaultPrinter = true;
+            print.PrintSettings.UsePrintersDefaultPrintSettings = true;
+
+            Run(print, path);
+
+            string printed = null;
+            for (int i = 0; i < 50 && printed == null; i++, System.Threading.Thread.Sleep(200))
+                printed = Directory.Exists(output) ? Directory.GetFiles(output, "*.pdf").Except(before).FirstOrDefault() : null;
+            Assert.NotNull(printed);
+            using var document = PdfDocument.Load(printed);
+            Assert.Equal(2, document.Pages.Count);
+        }
+
+        [Fact]
+        public void CopyLeavesTheSourceAndWritesTheCopy()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var copy = new TaskSettingsCopy();
+            copy.StorageManager.FolderPath = Path.Combine(_folder, "copies");
+            copy.StorageManager.Filename = "copied";
+
+            Run(copy, path);
+
+            Assert.True(File.Exists(path));
+            Assert.True(File.Exists(Path.Combine(_folder, "copies", "copied.pdf")));
+        }
+
+        [Fact]
+        public void MoveTakesTheFileToTheTargetFolder()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var move = new TaskSettingsMove();
+            move.StorageManager.FolderPath = Path.Combine(_folder, "moved");
+            move.StorageManager.Filename = "in";
+
+            Run(move, path);
+
+            Assert.False(File.Exists(path));
+            Assert.True(File.Exists(Path.Combine(_folder, "moved", "in.pdf")));
+        }
+
+        [Fact]
+        public void RemovePagesDropsTheNamedPages()
+        {
+            string path = MakePdf("in.pdf", 4);
+            var remove = new TaskSettingsRemovePages();
+            remove.PageRemovalSettings.PageRangesToRemove = "2-3";
+            remove.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            remove.StorageManager.Filename = "fewer";
+
+            Run(remove, path);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "fewer.pdf"));
+            Assert.Equal(2, document.Pages.Count);
+        }
+
+        // The task writes its result beside the source under a new name; the result keeps the pages.
+        private void AssertWritesAllPages(TaskSettings task)
+        {
+            string path = MakePdf("in.pdf", 2);
+            var storage = ((IStorageManager)task).StorageManager;
+            storage.FolderPath = Path.Combine(_folder, "out");
+            storage.Filename = "result";
+
+            Run(task, path);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "result.pdf"));
+            Assert.Equal(2, document.Pages.Count);
+        }
+
+        [Fact]
+        public void FlattenPagesWritesTheFlattenedFile() => AssertWritesAllPages(new TaskSettingsFlattenPages());
+
+        [Fact]
+        public void CompressKeepsTheSourceWhenTheResultIsNotSmaller()
+        {
+            // Blank pages cannot shrink, so the source stays the result and no copy is written.
+            string path = MakePdf("in.pdf", 2);
+            var compress = new TaskSettingsCompress();
+            compress.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            compress.StorageManager.Filename = "result";
+
+            Run(compress, path);
+
+            Assert.True(File.Exists(path));
+            Assert.False(File.Exists(Path.Combine(_folder, "out", "result.pdf")));
+        }
+
+        [Fact]
+        public void ConvertToPdfAWritesTheConvertedFile() => AssertWritesAllPages(new TaskSettingsConvertToPdfA());
+
+        [Fact]
+        public void AutoRotatePagesWritesTheTurnedFile() => AssertWritesAllPages(new TaskSettingsAutoRotatePages());
+
+        [Fact]
+        public void AddAnnotationsWritesTheStampedFile() => AssertWritesAllPages(new TaskSettingsAddAnnotations());
+
+        [Fact]
+        public void InsertBarcodeWritesTheFileWithTheCode()
+        {
+            var barcode = new TaskSettingsInsertBarcode();
+            barcode.Barcode.Content = "4711";
+            AssertWritesAllPages(barcode);
+        }
+
+        [Fact]
+        public void EmbedAttachmentsWritesTheFile() => AssertWritesAllPages(new TaskSettingsEmbedAttachments());
+    }
+}
