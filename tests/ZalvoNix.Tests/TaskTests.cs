@@ -201,5 +201,67 @@ namespace ZalvoNix.Tests
 
         [Fact]
         public void EmbedAttachmentsWritesTheFile() => AssertWritesAllPages(new TaskSettingsEmbedAttachments());
+
+        [Fact]
+        public void ChangeFileProtectionSetsTheOpenPassword()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var protect = new TaskSettingsChangeFileProtection();
+            protect.FileProtectionManager.UserPasswordEncryptionSettings.Encrypt = true;
+            protect.FileProtectionManager.UserPasswordEncryptionSettings.PasswordManager = new PasswordManager { Password = PasswordManager.GetPasswordEncrypted("secret") };
+
+            Run(protect, path);
+
+            Assert.ThrowsAny<Exception>(() => PdfDocument.Load(path).Dispose());
+            using var document = PdfDocument.Load(path, null, "secret");
+            Assert.Equal(1, document.Pages.Count);
+        }
+
+        [Fact]
+        public void MergeJoinsThePdfsOfTheFolder()
+        {
+            string path = MakePdf("a.pdf", 2);
+            MakePdf("b.pdf", 1);
+            var merge = new TaskSettingsMerge();
+            merge.MergeSettings.Items.Add(path);
+            merge.MergeSettings.AddAllPDFsFromParentFolder = true;
+            merge.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            merge.StorageManager.Filename = "merged";
+
+            Run(merge, path);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "merged.pdf"));
+            Assert.Equal(3, document.Pages.Count);
+        }
+
+        [Fact]
+        public void UseTemplateWritesTheFilledTemplate()
+        {
+            string path = MakePdf("in.pdf", 1);
+            string template = Path.Combine(_folder, "template.txt");
+            File.WriteAllText(template, "Invoice received");
+            var useTemplate = new TaskSettingsUseTemplate();
+            useTemplate.TemplateManager.TemplateFilePath = template;
+            useTemplate.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            useTemplate.StorageManager.Filename = "filled";
+
+            Run(useTemplate, path);
+
+            Assert.Equal("Invoice received", File.ReadAllText(Path.Combine(_folder, "out", "filled.txt")).Trim('\uFEFF'));
+        }
+
+        [Fact]
+        public void SaveExtractWritesTheCsvFile()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var saveExtract = new TaskSettingsSaveExtract();
+            saveExtract.ExtractManager.FileFormat = ExtractManager.FileFormats.CSV;
+            saveExtract.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            saveExtract.StorageManager.Filename = "data";
+
+            Run(saveExtract, path);
+
+            Assert.True(File.Exists(Path.Combine(_folder, "out", "data.csv")));
+        }
     }
 }
