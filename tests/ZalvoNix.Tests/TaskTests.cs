@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Patagames.Pdf.Enums;
 using Patagames.Pdf.Net;
 using PDFShared.Classes;
+using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
 using Xunit;
 
@@ -262,6 +266,95 @@ namespace ZalvoNix.Tests
             Run(saveExtract, path);
 
             Assert.True(File.Exists(Path.Combine(_folder, "out", "data.csv")));
+        }
+
+        // A one-message SMTP server on the loopback: it answers every command and returns what
+        // the client sent after DATA.
+        private static string ReceiveOneMail(TcpListener listener)
+        {
+            using var client = listener.AcceptTcpClient();
+            using var stream = client.GetStream();
+            var reader = new StreamReader(stream);
+            var writer = new StreamWriter(stream) { NewLine = "\r\n", AutoFlush = true };
+            var data = new System.Text.StringBuilder();
+            writer.WriteLine("220 localhost");
+            string line;
+            while ((line = reader.ReadLine()) != null)
+            {
+                if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase))
+                {
+                    writer.WriteLine("354 go on");
+                    while ((line = reader.ReadLine()) != null && line != ".")
+                        data.AppendLine(line);
+                    writer.WriteLine("250 queued");
+                }
+                else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase))
+                {
+                    writer.WriteLine("221 bye");
+                    break;
+                }
+                else
+                    writer.WriteLine("250 OK");
+            }
+            return data.ToString();
+        }
+
+        [Fact]
+        public void SendEmailDeliversTheFileOverSmtp()
+        {
+            string path = MakePdf("invoice.pdf", 1);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var received = Task.Run(() => ReceiveOneMail(listener));
+            var sendEmail = new TaskSettingsSendEmail
+            {
+                RecipientType = TaskSettingsSendEmail.RecipientTypes.Fixed,
+                RecipientFixedEmailAddress = "office@example.test",
+                Subject = "Invoice",
+                Message = "Please find the invoice attached.",
+                UseCustomSendSettings = true,
+                CustomSendSettings = new OptionsTransmissions
+                {
+                    AccountType = SendSettings.AccountTypes.SMTP,
+                    Host = "127.0.0.1",
+                    Port = ((IPEndPoint)listener.LocalEndpoint).Port,
+                    SMTPEncryption = SendSettings.SMTPEncryptions.None,
+                    SenderEmailAddress = "scanner@example.test"
+                }
+            };
+
+            Run(sendEmail, path);
+
+            Assert.True(received.Wait(30000));
+            listener.Stop();
+            Assert.Contains("Subject: Invoice", received.Result);
+            Assert.Contains("invoice.pdf", received.Result);
+        }
+
+        [Fact]
+        public void SaveToDatabaseInsertsARowThroughOdbc()
+        {
+            string path = MakePdf("in.pdf", 1);
+            string connectionString = "Driver=SQLite3;Database=" + Path.Combine(_folder, "documents.db") + ";";
+            using (var connection = new System.Data.Odbc.OdbcConnection(connectionString))
+            {
+                connection.Open();
+                using var create = new System.Data.Odbc.OdbcCommand("CREATE TABLE documents (kind TEXT)", connection);
+                create.ExecuteNonQuery();
+            }
+            var save = new TaskSettingsSaveToDatabase { TableName = "documents" };
+            save.Connection.ConnectionType = DatabaseConnectionSettings.ConnectionTypes.ConnectionString;
+            save.Connection.ConnectionString = connectionString;
+            save.Columns.Add(new DatabaseColumnMapping { ColumnName = "kind", ValueTemplate = "invoice" });
+
+            Run(save, path);
+
+            using (var connection = new System.Data.Odbc.OdbcConnection(connectionString))
+            {
+                connection.Open();
+                using var count = new System.Data.Odbc.OdbcCommand("SELECT COUNT(*) FROM documents WHERE kind = 'invoice'", connection);
+                Assert.Equal(1, Convert.ToInt32(count.ExecuteScalar()));
+            }
         }
     }
 }
