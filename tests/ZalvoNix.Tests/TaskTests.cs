@@ -356,5 +356,45 @@ namespace ZalvoNix.Tests
                 Assert.Equal(1, Convert.ToInt32(count.ExecuteScalar()));
             }
         }
+
+        // A scan: one page holding only an image of the text.
+        private string MakeScannedPdf(string name, string text)
+        {
+            string image = Path.Combine(_folder, name + ".png");
+            using (var bitmap = new System.Drawing.Bitmap(1240, 1754))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            using (var font = new System.Drawing.Font("DejaVu Sans", 48))
+            {
+                bitmap.SetResolution(150, 150);
+                graphics.Clear(System.Drawing.Color.White);
+                graphics.DrawString(text, font, System.Drawing.Brushes.Black, 100, 200);
+                bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            string path = Path.Combine(_folder, name);
+            using (var document = new PdfSharp.Pdf.PdfDocument())
+            {
+                var page = document.AddPage();
+                using (var graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(page))
+                using (var picture = PdfSharp.Drawing.XImage.FromFile(image))
+                    graphics.DrawImage(picture, 0, 0, page.Width.Point, page.Height.Point);
+                document.Save(path);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void OcrAddsTheTextLayer()
+        {
+            string path = MakeScannedPdf("scan.pdf", "INVOICE 4711");
+            var ocr = new TaskSettingsOCR();
+            ocr.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            ocr.StorageManager.Filename = "searchable";
+
+            Run(ocr, path);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "searchable.pdf"));
+            using var page = document.Pages[0];
+            Assert.Contains("4711", page.Text.GetText(0, page.Text.CountChars));
+        }
     }
 }
