@@ -136,7 +136,7 @@ public sealed partial class ExampleFilesPanel : UserControl, IProfileEditor
         {
         })
         {
-            dialog.ConfigurePrompt(PathInputDialog.PromptKind.Add, PathInputDialog.PickerKind.ExampleFile);
+            dialog.ConfigurePrompt(PathInputDialog.PromptKind.Add, PickerKind.File);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // Strips spaces and single or double quotes from both ends, so a pasted "C:\a.pdf"
@@ -167,7 +167,7 @@ public sealed partial class ExampleFilesPanel : UserControl, IProfileEditor
         using (var dialog = new PathInputDialog())
         {
             dialog.SetPath(selectedPath);
-            dialog.ConfigurePrompt(PathInputDialog.PromptKind.Edit, PathInputDialog.PickerKind.ExampleFile);
+            dialog.ConfigurePrompt(PathInputDialog.PromptKind.Edit, PickerKind.File);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 var editedPath = dialog.GetPath();

@@ -393,7 +393,7 @@ public sealed class ExtractionRuleEditor : UserControl, IExtractionRuleStore
 
     #region Events
 
-    private void PdfPreview_TextExtracted(object sender, PdfPreviewControl.TextEventArgs e)
+    private void PdfPreview_TextExtracted(object sender, PdfPreviewControl.ExtractedTextEventArgs e)
     {
         ShowExtractedText(e.GetText());
     }

@@ -48,8 +48,8 @@ namespace ZalvoNix
 
             fileSizeFilter.SetFilter(profile.Filter.FILE_Size);
 
-            dateCreatedFilter.SetFilter(profile.Filter.FILE_DateCreated);
-            dateModifiedFilter.SetFilter(profile.Filter.FILE_DateModified);
+            dateCreatedFilter.ApplyFilter(profile.Filter.FILE_DateCreated);
+            dateModifiedFilter.ApplyFilter(profile.Filter.FILE_DateModified);
 
             evaluateSpacesCheckBox.Checked = profile.Filter.FILE_EvaluateLeadingAndTrailingSpaces;
         }
@@ -164,7 +164,7 @@ namespace ZalvoNix
             modifiedDateFilter.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.Equal;
             modifiedDateFilter.Period = PDFShared.Classes.DateFilter.Periods.Days;
             modifiedDateFilter.Value = 1;
-            this.dateModifiedFilter.SetFilter(modifiedDateFilter);
+            this.dateModifiedFilter.ApplyFilter(modifiedDateFilter);
             this.dateModifiedFilter.Name = ResourceStrings2.Lookup(-734813989);
             // 
             // dateCreatedFilter
@@ -175,7 +175,7 @@ namespace ZalvoNix
             createdDateFilter.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.Equal;
             createdDateFilter.Period = PDFShared.Classes.DateFilter.Periods.Days;
             createdDateFilter.Value = 1;
-            this.dateCreatedFilter.SetFilter(createdDateFilter);
+            this.dateCreatedFilter.ApplyFilter(createdDateFilter);
             this.dateCreatedFilter.Name = ResourceStrings2.Lookup(-734813962);
             // 
             // fileSizeFilter
