@@ -48,6 +48,14 @@ public class ExampleFileSelector : ZalvoNix.UserControls._Rule._Other.ucExampleF
     public void SetFileSelectedHandler(EventHandler<StringEventArgs> handler) => OnSelectedExampleFileChanged = handler;
     public EventHandler<StringEventArgs> GetSelectedFileChanged() => OnSelectedExampleFileChanged;
     public void SetSelectedFileChanged(EventHandler<StringEventArgs> handler) => OnSelectedExampleFileChanged = handler;
+
+    // The names of the form-field editor's example file list.
+    public void setPresetChoices(List<string> files) => SetItems(files);
+    public void setSelectedLocation(string text) => LabelText = text;
+    public string getText() => SelectedExampleFile;
+    public void setSelectedExampleFile(string path) => SelectedExampleFile = path;
+    public EventHandler<StringEventArgs> GetOnExampleFileSelected() => OnSelectedExampleFileChanged;
+    public void SetOnExampleFileSelected(EventHandler<StringEventArgs> handler) => OnSelectedExampleFileChanged = handler;
 }
 
 /// <summary>

@@ -10,3 +10,9 @@ global using SearchTextBox = TemplateTextBox;
 global using DateFilterEditor = DateFilterPanel;
 // The number filters of the metadata filter (Filter).
 global using NumberFilterControl = ZalvoNix.Views.Controls.NumericFilter;
+// The general tab of the rule dialog, whose name-changed arguments the dialog reads.
+global using GeneralSettingsControl = GeneralRuleControl;
+// The form-field tab of the rule dialog (ExtractionRuleEditor.2.cs with its designer).
+global using DataRuleEditor = ExtractionRuleEditor;
+// The example file list of the form-field editor.
+global using ExampleFileLocationDisplayControl = ExampleFileSelector;
