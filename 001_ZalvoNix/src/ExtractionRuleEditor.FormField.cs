@@ -1,3 +1,6 @@
+// The form-field tab of the rule dialog (ExtractionRuleEditor.2.cs with its designer).
+global using DataRuleEditor = ExtractionRuleEditor;
+
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using System;

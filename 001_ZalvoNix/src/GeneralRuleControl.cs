@@ -1,3 +1,6 @@
+// The general tab of the rule dialog, whose name-changed arguments the dialog reads.
+global using GeneralSettingsControl = GeneralRuleControl;
+
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using System;

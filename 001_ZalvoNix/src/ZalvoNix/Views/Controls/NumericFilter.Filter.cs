@@ -1,3 +1,6 @@
+// The number filters of the metadata filter (Filter).
+global using NumberFilterControl = ZalvoNix.Views.Controls.NumericFilter;
+
 using PDFShared.Classes;
 
 namespace ZalvoNix.Views.Controls;
