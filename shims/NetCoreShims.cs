@@ -65,3 +65,19 @@ namespace System
         }
     }
 }
+
+namespace System.Text
+{
+    // Mono has no GetCPInfoExW, which CodePagesEncodingProvider calls for code page 0 (the system's
+    // default code page, asked for by the zip code under the spreadsheet files). Registered before it,
+    // this provider answers code page 0 with the runtime's default encoding.
+    internal sealed class DefaultCodePageProvider : EncodingProvider
+    {
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register() => Encoding.RegisterProvider(new DefaultCodePageProvider());
+
+        public override Encoding GetEncoding(int codepage) => codepage == 0 ? Encoding.Default : null;
+
+        public override Encoding GetEncoding(string name) => null;
+    }
+}
