@@ -171,6 +171,7 @@ internal static class ResourceStrings
     internal static string LogFolder() => "LogFolder";
     internal static string MacroNameRequired() => "MacroNameRequired";
     internal static string MacroOptionsTitle() => "MacroOptionsTitle";
+    internal static string ManualFile() => "ManualFile";
     internal static string MatchValue() => "MatchValue";
     internal static string MessageBoxCaption() => "MessageBoxCaption";
     internal static string MessageTitle() => "MessageTitle";

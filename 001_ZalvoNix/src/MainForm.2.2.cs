@@ -123,7 +123,7 @@ public sealed partial class MainForm : Form
                 oLVP.Tag = oProfile;
                 // A filter match is preselected only when the filter found something and the
                 // option is on. The earlier selection restored below can add to this.
-                if (blnProfileFound && dje_zGJ2VJR6ALL6D4AQ_ejd.GetValue() && blnProfileSelected) oLVP.Selected = true;
+                if (blnProfileFound && panelFilter.GetValue() && blnProfileSelected) oLVP.Selected = true;
 
                 profileListView.Items.Add(oLVP);
             }
@@ -212,7 +212,7 @@ public sealed partial class MainForm : Form
             profileListView.ItemChecked += ProfileListItemChecked;
         }
         isActive = false;
-        UpdateProfileCount();
+        SetStatusStripText();
         if (oNewListViewItem != null && AppSettingsHost.ProfileStore.GetSettings().SelectDuplicatedProfile)
         {
             profileListView.SelectedIndices.Clear();
@@ -317,6 +317,6 @@ public sealed partial class MainForm : Form
         // The store is saved even if deletion threw part way through, so profiles deleted before
         // the error stay deleted on disk.
         AppSettingsHost.ProfileStore.SaveProfiles(true);
-        UpdateProfileCount();
+        SetStatusStripText();
     }
 }

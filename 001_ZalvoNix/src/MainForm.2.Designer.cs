@@ -175,10 +175,10 @@ public sealed partial class MainForm : Form
         profileListView.ColumnWidthChanged += new System.Windows.Forms.ColumnWidthChangedEventHandler(ProfileListColumnWidthChanged);
         profileListView.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(ProfileListItemCheck);
         profileListView.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(ProfileListItemChecked);
-        profileListView.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(ProfileListItemSelectionChanged);
+        profileListView.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(ProfileListSelectionChanged);
         profileListView.SelectedIndexChanged += new System.EventHandler(OnProfilesChanged);
-        profileListView.KeyDown += new System.Windows.Forms.KeyEventHandler(OnProfileListKeyDown);
-        profileListView.KeyUp += new System.Windows.Forms.KeyEventHandler(ProfileListKeyDown);
+        profileListView.KeyDown += new System.Windows.Forms.KeyEventHandler(ProfileListKeyDown);
+        profileListView.KeyUp += new System.Windows.Forms.KeyEventHandler(ProfileListKeyUp);
         profileListView.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(ProfileListMouseClick);
         profileListView.MouseDown += new System.Windows.Forms.MouseEventHandler(ProfileListMouseDown);
         profileListView.MouseUp += new System.Windows.Forms.MouseEventHandler(ProfileListMouseUp);
@@ -222,7 +222,7 @@ public sealed partial class MainForm : Form
         //
         resources.ApplyResources(contextOpenItem, ResourceStrings2.Lookup(-734834926));
         contextOpenItem.Name = ResourceStrings2.Lookup(-734834926);
-        contextOpenItem.Click += new System.EventHandler(OnOpenClick);
+        contextOpenItem.Click += new System.EventHandler(OnMarkAllItemsClick);
         //
         // contextClearHighlightsItem
         //
@@ -367,7 +367,7 @@ public sealed partial class MainForm : Form
         //
         resources.ApplyResources(searchMenuItem, ResourceStrings2.Lookup(-734836232));
         searchMenuItem.Name = ResourceStrings2.Lookup(-734836232);
-        searchMenuItem.Click += new System.EventHandler(OnOpenClick);
+        searchMenuItem.Click += new System.EventHandler(OnMarkAllItemsClick);
         //
         // menuSeparatorRecent
         //
@@ -413,7 +413,7 @@ public sealed partial class MainForm : Form
         //
         resources.ApplyResources(selectAllMenuItem, ResourceStrings2.Lookup(-734836032));
         selectAllMenuItem.Name = ResourceStrings2.Lookup(-734836032);
-        selectAllMenuItem.Click += new System.EventHandler(OnSelectAllClick);
+        selectAllMenuItem.Click += new System.EventHandler(OnProcessAllClick);
         //
         // moveDownMenuItem
         //
@@ -686,7 +686,7 @@ public sealed partial class MainForm : Form
         //
         resources.ApplyResources(toolsMenuItem, ResourceStrings2.Lookup(-734837731));
         toolsMenuItem.Name = ResourceStrings2.Lookup(-734837731);
-        toolsMenuItem.Click += new System.EventHandler(OnToolsClick);
+        toolsMenuItem.Click += new System.EventHandler(SaveErrorReport);
         //
         // clearErrorLogMenuItem
         //
@@ -782,7 +782,7 @@ public sealed partial class MainForm : Form
         Name = ResourceStrings2.Lookup(-734837001);
         FormClosing += new System.Windows.Forms.FormClosingEventHandler(MainFormClosing);
         Load += new System.EventHandler(OnFormLoad);
-        Shown += new System.EventHandler(OnFormShown);
+        Shown += new System.EventHandler(MainForm_FormClosing);
         KeyUp += new System.Windows.Forms.KeyEventHandler(MainFormKeyDown);
         Resize += new System.EventHandler(MainFormResize);
         splitContainer.Panel1.ResumeLayout(false);

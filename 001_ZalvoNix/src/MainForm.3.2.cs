@@ -68,7 +68,7 @@ public sealed partial class MainForm : Form
 
         isActive = false; // suppression context ends
 
-        OnProfilesChanged();
+        OnProfilesChanged(this, EventArgs.Empty);
     }
 
     /// <summary>
@@ -217,7 +217,7 @@ public sealed partial class MainForm : Form
         bool tmpUsesCentrallyManagedProfileFile = Profiles.GetUsesCentrallyManagedProfileFile();
         bool tmpAllowEditingOfCentrallyManagedProfileFile = Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile;
 
-        using (var options = new DynamicQueryListsDialog())
+        using (var options = new OptionsForm())
         {
             options.ShowDialog();
             // The profile list is reloaded only when one of the two central-file settings changed
@@ -243,7 +243,7 @@ public sealed partial class MainForm : Form
 
         // The auto-save timer runs only for a read-only central profile file.
         autoSaveTimer.Enabled = (Profiles.GetUsesCentrallyManagedProfileFile() && !Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile);
-        dje_zWR2UTMDV8T5E9K77DKSEC_ejd.Visible = !Options.Instance.General.HideTutorialsButton;
+        websiteButton.Visible = !Options.Instance.General.HideTutorialsButton;
     }
 
     private void ShowAboutDialog(object sender, EventArgs e)
@@ -397,7 +397,7 @@ public sealed partial class MainForm : Form
         }
 
         AppSettingsHost.ProfileStore.GetOptions().ShowMatchesOnly = this.searchFilter.GetValue();
-        AppSettingsHost.ProfileStore.GetOptions().SelectMatches = this.dje_zGJ2VJR6ALL6D4AQ_ejd.GetValue();
+        AppSettingsHost.ProfileStore.GetOptions().SelectMatches = this.panelFilter.GetValue();
 
         // save options
         AppSettingsHost.ProfileStore.GetOptions().Save();

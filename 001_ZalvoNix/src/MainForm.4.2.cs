@@ -331,16 +331,16 @@ public sealed partial class MainForm : Form
 
 	private void OnOpenDuplicatedToggled(object sender, EventArgs e)
 	{
-		if (dje_zLUAL9W2ENP4V9G8V5C2G5_ejd.CheckState == CheckState.Checked)
+		if (duplicateOpenMenuItem.CheckState == CheckState.Checked)
 		{
-			dje_zLUAL9W2ENP4V9G8V5C2G5_ejd.CheckState = CheckState.Indeterminate;
+			duplicateOpenMenuItem.CheckState = CheckState.Indeterminate;
 		}
 		else
 		{
-			dje_zLUAL9W2ENP4V9G8V5C2G5_ejd.CheckState = CheckState.Checked;
+			duplicateOpenMenuItem.CheckState = CheckState.Checked;
 		}
 
-		AppSettingsHost.ProfileStore.GetUserSettings().OpenDuplicatedProfile = dje_zLUAL9W2ENP4V9G8V5C2G5_ejd.CheckState == CheckState.Checked;
+		AppSettingsHost.ProfileStore.GetUserSettings().OpenDuplicatedProfile = duplicateOpenMenuItem.CheckState == CheckState.Checked;
 		AppSettingsHost.ProfileStore.GetUserSettings().Save();
 	}
 }

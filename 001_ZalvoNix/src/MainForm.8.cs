@@ -36,14 +36,14 @@ public sealed partial class MainForm : Form {
     private ProfilePanel profileAreaPanel;
     private System.Windows.Forms.ToolStripStatusLabel profileCountLabel;
     private ActionToolStrip matchFilter;
-    private System.Windows.Forms.ToolStripButton saveAsButton;
+    private System.Windows.Forms.ToolStripButton helpLinkButton;
     private System.Windows.Forms.ToolStripStatusLabel usageLabel;
     private System.Windows.Forms.ToolStripSeparator toolSeparatorMiddle;
     private System.Windows.Forms.ToolStripMenuItem languageMenuItem;
     private System.Windows.Forms.ToolStripMenuItem toolsMenuItem;
-    private System.Windows.Forms.ColumnHeader modifiedColumn;
+    private System.Windows.Forms.ColumnHeader typeColumn;
     private System.Windows.Forms.ColumnHeader lastUsedColumn;
-    private System.Windows.Forms.ToolStripMenuItem tutorialMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem manageAllFoldersMenuItem;
     private System.Windows.Forms.ToolStripStatusLabel licenseLabel;
     private System.Windows.Forms.ToolStripSeparator toolSeparatorBottom;
     private System.Windows.Forms.ToolStripMenuItem viewMenuItem;
@@ -55,13 +55,13 @@ public sealed partial class MainForm : Form {
     private System.Windows.Forms.ImageList toolImages;
     private System.Windows.Forms.ContextMenuStrip listContextMenu;
     private System.Windows.Forms.ToolStripMenuItem contextOpenItem;
-    private System.Windows.Forms.ToolStripMenuItem contextOpenInputItem;
+    private System.Windows.Forms.ToolStripMenuItem contextClearHighlightsItem;
     private System.Windows.Forms.ToolStripMenuItem contextDeleteItem;
     private System.Windows.Forms.ToolStripDropDownButton helpDropDown;
-    private System.Windows.Forms.ToolStripMenuItem runMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem enableAllMenuItem;
     private System.Windows.Forms.ToolStripSeparator menuSeparatorRecent;
-    private System.Windows.Forms.ToolStripMenuItem createMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem openProfileMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem disableAllMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem clearErrorLogMenuItem;
     private System.Windows.Forms.ToolStripMenuItem backupMenuItem;
     private System.Windows.Forms.ToolStripSeparator toolSeparatorExtra;
     private System.Windows.Forms.ToolStripButton addButton;
@@ -89,7 +89,7 @@ public sealed partial class MainForm : Form {
     private System.Windows.Forms.ToolStripStatusLabel versionLabel;
     private System.Windows.Forms.ToolStripButton searchButton;
     private System.Windows.Forms.ToolStripButton filterButton;
-    private System.Windows.Forms.ToolStripButton tutorialsButton;
+    private System.Windows.Forms.ToolStripButton websiteButton;
     private System.Windows.Forms.ToolStripSplitButton sortSplitButton;
     private System.Windows.Forms.ToolStripMenuItem duplicateSelectMenuItem;
     private System.Windows.Forms.ToolStripMenuItem duplicateOpenMenuItem;
@@ -99,7 +99,7 @@ public sealed partial class MainForm : Form {
     private System.Windows.Forms.ToolStripSeparator toolSeparatorSort;
     private System.Windows.Forms.ToolStripMenuItem searchMenuItem;
     private System.Windows.Forms.ToolStripSeparator menuSeparatorSearch;
-    private SettingItems.BooleanSetting selectMatchesFilter;
+    private SettingItems.BooleanSetting panelFilter;
     private SettingItems.BooleanSetting searchFilter;
     private System.Windows.Forms.ToolStripTextBox searchTextBox;
     private System.Windows.Forms.ToolStripLabel searchLabel;
@@ -123,7 +123,7 @@ public sealed partial class MainForm : Form {
         }
 
         Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-        saveAsButton.Visible = false;
+        helpLinkButton.Visible = false;
 
         // The stored size is passed through Settings.GetFormDimension before it is applied, rather
         // than being assigned straight to Width and Height.
@@ -135,7 +135,7 @@ public sealed partial class MainForm : Form {
         duplicateSelectMenuItem.CheckState = AppSettingsHost.ProfileStore.GetSettings().SelectDuplicatedProfile ? CheckState.Checked : CheckState.Indeterminate;
         duplicateOpenMenuItem.CheckState = AppSettingsHost.ProfileStore.GetSettings().OpenDuplicatedProfile ? CheckState.Checked : CheckState.Indeterminate;
         searchFilter.Checked(AppSettingsHost.ProfileStore.GetSettings().ShowMatchesOnly);
-        selectMatchesFilter.Checked(AppSettingsHost.ProfileStore.GetSettings().SelectMatches);
+        panelFilter.Checked(AppSettingsHost.ProfileStore.GetSettings().SelectMatches);
 
         // Shutdown requests from ShutdownWatcher take the same path as the Exit menu item.
         ShutdownWatcher.Instance.OnShuttingDown += OnExitClicked;
@@ -242,7 +242,7 @@ public sealed partial class MainForm : Form {
     }
 
     private void UpdateToolbarState() {
-        tutorialsButton.Visible = !Options.Instance.General.HideTutorialsButton;
+        websiteButton.Visible = !Options.Instance.General.HideTutorialsButton;
 
         // When profiles come from a centrally managed file, add, edit, sort, open and new stay
         // disabled unless that option allows editing. Delete, export, duplicate, copy and the move

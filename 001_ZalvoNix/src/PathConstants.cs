@@ -9,6 +9,7 @@ public sealed class PathConstants
     public static string SecondaryPath = BasePath + ResourceStrings.SecondaryFolder();
     public static string CachePath = BasePath + ResourceStrings.CacheFolder();
     public static string TempPath = BasePath + ResourceStrings2.Lookup(-734791623);
+    public static string ManualPath = BasePath + ResourceStrings.ManualFile();
     /// <summary>
     /// Config and export paths are not built on BasePath.
     /// </summary>

@@ -27,14 +27,19 @@ public sealed class ScalableToolStrip : System.Windows.Forms.ToolStrip
           clickActivation = value;
       }
 
+    public void SetClickThrough(bool value)
+      {
+          SetClickActivation(value);
+      }
+
     protected override void WndProc(ref System.Windows.Forms.Message m)
       {
           base.WndProc(ref m);
           // WM_MOUSEACTIVATE (0x21) returning MA_ACTIVATEANDEAT (2) would swallow the click that
           // activates the window; changing it to MA_ACTIVATE (1) lets that first click reach the
           // button. The base handler must run first so its result can be rewritten.
-          if (clickActivation && m.Msg == 0x21 && m.Result == 2)
-              m.Result = 1;
+          if (clickActivation && m.Msg == 0x21 && m.Result == (System.IntPtr)2)
+              m.Result = (System.IntPtr)1;
       }
 
     public System.Nullable<float> GetScaleOverride()

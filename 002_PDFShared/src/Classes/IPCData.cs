@@ -39,7 +39,24 @@ namespace PDFShared.Classes
             StartReportGenerator,
             ReportGeneratorFinished,
             StartFullyReadFoldersUpdate,
-            FullyReadFoldersUpdateFinished
+            FullyReadFoldersUpdateFinished,
+            Preparing,
+            PreCustomProcessing,
+            PreCustomDataProcessing,
+            PostCustomProcessing,
+            CleanUpCustomProcessing,
+            DoingAI,
+            Watching,
+            Processing,
+            Finished,
+            IsBeingOpenedAgain,
+            Ready,
+            Idle,
+            ForceWork,
+            CheckingNow,
+            CheckingForNewFilesNow,
+            GeneratingResult,
+            PDFPreviewGeneration
         }
 
         /// <summary>
@@ -51,7 +68,11 @@ namespace PDFShared.Classes
             RequestReport,
             RequestPostProcessor,
             RequestFullyReadFoldersUpdate,
-            RequestImmediateCheck
+            RequestImmediateCheck,
+            HideProcessingNotification,
+            ShowProcessingNotification,
+            ViewActivityTracker,
+            ViewHelp
         }
 
         /// <summary>
