@@ -138,77 +138,6 @@ public sealed partial class MainForm : Form
     }
 
     /// <summary>
-    /// Activates or deactivates all selected profiles by checking/unchecking the boxes. Deactivation is supressed, if the profile is part of an active shelled profile and forcing the user to (de)activate all parent profiles.
-    /// </summary>
-    /// <param name="items">The ListViewItems to change.</param>
-    /// <param name="active"><c>true</c> if (de)activating should be executed, otherwise <c>false</c> to reverse.</param>
-    private void SetProfilesActive(IEnumerable<ListViewItem> items, bool active)
-    {
-        var itemList = items.ToList();
-
-        // If deactivating:
-        if (!active)
-        {
-            // Only the profiles that are part of an active shelled profile need confirmation. If
-            // none are, deactivation goes ahead without asking.
-            var shelledProfileIds = itemList.Select(item => (Profile)item.Tag).Where(profile => profile.General.IsPartOfActiveShelledProfile).Select(profile => profile.General.Id).ToList();
-            if (shelledProfileIds.Count > 0 && !ProfileDeletionGuard.ConfirmDeletion(LocalizedStrings.LocalizedText70(), shelledProfileIds))
-            {
-                return;
-            }
-        }
-
-        // The flag and the detached handlers together stop the programmatic Checked changes below
-        // from re-entering the click logic. Otherwise that logic could prompt again, revert the
-        // change or save once per item.
-        autoSaveEnabled = true;
-        profileList.ItemCheck -= OnProfileListItemCheck;
-        profileList.ItemChecked -= OnProfileListItemChecked;
-        try
-        {
-            // One timestamp is taken for the whole batch, so all changed profiles get the same
-            // creation and modified times.
-            var now = DateTime.Now;
-            foreach (var item in itemList)
-            {
-                Profile profile = (Profile)item.Tag;
-                // Items already in the wanted state are left untouched, so their times are not
-                // updated.
-                if (profile != null && profile.General.Active != active)
-                {
-                    profile.General.Active = active;
-                    item.Checked = active;
-                    if (!active)
-                    {
-                        profile.General.DeactivatedSince = now;
-                    }
-                    profile.General.CreationTime = now;
-                    profile.General.ModifiedTime = now;
-                    // The date columns are written only when the item has the expected sub-items.
-                    // Index 2 holds the creation time and index 3 the modified time.
-                    if (item.SubItems.Count > 3)
-                    {
-                        item.SubItems[2].Text = profile.General.CreationTime.ToString(AppData.OriginalCulture);
-                        item.SubItems[3].Text = profile.General.ModifiedTime.ToString(AppData.OriginalCulture);
-                    }
-                }
-            }
-        }
-        finally
-        {
-            // The handlers are attached again in finally, so an exception in the loop cannot leave
-            // the list unresponsive to clicks.
-            profileList.ItemCheck += OnProfileListItemCheck;
-            profileList.ItemChecked += OnProfileListItemChecked;
-        }
-        // The flag is cleared only after saving. Any check event raised by the save is still
-        // treated as programmatic.
-        ProfileManager.Instance.SaveProfiles(true);
-        autoSaveEnabled = false;
-        RefreshSummary();
-    }
-
-    /// <summary>
     /// Handles the KeyDown event. Opens the profile settings when pressing [Enter].
     /// </summary>
     /// <param name="sender">The source of the event.</param>
@@ -395,79 +324,9 @@ public sealed partial class MainForm : Form
     #endregion
 
     #region Options
-    /// <summary>
-    /// Handles the Click event of the options control. Shows settings.
-    /// </summary>
-    /// <param name="sender">The source of the event.</param>
-    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-    private void OnOptionsClick(object sender, EventArgs e)
-    {
-        // These values are read before the dialog opens. The changes that need a profile reload or
-        // a log reload can only be found by comparing with them afterwards.
-        bool usedCentralFile = Profiles.GetUsesCentrallyManagedProfileFile();
-        bool allowedCentralEditing = Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile;
-        string centralFile = Options.Instance.General.CentrallyManagedProfileFile;
-        bool externalProcessorMode = Options.Instance.Processing.ExternalProcessorMode;
-        bool showCurrentFileName = Options.Instance.Log.ShowCurrentFileName;
-        using (var settings = new OptionsForm())
-        {
-            settings.ShowDialog();
-            RefreshStatus();
-            if (showCurrentFileName != Options.Instance.Log.ShowCurrentFileName)
-            {
-                logViewer.ReloadAllGrids();
-            }
-            // The profiles are reloaded only if the central file setting changed, its editability
-            // changed, or its path changed. The path is compared without regard to case, so a
-            // change of letter case alone does not trigger a reload.
-            if (usedCentralFile != Profiles.GetUsesCentrallyManagedProfileFile() || allowedCentralEditing != Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile || !string.Equals(centralFile, Options.Instance.General.CentrallyManagedProfileFile, StringComparison.OrdinalIgnoreCase))
-            {
-                ProfileManager.Instance.ReloadProfiles();
-
-                // The user is offered to create the central file only when editing is allowed. A
-                // read-only central file cannot be created from here.
-                if (Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile && ProfileManager.Instance.UserProfiles.CentralFileUnavailable)
-                {
-                    PromptToCreateCentralFile();
-                }
-
-                // The flag is set while the list is rebuilt, so the checks set during loading are
-                // not handled as user clicks.
-                autoSaveEnabled = true;
-                LoadProfileList();
-                autoSaveEnabled = false;
-                UpdateToolbarState();
-
-                // This is checked again after the prompt, so the error appears only if the file is
-                // still unavailable.
-                if (ProfileManager.Instance.UserProfiles.CentralFileUnavailable)
-                {
-                    ShowCentralFileError();
-                }
-            }
-        }
-        UpdateCentralFileStatus();
-        saveButton.Visible = !Options.Instance.General.HideTutorialsButton;
-        // The mode from before the dialog is passed in, so the guard can react to a change.
-        ExternalProcessorGuard.CheckExternalProcessor(this, externalProcessorMode);
-        OutlookWarning.ShowOutlookWarning(this);
-    }
     #endregion
 
     #region Other user interaction
-    /// <summary>
-    /// Handles the Click event of the about control. Shows information about the program.
-    /// </summary>
-    /// <param name="sender">The source of the event.</param>
-    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-    private void OnAboutClick(object sender, EventArgs e)
-    {
-        using (var aboutDialog = new LicenseDialog2())
-        {
-            aboutDialog.ShowDialog();
-        }
-    }
-
     /// <summary>
     /// Handles the Click event of the show menu item.
     /// </summary>

@@ -293,14 +293,4 @@ public sealed partial class MainForm : Form
     {
         FileHelper.ShowFileInExplorer(AppData.GetAppDataDirectory());
     }
-
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing && components != null)
-        {
-            components.Dispose();
-        }
-
-        base.Dispose(disposing);
-    }
 }

@@ -9,10 +9,4 @@ public sealed partial class MainForm : Form
         exitRequested = true;
         Application.Exit();
     }
-
-    private void ControlPanelV2_Load(object sender, EventArgs e)
-    {
-        // Shown on every load of this form.
-        dje_zSNKJAT8L_ejd.Visible = true;
-    }
 }

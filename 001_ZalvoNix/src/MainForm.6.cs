@@ -8,8 +8,6 @@ using PDFShared.Classes;
 
 public sealed partial class MainForm : Form
 {
-	private bool exitRequested;
-
 	private FolderWatcher fileWatcher;
 
 	private bool isFiltering;

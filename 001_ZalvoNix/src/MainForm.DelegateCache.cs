@@ -46,13 +46,6 @@ public sealed partial class MainForm : Form
         internal Profile ToProfile(ListViewItem item) => (Profile)item.Tag;
     }
 
-    private void OnExitClicked(object sender, EventArgs e)
-    {
-        // Set before Application.Exit so close handlers can tell a real quit from a hide.
-        exitRequested = true;
-        Application.Exit();
-    }
-
     private void AppData_MainFormLoadedEvent(object sender, EventArgs e)
     {
         // The loader reports from a worker thread; the results area is redrawn on the UI thread.

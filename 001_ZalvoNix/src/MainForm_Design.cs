@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-public sealed partial class MainForm : UserControl
+public sealed partial class ProcessedItemsView : UserControl
 {
     /// <summary>
     /// Grids run in virtual mode, so cell values come from CellValueNeeded handlers.
