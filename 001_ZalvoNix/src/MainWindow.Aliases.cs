@@ -7,3 +7,4 @@ global using ProfileExporter = ProfileImportExport;
 global using BooleanSetting = SettingItems.BooleanSetting;
 global using AboutDialog = AboutForm;
 global using DuplicateResolution = ImportSaveDialogHelper.ImportMode;
+global using DraftsForm = EmailDraftsForm;
