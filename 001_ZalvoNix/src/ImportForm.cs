@@ -1,47 +1,52 @@
+global using ProfileExecutor = ProfileImportExport;
+global using DuplicateResolution = ImportSaveDialogHelper.ImportMode;
+
 using System;
-using System.Linq;
 using System.Windows.Forms;
 
 /// <summary>
-/// Imports profiles from a file: asks what to do with a profile whose name is taken, then lets
-/// ImportSaveDialogHelper choose the file and import it (the demo limit is checked there).
+/// Import of profiles from a file: the user picks what happens to a profile whose name is taken,
+/// then the file; ImportSaveDialogHelper reads it (legacy or current format).
 /// </summary>
 public sealed class ImportForm : Form
 {
-    private readonly RadioButton[] modeButtons;
+    private readonly ComboBox modeComboBox = new ComboBox();
+    private readonly Button importButton = new Button();
+    private readonly Button cancelButton = new Button();
 
     public ImportForm()
     {
         FormBorderStyle = FormBorderStyle.FixedDialog;
-        StartPosition = FormStartPosition.CenterParent;
-        MaximizeBox = false;
         MinimizeBox = false;
-        ShowInTaskbar = false;
-        Width = 360;
-        Height = 200;
+        MaximizeBox = false;
+        StartPosition = FormStartPosition.CenterParent;
+        AutoSize = true;
+        AutoSizeMode = AutoSizeMode.GrowAndShrink;
 
-        var modes = new[] { ImportSaveDialogHelper.ImportMode.Skip, ImportSaveDialogHelper.ImportMode.Replace, ImportSaveDialogHelper.ImportMode.AddCopy };
-        modeButtons = modes.Select(mode => new RadioButton { Text = mode.ToString(), Tag = mode, AutoSize = true, Checked = mode == ImportSaveDialogHelper.ImportMode.Skip }).ToArray();
-        var choices = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(12) };
-        choices.Controls.AddRange(modeButtons);
+        modeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        modeComboBox.Width = 200;
+        foreach (ImportSaveDialogHelper.ImportMode mode in Enum.GetValues(typeof(ImportSaveDialogHelper.ImportMode)))
+            modeComboBox.Items.Add(mode);
+        modeComboBox.SelectedIndex = 0;
 
-        var okButton = new Button { Text = DialogResult.OK.ToString() };
-        okButton.Click += OnOkClick;
-        var cancelButton = new Button { Text = LocalizedStrings.Cancel(), DialogResult = DialogResult.Cancel };
-        var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
-        buttons.Controls.Add(cancelButton);
-        buttons.Controls.Add(okButton);
-        AcceptButton = okButton;
+        importButton.Text = "OK";
+        importButton.AutoSize = true;
+        importButton.Click += ImportButton_Click;
+        cancelButton.Text = LocalizedStrings.Cancel();
+        cancelButton.AutoSize = true;
+        cancelButton.DialogResult = DialogResult.Cancel;
         CancelButton = cancelButton;
 
-        Controls.Add(choices);
-        Controls.Add(buttons);
+        var panel = new FlowLayoutPanel { AutoSize = true, Padding = new Padding(10) };
+        panel.Controls.Add(modeComboBox);
+        panel.Controls.Add(importButton);
+        panel.Controls.Add(cancelButton);
+        Controls.Add(panel);
     }
 
-    private void OnOkClick(object sender, EventArgs e)
+    private void ImportButton_Click(object sender, EventArgs e)
     {
-        var mode = (ImportSaveDialogHelper.ImportMode)modeButtons.First(button => button.Checked).Tag;
-        new ImportSaveDialogHelper().ImportProfileFromDialog(mode);
+        new ImportSaveDialogHelper().ImportProfileFromDialog((ImportSaveDialogHelper.ImportMode)modeComboBox.SelectedItem);
         DialogResult = DialogResult.OK;
     }
 }

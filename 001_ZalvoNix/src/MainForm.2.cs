@@ -68,56 +68,6 @@ public sealed partial class MainForm : Form
     }
 
     /// <summary>
-    /// Handles the Click event of the delete control. Deletes selected profiles.
-    /// </summary>
-    /// <param name="sender">The source of the event.</param>
-    /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-    private void OnDeleteClick(object sender, EventArgs e)
-    {
-        var profileNames = profileList.SelectedItems.Cast<ListViewItem>().Select(item => item.Text).ToList();
-        // The total passed to the summary falls back to the number of selected names when the
-        // profile list or its collection is null.
-        if (MessageBox.Show(TextListFormatter.FormatSummary(profileNames, ProfileManager.Instance.UserProfiles?.List?.Count ?? profileNames.Count), LocalizedStrings.MessageCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
-        {
-            return;
-        }
-        DeleteSelectedProfiles();
-    }
-
-    /// <summary>
-    /// Deletes the selected profiles from the files and the selected list.
-    /// </summary>
-    private void DeleteSelectedProfiles()
-    {
-        // Nothing is deleted or saved while the profile set is not editable, for example a
-        // centrally managed file that may not be edited.
-        if (!ProfileManager.Instance.UserProfiles.GetIsEditable())
-        {
-            return;
-        }
-        try
-        {
-            profileList.BeginUpdate();
-            // The loop runs backwards because removing an item from Items also drops it from
-            // SelectedItems. Counting down keeps the remaining indexes valid.
-            for (int index = profileList.SelectedItems.Count - 1; index >= 0; index--)
-            {
-                ProfileManager.Instance.UserProfiles.Delete((Profile)profileList.SelectedItems[index].Tag);
-                profileList.Items.Remove(profileList.SelectedItems[index]);
-            }
-            // If a delete throws, this line is skipped and the list stays in update mode. The save
-            // and summary below still run.
-            profileList.EndUpdate();
-        }
-        catch (System.Exception ex)
-        {
-            ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
-        }
-        ProfileManager.Instance.SaveProfiles(true);
-        RefreshSummary();
-    }
-
-    /// <summary>
     /// Handles the Click event of the activate control. Activates selected profiles (checks the items).
     /// </summary>
     /// <param name="sender">The source of the event.</param>
@@ -327,6 +277,7 @@ public sealed partial class MainForm : Form
     #endregion
 
     #region Other user interaction
+
     /// <summary>
     /// Handles the Click event of the show menu item.
     /// </summary>

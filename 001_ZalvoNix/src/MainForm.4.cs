@@ -293,4 +293,5 @@ public sealed partial class MainForm : Form
     {
         FileHelper.ShowFileInExplorer(AppData.GetAppDataDirectory());
     }
+
 }

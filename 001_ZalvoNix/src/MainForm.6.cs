@@ -5,9 +5,11 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes;
+using ZalvoNix.Settings.Forms.Profiles;
 
 public sealed partial class MainForm : Form
 {
+
 	private FolderWatcher fileWatcher;
 
 	private bool isFiltering;

@@ -1,8 +1,7 @@
 public sealed partial class ProcessingService
 {
     /// <summary>
-    /// The commands queued to the processing service: those its queue handles, and those the main
-    /// window and the progress dialog queue (post-processing, pause, resume).
+    /// Commands queued to the service (EnqueueCommand) and handled one a tick (ProcessCommands).
     /// </summary>
     public enum ProcessCommand
     {
@@ -12,8 +11,16 @@ public sealed partial class ProcessingService
         CreateBackup,
         RemovePDFs,
         ResetRemovedPDFs,
-        PostProcessing,
         Pause,
-        Resume
+        Resume,
+        PostProcessing
+    }
+
+    /// <summary>
+    /// The history is read again after a processing run unless the service is paused.
+    /// </summary>
+    public bool CanRefresh()
+    {
+        return !IsPaused();
     }
 }
