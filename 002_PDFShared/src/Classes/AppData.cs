@@ -96,6 +96,9 @@ namespace PDFShared.Classes
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppNamePlusVersion);
         }
 
+        // Texts looked up by key reach the hidden-string table.
+        public static string Localized(string key) => HiddenStrings.Token(key);
+
         public static string GetAppDataPath(string fileName)
         {
             return Path.Combine(GetAppDataDirectory(), fileName);
