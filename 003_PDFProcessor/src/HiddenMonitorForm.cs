@@ -103,6 +103,13 @@ public sealed partial class HiddenMonitorForm : Form
 		return _keepRunning || IsMainProcessRunning();
 	}
 
+	private bool IsOptionsWatchEnabled()
+	{
+		// The options change only through the main program, so they are watched while this form
+		// keeps running beside it.
+		return !IsShutdownRequested() && ShouldKeepRunning();
+	}
+
 	private bool IsMainProcessRunning()
 	{
 		return AppData.GetProcessCount(StringTable.Get(940295567)) > 0;

@@ -19,7 +19,7 @@ internal static class Program
         System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
         try
         {
-            PDFShared.ErrorLog.Instance.ApplicationName = PDFShared.ErrorLog.ApplicationNames.PDFProcessor;
+            PDFShared.ErrorLog.Instance.ApplicationName = PDFShared.ErrorLog.ApplicationNames.Processor;
             PDFShared.Classes.ShutdownWatcher.RemoveShutDownSignal();
         }
         catch (System.Exception exception)
