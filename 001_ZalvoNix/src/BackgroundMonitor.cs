@@ -369,14 +369,14 @@ public sealed class BackgroundMonitor
         try
         {
           var reader = new PDFInfoReader(crash.FilePath, new ProcessData(
-            ProcessedItem.ItemProcessType.General,
+            ProcessedItem.ItemProcessType.Regular,
             default(ProcessData.ProcessScopes),
             null,
             new List<SimpleFileInfo>(),
             string.Empty,
             null,
             null));
-          reader.TryGetPDFInfoFromFile(ref pdfInfo);
+          reader.TryGetPDFInfoFromFile(out pdfInfo);
         }
         catch { }
 
@@ -415,7 +415,7 @@ public sealed class BackgroundMonitor
             : DecryptableStringLiterials.GetStringAsBytes(
                 "PROCUNREACH",
                 "UNREACHABLE PROCESSING"),
-          ProcessType = ProcessedItem.ItemProcessType.General,
+          ProcessType = ProcessedItem.ItemProcessType.Regular,
           ProcessedDate = crash.CrashTime,
           PDFInfoId = pdfInfo.Id
         });

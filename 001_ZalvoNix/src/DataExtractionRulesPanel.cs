@@ -10,7 +10,7 @@ using PDFShared.Classes._Data._Editing;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Processing;
 
-public sealed class DataExtractionRulesPanel : UserControl
+public sealed partial class DataExtractionRulesPanel : UserControl
 {
 	public sealed class RuleSelectedEventArgs : EventArgs
 	{
@@ -65,15 +65,15 @@ public sealed class DataExtractionRulesPanel : UserControl
 		foreach (var f in e.SelectedFormFields)
 		{
 			// Should not be necessary but to make sure there is only one rule for each form field
-			if (!GetData().ExtractionRules.Items.Any(x => x.General.DataDetermination.Source == DataDetermination.Sources.AcroForm && x.General.DataDetermination.FormsSettings.NameInclIndex == f.GetFullName()))
+			if (!GetData().ExtractionRules.Items.Any(x => x.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue && x.General.DataDetermination.FormsSettings.NameInclIndex == f.GetFullName()))
 			{
 				var rule = new DataExtractionRule();
 
 				if (Options.Instance.Other.AddTrimFunctionToNewRules)
-				{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.Trim }); }
+				{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.TrimAllLines }); }
 
 				rule.General.Name = f.GetFullName();
-				rule.General.DataDetermination.Source = DataDetermination.Sources.AcroForm;
+				rule.General.DataDetermination.Source = DataDetermination.Sources.FormFieldValue;
 				rule.General.DataDetermination.FormsSettings.NameInclIndex = f.GetFullName();
 				GetData().ExtractionRules.Add(rule);
 			}
@@ -193,7 +193,7 @@ public sealed class DataExtractionRulesPanel : UserControl
 		var rule = new DataExtractionRule();
 
 		if (Options.Instance.Other.AddTrimFunctionToNewRules)
-		{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.Trim }); }
+		{ rule.CleanUp.EditingTasks.Items.Add(new EditingTask() { PrimaryTaskPart = EditingTask.PrimaryTaskParts.TrimAllLines }); }
 
 		GetData().ExtractionRules.Add(rule);
 
@@ -311,23 +311,23 @@ public sealed class DataExtractionRulesPanel : UserControl
 		{
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
-				foreach (var rule in dlg.GetResult())
+				foreach (var rule in dlg.GetRules())
 				{ GetData().ExtractionRules.Add(rule); }
 
-				foreach (var rule in dlg.GetResult())
+				foreach (var rule in dlg.GetRules())
 				{
 					var lvi = lstExtractionRules.Items.Add(rule.General.Name);
 					lvi.Tag = rule;
 
 					// Rules are matched by Id, so the first imported rule supplies the index to
 					// select. Selecting and raising the event happen once, at the last rule.
-					if (rule.General.Id == dlg.GetResult().First().General.Id)
+					if (rule.General.Id == dlg.GetRules().First().General.Id)
 					{
 						selectedRuleIndex = lvi.Index;
 						ruleHistory.Add(rule);
 					}
 
-					if (rule.General.Id == dlg.GetResult().Last().General.Id)
+					if (rule.General.Id == dlg.GetRules().Last().General.Id)
 					{
 						SelectItem_LastUsedIndex();
 
@@ -431,7 +431,7 @@ public sealed class DataExtractionRulesPanel : UserControl
 		// 
 		// toolStrip1
 		// 
-		toolStrip1.SetAllowItemReorder(true);
+		toolStrip1.AllowItemReorder = true;
 		toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 		toolStrip1.ImageScalingSize = new System.Drawing.Size(32, 32);
 		toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {

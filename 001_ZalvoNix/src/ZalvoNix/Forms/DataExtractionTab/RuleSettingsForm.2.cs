@@ -5,7 +5,6 @@ namespace ZalvoNix.Forms.DataExtractionTab
     using PDFShared;
     using PDFShared.Classes;
     using PDFShared.Classes._Data;
-    using Settings = Classes.Settings;
 
     /// <summary>
     /// Represents a standalone Form for editing rules
@@ -16,7 +15,7 @@ namespace ZalvoNix.Forms.DataExtractionTab
 
         private void RulesPanel_RuleSelected(object sender, ExtractionRulesPanel2.RuleSelectedEventArgs e)
         {
-            ApplySelectedRule(e.Rule());
+            ApplySelectedRule(e.GetRule());
         }
 
         private void RulesPanel_RulesChanged(object sender, EventArgs e)
