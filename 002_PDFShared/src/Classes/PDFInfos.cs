@@ -116,6 +116,9 @@ public class PDFInfos : IProcessingHistory
         }
     }
 
+    // The processor's export after a run: AddOrUpdate has already written every new or changed entry and its transfer file, so none waits here.
+    public void ExportChangedOrNewItems() { }
+
     /// <summary>
     /// Returns false both when the id is absent and when reading or parsing fails; failures are
     /// logged.
