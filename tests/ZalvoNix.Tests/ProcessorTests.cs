@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using PDFShared.Classes;
+using PDFShared.Classes._Retry;
+using PDFShared.Classes._Service;
+using Xunit;
+
+namespace ZalvoNix.Tests
+{
+    // The processor (003) through its own dispatcher, as HiddenMonitorForm creates it and ticks it, each
+    // test in a data folder of its own (AppData's folder override). The form itself would end on its first
+    // tick, since the main program's process name is hidden, so the tests set the states the main program
+    // sets and tick the dispatcher.
+    public class ProcessorTests : IDisposable
+    {
+        private readonly TestFiles _files = new TestFiles();
+        private readonly string _input;
+        private readonly string _output;
+
+        public ProcessorTests()
+        {
+            _input = Directory.CreateDirectory(_files.PathOf("in")).FullName;
+            _output = _files.PathOf("out");
+            IPCData.ShutDownProcesses = false;
+        }
+
+        public void Dispose()
+        {
+            IPCData.ShutDownProcesses = false;
+            IPCData.ExecutionStatus = IPCData.ExecutionStates.None;
+            _files.Dispose();
+        }
+
+        // A profile watching the input folder that copies each file it reads to the output folder, and that
+        // retries a failed file after an hour.
+        private Profile SaveProfile()
+        {
+            var copy = new TaskSettingsCopy { Active = true, Id = Guid.NewGuid() };
+            copy.StorageManager.FolderPath = _output;
+            copy.StorageManager.Filename = "copy.pdf";
+            var profile = new Profile();
+            profile.General.Name = "Invoices";
+            profile.General.Active = true;
+            profile.General.RetrySettings.Active = true;
+            profile.MonitoredFolders.Paths.Add(_input);
+            profile.Tasks.List.Add(copy);
+            var profiles = new Profiles();
+            profiles.Add(profile);
+            profiles.Save();
+            return profile;
+        }
+
+        // The watcher takes the files already in a folder as known on its first reads (the folder, then
+        // the profile's index), so each test lets the dispatcher read the empty folder before the file comes.
+        private PDFServiceProcessor StartWatching()
+        {
+            var dispatcher = new PDFServiceProcessor();
+            Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
+            Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
+            return dispatcher;
+        }
+
+        private string DropPdf()
+        {
+            string path = Path.Combine(_input, "invoice.pdf");
+            File.Copy(_files.MakePdf("invoice.pdf", ["Invoice 4711"]), path);
+            return path;
+        }
+
+        // One tick of the form for each state the main program asks for.
+        private static void Tick(PDFServiceProcessor dispatcher, IPCData.ExecutionStates request)
+        {
+            IPCData.ExecutionStatus = request;
+            if (EnvironmentValidator.GetCanRun())
+            {
+                dispatcher.DispatchExecutionState();
+            }
+        }
+
+        // The processing history that the processor writes each file into (PDFInfos) runs hidden SQL, so the
+        // file is read and then ends in the error log before the profile's tasks run; what the main program
+        // sees of the run is its progress.
+        [Fact]
+        public void DroppedPdfGoesThroughTheProcessorAndItsProgressIsReported()
+        {
+            SaveProfile();
+            var dispatcher = StartWatching();
+            DropPdf();
+
+            Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
+            Assert.Equal(IPCData.ExecutionStates.CheckFinished, IPCData.ExecutionStatus);
+            Tick(dispatcher, IPCData.ExecutionStates.StartProcessor);
+
+            Assert.Equal(IPCData.ExecutionStates.ProcessorFinished, IPCData.ExecutionStatus);
+            Assert.Equal(1, IPCData.ProcessorTotalCount);
+            Assert.Equal(1, IPCData.ProcessorCurrentCount);
+            Assert.False(IPCData.IsProcessing);
+        }
+
+        [Fact]
+        public void ShutdownStopsProcessingBeforeTheFile()
+        {
+            SaveProfile();
+            var dispatcher = StartWatching();
+            DropPdf();
+
+            Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
+            IPCData.ShutDownProcesses = true;
+            Tick(dispatcher, IPCData.ExecutionStates.StartProcessor);
+
+            // The step still ends, so the main program sees it finish, but the file was not taken on.
+            Assert.Equal(IPCData.ExecutionStates.ProcessorFinished, IPCData.ExecutionStatus);
+            Assert.Equal(1, IPCData.ProcessorTotalCount);
+            Assert.Equal(0, IPCData.ProcessorCurrentCount);
+        }
+
+        [Fact]
+        public void OutsideTheProcessingWindowNothingIsChecked()
+        {
+            SaveProfile();
+            var processing = PDFShared.Classes._Options.Options.Instance.Processing;
+            var weekdays = new DayOfWeek[processing.ProcessWeekdays.Count];
+            processing.ProcessWeekdays.CopyTo(weekdays);
+            processing.LimitProcessingWindow = true;
+            processing.ProcessWeekdays.Clear();
+            try
+            {
+                Tick(new PDFServiceProcessor(), IPCData.ExecutionStates.StartCheck);
+
+                Assert.Equal(IPCData.ExecutionStates.StartCheck, IPCData.ExecutionStatus);
+            }
+            finally
+            {
+                processing.LimitProcessingWindow = false;
+                processing.ProcessWeekdays.UnionWith(weekdays);
+            }
+        }
+
+        [Fact]
+        public void FailedFileIsRetriedOnceItsWaitingTimeIsOver()
+        {
+            var profile = SaveProfile();
+            var dispatcher = new PDFServiceProcessor();
+            var retry = new RetryInfo { ProfileId = profile.General.Id, ProfileName = profile.General.Name };
+            retry.OriginalPath = retry.CurrentPath = DropPdf();
+            retry.InitialError.TimeStamp = DateTime.UtcNow;
+            new RetryManager().SaveNewRetryInfo(retry);
+
+            Tick(dispatcher, IPCData.ExecutionStates.StartPostProcessor);
+            Assert.Equal(0, IPCData.ProcessorTotalCount);
+
+            retry.InitialError.TimeStamp = DateTime.UtcNow.AddHours(-2);
+            new RetryManager().SaveNewRetryInfo(retry);
+            Tick(dispatcher, IPCData.ExecutionStates.StartPostProcessor);
+
+            Assert.Equal(IPCData.ExecutionStates.PostProcessorFinished, IPCData.ExecutionStatus);
+            Assert.Equal(1, IPCData.ProcessorTotalCount);
+            Assert.Equal(1, IPCData.ProcessorCurrentCount);
+        }
+    }
+}
