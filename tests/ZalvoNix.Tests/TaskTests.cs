@@ -1,0 +1,400 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Patagames.Pdf.Enums;
+using Patagames.Pdf.Net;
+using PDFShared.Classes;
+using PDFShared.Classes._Options;
+using PDFShared.Classes._Service;
+using Xunit;
+
+namespace ZalvoNix.Tests
+{
+    // Each task type runs through the chain the program joins: ProfileIterator, the type's
+    // executor, TaskExecutorBase and the type's operation, on a PDF the test makes.
+    public class TaskTests : IDisposable
+    {
+        private static int _profileId = 1000;
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "TaskTests_" + Guid.NewGuid().ToString("N"));
+
+        public TaskTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_folder, true); } catch { }
+        }
+
+        private string MakePdf(string name, int pageCount)
+        {
+            string path = Path.Combine(_folder, name);
+            using (var document = PdfDocument.CreateNew())
+            {
+                for (int i = 0; i < pageCount; i++)
+                    document.Pages.InsertPageAt(i, 595, 842);
+                document.Save(path, SaveFlags.NoIncremental);
+            }
+            return path;
+        }
+
+        private static void Run(TaskSettings task, string path)
+        {
+            task.Active = true;
+            var profile = new Profile();
+            profile.General.Id = ++_profileId;
+            profile.Tasks.List.Add(task);
+            var processData = new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.PrimaryIndividually, profile, new List<SimpleFileInfo>());
+            var taskObjects = new TaskObjects
+            {
+                PDFInfo = new PDFInfo(path, 1, out _),
+                ProcessDate = DateTime.Now,
+                DataExtractionManager = new DataExtractionManager()
+            };
+            processData.PDFInfo = taskObjects.PDFInfo;
+            new ProfileIterator(processData, taskObjects).RunTasksForProfile(profile);
+        }
+
+        [Fact]
+        public void RenameGivesTheFileItsNewName()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var rename = new TaskSettingsRename();
+            rename.StorageManager.Filename = "renamed";
+
+            Run(rename, path);
+
+            Assert.True(File.Exists(Path.Combine(_folder, "renamed.pdf")));
+            Assert.False(File.Exists(path));
+        }
+
+        [Fact]
+        public void SplitByPageCountWritesOnePartPerPage()
+        {
+            string path = MakePdf("in.pdf", 3);
+            var split = new TaskSettingsSplit();
+            split.SplittingSettings.SplittingType = SplittingSettings.SplittingTypes.NumberOfPages;
+            split.SplittingSettings.NumberOfPages = 1;
+            split.StorageManager.FolderPath = Path.Combine(_folder, "parts");
+            split.StorageManager.Filename = "part";
+
+            Run(split, path);
+
+            var parts = Directory.GetFiles(Path.Combine(_folder, "parts"), "*.pdf");
+            Assert.Equal(3, parts.Length);
+            Assert.All(parts, part => { using var document = PdfDocument.Load(part); Assert.Equal(1, document.Pages.Count); });
+        }
+
+        [Fact]
+        public void PrintSendsEveryPageToTheDefaultPrinter()
+        {
+            // The default printer is CUPS's cups-pdf queue, which leaves each job as a PDF in ~/PDF.
+            string output = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            var before = Directory.Exists(output) ? Directory.GetFiles(output, "*.pdf") : new string[0];
+            string path = MakePdf("in.pdf", 2);
+            var print = new TaskSettingsPrint();
+            print.PrintSettings.UseDefaultPrinter = true;
+            print.PrintSettings.UsePrintersDefaultPrintSettings = true;
+
+            Run(print, path);
+
+            string printed = null;
+            for (int i = 0; i < 50 && printed == null; i++, System.Threading.Thread.Sleep(200))
+                printed = Directory.Exists(output) ? Directory.GetFiles(output, "*.pdf").Except(before).FirstOrDefault() : null;
+            Assert.NotNull(printed);
+            using var document = PdfDocument.Load(printed);
+            Assert.Equal(2, document.Pages.Count);
+        }
+
+        [Fact]
+        public void CopyLeavesTheSourceAndWritesTheCopy()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var copy = new TaskSettingsCopy();
+            copy.StorageManager.FolderPath = Path.Combine(_folder, "copies");
+            copy.StorageManager.Filename = "copied";
+
+            Run(copy, path);
+
+            Assert.True(File.Exists(path));
+            Assert.True(File.Exists(Path.Combine(_folder, "copies", "copied.pdf")));
+        }
+
+        [Fact]
+        public void MoveTakesTheFileToTheTargetFolder()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var move = new TaskSettingsMove();
+            move.StorageManager.FolderPath = Path.Combine(_folder, "moved");
+            move.StorageManager.Filename = "in";
+
+            Run(move, path);
+
+            Assert.False(File.Exists(path));
+            Assert.True(File.Exists(Path.Combine(_folder, "moved", "in.pdf")));
+        }
+
+        [Fact]
+        public void RemovePagesDropsTheNamedPages()
+        {
+            string path = MakePdf("in.pdf", 4);
+            var remove = new TaskSettingsRemovePages();
+            remove.PageRemovalSettings.PageRangesToRemove = "2-3";
+            remove.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            remove.StorageManager.Filename = "fewer";
+
+            Run(remove, path);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "fewer.pdf"));
+            Assert.Equal(2, document.Pages.Count);
+        }
+
+        // The task writes its result beside the source under a new name; the result keeps the pages.
+        private void AssertWritesAllPages(TaskSettings task)
+        {
+            string path = MakePdf("in.pdf", 2);
+            var storage = ((IStorageManager)task).StorageManager;
+            storage.FolderPath = Path.Combine(_folder, "out");
+            storage.Filename = "result";
+
+            Run(task, path);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "result.pdf"));
+            Assert.Equal(2, document.Pages.Count);
+        }
+
+        [Fact]
+        public void FlattenPagesWritesTheFlattenedFile() => AssertWritesAllPages(new TaskSettingsFlattenPages());
+
+        [Fact]
+        public void CompressKeepsTheSourceWhenTheResultIsNotSmaller()
+        {
+            // Blank pages cannot shrink, so the source stays the result and no copy is written.
+            string path = MakePdf("in.pdf", 2);
+            var compress = new TaskSettingsCompress();
+            compress.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            compress.StorageManager.Filename = "result";
+
+            Run(compress, path);
+
+            Assert.True(File.Exists(path));
+            Assert.False(File.Exists(Path.Combine(_folder, "out", "result.pdf")));
+        }
+
+        [Fact]
+        public void ConvertToPdfAWritesTheConvertedFile() => AssertWritesAllPages(new TaskSettingsConvertToPdfA());
+
+        [Fact]
+        public void AutoRotatePagesWritesTheTurnedFile() => AssertWritesAllPages(new TaskSettingsAutoRotatePages());
+
+        [Fact]
+        public void AddAnnotationsWritesTheStampedFile() => AssertWritesAllPages(new TaskSettingsAddAnnotations());
+
+        [Fact]
+        public void InsertBarcodeWritesTheFileWithTheCode()
+        {
+            var barcode = new TaskSettingsInsertBarcode();
+            barcode.Barcode.Content = "4711";
+            AssertWritesAllPages(barcode);
+        }
+
+        [Fact]
+        public void EmbedAttachmentsWritesTheFile() => AssertWritesAllPages(new TaskSettingsEmbedAttachments());
+
+        [Fact]
+        public void ChangeFileProtectionSetsTheOpenPassword()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var protect = new TaskSettingsChangeFileProtection();
+            protect.FileProtectionManager.UserPasswordEncryptionSettings.Encrypt = true;
+            protect.FileProtectionManager.UserPasswordEncryptionSettings.PasswordManager = new PasswordManager { Password = PasswordManager.GetPasswordEncrypted("secret") };
+
+            Run(protect, path);
+
+            Assert.ThrowsAny<Exception>(() => PdfDocument.Load(path).Dispose());
+            using var document = PdfDocument.Load(path, null, "secret");
+            Assert.Equal(1, document.Pages.Count);
+        }
+
+        [Fact]
+        public void MergeJoinsThePdfsOfTheFolder()
+        {
+            string path = MakePdf("a.pdf", 2);
+            MakePdf("b.pdf", 1);
+            var merge = new TaskSettingsMerge();
+            merge.MergeSettings.Items.Add(path);
+            merge.MergeSettings.AddAllPDFsFromParentFolder = true;
+            merge.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            merge.StorageManager.Filename = "merged";
+
+            Run(merge, path);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "merged.pdf"));
+            Assert.Equal(3, document.Pages.Count);
+        }
+
+        [Fact]
+        public void UseTemplateWritesTheFilledTemplate()
+        {
+            string path = MakePdf("in.pdf", 1);
+            string template = Path.Combine(_folder, "template.txt");
+            File.WriteAllText(template, "Invoice received");
+            var useTemplate = new TaskSettingsUseTemplate();
+            useTemplate.TemplateManager.TemplateFilePath = template;
+            useTemplate.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            useTemplate.StorageManager.Filename = "filled";
+
+            Run(useTemplate, path);
+
+            Assert.Equal("Invoice received", File.ReadAllText(Path.Combine(_folder, "out", "filled.txt")).Trim('\uFEFF'));
+        }
+
+        [Fact]
+        public void SaveExtractWritesTheCsvFile()
+        {
+            string path = MakePdf("in.pdf", 1);
+            var saveExtract = new TaskSettingsSaveExtract();
+            saveExtract.ExtractManager.FileFormat = ExtractManager.FileFormats.CSV;
+            saveExtract.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            saveExtract.StorageManager.Filename = "data";
+
+            Run(saveExtract, path);
+
+            Assert.True(File.Exists(Path.Combine(_folder, "out", "data.csv")));
+        }
+
+        // A one-message SMTP server on the loopback: it answers every command and returns what
+        // the client sent after DATA.
+        private static string ReceiveOneMail(TcpListener listener)
+        {
+            using var client = listener.AcceptTcpClient();
+            using var stream = client.GetStream();
+            var reader = new StreamReader(stream);
+            var writer = new StreamWriter(stream) { NewLine = "\r\n", AutoFlush = true };
+            var data = new System.Text.StringBuilder();
+            writer.WriteLine("220 localhost");
+            string line;
+            while ((line = reader.ReadLine()) != null)
+            {
+                if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase))
+                {
+                    writer.WriteLine("354 go on");
+                    while ((line = reader.ReadLine()) != null && line != ".")
+                        data.AppendLine(line);
+                    writer.WriteLine("250 queued");
+                }
+                else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase))
+                {
+                    writer.WriteLine("221 bye");
+                    break;
+                }
+                else
+                    writer.WriteLine("250 OK");
+            }
+            return data.ToString();
+        }
+
+        [Fact]
+        public void SendEmailDeliversTheFileOverSmtp()
+        {
+            string path = MakePdf("invoice.pdf", 1);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var received = Task.Run(() => ReceiveOneMail(listener));
+            var sendEmail = new TaskSettingsSendEmail
+            {
+                RecipientType = TaskSettingsSendEmail.RecipientTypes.Fixed,
+                RecipientFixedEmailAddress = "office@example.test",
+                Subject = "Invoice",
+                Message = "Please find the invoice attached.",
+                UseCustomSendSettings = true,
+                CustomSendSettings = new OptionsTransmissions
+                {
+                    AccountType = SendSettings.AccountTypes.SMTP,
+                    Host = "127.0.0.1",
+                    Port = ((IPEndPoint)listener.LocalEndpoint).Port,
+                    SMTPEncryption = SendSettings.SMTPEncryptions.None,
+                    SenderEmailAddress = "scanner@example.test"
+                }
+            };
+
+            Run(sendEmail, path);
+
+            Assert.True(received.Wait(30000));
+            listener.Stop();
+            Assert.Contains("Subject: Invoice", received.Result);
+            Assert.Contains("invoice.pdf", received.Result);
+        }
+
+        [Fact]
+        public void SaveToDatabaseInsertsARowThroughOdbc()
+        {
+            string path = MakePdf("in.pdf", 1);
+            string connectionString = "Driver=SQLite3;Database=" + Path.Combine(_folder, "documents.db") + ";";
+            using (var connection = new System.Data.Odbc.OdbcConnection(connectionString))
+            {
+                connection.Open();
+                using var create = new System.Data.Odbc.OdbcCommand("CREATE TABLE documents (kind TEXT)", connection);
+                create.ExecuteNonQuery();
+            }
+            var save = new TaskSettingsSaveToDatabase { TableName = "documents" };
+            save.Connection.ConnectionType = DatabaseConnectionSettings.ConnectionTypes.ConnectionString;
+            save.Connection.ConnectionString = connectionString;
+            save.Columns.Add(new DatabaseColumnMapping { ColumnName = "kind", ValueTemplate = "invoice" });
+
+            Run(save, path);
+
+            using (var connection = new System.Data.Odbc.OdbcConnection(connectionString))
+            {
+                connection.Open();
+                using var count = new System.Data.Odbc.OdbcCommand("SELECT COUNT(*) FROM documents WHERE kind = 'invoice'", connection);
+                Assert.Equal(1, Convert.ToInt32(count.ExecuteScalar()));
+            }
+        }
+
+        // A scan: one page holding only an image of the text.
+        private string MakeScannedPdf(string name, string text)
+        {
+            string image = Path.Combine(_folder, name + ".png");
+            using (var bitmap = new System.Drawing.Bitmap(1240, 1754))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            using (var font = new System.Drawing.Font("DejaVu Sans", 48))
+            {
+                bitmap.SetResolution(150, 150);
+                graphics.Clear(System.Drawing.Color.White);
+                graphics.DrawString(text, font, System.Drawing.Brushes.Black, 100, 200);
+                bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            string path = Path.Combine(_folder, name);
+            using (var document = new PdfSharp.Pdf.PdfDocument())
+            {
+                var page = document.AddPage();
+                using (var graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(page))
+                using (var picture = PdfSharp.Drawing.XImage.FromFile(image))
+                    graphics.DrawImage(picture, 0, 0, page.Width.Point, page.Height.Point);
+                document.Save(path);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void OcrAddsTheTextLayer()
+        {
+            string path = MakeScannedPdf("scan.pdf", "INVOICE 4711");
+            var ocr = new TaskSettingsOCR();
+            ocr.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            ocr.StorageManager.Filename = "searchable";
+
+            Run(ocr, path);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "searchable.pdf"));
+            using var page = document.Pages[0];
+            Assert.Contains("4711", page.Text.GetText(0, page.Text.CountChars));
+        }
+    }
+}
