@@ -43,12 +43,17 @@ namespace ZalvoNix.Tests
             return path;
         }
 
-        private static void Run(TaskSettings task, string path)
+        private static void Run(TaskSettings task, string path) => Run(path, task);
+
+        private static void Run(string path, params TaskSettings[] tasks)
         {
-            task.Active = true;
             var profile = new Profile();
             profile.General.Id = ++_profileId;
-            profile.Tasks.List.Add(task);
+            foreach (var task in tasks)
+            {
+                task.Active = true;
+                profile.Tasks.List.Add(task);
+            }
             var processData = new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.PrimaryIndividually, profile, new List<SimpleFileInfo>());
             var taskObjects = new TaskObjects
             {
@@ -395,6 +400,25 @@ namespace ZalvoNix.Tests
             using var document = PdfDocument.Load(Path.Combine(_folder, "out", "searchable.pdf"));
             using var page = document.Pages[0];
             Assert.Contains("4711", page.Text.GetText(0, page.Text.CountChars));
+        }
+
+        [Fact]
+        public void EmbeddedFileIsSavedAgainBySaveAttachments()
+        {
+            string path = MakePdf("in.pdf", 1);
+            string note = Path.Combine(_folder, "note.txt");
+            File.WriteAllText(note, "delivery note");
+            var embed = new TaskSettingsEmbedAttachments();
+            embed.Items.Add(new EmbedAttachmentItem { FilePath = note });
+            embed.StorageManager.OverwriteOriginal = true;
+            var save = new TaskSettingsSaveAttachments();
+            save.StorageManager.FolderPath = Path.Combine(_folder, "attachments");
+
+            Run(path, embed, save);
+
+            var saved = Directory.GetFiles(Path.Combine(_folder, "attachments"));
+            Assert.Single(saved);
+            Assert.Equal("delivery note", File.ReadAllText(saved[0]));
         }
     }
 }
