@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Patagames.Pdf.Enums;
 using Patagames.Pdf.Net;
 using PDFShared.Classes;
+using PDFShared.Classes._Data;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
 using Xunit;
@@ -45,9 +46,10 @@ namespace ZalvoNix.Tests
 
         private static void Run(TaskSettings task, string path) => Run(path, task);
 
-        private static void Run(string path, params TaskSettings[] tasks)
+        private static void Run(string path, params TaskSettings[] tasks) => Run(new Profile(), path, tasks);
+
+        private static void Run(Profile profile, string path, params TaskSettings[] tasks)
         {
-            var profile = new Profile();
             profile.General.Id = ++_profileId;
             foreach (var task in tasks)
             {
@@ -419,6 +421,57 @@ namespace ZalvoNix.Tests
             var saved = Directory.GetFiles(Path.Combine(_folder, "attachments"));
             Assert.Single(saved);
             Assert.Equal("delivery note", File.ReadAllText(saved[0]));
+        }
+        // One page with a line of real text, written by Ghostscript.
+        private string MakeTextPdf(string name, string text)
+        {
+            string script = Path.Combine(_folder, name + ".ps");
+            File.WriteAllText(script, "%!PS\n/Helvetica findfont 24 scalefont setfont\n72 700 moveto (" + text + ") show\nshowpage\n");
+            string path = Path.Combine(_folder, name);
+            using (var gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", $"-q -dNOPAUSE -dBATCH -sDEVICE=pdfwrite -dPDFSETTINGS=/prepress -sOutputFile=\"{path}\" \"{script}\"") { UseShellExecute = false }))
+                gs.WaitForExit();
+            return path;
+        }
+
+        // A profile whose one rule reads the line of text near the top of the page.
+        private static Profile ProfileReadingTheTopLine()
+        {
+            var profile = new Profile();
+            var rule = new DataExtractionRule();
+            rule.General.Id = 1;
+            rule.General.Name = "Number";
+            rule.General.DataDetermination.TextDetermination = DataDetermination.TextDeterminations.Position;
+            rule.DeterminationByPosition.PageDetermination.Type = DataPageDetermination.Types.Index;
+            rule.DeterminationByPosition.AreaDetermination.Rect = new System.Drawing.Rectangle(100, 180, 500, 80);
+            profile.ExtractionRules.Items.Add(rule);
+            return profile;
+        }
+
+        private static float BrightnessInTheLine(string path)
+        {
+            using var document = PdfDocument.Load(path);
+            using var page = document.Pages[0];
+            using var bitmap = new PdfBitmap((int)page.Width, (int)page.Height, true);
+            bitmap.FillRect(0, 0, (int)page.Width, (int)page.Height, Patagames.Pdf.FS_COLOR.White);
+            page.Render(bitmap, 0, 0, (int)page.Width, (int)page.Height, PageRotate.Normal, RenderFlags.FPDF_ANNOT);
+            using var image = (System.Drawing.Bitmap)bitmap.GetImage();
+            return image.GetPixel(150, (int)page.Height - 706).GetBrightness();
+        }
+
+        [Fact]
+        public void RedactTextBlacksOutTheExtractedText()
+        {
+            string path = MakeTextPdf("in.pdf", "Invoice 4711");
+            var redact = new TaskSettingsRedactText();
+            redact.Items.Add(new PDFShared.Classes._TaskSettings.RedactTextItem(1));
+            redact.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            redact.StorageManager.Filename = "redacted";
+
+            Run(ProfileReadingTheTopLine(), path, redact);
+
+            // The line's area is painted over: a spot between the letters turns black.
+            Assert.True(BrightnessInTheLine(path) > 0.5f);
+            Assert.True(BrightnessInTheLine(Path.Combine(_folder, "out", "redacted.pdf")) < 0.2f);
         }
     }
 }
