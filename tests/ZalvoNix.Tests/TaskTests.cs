@@ -473,5 +473,24 @@ namespace ZalvoNix.Tests
             Assert.True(BrightnessInTheLine(path) > 0.5f);
             Assert.True(BrightnessInTheLine(Path.Combine(_folder, "out", "redacted.pdf")) < 0.2f);
         }
+
+        [Fact]
+        public void CreateZugferdEmbedsTheInvoiceXml()
+        {
+            string path = MakePdf("in.pdf", 1);
+            string xml = Path.Combine(_folder, "invoice.xml");
+            File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Invoice><Number>4711</Number></Invoice>");
+            var zugferd = new TaskSettingsCreateZugferd();
+            zugferd.ZugferdSettings.XmlFilePath = xml;
+            zugferd.StorageManager.OverwriteOriginal = true;
+            var save = new TaskSettingsSaveAttachments();
+            save.StorageManager.FolderPath = Path.Combine(_folder, "attachments");
+
+            Run(path, zugferd, save);
+
+            var saved = Directory.GetFiles(Path.Combine(_folder, "attachments"));
+            Assert.Single(saved);
+            Assert.Contains("<Number>4711</Number>", File.ReadAllText(saved[0]));
+        }
     }
 }
