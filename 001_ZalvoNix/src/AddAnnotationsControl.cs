@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
+using ZalvoNix.Interfaces;
 
 public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsProvider, IGroupBoxProvider, IControlMapProvider
 {
@@ -453,7 +454,7 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
             return true;
 
         var selectionType = (PageSelectorSettings.SelectionTypes)selectionTypeComboBox.SelectedValue;
-        if (selectionType == PageSelectorSettings.SelectionTypes.Range)
+        if (selectionType == PageSelectorSettings.SelectionTypes.PageRange)
         {
             if (!PageSelectorSettings.IsValidPageRange(pageRangeTextBox.Text))
             {
@@ -462,8 +463,8 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
                 return false;
             }
         }
-        else if (selectionType == PageSelectorSettings.SelectionTypes.ContainsText ||
-            selectionType == PageSelectorSettings.SelectionTypes.NotContainsText)
+        else if (selectionType == PageSelectorSettings.SelectionTypes.PagesContainingText ||
+            selectionType == PageSelectorSettings.SelectionTypes.PagesNotContainingText)
         {
             // Whitespace-only search text counts as empty for both text-based selection types.
             if (string.IsNullOrWhiteSpace(searchTextBox.Template))
@@ -580,7 +581,7 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
         customXLabel.Enabled = isCustomPosition;
         customYLabel.Enabled = isCustomPosition;
 
-        var isTiled = watermarkPositionComboBox.SelectedValue is WatermarkSettings.PositionTypes watermarkPosition && watermarkPosition == WatermarkSettings.PositionTypes.Tiled;
+        var isTiled = watermarkPositionComboBox.SelectedValue is WatermarkSettings.PositionTypes watermarkPosition && watermarkPosition == WatermarkSettings.PositionTypes.TileAcrossPage;
         tileSpacingXUpDown.Enabled = isTiled;
         tileSpacingYUpDown.Enabled = isTiled;
         tileSpacingXLabel.Enabled = isTiled;
@@ -589,8 +590,8 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
         // The nullable cast gives null when nothing is selected, in which case both the range and
         // the search inputs are hidden.
         var selectionType = selectionTypeComboBox.SelectedValue as PageSelectorSettings.SelectionTypes?;
-        var isRange = selectionType == PageSelectorSettings.SelectionTypes.Range;
-        var isTextSearch = selectionType == PageSelectorSettings.SelectionTypes.ContainsText || selectionType == PageSelectorSettings.SelectionTypes.NotContainsText;
+        var isRange = selectionType == PageSelectorSettings.SelectionTypes.PageRange;
+        var isTextSearch = selectionType == PageSelectorSettings.SelectionTypes.PagesContainingText || selectionType == PageSelectorSettings.SelectionTypes.PagesNotContainingText;
         pageRangeTextBox.Visible = isRange;
         pageRangeLabel.Visible = isRange;
         pageRangeHintLabel.Visible = isRange;

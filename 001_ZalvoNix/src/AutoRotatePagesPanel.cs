@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
+using ZalvoNix.Interfaces;
 
 public sealed partial class AutoRotatePagesPanel : UserControl, ITaskSettingsProvider, IGroupBoxProvider, IControlMapProvider
 {
@@ -145,7 +146,7 @@ public sealed partial class AutoRotatePagesPanel : UserControl, ITaskSettingsPro
 			languages = new() { (IronOcr.OcrLanguage.English, StringTable.Get(25329974)) };
 		}
 
-		LanguageComboBoxHelper.PopulateComboBox(ocrLanguageComboBox, LanguageComboBoxHelper.BuildLanguageItems(languages, selectedOcrLanguage));
+		LanguageComboBoxHelper.PopulateComboBox(ocrLanguageComboBox, LanguageComboBoxHelper.BuildLanguageItems(languages, new IronOcr.OcrLanguage?[] { selectedOcrLanguage }));
 	}
 
 	private void SelectOcrLanguage(IronOcr.OcrLanguage language)

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Control for PDF compression task settings.
@@ -257,7 +258,7 @@ public sealed partial class CompressionSettingsControl : UserControl,
         // disabled.
         var maxDpiEnabled = compressImages && 
             (cmbResolutionMode.SelectedValue is CompressionSettings.ImageResolutionModes mode) && 
-             mode == CompressionSettings.ImageResolutionModes.WithMaximumDPI;
+             mode == CompressionSettings.ImageResolutionModes.ReduceToMaxDpi;
         cmbMaxDpi.Enabled = maxDpiEnabled;
         lblMaxResolution.Enabled = maxDpiEnabled;
     }

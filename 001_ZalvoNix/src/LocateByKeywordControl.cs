@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using PDFShared.Classes;
-using static PDFShared.Classes._Data;
+using PDFShared.Classes._Data;
 
 /// <summary>
 /// Settings panel for locating a value by keyword. Edits from the child editors are copied into the
@@ -31,6 +31,8 @@ public sealed class LocateByKeywordControl : System.Windows.Forms.UserControl, I
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     [Browsable(false)]
     public EventHandler RuleChanged { get => ruleChanged; set => ruleChanged = value; }
+    EventHandler IExtractionRuleStore.GetChanged() => RuleChanged;
+    void IExtractionRuleStore.SetChanged(EventHandler value) => RuleChanged = value;
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     [Browsable(false)]
     public EventHandler<StringEventArgs> TextEdited { get => textEdited; set => textEdited = value; }

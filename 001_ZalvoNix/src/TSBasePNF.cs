@@ -6,8 +6,9 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
-public sealed class TSBasePNF : UserControl, IGroupBoxSource
+public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
 {
     #region Fields
 

@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Settings panel for the apply-template task. It loads a TaskSettingsUseTemplate into the child
@@ -278,7 +279,7 @@ public sealed class TemplateTaskControl : UserControl, ITaskSettingsProvider, IC
         // an unknown stored type.
         encodingTypeComboBox.DataSource = Enum.GetValues(typeof(EncodingUtils.EncodingTypes))
                                                    .Cast<EncodingUtils.EncodingTypes>()
-                                                   .Where(x => x != EncodingUtils.EncodingTypes.Invalid)
+                                                   .Where(x => x != EncodingUtils.EncodingTypes.OTHER)
                                                    .Select(x => new IdLabelPair<EncodingUtils.EncodingTypes, string>(x, EncodingUtils.GetEncodingDescription(x)))
                                                    .ToList();
 
