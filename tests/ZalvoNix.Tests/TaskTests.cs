@@ -422,15 +422,84 @@ namespace ZalvoNix.Tests
             Assert.Single(saved);
             Assert.Equal("delivery note", File.ReadAllText(saved[0]));
         }
-        // One page with a line of real text, written by Ghostscript.
-        private string MakeTextPdf(string name, string text)
+        // Pages with a line of real text each (an empty line gives a blank page) and optional
+        // bookmarks (title, 1-based page), written by Ghostscript.
+        private string MakeTextPdf(string name, string[] pages, params (string Title, int Page)[] bookmarks)
         {
-            string script = Path.Combine(_folder, name + ".ps");
-            File.WriteAllText(script, "%!PS\n/Helvetica findfont 24 scalefont setfont\n72 700 moveto (" + text + ") show\nshowpage\n");
+            var script = new System.Text.StringBuilder("%!PS\n/Helvetica findfont 24 scalefont setfont\n");
+            foreach (var text in pages)
+                script.Append(text.Length > 0 ? "72 700 moveto (" + text + ") show\n" : string.Empty).Append("showpage\n");
+            foreach (var bookmark in bookmarks)
+                script.Append("[/Title (" + bookmark.Title + ") /Page " + bookmark.Page + " /OUT pdfmark\n");
+            string scriptPath = Path.Combine(_folder, name + ".ps");
+            File.WriteAllText(scriptPath, script.ToString());
             string path = Path.Combine(_folder, name);
-            using (var gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", $"-q -dNOPAUSE -dBATCH -sDEVICE=pdfwrite -dPDFSETTINGS=/prepress -sOutputFile=\"{path}\" \"{script}\"") { UseShellExecute = false }))
+            using (var gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", $"-q -dNOPAUSE -dBATCH -sDEVICE=pdfwrite -dPDFSETTINGS=/prepress -sOutputFile=\"{path}\" \"{scriptPath}\"") { UseShellExecute = false }))
                 gs.WaitForExit();
             return path;
+        }
+
+        private string MakeTextPdf(string name, string text) => MakeTextPdf(name, new[] { text });
+
+        // Splits the file with the given settings and returns the parts' page counts, smallest first.
+        private List<int> SplitPageCounts(string path, Action<SplittingSettings> configure)
+        {
+            var split = new TaskSettingsSplit();
+            configure(split.SplittingSettings);
+            split.StorageManager.FolderPath = Path.Combine(_folder, "parts");
+            split.StorageManager.Filename = "part";
+
+            Run(split, path);
+
+            return Directory.GetFiles(Path.Combine(_folder, "parts"), "*.pdf")
+                .Select(part => { using var document = PdfDocument.Load(part); return document.Pages.Count; }).OrderBy(x => x).ToList();
+        }
+
+        [Fact]
+        public void SplitAtBlankPagesDropsThem()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Alpha", "", "Beta", "Gamma" });
+            Assert.Equal(new List<int> { 1, 2 }, SplitPageCounts(path, settings => settings.SplittingType = SplittingSettings.SplittingTypes.BlankPages));
+        }
+
+        [Fact]
+        public void SplitAtSeparatorPagesLeavesThemOut()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Alpha", "SEPARATOR", "Beta", "Gamma" });
+            Assert.Equal(new List<int> { 1, 2 }, SplitPageCounts(path, settings =>
+            {
+                settings.SplittingType = SplittingSettings.SplittingTypes.SeparatorPageWithText;
+                settings.SeparatorPageWithTextSettings.PageContains = "SEPARATOR";
+            }));
+        }
+
+        [Fact]
+        public void SplitByKeywordStartsAPartOnEachPageWithIt()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Invoice 1", "Terms", "Terms", "Invoice 2", "Terms" });
+            Assert.Equal(new List<int> { 2, 3 }, SplitPageCounts(path, settings =>
+            {
+                settings.SplittingType = SplittingSettings.SplittingTypes.Keywords;
+                settings.FromPagesContaining = "Invoice";
+            }));
+        }
+
+        [Fact]
+        public void SplitByBookmarksStartsAPartAtEachBookmark()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Alpha", "Beta", "Gamma" }, ("First", 1), ("Second", 3));
+            Assert.Equal(new List<int> { 1, 2 }, SplitPageCounts(path, settings => settings.SplittingType = SplittingSettings.SplittingTypes.Bookmarks));
+        }
+
+        [Fact]
+        public void SplitByFileSizeKeepsASmallFileWhole()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Alpha", "Beta", "Gamma" });
+            Assert.Equal(new List<int> { 3 }, SplitPageCounts(path, settings =>
+            {
+                settings.SplittingType = SplittingSettings.SplittingTypes.FileSize;
+                settings.FileSizeInMB = 10;
+            }));
         }
 
         // A profile whose one rule reads the line of text near the top of the page.
