@@ -561,5 +561,30 @@ namespace ZalvoNix.Tests
             Assert.Single(saved);
             Assert.Contains("<Number>4711</Number>", File.ReadAllText(saved[0]));
         }
+
+        [Fact]
+        public void AnExistingTargetIsKeptOnCancelAndNumberedOnAddNumbering()
+        {
+            string path = MakePdf("in.pdf", 2);
+            string target = Path.Combine(_folder, "copies", "copied.pdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.WriteAllText(target, "older file");
+
+            var cancel = new TaskSettingsCopy();
+            cancel.StorageManager.FolderPath = Path.GetDirectoryName(target);
+            cancel.StorageManager.Filename = "copied";
+            cancel.StorageManager.ExistsOption = StorageManager.FileExistsOption.Cancel;
+            Run(cancel, path);
+            Assert.Equal("older file", File.ReadAllText(target));
+            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(target)));
+
+            var numbered = new TaskSettingsCopy();
+            numbered.StorageManager.FolderPath = Path.GetDirectoryName(target);
+            numbered.StorageManager.Filename = "copied";
+            numbered.StorageManager.ExistsOption = StorageManager.FileExistsOption.AddNumbering;
+            Run(numbered, path);
+            Assert.Equal("older file", File.ReadAllText(target));
+            Assert.Equal(2, Directory.GetFiles(Path.GetDirectoryName(target)).Length);
+        }
     }
 }
