@@ -27,6 +27,11 @@ public sealed class ScalableToolStrip : System.Windows.Forms.ToolStrip
           clickActivation = value;
       }
 
+    public void SetClickThrough(bool value)
+      {
+          SetClickActivation(value);
+      }
+
     protected override void WndProc(ref System.Windows.Forms.Message m)
       {
           base.WndProc(ref m);
