@@ -10,6 +10,9 @@ namespace Patagames.Pdf.Net
 	{
 		internal IntPtr Handle;
 
+		// The document of the page the object was read from: its fonts belong to that document.
+		internal PdfDocument Document;
+
 		internal PdfPageObject(IntPtr handle) { Handle = handle; }
 
 		internal static PdfPageObject Wrap(IntPtr handle)
@@ -68,7 +71,7 @@ namespace Patagames.Pdf.Net
 			}
 		}
 
-		public PdfFont Font { get { lock (Native.Sync) return new PdfFont(null, Native.FPDFTextObj_GetFont(Handle)); } }
+		public PdfFont Font { get { lock (Native.Sync) return new PdfFont(Document, Native.FPDFTextObj_GetFont(Handle)); } }
 	}
 
 	public class PdfImageObject : PdfPageObject
@@ -153,7 +156,11 @@ namespace Patagames.Pdf.Net
 				IntPtr page = _page.Handle;
 				int count = Native.FPDFPage_CountObjects(page);
 				for (int i = 0; i < count; i++)
-					list.Add(PdfPageObject.Wrap(Native.FPDFPage_GetObject(page, i)));
+				{
+					var item = PdfPageObject.Wrap(Native.FPDFPage_GetObject(page, i));
+					item.Document = _page.Document;
+					list.Add(item);
+				}
 			}
 			return list.GetEnumerator();
 		}

@@ -11,7 +11,7 @@ namespace PDFShared.Classes._ProcessingDetails
     public class ProcessingFileInfos
     {
         List<ProcessingFileInfo> _fileInfos = new List<ProcessingFileInfo>();
-        private string _key = $@"SOFTWARE\{AppData.AppNamePlusVersion}";
+        private string _key = Microsoft.Win32.Registry.CurrentUser.Name + $@"\SOFTWARE\{AppData.AppNamePlusVersion}";
 
         /// <summary>
         /// Private constructor: Instance is the only object. A failed load is logged and leaves an
