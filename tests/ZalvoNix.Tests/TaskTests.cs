@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using Patagames.Pdf.Enums;
 using Patagames.Pdf.Net;
 using PDFShared.Classes;
+using PDFShared.Classes._Data;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
 using Xunit;
@@ -43,12 +44,18 @@ namespace ZalvoNix.Tests
             return path;
         }
 
-        private static void Run(TaskSettings task, string path)
+        private static void Run(TaskSettings task, string path) => Run(path, task);
+
+        private static void Run(string path, params TaskSettings[] tasks) => Run(new Profile(), path, tasks);
+
+        private static void Run(Profile profile, string path, params TaskSettings[] tasks)
         {
-            task.Active = true;
-            var profile = new Profile();
             profile.General.Id = ++_profileId;
-            profile.Tasks.List.Add(task);
+            foreach (var task in tasks)
+            {
+                task.Active = true;
+                profile.Tasks.List.Add(task);
+            }
             var processData = new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.PrimaryIndividually, profile, new List<SimpleFileInfo>());
             var taskObjects = new TaskObjects
             {
@@ -395,6 +402,189 @@ namespace ZalvoNix.Tests
             using var document = PdfDocument.Load(Path.Combine(_folder, "out", "searchable.pdf"));
             using var page = document.Pages[0];
             Assert.Contains("4711", page.Text.GetText(0, page.Text.CountChars));
+        }
+
+        [Fact]
+        public void EmbeddedFileIsSavedAgainBySaveAttachments()
+        {
+            string path = MakePdf("in.pdf", 1);
+            string note = Path.Combine(_folder, "note.txt");
+            File.WriteAllText(note, "delivery note");
+            var embed = new TaskSettingsEmbedAttachments();
+            embed.Items.Add(new EmbedAttachmentItem { FilePath = note });
+            embed.StorageManager.OverwriteOriginal = true;
+            var save = new TaskSettingsSaveAttachments();
+            save.StorageManager.FolderPath = Path.Combine(_folder, "attachments");
+
+            Run(path, embed, save);
+
+            var saved = Directory.GetFiles(Path.Combine(_folder, "attachments"));
+            Assert.Single(saved);
+            Assert.Equal("delivery note", File.ReadAllText(saved[0]));
+        }
+        // Pages with a line of real text each (an empty line gives a blank page) and optional
+        // bookmarks (title, 1-based page), written by Ghostscript.
+        private string MakeTextPdf(string name, string[] pages, params (string Title, int Page)[] bookmarks)
+        {
+            var script = new System.Text.StringBuilder("%!PS\n/Helvetica findfont 24 scalefont setfont\n");
+            foreach (var text in pages)
+                script.Append(text.Length > 0 ? "72 700 moveto (" + text + ") show\n" : string.Empty).Append("showpage\n");
+            foreach (var bookmark in bookmarks)
+                script.Append("[/Title (" + bookmark.Title + ") /Page " + bookmark.Page + " /OUT pdfmark\n");
+            string scriptPath = Path.Combine(_folder, name + ".ps");
+            File.WriteAllText(scriptPath, script.ToString());
+            string path = Path.Combine(_folder, name);
+            using (var gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", $"-q -dNOPAUSE -dBATCH -sDEVICE=pdfwrite -dPDFSETTINGS=/prepress -sOutputFile=\"{path}\" \"{scriptPath}\"") { UseShellExecute = false }))
+                gs.WaitForExit();
+            return path;
+        }
+
+        private string MakeTextPdf(string name, string text) => MakeTextPdf(name, new[] { text });
+
+        // Splits the file with the given settings and returns the parts' page counts, smallest first.
+        private List<int> SplitPageCounts(string path, Action<SplittingSettings> configure)
+        {
+            var split = new TaskSettingsSplit();
+            configure(split.SplittingSettings);
+            split.StorageManager.FolderPath = Path.Combine(_folder, "parts");
+            split.StorageManager.Filename = "part";
+
+            Run(split, path);
+
+            return Directory.GetFiles(Path.Combine(_folder, "parts"), "*.pdf")
+                .Select(part => { using var document = PdfDocument.Load(part); return document.Pages.Count; }).OrderBy(x => x).ToList();
+        }
+
+        [Fact]
+        public void SplitAtBlankPagesDropsThem()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Alpha", "", "Beta", "Gamma" });
+            Assert.Equal(new List<int> { 1, 2 }, SplitPageCounts(path, settings => settings.SplittingType = SplittingSettings.SplittingTypes.BlankPages));
+        }
+
+        [Fact]
+        public void SplitAtSeparatorPagesLeavesThemOut()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Alpha", "SEPARATOR", "Beta", "Gamma" });
+            Assert.Equal(new List<int> { 1, 2 }, SplitPageCounts(path, settings =>
+            {
+                settings.SplittingType = SplittingSettings.SplittingTypes.SeparatorPageWithText;
+                settings.SeparatorPageWithTextSettings.PageContains = "SEPARATOR";
+            }));
+        }
+
+        [Fact]
+        public void SplitByKeywordStartsAPartOnEachPageWithIt()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Invoice 1", "Terms", "Terms", "Invoice 2", "Terms" });
+            Assert.Equal(new List<int> { 2, 3 }, SplitPageCounts(path, settings =>
+            {
+                settings.SplittingType = SplittingSettings.SplittingTypes.Keywords;
+                settings.FromPagesContaining = "Invoice";
+            }));
+        }
+
+        [Fact]
+        public void SplitByBookmarksStartsAPartAtEachBookmark()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Alpha", "Beta", "Gamma" }, ("First", 1), ("Second", 3));
+            Assert.Equal(new List<int> { 1, 2 }, SplitPageCounts(path, settings => settings.SplittingType = SplittingSettings.SplittingTypes.Bookmarks));
+        }
+
+        [Fact]
+        public void SplitByFileSizeKeepsASmallFileWhole()
+        {
+            string path = MakeTextPdf("in.pdf", new[] { "Alpha", "Beta", "Gamma" });
+            Assert.Equal(new List<int> { 3 }, SplitPageCounts(path, settings =>
+            {
+                settings.SplittingType = SplittingSettings.SplittingTypes.FileSize;
+                settings.FileSizeInMB = 10;
+            }));
+        }
+
+        // A profile whose one rule reads the line of text near the top of the page.
+        private static Profile ProfileReadingTheTopLine()
+        {
+            var profile = new Profile();
+            var rule = new DataExtractionRule();
+            rule.General.Id = 1;
+            rule.General.Name = "Number";
+            rule.General.DataDetermination.TextDetermination = DataDetermination.TextDeterminations.Position;
+            rule.DeterminationByPosition.PageDetermination.Type = DataPageDetermination.Types.Index;
+            rule.DeterminationByPosition.AreaDetermination.Rect = new System.Drawing.Rectangle(100, 180, 500, 80);
+            profile.ExtractionRules.Items.Add(rule);
+            return profile;
+        }
+
+        private static float BrightnessInTheLine(string path)
+        {
+            using var document = PdfDocument.Load(path);
+            using var page = document.Pages[0];
+            using var bitmap = new PdfBitmap((int)page.Width, (int)page.Height, true);
+            bitmap.FillRect(0, 0, (int)page.Width, (int)page.Height, Patagames.Pdf.FS_COLOR.White);
+            page.Render(bitmap, 0, 0, (int)page.Width, (int)page.Height, PageRotate.Normal, RenderFlags.FPDF_ANNOT);
+            using var image = (System.Drawing.Bitmap)bitmap.GetImage();
+            return image.GetPixel(150, (int)page.Height - 706).GetBrightness();
+        }
+
+        [Fact]
+        public void RedactTextBlacksOutTheExtractedText()
+        {
+            string path = MakeTextPdf("in.pdf", "Invoice 4711");
+            var redact = new TaskSettingsRedactText();
+            redact.Items.Add(new PDFShared.Classes._TaskSettings.RedactTextItem(1));
+            redact.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            redact.StorageManager.Filename = "redacted";
+
+            Run(ProfileReadingTheTopLine(), path, redact);
+
+            // The line's area is painted over: a spot between the letters turns black.
+            Assert.True(BrightnessInTheLine(path) > 0.5f);
+            Assert.True(BrightnessInTheLine(Path.Combine(_folder, "out", "redacted.pdf")) < 0.2f);
+        }
+
+        [Fact]
+        public void CreateZugferdEmbedsTheInvoiceXml()
+        {
+            string path = MakePdf("in.pdf", 1);
+            string xml = Path.Combine(_folder, "invoice.xml");
+            File.WriteAllText(xml, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Invoice><Number>4711</Number></Invoice>");
+            var zugferd = new TaskSettingsCreateZugferd();
+            zugferd.ZugferdSettings.XmlFilePath = xml;
+            zugferd.StorageManager.OverwriteOriginal = true;
+            var save = new TaskSettingsSaveAttachments();
+            save.StorageManager.FolderPath = Path.Combine(_folder, "attachments");
+
+            Run(path, zugferd, save);
+
+            var saved = Directory.GetFiles(Path.Combine(_folder, "attachments"));
+            Assert.Single(saved);
+            Assert.Contains("<Number>4711</Number>", File.ReadAllText(saved[0]));
+        }
+
+        [Fact]
+        public void AnExistingTargetIsKeptOnCancelAndNumberedOnAddNumbering()
+        {
+            string path = MakePdf("in.pdf", 2);
+            string target = Path.Combine(_folder, "copies", "copied.pdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.WriteAllText(target, "older file");
+
+            var cancel = new TaskSettingsCopy();
+            cancel.StorageManager.FolderPath = Path.GetDirectoryName(target);
+            cancel.StorageManager.Filename = "copied";
+            cancel.StorageManager.ExistsOption = StorageManager.FileExistsOption.Cancel;
+            Run(cancel, path);
+            Assert.Equal("older file", File.ReadAllText(target));
+            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(target)));
+
+            var numbered = new TaskSettingsCopy();
+            numbered.StorageManager.FolderPath = Path.GetDirectoryName(target);
+            numbered.StorageManager.Filename = "copied";
+            numbered.StorageManager.ExistsOption = StorageManager.FileExistsOption.AddNumbering;
+            Run(numbered, path);
+            Assert.Equal("older file", File.ReadAllText(target));
+            Assert.Equal(2, Directory.GetFiles(Path.GetDirectoryName(target)).Length);
         }
     }
 }
