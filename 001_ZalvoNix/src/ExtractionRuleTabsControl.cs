@@ -62,11 +62,11 @@ public sealed class ExtractionRuleTabsControl : UserControl
 
 	private Timer translationTimer;
 
-	private RuleEditorControl cleanUpControl;
+	private RuleEditorPanel cleanUpControl;
 
 	private TextVerificationControl textVerificationControl;
 
-	private RuleEditorControl formatControl;
+	private RuleEditorPanel formatControl;
 
 	private TabPage tabVerificationDate;
 
@@ -1098,7 +1098,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		tabFormField = new System.Windows.Forms.TabPage();
 		formFieldControl = new DataRuleEditor();
 		tabCleanUp = new System.Windows.Forms.TabPage();
-		cleanUpControl = new RuleEditorControl();
+		cleanUpControl = new RuleEditorPanel();
 		tabVerificationText = new System.Windows.Forms.TabPage();
 		textVerificationControl = new TextVerificationControl();
 		tabVerificationDate = new System.Windows.Forms.TabPage();
@@ -1108,7 +1108,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		tabVerificationQuery = new System.Windows.Forms.TabPage();
 		queryVerificationControl = new RuleValueControl();
 		tabFormat = new System.Windows.Forms.TabPage();
-		formatControl = new RuleEditorControl();
+		formatControl = new RuleEditorPanel();
 		tabFormatDate = new System.Windows.Forms.TabPage();
 		dateFormatControl = new DateFormatEditor();
 		tabFormatNumber = new System.Windows.Forms.TabPage();

@@ -12,7 +12,7 @@ using PDFShared.Classes._Data._Editing;
 
 #endregion
 
-public sealed class RuleEditorPanel : UserControl, IRuleEditor {
+public sealed partial class RuleEditorPanel : UserControl, IRuleEditor {
     private ProcessingRules.RuleType _mode; private EventHandler _dataChangedHandler;
     private System.ComponentModel.IContainer components = null;
     private TableLayoutPanel tableLayoutPanel;
