@@ -54,7 +54,11 @@ public class ExtractionPreview : UserControl
     /// </summary>
     public bool IsManualTextDetermination { get; set; }
 
-    public bool IsRegexDetermination => rule != null && rule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Regex;
+    /// <summary>
+    /// The text determinations of the data model are position, keyword and text of pages; none
+    /// reads by regular expression, so a position rule never does.
+    /// </summary>
+    public bool IsRegexDetermination => false;
 
     public string ResultText { get => resultLabel.Text; set => resultLabel.Text = value; }
 
