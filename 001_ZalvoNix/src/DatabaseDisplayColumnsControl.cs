@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using PDFShared.Classes;
 using ZalvoNix.Interfaces;
 
-public sealed partial class DatabaseDisplayColumnsControl : UserControl, ITaskSettingsProvider, IControlMapProvider
+public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, IControlMapProvider
 {
     /// <summary>
     /// The first column sizes to its labels and the second takes all remaining width; any further

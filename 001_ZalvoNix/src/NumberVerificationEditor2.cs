@@ -27,6 +27,10 @@ public sealed partial class NumberVerificationEditor2 : UserControl, IExtraction
     EventHandler ruleChanged; [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public EventHandler RuleChanged { get { return this.ruleChanged; } set { this.ruleChanged = value; } }
 
+    public EventHandler GetChanged() => RuleChanged;
+
+    public void SetChanged(EventHandler value) => RuleChanged = value;
+
     /// <summary>
     /// Determines if the settings are being loaded, so change events are ignored.
     /// </summary>

@@ -101,7 +101,7 @@ public sealed partial class ProcessingLogView
 	private DataGridViewTextBoxColumn lockedColumn1;
 	private DataGridViewTextBoxColumn lockedColumn2;
 	private DataGridViewTextBoxColumn lockedColumn3;
-	private ProcessedLogCache.LogCategory selectedCategory = ProcessedLogCache.LogCategory.Success;
+	private ProcessedLogCache.CellType selectedCategory = ProcessedLogCache.CellType.Success;
 	private (int, long) deferredSignature = (-1, -1L);
 
 	public void InvalidateGrid()
@@ -166,13 +166,13 @@ public sealed partial class ProcessingLogView
 			return;
 		}
 		activeGrid = successGrid;
-		successTab.Tag = ProcessedLogCache.LogCategory.Success;
-		errorTab.Tag = ProcessedLogCache.LogCategory.Error;
-		noMatchTab.Tag = ProcessedLogCache.LogCategory.NoMatch;
-		noTextTab.Tag = ProcessedLogCache.LogCategory.NoText;
-		lockedFilesTab.Tag = ProcessedLogCache.LogCategory.LockedFiles;
-		retryTab.Tag = ProcessedLogCache.LogCategory.Retry;
-		summaryTab.Tag = ProcessedLogCache.LogCategory.None;
+		successTab.Tag = ProcessedLogCache.CellType.Success;
+		errorTab.Tag = ProcessedLogCache.CellType.Error;
+		noMatchTab.Tag = ProcessedLogCache.CellType.NoMatch;
+		noTextTab.Tag = ProcessedLogCache.CellType.NoText;
+		lockedFilesTab.Tag = ProcessedLogCache.CellType.LockedFiles;
+		retryTab.Tag = ProcessedLogCache.CellType.Retry;
+		summaryTab.Tag = ProcessedLogCache.CellType.None;
 		// The order here sets the order the tabs are listed in; the deferred tab is not tagged
 		// with a category and is shown or hidden separately.
 		allTabs = new TabPage[8] { successTab, errorTab, noMatchTab, noTextTab, lockedFilesTab, retryTab, deferredTab, summaryTab };
@@ -238,16 +238,16 @@ public sealed partial class ProcessingLogView
 			// Only the visible grid is invalidated and auto-sized here, since DisplayedCells
 			// sizing only looks at cells on screen. The summary tab's Tag is None, and the
 			// deferred tab has no Tag at all, so neither matches a grid and both are skipped.
-			if (logTabControl.SelectedTab?.Tag is ProcessedLogCache.LogCategory category)
+			if (logTabControl.SelectedTab?.Tag is ProcessedLogCache.CellType category)
 			{
 				DataGridView dataGridView = category switch
 				{
-					ProcessedLogCache.LogCategory.Success => successGrid,
-					ProcessedLogCache.LogCategory.Error => errorGrid,
-					ProcessedLogCache.LogCategory.NoMatch => noMatchGrid,
-					ProcessedLogCache.LogCategory.NoText => noTextGrid,
-					ProcessedLogCache.LogCategory.Retry => retryGrid,
-					ProcessedLogCache.LogCategory.LockedFiles => lockedFilesGrid,
+					ProcessedLogCache.CellType.Success => successGrid,
+					ProcessedLogCache.CellType.Error => errorGrid,
+					ProcessedLogCache.CellType.NoMatch => noMatchGrid,
+					ProcessedLogCache.CellType.NoText => noTextGrid,
+					ProcessedLogCache.CellType.Retry => retryGrid,
+					ProcessedLogCache.CellType.LockedFiles => lockedFilesGrid,
 					_ => null,
 				};
 				if (dataGridView != null)

@@ -20,6 +20,10 @@ public sealed partial class RuleValueControl : UserControl, IExtractionRuleStore
         get => changedHandler; set => changedHandler = value;
     }
 
+    public EventHandler GetChanged() => ChangedHandler;
+
+    public void SetChanged(EventHandler value) => ChangedHandler = value;
+
     private void RuleValueControl_Load(object sender, EventArgs e) {
         if (DesignMode)
             return;

@@ -8,7 +8,7 @@ using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using ZalvoNix.Interfaces;
 
-public sealed partial class SaveToDatabaseSettingsControl : UserControl, ITaskSettingsProvider, IControlMapProvider
+public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, IControlMapProvider
 {
     public bool IsEnabled(Profile profile)
     {

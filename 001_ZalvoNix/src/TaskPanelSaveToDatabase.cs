@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZalvoNix.Interfaces;
 
-public sealed partial class TaskPanelSaveToDatabase : UserControl, ITaskSettingsProvider, IControlMapProvider
+public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, IControlMapProvider
 {
     private Profile _profile = null;
     private bool _isLoading = false;
@@ -86,7 +86,7 @@ public sealed partial class TaskPanelSaveToDatabase : UserControl, ITaskSettings
     private ProgressBar _progressBarPositions;
     private ContextMenuStrip contextMenu;
 
-    public TaskPanelSaveToDatabase()
+    public ExcelCapture()
     {
         this.InitializeComponent();
     }

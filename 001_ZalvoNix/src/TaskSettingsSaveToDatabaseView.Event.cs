@@ -10,7 +10,7 @@ using PDFShared.Properties;
 using ZalvoNix.Interfaces;
 
 // ReSharper disable once InconsistentNaming
-public sealed partial class TaskSettingsSaveToDatabaseView : UserControl, ITaskSettingsProvider, IControlMapProvider
+public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, IControlMapProvider
 {
     #region Key Columns
 
