@@ -438,7 +438,7 @@ public sealed partial class MainForm : Form
 	}
 
 	[StructLayout(LayoutKind.Auto)]
-	private partial struct BackupStateMachine : IAsyncStateMachine
+	private partial struct BackupStateMachine
 	{
 		public int State;
 
