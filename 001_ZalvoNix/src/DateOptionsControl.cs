@@ -134,7 +134,7 @@ public sealed class DateOptionsControl : UserControl
         if (txbox_CreationDate.SelectedValue == null)
         {
             mng.CreationDate.UpdateDate = false;
-            mng.CreationDate.DateType = DateManager.DateTypes.NeverUpdate;
+            mng.CreationDate.DateType = DateManager.DateTypes.OriginalDate;
             mng.CreationDate.RuleIdOfExtractedDate = -1;
         }
         else
@@ -149,7 +149,7 @@ public sealed class DateOptionsControl : UserControl
         if (txbox_ModificationDate.SelectedValue == null)
         {
             mng.ModificationDate.UpdateDate = false;
-            mng.ModificationDate.DateType = DateManager.DateTypes.NeverUpdate;
+            mng.ModificationDate.DateType = DateManager.DateTypes.OriginalDate;
             mng.ModificationDate.RuleIdOfExtractedDate = -1;
         }
         else

@@ -6,6 +6,8 @@ public sealed partial class DeferredProcessingControl
 	public enum DisplayMode
 	{
 		List,
-		ProfilePage
+		ProfilePage,
+		// The deferred-processing form's name for List.
+		DEFERRED_ONLY = List
 	}
 }

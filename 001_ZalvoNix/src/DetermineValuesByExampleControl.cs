@@ -249,7 +249,7 @@ public partial class DetermineValuesByExampleControl : UserControl, IProfileProc
     void AddManuallyToolStripButtonClick(object? sender, EventArgs e)
     {
         using PathPickerForm form = new();
-        form.ConfigureMode(PathPickerForm.PathKind.AddFile, PathPickerForm.BrowseKind.File);
+        form.ConfigureMode(PathPickerForm.PathKind.Input, PathPickerForm.BrowseKind.File);
         if (form.ShowDialog() == DialogResult.OK)
         {
             // Strips quotes and spaces so a path pasted with surrounding quotes still matches
@@ -281,7 +281,7 @@ public partial class DetermineValuesByExampleControl : UserControl, IProfileProc
         var filePath = listViewExampleFiles.SelectedItems[0].Tag as string;
         using var form = new PathPickerForm();
         form.SetPath(filePath);
-        form.ConfigureMode(PathPickerForm.PathKind.EditFile, PathPickerForm.BrowseKind.File);
+        form.ConfigureMode(PathPickerForm.PathKind.Input, PathPickerForm.BrowseKind.File);
         if (form.ShowDialog() == DialogResult.OK)
         {
             var newFilePath = form.GetPath();

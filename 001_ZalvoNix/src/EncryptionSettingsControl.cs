@@ -34,8 +34,8 @@ public sealed partial class EncryptionSettingsControl : UserControl {
         task.FileEncryptionSettings.Encrypt =
             encryptCheckBox.Checked;
         task.FileEncryptionSettings.PasswordType = userPasswordRadioButton.Checked
-            ? FileEncryptionSettings.PasswordTypes.UserPassword
-            : FileEncryptionSettings.PasswordTypes.PasswordProtectionRule;
+            ? FileEncryptionSettings.PasswordTypes.Static
+            : FileEncryptionSettings.PasswordTypes.Dynamic;
         // Only the value for the chosen password type is written; the other one keeps whatever the
         // task held before.
         if (userPasswordRadioButton.Checked) {
@@ -52,8 +52,8 @@ public sealed partial class EncryptionSettingsControl : UserControl {
         encryptCheckBox.Checked =
             task.FileEncryptionSettings.Encrypt;
 
-        userPasswordRadioButton.Checked = task.FileEncryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.UserPassword;
-        ruleRadioButton.Checked = task.FileEncryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.PasswordProtectionRule;
+        userPasswordRadioButton.Checked = task.FileEncryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Static;
+        ruleRadioButton.Checked = task.FileEncryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Dynamic;
         passwordBox.Text = task.FileEncryptionSettings.PasswordManager.GetPasswordDecrypted();
 
         // The task's saved rule is merged into the rule list first, so it can still be shown and

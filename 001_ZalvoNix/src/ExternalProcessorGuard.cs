@@ -64,7 +64,7 @@ public static class ExternalProcessorGuard
             return;
         }
 
-        if (serviceInfo.ConfigState != ProcessorServiceConfigState.None)
+        if (serviceInfo.ConfigState != ProcessorServiceConfigState.Ok)
         {
             ExternalProcessorGuard.s_reported = true;
             ServiceAccountDialogs.HandleService(parent, serviceInfo);
@@ -149,7 +149,7 @@ public static class ExternalProcessorGuard
                 return;
             }
 
-            if (serviceInfo.ConfigState == ProcessorServiceConfigState.None &&
+            if (serviceInfo.ConfigState == ProcessorServiceConfigState.Ok &&
                 ProcessLauncher.IsProcessRunning(serviceInfo.ServiceName))
             {
                 return; // ready

@@ -122,7 +122,7 @@ public sealed partial class ExtractOptionsControl : UserControl, IGroupBoxSource
         // code page on the manager.
         if (encodingComboBox.SelectedValue == null)
         {
-            encodingComboBox.SelectedValue = ExtractManager.EncodingTypes.Codepage;
+            encodingComboBox.SelectedValue = ExtractManager.EncodingTypes.OTHER;
             manager.Codepage = CultureInfo.CurrentCulture.TextInfo.ANSICodePage;
         }
 
@@ -232,7 +232,6 @@ public sealed partial class ExtractOptionsControl : UserControl, IGroupBoxSource
         // None is never offered, so a stored None fails to bind in LoadSettings and triggers the
         // code-page fallback.
         encodingComboBox.DataSource = Enum.GetValues(typeof(ExtractManager.EncodingTypes)).Cast<ExtractManager.EncodingTypes>()
-            .Where(type => type != ExtractManager.EncodingTypes.None)
             .Select(type => new IdLabelPair<ExtractManager.EncodingTypes, string>(type, EncodingUtils.GetEncodingDescription(type))).ToList();
         codepageComboBox.DisplayMember = StringDecoder.Get(25358288);
         codepageComboBox.ValueMember = StringDecoder.Get(25358276);
@@ -259,7 +258,7 @@ public sealed partial class ExtractOptionsControl : UserControl, IGroupBoxSource
     {
         // The null check matters while the data source is being bound, because
         // SelectedIndexChanged can fire before a value exists.
-        codepageLabel.Visible = codepageComboBox.Visible = encodingComboBox.SelectedValue != null && (ExtractManager.EncodingTypes)encodingComboBox.SelectedValue == ExtractManager.EncodingTypes.Codepage;
+        codepageLabel.Visible = codepageComboBox.Visible = encodingComboBox.SelectedValue != null && (ExtractManager.EncodingTypes)encodingComboBox.SelectedValue == ExtractManager.EncodingTypes.OTHER;
     }
 
     private void CsvCollectiveFileCheckBox_CheckedChanged(object sender, EventArgs e)
