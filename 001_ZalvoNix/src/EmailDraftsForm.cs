@@ -511,8 +511,8 @@ public sealed class EmailDraftsForm : Form
             // attachment is decoded and re-added with its file name and content type. Other entity
             // kinds are not carried over.
             var bb = new BodyBuilder();
-            if (isHtml) bb.HtmlBody = dlg.GetEditedBody();
-            else        bb.TextBody = dlg.GetEditedBody();
+            if (isHtml) bb.HtmlBody = dlg.GetCaption();
+            else        bb.TextBody = dlg.GetCaption();
 
             foreach (var att in CurrentDraftMessage.Attachments)
             {

@@ -232,7 +232,7 @@ public sealed partial class ExtractOptionsControl : UserControl, IGroupBoxSource
         // None is never offered, so a stored None fails to bind in LoadSettings and triggers the
         // code-page fallback.
         encodingComboBox.DataSource = Enum.GetValues(typeof(ExtractManager.EncodingTypes)).Cast<ExtractManager.EncodingTypes>()
-            .Select(type => new IdLabelPair<ExtractManager.EncodingTypes, string>(type, EncodingUtils.GetEncodingDescription(type))).ToList();
+            .Select(type => new IdLabelPair<ExtractManager.EncodingTypes, string>(type, EncodingUtils.GetEncodingDescription((EncodingUtils.EncodingTypes)type))).ToList();
         codepageComboBox.DisplayMember = StringDecoder.Get(25358288);
         codepageComboBox.ValueMember = StringDecoder.Get(25358276);
         codepageComboBox.DataSource = Encoding.GetEncodings()

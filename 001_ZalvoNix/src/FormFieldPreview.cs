@@ -95,7 +95,7 @@ public sealed partial class FormFieldPreview : UserControl
     public void LoadField(PDFShared.Classes._Data.DataExtractionRule dE, string PDFPath)
     {
         // The preloader runs the preview for this path, or the empty-result callback instead.
-        mPreloader.PreviewInParallel(this, PDFPath, () => ActionPreview(dE, PDFPath), () => this.RaiseEmptyResult());
+        mPreloader.Preload(this, PDFPath, () => ActionPreview(dE, PDFPath), () => this.RaiseEmptyResult());
     }
 
     private void RaiseEmptyResult()
