@@ -11,5 +11,17 @@ namespace ZalvoNix.Tests
         {
             Assert.Equal(HiddenStrings.Token(-839524946), SharedGlobalStrings.Abbrechen);
         }
+
+        [Fact]
+        public void FormsOfBothProgramsOpen()
+        {
+            using (var prompt = new InputForm())
+            {
+                prompt.Show();
+                Assert.True(prompt.Visible);
+            }
+            using var monitor = new HiddenMonitorForm();
+            Assert.Equal(0.0, monitor.Opacity);
+        }
     }
 }
