@@ -29,7 +29,7 @@ namespace PDFShared.Classes
 
             // The file path is appended to a fixed connection string prefix, so a path containing
             // connection string separators would change its meaning.
-            _connection = new SqliteConnection(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610519) + dbFilePath);
+            _connection = new SqliteConnection("Data Source=" + dbFilePath);
 
             // The three setup statements run in order on the new connection before migration.
             // Migration assumes whatever they create already exists.
