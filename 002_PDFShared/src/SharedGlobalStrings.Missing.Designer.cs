@@ -61,5 +61,6 @@ namespace PDFShared {
         public static string ZaehlerverwaltungTitle { get { return ResourceManager.GetString("ZaehlerverwaltungTitle", resourceCulture); } }
         public static string Zeilenumbruch { get { return ResourceManager.GetString("Zeilenumbruch", resourceCulture); } }
         public static string shortDateTimeFormat { get { return ResourceManager.GetString("shortDateTimeFormat", resourceCulture); } }
+        public static string OCRÄnderungenWerdenÜberschrieben { get { return ResourceManager.GetString("OCRÄnderungenWerdenÜberschrieben", resourceCulture); } }
     }
 }
