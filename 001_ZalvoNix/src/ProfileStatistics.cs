@@ -1,0 +1,18 @@
+using System;
+
+/// <summary>
+/// The handlers of the statistics view: one for a changed summary, one for a requested tab.
+/// </summary>
+public sealed class ProfileStatistics
+{
+    private EventHandler summaryChangedHandler;
+    private EventHandler tabRequestedHandler;
+
+    public EventHandler GetSummaryChangedHandler() => summaryChangedHandler;
+
+    public void SetSummaryChangedHandler(EventHandler value) => summaryChangedHandler = value;
+
+    public EventHandler GetTabRequestedHandler() => tabRequestedHandler;
+
+    public void SetTabRequestedHandler(EventHandler value) => tabRequestedHandler = value;
+}
