@@ -91,7 +91,7 @@ public sealed class OutlookSendOptionsControl : UserControl
         {
             try
             {
-                PDFShared.Classes.OutlookHelper.TryGetDefaultEmailAddress(ref defaultAddress, ref error);
+                PDFShared.Classes.OutlookHelper.TryGetDefaultEmailAddress(out defaultAddress, out error);
             }
             catch (Exception ex)
             {
@@ -149,7 +149,7 @@ public sealed class OutlookSendOptionsControl : UserControl
             {
                 try
                 {
-                    PDFShared.Classes._Service.EmailSenderOutlook.SendTestMessage(address, outlookSettings, ref error);
+                    PDFShared.Classes._Service.EmailSenderOutlook.SendTestMessage(address, outlookSettings, out error);
                 }
                 catch (Exception ex)
                 {
@@ -202,7 +202,7 @@ Error: " + inner.Message);
         string error = default!;
         // When Outlook is excluded, the list stays empty and so does the combo box. On a lookup
         // failure the method returns before adding entries or binding the display members.
-        if (PDFShared.Classes.AppData.GetShouldIncludeOutlook() && !PDFShared.Classes.OutlookHelper.TryGetEmailAccounts(ref accounts, ref error))
+        if (PDFShared.Classes.AppData.GetShouldIncludeOutlook() && !PDFShared.Classes.OutlookHelper.TryGetEmailAccounts(out accounts, out error))
         {
             MessageBox.Show(error, LocalizedStrings.OutlookError(), MessageBoxButtons.OK);
             return;

@@ -57,7 +57,7 @@ public sealed partial class OutlookSendSettingsControl : UserControl
                 {
                     try
                     {
-                        EmailSenderOutlook.SendTestMessage(address, ref errorMessage);
+                        EmailSenderOutlook.SendTestMessage(address, out errorMessage);
                     }
                     catch (Exception ex)
                     {
@@ -164,7 +164,7 @@ public sealed partial class OutlookSendSettingsControl : UserControl
         {
             try
             {
-                OutlookHelper.TryGetDefaultEmailAddress(ref address, ref errorMessage);
+                OutlookHelper.TryGetDefaultEmailAddress(out address, out errorMessage);
             }
             catch (Exception ex)
             {
@@ -193,7 +193,7 @@ public sealed partial class OutlookSendSettingsControl : UserControl
 
         // Accounts are queried only when the mail client is included; otherwise the list stays
         // empty and the combo box is bound with no items.
-        if (AppData.GetShouldIncludeOutlook() && !OutlookHelper.TryGetEmailAccounts(ref accounts, ref error))
+        if (AppData.GetShouldIncludeOutlook() && !OutlookHelper.TryGetEmailAccounts(out accounts, out error))
         {
             _ = MessageBox.Show(error, ResourceStrings.dje_z246RKEFEXHZ9VEXCFD54F_ejd(), MessageBoxButtons.OK);
             return;

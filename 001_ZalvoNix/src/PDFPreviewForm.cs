@@ -117,7 +117,7 @@ public sealed partial class PDFPreviewForm : Form
                 string errorMessage = null;
                 // A false return leaves the previous preview cleared and the temp file unwritten,
                 // so the viewer stays empty with only the error text shown.
-                if (!PageSelector.TryGetPageIndices(annotationSettings.PageSelector, pdfDoc, ref pageIndices, ref errorMessage))
+                if (!PageSelector.TryGetPageIndices(annotationSettings.PageSelector, pdfDoc, out pageIndices, out errorMessage))
                 {
                     this.lblPageInfo.Text = LocalizedStrings.Error() + ": " + errorMessage;
                     return;

@@ -251,7 +251,7 @@ public sealed class PdfPreviewControl : UserControl
         }
 
         // Investigate if we need corrected rotation to work on pages or not
-        PdfPage prepPage = !PDFPageRotator.GetHasCorrectedRotation(_currentPage, ref _correctedRotationDoc, ref _correctedRotationPage) ? _currentPage : (_correctedRotationPage ?? _currentPage);
+        PdfPage prepPage = !PDFPageRotator.GetHasCorrectedRotation(_currentPage, out _correctedRotationDoc, out _correctedRotationPage) ? _currentPage : (_correctedRotationPage ?? _currentPage);
 
         PrepareExamplePage(page, prepPage); // Continue with area extraction
 
@@ -355,7 +355,7 @@ public sealed class PdfPreviewControl : UserControl
         // A cached rotated page is reused. Otherwise GetHasCorrectedRotation may create one and
         // store it through the ref parameters.
         if (_correctedRotationPage != null ||
-            PDFPageRotator.GetHasCorrectedRotation(_currentPage, ref _correctedRotationDoc, ref _correctedRotationPage))
+            PDFPageRotator.GetHasCorrectedRotation(_currentPage, out _correctedRotationDoc, out _correctedRotationPage))
         {
             text = PDFPageRotator.GetTextFromRect(_currentPage, _correctedRotationPage, rect);
         }
@@ -440,8 +440,8 @@ public sealed class PdfPreviewControl : UserControl
         // The extended area is used only when both extensions succeed. The second extension starts
         // from the result of the first, and if either fails the unextended area stays.
         if (!areaIsDates &&
-            this.GetDetermination().AreaExtensions1.TryGetExtendedArea(this._currentPage, this._correctedRotationPage, this._currentDataRectF, ref extendedArea) &&
-            this.GetDetermination().AreaExtensions2.TryGetExtendedArea(this._currentPage, this._correctedRotationPage, extendedArea, ref extendedArea))
+            this.GetDetermination().AreaExtensions1.TryGetExtendedArea(this._currentPage, this._correctedRotationPage, this._currentDataRectF, out extendedArea) &&
+            this.GetDetermination().AreaExtensions2.TryGetExtendedArea(this._currentPage, this._correctedRotationPage, extendedArea, out extendedArea))
         {
             this._currentDataRectF = extendedArea;
         }

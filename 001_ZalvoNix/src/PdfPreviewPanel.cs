@@ -170,7 +170,7 @@ public sealed class PdfPreviewPanel : UserControl
                 var value = string.Join(Environment.NewLine, _BarcodeDataInPdf.Where(a => a.PageNumber == i + 1).Select(a => a.Text));
                 pageTexts.Add(i, value);
             }
-            else if (PDFDataProvider.TryGetPageText(currentPage, ref text, ref error))
+            else if (PDFDataProvider.TryGetPageText(currentPage, out text, out error))
             {
                 pageTexts.Add(i, text);
             }
@@ -183,7 +183,7 @@ public sealed class PdfPreviewPanel : UserControl
 
             foreach (var key in pageTexts.Keys)
             {
-                var foundResult = QueryListDataEvaluator.GetQueryResult(_DataExtractionRule, pageTexts[key], ref queryTexts, ref queryError);
+                var foundResult = QueryListDataEvaluator.GetQueryResult(_DataExtractionRule, pageTexts[key], out queryTexts, out queryError);
 
                 if (!string.IsNullOrEmpty(foundResult.result))
                 {
@@ -224,7 +224,7 @@ public sealed class PdfPreviewPanel : UserControl
 
         // Text positions are searched on the rotation-corrected page when one exists, so the
         // highlight matches the rendered orientation.
-        var page = PDFPageRotator.GetHasCorrectedRotation(_PdfPage, ref _CachedCorrectlyRotatedPageDoc, ref _CachedCorrectlyRotatedPage)
+        var page = PDFPageRotator.GetHasCorrectedRotation(_PdfPage, out _CachedCorrectlyRotatedPageDoc, out _CachedCorrectlyRotatedPage)
             ? _CachedCorrectlyRotatedPage ?? _PdfPage
             : _PdfPage;
 

@@ -44,8 +44,8 @@ public sealed class SmimeSettingsPanel : UserControl
     {
         settings.EnableSMIMESigning = chkEnableSMIMESigning.Checked;
         settings.SMIMECertificateSource = radWindowsStore.Checked
-            ? SendSettings.SMIMECertificateSources.WindowsCertificateStore
-            : SendSettings.SMIMECertificateSources.CustomFile;
+            ? SendSettings.SMIMECertificateSources.WindowsStore
+            : SendSettings.SMIMECertificateSources.File;
 
         // The index is checked against _certificates as well as the combo box; with an empty store
         // SelectedIndex is -1 and an empty thumbprint is saved.
@@ -78,7 +78,7 @@ public sealed class SmimeSettingsPanel : UserControl
     {
         chkEnableSMIMESigning.Checked = settings.EnableSMIMESigning;
 
-        if (settings.SMIMECertificateSource == SendSettings.SMIMECertificateSources.WindowsCertificateStore)
+        if (settings.SMIMECertificateSource == SendSettings.SMIMECertificateSources.WindowsStore)
         {
             radWindowsStore.Checked = true;
         }

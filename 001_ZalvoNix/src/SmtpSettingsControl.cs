@@ -142,7 +142,7 @@ public sealed partial class SmtpSettingsControl : UserControl
                 {
                     try
                     {
-                        EmailSenderSMTP.SendTestMessage(recipient, settings, ref errorDetails);
+                        EmailSenderSMTP.SendTestMessage(recipient, settings, out errorDetails);
                     }
                     catch (Exception sendException)
                     {
