@@ -489,7 +489,7 @@ public sealed partial class PlaceholderMenuBuilder
     }
     private void AddDynamicQueryClick(object sender, EventArgs e)
     {
-        string text = ReportTextHelper.DescribeDynamicQuery((DynamicQueryList)(sender as ToolStripItem).Tag);
+        string text = ReportTextHelper.DescribeDynamicList((DynamicQueryList)(sender as ToolStripItem).Tag);
         InsertText(text);
     }
     private void AddDefaultPropertyClick(object sender, EventArgs e)
@@ -506,7 +506,7 @@ public sealed partial class PlaceholderMenuBuilder
     {
         // The Tag must hold a ProgramParamProperty, as set in AddProgramParameterItems.
         ExecutionManager.ProgramParamProperty property = (ExecutionManager.ProgramParamProperty)(sender as ToolStripItem).Tag;
-        InsertText(ReportTextHelper.DescribeProgramParameter(property));
+        InsertText(ReportTextHelper.DescribeProgramParamProperty(property));
     }
     private void AddEnvironmentVariableClick(object sender, EventArgs e)
     {
