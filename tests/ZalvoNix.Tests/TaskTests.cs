@@ -586,5 +586,27 @@ namespace ZalvoNix.Tests
             Assert.Equal("older file", File.ReadAllText(target));
             Assert.Equal(2, Directory.GetFiles(Path.GetDirectoryName(target)).Length);
         }
+
+        [Fact]
+        public void ReplaceContentWritesTheNewTextInPlaceOfTheExtractedOne()
+        {
+            string path = MakeTextPdf("in.pdf", "Invoice 4711");
+            var replace = new TaskSettingsReplaceContent();
+            replace.Replacements.Add(PDFShared.Classes._TaskSettings.ReplacementItem.CreateFixedText(1, "0815"));
+            replace.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            replace.StorageManager.Filename = "replaced";
+
+            Run(ProfileReadingTheTopLine(), path, replace);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "replaced.pdf"));
+            using var page = document.Pages[0];
+            // The stand-in's redaction paints over the old text and leaves it in the text layer
+            // (README), so the new text is checked to stand on the old line.
+            string text = page.Text.GetText(0, page.Text.CountChars);
+            Assert.Contains("0815", text);
+            var oldBox = page.Text.GetCharBox(text.IndexOf("4711"));
+            var newBox = page.Text.GetCharBox(text.IndexOf("0815"));
+            Assert.True(newBox.bottom < oldBox.top && newBox.top > oldBox.bottom);
+        }
     }
 }
