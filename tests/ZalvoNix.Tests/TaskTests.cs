@@ -48,7 +48,7 @@ namespace ZalvoNix.Tests
 
         private static void Run(string path, params TaskSettings[] tasks) => Run(new Profile(), path, tasks);
 
-        private static void Run(Profile profile, string path, params TaskSettings[] tasks)
+        private static PDFInfo Run(Profile profile, string path, params TaskSettings[] tasks)
         {
             profile.General.Id = ++_profileId;
             foreach (var task in tasks)
@@ -65,6 +65,7 @@ namespace ZalvoNix.Tests
             };
             processData.PDFInfo = taskObjects.PDFInfo;
             new ProfileIterator(processData, taskObjects).RunTasksForProfile(profile);
+            return taskObjects.PDFInfo;
         }
 
         [Fact]
@@ -607,6 +608,20 @@ namespace ZalvoNix.Tests
             var oldBox = page.Text.GetCharBox(text.IndexOf("4711"));
             var newBox = page.Text.GetCharBox(text.IndexOf("0815"));
             Assert.True(newBox.bottom < oldBox.top && newBox.top > oldBox.bottom);
+        }
+
+        [Fact]
+        public void DeleteReportsItsFailureWhenThereIsNoRecycleBin()
+        {
+            // The task always sends the file to Windows' recycle bin (shell32), which this host
+            // lacks: the file stays and the task reports the error.
+            string path = MakePdf("in.pdf", 1);
+
+            var delete = Run(new Profile(), path, new TaskSettingsDelete()).ProcessedItems.Single().DataListDelete.Single();
+
+            Assert.True(File.Exists(path));
+            Assert.Equal(TaskData.TaskProcessStatus.Error, delete.ProcessStatus);
+            Assert.Contains("shell32", delete.ErrorMessage);
         }
     }
 }
