@@ -109,6 +109,7 @@ namespace Patagames.Pdf
 		[DllImport(Lib)] internal static extern IntPtr FPDFTextObj_GetFont(IntPtr textObject);
 		[DllImport(Lib)] internal static extern UIntPtr FPDFFont_GetBaseFontName(IntPtr font, byte[] buffer, UIntPtr length);
 		[DllImport(Lib)] internal static extern int FPDFFont_GetFlags(IntPtr font);
+		[DllImport(Lib)] internal static extern int FPDFFont_GetIsEmbedded(IntPtr font);
 		[DllImport(Lib)] internal static extern int FPDFFont_GetWeight(IntPtr font);
 
 		[DllImport(Lib)] internal static extern int FPDFPage_GetAnnotCount(IntPtr page);

@@ -192,10 +192,13 @@ namespace Patagames.Pdf.Net
 			}
 		}
 
+		// The font dictionary's BaseFont. PDFium drops a subset's tag ("ABCDEF+"); an embedded font gets it back from
+		// the document's font dictionary of that name (through PDFsharp).
 		public string BaseFontName
 		{
 			get
 			{
+				string name;
 				lock (Native.Sync)
 				{
 					int length = (int)Native.FPDFFont_GetBaseFontName(Handle, null, UIntPtr.Zero);
@@ -203,8 +206,13 @@ namespace Patagames.Pdf.Net
 						return string.Empty;
 					var buffer = new byte[length];
 					Native.FPDFFont_GetBaseFontName(Handle, buffer, (UIntPtr)length);
-					return System.Text.Encoding.UTF8.GetString(buffer, 0, length - 1);
+					name = System.Text.Encoding.UTF8.GetString(buffer, 0, length - 1);
+					if (Document == null || Native.FPDFFont_GetIsEmbedded(Handle) == 0)
+						return name;
 				}
+				return Document.Sharp.Internals.GetAllObjects().OfType<PdfSharp.Pdf.PdfDictionary>()
+					.Select(dictionary => dictionary.Elements.GetName("/BaseFont").TrimStart('/'))
+					.FirstOrDefault(baseFont => baseFont.Length == name.Length + 7 && baseFont[6] == '+' && baseFont.EndsWith(name, StringComparison.Ordinal)) ?? name;
 			}
 		}
 

@@ -602,12 +602,26 @@ namespace ZalvoNix.Tests
             using var document = PdfDocument.Load(Path.Combine(_folder, "out", "replaced.pdf"));
             using var page = document.Pages[0];
             // The stand-in's redaction paints over the old text and leaves it in the text layer
-            // (README), so the new text is checked to stand on the old line.
+            // (README): each new digit is drawn on the old line, and where the old number stood
+            // the page is blank.
             string text = page.Text.GetText(0, page.Text.CountChars);
-            Assert.Contains("0815", text);
-            var oldBox = page.Text.GetCharBox(text.IndexOf("4711"));
-            var newBox = page.Text.GetCharBox(text.IndexOf("0815"));
-            Assert.True(newBox.bottom < oldBox.top && newBox.top > oldBox.bottom);
+            using var bitmap = new PdfBitmap((int)page.Width, (int)page.Height, true);
+            bitmap.FillRect(0, 0, (int)page.Width, (int)page.Height, Patagames.Pdf.FS_COLOR.White);
+            page.Render(bitmap, 0, 0, (int)page.Width, (int)page.Height, PageRotate.Normal, RenderFlags.FPDF_ANNOT);
+            using var image = (System.Drawing.Bitmap)bitmap.GetImage();
+            bool HasInk(int index)
+            {
+                var box = page.Text.GetCharBox(index);
+                for (int x = (int)box.left; x < box.right; x++)
+                    for (int y = (int)(page.Height - box.top); y < page.Height - box.bottom; y++)
+                        if (image.GetPixel(x, y).GetBrightness() < 0.5f)
+                            return true;
+                return false;
+            }
+            int oldAt = text.IndexOf("4711"), newAt = text.IndexOf("0815");
+            Assert.True(newAt >= 0);
+            Assert.All(Enumerable.Range(newAt, 4), index => Assert.True(HasInk(index)));
+            Assert.All(Enumerable.Range(oldAt, 4), index => Assert.False(HasInk(index)));
         }
 
         [Fact]
