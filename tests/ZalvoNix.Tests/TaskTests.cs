@@ -48,7 +48,7 @@ namespace ZalvoNix.Tests
 
         private static void Run(string path, params TaskSettings[] tasks) => Run(new Profile(), path, tasks);
 
-        private static void Run(Profile profile, string path, params TaskSettings[] tasks)
+        private static PDFInfo Run(Profile profile, string path, params TaskSettings[] tasks)
         {
             profile.General.Id = ++_profileId;
             foreach (var task in tasks)
@@ -65,6 +65,7 @@ namespace ZalvoNix.Tests
             };
             processData.PDFInfo = taskObjects.PDFInfo;
             new ProfileIterator(processData, taskObjects).RunTasksForProfile(profile);
+            return taskObjects.PDFInfo;
         }
 
         [Fact]
@@ -585,6 +586,56 @@ namespace ZalvoNix.Tests
             Run(numbered, path);
             Assert.Equal("older file", File.ReadAllText(target));
             Assert.Equal(2, Directory.GetFiles(Path.GetDirectoryName(target)).Length);
+        }
+
+        [Fact]
+        public void ReplaceContentWritesTheNewTextInPlaceOfTheExtractedOne()
+        {
+            string path = MakeTextPdf("in.pdf", "Invoice 4711");
+            var replace = new TaskSettingsReplaceContent();
+            replace.Replacements.Add(PDFShared.Classes._TaskSettings.ReplacementItem.CreateFixedText(1, "0815"));
+            replace.StorageManager.FolderPath = Path.Combine(_folder, "out");
+            replace.StorageManager.Filename = "replaced";
+
+            Run(ProfileReadingTheTopLine(), path, replace);
+
+            using var document = PdfDocument.Load(Path.Combine(_folder, "out", "replaced.pdf"));
+            using var page = document.Pages[0];
+            // The stand-in's redaction paints over the old text and leaves it in the text layer
+            // (README): each new digit is drawn on the old line, and where the old number stood
+            // the page is blank.
+            string text = page.Text.GetText(0, page.Text.CountChars);
+            using var bitmap = new PdfBitmap((int)page.Width, (int)page.Height, true);
+            bitmap.FillRect(0, 0, (int)page.Width, (int)page.Height, Patagames.Pdf.FS_COLOR.White);
+            page.Render(bitmap, 0, 0, (int)page.Width, (int)page.Height, PageRotate.Normal, RenderFlags.FPDF_ANNOT);
+            using var image = (System.Drawing.Bitmap)bitmap.GetImage();
+            bool HasInk(int index)
+            {
+                var box = page.Text.GetCharBox(index);
+                for (int x = (int)box.left; x < box.right; x++)
+                    for (int y = (int)(page.Height - box.top); y < page.Height - box.bottom; y++)
+                        if (image.GetPixel(x, y).GetBrightness() < 0.5f)
+                            return true;
+                return false;
+            }
+            int oldAt = text.IndexOf("4711"), newAt = text.IndexOf("0815");
+            Assert.True(newAt >= 0);
+            Assert.All(Enumerable.Range(newAt, 4), index => Assert.True(HasInk(index)));
+            Assert.All(Enumerable.Range(oldAt, 4), index => Assert.False(HasInk(index)));
+        }
+
+        [Fact]
+        public void DeleteReportsItsFailureWhenThereIsNoRecycleBin()
+        {
+            // The task always sends the file to Windows' recycle bin (shell32), which this host
+            // lacks: the file stays and the task reports the error.
+            string path = MakePdf("in.pdf", 1);
+
+            var delete = Run(new Profile(), path, new TaskSettingsDelete()).ProcessedItems.Single().DataListDelete.Single();
+
+            Assert.True(File.Exists(path));
+            Assert.Equal(TaskData.TaskProcessStatus.Error, delete.ProcessStatus);
+            Assert.Contains("shell32", delete.ErrorMessage);
         }
     }
 }
