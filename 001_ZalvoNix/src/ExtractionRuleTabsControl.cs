@@ -558,7 +558,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		// validates and refreshes the previews on each edit.
 		foreach (IExtractionRuleStore value in editors.Values)
 		{
-			value.SetChangedHandler((EventHandler)Delegate.Combine(value.GetChangedHandler(), new EventHandler(OnEditorChanged)));
+			value.SetChanged((EventHandler)Delegate.Combine(value.GetChanged(), new EventHandler(OnEditorChanged)));
 		}
 	}
 
@@ -1027,7 +1027,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		switch (selectedCategory)
 		{
 		case RuleEditorKinds.RuleCategory.DeterminationByKeyword:
-			keywordControl.AttachZoomBar(zoomBar);
+			keywordControl.SetZoomBar(zoomBar);
 			flag = true;
 			break;
 		case RuleEditorKinds.RuleCategory.DeterminationByTextOfPages:
@@ -1035,11 +1035,11 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			flag = true;
 			break;
 		case RuleEditorKinds.RuleCategory.DeterminationByQuery:
-			queryControl.AttachZoomBar(zoomBar);
+			queryControl.AttachZoomController(zoomBar);
 			flag = true;
 			break;
 		case RuleEditorKinds.RuleCategory.DeterminationByPosition:
-			positionControl.AttachZoomBar(zoomBar);
+			positionControl.SetZoomBar(zoomBar);
 			flag = true;
 			break;
 		}

@@ -84,15 +84,15 @@ public sealed class KeywordDataPreview : UserControl
         // removes the earlier one.
         if (this.zoomBar != null)
         {
-            this.zoomBar.RemoveZoomChanged(new EventHandler(this.OnZoomChanged));
+            this.zoomBar.RemoveZoomChangedHandler(new EventHandler(this.OnZoomChanged));
         }
         this.zoomBar = zoomBar;
         if (this.zoomBar != null)
         {
-            this.zoomBar.AddZoomChanged(new EventHandler(this.OnZoomChanged));
+            this.zoomBar.AddZoomChangedHandler(new EventHandler(this.OnZoomChanged));
             // The view re-renders right away only when the new bar's zoom differs from the zoom
             // already in use.
-            if (this.zoomBar.GetZoomFactor() != this.zoomFactor)
+            if (this.zoomBar.GetZoom() != this.zoomFactor)
             {
                 this.OnZoomChanged(this, EventArgs.Empty);
             }
@@ -103,7 +103,7 @@ public sealed class KeywordDataPreview : UserControl
     {
         if (this.zoomBar != null)
         {
-            this.zoomBar.RemoveZoomChanged(new EventHandler(this.OnZoomChanged));
+            this.zoomBar.RemoveZoomChangedHandler(new EventHandler(this.OnZoomChanged));
             this.zoomBar = null;
         }
     }
@@ -112,7 +112,7 @@ public sealed class KeywordDataPreview : UserControl
     {
         // The event is marked handled only when the zoom bar consumed the wheel. Otherwise the
         // wheel still scrolls the control.
-        if (this.zoomBar != null && this.zoomBar.HandleMouseWheel(e))
+        if (this.zoomBar != null && this.zoomBar.HandleWheel(e))
         {
             HandledMouseEventArgs handledArgs = e as HandledMouseEventArgs;
             if (handledArgs != null)
@@ -134,7 +134,7 @@ public sealed class KeywordDataPreview : UserControl
         {
             return;
         }
-        this.zoomFactor = this.zoomBar.GetZoomFactor();
+        this.zoomFactor = this.zoomBar.GetZoom();
         PointF center = this.GetViewCenter();
         this.RenderPage();
         this.UpdatePreview();

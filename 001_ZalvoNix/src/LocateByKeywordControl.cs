@@ -45,7 +45,7 @@ public sealed class LocateByKeywordControl : System.Windows.Forms.UserControl, I
     }
 
     public void SetZoomBar(ZoomBar zoomBar) {
-        previewControl.SetZoomBar(zoomBar);
+        previewControl.SetZoomProvider(zoomBar);
     }
 
     public void ResetPreview() {

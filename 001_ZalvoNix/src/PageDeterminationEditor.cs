@@ -34,4 +34,5 @@ public class PageDeterminationEditor : UserControl
     public void ApplyDetermination(DataDetermination determination) => pageDetermination.SetDetermination(determination);
     public void SetDataDetermination(DataDetermination determination) => ApplyDetermination(determination);
     public void LoadDataDetermination(DataDetermination determination) => ApplyDetermination(determination);
+    public void LoadDetermination(DataDetermination determination) => ApplyDetermination(determination);
 }

@@ -157,7 +157,7 @@ namespace ZalvoNix.UserControls._Rule
             vwDataIndex.Index = new DataIndex
             {
                 Number = 1,
-                Relation = DataIndex.Relations.first
+                Relation = DataIndex.Relations.Begin
             };
             vwDataIndex.LabelText = "Vorkommen Nr.:";
             vwDataIndex.Location = new Point(217, 0);

@@ -64,10 +64,10 @@ namespace ZalvoNix.UserControls._Rule
 
         private void ucAreaExtenderGroup_Load(object sender, EventArgs e)
         {
-            lblDirectionLeft.Text = DataAreaExtension.GetDirectionDescription(DataAreaExtension.Directions.left);
-            lblDirectionRight.Text = DataAreaExtension.GetDirectionDescription(DataAreaExtension.Directions.rigth);
-            lblDirectionUpwards.Text = DataAreaExtension.GetDirectionDescription(DataAreaExtension.Directions.upwards);
-            lblDirectionDownwards.Text = DataAreaExtension.GetDirectionDescription(DataAreaExtension.Directions.downwards);
+            lblDirectionLeft.Text = DataAreaExtension.GetDirectionDescription(DataAreaExtension.Directions.Left);
+            lblDirectionRight.Text = DataAreaExtension.GetDirectionDescription(DataAreaExtension.Directions.Right);
+            lblDirectionUpwards.Text = DataAreaExtension.GetDirectionDescription(DataAreaExtension.Directions.Upwards);
+            lblDirectionDownwards.Text = DataAreaExtension.GetDirectionDescription(DataAreaExtension.Directions.Downwards);
             // Subscribed only at Load, after the designer has set each child's OnChange to null.
             vwExtensionLeft.OnChange += ValueChanged;
             vwExtensionRight.OnChange += ValueChanged;
@@ -184,9 +184,9 @@ namespace ZalvoNix.UserControls._Rule
             vwExtensionLeft.BackColor = SystemColors.Window;
             vwExtensionLeft.Extension = new DataAreaExtension
             {
-                Direction = DataAreaExtension.Directions.left,
-                ExtensionBy = new DataAreaExtensionBy { Number = 0, Unit = DataAreaExtensionBy.Units.points },
-                Type = DataAreaExtension.Types.by
+                Direction = DataAreaExtension.Directions.Left,
+                ExtensionBy = new DataAreaExtensionBy { Number = 0, Unit = DataAreaExtensionBy.Units.Point },
+                Type = DataAreaExtension.Types.By
             };
             vwExtensionLeft.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             vwExtensionLeft.Location = new Point(24, 0);
@@ -203,9 +203,9 @@ namespace ZalvoNix.UserControls._Rule
             vwExtensionRight.BackColor = SystemColors.Window;
             vwExtensionRight.Extension = new DataAreaExtension
             {
-                Direction = DataAreaExtension.Directions.left,
-                ExtensionBy = new DataAreaExtensionBy { Number = 0, Unit = DataAreaExtensionBy.Units.points },
-                Type = DataAreaExtension.Types.by
+                Direction = DataAreaExtension.Directions.Left,
+                ExtensionBy = new DataAreaExtensionBy { Number = 0, Unit = DataAreaExtensionBy.Units.Point },
+                Type = DataAreaExtension.Types.By
             };
             vwExtensionRight.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             vwExtensionRight.Location = new Point(24, 29);
@@ -222,9 +222,9 @@ namespace ZalvoNix.UserControls._Rule
             vwExtensionUpwards.BackColor = SystemColors.Window;
             vwExtensionUpwards.Extension = new DataAreaExtension
             {
-                Direction = DataAreaExtension.Directions.left,
-                ExtensionBy = new DataAreaExtensionBy { Number = 0, Unit = DataAreaExtensionBy.Units.points },
-                Type = DataAreaExtension.Types.by
+                Direction = DataAreaExtension.Directions.Left,
+                ExtensionBy = new DataAreaExtensionBy { Number = 0, Unit = DataAreaExtensionBy.Units.Point },
+                Type = DataAreaExtension.Types.By
             };
             vwExtensionUpwards.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             vwExtensionUpwards.Location = new Point(24, 58);
@@ -241,9 +241,9 @@ namespace ZalvoNix.UserControls._Rule
             vwExtensionDownwards.BackColor = SystemColors.Window;
             vwExtensionDownwards.Extension = new DataAreaExtension
             {
-                Direction = DataAreaExtension.Directions.left,
-                ExtensionBy = new DataAreaExtensionBy { Number = 0, Unit = DataAreaExtensionBy.Units.points },
-                Type = DataAreaExtension.Types.by
+                Direction = DataAreaExtension.Directions.Left,
+                ExtensionBy = new DataAreaExtensionBy { Number = 0, Unit = DataAreaExtensionBy.Units.Point },
+                Type = DataAreaExtension.Types.By
             };
             vwExtensionDownwards.Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             vwExtensionDownwards.Location = new Point(24, 87);
