@@ -5,7 +5,7 @@ using PDFShared.Classes._Data;
 using PDFShared.Classes;
 using System.Windows.Forms;
 
-public sealed partial class ExtractionRuleEditor : UserControl, IDataExtractionRuleParameter {
+public sealed partial class DataRuleEditor : UserControl, IDataExtractionRuleParameter {
 	private EventHandler _onUpdated;
 	private EventHandler<StringEventArgs> _onExamplePDFLocationChanged;
 	private EventHandler<StringEventArgs> _onExampleFileSelected;
@@ -18,7 +18,7 @@ public sealed partial class ExtractionRuleEditor : UserControl, IDataExtractionR
 	/// </summary>
 	DataExtractionRule _editedRule = new DataExtractionRule();
 
-	public ExtractionRuleEditor() {
+	public DataRuleEditor() {
 		InitializeComponent();
 	}
 

@@ -1,4 +1,4 @@
-partial class ExtractionRuleEditor {
+partial class DataRuleEditor {
 	/// <summary> 
 	/// Erforderliche Designervariable.
 	/// </summary>
@@ -23,7 +23,7 @@ partial class ExtractionRuleEditor {
 	/// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
 	/// </summary>
 	private void InitializeComponent() {
-		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExtractionRuleEditor));
+		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DataRuleEditor));
 		this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
 		this.exampleFileLocationDisplayControl1 = new ExampleFileLocationDisplayControl();
 		this.panelSeparator = new System.Windows.Forms.Panel();

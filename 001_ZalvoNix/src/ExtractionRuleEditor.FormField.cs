@@ -1,5 +1,5 @@
-// The form-field tab of the rule dialog (ExtractionRuleEditor.2.cs with its designer).
-global using DataRuleEditor = ExtractionRuleEditor;
+// The form-field tab of the rule dialog (ExtractionRuleEditor.2.cs with its designer), class DataRuleEditor as
+// ExtractionRuleTabsControl names it; the text-of-pages tab keeps ExtractionRuleEditor (ExtractionRuleEditor.cs).
 
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
@@ -11,7 +11,7 @@ using System.Collections.Generic;
 /// ExtractionRuleTabsControl (IExtractionRuleStore, as DataRuleEditor) and of RuleEditorControl
 /// (RuleEditorBase).
 /// </summary>
-public sealed partial class ExtractionRuleEditor : IExtractionRuleStore, RuleEditorBase
+public sealed partial class DataRuleEditor : IExtractionRuleStore, RuleEditorBase
 {
     public EventHandler<StringEventArgs> TextExtracted { get => Submitted(); set => set_Submitted(value); }
     public EventHandler<StringEventArgs> ExampleTextChanged { get => GetOnExampleFileSelected(); set => SetOnExampleFileSelected(value); }

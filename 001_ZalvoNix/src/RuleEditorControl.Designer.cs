@@ -17,7 +17,7 @@ partial class RuleEditorControl
     private DataExtractionRuleEditor2 _userControlDataExtractionRuleGeneralTab;
     private DataExtractionEditor _userControlDataExtractionRuleDeterminationByPositionStepAbstract;
     private DataExtractionRuleEditor _userControlDataExtractionRuleDeterminationByKeywordStepAbstract;
-    private ExtractionRuleEditor _userControlDataExtractionRuleDeterminationByFormFieldStepAbstract;
+    private DataRuleEditor _userControlDataExtractionRuleDeterminationByFormFieldStepAbstract;
     private RuleEditorPanel _userControlDataExtractionRuleLastStepAbstract;
     private TextRuleEditor _userControlDataExtractionRuleVerificationForTextTabPageAbstract;
     private DateRuleEditor _userControlDataExtractionRuleVerificationForDateTabPage;
@@ -66,7 +66,7 @@ partial class RuleEditorControl
         _userControlDataExtractionRuleFormatting = new RuleEditorPanel();
         _timer1 = new Timer(components);
         _tabPageDeterminationByFormField = new System.Windows.Forms.TabPage();
-        _userControlDataExtractionRuleDeterminationByFormFieldStepAbstract = new ExtractionRuleEditor();
+        _userControlDataExtractionRuleDeterminationByFormFieldStepAbstract = new DataRuleEditor();
         _tabControlDataExtraction.SuspendLayout();
         _tabPageGeneral.SuspendLayout();
         _tabPageDeterminationByPosition.SuspendLayout();
