@@ -212,6 +212,10 @@ public sealed class ExtractionRuleEditor : UserControl, IExtractionRuleStore
         return key;
     }
 
+    EventHandler IExtractionRuleStore.GetChanged() => DataChanged;
+
+    void IExtractionRuleStore.SetChanged(EventHandler value) => DataChanged = value;
+
     /// <summary>
     /// Re-runs extraction without checking isInitializing and without raising DataChanged itself.
     /// </summary>

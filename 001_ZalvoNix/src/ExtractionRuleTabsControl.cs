@@ -1031,7 +1031,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			flag = true;
 			break;
 		case RuleEditorKinds.RuleCategory.DeterminationByTextOfPages:
-			textOfPagesControl.AttachZoomBar(zoomBar);
+			textOfPagesControl.AttachZoomController(zoomBar);
 			flag = true;
 			break;
 		case RuleEditorKinds.RuleCategory.DeterminationByQuery:
