@@ -8,7 +8,7 @@ using PDFShared.Classes;
 /// Hosts two template editors, one for text a document must contain and one for text it must not
 /// contain, and relays their changes as a single ContentChanged event.
 /// </summary>
-public sealed class FilterEditor : UserControl
+public sealed partial class ContainsFilterEditor : UserControl
 {
     private EventHandler contentChanged;
     private System.ComponentModel.IContainer components;
@@ -17,7 +17,7 @@ public sealed class FilterEditor : UserControl
     private TemplateEditor doesNotContainEditor;
     private TemplateEditor containsEditor;
 
-    public FilterEditor()
+    public ContainsFilterEditor()
     {
         InitializeComponent();
     }
@@ -144,7 +144,7 @@ public sealed class FilterEditor : UserControl
 
     private void InitializeComponent()
     {
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FilterEditor));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ContainsFilterEditor));
         groupBox = new GroupBox();
         panel = new Panel();
         doesNotContainEditor = new TemplateEditor();

@@ -6,19 +6,19 @@ partial class MetadataFilterPanel
 {
     private IContainer components = null;
 
-    private FilterEditor ucStringFilter_PDF_SubjectFilter;
-    private FilterEditor ucStringFilter_PDF_KeywordsFilter;
-    private FilterEditor ucStringFilter_PDF_TitleFilter;
-    private FilterEditor ucStringFilter_PDF_AuthorFilter;
-    private FilterEditor ucStringFilter_PDF_CreatorFilter;
+    private ContainsFilterEditor ucStringFilter_PDF_SubjectFilter;
+    private ContainsFilterEditor ucStringFilter_PDF_KeywordsFilter;
+    private ContainsFilterEditor ucStringFilter_PDF_TitleFilter;
+    private ContainsFilterEditor ucStringFilter_PDF_AuthorFilter;
+    private ContainsFilterEditor ucStringFilter_PDF_CreatorFilter;
     private CheckBox checkBox_PDF_EvaluateLeadingAndTrailingSpaces;
-    private FilterEditor ucStringFilter_PDF_ProducerFilter;
+    private ContainsFilterEditor ucStringFilter_PDF_ProducerFilter;
     private NumberFilterControl ucNumberFilter_PDF_PageCount;
     private DateFilterPanel ucDateFilter_PDF_CreationDateFilter;
     private DateFilterPanel ucDateFilter_PDF_LastModifiedDateFilter;
     private NumberFilterControl ucNumberFilter_PDF_AttachmentCount;
     private TextFilterEditor ucStringFilter_PDF_TextFilter;
-    private FilterEditor ucStringFilter_PDF_AttachmentName;
+    private ContainsFilterEditor ucStringFilter_PDF_AttachmentName;
     private TableLayoutPanel mainLayout;
     private BarcodeFilterEditor ucBarcodeFilter_PDF_Barcode;
     private PageNumberOddEvenFilterControl ucPageNumberFilter_PDF_StartPage;
@@ -54,14 +54,14 @@ partial class MetadataFilterPanel
         this.checkBox_PDF_EvaluateLeadingAndTrailingSpaces = new CheckBox();
         this.mainLayout = new TableLayoutPanel();
         this.ucNumberFilter_PDF_TextLength = new NumberFilterControl();
-        this.ucStringFilter_PDF_CreatorFilter = new FilterEditor();
+        this.ucStringFilter_PDF_CreatorFilter = new ContainsFilterEditor();
         this.ucStringFilter_PDF_TextFilter = new TextFilterEditor();
-        this.ucStringFilter_PDF_AuthorFilter = new FilterEditor();
-        this.ucStringFilter_PDF_TitleFilter = new FilterEditor();
-        this.ucStringFilter_PDF_KeywordsFilter = new FilterEditor();
-        this.ucStringFilter_PDF_SubjectFilter = new FilterEditor();
-        this.ucStringFilter_PDF_ProducerFilter = new FilterEditor();
-        this.ucStringFilter_PDF_AttachmentName = new FilterEditor();
+        this.ucStringFilter_PDF_AuthorFilter = new ContainsFilterEditor();
+        this.ucStringFilter_PDF_TitleFilter = new ContainsFilterEditor();
+        this.ucStringFilter_PDF_KeywordsFilter = new ContainsFilterEditor();
+        this.ucStringFilter_PDF_SubjectFilter = new ContainsFilterEditor();
+        this.ucStringFilter_PDF_ProducerFilter = new ContainsFilterEditor();
+        this.ucStringFilter_PDF_AttachmentName = new ContainsFilterEditor();
         this.ucNumberFilter_PDF_AttachmentCount = new NumberFilterControl();
         this.ucNumberFilter_PDF_PageCount = new NumberFilterControl();
         this.ucDateFilter_PDF_CreationDateFilter = new DateFilterPanel();

@@ -129,6 +129,6 @@ public sealed partial class MetadataFilterPanel : UserControl, IProfileProcessor
     /// </summary>
     public bool IsProfileValid(Profile currentProfile)
     {
-        return new List<FilterEditor>() { ucStringFilter_PDF_CreatorFilter, ucStringFilter_PDF_AuthorFilter, ucStringFilter_PDF_TitleFilter, ucStringFilter_PDF_KeywordsFilter, ucStringFilter_PDF_SubjectFilter, ucStringFilter_PDF_ProducerFilter }.All(ucC => ucC.IsFilterFieldCleared(checkBox_PDF_EvaluateLeadingAndTrailingSpaces.Checked));
+        return new List<ContainsFilterEditor>() { ucStringFilter_PDF_CreatorFilter, ucStringFilter_PDF_AuthorFilter, ucStringFilter_PDF_TitleFilter, ucStringFilter_PDF_KeywordsFilter, ucStringFilter_PDF_SubjectFilter, ucStringFilter_PDF_ProducerFilter }.All(ucC => ucC.IsFilterFieldCleared(checkBox_PDF_EvaluateLeadingAndTrailingSpaces.Checked));
     }
 }

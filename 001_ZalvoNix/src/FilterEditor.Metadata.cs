@@ -1,0 +1,32 @@
+// FilterEditor.cs's contains / does-not-contain editor, built as ContainsFilterEditor beside the
+// text-verification FilterEditor (FilterEditor.2.cs). The metadata filter panel reaches its two
+// texts, its change handler and its placeholder check under these names.
+
+using System;
+using System.ComponentModel;
+
+partial class ContainsFilterEditor
+{
+    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public string FirstFilterText
+    {
+        get => ContainsTemplate;
+        set => ContainsTemplate = value;
+    }
+
+    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public string SecondFilterText
+    {
+        get => DoesNotContainTemplate;
+        set => DoesNotContainTemplate = value;
+    }
+
+    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public EventHandler Changed
+    {
+        get => ContentChanged;
+        set => ContentChanged = value;
+    }
+
+    public bool IsFilterFieldCleared(bool extendedPlaceholders) => ValidatePlaceholders(extendedPlaceholders);
+}
