@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-public sealed partial class ProcessedItemsView : UserControl
+public sealed partial class ReportViewer : UserControl
 {
     void PaintGridCell(object sender, System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
     {
@@ -28,15 +28,15 @@ public sealed partial class ProcessedItemsView : UserControl
                 // The profile colour is used only if the profile id still exists in the store; a
                 // deleted profile falls back to the light grey default.
                 if (ProcessingMonitor.Instance.GetSource().TryGetItem(currentKind, e.RowIndex, out ProcessedItem processedItem)
-                    && AppSettingsHost.ProfileStore.ProfileCollection.List.Any(profile => profile.Id == processedItem.ProfileId))
+                    && AppSettingsHost.ProfileStore.ProfileCollection.List.Any(profile => profile.General.Id == processedItem.ProfileId))
                 {
-                    barColor = AppSettingsHost.ProfileStore.ProfileCollection.List.First(profile => profile.Id == processedItem.ProfileId).General.Color;
+                    barColor = AppSettingsHost.ProfileStore.ProfileCollection.List.First(profile => profile.General.Id == processedItem.ProfileId).General.Color;
                 }
                 else if (ProcessingMonitor.Instance.GetSource().TryGetItem(currentKind, e.RowIndex, out (RetryInfo retryInfo, ProcessedItem item) retryEntry)
                     && retryEntry.retryInfo != null
-                    && AppSettingsHost.ProfileStore.ProfileCollection.List.Any(profile => profile.Id == retryEntry.retryInfo.ProfileId))
+                    && AppSettingsHost.ProfileStore.ProfileCollection.List.Any(profile => profile.General.Id == retryEntry.retryInfo.ProfileId))
                 {
-                    barColor = AppSettingsHost.ProfileStore.ProfileCollection.List.First(profile => profile.Id == retryEntry.retryInfo.ProfileId).General.Color;
+                    barColor = AppSettingsHost.ProfileStore.ProfileCollection.List.First(profile => profile.General.Id == retryEntry.retryInfo.ProfileId).General.Color;
                 }
 
                 // A negative RowIndex is the column header, which gets a thin grey line instead of
@@ -175,13 +175,13 @@ public sealed partial class ProcessedItemsView : UserControl
                 e.Value = ProcessedItem.GetData1Caption();
                 break;
             case 5:
-                e.Value = item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.List);
+                e.Value = item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.Short);
                 break;
             case 6:
                 e.Value = ProcessedItem.GetData2Caption();
                 break;
             case 7:
-                e.Value = item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.List);
+                e.Value = item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.Short);
                 break;
             case 2:
                 e.Value = ProcessedItem.GetDateCaption();
@@ -190,10 +190,10 @@ public sealed partial class ProcessedItemsView : UserControl
                 e.Value = item.GetDateValues(pdfInfo, AppData.OriginalCulture);
                 break;
             case 8:
-                e.Value = item.GetStatusCaption();
+                e.Value = item.GetStatusCaption(false, ProcessedItem.ItemProcessType.Regular);
                 break;
             case 9:
-                e.Value = item.GetStatusValues(pdfInfo, false, false);
+                e.Value = item.GetStatusValues(pdfInfo, false, false, ProcessedItem.ItemProcessType.Regular);
                 break;
         }
     }
@@ -228,19 +228,19 @@ public sealed partial class ProcessedItemsView : UserControl
                 e.Value = ProcessedItem.GetData1Caption();
                 break;
             case 5:
-                e.Value = item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.List);
+                e.Value = item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.Short);
                 break;
             case 6:
                 e.Value = ProcessedItem.GetData2Caption();
                 break;
             case 7:
-                e.Value = item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.List);
+                e.Value = item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.Short);
                 break;
             case 8:
-                e.Value = item.GetStatusCaption(false, ProcessedItem.ItemProcessType.Retries);
+                e.Value = item.GetStatusCaption(false, ProcessedItem.ItemProcessType.Retry);
                 break;
             case 9:
-                e.Value = item.GetStatusValues(pdfInfo, false, false, ProcessedItem.ItemProcessType.Retries);
+                e.Value = item.GetStatusValues(pdfInfo, false, false, ProcessedItem.ItemProcessType.Retry);
                 break;
         }
     }
@@ -256,14 +256,14 @@ public sealed partial class ProcessedItemsView : UserControl
                 {
                     // The tooltip is set only when the Map format differs from the List format, so
                     // cells whose full text is already visible get none.
-                    if (item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.List) != item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.Map))
-                        e.ToolTipText = item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.Map);
+                    if (item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.Short) != item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.Long))
+                        e.ToolTipText = item.GetData1Values(pdfInfo, ProcessedItem.DataFormats.Long);
                 }
                 else if (e.ColumnIndex == 7)
                 {
-                    if (item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.List)
-                        != item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.Map))
-                        e.ToolTipText = item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.Map);
+                    if (item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.Short)
+                        != item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.Long))
+                        e.ToolTipText = item.GetData2Values(pdfInfo, AppData.OriginalCulture, ProcessedItem.DataFormats.Long);
                 }
             }
         }
@@ -316,11 +316,11 @@ public sealed partial class ProcessedItemsView : UserControl
             if ((ItemSource.ItemOutcome) resultTabs.SelectedTab.Tag == ItemSource.ItemOutcome.Retry
                && ProcessingMonitor.Instance.GetSource().TryGetItem(ItemSource.ItemOutcome.Retry, activeGrid.CurrentRow.Index, out (RetryInfo retryInfo, ProcessedItem item) retryEntry))
             {
-                ProcessedItemActions.ShowDetails(retryEntry.item);
+                ProcessedItemActions.ShowInExplorer(retryEntry.item);
             }
             else if (ProcessingMonitor.Instance.GetSource().TryGetItem(currentKind, activeGrid.CurrentRow.Index, out ProcessedItem item))
             {
-                ProcessedItemActions.ShowDetails(item);
+                ProcessedItemActions.ShowInExplorer(item);
             }
         }
         catch (Exception ex)
@@ -337,11 +337,11 @@ public sealed partial class ProcessedItemsView : UserControl
             if ((ItemSource.ItemOutcome) resultTabs.SelectedTab.Tag == ItemSource.ItemOutcome.Retry
                && ProcessingMonitor.Instance.GetSource().TryGetItem(ItemSource.ItemOutcome.Retry, activeGrid.CurrentRow.Index, out (RetryInfo retryInfo, ProcessedItem item) retryEntry))
             {
-                ProcessedItemActions.Run(retryEntry.item);
+                ProcessedItemActions.OpenFile(retryEntry.item);
             }
             else if (ProcessingMonitor.Instance.GetSource().TryGetItem(currentKind, activeGrid.CurrentRow.Index, out ProcessedItem item))
             {
-                ProcessedItemActions.Run(item);
+                ProcessedItemActions.OpenFile(item);
             }
         }
         catch (Exception ex)

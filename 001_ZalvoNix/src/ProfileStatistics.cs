@@ -1,4 +1,5 @@
 using System;
+using PDFShared.Classes._Service;
 
 /// <summary>
 /// The handlers of the statistics view: one for a changed summary, one for a requested tab.
@@ -15,4 +16,11 @@ public sealed class ProfileStatistics
     public EventHandler GetTabRequestedHandler() => tabRequestedHandler;
 
     public void SetTabRequestedHandler(EventHandler value) => tabRequestedHandler = value;
+
+    /// <summary>
+    /// The deferred-processing counts the summary tab shows: all entries, and those detected today.
+    /// </summary>
+    public int dje_zRP6AX2FDMHMALMQ_ejd() => new DeferredProcessingManager().GetDeferredCounts().Processed;
+
+    public int dje_zA8CHGQBCEB3DD5T23NZW2_ejd() => new DeferredProcessingManager().GetDeferredCounts().Pending;
 }

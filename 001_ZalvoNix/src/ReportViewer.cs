@@ -37,7 +37,7 @@ public sealed partial class ReportViewer : UserControl
     private DataGridView noTextGrid;
     private TabPage noneTab;
     private Panel nonePanel;
-    private ProfileStatistics resultSource;
+    private ProfileStatistics resultSource = new ProfileStatistics();
     private DataGridViewTextBoxColumn summaryColumn1;
     private DataGridViewTextBoxColumn summaryColumn2;
     private DataGridViewTextBoxColumn summaryColumn3;

@@ -6,11 +6,11 @@ using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Retry;
 
-public sealed partial class dje_zCVW5S26VAGLY9ND4ZBRU2S8ZRKBZ6Z3SKW_ejd : UserControl
+public sealed partial class ReportViewer : UserControl
 {
     private void UpdateSummaryText(object sender, EventArgs e)
     {
-        dje_zV5KSRYSE4HKSZBA_ejd.Text = string.Format(ResourceStrings2.Lookup(-734828886), ResourceStrings.dje_z7FPNQ6T9GRG4NFNZZD6PUL9X3ZXFEFJVGJTZF84G_ejd(), resultSource.dje_zRP6AX2FDMHMALMQ_ejd(), resultSource.dje_zA8CHGQBCEB3DD5T23NZW2_ejd(), ResourceStrings.dje_zRDSND69R4NE577Z_ejd());
+        noneTab.Text = string.Format(ResourceStrings2.Lookup(-734828886), ResourceStrings.dje_z7FPNQ6T9GRG4NFNZZD6PUL9X3ZXFEFJVGJTZF84G_ejd(), resultSource.dje_zRP6AX2FDMHMALMQ_ejd(), resultSource.dje_zA8CHGQBCEB3DD5T23NZW2_ejd(), ResourceStrings.dje_zRDSND69R4NE577Z_ejd());
     }
 
     /// <summary>
@@ -18,7 +18,7 @@ public sealed partial class dje_zCVW5S26VAGLY9ND4ZBRU2S8ZRKBZ6Z3SKW_ejd : UserCo
     /// </summary>
     private void ShowSummaryTab(object sender, EventArgs e)
     {
-        resultTabs.SelectedTab = dje_zV5KSRYSE4HKSZBA_ejd;
+        resultTabs.SelectedTab = noneTab;
     }
 
     /// <summary>
@@ -37,6 +37,15 @@ public sealed partial class dje_zCVW5S26VAGLY9ND4ZBRU2S8ZRKBZ6Z3SKW_ejd : UserCo
         {
             context.paintArgs.Handled = true;
         }
+    }
+
+    /// <summary>
+    /// As above, for the paint handler that passes its event args.
+    /// </summary>
+    private static void DrawBorderLine(Color color, float width, Point start, Point end, bool markHandled, DataGridViewCellPaintingEventArgs paintArgs)
+    {
+        CellPaintContext context = new CellPaintContext { paintArgs = paintArgs };
+        DrawBorderLine(color, width, start, end, markHandled, ref context);
     }
 
     private sealed class RetryFilter
