@@ -8,7 +8,7 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-public sealed partial class AuditDetailsControl : global::System.Windows.Forms.UserControl
+public sealed partial class ProcessedItemsView : global::System.Windows.Forms.UserControl
 {
     private void OnCellToolTipTextNeeded(object sender, System.Windows.Forms.DataGridViewCellToolTipTextNeededEventArgs e)
     {
@@ -78,7 +78,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
         }
     }
 
-    private void OnCellContextMenuStripNeeded(object sender, global::System.Windows.Forms.DataGridViewCellContextMenuStripNeededEventArgs e)
+    private void OnGridCellContextMenuNeeded(object sender, global::System.Windows.Forms.DataGridViewCellContextMenuStripNeededEventArgs e)
     {
         var grid = (global::System.Windows.Forms.DataGridView)sender;
 

@@ -145,7 +145,7 @@ public sealed partial class ProcessedItemsView : UserControl
       }
    }
 
-   private void OnCellPainting(Object sender, DataGridViewCellPaintingEventArgs e)
+   private void OnGridCellPainting(Object sender, DataGridViewCellPaintingEventArgs e)
    {
       if (DesignMode) { return; }
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes;
 
-public sealed partial class ProcessingResultsControl : UserControl {
+public sealed partial class ProcessedItemsView : UserControl {
     private void OnAddExampleClick(object sender, EventArgs e) {
         try {
             AddExampleContext context = new AddExampleContext();
@@ -56,7 +56,7 @@ public sealed partial class ProcessingResultsControl : UserControl {
             ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
         }
     }
-    private void tabControl1_SelectedIndexChanged(object sender, EventArgs e) {
+    private void OnTabSelectedIndexChanged(object sender, EventArgs e) {
         // The none tab only returns, so activeView, ResultsGrid and the menu items stay as they
         // were for the tab before.
         if (dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab == noneTab) {

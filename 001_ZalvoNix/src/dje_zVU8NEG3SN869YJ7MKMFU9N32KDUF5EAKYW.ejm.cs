@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PDFShared.Classes;
 
-public sealed partial class dje_zVU8NEG3SN869YJ7MKMFU9N32KDUF5EAKYW_ejd : UserControl
+public sealed partial class ProcessedItemsView : UserControl
 {
     private void ReleaseTimer(object? sender, EventArgs e)
     {
