@@ -18,7 +18,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
         // their default tooltip.
         if(e.ColumnIndex == 5 || e.ColumnIndex == 7)
         {
-            if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, e.RowIndex, out PDFShared.Classes.ProcessedItem item) && ProcessingHistoryStore.Instance.TryGetInfo(item.PDFInfoId, out PDFShared.Classes.PDFInfo info))
+            if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, e.RowIndex, out PDFShared.Classes.ProcessedItem item) && ProcessingHistoryStore.Instance.TryGetInfo(item.PDFInfoId, out PDFShared.Classes.PDFInfo info))
             {
                 if(e.ColumnIndex == 5)
                 {
@@ -96,7 +96,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
         // Enabling is decided per row: items exist only for rows the change notifier can resolve
         // in the active view, so headers and rows outside it leave every file action disabled.
-        if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, e.RowIndex, out PDFShared.Classes.ProcessedItem _))
+        if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, e.RowIndex, out PDFShared.Classes.ProcessedItem _))
         {
             this.ReprocessMenuItem.Enabled = true;
 
@@ -124,7 +124,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             // Locked files have no processing record, so they are opened directly by path and only
             // if the file still exists.
-            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
 
 
@@ -137,11 +137,11 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
                     global::System.Diagnostics.Process.Start(new global::System.Diagnostics.ProcessStartInfo(lockedFile.Path) { UseShellExecute = true });
                 }
             }
-            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 ProcessedItemActions.OpenFile(retryEntry.Item2);
             }
-            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
+            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
             {
                 ProcessedItemActions.OpenFile(processedItem);
             }
@@ -164,7 +164,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
 
 
@@ -173,11 +173,11 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
                     PDFShared.Classes.FileHelper.ShowFileInExplorer(lockedFile.Path);
                 }
             }
-            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 ProcessedItemActions.ShowInExplorer(retryEntry.Item2);
             }
-            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
+            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
             {
                 ProcessedItemActions.ShowInExplorer(processedItem);
             }
@@ -205,11 +205,11 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 processedItem = retryEntry.Item2;
             }
-            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem cachedItem))
+            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem cachedItem))
             {
                 processedItem = cachedItem;
             }
@@ -267,11 +267,11 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 processedItem = retryEntry.Item2;
             }
-            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem cachedItem))
+            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem cachedItem))
             {
                 processedItem = cachedItem;
             }
@@ -357,7 +357,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             // For locked files the summary is just the path, as there is no processed record to
             // report on.
-            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
                 global::System.Windows.Forms.Clipboard.SetText(lockedFile.Path);
                 return;
@@ -369,12 +369,12 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             if(tabPageType == ProcessedLogCache.CellType.Retry)
             {
-                if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry) || !ProcessingHistoryStore.Instance.TryGetInfo(retryEntry.Item2.PDFInfoId, out info)) {
+                if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry) || !ProcessingHistoryStore.Instance.TryGetInfo(retryEntry.Item2.PDFInfoId, out info)) {
                     return;
                 }
                 processedItem = retryEntry.Item2;
             }
-            else if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out processedItem) || !ProcessingHistoryStore.Instance.TryGetInfo(processedItem.PDFInfoId, out info)){
+            else if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out processedItem) || !ProcessingHistoryStore.Instance.TryGetInfo(processedItem.PDFInfoId, out info)){
                 return;
             }
 

@@ -9,6 +9,12 @@ using PDFShared.Classes._Service;
 
 public sealed partial class ProcessedItemsView : UserControl
 {
+   private DataGridView ResultsGrid;
+   private ProcessedLogCache.CellType activeView = ProcessedLogCache.CellType.Success;
+   private TabPage[] allTabPages;
+   private (Int32, Int64) deferredSignature = (-1, -1L);
+   private System.Windows.Forms.Timer refreshTimer;
+
    /// <summary>
    /// Setting RowCount to 0 first discards all virtual rows, so the grid asks again for every cell
    /// through CellValueNeeded. Without it, rows that stay would keep showing old values.
@@ -164,15 +170,15 @@ public sealed partial class ProcessedItemsView : UserControl
             // The 5 px bar takes the colour of the row's profile. It stays light grey if the row
             // is not found or its profile no longer exists. A plain item is tried first, then a
             // retry entry.
-            if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetItem(activeView, e.RowIndex, out ProcessedItem currentItem) && ProfileManager.Instance.UserProfiles.List.Any(p => p.Id == currentItem.ProfileId))
+            if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(activeView, e.RowIndex, out ProcessedItem currentItem) && ProfileManager.Instance.UserProfiles.List.Any(p => p.General.Id == currentItem.ProfileId))
             {
-               markerColor = ProfileManager.Instance.UserProfiles.List.First(p => p.Id == currentItem.ProfileId).General.Color;
+               markerColor = ProfileManager.Instance.UserProfiles.List.First(p => p.General.Id == currentItem.ProfileId).General.Color;
             }
             else
             {
-               if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetItem(activeView, e.RowIndex, out (RetryInfo, ProcessedItem) retryEntry) && (retryEntry.Item1 != null) && ProfileManager.Instance.UserProfiles.List.Any(p => p.Id == retryEntry.Item1.ProfileId))
+               if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(activeView, e.RowIndex, out (RetryInfo, ProcessedItem) retryEntry) && (retryEntry.Item1 != null) && ProfileManager.Instance.UserProfiles.List.Any(p => p.General.Id == retryEntry.Item1.ProfileId))
                {
-                  markerColor = ProfileManager.Instance.UserProfiles.List.First(p => p.Id == retryEntry.Item1.ProfileId).General.Color;
+                  markerColor = ProfileManager.Instance.UserProfiles.List.First(p => p.General.Id == retryEntry.Item1.ProfileId).General.Color;
                }
             }
 
@@ -197,7 +203,7 @@ public sealed partial class ProcessedItemsView : UserControl
          // Retry text is green while another try is pending and grey when retryInfo is null.
          if ((grid == retryGrid) && (e.ColumnIndex == 3))
          {
-            if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetItem(activeView, e.RowIndex, out (RetryInfo, ProcessedItem) retryRow))
+            if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(activeView, e.RowIndex, out (RetryInfo, ProcessedItem) retryRow))
             {
                var textColor = Color.ForestGreen;
 
@@ -230,7 +236,7 @@ public sealed partial class ProcessedItemsView : UserControl
 
          if (e.ColumnIndex == 9)
          {
-            if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetItem(activeView, e.RowIndex, out ProcessedItem processedItem) || BackgroundMonitor.Instance.GetChangeNotifier().TryGetItem(activeView, e.RowIndex, out (RetryInfo, ProcessedItem) retryStatusRow))
+            if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(activeView, e.RowIndex, out ProcessedItem processedItem) || BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(activeView, e.RowIndex, out (RetryInfo, ProcessedItem) retryStatusRow))
             {
                // In the retry grid the status is always dark red. Other grids use the item's own
                // status colour.
@@ -297,7 +303,7 @@ public sealed partial class ProcessedItemsView : UserControl
    private void OnProcessedCellValueNeeded(Object sender, DataGridViewCellValueEventArgs e)
    {
       // If the item or its PDF info is missing, no value is set and the cell stays empty.
-      if ((!BackgroundMonitor.Instance.GetChangeNotifier().TryGetItem(activeView, e.RowIndex, out ProcessedItem item)) || (!ProcessingHistoryStore.Instance.TryGetInfo(item.PDFInfoId, out PDFInfo info))) { return; }
+      if ((!BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(activeView, e.RowIndex, out ProcessedItem item)) || (!ProcessingHistoryStore.Instance.TryGetInfo(item.PDFInfoId, out PDFInfo info))) { return; }
 
       var isMatched = (!item.IsNoMatch && !item.HasNoText);
 
@@ -322,7 +328,7 @@ public sealed partial class ProcessedItemsView : UserControl
    private void OnRetryCellValueNeeded(Object sender, DataGridViewCellValueEventArgs e)
    {
       // This grid always reads the Retry list, whatever activeView is.
-      if ((!BackgroundMonitor.Instance.GetChangeNotifier().TryGetItem(ProcessedLogCache.ListKind.Retry, e.RowIndex, out (RetryInfo, ProcessedItem) retryEntry)) || (!ProcessingHistoryStore.Instance.TryGetInfo(retryEntry.Item2.PDFInfoId, out PDFInfo info))) { return; }
+      if ((!BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, e.RowIndex, out (RetryInfo, ProcessedItem) retryEntry)) || (!ProcessingHistoryStore.Instance.TryGetInfo(retryEntry.Item2.PDFInfoId, out PDFInfo info))) { return; }
 
       var (retryInfo, item) = (retryEntry.Item1, retryEntry.Item2);
 

@@ -18,11 +18,11 @@ public sealed partial class ProcessedItemsView : UserControl {
             // On the Retry tab the entry is a tuple of retry info and item, so it is looked up by
             // kind Retry and only the item is kept; any other tab, or a failed Retry lookup, falls
             // back to a plain item lookup for the active view.
-            if ((ProcessedLogCache.ResultKind)dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag == ProcessedLogCache.ResultKind.Retry
-                && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.ResultKind.Retry, ResultsGrid.CurrentRow.Index, out ValueTuple<PDFShared.Classes._Retry.RetryInfo, ProcessedItem> dataErrorRetry)) {
+            if ((ProcessedLogCache.CellType)dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag == ProcessedLogCache.CellType.Retry
+                && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, ResultsGrid.CurrentRow.Index, out ValueTuple<PDFShared.Classes._Retry.RetryInfo, ProcessedItem> dataErrorRetry)) {
                 context.CurrentItem = dataErrorRetry.Item2;
             }
-            else if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(activeView, ResultsGrid.CurrentRow.Index, out ProcessedItem dataError)) {
+            else if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(activeView, ResultsGrid.CurrentRow.Index, out ProcessedItem dataError)) {
                 context.CurrentItem = dataError;
             }
             // Both an item and its stored PDF info are needed to build the example path; without
@@ -68,27 +68,27 @@ public sealed partial class ProcessedItemsView : UserControl {
             gridRefresher.Reload();
             return;
         }
-        activeView = (ProcessedLogCache.ResultKind)dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+        activeView = (ProcessedLogCache.CellType)dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
         // A Tag that is not listed keeps the previous grid, so ResultsGrid is never set to null
         // here.
         ResultsGrid = activeView switch {
-            ProcessedLogCache.ResultKind.Success => successGrid,
-            ProcessedLogCache.ResultKind.Error => errorGrid,
-            ProcessedLogCache.ResultKind.NoMatch => noMatchGrid,
-            ProcessedLogCache.ResultKind.NoText => noTextGrid,
-            ProcessedLogCache.ResultKind.LockedFiles => lockedFilesGrid,
-            ProcessedLogCache.ResultKind.Retry => retryGrid,
+            ProcessedLogCache.CellType.Success => successGrid,
+            ProcessedLogCache.CellType.Error => errorGrid,
+            ProcessedLogCache.CellType.NoMatch => noMatchGrid,
+            ProcessedLogCache.CellType.NoText => noTextGrid,
+            ProcessedLogCache.CellType.LockedFiles => lockedFilesGrid,
+            ProcessedLogCache.CellType.Retry => retryGrid,
             _ => ResultsGrid
         };
-        bool hasLockedFiles = activeView == ProcessedLogCache.ResultKind.LockedFiles;
+        bool hasLockedFiles = activeView == ProcessedLogCache.CellType.LockedFiles;
         removeItem.Visible = !hasLockedFiles;
         dje_z5K5A6JDUGG4V98Z_ejd.Visible = !hasLockedFiles;
-        dje_zC37AWM6AWFUN8M6F4T74Z_ejd.Visible = activeView == ProcessedLogCache.ResultKind.Error
-                                        || activeView == ProcessedLogCache.ResultKind.Retry;
+        dje_zC37AWM6AWFUN8M6F4T74Z_ejd.Visible = activeView == ProcessedLogCache.CellType.Error
+                                        || activeView == ProcessedLogCache.CellType.Retry;
         // Only error, no match and retry results can be ignored; the other tabs hide that item.
-        bool containsExampleFile = activeView == ProcessedLogCache.ResultKind.Error
-                                    || activeView == ProcessedLogCache.ResultKind.NoMatch
-                                    || activeView == ProcessedLogCache.ResultKind.Retry;
+        bool containsExampleFile = activeView == ProcessedLogCache.CellType.Error
+                                    || activeView == ProcessedLogCache.CellType.NoMatch
+                                    || activeView == ProcessedLogCache.CellType.Retry;
         ignoreItem.Visible = containsExampleFile;
         try {
             ResultsGrid.Invalidate();
@@ -101,7 +101,7 @@ public sealed partial class ProcessedItemsView : UserControl {
     private void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e) {
         // Cells are filled on demand from the locked-files list; a row with no entry, or a column
         // past 2, is left without a value.
-        if (!BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.ResultKind.LockedFiles, e.RowIndex, out LockedFileInfo fileInfo)) {
+        if (!BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, e.RowIndex, out LockedFileInfo fileInfo)) {
             return;
         }
         switch (e.ColumnIndex) {
@@ -124,7 +124,7 @@ public sealed partial class ProcessedItemsView : UserControl {
         removeItem.Visible = dje_z5K5A6JDUGG4V98Z_ejd.Visible = false;
         dje_zC37AWM6AWFUN8M6F4T74Z_ejd.Visible = false;
         ignoreItem.Visible = false;
-        if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.ResultKind.LockedFiles, e.RowIndex, out LockedFileInfo file)) {
+        if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, e.RowIndex, out LockedFileInfo file)) {
             ReprocessMenuItem.Enabled = true;
             // Opening and showing in folder need the file on disk; reprocess stays enabled even
             // when it is gone.
@@ -146,20 +146,20 @@ public sealed partial class ProcessedItemsView : UserControl {
             // The border part is left out so the lines below take its place.
             context.Args.Paint(context.Args.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.Border);
             if (context.Args.ColumnIndex == 0 && context.Args.RowIndex == 0) {
-                DrawLine(Color.LightGray, 1, new Point(context.Args.CellBounds.Left + 1, context.Args.CellBounds.Top), new Point(context.Args.CellBounds.Left + 1, context.Args.CellBounds.Bottom),
+                DrawBorderLine(Color.LightGray, 1, new Point(context.Args.CellBounds.Left + 1, context.Args.CellBounds.Top), new Point(context.Args.CellBounds.Left + 1, context.Args.CellBounds.Bottom),
                     true, ref context);
             }
             // This draws the right edge only for the row header and the inner columns, leaving out
             // column 0 and the last column.
             if (context.Args.ColumnIndex < 0 || ((context.Args.ColumnIndex < dataGridView.ColumnCount - 1) && context.Args.ColumnIndex > 0)) {
-                DrawLine(Color.LightGray, 1, new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Top), new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Bottom), true, ref context);
+                DrawBorderLine(Color.LightGray, 1, new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Top), new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Bottom), true, ref context);
             }
             if (context.Args.RowIndex < 0) { //header
-                DrawLine(Color.Silver, 1, new Point(context.Args.CellBounds.Left, context.Args.CellBounds.Bottom - 1), new Point(context.Args.CellBounds.Right, context.Args.CellBounds.Bottom - 1), false, ref context);
-                DrawLine(Color.LightGray, 1, new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Top), new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Bottom), true, ref context);
+                DrawBorderLine(Color.Silver, 1, new Point(context.Args.CellBounds.Left, context.Args.CellBounds.Bottom - 1), new Point(context.Args.CellBounds.Right, context.Args.CellBounds.Bottom - 1), false, ref context);
+                DrawBorderLine(Color.LightGray, 1, new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Top), new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Bottom), true, ref context);
             }
             else {
-                DrawLine(Color.LightGray, 1, new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Top), new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Bottom), true, ref context);
+                DrawBorderLine(Color.LightGray, 1, new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Top), new Point(context.Args.CellBounds.Right - 1, context.Args.CellBounds.Bottom), true, ref context);
                 // Only body cells are marked handled; header cells then also get the default
                 // painting.
                 context.Args.Handled = true;

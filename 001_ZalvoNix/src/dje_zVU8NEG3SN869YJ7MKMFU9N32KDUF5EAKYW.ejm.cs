@@ -58,6 +58,15 @@ public sealed partial class ProcessedItemsView : UserControl
     }
 
     /// <summary>
+    /// As below, for the paint handler that passes its event args.
+    /// </summary>
+    private static void DrawBorderLine(Color color, float width, Point start, Point end, bool markHandled, DataGridViewCellPaintingEventArgs args)
+    {
+        CellPaintContext context = new CellPaintContext { Args = args };
+        DrawBorderLine(color, width, start, end, markHandled, ref context);
+    }
+
+    /// <summary>
     /// Same as the overload above, for the other context struct; keep both in step.
     /// </summary>
     private static void DrawBorderLine(Color color, float width, Point start, Point end, bool markHandled, ref CellPaintContext context)
