@@ -22,8 +22,8 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
             {
                 if(e.ColumnIndex == 5)
                 {
-                    var k = item.GetData1Values(info, PDFShared.Classes.ProcessedItem.DataFormats.Curated);
-                    var l = item.GetData1Values(info, PDFShared.Classes.ProcessedItem.DataFormats.Original);
+                    var k = item.GetData1Values(info, PDFShared.Classes.ProcessedItem.DataFormats.Short);
+                    var l = item.GetData1Values(info, PDFShared.Classes.ProcessedItem.DataFormats.Long);
 
                     // A tooltip appears only when the curated text differs from the original, so
                     // cells showing unchanged values get none.
@@ -50,8 +50,8 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
                     // Column 7 values are formatted with the original culture on both sides, so
                     // only content changes make the two strings differ, not culture formatting.
-                    var k = item.GetData2Values(info, PDFShared.Classes.AppData.OriginalCulture, PDFShared.Classes.ProcessedItem.DataFormats.Curated);
-                    var l = item.GetData2Values(info, PDFShared.Classes.AppData.OriginalCulture, PDFShared.Classes.ProcessedItem.DataFormats.Original);
+                    var k = item.GetData2Values(info, PDFShared.Classes.AppData.OriginalCulture, PDFShared.Classes.ProcessedItem.DataFormats.Short);
+                    var l = item.GetData2Values(info, PDFShared.Classes.AppData.OriginalCulture, PDFShared.Classes.ProcessedItem.DataFormats.Long);
 
                     if(k != l)
                     {
@@ -237,7 +237,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
                 // The flag is set only after the request file is written, so whatever reads it
                 // finds the request already present.
-                PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.Reprocessing;
+                PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.RequestImmediateCheck;
 
             }
             else
@@ -286,7 +286,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
             // queues nothing.
             switch(PDFShared.Classes._Retry.PendingTasksRequest.TryCreate(info, processedItem.ProfileId, DataLists.Instance.UserProfiles.List, out var retryInfo, out var profile, out var tasks, ProcessingHistoryStore.Instance.EnumerateInfos().ToList()))
             {
-                case PDFShared.Classes._Retry.PendingTasksRequest.States.PDFInfoNotFound:
+                case PDFShared.Classes._Retry.PendingTasksRequest.States.NoFailureInfo:
                     _ = MessageBox.Show(LocalizedStrings.PdfInfoNotFoundMessage(), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     break;
@@ -294,12 +294,12 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
                     _ = MessageBox.Show(LocalizedStrings.ProfileNotFoundMessage(), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     break;
-                case PDFShared.Classes._Retry.PendingTasksRequest.States.ProfileChangedID:
+                case PDFShared.Classes._Retry.PendingTasksRequest.States.ProfileInactive:
                     _ = MessageBox.Show(string.Format(LocalizedStrings.ProfileChangedIdMessage(), profile.General.Name), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
 
                     break;
-                case PDFShared.Classes._Retry.PendingTasksRequest.States.StageError:
+                case PDFShared.Classes._Retry.PendingTasksRequest.States.NoPendingTasks:
                     _ = MessageBox.Show(string.Format(LocalizedStrings.StageErrorMessage(), profile.General.Name), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     break;
@@ -326,7 +326,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
                         // so both see the new entry.
                         new PDFShared.Classes._Retry.RetryManager(DataLists.Instance.UserProfiles.List).SaveNewRetryInfo(retryInfo);
 
-                        PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.Reprocessing;
+                        PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.RequestImmediateCheck;
 
                         // A zero delay refreshes the lists at once so the Retry tab shows the new
                         // entry.

@@ -102,7 +102,7 @@ public sealed partial class ProcessedItemsView : UserControl
 
          if (dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab == deferredTab)
          {
-            gridRefresher.RefreshData();
+            gridRefresher.LoadSummary();
          }
       }
       catch (Exception ex)
@@ -319,8 +319,8 @@ public sealed partial class ProcessedItemsView : UserControl
          case 7: e.Value = item.GetData2Values(info, AppData.OriginalCulture); break;
          case 2: e.Value = ProcessedItem.GetDateCaption(); break;
          case 3: e.Value = item.GetDateValues(info, AppData.OriginalCulture); break;
-         case 8: e.Value = item.GetStatusCaption(); break;
-         case 9: e.Value = item.GetStatusValues(info); break;
+         case 8: e.Value = item.GetStatusCaption(false, ProcessedItem.ItemProcessType.Regular); break;
+         case 9: e.Value = item.GetStatusValues(info, false, false, ProcessedItem.ItemProcessType.Regular); break;
       }
    }
 

@@ -31,7 +31,7 @@ public sealed partial class ProcessedItemsView : UserControl {
                 || !ProcessingHistoryStore.Instance.TryGetInfo(context.CurrentItem.PDFInfoId, out PDFInfo? pdfInfo)) {
                 return;
             }
-            Profile? profile = Profiles.Instance.UserProfiles.List.FirstOrDefault(context.MatchesItemProfile);
+            Profile? profile = ProfileManager.Instance.UserProfiles.List.FirstOrDefault(context.MatchesItemProfile);
             if (profile == null) {
                 MessageBox.Show(LocalizedStrings.ProfileNotMatchedMessage());
                 return;
@@ -50,7 +50,7 @@ public sealed partial class ProcessedItemsView : UserControl {
             profile.ExampleFiles.Add(context.SearchName);
             // The profile list is saved right away, so an added example file is kept without any
             // other save step.
-            Profiles.Instance.SaveProfiles(false);
+            ProfileManager.Instance.SaveProfiles(false);
         }
         catch (Exception ex) {
             ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
@@ -65,7 +65,7 @@ public sealed partial class ProcessedItemsView : UserControl {
         // The deferred tab reloads through its own refresher and leaves activeView unchanged, so
         // an add-example click there still reads the tab shown before it.
         if (dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab == deferredTab) {
-            gridRefresher.Reload();
+            gridRefresher.LoadSummary();
             return;
         }
         activeView = (ProcessedLogCache.CellType)dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;

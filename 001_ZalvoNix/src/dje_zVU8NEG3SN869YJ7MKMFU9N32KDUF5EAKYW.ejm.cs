@@ -19,7 +19,7 @@ public sealed partial class ProcessedItemsView : UserControl
     {
         // The format string comes from the string table; it takes four arguments in order, so its
         // placeholders must follow this argument order.
-        noneTab.Text = string.Format(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25178974), LocalizedStrings.dje_zR986ZGZF5QYZXHZTNNK726G552EYCWS77X93FG4Q_ejd(), dje_zX3KWESNSEX6W7VQ_ejd.dje_zFFYWB4QXULAF78Z_ejd(), dje_zX3KWESNSEX6W7VQ_ejd.dje_z2X2L333EK78HENGMBQEEE_ejd(), LocalizedStrings.LocalizedText662());
+        noneTab.Text = string.Format(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25178974), LocalizedStrings.dje_zR986ZGZF5QYZXHZTNNK726G552EYCWS77X93FG4Q_ejd(), dje_zX3KWESNSEX6W7VQ_ejd.GetThreadCount(), dje_zX3KWESNSEX6W7VQ_ejd.GetMaxThreadCount(), LocalizedStrings.LocalizedText662());
     }
 
     private void ShowSummaryTab(object? sender, EventArgs e)
