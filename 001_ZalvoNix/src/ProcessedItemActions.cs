@@ -85,18 +85,18 @@ public sealed class ProcessedItemActions
 
         switch (status)
         {
-            case TaskData.TaskProcessStatus.Completed:
+            case TaskData.TaskProcessStatus.Success:
                 color = Color.FromArgb(0, 130, 0);
                 break;
             case TaskData.TaskProcessStatus.Error:
                 color = Color.FromArgb(180, 0, 0);
                 break;
-            case TaskData.TaskProcessStatus.Failed:
+            case TaskData.TaskProcessStatus.NoMatch:
             // Failed and Stopped share one dark gray.
-            case TaskData.TaskProcessStatus.Stopped:
+            case TaskData.TaskProcessStatus.NoText:
                 color = Color.FromArgb(50, 50, 50);
                 break;
-            case TaskData.TaskProcessStatus.Ignored:
+            case TaskData.TaskProcessStatus.NotOverwritten:
                 color = Color.FromArgb(160, 110, 0);
                 break;
         }
