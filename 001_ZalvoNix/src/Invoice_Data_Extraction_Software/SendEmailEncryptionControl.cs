@@ -33,7 +33,7 @@ namespace Invoice_Data_Extraction_Software
         public void ApllyToTaskSettingsToAction(TaskSettingsSendEmail taskSettings)
         {
             taskSettings.FileEncryptionSettings.Encrypt = chkEncryptFile.Checked;
-            taskSettings.FileEncryptionSettings.PasswordType = rdbPassword.Checked ? FileEncryptionSettings.PasswordTypes.Password : FileEncryptionSettings.PasswordTypes.AccessRule;
+            taskSettings.FileEncryptionSettings.PasswordType = rdbPassword.Checked ? FileEncryptionSettings.PasswordTypes.Static : FileEncryptionSettings.PasswordTypes.Dynamic;
 
             // Only the chosen password source is written. The other source keeps its earlier
             // value.
@@ -46,8 +46,8 @@ namespace Invoice_Data_Extraction_Software
         public void ShowTaskSettingsInGUI(TaskSettingsSendEmail taskSettings, DataExtractionRules dataExtractionRules)
         {
             chkEncryptFile.Checked = taskSettings.FileEncryptionSettings.Encrypt;
-            rdbPassword.Checked = taskSettings.FileEncryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Password;
-            rdbAccessRule.Checked = taskSettings.FileEncryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.AccessRule;
+            rdbPassword.Checked = taskSettings.FileEncryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Static;
+            rdbAccessRule.Checked = taskSettings.FileEncryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Dynamic;
             txtPassword.Text = taskSettings.FileEncryptionSettings.PasswordManager.GetPasswordDecrypted();
 
             // The saved rule is passed in before the list is built. The lookup below matches by
