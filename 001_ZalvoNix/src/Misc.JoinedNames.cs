@@ -5,10 +5,6 @@
 global using FolderWatcher = SearchToolbar;
 // What the profile dialog is opened for (Status.cs edits the chosen overdue profile).
 global using EditMode = ProfileAction;
-// The profile sections with Add, Save, Contains and Translate.
-global using IProfileSection = IProfileCollection;
-// The uniqueness check of the profile's filter criteria (BeginCheck).
-global using FillFormsResultsView = UniqueCriteriaCheckControl;
 // The rule categories the rule dialog selects.
 global using ExtractionRuleTypes = Enumerations;
 
