@@ -636,5 +636,23 @@ namespace ZalvoNix.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to StartingDefaultPostfix.
+        /// </summary>
+        internal static string StartingDefaultPostfix {
+            get {
+                return ResourceManager.GetString("StartingDefaultPostfix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ClosingDefaultPostfix.
+        /// </summary>
+        internal static string ClosingDefaultPostfix {
+            get {
+                return ResourceManager.GetString("ClosingDefaultPostfix", resourceCulture);
+            }
+        }
     }
 }
