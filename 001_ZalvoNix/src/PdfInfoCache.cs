@@ -111,7 +111,7 @@ public sealed class PdfInfoCache
     /// </summary>
     private void CheckMaxSize()
     {
-        if (_cache.Count <= Options.Instance.Other.MaxNumberOfLogEntriesDisplayed)
+        if (_cache.Count <= Options.Instance.Log.MaxNumberOfLogEntriesDisplayed)
             return;
 
         // Drops the entries whose newest ProcessedDate is oldest, as many as exceed the maximum.
@@ -122,7 +122,7 @@ public sealed class PdfInfoCache
             .OrderBy(m => m.ProcessedItems.Max(n => n.ProcessedDate))
             .Select(m => m.Id)
             .Take(
-                _cache.Count - Options.Instance.Other.MaxNumberOfLogEntriesDisplayed
+                _cache.Count - Options.Instance.Log.MaxNumberOfLogEntriesDisplayed
             )
         );
 

@@ -1592,7 +1592,7 @@ public sealed class ProcessedLogCache
 
         // Whole-file records are used for the four main lists. Retry rows use Subsequent records
         // instead.
-        return this.GetOrCreateWholeSearchRecord(item, info, ProcessedItem.ItemProcessType.WholeFile);
+        return this.GetOrCreateWholeSearchRecord(item, info, ProcessedItem.ItemProcessType.Regular);
 
     }
 

@@ -44,7 +44,7 @@ public sealed class RefreshSource
             {
                 // Excluded ids are skipped here and are not counted as filtered out.
                 // GetExcludedIds is called once per item, not once per info.
-                IEnumerable<ProcessedItem> processedItems = info.ProcessedItems.Where(x => !RegistryIdStore.Instance.GetExcludedIds().Contains(x.Id));
+                IEnumerable<ProcessedItem> processedItems = info.ProcessedItems.Where(x => !RegistryIdStore.Instance.GetIds().Contains(x.Id));
 
                 foreach (ProcessedItem item in processedItems)
                 {
@@ -66,7 +66,7 @@ public sealed class RefreshSource
                     {
                         // Subsequent items with an error status go in no list and are not counted
                         // as filtered out.
-                        if (item.ProcessType != ProcessedItem.ItemProcessType.SubSequent)
+                        if (item.ProcessType != ProcessedItem.ItemProcessType.Subsequent)
                             ProcessedItems_Add(errorItems, item);
                     }
                     else

@@ -95,6 +95,11 @@ namespace PDFShared.Classes
         public List<ProcessedItem> ProcessedItems { get; set; } = new List<ProcessedItem>();
 
         [JsonIgnore]
+        /// <summary>
+        /// Set in entries of the log that carry a message of an older version rather than a file; the log list skips them.
+        /// </summary>
+        public bool IsLegacyMessage { get; set; }
+
         public bool HasSuccessfullyRead { get; set; } = false; // to check for if pdf metadata was loaded from cache even if loading failed
 
         [JsonIgnore]

@@ -158,6 +158,12 @@ public class RetryInfo
 
     private List<ErrorInfo> retryErrors = new List<ErrorInfo>();
 
+    /// <summary>
+    /// A copy of the file's log entry, set where the main window lists the retries (TaskData).
+    /// </summary>
+    [JsonIgnore]
+    public PDFInfo PDFInfo { get; set; }
+
     [JsonIgnore]
     public Profile Profile
     {
