@@ -71,13 +71,13 @@ public partial class DetermineValuesByExampleControl : UserControl, IProfileProc
         {
             StatusReporter.SetStatus(string.Empty);
             openFileDialog.Filter = LocalizedStrings.GetAcceptFilesDialogFilter();
-            openFileDialog.FileName = ProfileStore.GetSettings().LastExampleFile;
+            openFileDialog.FileName = ProfileStore.Instance.GetSettings().LastExampleFile;
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Save last example file so the next time the example file dialog is showing, we will
                 // show it in the directory where the user selected the example files last time
-                ProfileStore.GetSettings().LastExampleFile = openFileDialog.FileName;
+                ProfileStore.Instance.GetSettings().LastExampleFile = openFileDialog.FileName;
 
                 // Support for single file as well as multiple files
                 profile!.ExampleFiles.AddRange(openFileDialog.FileNames.Where(s => !profile.ExampleFiles.Contains(s)));

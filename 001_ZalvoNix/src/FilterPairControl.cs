@@ -175,11 +175,11 @@ public sealed class FilterPairControl : UserControl
 		string[] source = new string[2] { ".doc", "%file_ext%" };
 		// The unsupported-placeholder warning appears only once per settings store: the flag is
 		// read here and then set and saved below.
-		if (!ProfileStore.GetSettings().MessageDisplayedPlaceholdersNotSupported && (source.Any((string p) => PrimaryFilter.Contains(p)) || source.Any((string p) => SecondaryFilter.Contains(p))))
+		if (!ProfileStore.Instance.GetSettings().MessageDisplayedPlaceholdersNotSupported && (source.Any((string p) => PrimaryFilter.Contains(p)) || source.Any((string p) => SecondaryFilter.Contains(p))))
 		{
 			MessageBox.Show("[ " + GetFilterDescription() + " ]" + Environment.NewLine + Environment.NewLine + LocalizedStrings.GetSortingCriteriaContainUnsupportedPlaceholders(), TranslatedStrings.Warning, MessageBoxButtons.OK, MessageBoxIcon.Information);
-			ProfileStore.GetSettings().MessageDisplayedPlaceholdersNotSupported = true;
-			ProfileStore.GetSettings().Save();
+			ProfileStore.Instance.GetSettings().MessageDisplayedPlaceholdersNotSupported = true;
+			ProfileStore.Instance.GetSettings().Save();
 			// The first time it shows the warning, this method returns false even when the
 			// placeholders are valid, so the caller stops once. Later calls with the same filter
 			// return true.
