@@ -18,7 +18,7 @@ public static class ServiceAccountDialogs
         
         // Only NotConfigured leads to the launch operation; every other state, including ones
         // added later, goes to account retrieval.
-        if (service.ConfigState == ProcessorServiceConfigState.NotConfigured)
+        if (service.ConfigState == ProcessorServiceConfigState.WrongExecutable)
         {
             ConfirmAndRemoveService(owner, service);
         }

@@ -63,7 +63,7 @@ public static class ServiceActionBuilder
 
         // Any config state other than Enabled takes precedence over the running state, so a
         // disabled service never shows Stop.
-        if (serviceInfo.ConfigState != PDFShared.ProcessorServiceConfigState.Enabled)
+        if (serviceInfo.ConfigState != PDFShared.ProcessorServiceConfigState.Ok)
         {
             var disabledAction = new ViewOptions2();
             disabledAction.SetKind(
