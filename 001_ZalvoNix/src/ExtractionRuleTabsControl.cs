@@ -62,11 +62,11 @@ public sealed class ExtractionRuleTabsControl : UserControl
 
 	private Timer translationTimer;
 
-	private RuleEditorControl cleanUpControl;
+	private RuleEditorPanel cleanUpControl;
 
 	private TextVerificationControl textVerificationControl;
 
-	private RuleEditorControl formatControl;
+	private RuleEditorPanel formatControl;
 
 	private TabPage tabVerificationDate;
 
@@ -558,7 +558,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		// validates and refreshes the previews on each edit.
 		foreach (IExtractionRuleStore value in editors.Values)
 		{
-			value.SetChangedHandler((EventHandler)Delegate.Combine(value.GetChangedHandler(), new EventHandler(OnEditorChanged)));
+			value.SetChanged((EventHandler)Delegate.Combine(value.GetChanged(), new EventHandler(OnEditorChanged)));
 		}
 	}
 
@@ -1027,7 +1027,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		switch (selectedCategory)
 		{
 		case RuleEditorKinds.RuleCategory.DeterminationByKeyword:
-			keywordControl.AttachZoomBar(zoomBar);
+			keywordControl.SetZoomBar(zoomBar);
 			flag = true;
 			break;
 		case RuleEditorKinds.RuleCategory.DeterminationByTextOfPages:
@@ -1035,11 +1035,11 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			flag = true;
 			break;
 		case RuleEditorKinds.RuleCategory.DeterminationByQuery:
-			queryControl.AttachZoomBar(zoomBar);
+			queryControl.AttachZoomController(zoomBar);
 			flag = true;
 			break;
 		case RuleEditorKinds.RuleCategory.DeterminationByPosition:
-			positionControl.AttachZoomBar(zoomBar);
+			positionControl.SetZoomBar(zoomBar);
 			flag = true;
 			break;
 		}
@@ -1098,7 +1098,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		tabFormField = new System.Windows.Forms.TabPage();
 		formFieldControl = new DataRuleEditor();
 		tabCleanUp = new System.Windows.Forms.TabPage();
-		cleanUpControl = new RuleEditorControl();
+		cleanUpControl = new RuleEditorPanel();
 		tabVerificationText = new System.Windows.Forms.TabPage();
 		textVerificationControl = new TextVerificationControl();
 		tabVerificationDate = new System.Windows.Forms.TabPage();
@@ -1108,7 +1108,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		tabVerificationQuery = new System.Windows.Forms.TabPage();
 		queryVerificationControl = new RuleValueControl();
 		tabFormat = new System.Windows.Forms.TabPage();
-		formatControl = new RuleEditorControl();
+		formatControl = new RuleEditorPanel();
 		tabFormatDate = new System.Windows.Forms.TabPage();
 		dateFormatControl = new DateFormatEditor();
 		tabFormatNumber = new System.Windows.Forms.TabPage();
