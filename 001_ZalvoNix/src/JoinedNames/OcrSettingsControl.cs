@@ -1,0 +1,4 @@
+// Names under which files of this part call OcrSettingsControl; each alias joins the name to that class (one file a
+// class, so a name stays out of the build only while its own class does).
+// The sections of the dialog.
+global using OcrSupportControl = OcrSettingsControl;

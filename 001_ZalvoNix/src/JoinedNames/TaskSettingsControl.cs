@@ -1,0 +1,5 @@
+// Names under which files of this part call TaskSettingsControl; each alias joins the name to that class (one file a
+// class, so a name stays out of the build only while its own class does).
+global using TaskOptionsPanel = TaskSettingsControl;
+// The task editors that TaskListControl creates.
+global using GeneralTaskControl = TaskSettingsControl;

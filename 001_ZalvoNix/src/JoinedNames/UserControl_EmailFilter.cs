@@ -1,0 +1,5 @@
+// Names under which files of this part call UserControl_EmailFilter; each alias joins the name to that class (one file a
+// class, so a name stays out of the build only while its own class does).
+// Extraction-rule editors and previews.
+global using BarcodeFilterValue_UserControl = UserControl_EmailFilter;
+global using TextFilterEditor = UserControl_EmailFilter;
