@@ -8,7 +8,7 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-public sealed partial class AuditDetailsControl : global::System.Windows.Forms.UserControl
+public sealed partial class ProcessedItemsView : global::System.Windows.Forms.UserControl
 {
     private void OnCellToolTipTextNeeded(object sender, System.Windows.Forms.DataGridViewCellToolTipTextNeededEventArgs e)
     {
@@ -18,12 +18,12 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
         // their default tooltip.
         if(e.ColumnIndex == 5 || e.ColumnIndex == 7)
         {
-            if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, e.RowIndex, out PDFShared.Classes.ProcessedItem item) && ProcessingHistoryStore.Instance.TryGetInfo(item.PDFInfoId, out PDFShared.Classes.PDFInfo info))
+            if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, e.RowIndex, out PDFShared.Classes.ProcessedItem item) && ProcessingHistoryStore.Instance.TryGetInfo(item.PDFInfoId, out PDFShared.Classes.PDFInfo info))
             {
                 if(e.ColumnIndex == 5)
                 {
-                    var k = item.GetData1Values(info, PDFShared.Classes.ProcessedItem.DataFormats.Curated);
-                    var l = item.GetData1Values(info, PDFShared.Classes.ProcessedItem.DataFormats.Original);
+                    var k = item.GetData1Values(info, PDFShared.Classes.ProcessedItem.DataFormats.Short);
+                    var l = item.GetData1Values(info, PDFShared.Classes.ProcessedItem.DataFormats.Long);
 
                     // A tooltip appears only when the curated text differs from the original, so
                     // cells showing unchanged values get none.
@@ -50,8 +50,8 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
                     // Column 7 values are formatted with the original culture on both sides, so
                     // only content changes make the two strings differ, not culture formatting.
-                    var k = item.GetData2Values(info, PDFShared.Classes.AppData.OriginalCulture, PDFShared.Classes.ProcessedItem.DataFormats.Curated);
-                    var l = item.GetData2Values(info, PDFShared.Classes.AppData.OriginalCulture, PDFShared.Classes.ProcessedItem.DataFormats.Original);
+                    var k = item.GetData2Values(info, PDFShared.Classes.AppData.OriginalCulture, PDFShared.Classes.ProcessedItem.DataFormats.Short);
+                    var l = item.GetData2Values(info, PDFShared.Classes.AppData.OriginalCulture, PDFShared.Classes.ProcessedItem.DataFormats.Long);
 
                     if(k != l)
                     {
@@ -78,7 +78,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
         }
     }
 
-    private void OnCellContextMenuStripNeeded(object sender, global::System.Windows.Forms.DataGridViewCellContextMenuStripNeededEventArgs e)
+    private void OnGridCellContextMenuNeeded(object sender, global::System.Windows.Forms.DataGridViewCellContextMenuStripNeededEventArgs e)
     {
         var grid = (global::System.Windows.Forms.DataGridView)sender;
 
@@ -96,7 +96,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
         // Enabling is decided per row: items exist only for rows the change notifier can resolve
         // in the active view, so headers and rows outside it leave every file action disabled.
-        if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, e.RowIndex, out PDFShared.Classes.ProcessedItem _))
+        if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, e.RowIndex, out PDFShared.Classes.ProcessedItem _))
         {
             this.ReprocessMenuItem.Enabled = true;
 
@@ -124,7 +124,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             // Locked files have no processing record, so they are opened directly by path and only
             // if the file still exists.
-            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
 
 
@@ -137,11 +137,11 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                     global::System.Diagnostics.Process.Start(new global::System.Diagnostics.ProcessStartInfo(lockedFile.Path) { UseShellExecute = true });
                 }
             }
-            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 ProcessedItemActions.OpenFile(retryEntry.Item2);
             }
-            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
+            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
             {
                 ProcessedItemActions.OpenFile(processedItem);
             }
@@ -164,7 +164,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
 
 
@@ -173,11 +173,11 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                     PDFShared.Classes.FileHelper.ShowFileInExplorer(lockedFile.Path);
                 }
             }
-            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            else if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 ProcessedItemActions.ShowInExplorer(retryEntry.Item2);
             }
-            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
+            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem processedItem))
             {
                 ProcessedItemActions.ShowInExplorer(processedItem);
             }
@@ -205,11 +205,11 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 processedItem = retryEntry.Item2;
             }
-            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem cachedItem))
+            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem cachedItem))
             {
                 processedItem = cachedItem;
             }
@@ -237,7 +237,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
                 // The flag is set only after the request file is written, so whatever reads it
                 // finds the request already present.
-                PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.Reprocessing;
+                PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.RequestImmediateCheck;
 
             }
             else
@@ -267,11 +267,11 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
 
-            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
+            if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
                 processedItem = retryEntry.Item2;
             }
-            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem cachedItem))
+            else if(BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.ProcessedItem cachedItem))
             {
                 processedItem = cachedItem;
             }
@@ -286,7 +286,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
             // queues nothing.
             switch(PDFShared.Classes._Retry.PendingTasksRequest.TryCreate(info, processedItem.ProfileId, DataLists.Instance.UserProfiles.List, out var retryInfo, out var profile, out var tasks, ProcessingHistoryStore.Instance.EnumerateInfos().ToList()))
             {
-                case PDFShared.Classes._Retry.PendingTasksRequest.States.PDFInfoNotFound:
+                case PDFShared.Classes._Retry.PendingTasksRequest.States.NoFailureInfo:
                     _ = MessageBox.Show(LocalizedStrings.PdfInfoNotFoundMessage(), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     break;
@@ -294,12 +294,12 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                     _ = MessageBox.Show(LocalizedStrings.ProfileNotFoundMessage(), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     break;
-                case PDFShared.Classes._Retry.PendingTasksRequest.States.ProfileChangedID:
+                case PDFShared.Classes._Retry.PendingTasksRequest.States.ProfileInactive:
                     _ = MessageBox.Show(string.Format(LocalizedStrings.ProfileChangedIdMessage(), profile.General.Name), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
 
                     break;
-                case PDFShared.Classes._Retry.PendingTasksRequest.States.StageError:
+                case PDFShared.Classes._Retry.PendingTasksRequest.States.NoPendingTasks:
                     _ = MessageBox.Show(string.Format(LocalizedStrings.StageErrorMessage(), profile.General.Name), caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     break;
@@ -326,7 +326,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
                         // so both see the new entry.
                         new PDFShared.Classes._Retry.RetryManager(DataLists.Instance.UserProfiles.List).SaveNewRetryInfo(retryInfo);
 
-                        PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.Reprocessing;
+                        PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.RequestImmediateCheck;
 
                         // A zero delay refreshes the lists at once so the Retry tab shows the new
                         // entry.
@@ -357,7 +357,7 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             // For locked files the summary is just the path, as there is no processed record to
             // report on.
-            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
+            if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
                 global::System.Windows.Forms.Clipboard.SetText(lockedFile.Path);
                 return;
@@ -369,12 +369,12 @@ public sealed partial class AuditDetailsControl : global::System.Windows.Forms.U
 
             if(tabPageType == ProcessedLogCache.CellType.Retry)
             {
-                if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry) || !ProcessingHistoryStore.Instance.TryGetInfo(retryEntry.Item2.PDFInfoId, out info)) {
+                if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry) || !ProcessingHistoryStore.Instance.TryGetInfo(retryEntry.Item2.PDFInfoId, out info)) {
                     return;
                 }
                 processedItem = retryEntry.Item2;
             }
-            else if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetEntry(this.activeView, this.ResultsGrid.CurrentRow.Index, out processedItem) || !ProcessingHistoryStore.Instance.TryGetInfo(processedItem.PDFInfoId, out info)){
+            else if(!BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(this.activeView, this.ResultsGrid.CurrentRow.Index, out processedItem) || !ProcessingHistoryStore.Instance.TryGetInfo(processedItem.PDFInfoId, out info)){
                 return;
             }
 
