@@ -298,12 +298,12 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         d.ApplyResources(insertRadioButton, StringTable.Get(25172084));
         StyleRadioButton(insertRadioButton, StringTable.Get(25172084));
         this.insertRadioButton.Checked = true;
-        this.insertRadioButton.CheckedChanged += ModeRadioButton_CheckedChanged;
+        this.insertRadioButton.CheckedChanged += OnModeChanged;
 
         // updateRadioButton
         d.ApplyResources(updateRadioButton, StringTable.Get(25172066));
         StyleRadioButton(updateRadioButton, StringTable.Get(25172066));
-        updateRadioButton.CheckedChanged += ModeRadioButton_CheckedChanged;
+        updateRadioButton.CheckedChanged += OnModeChanged;
 
         // modeRadioLayout
         ConfigureColumns(modeRadioLayout, 2);
@@ -507,7 +507,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         this.Controls.Add(this.mainLayout);
         this.DoubleBuffered = true;
         this.Name = StringTable.Get(25172785);
-        this.Load += ExcelCapture_Load;
+        this.Load += TaskPanel_SaveToDatabase_Load;
 
         this.mainLayout.ResumeLayout(false);
         this.mainLayout.PerformLayout();

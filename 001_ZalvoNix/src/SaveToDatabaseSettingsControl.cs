@@ -14,7 +14,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         // Validation only runs when the debug flag is on; otherwise the settings are always
         // accepted as they are.
-        if (!FeatureFlags.IsDebugEnabled)
+        if (!model.IsPrimarySelected)
         {
             return true;
         }
@@ -26,7 +26,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
             return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationConnectionRequired());
         }
 
-        if (settings.Mode == TaskSettingsSaveToDatabase.Modes.ColumnMapping)
+        if (settings.Mode == TaskSettingsSaveToDatabase.Modes.FillTable)
         {
             if (string.IsNullOrWhiteSpace(settings.TableName))
             {
@@ -42,7 +42,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
             // Updating or insert-if-missing needs key columns to find an existing row;
             // AlwaysInsert never looks rows up, so it needs none.
-            if (settings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.AlwaysInsert &&
+            if (settings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.Insert &&
                 !settings.HasKeyColumns)
             {
                 return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationKeyRequired());
@@ -58,7 +58,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
     public string Translate(string title)
     {
-        if (!FeatureFlags.IsDebugEnabled)
+        if (!model.IsPrimarySelected)
         {
             return title;
         }
@@ -186,8 +186,8 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         DatabaseConnectionSettings.ConnectionTypes ConnectionType = SelectedConnectionType();
         bool IsSqlServer = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.SqlServer;
-        bool IsCustomOdbc = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.CustomOdbc;
-        bool IsFileDsn = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.FileDsn;
+        bool IsCustomOdbc = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.Dsn;
+        bool IsFileDsn = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.ConnectionString;
         // Credentials are shown for custom ODBC, and for SQL Server only when Windows
         // authentication is off.
         bool UsesCredentials = IsCustomOdbc || (IsSqlServer && !windowsAuthCheckBox.Checked);
@@ -204,8 +204,8 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         SetConnectionControlsVisible(null, encryptCheckBox, IsSqlServer);
         SetConnectionControlsVisible(driverLabel, driverComboBox, IsSqlServer);
         SetConnectionControlsVisible(null, connectionLabel, IsSqlServer && windowsAuthCheckBox.Checked);
-        SetConnectionControlsVisible(odbcDsnLabel, dsnComboBox, IsCustomOdbc);
-        SetConnectionControlsVisible(dsnLabel, fileDsnTextBox, IsFileDsn);
+        SetConnectionControlsVisible(dataSourceLabel, dsnComboBox, IsCustomOdbc);
+        SetConnectionControlsVisible(dsnLabel, connectionStringTextBox, IsFileDsn);
 
         connectionLayout.ResumeLayout(true);
     }

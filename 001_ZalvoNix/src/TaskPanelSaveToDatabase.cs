@@ -18,49 +18,30 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     private bool _isDisposed = false;
     private IContainer components;
     private TableLayoutPanel mainLayout;
-    private TaskTypePicker FeatureFlags;
     private GroupBox pagesGroup;
     private TableLayoutPanel pagesLayout;
     private Label rangeLabel;
-    private ComboBox rangeCombo;
     private Label customPagesLabel;
-    private TextBox customPagesBox;
     private Label prefixLabel;
-    private TextBox _textBox_Database;
-    private CheckBox prefixCheck;
     private Label suffixLabel;
-    private TextBox suffixBox;
     private Label passwordLabel;
-    private TextBox passwordBox;
-    private CheckBox passwordCheck;
     private Label _label_Dsn;
-    private ComboBox outputCombo;
     private Label notesLabel;
-    private TextBox _textBox_ConnectionString;
     private Label intervalLabel;
-    private NumericUpDown intervalUpDown;
     private TableLayoutPanel _tableLayout_ConnectionTest;
     private Button cancelButton;
-    private Label progressStatusLabel;
     private GroupBox optionsGroup;
     private TableLayoutPanel optionsLayout;
-    private RadioButton firstRadio;
     private TableLayoutPanel listLayout;
     private Label listLabel;
     private TableLayoutPanel listPickLayout;
-    private ComboBox listCombo;
     private Button browseButton;
     private Label fileListLabel;
-    private ListView fileList;
-    private ColumnHeader nameColumn;
-    private ColumnHeader sizeColumn;
-    private ColumnHeader pathColumn;
     private TableLayoutPanel fileButtonsLayout;
     private Button addButton;
     private Button removeButton;
     private Button clearButton;
     private Label orderLabel;
-    private ComboBox orderCombo;
     private Label modeLabel;
     private TableLayoutPanel modeLayout;
     private TextBox modeBox;
@@ -68,23 +49,12 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     private Button modeButton;
     private TableLayoutPanel _tableLayout_SqlServerDriver;
     private Label _label_SqlServerDriver;
-    private ComboBox sortCombo;
     private Label hintLabel;
     private Label sortKeyLabel;
-    private ComboBox sortKeyCombo;
     private Label footerLabel;
-    private RadioButton secondRadio;
-    private TableLayoutPanel commentLayout;
-    private TextBox commentBox;
     private LinkLabel commentLink;
-    private Label commentHintLabel;
-    private CheckBox enableCheck;
     private Button previewButton;
     private TableLayoutPanel bottomLayout;
-    private Label bottomLabel;
-    private ComboBox bottomCombo;
-    private ProgressBar _progressBarPositions;
-    private ContextMenuStrip contextMenu;
 
     public ExcelCapture()
     {
@@ -113,7 +83,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
     public bool GetActive()
     {
-        return this.FeatureFlags.IsPrimarySelected;
+        return this.model.IsPrimarySelected;
     }
 
     /// <summary>
@@ -136,53 +106,53 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         var raiser = new EventRaiser();
         raiser.owner = this;
         raiser.args = e;
-        var picker = this.FeatureFlags;
+        var picker = this.model;
         // Chains onto any handler the picker already has instead of replacing it, so every
         // existing subscriber still runs when the active state changes.
         picker.SetChangedHandler((EventHandler)Delegate.Combine(picker.GetChangedHandler(), new EventHandler(raiser.RaiseEvent)));
 
         // Filled only when empty, so running Load again does not add the items twice.
-        if (this.rangeCombo.Items.Count == 0)
+        if (this.connectionTypeComboBox.Items.Count == 0)
         {
-            this.rangeCombo.Items.Add(LocalizedStrings.GetSqlServerConnectionText());
-            this.rangeCombo.Items.Add(LocalizedStrings.GetOdbcDsnConnectionText());
-            this.rangeCombo.Items.Add(LocalizedStrings.GetOdbcConnectionStringConnectionText());
+            this.connectionTypeComboBox.Items.Add(LocalizedStrings.GetSqlServerConnectionText());
+            this.connectionTypeComboBox.Items.Add(LocalizedStrings.GetOdbcDsnConnectionText());
+            this.connectionTypeComboBox.Items.Add(LocalizedStrings.GetOdbcConnectionStringConnectionText());
 
-            if (this.rangeCombo.SelectedIndex < 0)
-                this.rangeCombo.SelectedIndex = 0;
+            if (this.connectionTypeComboBox.SelectedIndex < 0)
+                this.connectionTypeComboBox.SelectedIndex = 0;
         }
 
         PopulateSqlServerDriverList();
 
-        if (this.sortKeyCombo.Items.Count == 0)
+        if (this.duplicateHandlingComboBox.Items.Count == 0)
         {
-            this.sortKeyCombo.Items.Add(LocalizedStrings.GetUpdateDuplicatesText());
-            this.sortKeyCombo.Items.Add(LocalizedStrings.GetIgnoreDuplicatesText());
-            this.sortKeyCombo.Items.Add(LocalizedStrings.GetAbortOnDuplicateText());
+            this.duplicateHandlingComboBox.Items.Add(LocalizedStrings.GetUpdateDuplicatesText());
+            this.duplicateHandlingComboBox.Items.Add(LocalizedStrings.GetIgnoreDuplicatesText());
+            this.duplicateHandlingComboBox.Items.Add(LocalizedStrings.GetAbortOnDuplicateText());
 
-            if (this.sortKeyCombo.SelectedIndex < 0)
-                this.sortKeyCombo.SelectedIndex = 0;
+            if (this.duplicateHandlingComboBox.SelectedIndex < 0)
+                this.duplicateHandlingComboBox.SelectedIndex = 0;
         }
 
         // Sizes are given in logical pixels and scaled to the current DPI; at 150 % the list
         // height 170 becomes 255 device pixels.
-        this.fileList.Height = LogicalToDeviceUnits(170);
-        this.nameColumn.Width = LogicalToDeviceUnits(180);
-        this.sizeColumn.Width = LogicalToDeviceUnits(200);
-        this.pathColumn.Width = LogicalToDeviceUnits(420);
+        this.columnsListView.Height = LogicalToDeviceUnits(170);
+        this.nameColumnHeader.Width = LogicalToDeviceUnits(180);
+        this.typeColumnHeader.Width = LogicalToDeviceUnits(200);
+        this.templateColumnHeader.Width = LogicalToDeviceUnits(420);
 
-        this._progressBarPositions.Size = new(LogicalToDeviceUnits(120), LogicalToDeviceUnits(16));
-        this.bottomCombo.Width = LogicalToDeviceUnits(320);
-        this.commentBox.Height = LogicalToDeviceUnits(130);
-        this._textBox_ConnectionString.Height = LogicalToDeviceUnits(52);
+        this.testProgressBar.Size = new(LogicalToDeviceUnits(120), LogicalToDeviceUnits(16));
+        this.exampleFileBox.Width = LogicalToDeviceUnits(320);
+        this.commandTextBox.Height = LogicalToDeviceUnits(130);
+        this.connectionStringTextBox.Height = LogicalToDeviceUnits(52);
 
         foreach (var x in new ComboBox[] {
-            this.rangeCombo,
-            this.outputCombo,
-            this.listCombo,
-            this.orderCombo,
-            this.sortKeyCombo,
-            this.sortCombo})
+            this.connectionTypeComboBox,
+            this.dsnComboBox,
+            this.tableNameComboBox,
+            this.keyColumnBox,
+            this.duplicateHandlingComboBox,
+            this.driverComboBox})
         {
             // All these combos share one wheel handler from the shared delegate cache.
             x.MouseWheel += new MouseEventHandler(DelegateCache.Instance.OnComboMouseWheel);
@@ -193,7 +163,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         UpdateModeControls();
         AttachLabelWidthSynchronizer(this.hintLabel, this.pagesLayout);
         AttachLabelWidthSynchronizer(this.footerLabel, this.listLayout);
-        AttachLabelWidthSynchronizer(this.commentHintLabel, this.commentLayout);
+        AttachLabelWidthSynchronizer(this.commandLabel, this.commandLayout);
     }
 
     /// <summary>
@@ -217,30 +187,30 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     public TaskSettings GetTaskSettings()
     {
         var settings = new TaskSettingsSaveToDatabase();
-        settings.Active = this.FeatureFlags.IsPrimarySelected;
+        settings.Active = this.model.IsPrimarySelected;
         var connection = settings.Connection;
         connection.ConnectionType = GetConnectionType();
-        connection.Server = this.customPagesBox.Text.Trim();
-        connection.Database = this._textBox_Database.Text.Trim();
-        connection.UseWindowsAuthentication = this.prefixCheck.Checked;
-        connection.UserName = this.suffixBox.Text.Trim();
-        connection.Password = this.passwordBox.Text;
-        connection.EncryptConnection = this.passwordCheck.Checked;
+        connection.Server = this.serverTextBox.Text.Trim();
+        connection.Database = this.databaseTextBox.Text.Trim();
+        connection.UseWindowsAuthentication = this.windowsAuthCheckBox.Checked;
+        connection.UserName = this.userNameTextBox.Text.Trim();
+        connection.Password = this.passwordTextBox.Text;
+        connection.EncryptConnection = this.encryptCheckBox.Checked;
         // Index 0 of the driver list counts as no explicit driver and is stored as an empty
         // string; only a later entry's text is saved.
-        connection.SqlServerDriver = (this.sortCombo.SelectedIndex > 0 ? this.sortCombo.SelectedItem.ToString() : string.Empty);
-        connection.DsnName = this.outputCombo.Text.Trim();
-        connection.ConnectionString = this._textBox_ConnectionString.Text.Trim();
-        connection.CommandTimeoutSeconds = (int)this.intervalUpDown.Value;
+        connection.SqlServerDriver = (this.driverComboBox.SelectedIndex > 0 ? this.driverComboBox.SelectedItem.ToString() : string.Empty);
+        connection.DsnName = this.dsnComboBox.Text.Trim();
+        connection.ConnectionString = this.connectionStringTextBox.Text.Trim();
+        connection.CommandTimeoutSeconds = (int)this.timeoutNumericUpDown.Value;
 
-        settings.Mode = (this.secondRadio.Checked ? TaskSettingsSaveToDatabase.Modes.CustomCommand : TaskSettingsSaveToDatabase.Modes.Insert);
-        settings.TableName = this.listCombo.Text.Trim();
-        settings.Columns = this.fileList.Items.Cast<ListViewItem>().Select<ListViewItem, DatabaseColumnMapping>(DelegateCache.Instance.CreateMapping).ToList();
+        settings.Mode = (this.updateRadioButton.Checked ? TaskSettingsSaveToDatabase.Modes.CustomCommand : TaskSettingsSaveToDatabase.Modes.FillTable);
+        settings.TableName = this.tableNameComboBox.Text.Trim();
+        settings.Columns = this.columnsListView.Items.Cast<ListViewItem>().Select<ListViewItem, DatabaseColumnMapping>(DelegateCache.Instance.CreateMapping).ToList();
         // A negative SelectedIndex (nothing selected) becomes 0, the first entry; any other index
         // is cast straight to the enum, so the item order added in Load must match the enum order.
-        settings.DuplicateHandling = (TaskSettingsSaveToDatabase.DuplicateHandlings)(this.sortKeyCombo.SelectedIndex > 0 ? this.sortKeyCombo.SelectedIndex : 0);
-        settings.CommandText = this.commentBox.Text;
-        settings.EmptyValuesAsNull = this.enableCheck.Checked;
+        settings.DuplicateHandling = (TaskSettingsSaveToDatabase.DuplicateHandlings)(this.duplicateHandlingComboBox.SelectedIndex > 0 ? this.duplicateHandlingComboBox.SelectedIndex : 0);
+        settings.CommandText = this.commandTextBox.Text;
+        settings.EmptyValuesAsNull = this.emptyAsNullCheckBox.Checked;
 
         return settings;
     }
@@ -253,42 +223,42 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         this._isLoading = true;
         this._profile = aProfile;
 
-        this.FeatureFlags.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SaveToDatabase));
+        this.model.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SaveToDatabase));
 
         // A null or differently typed settings object falls back to defaults rather than failing.
         var settings = aSettings as TaskSettingsSaveToDatabase ?? new TaskSettingsSaveToDatabase();
-        this.FeatureFlags.IsPrimarySelected = settings.Active;
+        this.model.IsPrimarySelected = settings.Active;
 
         var connection = settings.Connection ?? new DatabaseConnectionSettings();
 
         this.SetConnectionType();
         // The connection type enum value is used directly as an index, so its order must match the
         // three items added in Load; a value past the last item throws.
-        this.rangeCombo.SelectedIndex = (int)connection.ConnectionType;
-        this.customPagesBox.Text = connection.Server;
-        this._textBox_Database.Text = connection.Database;
-        this.prefixCheck.Checked = connection.UseWindowsAuthentication;
-        this.suffixBox.Text = connection.UserName;
-        this.passwordBox.Text = connection.Password;
-        this.passwordCheck.Checked = connection.EncryptConnection;
+        this.connectionTypeComboBox.SelectedIndex = (int)connection.ConnectionType;
+        this.serverTextBox.Text = connection.Server;
+        this.databaseTextBox.Text = connection.Database;
+        this.windowsAuthCheckBox.Checked = connection.UseWindowsAuthentication;
+        this.userNameTextBox.Text = connection.UserName;
+        this.passwordTextBox.Text = connection.Password;
+        this.encryptCheckBox.Checked = connection.EncryptConnection;
 
         // Refilled before selecting the stored driver so the selection is made against the current
         // list.
         this.PopulateSqlServerDriverList();
         this.SetSqlServerDriver(connection.SqlServerDriver);
 
-        this.outputCombo.Text = connection.DsnName;
-        this._textBox_ConnectionString.Text = connection.ConnectionString;
+        this.dsnComboBox.Text = connection.DsnName;
+        this.connectionStringTextBox.Text = connection.ConnectionString;
 
         // Clamped into the spinner's range because assigning a Value outside Minimum..Maximum
         // throws; a stored timeout of 0 with Minimum 1 loads as 1, and 99999 with Maximum 3600
         // loads as 3600.
-        this.intervalUpDown.Value = Math.Min(this.intervalUpDown.Maximum, Math.Max(this.intervalUpDown.Minimum, connection.CommandTimeoutSeconds));
+        this.timeoutNumericUpDown.Value = Math.Min(this.timeoutNumericUpDown.Maximum, Math.Max(this.timeoutNumericUpDown.Minimum, connection.CommandTimeoutSeconds));
 
-        this.secondRadio.Checked = settings.Mode == TaskSettingsSaveToDatabase.Modes.CustomCommand;
-        this.firstRadio.Checked = !this.secondRadio.Checked;
-        this.listCombo.Text = settings.TableName;
-        this.fileList.Items.Clear();
+        this.updateRadioButton.Checked = settings.Mode == TaskSettingsSaveToDatabase.Modes.CustomCommand;
+        this.insertRadioButton.Checked = !this.updateRadioButton.Checked;
+        this.tableNameComboBox.Text = settings.TableName;
+        this.columnsListView.Items.Clear();
         // A null column list loads as empty; the list is cleared first so repeated loads never add
         // to old rows.
         foreach (var mapping in (settings.Columns ?? new List<DatabaseColumnMapping>()))
@@ -301,30 +271,30 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         UpdateItems();
         // Cast straight to an index, so DuplicateHandling must stay within the three entries added
         // in Load.
-        this.sortKeyCombo.SelectedIndex = (int)settings.DuplicateHandling;
-        this.orderCombo.Items.Clear();
+        this.duplicateHandlingComboBox.SelectedIndex = (int)settings.DuplicateHandling;
+        this.keyColumnBox.Items.Clear();
         // Rebuilt from the list rows just loaded, so its entries follow the column mappings in the
         // same order.
-        this.orderCombo.Items.AddRange(this.fileList.Items.Cast<ListViewItem>().Select<ListViewItem, object>(DelegateCache.Instance.GetItemDisplay).ToArray());
+        this.keyColumnBox.Items.AddRange(this.columnsListView.Items.Cast<ListViewItem>().Select<ListViewItem, object>(DelegateCache.Instance.GetItemDisplay).ToArray());
 
-        this.commentBox.Text = settings.CommandText;
-        this.enableCheck.Checked = settings.EmptyValuesAsNull;
+        this.commandTextBox.Text = settings.CommandText;
+        this.emptyAsNullCheckBox.Checked = settings.EmptyValuesAsNull;
 
-        this.progressStatusLabel.Text = string.Empty;
+        this.statusLabel.Text = string.Empty;
 
-        this.bottomCombo.Items.Clear();
+        this.exampleFileBox.Items.Clear();
         // Only file names are shown, so two example files with the same name in different folders
         // look identical here.
         foreach (var file in aProfile?.ExampleFiles ?? new List<String>())
         {
-            this.bottomCombo.Items.Add(Path.GetFileName(file));
+            this.exampleFileBox.Items.Add(Path.GetFileName(file));
         }
-        if (this.bottomCombo.Items.Count > 0)
-            this.bottomCombo.SelectedIndex = 0;
+        if (this.exampleFileBox.Items.Count > 0)
+            this.exampleFileBox.SelectedIndex = 0;
 
         // The picker is shown only with two or more example files; with one it stays hidden while
         // that file is still selected.
-        this.bottomLabel.Visible = this.bottomCombo.Visible = this.bottomCombo.Items.Count > 1;
+        this.exampleLabel.Visible = this.exampleFileBox.Visible = this.exampleFileBox.Items.Count > 1;
 
         // Cleared before UpdateConnectionFormat so that call runs as a normal refresh against the
         // values just loaded.

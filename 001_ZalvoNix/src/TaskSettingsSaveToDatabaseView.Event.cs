@@ -76,10 +76,10 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
             case DatabaseKeyColumnValidator.Verdicts.Empty:
                 return LocalizedStrings.STDKeyColumnValidationErrorEmpty();
 
-            case DatabaseKeyColumnValidator.Verdicts.MissingExtractionRule:
+            case DatabaseKeyColumnValidator.Verdicts.SequentialNumber:
                 return LocalizedStrings.STDKeyColumnValidationError();
 
-            case DatabaseKeyColumnValidator.Verdicts.UnknownAdditionalData:
+            case DatabaseKeyColumnValidator.Verdicts.ProcessingTime:
                 return LocalizedStrings.STDKeyColumnValidationErrorAdditionalData();
 
             default:
@@ -263,15 +263,15 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
                 // The exists/update/insert sequence is shown only for non-query mode with
                 // duplicate handling and at least one key column. Otherwise just the single built
                 // command is shown.
-                if (settings.Mode == TaskSettingsSaveToDatabase.Modes.ExecuteNonQuery &&
-                    settings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.None &&
+                if (settings.Mode == TaskSettingsSaveToDatabase.Modes.FillTable &&
+                    settings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.Insert &&
                     settings.HasKeyColumns)
                 {
                     var stringLines = new List<string> {
                         LocalizedStrings.LocalizedText022(),
                         builder.BuildExists(settings.TableName, settings.Columns).GetPreviewText() };
 
-                    if (settings.DuplicateHandling == TaskSettingsSaveToDatabase.DuplicateHandlings.UpdateIgnore)
+                    if (settings.DuplicateHandling == TaskSettingsSaveToDatabase.DuplicateHandlings.Update)
                     {
                         stringLines.Add(LocalizedStrings.LocalizedText032());
                         // BuildUpdate can return null, and then fallback text is shown in its
