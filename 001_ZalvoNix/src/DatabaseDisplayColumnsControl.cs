@@ -152,7 +152,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
             // Suppresses item-change handlers while rows are rebuilt; finally resets it even if
             // building a row throws.
-            isLoading = true;
+            _isLoading = true;
             columnsListView.BeginUpdate();
             columnsListView.Items.Clear();
             foreach (var column in columns)
@@ -170,7 +170,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
             }
 
             columnsListView.EndUpdate();
-            isLoading = false;
+            _isLoading = false;
             // The key picker is refilled from the fresh column list, so it only offers columns
             // that exist in the table.
             keyColumnBox.Items.Clear();
@@ -183,7 +183,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         }
         finally
         {
-            isLoading = false;
+            _isLoading = false;
         }
     }
 

@@ -157,7 +157,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // connectionTypeComboBox
         DockControl(connectionTypeComboBox, StringTable.Get(25421741));
         connectionTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-        connectionTypeComboBox.SelectedIndexChanged += ConnectionTypeComboBox_SelectedIndexChanged;
+        connectionTypeComboBox.SelectedIndexChanged += OnConnectionTypeChanged;
 
         // serverLabel
         d.ApplyResources(serverLabel, StringTable.Get(25421717));
@@ -176,7 +176,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // windowsAuthCheckBox
         d.ApplyResources(windowsAuthCheckBox, StringTable.Get(25421779));
         StyleCheckBox(windowsAuthCheckBox, StringTable.Get(25421779));
-        windowsAuthCheckBox.CheckedChanged += WindowsAuthCheckBox_CheckedChanged;
+        windowsAuthCheckBox.CheckedChanged += OnConnectionStateChanged;
 
         // userNameLabel
         d.ApplyResources(userNameLabel, StringTable.Get(25421620));
@@ -204,7 +204,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // dsnComboBox
         DockControl(dsnComboBox, StringTable.Get(25421690));
         dsnComboBox.DropDownStyle = ComboBoxStyle.DropDown;
-        dsnComboBox.DropDown += DsnComboBox_DropDown;
+        dsnComboBox.DropDown += DsnComboBoxDropDown;
 
         // dsnLabel
         d.ApplyResources(dsnLabel, StringTable.Get(25421677));
@@ -248,13 +248,13 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // addColumnButton
         d.ApplyResources(addColumnButton, StringTable.Get(25172220));
         StyleButton(addColumnButton, StringTable.Get(25172220));
-        addColumnButton.Click += AddColumnButton_Click;
+        addColumnButton.Click += ButtonPreview_Click;
 
         // statusLabel
         StyleLabel(statusLabel, StringTable.Get(25172196));
         this.statusLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left;
         this.statusLabel.ForeColor = System.Drawing.Color.Gray;
-        this.testLayout.SizeChanged += TestLayout_SizeChanged;
+        this.testLayout.SizeChanged += OnColumnsLayoutClientSizeChanged;
 
         // modeGroup
         d.ApplyResources(modeGroup, StringTable.Get(25172176));
@@ -361,7 +361,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // autoFillButton
         d.ApplyResources(autoFillButton, StringTable.Get(25172271));
         StyleButton(autoFillButton, StringTable.Get(25172271));
-        autoFillButton.Click += AutoFillButton_Click;
+        autoFillButton.Click += AutoFillButtonClick;
 
         // columnsLabel
         d.ApplyResources(columnsLabel, StringTable.Get(25172251));
@@ -371,7 +371,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // columnsListView
         this.columnsListView.Name = StringTable.Get(25172234);
         this.columnsListView.CheckBoxes = true;
-        this.columnsListView.ItemCheck += ColumnsListView_ItemCheck;
+        this.columnsListView.ItemCheck += InvalidKeyColumnCheck;
         this.columnsListView.Columns.AddRange(new ColumnHeader[] { this.nameColumnHeader, this.typeColumnHeader, this.templateColumnHeader });
         this.columnsListView.FullRowSelect = true;
         this.columnsListView.HideSelection = false;
@@ -379,7 +379,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         this.columnsListView.View = System.Windows.Forms.View.Details;
         this.columnsListView.Dock = DockStyle.Fill;
         this.columnsListView.Margin = new Padding(6);
-        this.columnsListView.SelectedIndexChanged += ColumnsListView_SelectedIndexChanged;
+        this.columnsListView.SelectedIndexChanged += ListViewKeyColumns_SelectedIndexChanged;
 
         // nameColumnHeader
         d.ApplyResources(nameColumnHeader, StringTable.Get(25172346));
@@ -418,7 +418,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // removeColumnButton
         d.ApplyResources(removeColumnButton, StringTable.Get(25172728));
         StyleButton(removeColumnButton, StringTable.Get(25172728));
-        removeColumnButton.Click += RemoveColumnButton_Click;
+        removeColumnButton.Click += ButtonKeyColumnRemove_Click;
 
         // duplicateLabel
         d.ApplyResources(duplicateLabel, StringTable.Get(25172706));
@@ -450,12 +450,12 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // helpLinkLabel
         d.ApplyResources(helpLinkLabel, StringTable.Get(25172603));
         StyleLinkLabel(helpLinkLabel, StringTable.Get(25172603));
-        helpLinkLabel.LinkClicked += HelpLinkLabel_LinkClicked;
+        helpLinkLabel.LinkClicked += LinkLabelHostnameExample_LinkClicked;
 
         // browseButton
         d.ApplyResources(browseButton, StringTable.Get(25172570));
         StyleButton(browseButton, StringTable.Get(25172570));
-        browseButton.Click += BrowseButton_Click;
+        browseButton.Click += ButtonKeyColumnSet_Click;
 
         // commandLayout
         ConfigureColumns(commandLayout, 1);
@@ -475,7 +475,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // fileLinkLabel
         d.ApplyResources(fileLinkLabel, StringTable.Get(25172889));
         StyleLinkLabel(fileLinkLabel, StringTable.Get(25172889));
-        fileLinkLabel.LinkClicked += FileLinkLabel_LinkClicked;
+        fileLinkLabel.LinkClicked += LinkLabelTableNameExample_LinkClicked;
 
         // commandLabel
         d.ApplyResources(commandLabel, StringTable.Get(25172983));

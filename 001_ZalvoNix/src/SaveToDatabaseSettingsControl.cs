@@ -157,7 +157,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         // The status label gets the row width left over beside the add button, but never less than
         // 120 logical units scaled to the current DPI.
-        int AvailableWidth = columnsLayout.ClientSize.Width - addColumnButton.Width - addColumnButton.Margin.Horizontal - statusLabel.Margin.Horizontal;
+        int AvailableWidth = testLayout.ClientSize.Width - addColumnButton.Width - addColumnButton.Margin.Horizontal - statusLabel.Margin.Horizontal;
         if (AvailableWidth < LogicalToDeviceUnits(120))
         {
             AvailableWidth = LogicalToDeviceUnits(120);
@@ -237,7 +237,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
     private void SetBusy(bool isBusy)
     {
-        busyIndicator.Visible = isBusy;
+        testProgressBar.Visible = isBusy;
 
         foreach (Button MutableButton in new Button[] { addColumnButton, autoFillButton, moveUpButton, browseExampleButton })
         {
@@ -276,7 +276,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     private void OnModeChanged(object sender, EventArgs e)
     {
         // Mode changes are ignored during loading so the layouts are not refreshed mid-load.
-        if (!isLoading)
+        if (!_isLoading)
         {
             RefreshModeLayouts();
         }
@@ -296,7 +296,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         // Rules are grouped by name so that duplicate names reach the mapper once, each paired
         // with how many rules share it.
-        List<(int, string)> Variables = (currentProfile?.ExtractionRules.Items ?? new List<DataExtractionRule>())
+        List<(int, string)> Variables = (_profile?.ExtractionRules.Items ?? new List<DataExtractionRule>())
             .GroupBy(rule => rule.Name)
             .Select(group => (group.Count(), group.Key))
             .ToList();

@@ -122,7 +122,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
                 this.connectionTypeComboBox.SelectedIndex = 0;
         }
 
-        PopulateSqlServerDriverList();
+        PopulateOdbcDriverItems();
 
         if (this.duplicateHandlingComboBox.Items.Count == 0)
         {
@@ -158,9 +158,9 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
             x.MouseWheel += new MouseEventHandler(DelegateCache.Instance.OnComboMouseWheel);
         }
 
-        this.UpdateConnectionFormat();
+        this.RefreshConnectionPanels();
         BuildExampleFilesContextMenu();
-        UpdateModeControls();
+        RefreshModeLayouts();
         AttachLabelWidthSynchronizer(this.hintLabel, this.pagesLayout);
         AttachLabelWidthSynchronizer(this.footerLabel, this.listLayout);
         AttachLabelWidthSynchronizer(this.commandLabel, this.commandLayout);
@@ -189,7 +189,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         var settings = new TaskSettingsSaveToDatabase();
         settings.Active = this.model.IsPrimarySelected;
         var connection = settings.Connection;
-        connection.ConnectionType = GetConnectionType();
+        connection.ConnectionType = SelectedConnectionType();
         connection.Server = this.serverTextBox.Text.Trim();
         connection.Database = this.databaseTextBox.Text.Trim();
         connection.UseWindowsAuthentication = this.windowsAuthCheckBox.Checked;
@@ -231,7 +231,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
         var connection = settings.Connection ?? new DatabaseConnectionSettings();
 
-        this.SetConnectionType();
+        this.PopulateConnectionTypes();
         // The connection type enum value is used directly as an index, so its order must match the
         // three items added in Load; a value past the last item throws.
         this.connectionTypeComboBox.SelectedIndex = (int)connection.ConnectionType;
@@ -244,8 +244,8 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
         // Refilled before selecting the stored driver so the selection is made against the current
         // list.
-        this.PopulateSqlServerDriverList();
-        this.SetSqlServerDriver(connection.SqlServerDriver);
+        this.PopulateOdbcDriverItems();
+        this.SelectOdbcDriver(connection.SqlServerDriver);
 
         this.dsnComboBox.Text = connection.DsnName;
         this.connectionStringTextBox.Text = connection.ConnectionString;
@@ -299,7 +299,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // Cleared before UpdateConnectionFormat so that call runs as a normal refresh against the
         // values just loaded.
         this._isLoading = false;
-        this.UpdateConnectionFormat();
+        this.RefreshConnectionPanels();
         BuildExampleFilesContextMenu();
     }
 }

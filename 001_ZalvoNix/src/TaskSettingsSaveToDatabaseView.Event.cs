@@ -12,6 +12,8 @@ using ZalvoNix.Interfaces;
 // ReSharper disable once InconsistentNaming
 public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, IControlMapProvider
 {
+    private TextBox _handlerClickHint;
+
     #region Key Columns
 
     #region Add/Edit/Remove/Select
@@ -48,8 +50,8 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
     private void InvalidKeyColumnCheck(object sender, ItemCheckEventArgs e)
     {
-        // Skipped while isLoading is set, so checks applied programmatically bypass validation.
-        if (isLoading) return;
+        // Skipped while _isLoading is set, so checks applied programmatically bypass validation.
+        if (_isLoading) return;
 
         if (e.NewValue != CheckState.Checked)
         {
@@ -71,7 +73,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
     private string? GetInvalidKeyColumnMessage(string value)
     {
-        switch (DatabaseKeyColumnValidator.Check(value, currentProfile?.ExtractionRules.Items))
+        switch (DatabaseKeyColumnValidator.Check(value, _profile?.ExtractionRules.Items))
         {
             case DatabaseKeyColumnValidator.Verdicts.Empty:
                 return LocalizedStrings.STDKeyColumnValidationErrorEmpty();
@@ -125,11 +127,11 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
             string? invalidMessage = GetInvalidKeyColumnMessage(newItem.SubItems[2].Text);
             if (invalidMessage != null)
             {
-                // Raising isLoading makes InvalidKeyColumnCheck return at once for this
+                // Raising _isLoading makes InvalidKeyColumnCheck return at once for this
                 // programmatic uncheck, so only the message below is shown.
-                isLoading = true;
+                _isLoading = true;
                 newItem.Checked = false;
-                isLoading = false;
+                _isLoading = false;
 
                 ErrorMsgValidation(string.Format(LocalizedStrings.STDKeyColumnInvalid(), newItem.Text, invalidMessage));
             }
@@ -166,23 +168,23 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         // The placeholder menu is rebuilt only when the target text box changes. The extraction
         // rule entries below are refreshed on every show, so they follow the current profile.
-        if (autoCompleteMenu == null || _handlerClickHint != targetTextBox)
+        if (_placeholderMenuBuilder == null || _handlerClickHint != targetTextBox)
         {
             _handlerClickHint = targetTextBox;
-            autoCompleteMenu = new PlaceholderMenuBuilder(columnsContextMenu, targetTextBox);
-            autoCompleteMenu.AddHintGroup(Array.Empty<PlaceholderMenuBuilder.MenuSection>());
-            autoCompleteMenu.HideItems([
+            _placeholderMenuBuilder = new PlaceholderMenuBuilder(columnsContextMenu, targetTextBox);
+            _placeholderMenuBuilder.AddHintGroup(Array.Empty<PlaceholderMenuBuilder.MenuSection>());
+            _placeholderMenuBuilder.HideItems([
                 Strings.MenuOverheadPlaceholders,
                 Strings.MenuOverheadLiterals
             ]);
         }
 
-        if (currentProfile != null)
+        if (_profile != null)
         {
-            autoCompleteMenu.BuildExtractionRuleMenu(new Data
+            _placeholderMenuBuilder.BuildExtractionRuleMenu(new Data
             {
-                ExampleFiles = currentProfile.ExampleFiles,
-                ExtractionRules = currentProfile.ExtractionRules,
+                ExampleFiles = _profile.ExampleFiles,
+                ExtractionRules = _profile.ExtractionRules,
             });
         }
 
@@ -195,7 +197,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
     private void ButtonPreview_Click(object sender, EventArgs e)
     {
-        if (currentProfile == null || currentProfile.ExampleFiles.Any() == false)
+        if (_profile == null || _profile.ExampleFiles.Any() == false)
         {
             ErrorMsgValidation(LocalizedStrings.STDPreviewNotPossible());
             return;
@@ -207,8 +209,8 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // Clamps the combo selection into the valid range. With 3 example files, SelectedIndex -1
         // (nothing selected) gives 0, and 5 gives 2. The early return above guarantees Count is at
         // least 1.
-        int exampleFileIndex = Math.Max(0, Math.Min(exampleFileBox.SelectedIndex, currentProfile.ExampleFiles.Count - 1));
-        string exampleFile = currentProfile.ExampleFiles[exampleFileIndex];
+        int exampleFileIndex = Math.Max(0, Math.Min(exampleFileBox.SelectedIndex, _profile.ExampleFiles.Count - 1));
+        string exampleFile = _profile.ExampleFiles[exampleFileIndex];
 
         Cursor.Current = Cursors.WaitCursor;
 
@@ -217,10 +219,10 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
             if (!DataReader.TryGetDocumentData(new DataReaderConfig
                 {
                     Path = exampleFile,
-                    Rules = currentProfile.ExtractionRules,
+                    Rules = _profile.ExtractionRules,
                     ReadFirstOfGroupOnly = false,
                     AllowFailedExtractions = true,
-                    ProfileId = currentProfile.General.Id,
+                    ProfileId = _profile.General.Id,
                     IsPreview = true
                 }, out List<DataExtractionResult>? extractionResults, out string? readMessage))
             {
@@ -245,7 +247,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
             // not-saved notice is appended at the end.
             Func<string, string> quoteIdentifier = null!;
 
-            using (OdbcConnection? connection = Connect(false))
+            using (OdbcConnection? connection = OpenSavedSettingsConnection(false))
             {
                 if (connection != null)
                 {
