@@ -23,21 +23,21 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
         if (!settings.Connection.IsConfigured())
         {
-            return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationConnectionRequired());
+            return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationConnectionRequired());
         }
 
         if (settings.Mode == TaskSettingsSaveToDatabase.Modes.FillTable)
         {
             if (string.IsNullOrWhiteSpace(settings.TableName))
             {
-                return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationTableRequired());
+                return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationTableRequired());
             }
 
             // At least one column must have a source rule; columns without one are allowed as long
             // as one mapping exists.
-            if (!settings.Columns.Any(c => !string.IsNullOrWhiteSpace(c.SourceDataExtractionRuleID)))
+            if (!settings.Columns.Any(c => !string.IsNullOrWhiteSpace(c.ValueTemplate)))
             {
-                return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationMappingRequired());
+                return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationMappingRequired());
             }
 
             // Updating or insert-if-missing needs key columns to find an existing row;
@@ -45,12 +45,12 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
             if (settings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.Insert &&
                 !settings.HasKeyColumns)
             {
-                return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationKeyRequired());
+                return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationKeyRequired());
             }
         }
         else if (string.IsNullOrWhiteSpace(settings.CommandText))
         {
-            return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationQueryRequired());
+            return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationQueryRequired());
         }
 
         return true;
@@ -297,7 +297,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // Rules are grouped by name so that duplicate names reach the mapper once, each paired
         // with how many rules share it.
         List<(int, string)> Variables = (_profile?.ExtractionRules.Items ?? new List<DataExtractionRule>())
-            .GroupBy(rule => rule.Name)
+            .GroupBy(rule => rule.General.Name)
             .Select(group => (group.Count(), group.Key))
             .ToList();
         // Only rows whose third cell is blank are filled; existing mappings are never overwritten.
@@ -331,13 +331,13 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // message.
         if (columnsListView.Items.Count == 0)
         {
-            ShowValidationError(LocalizedStrings.TaskSaveDatabaseAutoFillNoColumns());
+            ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseAutoFillNoColumns());
             return;
         }
 
         if (AssignedCount == 0)
         {
-            ShowValidationError(LocalizedStrings.TaskSaveDatabaseAutoFillNoMatches());
+            ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseAutoFillNoMatches());
         }
     }
 
