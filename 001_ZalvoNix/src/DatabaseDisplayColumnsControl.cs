@@ -235,4 +235,24 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     private static (string, bool) GetNameAndKey(ListViewItem item) => (item.SubItems[2].Text, item.Checked);
 
     private static object GetColumnName(DatabaseColumnInfo column) => column.Name;
+
+    private void AddColumnButton_Click(object sender, EventArgs e) => LoadColumns();
+
+    private void MoveUpButton_Click(object sender, EventArgs e) => MoveSelectedColumn(-1);
+
+    private void MoveDownButton_Click(object sender, EventArgs e) => MoveSelectedColumn(1);
+
+    private void MoveSelectedColumn(int step)
+    {
+        if (columnsListView.SelectedItems.Count == 0) return;
+
+        ListViewItem item = columnsListView.SelectedItems[0];
+        int index = item.Index + step;
+        if (index < 0 || index >= columnsListView.Items.Count) return;
+
+        columnsListView.Items.Remove(item);
+        columnsListView.Items.Insert(index, item);
+        item.Selected = true;
+        item.EnsureVisible();
+    }
 }

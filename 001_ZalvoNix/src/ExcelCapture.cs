@@ -248,7 +248,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // addColumnButton
         d.ApplyResources(addColumnButton, StringTable.Get(25172220));
         StyleButton(addColumnButton, StringTable.Get(25172220));
-        addColumnButton.Click += ButtonPreview_Click;
+        addColumnButton.Click += AddColumnButton_Click;
 
         // statusLabel
         StyleLabel(statusLabel, StringTable.Get(25172196));
@@ -492,7 +492,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         d.ApplyResources(browseExampleButton, StringTable.Get(25427506));
         StyleButton(browseExampleButton, StringTable.Get(25427506));
         this.browseExampleButton.Margin = new Padding(6);
-        browseExampleButton.Click += BrowseExampleButton_Click;
+        browseExampleButton.Click += ButtonPreview_Click;
 
         // columnsContextMenu
         this.columnsContextMenu.ImageScalingSize = new System.Drawing.Size(18, 18);
