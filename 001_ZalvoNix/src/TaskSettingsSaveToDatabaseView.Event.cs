@@ -172,7 +172,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         {
             _handlerClickHint = targetTextBox;
             _placeholderMenuBuilder = new PlaceholderMenuBuilder(columnsContextMenu, targetTextBox);
-            _placeholderMenuBuilder.AddHintGroup(Array.Empty<PlaceholderMenuBuilder.MenuSection>());
+            _placeholderMenuBuilder.FillMenu(Array.Empty<PlaceholderMenuBuilder.MenuSection>());
             _placeholderMenuBuilder.HideItems([
                 Strings.MenuOverheadPlaceholders,
                 Strings.MenuOverheadLiterals
