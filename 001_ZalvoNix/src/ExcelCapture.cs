@@ -157,7 +157,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // connectionTypeComboBox
         DockControl(connectionTypeComboBox, StringTable.Get(25421741));
         connectionTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-        connectionTypeComboBox.SelectedIndexChanged += ConnectionTypeComboBox_SelectedIndexChanged;
+        connectionTypeComboBox.SelectedIndexChanged += OnConnectionTypeChanged;
 
         // serverLabel
         d.ApplyResources(serverLabel, StringTable.Get(25421717));
@@ -176,7 +176,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // windowsAuthCheckBox
         d.ApplyResources(windowsAuthCheckBox, StringTable.Get(25421779));
         StyleCheckBox(windowsAuthCheckBox, StringTable.Get(25421779));
-        windowsAuthCheckBox.CheckedChanged += WindowsAuthCheckBox_CheckedChanged;
+        windowsAuthCheckBox.CheckedChanged += OnConnectionStateChanged;
 
         // userNameLabel
         d.ApplyResources(userNameLabel, StringTable.Get(25421620));
@@ -204,7 +204,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // dsnComboBox
         DockControl(dsnComboBox, StringTable.Get(25421690));
         dsnComboBox.DropDownStyle = ComboBoxStyle.DropDown;
-        dsnComboBox.DropDown += DsnComboBox_DropDown;
+        dsnComboBox.DropDown += DsnComboBoxDropDown;
 
         // dsnLabel
         d.ApplyResources(dsnLabel, StringTable.Get(25421677));
@@ -254,7 +254,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         StyleLabel(statusLabel, StringTable.Get(25172196));
         this.statusLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left;
         this.statusLabel.ForeColor = System.Drawing.Color.Gray;
-        this.testLayout.SizeChanged += TestLayout_SizeChanged;
+        this.testLayout.SizeChanged += OnColumnsLayoutClientSizeChanged;
 
         // modeGroup
         d.ApplyResources(modeGroup, StringTable.Get(25172176));
@@ -298,12 +298,12 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         d.ApplyResources(insertRadioButton, StringTable.Get(25172084));
         StyleRadioButton(insertRadioButton, StringTable.Get(25172084));
         this.insertRadioButton.Checked = true;
-        this.insertRadioButton.CheckedChanged += ModeRadioButton_CheckedChanged;
+        this.insertRadioButton.CheckedChanged += OnModeChanged;
 
         // updateRadioButton
         d.ApplyResources(updateRadioButton, StringTable.Get(25172066));
         StyleRadioButton(updateRadioButton, StringTable.Get(25172066));
-        updateRadioButton.CheckedChanged += ModeRadioButton_CheckedChanged;
+        updateRadioButton.CheckedChanged += OnModeChanged;
 
         // modeRadioLayout
         ConfigureColumns(modeRadioLayout, 2);
@@ -361,7 +361,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // autoFillButton
         d.ApplyResources(autoFillButton, StringTable.Get(25172271));
         StyleButton(autoFillButton, StringTable.Get(25172271));
-        autoFillButton.Click += AutoFillButton_Click;
+        autoFillButton.Click += AutoFillButtonClick;
 
         // columnsLabel
         d.ApplyResources(columnsLabel, StringTable.Get(25172251));
@@ -371,7 +371,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // columnsListView
         this.columnsListView.Name = StringTable.Get(25172234);
         this.columnsListView.CheckBoxes = true;
-        this.columnsListView.ItemCheck += ColumnsListView_ItemCheck;
+        this.columnsListView.ItemCheck += InvalidKeyColumnCheck;
         this.columnsListView.Columns.AddRange(new ColumnHeader[] { this.nameColumnHeader, this.typeColumnHeader, this.templateColumnHeader });
         this.columnsListView.FullRowSelect = true;
         this.columnsListView.HideSelection = false;
@@ -379,7 +379,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         this.columnsListView.View = System.Windows.Forms.View.Details;
         this.columnsListView.Dock = DockStyle.Fill;
         this.columnsListView.Margin = new Padding(6);
-        this.columnsListView.SelectedIndexChanged += ColumnsListView_SelectedIndexChanged;
+        this.columnsListView.SelectedIndexChanged += ListViewKeyColumns_SelectedIndexChanged;
 
         // nameColumnHeader
         d.ApplyResources(nameColumnHeader, StringTable.Get(25172346));
@@ -418,7 +418,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // removeColumnButton
         d.ApplyResources(removeColumnButton, StringTable.Get(25172728));
         StyleButton(removeColumnButton, StringTable.Get(25172728));
-        removeColumnButton.Click += RemoveColumnButton_Click;
+        removeColumnButton.Click += ButtonKeyColumnRemove_Click;
 
         // duplicateLabel
         d.ApplyResources(duplicateLabel, StringTable.Get(25172706));
@@ -450,12 +450,12 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // helpLinkLabel
         d.ApplyResources(helpLinkLabel, StringTable.Get(25172603));
         StyleLinkLabel(helpLinkLabel, StringTable.Get(25172603));
-        helpLinkLabel.LinkClicked += HelpLinkLabel_LinkClicked;
+        helpLinkLabel.LinkClicked += LinkLabelHostnameExample_LinkClicked;
 
         // browseButton
         d.ApplyResources(browseButton, StringTable.Get(25172570));
         StyleButton(browseButton, StringTable.Get(25172570));
-        browseButton.Click += BrowseButton_Click;
+        browseButton.Click += ButtonKeyColumnSet_Click;
 
         // commandLayout
         ConfigureColumns(commandLayout, 1);
@@ -475,7 +475,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // fileLinkLabel
         d.ApplyResources(fileLinkLabel, StringTable.Get(25172889));
         StyleLinkLabel(fileLinkLabel, StringTable.Get(25172889));
-        fileLinkLabel.LinkClicked += FileLinkLabel_LinkClicked;
+        fileLinkLabel.LinkClicked += LinkLabelTableNameExample_LinkClicked;
 
         // commandLabel
         d.ApplyResources(commandLabel, StringTable.Get(25172983));
@@ -492,7 +492,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         d.ApplyResources(browseExampleButton, StringTable.Get(25427506));
         StyleButton(browseExampleButton, StringTable.Get(25427506));
         this.browseExampleButton.Margin = new Padding(6);
-        browseExampleButton.Click += BrowseExampleButton_Click;
+        browseExampleButton.Click += ButtonPreview_Click;
 
         // columnsContextMenu
         this.columnsContextMenu.ImageScalingSize = new System.Drawing.Size(18, 18);
@@ -507,7 +507,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         this.Controls.Add(this.mainLayout);
         this.DoubleBuffered = true;
         this.Name = StringTable.Get(25172785);
-        this.Load += ExcelCapture_Load;
+        this.Load += TaskPanel_SaveToDatabase_Load;
 
         this.mainLayout.ResumeLayout(false);
         this.mainLayout.PerformLayout();
@@ -537,4 +537,68 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         this.ResumeLayout(false);
         this.PerformLayout();
     }
+
+    private TaskTypePicker model;
+    private System.Windows.Forms.GroupBox connectionGroup;
+    private System.Windows.Forms.TableLayoutPanel connectionLayout;
+    private System.Windows.Forms.Label typeLabel;
+    private System.Windows.Forms.ComboBox connectionTypeComboBox;
+    private System.Windows.Forms.Label serverLabel;
+    private System.Windows.Forms.TextBox serverTextBox;
+    private System.Windows.Forms.Label databaseLabel;
+    private System.Windows.Forms.TextBox databaseTextBox;
+    private System.Windows.Forms.CheckBox windowsAuthCheckBox;
+    private System.Windows.Forms.Label userNameLabel;
+    private System.Windows.Forms.TextBox userNameTextBox;
+    private System.Windows.Forms.TextBox passwordTextBox;
+    private System.Windows.Forms.CheckBox encryptCheckBox;
+    private System.Windows.Forms.Label dataSourceLabel;
+    private System.Windows.Forms.ComboBox dsnComboBox;
+    private System.Windows.Forms.Label dsnLabel;
+    private System.Windows.Forms.TextBox connectionStringTextBox;
+    private System.Windows.Forms.Label timeoutLabel;
+    private System.Windows.Forms.NumericUpDown timeoutNumericUpDown;
+    private System.Windows.Forms.TableLayoutPanel testLayout;
+    private System.Windows.Forms.Button addColumnButton;
+    private System.Windows.Forms.Label statusLabel;
+    private System.Windows.Forms.GroupBox modeGroup;
+    private System.Windows.Forms.RadioButton insertRadioButton;
+    private System.Windows.Forms.TableLayoutPanel modeRadioLayout;
+    private System.Windows.Forms.Label tableNameLabel;
+    private System.Windows.Forms.TableLayoutPanel tableNameLayout;
+    private System.Windows.Forms.ComboBox tableNameComboBox;
+    private System.Windows.Forms.Button autoFillButton;
+    private System.Windows.Forms.Label columnsLabel;
+    private System.Windows.Forms.ListView columnsListView;
+    private System.Windows.Forms.ColumnHeader nameColumnHeader;
+    private System.Windows.Forms.ColumnHeader typeColumnHeader;
+    private System.Windows.Forms.ColumnHeader templateColumnHeader;
+    private System.Windows.Forms.TableLayoutPanel buttonsLayout;
+    private System.Windows.Forms.Button moveUpButton;
+    private System.Windows.Forms.Button moveDownButton;
+    private System.Windows.Forms.Button removeColumnButton;
+    private System.Windows.Forms.Label duplicateLabel;
+    private System.Windows.Forms.ComboBox keyColumnBox;
+    private System.Windows.Forms.Label keyColumnLabel;
+    private System.Windows.Forms.TableLayoutPanel keyColumnLayout;
+    private System.Windows.Forms.TextBox keyColumnTextBox;
+    private System.Windows.Forms.LinkLabel helpLinkLabel;
+    private System.Windows.Forms.TableLayoutPanel handlingLayout;
+    private System.Windows.Forms.Label driverLabel;
+    private System.Windows.Forms.ComboBox driverComboBox;
+    private System.Windows.Forms.Label connectionLabel;
+    private System.Windows.Forms.Label handlingLabel;
+    private System.Windows.Forms.ComboBox duplicateHandlingComboBox;
+    private System.Windows.Forms.RadioButton updateRadioButton;
+    private System.Windows.Forms.TableLayoutPanel commandLayout;
+    private System.Windows.Forms.TextBox commandTextBox;
+    private System.Windows.Forms.LinkLabel fileLinkLabel;
+    private System.Windows.Forms.Label commandLabel;
+    private System.Windows.Forms.CheckBox emptyAsNullCheckBox;
+    private System.Windows.Forms.Button browseExampleButton;
+    private System.Windows.Forms.TableLayoutPanel exampleLayout;
+    private System.Windows.Forms.Label exampleLabel;
+    private System.Windows.Forms.ComboBox exampleFileBox;
+    private System.Windows.Forms.ProgressBar testProgressBar;
+    private System.Windows.Forms.ContextMenuStrip columnsContextMenu;
 }

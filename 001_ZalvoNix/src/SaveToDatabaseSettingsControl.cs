@@ -14,7 +14,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         // Validation only runs when the debug flag is on; otherwise the settings are always
         // accepted as they are.
-        if (!FeatureFlags.IsDebugEnabled)
+        if (!model.IsPrimarySelected)
         {
             return true;
         }
@@ -23,34 +23,34 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
         if (!settings.Connection.IsConfigured())
         {
-            return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationConnectionRequired());
+            return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationConnectionRequired());
         }
 
-        if (settings.Mode == TaskSettingsSaveToDatabase.Modes.ColumnMapping)
+        if (settings.Mode == TaskSettingsSaveToDatabase.Modes.FillTable)
         {
             if (string.IsNullOrWhiteSpace(settings.TableName))
             {
-                return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationTableRequired());
+                return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationTableRequired());
             }
 
             // At least one column must have a source rule; columns without one are allowed as long
             // as one mapping exists.
-            if (!settings.Columns.Any(c => !string.IsNullOrWhiteSpace(c.SourceDataExtractionRuleID)))
+            if (!settings.Columns.Any(c => !string.IsNullOrWhiteSpace(c.ValueTemplate)))
             {
-                return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationMappingRequired());
+                return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationMappingRequired());
             }
 
             // Updating or insert-if-missing needs key columns to find an existing row;
             // AlwaysInsert never looks rows up, so it needs none.
-            if (settings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.AlwaysInsert &&
+            if (settings.DuplicateHandling != TaskSettingsSaveToDatabase.DuplicateHandlings.Insert &&
                 !settings.HasKeyColumns)
             {
-                return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationKeyRequired());
+                return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationKeyRequired());
             }
         }
         else if (string.IsNullOrWhiteSpace(settings.CommandText))
         {
-            return ShowValidationError(LocalizedStrings.TaskSaveDatabaseValidationQueryRequired());
+            return ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseValidationQueryRequired());
         }
 
         return true;
@@ -58,7 +58,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
     public string Translate(string title)
     {
-        if (!FeatureFlags.IsDebugEnabled)
+        if (!model.IsPrimarySelected)
         {
             return title;
         }
@@ -157,7 +157,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         // The status label gets the row width left over beside the add button, but never less than
         // 120 logical units scaled to the current DPI.
-        int AvailableWidth = columnsLayout.ClientSize.Width - addColumnButton.Width - addColumnButton.Margin.Horizontal - statusLabel.Margin.Horizontal;
+        int AvailableWidth = testLayout.ClientSize.Width - addColumnButton.Width - addColumnButton.Margin.Horizontal - statusLabel.Margin.Horizontal;
         if (AvailableWidth < LogicalToDeviceUnits(120))
         {
             AvailableWidth = LogicalToDeviceUnits(120);
@@ -186,8 +186,8 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         DatabaseConnectionSettings.ConnectionTypes ConnectionType = SelectedConnectionType();
         bool IsSqlServer = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.SqlServer;
-        bool IsCustomOdbc = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.CustomOdbc;
-        bool IsFileDsn = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.FileDsn;
+        bool IsCustomOdbc = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.Dsn;
+        bool IsFileDsn = ConnectionType == DatabaseConnectionSettings.ConnectionTypes.ConnectionString;
         // Credentials are shown for custom ODBC, and for SQL Server only when Windows
         // authentication is off.
         bool UsesCredentials = IsCustomOdbc || (IsSqlServer && !windowsAuthCheckBox.Checked);
@@ -204,8 +204,8 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         SetConnectionControlsVisible(null, encryptCheckBox, IsSqlServer);
         SetConnectionControlsVisible(driverLabel, driverComboBox, IsSqlServer);
         SetConnectionControlsVisible(null, connectionLabel, IsSqlServer && windowsAuthCheckBox.Checked);
-        SetConnectionControlsVisible(odbcDsnLabel, dsnComboBox, IsCustomOdbc);
-        SetConnectionControlsVisible(dsnLabel, fileDsnTextBox, IsFileDsn);
+        SetConnectionControlsVisible(dataSourceLabel, dsnComboBox, IsCustomOdbc);
+        SetConnectionControlsVisible(dsnLabel, connectionStringTextBox, IsFileDsn);
 
         connectionLayout.ResumeLayout(true);
     }
@@ -237,7 +237,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
     private void SetBusy(bool isBusy)
     {
-        busyIndicator.Visible = isBusy;
+        testProgressBar.Visible = isBusy;
 
         foreach (Button MutableButton in new Button[] { addColumnButton, autoFillButton, moveUpButton, browseExampleButton })
         {
@@ -276,7 +276,7 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     private void OnModeChanged(object sender, EventArgs e)
     {
         // Mode changes are ignored during loading so the layouts are not refreshed mid-load.
-        if (!isLoading)
+        if (!_isLoading)
         {
             RefreshModeLayouts();
         }
@@ -296,8 +296,8 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
     {
         // Rules are grouped by name so that duplicate names reach the mapper once, each paired
         // with how many rules share it.
-        List<(int, string)> Variables = (currentProfile?.ExtractionRules.Items ?? new List<DataExtractionRule>())
-            .GroupBy(rule => rule.Name)
+        List<(int, string)> Variables = (_profile?.ExtractionRules.Items ?? new List<DataExtractionRule>())
+            .GroupBy(rule => rule.General.Name)
             .Select(group => (group.Count(), group.Key))
             .ToList();
         // Only rows whose third cell is blank are filled; existing mappings are never overwritten.
@@ -331,13 +331,13 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // message.
         if (columnsListView.Items.Count == 0)
         {
-            ShowValidationError(LocalizedStrings.TaskSaveDatabaseAutoFillNoColumns());
+            ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseAutoFillNoColumns());
             return;
         }
 
         if (AssignedCount == 0)
         {
-            ShowValidationError(LocalizedStrings.TaskSaveDatabaseAutoFillNoMatches());
+            ErrorMsgValidation(LocalizedStrings.TaskSaveDatabaseAutoFillNoMatches());
         }
     }
 
