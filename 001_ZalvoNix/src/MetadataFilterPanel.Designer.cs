@@ -154,7 +154,7 @@ partial class MetadataFilterPanel
         dateFilter1.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
         dateFilter1.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
         dateFilter1.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.Last;
-        dateFilter1.Period = PDFShared.Classes.DateFilter.Periods.DAY;
+        dateFilter1.Period = PDFShared.Classes.DateFilter.Periods.Days;
         dateFilter1.Value = 1;
         this.ucDateFilter_PDF_CreationDateFilter.ApplyFilter(dateFilter1);
         this.ucDateFilter_PDF_CreationDateFilter.Name = "ucDateFilter_PDF_CreationDateFilter";
@@ -162,7 +162,7 @@ partial class MetadataFilterPanel
         dateFilter2.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
         dateFilter2.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
         dateFilter2.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.Last;
-        dateFilter2.Period = PDFShared.Classes.DateFilter.Periods.DAY;
+        dateFilter2.Period = PDFShared.Classes.DateFilter.Periods.Days;
         dateFilter2.Value = 1;
         this.ucDateFilter_PDF_LastModifiedDateFilter.ApplyFilter(dateFilter2);
         this.ucDateFilter_PDF_LastModifiedDateFilter.Name = "ucDateFilter_PDF_LastModifiedDateFilter";

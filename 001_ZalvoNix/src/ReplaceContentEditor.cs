@@ -105,7 +105,7 @@ public sealed partial class ReplaceContentEditor : UserControl, ITaskSettingsPro
     {
         isLoading = true;
         currentProfile = profile;
-        this.taskTypePicker.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Replace_Content) ?? string.Empty);
+        this.taskTypePicker.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.ReplaceContent) ?? string.Empty);
         var settings = taskSettings as TaskSettingsReplaceContent;
         this.taskTypePicker.IsPrimarySelected = settings.Active;
         this.replacementsListView.Items.Clear();
@@ -202,17 +202,17 @@ public sealed partial class ReplaceContentEditor : UserControl, ITaskSettingsPro
     {
         switch (sourceType)
         {
-            case ReplacementSourceType.Dynamic_Query_List:
+            case ReplacementSourceType.CsvLookup:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.General_DynamicQueryList);
-            case ReplacementSourceType.Random_List:
+            case ReplacementSourceType.RandomFromList:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_RandomList);
             case ReplacementSourceType.Sequential:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_Sequential);
-            case ReplacementSourceType.Random_Number:
+            case ReplacementSourceType.RandomNumber:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_RandomNumber);
-            case ReplacementSourceType.Date_Time:
+            case ReplacementSourceType.DateTime:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_DateTime);
-            case ReplacementSourceType.Fixed_Text:
+            case ReplacementSourceType.FixedText:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_FixedText);
             default:
                 // Unknown enum values fall back to their raw name, so a new source type still
@@ -225,18 +225,18 @@ public sealed partial class ReplaceContentEditor : UserControl, ITaskSettingsPro
     {
         switch (item.SourceType)
         {
-            case ReplacementSourceType.Dynamic_Query_List:
+            case ReplacementSourceType.CsvLookup:
                 return item.DynamicQueryListName;
-            case ReplacementSourceType.Random_List:
+            case ReplacementSourceType.RandomFromList:
                 return Path.GetFileName(item.RandomListPath);
             case ReplacementSourceType.Sequential:
                 // Shows the start value and the step, for example "100 + 5".
                 return $"{item.SequentialStart} + {item.SequentialIncrement}";
-            case ReplacementSourceType.Random_Number:
+            case ReplacementSourceType.RandomNumber:
                 return $"{item.RandomNumberDigits} {Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_Digits)}";
-            case ReplacementSourceType.Date_Time:
+            case ReplacementSourceType.DateTime:
                 return item.DateTimeFormat;
-            case ReplacementSourceType.Fixed_Text:
+            case ReplacementSourceType.FixedText:
                 // Fixed text is shown in quotes so that leading or trailing spaces, or empty text,
                 // stay visible in the list.
                 return "\"" + item.FixedText + "\"";
@@ -248,11 +248,11 @@ public sealed partial class ReplaceContentEditor : UserControl, ITaskSettingsPro
     {
         switch (scope)
         {
-            case ReplacementScope.Document_Level_Repeated:
+            case ReplacementScope.AllOccurrencesInDocument:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_DocLevelRep);
-            case ReplacementScope.Document_Level_Once:
+            case ReplacementScope.SingleOccurrence:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_DocLevelOnce);
-            case ReplacementScope.Page_Level:
+            case ReplacementScope.AllPagesAtSamePosition:
                 return Application.CurrentCulture.TextInfo.ToTitleCase(strings.TaskTypes_ReplaceContent_PageLevel);
             default:
                 return scope.ToString();

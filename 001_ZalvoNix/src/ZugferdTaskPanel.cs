@@ -113,8 +113,8 @@ public sealed partial class ZugferdTaskPanel : UserControl, ITaskSettingsProvide
     {
         _loading = true;
         // Copies are taken so the placeholder menu works on its own snapshot of the profile data.
-        _data.ExampleFiles = profile.ExampleFiles.GetObjectCopy();
-        _data.ExtractionRules = profile.ExtractionRules.GetObjectCopy();
+        _data.ExampleFiles = Serializer.GetObjectCopy(profile.ExampleFiles);
+        _data.ExtractionRules = Serializer.GetObjectCopy(profile.ExtractionRules);
         checkBoxActive.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.CreateZugferd) ?? string.Empty);
         TaskSettingsCreateZugferd settings = (TaskSettingsCreateZugferd)taskSettings;
         checkBoxActive.IsPrimarySelected = settings.Active;
@@ -123,7 +123,7 @@ public sealed partial class ZugferdTaskPanel : UserControl, ITaskSettingsProvide
         comboBoxConformanceLevel.SelectedValue = settingsZugferd.ConformanceLevel;
         // Placeholders in the stored path are rewritten against the profile's current extraction
         // rules before being shown.
-        xmlFilePath.Text = settingsZugferd.XmlFilePath.GetWithPlaceHoldersUpdated(_data.ExtractionRules.Items);
+        xmlFilePath.Text = DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(settingsZugferd.XmlFilePath, _data.ExtractionRules.Items);
         checkBoxSearchInParentFolder.Checked = settingsZugferd.SearchInParentFolder;
         textSearchInParentFolderName.Text = settingsZugferd.ParentFolderFileName;
         // Each sub-control gets the task type before loading, so it reads its settings in the

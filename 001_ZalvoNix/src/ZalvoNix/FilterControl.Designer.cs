@@ -182,11 +182,11 @@ namespace ZalvoNix
             // 
             resources.ApplyResources(this.fileSizeFilter, ResourceStrings2.Lookup(-734814078));
             sizeFilter.Operator = PDFShared.Classes.FileSizeFilter.ComparisonOperators.Equal;
-            sizeValue1.Unit = PDFShared.Classes.FileSizeValue.Units.Bytes;
-            sizeValue1.Value = 0D;
+            sizeValue1.Unit = PDFShared.Classes.FileSizeValue.Units.B;
+            sizeValue1.Value = 0;
             sizeFilter.Value1 = sizeValue1;
-            sizeValue2.Unit = PDFShared.Classes.FileSizeValue.Units.Bytes;
-            sizeValue2.Value = 0D;
+            sizeValue2.Unit = PDFShared.Classes.FileSizeValue.Units.B;
+            sizeValue2.Value = 0;
             sizeFilter.Value2 = sizeValue2;
             this.fileSizeFilter.SetFilter(sizeFilter);
             this.fileSizeFilter.Name = ResourceStrings2.Lookup(-734814078);

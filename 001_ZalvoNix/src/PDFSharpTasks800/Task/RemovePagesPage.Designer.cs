@@ -41,7 +41,7 @@ namespace PDFSharpTasks800.Task
             this.comboBox_BarcodeFormat = new System.Windows.Forms.ComboBox();
             this.labelBarcodePreprocessing = new System.Windows.Forms.Label();
             this.comboBox_BarcodePreprocessing = new System.Windows.Forms.ComboBox();
-            this.TextValueMultiple_RemovePagesContaining = new FilterEditor();
+            this.TextValueMultiple_RemovePagesContaining = new ContainsFilterEditor();
             this.checkBoxRemovePagesWithoutBarcode = new System.Windows.Forms.CheckBox();
             this.flowLayoutPanelMinCharacters = new System.Windows.Forms.FlowLayoutPanel();
             this.checkBoxRemovePagesWithoutXCharacters = new System.Windows.Forms.CheckBox();
@@ -84,7 +84,7 @@ namespace PDFSharpTasks800.Task
             this.FeatureFlags.BackColor = System.Drawing.SystemColors.Window;
             this.FeatureFlags.Name = "header1";
             this.FeatureFlags.SetChangedHandler(null);
-            this.FeatureFlags.SetSettingsType(PDFShared.Classes.TaskSettings.Types.Unknown);
+            this.FeatureFlags.SetSettingsType(PDFShared.Classes.TaskSettings.Types.None);
             // 
             // groupBox2
             // 
@@ -259,21 +259,21 @@ namespace PDFSharpTasks800.Task
             resources.ApplyResources(this.textPageProcessingSettings, "textPageProcessingSettings");
             this.textPageProcessingSettings.BackColor = System.Drawing.SystemColors.Window;
             this.textPageProcessingSettings.Name = "textPageProcessingSettings";
-            this.textPageProcessingSettings.SetSettingsType(PDFShared.Classes.TaskSettings.Types.Unknown);
+            this.textPageProcessingSettings.SetSettingsType(PDFShared.Classes.TaskSettings.Types.None);
             // 
             // textValueCollectionPageProcessingSettings
             // 
             resources.ApplyResources(this.textValueCollectionPageProcessingSettings, "textValueCollectionPageProcessingSettings");
             this.textValueCollectionPageProcessingSettings.BackColor = System.Drawing.SystemColors.Window;
             this.textValueCollectionPageProcessingSettings.Name = "textValueCollectionPageProcessingSettings";
-            this.textValueCollectionPageProcessingSettings.SetSettingsType(PDFShared.Classes.TaskSettings.Types.Unknown);
+            this.textValueCollectionPageProcessingSettings.SetSettingsType(PDFShared.Classes.TaskSettings.Types.None);
             // 
             // pageProcessingSettings
             // 
             resources.ApplyResources(this.pageProcessingSettings, "pageProcessingSettings");
             this.pageProcessingSettings.BackColor = System.Drawing.SystemColors.Window;
             this.pageProcessingSettings.Name = "pageProcessingSettings";
-            this.pageProcessingSettings.SetSettingsType(PDFShared.Classes.TaskSettings.Types.Unknown);
+            this.pageProcessingSettings.SetSettingsType(PDFShared.Classes.TaskSettings.Types.None);
             // 
             // RemovePagesPage
             // 
@@ -322,7 +322,7 @@ namespace PDFSharpTasks800.Task
         private System.Windows.Forms.ComboBox comboBox_BarcodeFormat;
         private System.Windows.Forms.Label labelBarcodePreprocessing;
         private System.Windows.Forms.ComboBox comboBox_BarcodePreprocessing;
-        private FilterEditor TextValueMultiple_RemovePagesContaining;
+        private ContainsFilterEditor TextValueMultiple_RemovePagesContaining;
         private System.Windows.Forms.CheckBox checkBoxRemovePagesWithoutBarcode;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelMinCharacters;
         private System.Windows.Forms.CheckBox checkBoxRemovePagesWithoutXCharacters;

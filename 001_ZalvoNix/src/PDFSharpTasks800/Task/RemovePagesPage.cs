@@ -100,8 +100,8 @@ namespace PDFSharpTasks800.Task
 
             pageRemoval.RemovePagesWithoutBarcode = this.checkBoxRemovePagesWithoutBarcode.Checked;
 
-            pageRemoval.RemovePagesContaining = this.TextValueMultiple_RemovePagesContaining.ContainingValues;
-            pageRemoval.RemovePagesNotContaining = this.TextValueMultiple_RemovePagesContaining.NotContainingValues;
+            pageRemoval.RemovePagesContaining = this.TextValueMultiple_RemovePagesContaining.ContainsTemplate;
+            pageRemoval.RemovePagesNotContaining = this.TextValueMultiple_RemovePagesContaining.DoesNotContainTemplate;
 
             pageRemoval.RemovePagesWithLessThanXCharacters = this.checkBoxRemovePagesWithoutXCharacters.Checked;
             pageRemoval.MinNumberOfCharacters = (int)this.numericUpDownMinCharacters.Value;
@@ -120,7 +120,7 @@ namespace PDFSharpTasks800.Task
 
         public void SetTaskSettings(Profile profile, TaskSettings.Types type, TaskSettings settings)
         {
-            this.FeatureFlags.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.PDFSharp_DeleteUnwantedPages) ?? string.Empty);
+            this.FeatureFlags.SetStatusText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.RemovePages) ?? string.Empty);
 
             // Assumes the caller passes a TaskSettingsRemovePages; any other type makes
             // taskSettings null and the next line throws.
@@ -135,8 +135,8 @@ namespace PDFSharpTasks800.Task
             this.comboBox_BarcodePreprocessing.SelectedValue = removeSettings.BarcodePreprocessing;
 
             this.checkBoxRemovePagesWithoutBarcode.Checked = removeSettings.RemovePagesWithoutBarcode;
-            this.TextValueMultiple_RemovePagesContaining.ContainingValues = removeSettings.RemovePagesContaining;
-            this.TextValueMultiple_RemovePagesContaining.NotContainingValues = removeSettings.RemovePagesNotContaining;
+            this.TextValueMultiple_RemovePagesContaining.ContainsTemplate = removeSettings.RemovePagesContaining;
+            this.TextValueMultiple_RemovePagesContaining.DoesNotContainTemplate = removeSettings.RemovePagesNotContaining;
 
             this.checkBoxRemovePagesWithoutXCharacters.Checked = removeSettings.RemovePagesWithLessThanXCharacters;
             // The stored count is clamped into the spinner's Minimum..Maximum before assignment,
@@ -174,7 +174,7 @@ namespace PDFSharpTasks800.Task
 
             // The filter editor is checked first, so its own feedback wins over the page range
             // message.
-            if (!this.TextValueMultiple_RemovePagesContaining.TryValidate(true))
+            if (!this.TextValueMultiple_RemovePagesContaining.ValidatePlaceholders(true))
             {
                 return false;
             }
@@ -229,7 +229,7 @@ namespace PDFSharpTasks800.Task
         private void UpdatePanelsVisibility()
         {
             // Any criterion other than BarcodeOnAD, including no selection, counts as text based.
-            var usingBarcodeCriterion = this.comboBox_RemovalCriterion.SelectedValue is PageRemovalSettings.RemovalCriterionTypes removalCriterion && removalCriterion == PageRemovalSettings.RemovalCriterionTypes.BarcodeOnAD;
+            var usingBarcodeCriterion = this.comboBox_RemovalCriterion.SelectedValue is PageRemovalSettings.RemovalCriterionTypes removalCriterion && removalCriterion == PageRemovalSettings.RemovalCriterionTypes.BarcodeValue;
             this.tableLayoutPanelBarcodeSettings.Visible = usingBarcodeCriterion;
 
             this.checkBoxRemovePagesWithoutBarcode.Visible = usingBarcodeCriterion;
