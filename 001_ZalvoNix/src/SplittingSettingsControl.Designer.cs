@@ -23,9 +23,9 @@ partial class SplittingSettingsControl
     private System.Windows.Forms.NumericUpDown NumMinCharacters;
     private System.Windows.Forms.Label lblMinCharacters;
     private System.Windows.Forms.CheckBox chkExcludePagesWithLessThanXCharacters;
-    private FilterEditor expFromPagesContaining;
-    private FilterEditor expToPagesContaining;
-    private FilterEditor expExcludedPages;
+    private ContainsFilterEditor expFromPagesContaining;
+    private ContainsFilterEditor expToPagesContaining;
+    private ContainsFilterEditor expExcludedPages;
     private System.Windows.Forms.TableLayoutPanel panelBarcodeOptions;
     private System.Windows.Forms.Label lblFormat;
     private System.Windows.Forms.ComboBox cmboTrigger;
@@ -35,13 +35,13 @@ partial class SplittingSettingsControl
     private System.Windows.Forms.Label lblPreprocessing;
     private System.Windows.Forms.ComboBox cmboPreprocessing;
     private System.Windows.Forms.CheckBox chkSkipPagesUntilFirstValidBarcode;
-    private FilterEditor expTriggerText;
+    private ContainsFilterEditor expTriggerText;
     private System.Windows.Forms.TableLayoutPanel panelPlaceholderOptions;
     private System.Windows.Forms.ComboBox cmboRules;
     private System.Windows.Forms.Label lblPlaceholder;
     private System.Windows.Forms.CheckBox chkSkipPlaceholderPagesUntilFirstValidData;
     private System.Windows.Forms.TableLayoutPanel panelSeparatorSettings;
-    private FilterEditor expSeparationsPages;
+    private ContainsFilterEditor expSeparationsPages;
     private System.Windows.Forms.CheckBox chkSkipPagesAfterLastValidBarcode;
     private System.Windows.Forms.LinkLabel chkBeforeAfterConversion;
     private System.Windows.Forms.ContextMenuStrip contextMenuStripConditions;
@@ -77,14 +77,14 @@ partial class SplittingSettingsControl
         cmboSelectSource = new System.Windows.Forms.LinkLabel();
         groupBoxExclusions = new System.Windows.Forms.GroupBox();
         chkBeforeAfterConversion = new System.Windows.Forms.LinkLabel();
-        expExcludedPages = new FilterEditor();
+        expExcludedPages = new ContainsFilterEditor();
         tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
         NumMinCharacters = new System.Windows.Forms.NumericUpDown();
         lblMinCharacters = new System.Windows.Forms.Label();
         chkExcludePagesWithLessThanXCharacters = new System.Windows.Forms.CheckBox();
         panelByText = new System.Windows.Forms.TableLayoutPanel();
-        expToPagesContaining = new FilterEditor();
-        expFromPagesContaining = new FilterEditor();
+        expToPagesContaining = new ContainsFilterEditor();
+        expFromPagesContaining = new ContainsFilterEditor();
         chkTextFromDocumentDoesNotContainKeywords = new System.Windows.Forms.CheckBox();
         chkPageCountUnchangedKeyWord = new System.Windows.Forms.CheckBox();
         panelImageDetection = new System.Windows.Forms.TableLayoutPanel();
@@ -99,7 +99,7 @@ partial class SplittingSettingsControl
         NumFileSize = new System.Windows.Forms.NumericUpDown();
         lblFilesizeUnit = new System.Windows.Forms.Label();
         panelBarcodeOptions = new System.Windows.Forms.TableLayoutPanel();
-        expTriggerText = new FilterEditor();
+        expTriggerText = new ContainsFilterEditor();
         chkSkipPagesUntilFirstValidBarcode = new System.Windows.Forms.CheckBox();
         chkExcludeSeparationPages = new System.Windows.Forms.CheckBox();
         tableLayoutPanel1AuswahlOptions = new System.Windows.Forms.TableLayoutPanel();
@@ -118,7 +118,7 @@ partial class SplittingSettingsControl
         lblPlaceholder = new System.Windows.Forms.Label();
         chkThrowExceptionPlaceholderPageCounts = new System.Windows.Forms.CheckBox();
         panelSeparatorSettings = new System.Windows.Forms.TableLayoutPanel();
-        expSeparationsPages = new FilterEditor();
+        expSeparationsPages = new ContainsFilterEditor();
         lblGeneral = new System.Windows.Forms.Label();
         contextMenuStripConditions = new System.Windows.Forms.ContextMenuStrip(components);
         excludeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -202,8 +202,8 @@ partial class SplittingSettingsControl
         // expExcludedPages
         // 
         resources.ApplyResources(expExcludedPages, "expExcludedPages");
-        expExcludedPages.SearchPhraseC = "";
-        expExcludedPages.SearchPhraseDNC = "";
+        expExcludedPages.ContainsTemplate = "";
+        expExcludedPages.DoesNotContainTemplate = "";
         expExcludedPages.Name = "expExcludedPages";
         expExcludedPages.Tag = null;
         // 
@@ -247,16 +247,16 @@ partial class SplittingSettingsControl
         // expToPagesContaining
         // 
         resources.ApplyResources(expToPagesContaining, "expToPagesContaining");
-        expToPagesContaining.SearchPhraseC = "";
-        expToPagesContaining.SearchPhraseDNC = "";
+        expToPagesContaining.ContainsTemplate = "";
+        expToPagesContaining.DoesNotContainTemplate = "";
         expToPagesContaining.Name = "expToPagesContaining";
         expToPagesContaining.Tag = null;
         // 
         // expFromPagesContaining
         // 
         resources.ApplyResources(expFromPagesContaining, "expFromPagesContaining");
-        expFromPagesContaining.SearchPhraseC = "";
-        expFromPagesContaining.SearchPhraseDNC = "";
+        expFromPagesContaining.ContainsTemplate = "";
+        expFromPagesContaining.DoesNotContainTemplate = "";
         expFromPagesContaining.Name = "expFromPagesContaining";
         expFromPagesContaining.Tag = null;
         // 
@@ -352,8 +352,8 @@ partial class SplittingSettingsControl
         // expTriggerText
         // 
         resources.ApplyResources(expTriggerText, "expTriggerText");
-        expTriggerText.SearchPhraseC = "";
-        expTriggerText.SearchPhraseDNC = "";
+        expTriggerText.ContainsTemplate = "";
+        expTriggerText.DoesNotContainTemplate = "";
         expTriggerText.Name = "expTriggerText";
         expTriggerText.Tag = null;
         // 
@@ -480,8 +480,8 @@ partial class SplittingSettingsControl
         // expSeparationsPages
         // 
         resources.ApplyResources(expSeparationsPages, "expSeparationsPages");
-        expSeparationsPages.SearchPhraseC = "";
-        expSeparationsPages.SearchPhraseDNC = "";
+        expSeparationsPages.ContainsTemplate = "";
+        expSeparationsPages.DoesNotContainTemplate = "";
         expSeparationsPages.Name = "expSeparationsPages";
         expSeparationsPages.Tag = null;
         // 

@@ -71,7 +71,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
 
         // This list is reversed compared with the others: Key holds the display text and Value
         // holds the enum, which is why the display and value members below are swapped.
-        cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.New_document_starting_from_this_barcode(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentFromThisBarcode));
+        cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.New_document_starting_from_this_barcode(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.BeginNewDocument));
         cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.LocalizedText38(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentWithNNumberOfThisBarcode));
         cmboBarcodeDocumentCreation.DisplayMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Key);
         cmboBarcodeDocumentCreation.ValueMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Value);
@@ -104,12 +104,12 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
 
     private void UpdateState(SplittingSettings.SplittingTypes splittingType)
     {
-        panelBarcodeOptions.Visible = splittingType == SplittingSettings.SplittingTypes.CreateNewDocumentsIfThereIsABarcode;
-        panelByText.Visible = splittingType == SplittingSettings.SplittingTypes.ByText;
-        panelPerXPages.Visible = splittingType == SplittingSettings.SplittingTypes.EveryXNumberOfPages;
-        panelPlaceholderOptions.Visible = splittingType == SplittingSettings.SplittingTypes.OnePdfPerPlaceholder;
-        panelByFilesize.Visible = splittingType == SplittingSettings.SplittingTypes.OnePdfPerXMB;
-        panelSeparatorSettings.Visible = splittingType == SplittingSettings.SplittingTypes.UseSeparatorPages;
+        panelBarcodeOptions.Visible = splittingType == SplittingSettings.SplittingTypes.Barcode;
+        panelByText.Visible = splittingType == SplittingSettings.SplittingTypes.Keywords;
+        panelPerXPages.Visible = splittingType == SplittingSettings.SplittingTypes.NumberOfPages;
+        panelPlaceholderOptions.Visible = splittingType == SplittingSettings.SplittingTypes.PlaceholderValue;
+        panelByFilesize.Visible = splittingType == SplittingSettings.SplittingTypes.FileSize;
+        panelSeparatorSettings.Visible = splittingType == SplittingSettings.SplittingTypes.SeparatorPageWithText;
         panelImageDetection.Visible = splittingType == SplittingSettings.SplittingTypes.ImageDetection;
         // Showing a different panel changes the height of this auto-sized control, so the host is
         // told to lay out its sections again.
@@ -120,7 +120,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
     {
         // With no selection, the mode falls back to EveryXNumberOfPages; the nullable cast maps a
         // null SelectedValue to the default instead of throwing.
-        _splittingSettings.SplittingType = (SplittingSettings.SplittingTypes?)cmboSplittingTypes.SelectedValue ?? SplittingSettings.SplittingTypes.EveryXNumberOfPages;
+        _splittingSettings.SplittingType = (SplittingSettings.SplittingTypes?)cmboSplittingTypes.SelectedValue ?? SplittingSettings.SplittingTypes.NumberOfPages;
 
         // With no rule chosen, an empty RuleInfo is stored instead of null.
         _splittingSettings.PlaceholderSettings.RuleInfo = cmboRules.SelectedValue as RuleInfo ?? new RuleInfo();
@@ -131,30 +131,30 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         // The control allows two decimals; a value such as 1.25 MB is converted to float as 1.25.
         _splittingSettings.FileSizeInMB = (float)NumFileSize.Value;
 
-        _splittingSettings.FromPagesContaining = expFromPagesContaining.SearchPhraseC;
-        _splittingSettings.FromPagesNotContaining = expFromPagesContaining.SearchPhraseDNC;
-        _splittingSettings.ToPagesContaining = expToPagesContaining.SearchPhraseC;
-        _splittingSettings.ToPagesNotContaining = expToPagesContaining.SearchPhraseDNC;
+        _splittingSettings.FromPagesContaining = expFromPagesContaining.ContainsTemplate;
+        _splittingSettings.FromPagesNotContaining = expFromPagesContaining.DoesNotContainTemplate;
+        _splittingSettings.ToPagesContaining = expToPagesContaining.ContainsTemplate;
+        _splittingSettings.ToPagesNotContaining = expToPagesContaining.DoesNotContainTemplate;
 
         _splittingSettings.ThrowExceptionIfDocumentDoesNotContainKeyword = chkTextFromDocumentDoesNotContainKeywords.Checked;
         _splittingSettings.ThrowExceptionIfKeywordPageCountIsUnchanged = chkPageCountUnchangedKeyWord.Checked;
 
         _splittingSettings.BarcodeSplittingSettings.Format = (Barcode.Formats?)cmboFormats.SelectedValue ?? Barcode.Formats.All;
         _splittingSettings.BarcodeSplittingSettings.Preprocessings = (Barcode.Preprocessings?)cmboPreprocessing.SelectedValue ?? Barcode.Preprocessings.SpecificForPdfFiles;
-        _splittingSettings.BarcodeSplittingSettings.DocumentCreationType = (SplittingSettings.BarcodeSettings.DocumentCreationTypes?)cmboBarcodeDocumentCreation.SelectedValue ?? SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentFromThisBarcode;
+        _splittingSettings.BarcodeSplittingSettings.DocumentCreationType = (SplittingSettings.BarcodeSettings.DocumentCreationTypes?)cmboBarcodeDocumentCreation.SelectedValue ?? SplittingSettings.BarcodeSettings.DocumentCreationTypes.BeginNewDocument;
         _splittingSettings.BarcodeSplittingSettings.Trigger = (SplittingSettings.BarcodeSettings.Triggers?)cmboTrigger.SelectedValue ?? SplittingSettings.BarcodeSettings.Triggers.PageCount;
-        _splittingSettings.BarcodeSplittingSettings.SearchPhraseC = expTriggerText.SearchPhraseC;
-        _splittingSettings.BarcodeSplittingSettings.SearchPhraseDNC = expTriggerText.SearchPhraseDNC;
+        _splittingSettings.BarcodeSplittingSettings.SearchPhraseC = expTriggerText.ContainsTemplate;
+        _splittingSettings.BarcodeSplittingSettings.SearchPhraseDNC = expTriggerText.DoesNotContainTemplate;
         _splittingSettings.BarcodeSplittingSettings.SkipPagesUntilFirstValidBarcode = chkSkipPagesUntilFirstValidBarcode.Checked;
         _splittingSettings.BarcodeSplittingSettings.SkipPagesAfterLastValidBarcode = chkSkipPagesAfterLastValidBarcode.Checked;
         _splittingSettings.BarcodeSplittingSettings.ExcludeSeparationPages = chkExcludeSeparationPages.Checked;
-        _splittingSettings.SeparatorPageWithTextSettings.PageContains = expSeparationsPages.SearchPhraseC;
-        _splittingSettings.SeparatorPageWithTextSettings.PageDoesNotContain = expSeparationsPages.SearchPhraseDNC;
+        _splittingSettings.SeparatorPageWithTextSettings.PageContains = expSeparationsPages.ContainsTemplate;
+        _splittingSettings.SeparatorPageWithTextSettings.PageDoesNotContain = expSeparationsPages.DoesNotContainTemplate;
 
         _splittingSettings.Exclusions.ExcludePagesWithLessThanXCharacters = chkExcludePagesWithLessThanXCharacters.Checked;
         _splittingSettings.Exclusions.MinNumberOfCharacters = (int)NumMinCharacters.Value;
-        _splittingSettings.Exclusions.ExcludePagesContaining = expExcludedPages.SearchPhraseC;
-        _splittingSettings.Exclusions.ExcludePagesNotContaining = expExcludedPages.SearchPhraseDNC;
+        _splittingSettings.Exclusions.ExcludePagesContaining = expExcludedPages.ContainsTemplate;
+        _splittingSettings.Exclusions.ExcludePagesNotContaining = expExcludedPages.DoesNotContainTemplate;
         // The Tag is only set by SetExclusionSettingTime, so LoadFromSettings must run before
         // saving; a null Tag makes this cast throw.
         _splittingSettings.Exclusions.ExclusionTime = (SplittingSettings.ExclusionSettings.ExclusionTimes)chkBeforeAfterConversion.Tag;
@@ -192,10 +192,10 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         NumPages.Value = _splittingSettings.NumberOfPages;
         NumFileSize.Value = (decimal)_splittingSettings.FileSizeInMB;
 
-        expFromPagesContaining.SearchPhraseC = _splittingSettings.FromPagesContaining;
-        expFromPagesContaining.SearchPhraseDNC = _splittingSettings.FromPagesNotContaining;
-        expToPagesContaining.SearchPhraseC = _splittingSettings.ToPagesContaining;
-        expToPagesContaining.SearchPhraseDNC = _splittingSettings.ToPagesNotContaining;
+        expFromPagesContaining.ContainsTemplate = _splittingSettings.FromPagesContaining;
+        expFromPagesContaining.DoesNotContainTemplate = _splittingSettings.FromPagesNotContaining;
+        expToPagesContaining.ContainsTemplate = _splittingSettings.ToPagesContaining;
+        expToPagesContaining.DoesNotContainTemplate = _splittingSettings.ToPagesNotContaining;
 
         chkTextFromDocumentDoesNotContainKeywords.Checked = _splittingSettings.ThrowExceptionIfDocumentDoesNotContainKeyword;
         chkPageCountUnchangedKeyWord.Checked = _splittingSettings.ThrowExceptionIfKeywordPageCountIsUnchanged;
@@ -208,18 +208,18 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         cmboBarcodeDocumentCreation_SelectedIndexChanged(null, null);
 
         cmboTrigger.SelectedValue = _splittingSettings.BarcodeSplittingSettings.Trigger;
-        expTriggerText.SearchPhraseC = _splittingSettings.BarcodeSplittingSettings.SearchPhraseC;
-        expTriggerText.SearchPhraseDNC = _splittingSettings.BarcodeSplittingSettings.SearchPhraseDNC;
+        expTriggerText.ContainsTemplate = _splittingSettings.BarcodeSplittingSettings.SearchPhraseC;
+        expTriggerText.DoesNotContainTemplate = _splittingSettings.BarcodeSplittingSettings.SearchPhraseDNC;
         chkSkipPagesUntilFirstValidBarcode.Checked = _splittingSettings.BarcodeSplittingSettings.SkipPagesUntilFirstValidBarcode;
         chkSkipPagesAfterLastValidBarcode.Checked = _splittingSettings.BarcodeSplittingSettings.SkipPagesAfterLastValidBarcode;
         chkExcludeSeparationPages.Checked = _splittingSettings.BarcodeSplittingSettings.ExcludeSeparationPages;
-        expSeparationsPages.SearchPhraseC = _splittingSettings.SeparatorPageWithTextSettings.PageContains;
-        expSeparationsPages.SearchPhraseDNC = _splittingSettings.SeparatorPageWithTextSettings.PageDoesNotContain;
+        expSeparationsPages.ContainsTemplate = _splittingSettings.SeparatorPageWithTextSettings.PageContains;
+        expSeparationsPages.DoesNotContainTemplate = _splittingSettings.SeparatorPageWithTextSettings.PageDoesNotContain;
 
         chkExcludePagesWithLessThanXCharacters.Checked = _splittingSettings.Exclusions.ExcludePagesWithLessThanXCharacters;
         NumMinCharacters.Value = _splittingSettings.Exclusions.MinNumberOfCharacters;
-        expExcludedPages.SearchPhraseC = _splittingSettings.Exclusions.ExcludePagesContaining;
-        expExcludedPages.SearchPhraseDNC = _splittingSettings.Exclusions.ExcludePagesNotContaining;
+        expExcludedPages.ContainsTemplate = _splittingSettings.Exclusions.ExcludePagesContaining;
+        expExcludedPages.DoesNotContainTemplate = _splittingSettings.Exclusions.ExcludePagesNotContaining;
         SetExclusionSettingTime(_splittingSettings.Exclusions.ExclusionTime);
         SetSourceSetting(_splittingSettings.SourceForNewDocuments);
 
@@ -249,7 +249,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
     /// </summary>
     public bool ValidateSettings()
     {
-        if (cmboSplittingTypes.SelectedValue is SplittingSettings.SplittingTypes sp && sp == SplittingSettings.SplittingTypes.CreateNewDocumentsIfThereIsABarcode &&
+        if (cmboSplittingTypes.SelectedValue is SplittingSettings.SplittingTypes sp && sp == SplittingSettings.SplittingTypes.Barcode &&
             cmboTrigger.SelectedValue is SplittingSettings.BarcodeSettings.Triggers trigger)
         {
             // A temporary BarcodeSettings is built so the existing IsTextTriggerWithoutText rule
@@ -257,8 +257,8 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
             var settings = new SplittingSettings.BarcodeSettings
             {
                 Trigger = trigger,
-                SearchPhraseC = expTriggerText.SearchPhraseC,
-                SearchPhraseDNC = expTriggerText.SearchPhraseDNC
+                SearchPhraseC = expTriggerText.ContainsTemplate,
+                SearchPhraseDNC = expTriggerText.DoesNotContainTemplate
             };
             if (settings.IsTextTriggerWithoutText)
             {
@@ -280,7 +280,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         // This cast assumes a trigger is selected; it only runs outside loading, after the list
         // has been bound.
         var value = (SplittingSettings.BarcodeSettings.Triggers)cmboTrigger.SelectedValue;
-        expTriggerText.Visible = value == SplittingSettings.BarcodeSettings.Triggers.Text;
+        expTriggerText.Visible = value == SplittingSettings.BarcodeSettings.Triggers.ValueContainsText;
     }
 
     private void cmboBarcodeDocumentCreation_SelectedIndexChanged(object sender, EventArgs e)
