@@ -56,9 +56,9 @@ public sealed partial class MetadataFilterPanel : UserControl, IProfileProcessor
         filter.PDF_Barcode = ucBarcodeFilter_PDF_Barcode.BarcodeFilter;
         filter.PDF_AttachmentCount = ucNumberFilter_PDF_AttachmentCount.Filter;
         filter.PDF_PageCount = ucNumberFilter_PDF_PageCount.Filter;
-        filter.PDF_PageNumberOddEven = ucPageNumberFilter_PDF_StartPage.GetSelectedPageFilter();
-        filter.PDF_DateCreated = ucDateFilter_PDF_CreationDateFilter.GetDateFilterRange();
-        filter.PDF_DateModified = ucDateFilter_PDF_LastModifiedDateFilter.GetDateFilterRange();
+        filter.PDF_PageNumberOddEven = ucPageNumberFilter_PDF_StartPage.GetPageNumberOddEvenFilter();
+        filter.PDF_DateCreated = ucDateFilter_PDF_CreationDateFilter.GetFilter();
+        filter.PDF_DateModified = ucDateFilter_PDF_LastModifiedDateFilter.GetFilter();
         filter.PDF_CharacterCount = ucNumberFilter_PDF_TextLength.Filter;
         filter.PDF_EvaluateLeadingAndTrailingSpaces = checkBox_PDF_EvaluateLeadingAndTrailingSpaces.Checked;
     }
@@ -115,7 +115,7 @@ public sealed partial class MetadataFilterPanel : UserControl, IProfileProcessor
         ucBarcodeFilter_PDF_Barcode.BarcodeFilter = filter.PDF_Barcode;
         ucNumberFilter_PDF_AttachmentCount.Filter = filter.PDF_AttachmentCount;
         ucNumberFilter_PDF_PageCount.Filter = filter.PDF_PageCount;
-        ucPageNumberFilter_PDF_StartPage.SetSelectedPageFilter(filter.PDF_PageNumberOddEven);
+        ucPageNumberFilter_PDF_StartPage.SetPageNumberOddEvenFilter(filter.PDF_PageNumberOddEven);
         ucDateFilter_PDF_CreationDateFilter.ApplyFilter(filter.PDF_DateCreated);
         ucDateFilter_PDF_LastModifiedDateFilter.ApplyFilter(filter.PDF_DateModified);
         ucNumberFilter_PDF_TextLength.Filter = filter.PDF_CharacterCount;
