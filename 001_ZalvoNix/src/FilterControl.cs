@@ -78,7 +78,7 @@ public sealed partial class FilterControl : UserControl
 	public FilterControl()
 	{
 		InitializeComponent();
-		ToolStripDropDownHelper.Apply(placeholdersContextMenu);
+		ToolStripDropDownHelper.ToolStripActiveDropDownFlip(placeholdersContextMenu);
 		// Wheel events are marked handled so that scrolling over the box never changes the scope
 		// by accident.
 		scopeComboBox.MouseWheel += delegate(object sender, MouseEventArgs e)
