@@ -207,7 +207,7 @@ public sealed partial class MainForm : Form
 		ColumnHeader columnHeader = profileList.Columns[columnIndex];
 		if (columnHeader == sizeColumn)
 		{
-			return SortingCriteria.State;
+			return SortingCriteria.Status;
 		}
 		if (columnHeader == nameColumn)
 		{
@@ -215,33 +215,33 @@ public sealed partial class MainForm : Form
 		}
 		if (columnHeader == sortColumnCriterion2)
 		{
-			return SortingCriteria.Location;
+			return SortingCriteria.CreationTime;
 		}
 		if (columnHeader == dateColumn)
 		{
-			return SortingCriteria.ScanApplication;
+			return SortingCriteria.LastRegularUse;
 		}
 		if (columnHeader == sortColumnCriterion3)
 		{
-			return SortingCriteria.ConversionOptions;
+			return SortingCriteria.LastSubsequentUse;
 		}
 		if (columnHeader == modifiedColumn)
 		{
-			return SortingCriteria.NamingConvention;
+			return SortingCriteria.MonitoredFolders;
 		}
 		if (columnHeader == secondColumn)
 		{
-			return SortingCriteria.TimeWindow;
+			return SortingCriteria.Comment;
 		}
 		if (columnHeader == ageColumn)
 		{
-			return SortingCriteria.MaximumWaitingTime;
+			return SortingCriteria.DeferredCount;
 		}
 		if (columnHeader == pathColumn)
 		{
-			return SortingCriteria.RecycleBinOption;
+			return SortingCriteria.ModifiedTime;
 		}
-		return SortingCriteria.State;
+		return SortingCriteria.Status;
 	}
 
 	private ColumnHeader ColumnForCriterion(SortingCriteria criterion)
@@ -249,14 +249,14 @@ public sealed partial class MainForm : Form
 		return criterion switch
 		{
 			SortingCriteria.Name => nameColumn, 
-			SortingCriteria.State => sizeColumn, 
-			SortingCriteria.Location => sortColumnCriterion2, 
-			SortingCriteria.ScanApplication => dateColumn, 
-			SortingCriteria.ConversionOptions => sortColumnCriterion3, 
-			SortingCriteria.NamingConvention => modifiedColumn, 
-			SortingCriteria.TimeWindow => secondColumn, 
-			SortingCriteria.MaximumWaitingTime => ageColumn, 
-			SortingCriteria.RecycleBinOption => pathColumn, 
+			SortingCriteria.Status => sizeColumn, 
+			SortingCriteria.CreationTime => sortColumnCriterion2, 
+			SortingCriteria.LastRegularUse => dateColumn, 
+			SortingCriteria.LastSubsequentUse => sortColumnCriterion3, 
+			SortingCriteria.MonitoredFolders => modifiedColumn, 
+			SortingCriteria.Comment => secondColumn, 
+			SortingCriteria.DeferredCount => ageColumn, 
+			SortingCriteria.ModifiedTime => pathColumn, 
 			_ => null, 
 		};
 	}
