@@ -11,5 +11,16 @@ namespace PDFShared {
         public static string KommaLang { get { return ResourceManager.GetString("KommaLang", resourceCulture); } }
         public static string Nu0Nu0II { get { return ResourceManager.GetString("Nu0Nu0II", resourceCulture); } }
         public static string NullKommaLang { get { return ResourceManager.GetString("NullKommaLang", resourceCulture); } }
+        public static string ErgebnisOhneErhoehtePriorisierungenHinweis { get { return ResourceManager.GetString("ErgebnisOhneErhoehtePriorisierungenHinweis", resourceCulture); } }
+        public static string LetzterProfilfehlerSpalte { get { return ResourceManager.GetString("LetzterProfilfehlerSpalte", resourceCulture); } }
+        public static string PageContinue { get { return ResourceManager.GetString("PageContinue", resourceCulture); } }
+        public static string KatalogdateienEinlesen { get { return ResourceManager.GetString("KatalogdateienEinlesen", resourceCulture); } }
+        public static string AktuellUntersucht { get { return ResourceManager.GetString("AktuellUntersucht", resourceCulture); } }
+        public static string AktuellUntersuchtAnzahl { get { return ResourceManager.GetString("AktuellUntersuchtAnzahl", resourceCulture); } }
+        public static string ProfilFehlerHinweisSingular { get { return ResourceManager.GetString("ProfilFehlerHinweisSingular", resourceCulture); } }
+        public static string ProfilFehlerHinweisPlural { get { return ResourceManager.GetString("ProfilFehlerHinweisPlural", resourceCulture); } }
+        public static string LinkProtokollOeffnenNeueLogPath { get { return ResourceManager.GetString("LinkProtokollOeffnenNeueLogPath", resourceCulture); } }
+        public static string DownloadLogFileEndung { get { return ResourceManager.GetString("DownloadLogFileEndung", resourceCulture); } }
+        public static string TASK_MANAGER_FULLPATH { get { return ResourceManager.GetString("TASK_MANAGER_FULLPATH", resourceCulture); } }
     }
 }
