@@ -171,7 +171,7 @@ public sealed partial class ContextMenuManager
     /// </summary>
     private void AddExecutionCtxMenu()
     {
-        foreach (var param in new[] { ExecutionManager.ProgramParamProperty.FilePath, ExecutionManager.ProgramParamProperty.FileName, ExecutionManager.ProgramParamProperty.Parameters })
+        foreach (var param in new[] { ExecutionManager.ProgramParamProperty.FilePath, ExecutionManager.ProgramParamProperty.Filename, ExecutionManager.ProgramParamProperty.Parameters })
         {
             _contextMenu.Items.Add(
                 ExecutionManager.GetDescription(param), null, ExecutionMenu_Click).Tag = param;

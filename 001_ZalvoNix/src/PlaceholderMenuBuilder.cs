@@ -15,7 +15,7 @@ public sealed partial class PlaceholderMenuBuilder
     {
         this.contextMenu = menu;
         this.textbox = textbox;
-        ToolStripDropDownHelper.AttachContextMenu(menu);
+        ToolStripDropDownHelper.ToolStripActiveDropDownFlip(menu);
     }
     /// <summary>
     /// There are two groups, date parts and then time parts. Each group is preceded by a separator
@@ -27,8 +27,8 @@ public sealed partial class PlaceholderMenuBuilder
             {
                 DataPlaceHolderHelper.DateParts.Day,
                 DataPlaceHolderHelper.DateParts.Month,
-                DataPlaceHolderHelper.DateParts.Year,
-                DataPlaceHolderHelper.DateParts.FullYear,
+                DataPlaceHolderHelper.DateParts.Year2,
+                DataPlaceHolderHelper.DateParts.Year4,
                 DataPlaceHolderHelper.DateParts.Quarter,
                 DataPlaceHolderHelper.DateParts.YearMonth,
                 DataPlaceHolderHelper.DateParts.WeekDay,
@@ -40,8 +40,8 @@ public sealed partial class PlaceholderMenuBuilder
             new[]
             {
                 DataPlaceHolderHelper.DateParts.TimeHour,
-                DataPlaceHolderHelper.DateParts.TimeMinute,
-                DataPlaceHolderHelper.DateParts.TimeSecond,
+                DataPlaceHolderHelper.DateParts.Minute,
+                DataPlaceHolderHelper.DateParts.Second,
                 DataPlaceHolderHelper.DateParts.Time24h,
                 DataPlaceHolderHelper.DateParts.Time12h,
                 DataPlaceHolderHelper.DateParts.TimeOfDay
@@ -121,7 +121,7 @@ public sealed partial class PlaceholderMenuBuilder
                 ToolStripMenuItem item = dataMenuItem.DropDownItems.Add(rule.General.Name) as ToolStripMenuItem;
                 // Undefined family with the real data and rule id makes the date submenu build
                 // rule-based placeholders.
-                AddDateRuleMenuItem(item, DatePlaceholderFormat.Families.Undefined, sourceData, rule.General.Id);
+                AddDateRuleMenuItem(item, DatePlaceholderFormat.Families.Rule, sourceData, rule.General.Id);
                 DataPlaceHolderHelper.DateParts[][] array = formatRangeParts;
                 foreach (DataPlaceHolderHelper.DateParts[] array2 in array)
                 {
@@ -284,8 +284,8 @@ public sealed partial class PlaceholderMenuBuilder
         ToolStripMenuItem userMenu = contextMenu.Items.Add(LocalizedStrings.UserMenu(), null, null) as ToolStripMenuItem;
         userMenu.Name = StringTable.Get(25302684);
         userMenu.DropDownItems.Add(LocalizedStrings.DefaultPropertyMenu(), null, AddDefaultPropertyClick).Name = StringTable.Get(25302665);
-        userMenu.DropDownItems.Add(PropertyReader.GetDescription(PropertyReader.FileProperty.WindowsUser), null, AddMenuPropertyClick)
-            .Tag = PropertyReader.FileProperty.WindowsUser;
+        userMenu.DropDownItems.Add(PropertyReader.GetDescription(PropertyReader.FileProperty.WindowsUserName), null, AddMenuPropertyClick)
+            .Tag = PropertyReader.FileProperty.WindowsUserName;
     }
     private void AddReferenceMenuItem()
     {
@@ -379,7 +379,7 @@ public sealed partial class PlaceholderMenuBuilder
         {
             x.Dispose();
         });
-        if (format == DatePlaceholderFormat.Families.Undefined)
+        if (format == DatePlaceholderFormat.Families.Rule)
         {
             // Only rule-based submenus get this first entry, which inserts the rule value without
             // a format.
@@ -423,7 +423,7 @@ public sealed partial class PlaceholderMenuBuilder
         ToolStripItem placeholderMenuItem;
         string example;
         string validDates;
-        if (format == DatePlaceholderFormat.Families.Undefined)
+        if (format == DatePlaceholderFormat.Families.Rule)
         {
             // For extraction rules, the tag carries the rule's custom format. That same tag is
             // described here for the tooltip and again on click.
@@ -450,7 +450,7 @@ public sealed partial class PlaceholderMenuBuilder
         }
         // The example uses the current time, so the tooltip only reflects the moment the list was
         // last rebuilt.
-        example = ((format == DatePlaceholderFormat.Families.Undefined) ? DatePlaceholderFormat.GetRuleExample(placeholder, DateTime.Now) : DatePlaceholderFormat.GetExample(placeholder, DateTime.Now));
+        example = ((format == DatePlaceholderFormat.Families.Rule) ? DatePlaceholderFormat.GetRuleExample(placeholder, DateTime.Now) : DatePlaceholderFormat.GetExample(placeholder, DateTime.Now));
         placeholderMenuItem.ToolTipText = string.Format(LocalizedStrings.LocalizedText45(), example) + Environment.NewLine + validDates;
         return true;
     }

@@ -56,13 +56,13 @@ public static partial class ProfileReportBuilder
             // character counts.
             switch (exampleFile.GetTextLayerState())
             {
-                case PDFShared.Classes.OcrRecommendationHelper.TextLayerStates.TooShort:
+                case PDFShared.Classes.OcrRecommendationHelper.TextLayerStates.HardlyAny:
                     infoblocks.Add(global::LocalizedStrings.LocalizedString55());
                     break;
                 case PDFShared.Classes.OcrRecommendationHelper.TextLayerStates.WrongLanguage:
                     infoblocks.Add(global::LocalizedStrings.LocalizedString57());
                     break;
-                case PDFShared.Classes.OcrRecommendationHelper.TextLayerStates.Ok:
+                case PDFShared.Classes.OcrRecommendationHelper.TextLayerStates.Usable:
                     infoblocks.Add(global::LocalizedStrings.TextLayerOkText());
                     break;
             }

@@ -29,37 +29,37 @@ public static partial class ProfileReportBuilder
         var names = new List<string>();
         // Text criteria count as set when their value is non-empty; the order of these calls is
         // the order of the summary lines.
-        Append(Crit.FILE_Path, filter.FILE_Path);
-        Append(Crit.FILE_PathDNC, filter.FILE_PathDNC);
-        Append(Crit.FILE_Name, filter.FILE_Name);
-        Append(Crit.FILE_NameDNC, filter.FILE_NameDNC);
-        Append(Crit.PDF_Text, filter.PDF_Text);
-        Append(Crit.PDF_TextDNC, filter.PDF_TextDNC);
-        Append(Crit.PDF_Author, filter.PDF_Author);
-        Append(Crit.PDF_AuthorDNC, filter.PDF_AuthorDNC);
-        Append(Crit.PDF_Title, filter.PDF_Title);
-        Append(Crit.PDF_TitleDNC, filter.PDF_TitleDNC);
-        Append(Crit.PDF_Subject, filter.PDF_Subject);
-        Append(Crit.PDF_SubjectDNC, filter.PDF_SubjectDNC);
-        Append(Crit.PDF_Keywords, filter.PDF_Keywords);
-        Append(Crit.PDF_KeywordsDNC, filter.PDF_KeywordsDNC);
-        Append(Crit.PDF_Creator, filter.PDF_Creator);
-        Append(Crit.PDF_CreatorDNC, filter.PDF_CreatorDNC);
-        Append(Crit.PDF_Producer, filter.PDF_Producer);
-        Append(Crit.PDF_ProducerDNC, filter.PDF_ProducerDNC);
-        Append(Crit.PDF_AttachmentName, filter.PDF_AttachmentName);
-        Append(Crit.PDF_AttachmentNameDNC, filter.PDF_AttachmentNameDNC);
+        Append(Crit.FilePath, filter.FILE_Path);
+        Append(Crit.FilePathDNC, filter.FILE_PathDNC);
+        Append(Crit.FileName, filter.FILE_Name);
+        Append(Crit.FileNameDNC, filter.FILE_NameDNC);
+        Append(Crit.PDFText, filter.PDF_Text);
+        Append(Crit.PDFTextDNC, filter.PDF_TextDNC);
+        Append(Crit.PDFAuthor, filter.PDF_Author);
+        Append(Crit.PDFAuthorDNC, filter.PDF_AuthorDNC);
+        Append(Crit.PDFTitle, filter.PDF_Title);
+        Append(Crit.PDFTitleDNC, filter.PDF_TitleDNC);
+        Append(Crit.PDFSubject, filter.PDF_Subject);
+        Append(Crit.PDFSubjectDNC, filter.PDF_SubjectDNC);
+        Append(Crit.PDFKeywords, filter.PDF_Keywords);
+        Append(Crit.PDFKeywordsDNC, filter.PDF_KeywordsDNC);
+        Append(Crit.PDFCreator, filter.PDF_Creator);
+        Append(Crit.PDFCreatorDNC, filter.PDF_CreatorDNC);
+        Append(Crit.PDFProducer, filter.PDF_Producer);
+        Append(Crit.PDFProducerDNC, filter.PDF_ProducerDNC);
+        Append(Crit.PDFAttachmentName, filter.PDF_AttachmentName);
+        Append(Crit.PDFAttachmentNameDNC, filter.PDF_AttachmentNameDNC);
         // Numeric and date criteria count as set when their operator is anything other than None;
         // their values are not listed here.
-        AppendIf(Crit.FILE_Size, filter.FILE_Size.Operator != NumberFilter.ComparisonOperators.None);
-        AppendIf(Crit.FILE_DateCreated, filter.FILE_DateCreated.Operator != DateFilter.ComparisonOperators.None);
-        AppendIf(Crit.FILE_DateModified, filter.FILE_DateModified.Operator != DateFilter.ComparisonOperators.None);
-        AppendIf(Crit.PDF_DateCreated, filter.PDF_DateCreated.Operator != DateFilter.ComparisonOperators.None);
-        AppendIf(Crit.PDF_DateModified, filter.PDF_DateModified.Operator != DateFilter.ComparisonOperators.None);
-        AppendIf(Crit.PDF_PageCount, filter.PDF_PageCount.Operator != NumberFilter.ComparisonOperators.None);
-        AppendIf(Crit.PDF_CharacterCount, filter.PDF_CharacterCount.Operator != NumberFilter.ComparisonOperators.None);
-        AppendIf(Crit.PDF_AttachmentCount, filter.PDF_AttachmentCount.Operator != NumberFilter.ComparisonOperators.None);
-        AppendIf(Crit.PDF_PageNumberOddEven, filter.PDF_PageNumberOddEven.Operator != NumberFilter.ComparisonOperators.None);
+        AppendIf(Crit.FileSize, filter.FILE_Size.Operator != FileSizeFilter.ComparisonOperators.None);
+        AppendIf(Crit.DateFileCreated, filter.FILE_DateCreated.Operator != DateFilter.ComparisonOperators.None);
+        AppendIf(Crit.DateFileModified, filter.FILE_DateModified.Operator != DateFilter.ComparisonOperators.None);
+        AppendIf(Crit.DatePDFCreated, filter.PDF_DateCreated.Operator != DateFilter.ComparisonOperators.None);
+        AppendIf(Crit.DatePDFModified, filter.PDF_DateModified.Operator != DateFilter.ComparisonOperators.None);
+        AppendIf(Crit.PageCount, filter.PDF_PageCount.Operator != NumberFilter.ComparisonOperators.None);
+        AppendIf(Crit.CharacterCount, filter.PDF_CharacterCount.Operator != NumberFilter.ComparisonOperators.None);
+        AppendIf(Crit.AttachmentCount, filter.PDF_AttachmentCount.Operator != NumberFilter.ComparisonOperators.None);
+        AppendIf(Crit.PageNumberOddEven, filter.PDF_PageNumberOddEven.Operator != PDFShared.Classes._Filter.PageNumberOddEvenFilter.ComparisonOperators.None);
         AppendIf(Crit.BarcodeData, filter.GetUsesBarcodeData());
 
         // Entries added from here on are extraction-result conditions; the loop below uses this
@@ -73,7 +73,7 @@ public static partial class ProfileReportBuilder
             // counts as no conditions.
             foreach (var item in (filter.PDF_ExtractionResult?.Items ?? new List<ExtractionResultFilterItem>()).Where(x => x.RulesNotListed == false))
             {
-                var r = rules.FirstOrDefault(x => x.RuleId == item.RuleId);
+                var r = rules.FirstOrDefault(x => x.General.Id == item.RuleId);
                 // When no extraction rule with this id exists, or it has no name, the line falls
                 // back to the formatted rule number so the condition still shows.
                 var ruleName = r?.General?.Name ?? string.Format(global::LocalizedStrings.RuleNumberFormat(), item.RuleId);
@@ -113,13 +113,13 @@ public static partial class ProfileReportBuilder
         void Append(Crit crit, string value)
         {
             if (string.IsNullOrEmpty(value)) return;
-            names.Add(crit.GetDescription());
+            names.Add(Filter.GetCriterionDescription(crit));
         }
 
         void AppendIf(Crit crit, bool active)
         {
             if (active == false) return;
-            names.Add(crit.GetDescription());
+            names.Add(Filter.GetCriterionDescription(crit));
         }
         #endregion
     }
@@ -132,7 +132,7 @@ public static partial class ProfileReportBuilder
     private static string DescribeExtractionFilter(ExtractionResultFilterItem item)
     {
         var lines = new List<string>();
-        if (item.RequiredState != ExtractionResultFilterItem.ExtractionStates.Undefined)
+        if (item.RequiredState != ExtractionResultFilterItem.ExtractionStates.Any)
         {
             lines.Add(ExtractionResultFilterItem.GetExtractionStateName(item.RequiredState));
         }

@@ -246,11 +246,11 @@ public static partial class ProfileReportBuilder
         AddNotificationEntry(notification.NotifyOnPartialProcessing, global::LocalizedStrings.NotifyOnPartialProcessingText(), notification.RecipientsOnPartialProcessing, ref state);
 
         // With NoReminder the inactivity entry is skipped even when the flag is set.
-        if (notification.NotifyOnInactivity && notification.InactivityMode != Notification.InactivityModes.NoReminder)
+        if (notification.NotifyOnInactivity && notification.InactivityMode != Notification.InactivityModes.Off)
         {
             // Profile-specific mode uses the profile's own day count; any other mode uses the
             // global processing option.
-            var inactivityDays = notification.InactivityMode == Notification.InactivityModes.ProfileSpecific ?
+            var inactivityDays = notification.InactivityMode == Notification.InactivityModes.Custom ?
                 notification.InactivityDays : PDFShared.Classes._Options.Options.Instance.Processing.ProfileInactivityDays;
             AddNotificationEntry(true, string.Format(global::LocalizedStrings.NotifyOnInactivityText(), inactivityDays), notification.RecipientsOnInactivity, ref state);
         }

@@ -15,7 +15,7 @@ public static partial class ProfileReportBuilder
         List<TaskSettings> tasks = profile.Tasks?.List ?? new List<TaskSettings>();
         AddHeaderLine(entries, global::LocalizedStrings.ProfileTasksHeader() + EncodedStrings.Get(25303781) + $"{tasks.Count(task => task.Active)}" + EncodedStrings.Get(25299487) + tasks.Count + EncodedStrings.Get(25303772));
         
-        if (!tasks.Any(task => task.GetTaskType() == TaskSettings.Types.ReplaceText))
+        if (!tasks.Any(task => task.GetTaskType() == TaskSettings.Types.ReplaceContent))
             AddWarningLine(entries, 1, global::LocalizedStrings.MissingTaskWarning());
         
         if (IsPreviewAvailable(preview) && preview.CanPreviewGroup() && !preview.HasPreviewPages())
@@ -35,7 +35,7 @@ public static partial class ProfileReportBuilder
                     preview
                 }
                 : preview.GetChildPreviews().Where(child => child.TaskType ==
-                                                                                                                   TaskSettings.Types.ReplaceText)
+                                                                                                                   TaskSettings.Types.ReplaceContent)
                 .ToList());
         }
 

@@ -67,7 +67,7 @@ public static partial class ProfileReportBuilder
                 list.Add( printSettings.UseDefaultPrinter ? SharedGlobalStrings.Standarddrucker : printSettings.PrinterName );
                 // A missing page range or one covering everything adds no line, since printing all
                 // pages is the default.
-                if (printSettings.PageRange != null && printSettings.PageRange.Range != PageRange.Ranges.Everything)
+                if (printSettings.PageRange != null && printSettings.PageRange.Range != PageRange.Ranges.AllPages)
                 {
                     list.Add( printSettings.PageRange.GetLine1() );
                 }
@@ -83,7 +83,7 @@ public static partial class ProfileReportBuilder
                         list.Add( string.Format( global::LocalizedStrings.Platzhalter(), taskSettingsSendEmail.RecipientPlaceholder ) );
                         break;
 
-                    case TaskSettingsSendEmail.RecipientTypes.CSVFile:
+                    case TaskSettingsSendEmail.RecipientTypes.CSV:
                         // Only the file name of the CSV path is shown; a null path is turned into
                         // an empty string before the call.
                         list.Add( string.Format( global::LocalizedStrings.CSVDatei(), Path.GetFileName( taskSettingsSendEmail.RecipientCSVFilePath ?? string.Empty ) ) );
@@ -116,7 +116,7 @@ public static partial class ProfileReportBuilder
             case TaskSettingsSaveToDatabase taskSettingsSaveToDatabase:
                 // Standard mode names the target table; any other mode is described as one SQL
                 // statement per page.
-                list.Add( taskSettingsSaveToDatabase.Mode == TaskSettingsSaveToDatabase.Modes.Standard ? string.Format( global::LocalizedStrings.VerwendeTabelle(), taskSettingsSaveToDatabase.TableName ) : global::LocalizedStrings.ExecuteSQLStatementPerPage() );
+                list.Add( taskSettingsSaveToDatabase.Mode == TaskSettingsSaveToDatabase.Modes.FillTable ? string.Format( global::LocalizedStrings.VerwendeTabelle(), taskSettingsSaveToDatabase.TableName ) : global::LocalizedStrings.ExecuteSQLStatementPerPage() );
                 break;
 
             case TaskSettingsSplit taskSettingsSplit:
@@ -300,7 +300,7 @@ public static partial class ProfileReportBuilder
 
         foreach (var (permissionName, permission) in EnumeratePermissionAdjustments( fileProtectionManager ))
         {
-            if (permission != FileProtectionManager.PermissionAdjustments.NoChange)
+            if (permission != FileProtectionManager.PermissionAdjustments.LeaveUnchanged)
             {
                 // The permission name is the fixed key from EnumeratePermissionAdjustments, so
                 // renaming a key there changes the looked-up text.
@@ -424,7 +424,7 @@ public static partial class ProfileReportBuilder
             ReportFileAcrossProfiles( entries, profile, availableProfiles, GetParentDirectory( storePath ), taskNumberInQueue, true );
         }
 
-        if (taskType == TaskSettings.Types.Print || taskType == TaskSettings.Types.Email)
+        if (taskType == TaskSettings.Types.Print || taskType == TaskSettings.Types.SendEmail)
         {
             // Store the file path currently being generated.
             requestSettings.UpdateCurrentPath( storePath );

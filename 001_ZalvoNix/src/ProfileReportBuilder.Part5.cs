@@ -64,7 +64,7 @@ public static partial class ProfileReportBuilder
         var notification = profile.Notification;
         // Inactivity is reported either as always enabled or with its day count. Disabled or
         // absent notification adds nothing.
-        if (notification != null && notification.InactivityMode != Notification.InactivityModes.Disabled)
+        if (notification != null && notification.InactivityMode != Notification.InactivityModes.Off)
             messages.Add(notification.InactivityMode == Notification.InactivityModes.EnabledAlways ? LocalizedStrings.InactivityAlwaysText() : string.Format(LocalizedStrings.InactivityDaysFormat(), notification.InactivityDays));
 
         // The header carries the number of listed settings, e.g. "(3)" when three options are set.
@@ -210,7 +210,7 @@ public static partial class ProfileReportBuilder
                         AddDetailLine(entries, 2, resultDescription + ": " + JoinFileNames(state.GetNames()));
                         break;
                     case SecondarySubgroup.Results.ExistenceTypeNotFulfilled:
-                        AddErrorLine(entries, 2, resultDescription + "(" + SecondarySubgroup.GetExistenceTypeDescription(SecondarySubgroup.ExistenceTypes.NotExistingSubgroupCanBeSkipped) + ")");
+                        AddErrorLine(entries, 2, resultDescription + "(" + SecondarySubgroup.GetExistenceTypeDescription(SecondarySubgroup.ExistenceTypes.CanExist) + ")");
                         break;
                     case SecondarySubgroup.Results.Error:
                         AddWarningLine(entries, 2, resultDescription + (subgroupProfile.ExampleFiles.Any() ? string.Empty : ":" + LocalizedStrings.NoExampleFilesText()));
