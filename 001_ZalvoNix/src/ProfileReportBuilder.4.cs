@@ -185,7 +185,7 @@ public static partial class ProfileReportBuilder
         var previewAvailable = IsPreviewAvailable(analysis);
         foreach (var rule in rules)
         {
-            var resultMatcher = new ProfileReportBuilder.RuleResultMatcher();
+            var resultMatcher = new ProfileReportBuilder.ResultRuleMatcher();
             resultMatcher.Rule = rule;
 
             var ruleLabel = resultMatcher.Rule.General.Name + "[|" + PDFShared.Classes._Data.DataType.GetTypesDescription(resultMatcher.Rule.General.DataType.Type) + "|]";

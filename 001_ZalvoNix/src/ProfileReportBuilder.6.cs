@@ -316,12 +316,12 @@ public static partial class ProfileReportBuilder
     /// </summary>
     private static IEnumerable<(string permissionName, FileProtectionManager.PermissionAdjustments permission)> EnumeratePermissionAdjustments(FileProtectionManager protectionManager)
     {
-        yield return ( "AllowChange", protectionManager.AllowChange );
-        yield return ( "AllowCopy", protectionManager.AllowCopy );
-        yield return ( "AllowCopyForAccessibility", protectionManager.AllowCopyForAccessibility );
-        yield return ( "AllowFillForm", protectionManager.AllowFillForm );
-        yield return ( "AllowPrintingHighQuality", protectionManager.AllowPrintingHighQuality );
-        yield return ( "AllowPrintingLowQuality", protectionManager.AllowPrintingLowQuality );
+        yield return ( "AllowChange", protectionManager.PermitModifyDocument );
+        yield return ( "AllowCopy", protectionManager.PermitExtractContent );
+        yield return ( "AllowCopyForAccessibility", protectionManager.PermitAccessibilityExtractContent );
+        yield return ( "AllowFillForm", protectionManager.PermitFormsFill );
+        yield return ( "AllowPrintingHighQuality", protectionManager.PermitPrintInFullQuality );
+        yield return ( "AllowPrintingLowQuality", protectionManager.PermitPrintInLowQuality );
     }
 
     /// <summary>
