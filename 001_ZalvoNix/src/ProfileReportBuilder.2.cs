@@ -24,7 +24,7 @@ public static partial class ProfileReportBuilder
             zeTime = string.Format(global::LocalizedStrings.ActiveSinceFormat(), creationDate);
         }
 
-        AddHeaderLine(entries, $"{global::LocalizedStrings.ProfileLabel()}{StringResources.Get(25305035)}{general.Name}{StringResources.Get(25303781)}{zeTime}{StringResources.Get(25303772)}");
+        AddHeaderLine(entries, $"{(global::LocalizedStrings.ProfileLabel())}{StringResources.Get(25305035)}{general.Name}{StringResources.Get(25303781)}{zeTime}{StringResources.Get(25303772)}");
 
         if (!string.IsNullOrWhiteSpace(general.Comment))
         {
@@ -68,7 +68,7 @@ public static partial class ProfileReportBuilder
             }
 
             AddDetailLine(entries, 1, 
-                $"{global::LocalizedStrings.LocalizedString50()}{StringResources.Get(25305035)}{System.IO.Path.GetFileName(exampleFile.GetSourcePath())}{StringResources.Get(25303781)}{string.Join(StringResources.Get(25305044), infoblocks)}{StringResources.Get(25303772)}");
+                $"{(global::LocalizedStrings.LocalizedString50())}{StringResources.Get(25305035)}{System.IO.Path.GetFileName(exampleFile.GetSourcePath())}{StringResources.Get(25303781)}{string.Join(StringResources.Get(25305044), infoblocks)}{StringResources.Get(25303772)}");
         }
 
         // Marks whichever line was added last: the example-file line if there is one, otherwise
@@ -87,7 +87,7 @@ public static partial class ProfileReportBuilder
 
         var searchOption = monitoredFolders.IncludingSubFolders ? global::LocalizedStrings.IncludingSubFoldersText() : global::LocalizedStrings.WithoutSubFoldersText();
 
-        AddHeaderLine(entries, $"{global::LocalizedStrings.MonitoredFoldersLabel()}{StringResources.Get(25303781)}{pathes.Count}{StringResources.Get(25305044)}{searchOption}{StringResources.Get(25303772)}");
+        AddHeaderLine(entries, $"{(global::LocalizedStrings.MonitoredFoldersLabel())}{StringResources.Get(25303781)}{pathes.Count}{StringResources.Get(25305044)}{searchOption}{StringResources.Get(25303772)}");
 
         if (pathes.Count == 0)
         {
@@ -124,7 +124,7 @@ public static partial class ProfileReportBuilder
             return;
         }
 
-        AddHeaderLine(entries, $"{PDFShared.SharedGlobalStrings.OcrUnterstützung}{StringResources.Get(25305035)}{global::LocalizedStrings.EnabledText()}{StringResources.Get(25303781)}{ocrSupport.GetOcrSettings().PrimaryLanguage}{StringResources.Get(25303772)}");
+        AddHeaderLine(entries, $"{PDFShared.SharedGlobalStrings.OcrUnterstützung}{StringResources.Get(25305035)}{(global::LocalizedStrings.EnabledText())}{StringResources.Get(25303781)}{ocrSupport.GetOcrSettings().PrimaryLanguage}{StringResources.Get(25303772)}");
 
         // Text-layer handling values other than Ignore and Check add no line.
         if (ocrSupport.TextLayerHandling == PDFShared.Classes.OcrSupport.TextLayerHandlings.Ignore)

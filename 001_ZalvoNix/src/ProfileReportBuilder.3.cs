@@ -83,7 +83,7 @@ public static partial class ProfileReportBuilder
         #endregion
 
         // The header count includes both plain criteria and extraction conditions.
-        AddHeaderLine(listItems, $"{global::LocalizedStrings.LocalizedText35()} ({names.Count})");
+        AddHeaderLine(listItems, $"{(global::LocalizedStrings.LocalizedText35())} ({names.Count})");
         if (names.Count == 0)
             AddInfoLine(listItems, 1, global::LocalizedStrings.NoFilterCriteria());
         for (var i = 0; i < names.Count; i++)
@@ -100,7 +100,7 @@ public static partial class ProfileReportBuilder
         if (IsPreviewAvailable(runResults) == false)
             return;
 
-        if (runResults.GetFilterMatched())
+        if (runResults.GetIsFilterMatch())
             AddDetailLine(listItems, 1, global::LocalizedStrings.LocalizedString60());
         else
             AddWarningLine(listItems, 1, string.Format(global::LocalizedStrings.LocalizedString61(), UnwrapDisplayValue(runResults.GetFilterResultText())));
@@ -178,7 +178,7 @@ public static partial class ProfileReportBuilder
         // filter result supplies that extra file's success. Example: 4 checks, 3 without error,
         // filter matched gives "4 of 5"; unmatched gives "3 of 5".
         var total = runResults.GetFileChecks().Count + 1;
-        var saved = runResults.GetFileChecks().Count(x => string.IsNullOrEmpty(x.GetError())) + (runResults.GetFilterMatched() ? 1 : 0);
+        var saved = runResults.GetFileChecks().Count(x => string.IsNullOrEmpty(x.GetError())) + (runResults.GetIsFilterMatch() ? 1 : 0);
 
         AddDetailLine(listItems, 1, string.Format(global::LocalizedStrings.LocalizedString13(), saved, total));
 

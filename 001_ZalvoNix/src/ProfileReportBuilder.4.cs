@@ -175,7 +175,7 @@ public static partial class ProfileReportBuilder
     {
         var rules = profile.ExtractionRules?.Items ?? new List<DataExtractionRule>();
 
-        AddHeaderLine(entries, $"{global::LocalizedStrings.DataExtractionHeaderText()}[|{rules.Count}|]");
+        AddHeaderLine(entries, $"{(global::LocalizedStrings.DataExtractionHeaderText())}[|{rules.Count}|]");
 
         if (rules.Count == 0)
             AddInfoLine(entries, 1, global::LocalizedStrings.NoneText());

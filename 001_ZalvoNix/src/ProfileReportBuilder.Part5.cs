@@ -145,7 +145,7 @@ public static partial class ProfileReportBuilder
         }
     }
 
-    private static void AddSubgroupMessages(List<ItemTag> entries, Profile profile, FileGroupPreview group, List<Profile> allProfiles, bool includePreview)
+    private static void AddSubgroupMessages(List<ItemTag> entries, Profile profile, ProcessPdfFileResult group, List<Profile> allProfiles, bool includePreview)
     {
         var fileGroup = profile.FileGroup;
         if (fileGroup == null || !fileGroup.GetHasSubgroups())
@@ -174,8 +174,8 @@ public static partial class ProfileReportBuilder
             // completeness and primary-file lines.
             if (group.GetIsGroupFailed())
                 AddErrorLine(entries, 1, LocalizedStrings.GroupFailedText());
-            else if (group.GetPreviewError() != null)
-                AddWarningLine(entries, 1, string.Format(LocalizedStrings.PreviewErrorFormat(), FlattenToSingleLine(group.GetPreviewError())));
+            else if (group.GetGroupError() != null)
+                AddWarningLine(entries, 1, string.Format(LocalizedStrings.PreviewErrorFormat(), FlattenToSingleLine(group.GetGroupError())));
             else
             {
                 if (group.GetIsGroupComplete())
@@ -206,22 +206,22 @@ public static partial class ProfileReportBuilder
                 string resultDescription = SecondarySubgroup.GetResultDescription(state.GetResults());
                 switch (state.GetResults())
                 {
-                    case SecondarySubgroup.Results.Success:
+                    case SecondarySubgroup.Results.MatchingFile:
                         AddDetailLine(entries, 2, resultDescription + ": " + JoinFileNames(state.GetNames()));
                         break;
-                    case SecondarySubgroup.Results.ExistenceTypeNotFulfilled:
+                    case SecondarySubgroup.Results.MissingFile:
                         AddErrorLine(entries, 2, resultDescription + "(" + SecondarySubgroup.GetExistenceTypeDescription(SecondarySubgroup.ExistenceTypes.CanExist) + ")");
                         break;
                     case SecondarySubgroup.Results.Error:
                         AddWarningLine(entries, 2, resultDescription + (subgroupProfile.ExampleFiles.Any() ? string.Empty : ":" + LocalizedStrings.NoExampleFilesText()));
                         break;
-                    case SecondarySubgroup.Results.FilesNotMatchingFilterCriteria:
+                    case SecondarySubgroup.Results.NoFile:
                         AddWarningLine(entries, 2, resultDescription + ": " + JoinFileNames(state.GetNames()));
                         break;
                 }
             }
 
-            List<FileGroupPreview> previewedItems = null;
+            List<ProcessPdfFileResult> previewedItems = null;
             if (state != null && state.GetItems().Any())
             {
                 foreach (var item in state.GetItems().Where(f => !IsPreviewAvailable(f)))
@@ -243,7 +243,7 @@ public static partial class ProfileReportBuilder
                 AddCountsLine(entries, 3, state.GetNames().Count, state.GetItems().Count);
         }
 
-        if (isPreviewed && !group.GetIsGroupFailed() && group.GetPreviewError() == null)
+        if (isPreviewed && !group.GetIsGroupFailed() && group.GetGroupError() == null)
             AddErrorLine(entries, 1, LocalizedStrings.GroupSummaryText());
     }
 }
