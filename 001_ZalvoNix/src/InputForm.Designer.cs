@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-public sealed class InputForm : Form {
+public sealed partial class InputForm : Form {
 		private System.ComponentModel.IContainer components;
 		System.Windows.Forms.TableLayoutPanel mainLayout;
 		System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;

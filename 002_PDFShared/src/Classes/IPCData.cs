@@ -56,7 +56,8 @@ namespace PDFShared.Classes
             CheckingNow,
             CheckingForNewFilesNow,
             GeneratingResult,
-            PDFPreviewGeneration
+            PDFPreviewGeneration,
+            ExecutionError
         }
 
         /// <summary>
