@@ -169,7 +169,7 @@ public sealed partial class ExchangeOnlineSettingsControl : UserControl
 	{
 		// This runs on the worker thread started by the test send, so the dialog is marshalled to
 		// the UI thread, and the worker blocks until the user chooses an account.
-		return Invoke(() => ExchangeAccountChoiceDialog.Ask(FindForm(), mismatch));
+		return (ExchangeOnlineAccountChoice)Invoke(() => ExchangeAccountChoiceDialog.Ask(FindForm(), mismatch));
 	}
 
 	private async void LoadAccountName()

@@ -24,9 +24,9 @@ public sealed partial class LogFilesOptionsPanel : UserControl, IOptionsPanel
     {
         // Populate format combobox
         comboBoxFormat.Items.Clear();
-        comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatCsv(), OptionsLogFiles.LogFormats.Csv));
-        comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatJson(), OptionsLogFiles.LogFormats.Json));
-        comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatSyslog(), OptionsLogFiles.LogFormats.LogFileSyslog));
+        comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatCsv(), OptionsLogFiles.LogFormats.Compact));
+        comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatJson(), OptionsLogFiles.LogFormats.Expanded));
+        comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatSyslog(), OptionsLogFiles.LogFormats.TaskLevel));
         comboBoxFormat.DisplayMember = StringTable.Get(25356270);
         comboBoxFormat.ValueMember = StringTable.Get(25356260);
 

@@ -135,7 +135,7 @@ public sealed partial class OptionsForm : Form
         if (GetCurrentPage() == OptionsPage.SendSettings)
         {
             (_optionsControls[OptionsPage.SendSettings] as SendSettings)
-                .SelectPurposeTab(PDFShared.Classes._Options.SendSettings.Purposes.Create);
+                .SelectPurposeTab(PDFShared.Classes._Options.SendSettings.Purposes.Notification);
         }
     }
 
@@ -211,7 +211,7 @@ public sealed partial class OptionsForm : Form
         var messages = new List<string>();
         bool showMachineBindingHint = false;
 
-        if (Options.Instance.General.PasswordStorageMode == PasswordStorageModes.Safe)
+        if (Options.Instance.General.PasswordStorageMode == PasswordStorageModes.WindowsCredentialManager)
         {
             // A rise in the vault count is reported as the difference. For example, 2 before and 5
             // after gives 3.

@@ -25,7 +25,7 @@ public
 
         // Index 1 is the second combo item and maps to More; any other index, including -1 for no
         // selection, saves Standard. The item order in AddDiagnosticControls must match.
-        options.Other.DiagnosticLoggingMode = diagnosticLoggingComboBox.SelectedIndex == 1 ? OptionsOther.DiagnosticLogModes.More : OptionsOther.DiagnosticLogModes.Standard;
+        options.Other.DiagnosticLoggingMode = diagnosticLoggingComboBox.SelectedIndex == 1 ? OptionsOther.DiagnosticLogModes.Verbose : OptionsOther.DiagnosticLogModes.Standard;
         options.Other.CreateHangDumps = createHangDumpsCheckBox.Checked;
 
         // Each Tag holds the full folder path as a string; Load and the add button both set it, so
@@ -40,7 +40,7 @@ public
         simplifiedPrinterCheckBox.Checked = options.Other.SimplifiedPrinterAvailabilityCheck;
 
         // Inverse of Save: More selects item 1, every other mode selects item 0.
-        diagnosticLoggingComboBox.SelectedIndex = options.Other.DiagnosticLoggingMode == OptionsOther.DiagnosticLogModes.More ? 1 : 0;
+        diagnosticLoggingComboBox.SelectedIndex = options.Other.DiagnosticLoggingMode == OptionsOther.DiagnosticLogModes.Verbose ? 1 : 0;
         createHangDumpsCheckBox.Checked = options.Other.CreateHangDumps;
 
         // Clear before adding so a second Load replaces the list instead of appending to it.

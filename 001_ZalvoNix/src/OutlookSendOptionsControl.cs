@@ -56,7 +56,7 @@ public sealed class OutlookSendOptionsControl : UserControl
         string address = smtpAddressComboBox.SelectedItem is KeyValuePair<string, string> entry ? entry.Key : customSmtpAddress;
         return new PDFShared.Classes._Options.SendSettings.OutlookSettings()
         {
-            Account = (outlookAccountRadioButton.Checked ? PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Outlook : PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.SMTP),
+            Account = (outlookAccountRadioButton.Checked ? PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Default : PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Custom),
             CheckDefaultAccount = checkDefaultAccountCheckBox.Checked,
             CustomSMTPAddress = address ?? string.Empty,
         };
@@ -64,9 +64,9 @@ public sealed class OutlookSendOptionsControl : UserControl
 
     public void LoadSettings(PDFShared.Classes._Options.SendSettings settings)
     {
-        outlookAccountRadioButton.Checked = (settings.Outlook.Account == PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Outlook);
+        outlookAccountRadioButton.Checked = (settings.Outlook.Account == PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Default);
         checkDefaultAccountCheckBox.Checked = settings.Outlook.CheckDefaultAccount;
-        smtpAccountRadioButton.Checked = (settings.Outlook.Account == PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.SMTP);
+        smtpAccountRadioButton.Checked = (settings.Outlook.Account == PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Custom);
         customSmtpAddress = settings.Outlook.CustomSMTPAddress ?? string.Empty;
         SelectSmtpAddress(customSmtpAddress);
         pauseAfterSendingCheckBox.Checked = settings.PauseAfterSending;
@@ -114,10 +114,10 @@ public sealed class OutlookSendOptionsControl : UserControl
 
     private void UpdateAccountControls ()
     {
-        PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts account = outlookAccountRadioButton.Checked  ? PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Outlook : PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.SMTP;
+        PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts account = outlookAccountRadioButton.Checked  ? PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Default : PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Custom;
         // Only the control for the chosen account type is enabled.
-        checkDefaultAccountCheckBox.Enabled = (account == PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Outlook);
-        smtpAddressComboBox.Enabled = (account == PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.SMTP);
+        checkDefaultAccountCheckBox.Enabled = (account == PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Default);
+        smtpAddressComboBox.Enabled = (account == PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Custom);
     }
 
     private async void OnTestSendClick (object sender, EventArgs e)

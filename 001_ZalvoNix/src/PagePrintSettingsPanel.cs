@@ -20,7 +20,7 @@ public sealed partial class PagePrintSettingsPanel : UserControl, IOptionsPanel 
         r.Presets.PrintSizeMode = 
             ((ListControl)this.comboBox_PrintSizeMode).SelectedValue is PrintSizeModeOptions p
             ? p
-            : PrintSizeModeOptions.NoChange;
+            : PrintSizeModeOptions.UseDefault;
         
         // The cast drops any fraction of the control's decimal value. The designer limits it to
         // 1–400.
@@ -58,7 +58,7 @@ public sealed partial class PagePrintSettingsPanel : UserControl, IOptionsPanel 
     /// selection change.
     /// </summary>
     private void UpdateContent()
-        => this.numericUpDown_ScalingInPercent.Visible = this.label4.Visible = ((PrintSizeModeOptions)((ListControl)this.comboBox_PrintSizeMode).SelectedValue) == PrintSizeModeOptions.Rescale;
+        => this.numericUpDown_ScalingInPercent.Visible = this.label4.Visible = ((PrintSizeModeOptions)((ListControl)this.comboBox_PrintSizeMode).SelectedValue) == PrintSizeModeOptions.CustomScale;
 
     private void FillComboboxForPrintSizeModeOptions() {
         ((ListControl)this.comboBox_PrintSizeMode).DisplayMember = nameof(IIndexedCustomObject<int, int>.Description);
@@ -68,7 +68,7 @@ public sealed partial class PagePrintSettingsPanel : UserControl, IOptionsPanel 
             Enum.GetValues(typeof(PrintSizeModeOptions))
             .Cast<PrintSizeModeOptions>()
             .Except([
-                PrintSizeModeOptions.AutoByPageX,
+                // PrintSizeModeOptions.AutoByPageX: 002's PrintSizeModeOptions has no such member
             ])
             .Select(_ => new IdLabelPair<PrintSizeModeOptions, string> (_, GetPrintSizeModeDescription(_)))
             .ToList();

@@ -19,9 +19,9 @@ public sealed partial class ReportSettingsControl : UserControl, IOptionsControl
     {
         InitializeComboBox(this.cmbInterval, new List<object>(new object[]
         {
-            new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Daily), OptionsReport.Intervals.Daily),
-            new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Weekly), OptionsReport.Intervals.Weekly),
-            new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Monthly), OptionsReport.Intervals.Monthly) }));
+            new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Day), OptionsReport.Intervals.Day),
+            new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Week), OptionsReport.Intervals.Week),
+            new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Month), OptionsReport.Intervals.Month) }));
 
         InitializeComboBox(this.cmbIntervalDayOfWeek, new List<object>(new object[]
         {
@@ -36,12 +36,12 @@ public sealed partial class ReportSettingsControl : UserControl, IOptionsControl
 
         InitializeComboBox(this.cmbPeriod, new List<object>(new object[]
         {
-            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.AllAvailable), OptionsReport.Periods.AllAvailable),
-            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastDay), OptionsReport.Periods.LastDay),
-            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastWeek), OptionsReport.Periods.LastWeek),
-            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastMonth), OptionsReport.Periods.LastMonth),
-            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.Custom), OptionsReport.Periods.Custom),
-            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastReportToNow), OptionsReport.Periods.LastReportToNow) }));
+            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.Today), OptionsReport.Periods.Today),
+            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousDay), OptionsReport.Periods.PreviousDay),
+            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousWeek), OptionsReport.Periods.PreviousWeek),
+            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousMonth), OptionsReport.Periods.PreviousMonth),
+            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastXDays), OptionsReport.Periods.LastXDays),
+            new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.FirstOfMonthUntilNow), OptionsReport.Periods.FirstOfMonthUntilNow) }));
 
         List<object> source = new List<object>();
         // Offers days 1 to 31 for every month. This list does not account for months with fewer
@@ -88,11 +88,11 @@ public sealed partial class ReportSettingsControl : UserControl, IOptionsControl
 
         // With no selection, SelectedValue is not of the enum type, so each field below falls back
         // to its first list entry (Daily, Monday, day 1, AllAvailable).
-        options.Report.Interval = this.cmbInterval.SelectedValue is OptionsReport.Intervals interval ? interval : OptionsReport.Intervals.Daily;
+        options.Report.Interval = this.cmbInterval.SelectedValue is OptionsReport.Intervals interval ? interval : OptionsReport.Intervals.Day;
         options.Report.IntervalDayOfWeek = this.cmbIntervalDayOfWeek.SelectedValue is DayOfWeek dayOfWeek ? dayOfWeek : DayOfWeek.Monday;
         options.Report.IntervalDayOfMonth = this.cmbIntervalDayOfMonth.SelectedValue is int dayOfMonth ? dayOfMonth : 1;
         options.Report.IntervalTime = this.dtpIntervalTime.Value;
-        options.Report.Period = this.cmbPeriod.SelectedValue is OptionsReport.Periods period ? period : OptionsReport.Periods.AllAvailable;
+        options.Report.Period = this.cmbPeriod.SelectedValue is OptionsReport.Periods period ? period : OptionsReport.Periods.Today;
         // The cast drops any fraction. With the default zero decimal places, the value is already
         // whole.
         options.Report.PeriodDays = (int)this.numPeriodDays.Value;
@@ -130,11 +130,11 @@ public sealed partial class ReportSettingsControl : UserControl, IOptionsControl
 
         // The day panel is shown for Weekly and Monthly. Inside it, exactly one of the two day
         // combos is visible, matching the chosen interval.
-        this.panelIntervalDayOfWeek.Visible = (OptionsReport.Intervals)this.cmbInterval.SelectedValue != OptionsReport.Intervals.Daily;
-        this.cmbIntervalDayOfWeek.Visible = (OptionsReport.Intervals)this.cmbInterval.SelectedValue == OptionsReport.Intervals.Weekly;
-        this.cmbIntervalDayOfMonth.Visible = (OptionsReport.Intervals)this.cmbInterval.SelectedValue == OptionsReport.Intervals.Monthly;
+        this.panelIntervalDayOfWeek.Visible = (OptionsReport.Intervals)this.cmbInterval.SelectedValue != OptionsReport.Intervals.Day;
+        this.cmbIntervalDayOfWeek.Visible = (OptionsReport.Intervals)this.cmbInterval.SelectedValue == OptionsReport.Intervals.Week;
+        this.cmbIntervalDayOfMonth.Visible = (OptionsReport.Intervals)this.cmbInterval.SelectedValue == OptionsReport.Intervals.Month;
         // The day count is shown only for a Custom period.
-        this.lPeriodDays.Visible = this.numPeriodDays.Visible = (OptionsReport.Periods)this.cmbPeriod.SelectedValue == OptionsReport.Periods.Custom;
+        this.lPeriodDays.Visible = this.numPeriodDays.Visible = (OptionsReport.Periods)this.cmbPeriod.SelectedValue == OptionsReport.Periods.LastXDays;
     }
 
     private void cmbPeriod_SelectedIndexChanged(object sender, EventArgs e)

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 public sealed class SendSettingsPanel : UserControl
 {
-    private SendSettings.Purposes purpose = SendSettings.Purposes.Notifications;
+    private SendSettings.Purposes purpose = SendSettings.Purposes.Notification;
     private EventHandler settingsChanged;
 
     private IContainer components;
@@ -54,13 +54,13 @@ public sealed class SendSettingsPanel : UserControl
 
     public void SaveSettings(Options options)
     {
-        var sendSettings = options.Notifications;
+        SendSettings sendSettings = options.Notifications;
         // Only Transmission maps to options.Transmissions. Every other purpose reads and writes
         // options.Notifications.
         if (Purpose == SendSettings.Purposes.Transmission) sendSettings = options.Transmissions;
 
         // A null SelectedValue, for example when nothing is selected, is stored as Email.
-        sendSettings.AccountType = (SendSettings.AccountTypes)(accountTypeComboBox.SelectedValue ?? SendSettings.AccountTypes.Email);
+        sendSettings.AccountType = (SendSettings.AccountTypes)(accountTypeComboBox.SelectedValue ?? SendSettings.AccountTypes.SMTP);
 
         smtpSettingsControl.CollectSettings(sendSettings);
         exchangeOnlineSettingsControl.WriteSettings(sendSettings);
@@ -71,7 +71,7 @@ public sealed class SendSettingsPanel : UserControl
 
     public void LoadSettings(Options options)
     {
-        var sendSettings = options.Notifications;
+        SendSettings sendSettings = options.Notifications;
         if (Purpose == SendSettings.Purposes.Transmission) sendSettings = options.Transmissions;
 
         try
@@ -118,12 +118,12 @@ public sealed class SendSettingsPanel : UserControl
 
     private void UpdateAccountTypeVisibility()
     {
-        var accountType = accountTypeComboBox.SelectedValue ?? SendSettings.AccountTypes.Email;
+        var accountType = accountTypeComboBox.SelectedValue ?? SendSettings.AccountTypes.SMTP;
         // SelectedValue is an object, so the dynamic cast lets the boxed value be compared with
         // the enum.
-        smtpSettingsControl.Visible = (dynamic)accountType == SendSettings.AccountTypes.Email;
+        smtpSettingsControl.Visible = (dynamic)accountType == SendSettings.AccountTypes.SMTP;
         outlookSendOptionsControl.Visible = (dynamic)accountType == SendSettings.AccountTypes.Outlook;
-        exchangeOnlineSettingsControl.Visible = (dynamic)accountType == SendSettings.AccountTypes.Api;
+        exchangeOnlineSettingsControl.Visible = (dynamic)accountType == SendSettings.AccountTypes.ExchangeOnline;
 
         // This is raised on every selection change and on every load, not just on user edits.
         SettingsChanged?.Invoke(this, EventArgs.Empty);
@@ -191,7 +191,7 @@ public sealed class SendSettingsPanel : UserControl
         resources.ApplyResources(this.exchangeOnlineSettingsControl, "exchangeOnlineSettingsControl");
         this.exchangeOnlineSettingsControl.BackColor = SystemColors.Window;
         this.exchangeOnlineSettingsControl.Name = "exchangeOnlineSettingsControl";
-        this.exchangeOnlineSettingsControl.SetPurposes(SendSettings.Purposes.Notifications);
+        this.exchangeOnlineSettingsControl.SetPurposes(SendSettings.Purposes.Notification);
         // 
         // SendSettingsPanel
         // 

@@ -14,8 +14,8 @@ public sealed class SendSettingsTabsPanel : UserControl, IOptionsPage
 
         // The designer sets both panels to Email, so the purposes are reassigned here after
         // InitializeComponent.
-        emailSettingsPanel.Purpose = PDFShared.Classes._Options.SendSettings.Purposes.Email;
-        faxSettingsPanel.Purpose = PDFShared.Classes._Options.SendSettings.Purposes.Fax;
+        emailSettingsPanel.Purpose = PDFShared.Classes._Options.SendSettings.Purposes.Notification;
+        faxSettingsPanel.Purpose = PDFShared.Classes._Options.SendSettings.Purposes.Transmission;
         // Handlers are attached only after InitializeComponent, which sets SettingsChanged to null
         // on both panels.
         emailSettingsPanel.SettingsChanged += EmailSettingsPanel_SettingsChanged;
@@ -48,7 +48,7 @@ public sealed class SendSettingsTabsPanel : UserControl, IOptionsPage
     public void SelectPurposeTab(PDFShared.Classes._Options.SendSettings.Purposes purpose)
     {
         // The fax settings have their own tab
-        if (purpose == PDFShared.Classes._Options.SendSettings.Purposes.Fax)
+        if (purpose == PDFShared.Classes._Options.SendSettings.Purposes.Transmission)
         {
             purposeTabControl.SelectedTab = faxTabPage;
         }
@@ -125,7 +125,7 @@ public sealed class SendSettingsTabsPanel : UserControl, IOptionsPage
         resources.ApplyResources(faxSettingsPanel, StringResources.Get(25406956));
         faxSettingsPanel.BackColor = SystemColors.Window;
         faxSettingsPanel.Name = StringResources.Get(25406956);
-        faxSettingsPanel.Purpose = PDFShared.Classes._Options.SendSettings.Purposes.Email;
+        faxSettingsPanel.Purpose = PDFShared.Classes._Options.SendSettings.Purposes.Notification;
         // 
         // emailTabPage
         // 
@@ -140,7 +140,7 @@ public sealed class SendSettingsTabsPanel : UserControl, IOptionsPage
         resources.ApplyResources(emailSettingsPanel, StringResources.Get(25406771));
         emailSettingsPanel.BackColor = SystemColors.Window;
         emailSettingsPanel.Name = StringResources.Get(25406771);
-        emailSettingsPanel.Purpose = PDFShared.Classes._Options.SendSettings.Purposes.Email;
+        emailSettingsPanel.Purpose = PDFShared.Classes._Options.SendSettings.Purposes.Notification;
         // 
         // SendSettingsTabsPanel
         // 

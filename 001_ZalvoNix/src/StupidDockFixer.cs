@@ -64,6 +64,7 @@ public static class AutoSizeHelper
 }
 
 
+#if STUPIDDOCKFIXER_RESIZABLEPANEL // ResizablePanel is built from ResizablePanel.cs (one copy)
 
 /// <summary>
 /// Small grips in each corner resize this panel; dragging anywhere else moves it inside its parent.
@@ -256,3 +257,4 @@ public sealed class ResizablePanel : Panel
         base.OnMouseMove(e);
     }
 }
+#endif
