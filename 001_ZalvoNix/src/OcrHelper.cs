@@ -92,8 +92,8 @@ public sealed class OcrHelper
             string info = default;
             // An unreadable text layer skips recognition, as does an unsupported layer when the
             // support cannot handle files that already carry text.
-            if (!OcrRecommendationHelper.TryGetTextLayerState(filePath, ref textLayerState, ref info) ||
-                textLayerState == OcrRecommendationHelper.TextLayerStates.UnsupportedTextLayer && !ocrSupport.GetHandlesFilesWithTextLayer())
+            if (!OcrRecommendationHelper.TryGetTextLayerState(filePath, out textLayerState, out info) ||
+                textLayerState == OcrRecommendationHelper.TextLayerStates.Usable && !ocrSupport.GetHandlesFilesWithTextLayer())
             {
                 return filePath;
             }

@@ -279,7 +279,7 @@ public sealed class TaskListControl : UserControl
         // indexer below throws.
         List<PDFShared.Classes.TaskSettings.Types> taskTypes = Enum.GetValues(typeof(PDFShared.Classes.TaskSettings.Types))
             .Cast<PDFShared.Classes.TaskSettings.Types>()
-            .Except(new PDFShared.Classes.TaskSettings.Types[] { PDFShared.Classes.TaskSettings.Types.Lookup }).ToList();
+            .Except(new PDFShared.Classes.TaskSettings.Types[] { PDFShared.Classes.TaskSettings.Types.None }).ToList();
 
         foreach (PDFShared.Classes.TaskSettings.Types taskType in taskTypes)
         {
