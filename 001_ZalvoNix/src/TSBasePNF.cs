@@ -169,7 +169,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         // With no selected option, AddDate is stored.
         storageManager.ExistsOption = (cboOverwriteExisting.SelectedValue is PDFShared.Classes.StorageManager.FileExistsOption selectedExistsOption)
             ? selectedExistsOption
-            : PDFShared.Classes.StorageManager.FileExistsOption.AddDate;
+            : PDFShared.Classes.StorageManager.FileExistsOption.AddDateProcessed;
     }
 
     public void LoadProfile(PDFShared.Classes.Profile profile, PDFShared.Classes.StorageManager storageManager)
@@ -399,7 +399,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         cboOverwriteExisting.Items.Add(
             new KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>(
                 LocalizedStrings.ExistsOptionAddDate(),
-                PDFShared.Classes.StorageManager.FileExistsOption.AddDate)
+                PDFShared.Classes.StorageManager.FileExistsOption.AddDateProcessed)
             );
 
         cboOverwriteExisting.Items.Add(
@@ -417,7 +417,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         cboOverwriteExisting.Items.Add(
             new KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>(
                 LocalizedStrings.ExistsOptionAddCounter(),
-                PDFShared.Classes.StorageManager.FileExistsOption.AddCounter)
+                PDFShared.Classes.StorageManager.FileExistsOption.AddNumbering)
             );
 
         cboOverwriteExisting.DisplayMember = "Key";
