@@ -76,9 +76,9 @@ public sealed partial class NumericFilter : UserControl
 
     private void UpdateValueVisibility()
     {
-        nud_Value1.Visible = (NumberFilter.ComparisonOperators)cb_Operator.SelectedValue != NumberFilter.ComparisonOperators.IsEmpty;
+        nud_Value1.Visible = (NumberFilter.ComparisonOperators)cb_Operator.SelectedValue != NumberFilter.ComparisonOperators.None;
         // The second number and its separator show only for a range comparison.
-        lbl_AndSeparator.Visible = (nud_Value2.Visible = (NumberFilter.ComparisonOperators)cb_Operator.SelectedValue == NumberFilter.ComparisonOperators.IsBetween);
+        lbl_AndSeparator.Visible = (nud_Value2.Visible = (NumberFilter.ComparisonOperators)cb_Operator.SelectedValue == NumberFilter.ComparisonOperators.Between);
     }
 
     private void Operator_SelectedIndexChanged(object sender, EventArgs e)
