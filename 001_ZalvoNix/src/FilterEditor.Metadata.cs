@@ -29,4 +29,14 @@ partial class ContainsFilterEditor
     }
 
     public bool IsFilterFieldCleared(bool extendedPlaceholders) => ValidatePlaceholders(extendedPlaceholders);
+
+    // The attachment-name control reaches the same two texts and handler under these names.
+    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public string FilterText { get => ContainsTemplate; set => ContainsTemplate = value; }
+
+    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public string FilterTextDNC { get => DoesNotContainTemplate; set => DoesNotContainTemplate = value; }
+
+    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public EventHandler ValueChanged { get => ContentChanged; set => ContentChanged = value; }
 }

@@ -53,8 +53,8 @@ partial class PagePrintSettingsDialogControl
         printSettings.PageRange.FromPageRelation = this.currentPageRange.FromPageRelation;
         printSettings.PageRange.ToPage = this.currentPageRange.ToPage;
         printSettings.PageRange.ToPageRelation = this.currentPageRange.ToPageRelation;
-        printSettings.AutoRotateOption = (this.checkBox_AutoRotate.Checked) ? PDFShared.Classes.PagePrintSettings.AutoRotateOptions.Rotate : PDFShared.Classes.PagePrintSettings.AutoRotateOptions.DoNotRotate;
-        printSettings.AutoCenterOption = (this.checkBox_AutoCenter.Checked) ? PDFShared.Classes.PagePrintSettings.AutoCenterOptions.AutoCenter : PDFShared.Classes.PagePrintSettings.AutoCenterOptions.DoNotCenter;
+        printSettings.AutoRotateOption = (this.checkBox_AutoRotate.Checked) ? PDFShared.Classes.PagePrintSettings.AutoRotateOptions.DoAutoRotate : PDFShared.Classes.PagePrintSettings.AutoRotateOptions.DoNotAutoRotate;
+        printSettings.AutoCenterOption = (this.checkBox_AutoCenter.Checked) ? PDFShared.Classes.PagePrintSettings.AutoCenterOptions.DoAutoCenter : PDFShared.Classes.PagePrintSettings.AutoCenterOptions.DoNotAutoCenter;
         printSettings.PrintSizeModeOption = (PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions)this.comboBox_SizeMode.SelectedValue;
         printSettings.ScalingInPercent = (int)this.numericUpDown_ScalingInPercent.Value;
         printSettings.UsePrintersDefaultPrintSettings = this.checkBox_UsePrintersDefaultPrintSettings.Checked;
@@ -71,8 +71,8 @@ partial class PagePrintSettingsDialogControl
         this.printDialog.PrinterSettings.PrintFileName = ResourceStrings2.Lookup(-734815554);
 
         this.currentPageRange = printSettings.PageRange;
-        this.checkBox_AutoRotate.Checked = (printSettings.AutoRotateOption == PDFShared.Classes.PagePrintSettings.AutoRotateOptions.Rotate);
-        this.checkBox_AutoCenter.Checked = (printSettings.AutoCenterOption == PDFShared.Classes.PagePrintSettings.AutoCenterOptions.AutoCenter);
+        this.checkBox_AutoRotate.Checked = (printSettings.AutoRotateOption == PDFShared.Classes.PagePrintSettings.AutoRotateOptions.DoAutoRotate);
+        this.checkBox_AutoCenter.Checked = (printSettings.AutoCenterOption == PDFShared.Classes.PagePrintSettings.AutoCenterOptions.DoAutoCenter);
         this.comboBox_SizeMode.SelectedIndexChanged += new System.EventHandler(this.comboBox_SizeMode_SelectedIndexChanged);
         this.comboBox_SizeMode.SelectedValue = printSettings.PrintSizeModeOption;
         this.numericUpDown_ScalingInPercent.Value = (decimal)printSettings.ScalingInPercent;
@@ -84,7 +84,7 @@ partial class PagePrintSettingsDialogControl
 
     private void TogglePrintScalingControls()
     {
-        this.tableLayoutPanel2.Visible = ((PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions)this.comboBox_SizeMode.SelectedValue == PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions.CustomScaling);
+        this.tableLayoutPanel2.Visible = ((PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions)this.comboBox_SizeMode.SelectedValue == PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions.CustomScale);
     }
 
     private void AssignValuesToControls()

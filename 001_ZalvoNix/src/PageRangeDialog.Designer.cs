@@ -32,7 +32,7 @@ public sealed class PageRangeDialog : System.Windows.Forms.Form
 		PDFShared.Classes.PageRange result = new PDFShared.Classes.PageRange();
 		if (_rbCustomRange.Checked)
 		{
-			result.Range = PDFShared.Classes.PageRange.Ranges.Custom;
+			result.Range = PDFShared.Classes.PageRange.Ranges.SomePages;
 			result.FromPage = (int)_nudFromPage.Value;
 			result.ToPage = (int)_nudToPage.Value;
 			result.FromPageRelation = (PDFShared.Classes.PageRange.Relations)_cbFromPage.SelectedValue;
@@ -40,14 +40,14 @@ public sealed class PageRangeDialog : System.Windows.Forms.Form
 			result.MinNumberOfPages = (int)_nudMinNumberOfPages.Value;
 		}
 		else
-			result.Range = PDFShared.Classes.PageRange.Ranges.All;
+			result.Range = PDFShared.Classes.PageRange.Ranges.AllPages;
 		return result;
 	}
 
 	public void SetPageRange(PDFShared.Classes.PageRange pageRange)
 	{
-		_rbAllPages.Checked = (pageRange.Range == PDFShared.Classes.PageRange.Ranges.All);
-		_rbCustomRange.Checked = (pageRange.Range == PDFShared.Classes.PageRange.Ranges.Custom);
+		_rbAllPages.Checked = (pageRange.Range == PDFShared.Classes.PageRange.Ranges.AllPages);
+		_rbCustomRange.Checked = (pageRange.Range == PDFShared.Classes.PageRange.Ranges.SomePages);
 		if (_rbCustomRange.Checked)
 		{
 			_nudFromPage.Value = pageRange.FromPage;

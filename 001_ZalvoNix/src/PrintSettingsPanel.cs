@@ -101,7 +101,7 @@ public sealed class PrintSettingsPanel : UserControl
         settings.AutoRotateOption = this.xm_cbAutoRotate.Checked ? PagePrintSettings.AutoRotateOptions.DoAutoRotate : PagePrintSettings.AutoRotateOptions.DoNotAutoRotate;
         settings.AutoCenterOption = this.xm_cbAutoCenter.Checked ? PagePrintSettings.AutoCenterOptions.DoAutoCenter : PagePrintSettings.AutoCenterOptions.DoNotAutoCenter;
         // If nothing is selected or the value is not a size mode, NoModification is stored.
-        settings.PrintSizeModeOption = this.cboScaleOption.SelectedValue is PagePrintSettings.PrintSizeModeOptions sizeModeOption ? sizeModeOption : PagePrintSettings.PrintSizeModeOptions.NoModification;
+        settings.PrintSizeModeOption = this.cboScaleOption.SelectedValue is PagePrintSettings.PrintSizeModeOptions sizeModeOption ? sizeModeOption : PagePrintSettings.PrintSizeModeOptions.ActualSize;
         // The control allows no decimals, so the cast loses nothing.
         settings.ScalingInPercent = (int)this.xm_nudScalingInPercent.Value;
         settings.UsePrintersDefaultPrintSettings = this.xm_cbDriverDefaultSettings.Checked;
@@ -305,7 +305,7 @@ public sealed class PrintSettingsPanel : UserControl
         this.xm_ctlPdfPrintProcessOptions.BackColor = System.Drawing.SystemColors.Window;
         this.tableLayoutPanel1.SetColumnSpan(this.xm_ctlPdfPrintProcessOptions, 3);
         this.xm_ctlPdfPrintProcessOptions.Name = EncryptedStrings.Get(25411597);
-        this.xm_ctlPdfPrintProcessOptions.SetTaskType(PDFShared.Classes.TaskSettings.Types.Profile);
+        this.xm_ctlPdfPrintProcessOptions.SetTaskType(PDFShared.Classes.TaskSettings.Types.Print);
         // 
         // groupBoxBatches
         // 

@@ -153,12 +153,12 @@ public sealed class ReplacementDialog : Form
         comboBoxSource.ValueMember = StringTable.Get(25356260);
         comboBoxSource.DataSource = new[]
         {
-        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.FIXED, LocalizedStrings.SourceFixedText()),
-        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.DATETIME, LocalizedStrings.SourceDateTime()),
-        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.SEQUENTIAL, LocalizedStrings.SourceSequentialNumber()),
-        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.RANDOM_NUMBER, LocalizedStrings.SourceRandomNumber()),
-        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.RANDOM_LIST, LocalizedStrings.SourceRandomList()),
-        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.LIST, LocalizedStrings.SourceDynamicQueryList())
+        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.FixedText, LocalizedStrings.SourceFixedText()),
+        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.DateTime, LocalizedStrings.SourceDateTime()),
+        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.Sequential, LocalizedStrings.SourceSequentialNumber()),
+        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.RandomNumber, LocalizedStrings.SourceRandomNumber()),
+        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.RandomFromList, LocalizedStrings.SourceRandomList()),
+        new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.CsvLookup, LocalizedStrings.SourceDynamicQueryList())
     }.ToList();
     }
 
@@ -175,12 +175,12 @@ public sealed class ReplacementDialog : Form
         var textDetermination = GetSelectedRuleTextDetermination();
         var items = new List<object>
         {
-            new ComboEntry<ReplacementScope, string>(ReplacementScope.ALL, LocalizedStrings.ScopeAll())
+            new ComboEntry<ReplacementScope, string>(ReplacementScope.AllOccurrencesInDocument, LocalizedStrings.ScopeAll())
         };
 
         // ALL is always offered. Each extra scope is offered only for the matching text
         // determination of the selected rule. Both checks are false when no rule is found.
-        if (textDetermination == TextDeterminations.SelectSpecificTextDetermination) items.Add(new ComboEntry<ReplacementScope, string>(ReplacementScope.PER_PAGE_ALL, LocalizedStrings.ScopePerPageAll()));
+        if (textDetermination == TextDeterminations.SelectSpecificTextDetermination) items.Add(new ComboEntry<ReplacementScope, string>(ReplacementScope.AllPagesAtSamePosition, LocalizedStrings.ScopePerPageAll()));
         if (textDetermination == TextDeterminations.SelectSpecificTextPerPage) items.Add(new ComboEntry<ReplacementScope, string>(ReplacementScope.CUSTOM_PER_PAGE, LocalizedStrings.ScopeCustomPerPage())); ;
         comboBoxReplacementScope.DisplayMember = StringTable.Get(25382088);
         comboBoxReplacementScope.ValueMember = StringTable.Get(25356260);
@@ -193,7 +193,7 @@ public sealed class ReplacementDialog : Form
         }
         else
         {
-            comboBoxReplacementScope.SelectedValue = ReplacementScope.ALL;
+            comboBoxReplacementScope.SelectedValue = ReplacementScope.AllOccurrencesInDocument;
         }
     }
 
@@ -256,7 +256,7 @@ public sealed class ReplacementDialog : Form
 
         switch (item.SourceType)
         {
-            case ReplacementSourceType.LIST:
+            case ReplacementSourceType.CsvLookup:
                 if (!string.IsNullOrEmpty(item.DynamicQueryListName))
                 {
                     var listIndex = comboBoxListName.Items.IndexOf(item.DynamicQueryListName);
@@ -267,11 +267,11 @@ public sealed class ReplacementDialog : Form
                 }
                 break;
 
-            case ReplacementSourceType.RANDOM_LIST:
+            case ReplacementSourceType.RandomFromList:
                 textPath.Text = item.RandomListPath;
                 break;
 
-            case ReplacementSourceType.SEQUENTIAL:
+            case ReplacementSourceType.Sequential:
                 // NumericUpDown throws if the value lies outside its Minimum and Maximum. Start
                 // must be 1 to 999999999, increment 1 to 99999 and digits 1 to 20.
                 numericStart.Value = item.SequentialStart;
@@ -279,16 +279,16 @@ public sealed class ReplacementDialog : Form
                 textFmt.Text = item.SequentialFormat;
                 break;
 
-            case ReplacementSourceType.RANDOM_NUMBER:
+            case ReplacementSourceType.RandomNumber:
                 numericDigits.Value = item.RandomNumberDigits;
                 break;
 
-            case ReplacementSourceType.DATETIME:
+            case ReplacementSourceType.DateTime:
                 textBoxDateTimeFormat.Text = item.DateTimeFormat;
                 checkBoxUseUtc.Checked = item.UseUtc;
                 break;
 
-            case ReplacementSourceType.FIXED:
+            case ReplacementSourceType.FixedText:
                 textBoxFixedText.Text = item.FixedText;
                 break;
         }
@@ -319,31 +319,31 @@ public sealed class ReplacementDialog : Form
 
         switch (result.SourceType)
         {
-            case ReplacementSourceType.LIST:
+            case ReplacementSourceType.CsvLookup:
                 result.DynamicQueryListName = comboBoxListName.SelectedItem?.ToString() ?? string.Empty;
                 break;
 
-            case ReplacementSourceType.RANDOM_LIST:
+            case ReplacementSourceType.RandomFromList:
                 result.RandomListPath = textPath.Text;
                 break;
 
-            case ReplacementSourceType.SEQUENTIAL:
+            case ReplacementSourceType.Sequential:
                 // The control ranges fit in int, so these casts do not overflow.
                 result.SequentialStart = (int)numericStart.Value;
                 result.SequentialIncrement = (int)numericIncrement.Value;
                 result.SequentialFormat = textFmt.Text;
                 break;
 
-            case ReplacementSourceType.RANDOM_NUMBER:
+            case ReplacementSourceType.RandomNumber:
                 result.RandomNumberDigits = (int)numericDigits.Value;
                 break;
 
-            case ReplacementSourceType.DATETIME:
+            case ReplacementSourceType.DateTime:
                 result.DateTimeFormat = textBoxDateTimeFormat.Text;
                 result.UseUtc = checkBoxUseUtc.Checked;
                 break;
 
-            case ReplacementSourceType.FIXED:
+            case ReplacementSourceType.FixedText:
                 result.FixedText = textBoxFixedText.Text;
                 break;
         }
@@ -358,12 +358,12 @@ public sealed class ReplacementDialog : Form
         // visibility.
         if (comboBoxSource.SelectedValue is not ReplacementSourceType st) return;
 
-        groupBoxList.Visible = st == ReplacementSourceType.LIST;
-        groupBoxRandomList.Visible = st == ReplacementSourceType.RANDOM_LIST;
-        groupBoxSequential.Visible = st == ReplacementSourceType.SEQUENTIAL;
-        groupBoxRandomNumber.Visible = st == ReplacementSourceType.RANDOM_NUMBER;
-        groupBoxDateTime.Visible = st == ReplacementSourceType.DATETIME;
-        groupBoxFixed.Visible = st == ReplacementSourceType.FIXED;
+        groupBoxList.Visible = st == ReplacementSourceType.CsvLookup;
+        groupBoxRandomList.Visible = st == ReplacementSourceType.RandomFromList;
+        groupBoxSequential.Visible = st == ReplacementSourceType.Sequential;
+        groupBoxRandomNumber.Visible = st == ReplacementSourceType.RandomNumber;
+        groupBoxDateTime.Visible = st == ReplacementSourceType.DateTime;
+        groupBoxFixed.Visible = st == ReplacementSourceType.FixedText;
     }
 
     private void comboBoxSource_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -372,16 +372,16 @@ public sealed class ReplacementPreviewForm : Form
     {
         switch (scope)
         {
-            case _TaskSettings.ReplacementScope.Page:
+            case _TaskSettings.ReplacementScope.AllPagesAtSamePosition:
                 var pageArea = TextReplacementAreaLocator.TryGetReplacementArea(documentPath, dataExtractionRule);
                 // Page scope yields exactly one area, which may be unsuccessful. The caller
                 // filters it.
                 return new System.Collections.Generic.List<TextReplacementAreaResult> { pageArea };
 
-            case _TaskSettings.ReplacementScope.FirstOccurrence:
+            case _TaskSettings.ReplacementScope.SingleOccurrence:
                 return FindReplacementAreasOnFirstPage(documentPath, dataExtractionRule);
 
-            case _TaskSettings.ReplacementScope.AllOccurrences:
+            case _TaskSettings.ReplacementScope.AllOccurrencesInDocument:
                 return TextReplacementAreaLocator.GetAllReplacementAreas(documentPath, dataExtractionRule);
 
             default:
@@ -476,11 +476,11 @@ public sealed class ReplacementPreviewForm : Form
             case _TaskSettings.ReplacementSourceType.FixedText:
                 return replacementItem.FixedText ?? string.Empty;
 
-            case _TaskSettings.ReplacementSourceType.CurrentTimestamp:
+            case _TaskSettings.ReplacementSourceType.DateTime:
                 var now = replacementItem.UseUtc ? DateTime.UtcNow : DateTime.Now;
                 return now.ToString(replacementItem.DateTimeFormat ?? "yyyy-MM-dd");
 
-            case _TaskSettings.ReplacementSourceType.SequentialNumber:
+            case _TaskSettings.ReplacementSourceType.Sequential:
                 // The preview only reads the stored counter and never advances it. With no stored
                 // value, start 1 and increment 1, this shows "2".
                 return ((SequentialNumberManager.Instance.GetCurrentValue(
@@ -490,10 +490,10 @@ public sealed class ReplacementPreviewForm : Form
             case _TaskSettings.ReplacementSourceType.RandomNumber:
                 return GetRandomNumberPreview(replacementItem);
 
-            case _TaskSettings.ReplacementSourceType.RandomList:
+            case _TaskSettings.ReplacementSourceType.RandomFromList:
                 return GetRandomListPreview(replacementItem);
 
-            case _TaskSettings.ReplacementSourceType.DynamicQueryList:
+            case _TaskSettings.ReplacementSourceType.CsvLookup:
                 return ResolveDynamicQueryListReplacement(replacementItem, currentExtractedValue);
 
             default:

@@ -32,6 +32,11 @@ public sealed class ScalableToolStrip : System.Windows.Forms.ToolStrip
           SetClickActivation(value);
       }
 
+    // The task editors' designers set the same flag under these names.
+    public void SetFlatStyle(bool value) { SetClickActivation(value); }
+    public void SetFlatAppearance(bool value) { SetClickActivation(value); }
+    public void ApplyStyle(bool value) { SetClickActivation(value); }
+
     protected override void WndProc(ref System.Windows.Forms.Message m)
       {
           base.WndProc(ref m);

@@ -28,7 +28,11 @@ namespace PDFShared.Classes
 			Fit,
 			ActualSize,
 			CustomScale,
-			UseDefault
+			UseDefault,
+
+			// The main program's editors and menus list these names.
+			Legacy,
+			FitPDFToPrinterMargins
 		}
 
 		private short _copies;

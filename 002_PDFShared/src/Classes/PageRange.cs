@@ -20,7 +20,11 @@ namespace PDFShared.Classes
 		public enum Relations
 		{
 			RelativeToTheBeginning,
-			RelativeToTheEnd
+			RelativeToTheEnd,
+
+			// The main program's editors and menus list these names.
+			LessThanOrEqualTo,
+			LessThan
 		}
 
 		private Ranges _range;

@@ -34,7 +34,10 @@ namespace PDFShared.Classes._Data
             MaxiCode,
             QRCode,
             IntelligentMail,
-            PharmaCode
+            PharmaCode,
+
+            // The main program's editors and menus list these names.
+            Auto
         }
 
         /// <summary>
@@ -46,6 +49,9 @@ namespace PDFShared.Classes._Data
             Balanced,
             Detailed,
             ExtremeDetail,
+
+            // The main program's editors and menus list these names.
+            None
         }
 
         public Barcode()

@@ -32,6 +32,10 @@ namespace PDFShared.Classes._Data
             Position = 0,
             Keyword,
             TextOfPages,
+
+            // The main program's editors and menus list these names.
+            SelectSpecificTextDetermination,
+            SelectSpecificTextPerPage,
         }
 
         public enum PDFProperties

@@ -10,6 +10,9 @@ namespace PDFShared.Classes._TaskSettings
         /// </summary>
         AllPagesAtSamePosition,
         AllOccurrencesInDocument,
+
+        // The main program's editors and menus list these names.
+        CUSTOM_PER_PAGE,
     }
 
     public enum ReplacementSourceType

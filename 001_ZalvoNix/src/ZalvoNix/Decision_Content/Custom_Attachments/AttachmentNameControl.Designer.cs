@@ -31,7 +31,7 @@ public sealed partial class AttachmentNameControl
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AttachmentNameControl));
         this.groupBox = new System.Windows.Forms.GroupBox();
         this.mainLayout = new System.Windows.Forms.TableLayoutPanel();
-        this.filterEditor = new FilterEditor();
+        this.filterEditor = new ContainsFilterEditor();
         this.groupBox.SuspendLayout();
         this.mainLayout.SuspendLayout();
         this.SuspendLayout();
@@ -77,5 +77,5 @@ public sealed partial class AttachmentNameControl
 
     private System.Windows.Forms.GroupBox groupBox;
     private System.Windows.Forms.TableLayoutPanel mainLayout;
-    private FilterEditor filterEditor;
+    private ContainsFilterEditor filterEditor;
 }

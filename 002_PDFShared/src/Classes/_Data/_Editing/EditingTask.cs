@@ -171,6 +171,9 @@ namespace PDFShared.Classes._Data._Editing
             /// Move lines not matching the regex
             /// </summary>
             MoveLinesNotMatchingTheRegex,
+
+            // The main program's editors and menus list these names.
+            AddUpto10PageNumbers, AddPageNumberFromTheText, Replace, Insert, AppendUptoCount, PrefixUptoCount, RepeatUpto, Move, SplitInto, SplitIntoTwoSubFiles, UseBoldFonts, RemoveLastCharacter, RemoveLastLinesUpto, Delete, DeleteAllWithSameText, DeleteAllInTheTextOfTheSelectedOccur, DeleteDuplicatedTexts, DeleteWithinCount, DeleteAfterCount, DeleteAllExceptWithinCount, DeleteAllExceptAfterCount, DeleteLines, AddWaterMarkText, AddWaterMarkTextAngular, AddWaterMarkTextCentered, AddWaterMarkTextCenteredLarge, AddMenusFromTheText, AddLeftMenu, AddRightMenu, AddInnerHeaderText, AddInnerFooterText, AddOuterHeaderText, AddOuterFooterText, RemoveMenus, InsertHtmlTexts, AddUpto10FullPageTexts, AddUpto10FullPageTextsRemove, AddUpto10PageHeaderTexts, AddUpto10PageFooterTexts,
         } // PrimaryTaskParts
 		
 		/// <summary>
@@ -205,7 +208,10 @@ namespace PDFShared.Classes._Data._Editing
 			/// <summary>
 			/// Move X lines downwards
 			/// </summary>
-			MoveXLinesDownwards
+			MoveXLinesDownwards,
+
+			// The main program's editors and menus list these names.
+			TextWithUnlimitedOccurrences, TextWithLimitedOccurrences, UsingTheGrammarTool, FromAHtmlFile, FromTheClipboard
 		} // SecondaryTaskParts
 		
 		/// <summary>
