@@ -237,13 +237,13 @@ public sealed class ChangeFileProtectionControl : System.Windows.Forms.UserContr
 
     private void InitializeComboBoxes() {
         foreach (System.Windows.Forms.ComboBox comboBox in new System.Windows.Forms.ComboBox[] { this.printLowComboBox, this.printFullComboBox, this.modifyDocumentComboBox, this.extractContentComboBox, this.accessibilityExtractComboBox, this.annotationsComboBox, this.formsFillComboBox, this.assembleDocumentComboBox }) {
-            comboBox.DisplayMember = StringTable.Get(25358288);
-            comboBox.ValueMember = StringTable.Get(25358276);
+            comboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+            comboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
             comboBox.DataSource = Enum.GetValues(typeof(PDFShared.Classes.FileProtectionManager.PermissionAdjustments)).Cast<PDFShared.Classes.FileProtectionManager.PermissionAdjustments>().Select(adjustment => new IdLabelPair<PDFShared.Classes.FileProtectionManager.PermissionAdjustments, string>(adjustment, PDFShared.Classes.FileProtectionManager.GetPermissionAdjustmentDescription(adjustment))).ToList();
         }
         foreach (System.Windows.Forms.ComboBox comboBox in new[] { this.userRuleComboBox, this.permissionsRuleComboBox }) {
-            comboBox.DisplayMember = StringTable.Get(25358288);
-            comboBox.ValueMember = StringTable.Get(25358276);
+            comboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+            comboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
             comboBox.DataSource = null;
         }
     }

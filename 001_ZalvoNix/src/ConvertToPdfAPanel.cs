@@ -137,8 +137,8 @@ public sealed class ConvertToPdfAPanel : System.Windows.Forms.UserControl, ITask
     private void InitializeVersionList() {
         // Display and value member names must match the IdLabelPair properties, or the combo box
         // shows the wrong text and SelectedValue is not the version enum.
-        versionComboBox.DisplayMember = StringCryptoHelper.Get(25358288);
-        versionComboBox.ValueMember = StringCryptoHelper.Get(25358276);
+        versionComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        versionComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // Set after the member names so the first binding already uses them.
         versionComboBox.DataSource = (from version in PDFShared.Classes.PdfASettings.GetAvailableVersions()
                                       select new IdLabelPair<PDFShared.Classes.PdfASettings.PdfAVersions, string>(version, PDFShared.Classes.PdfASettings.GetVersionDescription(version))).ToList();

@@ -134,22 +134,22 @@ public sealed class DynamicAttachmentEditor : UserControl
     {
         // DisplayMember and ValueMember are set before DataSource, so the first binding already
         // uses the item properties.
-        _ctlExistenceTypeComboBox.DisplayMember = "Description";
-        _ctlExistenceTypeComboBox.ValueMember = "Type";
+        _ctlExistenceTypeComboBox.DisplayMember = "Label";
+        _ctlExistenceTypeComboBox.ValueMember = "Id";
         _ctlExistenceTypeComboBox.DataSource = Enum.GetValues(typeof(DynamicAttachment.ExistenceTypes))
             .Cast<DynamicAttachment.ExistenceTypes>()
             .Select(t => new DisplayItem<DynamicAttachment.ExistenceTypes, string>(t, DynamicAttachment.GetExistenceTypeDescription(t)))
             .ToList();
 
-        _ctlMultiMatchHandlingComboBox.DisplayMember = "Description";
-        _ctlMultiMatchHandlingComboBox.ValueMember = "Type";
+        _ctlMultiMatchHandlingComboBox.DisplayMember = "Label";
+        _ctlMultiMatchHandlingComboBox.ValueMember = "Id";
         _ctlMultiMatchHandlingComboBox.DataSource = Enum.GetValues(typeof(DynamicAttachment.MultiMatchHandlings))
             .Cast<DynamicAttachment.MultiMatchHandlings>()
             .Select(t => new DisplayItem<DynamicAttachment.MultiMatchHandlings, string>(t, DynamicAttachment.GetMultiMatchHandlingDescription(t)))
             .ToList();
 
-        _ctlComparisonOperatorComboBox.DisplayMember = "Description";
-        _ctlComparisonOperatorComboBox.ValueMember = "Type";
+        _ctlComparisonOperatorComboBox.DisplayMember = "Label";
+        _ctlComparisonOperatorComboBox.ValueMember = "Id";
         _ctlComparisonOperatorComboBox.DataSource = Enum.GetValues(typeof(Filter.ComparisonOperators))
             .Cast<Filter.ComparisonOperators>()
             .Select(t => new DisplayItem<Filter.ComparisonOperators, string>(t, DynamicAttachment.GetComparisonOperatorDescription(t)))

@@ -213,8 +213,8 @@ public sealed class PrintSettingsPanel : UserControl
 
     private void InitializeScaleOptions()
     {
-        this.cboScaleOption.DisplayMember = EncryptedStrings.Get(25358288);
-        this.cboScaleOption.ValueMember = EncryptedStrings.Get(25358276);
+        this.cboScaleOption.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        this.cboScaleOption.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // Legacy is left out of the list, so it can never be chosen here.
         this.cboScaleOption.DataSource =
             Enum.GetValues(typeof(PagePrintSettings.PrintSizeModeOptions))

@@ -44,10 +44,10 @@ public sealed partial class RedactTextPreviewForm : Form
         this.ApplySavedDimensions();
 
         // Setup combobox display
-        this.comboBoxFiles.DisplayMember = EncodedStrings.Get(25358288);
+        this.comboBoxFiles.DisplayMember = nameof(IdLabelPair<int, string>.Label);
         // Binding order matters: DisplayMember and ValueMember are set before DataSource so
         // SelectedValue yields the full path, not the pair object.
-        this.comboBoxFiles.ValueMember = EncodedStrings.Get(25358276);
+        this.comboBoxFiles.ValueMember = nameof(IdLabelPair<int, string>.Id);
 
         // Populate combobox with file names + full paths
         this.comboBoxFiles.DataSource = this._pdfPaths

@@ -149,8 +149,8 @@ public sealed class ReplacementDialog : Form
 
     private void ConfigureSourceComboBox()
     {
-        comboBoxSource.DisplayMember = StringTable.Get(25382088);
-        comboBoxSource.ValueMember = StringTable.Get(25356260);
+        comboBoxSource.DisplayMember = nameof(ComboEntry<int, string>.Text);
+        comboBoxSource.ValueMember = nameof(ComboEntry<int, string>.Value);
         comboBoxSource.DataSource = new[]
         {
         new ComboEntry<ReplacementSourceType, string>(ReplacementSourceType.FixedText, LocalizedStrings.SourceFixedText()),
@@ -182,8 +182,8 @@ public sealed class ReplacementDialog : Form
         // determination of the selected rule. Both checks are false when no rule is found.
         if (textDetermination == TextDeterminations.SelectSpecificTextDetermination) items.Add(new ComboEntry<ReplacementScope, string>(ReplacementScope.AllPagesAtSamePosition, LocalizedStrings.ScopePerPageAll()));
         if (textDetermination == TextDeterminations.SelectSpecificTextPerPage) items.Add(new ComboEntry<ReplacementScope, string>(ReplacementScope.CUSTOM_PER_PAGE, LocalizedStrings.ScopeCustomPerPage())); ;
-        comboBoxReplacementScope.DisplayMember = StringTable.Get(25382088);
-        comboBoxReplacementScope.ValueMember = StringTable.Get(25356260);
+        comboBoxReplacementScope.DisplayMember = nameof(ComboEntry<int, string>.Text);
+        comboBoxReplacementScope.ValueMember = nameof(ComboEntry<int, string>.Value);
         comboBoxReplacementScope.DataSource = items;
 
         // Restore selection if possible, otherwise default to ALL

@@ -272,8 +272,8 @@ public sealed class TemplateTaskControl : UserControl, ITaskSettingsProvider, IC
 
     private void InitEncodingTypes()
     {
-        encodingTypeComboBox.DisplayMember = Constants.ControlPropertyDisplayMember;
-        encodingTypeComboBox.ValueMember = Constants.ControlPropertyValueMember;
+        encodingTypeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        encodingTypeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
 
         // Invalid is left out so the user cannot pick it; SetTaskSettings relies on this to detect
         // an unknown stored type.
@@ -283,8 +283,8 @@ public sealed class TemplateTaskControl : UserControl, ITaskSettingsProvider, IC
                                                    .Select(x => new IdLabelPair<EncodingUtils.EncodingTypes, string>(x, EncodingUtils.GetEncodingDescription(x)))
                                                    .ToList();
 
-        codepageComboBox.DisplayMember = Constants.ControlPropertyDisplayMember;
-        codepageComboBox.ValueMember = Constants.ControlPropertyValueMember;
+        codepageComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        codepageComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
 
         codepageComboBox.DataSource = Encoding.GetEncodings()
                                               .Select(x => new IdLabelPair<int, string>(x.CodePage, x.CodePage.ToString() + "\t" + x.DisplayName))
