@@ -48,8 +48,8 @@ public sealed class ReplacementPreviewForm : Form
         ApplySavedFormDimensions();
 
         // Display File Name and keep the full path as the value
-        cmbPdfFiles.DisplayMember = nameof(File);
-        cmbPdfFiles.ValueMember = "Path";
+        cmbPdfFiles.DisplayMember = nameof(IdLabelPair<string, string>.Label);
+        cmbPdfFiles.ValueMember = nameof(IdLabelPair<string, string>.Id);
 
         cmbPdfFiles.DataSource = _pdfFilePaths.Select(f => new IdLabelPair<string, string>(
             f,
