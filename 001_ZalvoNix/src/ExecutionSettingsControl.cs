@@ -56,7 +56,7 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 		manager.ProgramParameter = parameterTextBox.Text;
 		// SelectedValue is null when the combo box has no selection, and the fallback then stores
 		// NoJobId instead of throwing on the cast.
-		manager.SplittingOption = (ExecutionManager.SplittingOptions)( splittingOptionComboBox.SelectedValue as ExecutionManager.SplittingOptions? ?? ExecutionManager.SplittingOptions.NoJobId );
+		manager.SplittingOption = (ExecutionManager.SplittingOptions)( splittingOptionComboBox.SelectedValue as ExecutionManager.SplittingOptions? ?? ExecutionManager.SplittingOptions.TargetEachNewPartialDocument );
 	}
 	public void LoadSettings(Profile profile , ExecutionManager manager)
 	{
@@ -90,7 +90,7 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 		bool isValid = true;
 		// The cast assumes a selected value. SplittingOption is only checked for data-extraction
 		// tasks, because the combo box is shown only for that task type.
-		if ( GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract && ( ExecutionManager.SplittingOptions )splittingOptionComboBox.SelectedValue == ExecutionManager.SplittingOptions.BarcodeIdentifier )
+		if ( GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract && ( ExecutionManager.SplittingOptions )splittingOptionComboBox.SelectedValue == ExecutionManager.SplittingOptions.TargetEachNewPartialDocument )
 		{
 			// This parameter cannot work with barcode splitting, so it is refused here rather than
 			// failing when the program runs.

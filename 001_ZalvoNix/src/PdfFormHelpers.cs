@@ -50,13 +50,17 @@ public sealed class PdfFormHelpers
         }
     }
 
+    // The names under which the editors insert a text at the cursor.
+    public static void InsertText(TextBox textBox, string text) => InsertPlaceholder(textBox, text);
+    public static void InsertAtCursor(TextBox textBox, string text) => InsertPlaceholder(textBox, text);
+
     public static string FormatFileProperty(FileProperty property)
     {
         if (property == FileProperty.CreatedAt)
         {
             return ResourceStrings2.Lookup(-734789860);
         }
-        else if (property == FileProperty.Name || property == FileProperty.NameWithoutExtension)
+        else if (property == FileProperty.Name || property == FileProperty.FileName)
         {
             return ResourceStrings2.Lookup(-734789876) + property.ToString() + ResourceStrings2.Lookup(-734789852);
         }

@@ -17,4 +17,10 @@ public sealed partial class PlaceholderMenuBuilder
     public void HideSections(MenuSection[] sections) => FillMenu(sections);
     public void BuildMenu() => FillMenu(new MenuSection[0]);
     public void SetupContextMenuButtons(MenuSection[] sections) => FillMenu(sections);
+    public void BuildMenu(MenuSection[] sections) => FillMenu(sections);
+
+    // The names under which the editors that called the other version's menu (ContextMenuManager)
+    // fill the rules' data menu and refresh the dynamic query lists.
+    public void AddDataMenu(PDFShared.Classes._Data.Data data) => BuildExtractionRuleMenu(data);
+    public void Refresh() => RefreshDynamicQueryMenu();
 }

@@ -39,7 +39,7 @@ public sealed partial class PlaceholderMenuBuilder
             },
             new[]
             {
-                DataPlaceHolderHelper.DateParts.TimeHour,
+                DataPlaceHolderHelper.DateParts.Hour24,
                 DataPlaceHolderHelper.DateParts.Minute,
                 DataPlaceHolderHelper.DateParts.Second,
                 DataPlaceHolderHelper.DateParts.Time24h,
@@ -176,9 +176,9 @@ public sealed partial class PlaceholderMenuBuilder
     {
         foreach (ExecutionManager.ProgramParamProperty property in new[]
         {
-            ExecutionManager.ProgramParamProperty.ProgramPath,
+            ExecutionManager.ProgramParamProperty.PathIncludingFilename,
             ExecutionManager.ProgramParamProperty.Arguments,
-            ExecutionManager.ProgramParamProperty.WorkingDirectory
+            ExecutionManager.ProgramParamProperty.ParentDirectory
         })
         {
             contextMenu.Items.Add(ExecutionManager.GetDescription(property), null, AddProgramParameterClick).Tag = property;
@@ -231,8 +231,8 @@ public sealed partial class PlaceholderMenuBuilder
     private void AddFileInfoMenuItem()
     {
         ToolStripMenuItem fileInfoMenu = contextMenu.Items.Add(LocalizedStrings.FileMenu(), null, null) as ToolStripMenuItem;
-        AddPropertySubMenu(fileInfoMenu, LocalizedStrings.FileNameMenu(), new[] { PropertyReader.FileProperty.FileShortName, PropertyReader.FileProperty.FileFullName, PropertyReader.FileProperty.JobExternalFile });
-        AddMenuProperties(fileInfoMenu, new[] { PropertyReader.FileProperty.Path });
+        AddPropertySubMenu(fileInfoMenu, LocalizedStrings.FileNameMenu(), new[] { PropertyReader.FileProperty.FileName, PropertyReader.FileProperty.FileFullName, PropertyReader.FileProperty.JobExternalFile });
+        AddMenuProperties(fileInfoMenu, new[] { PropertyReader.FileProperty.ParentDirectory });
         AddMenuProperties(fileInfoMenu, new[] { PropertyReader.FileProperty.JobState });
         AddSeparator(fileInfoMenu);
         ToolStripMenuItem eventsMenuItem = fileInfoMenu.DropDownItems.Add(LocalizedStrings.CreationDateMenu(), null, null) as ToolStripMenuItem;
@@ -350,8 +350,8 @@ public sealed partial class PlaceholderMenuBuilder
     {
         // Enum.Parse throws ArgumentException when prefix plus suffix is not a FileProperty name.
         // Every prefix passed to AddEventPropertySet must therefore combine with every suffix
-        // there.
-        return suffixes.Select(x => (PropertyReader.FileProperty)Enum.Parse(typeof(PropertyReader.FileProperty), prefix + x)).ToArray();
+        // there. Names are hidden strings, so only those that are FileProperty members are listed.
+        return suffixes.Where(x => Enum.IsDefined(typeof(PropertyReader.FileProperty), prefix + x)).Select(x => (PropertyReader.FileProperty)Enum.Parse(typeof(PropertyReader.FileProperty), prefix + x)).ToArray();
     }
     private void AddDateRuleMenuItem(ToolStripMenuItem menu, DatePlaceholderFormat.Families format, Data cachedData, int ruleId)
     {

@@ -46,7 +46,7 @@ public sealed class ReportTextHelper {
     public static string DescribeFileProperty(FileProperty e) {
         // LASTCONTENT gets no trailing percent sign, dynamic attributes end with ">%" and dynamic
         // rules with "[%", so the user completes them by hand.
-        return e == FileProperty.LASTCONTENT ? $"%F{e}" : e is FileProperty.IP or FileProperty.ORIGINAL_NAME ? $"%F{e}%" : e.ToString().EndsWith("DYNAMICATTRIBUTE") ? $"%F{e}>%" : e.ToString().EndsWith("DYNAMICRULE") ? $"%F{e}[%" : $"%F{e}%";
+        return e == FileProperty.LASTCONTENT ? $"%F{e}" : e is FileProperty.IP or FileProperty.ORIGINAL_NAME ? $"%F{e}%" : e.ToString().EndsWith("DYNAMICATTRIBUTE") ? $"%F{e}>%" : e.ToString().EndsWith("DYNAMICRULE") ? $"%F{e}[%" : $"<Property:{e}>";
     }
 
     public static string DescribeProgramParamProperty(ProgramParamProperty e) {

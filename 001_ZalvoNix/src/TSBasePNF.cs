@@ -405,7 +405,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         cboOverwriteExisting.Items.Add(
             new KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>(
                 LocalizedStrings.ExistsOptionAddDateWithSeconds(),
-                PDFShared.Classes.StorageManager.FileExistsOption.AddDateWithSeconds)
+                PDFShared.Classes.StorageManager.FileExistsOption.AddTimeProcessed)
             );
 
         cboOverwriteExisting.Items.Add(
@@ -550,14 +550,14 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
             }
             else
             {
-                lblCanvas.Text = LanguageSettings.PNF.sNoFile;
+                lblCanvas.Text = LocalizedStrings.NoExampleFileText();
             }
         }
         else
         {
             // Set the fallback first, so that a failed data read or an empty test path leaves "no
             // file" on the canvas instead of a stale preview.
-            lblCanvas.Text = LanguageSettings.PNF.sNoFile;
+            lblCanvas.Text = LocalizedStrings.NoExampleFileText();
 
             if (_PreviewData.ExampleFiles.Any())
             {

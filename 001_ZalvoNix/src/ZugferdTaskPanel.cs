@@ -28,9 +28,9 @@ public sealed partial class ZugferdTaskPanel : UserControl, ITaskSettingsProvide
         // These two task types are left out of the placeholder menu for this task.
         _dataRulesCodeControl.HideItems([
             // ReSharper disable once StringLiteralTypo
-            TaskSettings.Types.ExtractWithAccuracy.ToString().ToLower(),
+            TaskSettings.Types.OCR.ToString().ToLower(),
             // ReSharper disable once StringLiteralTypo
-            TaskSettings.Types.ExtractData.ToString().ToLower()
+            TaskSettings.Types.SaveExtract.ToString().ToLower()
         ]);
     }
 

@@ -154,7 +154,12 @@ namespace PDFShared.Classes
       FileModified,
       PDFCreated,
       PDFModified,
-      Today
+      Today,
+
+      // The main program's editors and menus list these names.
+      MailCreated,
+      MailModified,
+      OCR
     }
   }
 }

@@ -30,7 +30,10 @@ namespace PDFShared.Classes
         { 
             Filename, 
             ParentDirectory,
-            PathIncludingFilename
+            PathIncludingFilename,
+
+            // The main program's editors and menus list these names.
+            Arguments
         }
 
         public static string GetDescription(ProgramParamProperty programParamProperty)

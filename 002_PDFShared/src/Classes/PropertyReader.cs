@@ -1407,6 +1407,13 @@ public class PropertyReader
         SplittingNumberWithLeadingZeros,
         SplittingBookmarkTitle,
         WindowsUserName,
-        SplittingValue
+        SplittingValue,
+
+        // The main program's editors and menus list these names.
+        JobName, JobId, JobDescription, JobFolder, FileFullName, JobExternalFile, JobState,
+        EmailFromName, EmailFromAddress, EmailFrom, EmailToName, EmailToAddress, EmailTo, EmailCcName, EmailCcAddress, EmailCc,
+        EmailBccName, EmailBccAddress, EmailBcc, EmailReplyToName, EmailReplyToAddress, EmailReplyTo,
+        EmailSenderName, EmailSenderAddress, EmailSender, EmailAttachmentCount, EmailAttachmentNames, EmailSubject, Reference,
+        LASTCONTENT, IP, ORIGINAL_NAME, CONDITION, CreatedAt, Name, LastModifiedAt
     }
 }

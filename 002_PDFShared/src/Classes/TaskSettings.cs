@@ -146,7 +146,13 @@ namespace PDFShared.Classes
             FlattenPages,
             AutoRotatePages,
             RedactText,
-            SaveToDatabase
+            SaveToDatabase,
+
+            // The main program's editors and menus list these names.
+            PenPrinter,
+            PDFConversion,
+            PlainText,
+            CustomDataSettings
         }
     }
 }

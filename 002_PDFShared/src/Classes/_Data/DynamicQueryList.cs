@@ -10,7 +10,11 @@ public class DynamicQueryList
 		/// </summary>
 		public enum Placeholders
 		{
-			RecipientList
+			RecipientList,
+
+			// The main program's editors and menus list these names.
+			DYNAMIC_NAME,
+			File
 		}
 
 		/// <summary>
