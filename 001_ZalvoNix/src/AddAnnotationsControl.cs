@@ -564,8 +564,8 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
         var useStandardIcon = standardIconRadioButton.Checked;
         // Font options apply only to custom text in one of the two styled rendering styles; the
         // background row needs the style that includes a background.
-        var showFont = !useStandardIcon && (renderingStyle == StampSettings.RenderingStyles.StyledText || renderingStyle == StampSettings.RenderingStyles.StyledTextWithBackground);
-        var showBackground = !useStandardIcon && renderingStyle == StampSettings.RenderingStyles.StyledTextWithBackground;
+        var showFont = !useStandardIcon && (renderingStyle == StampSettings.RenderingStyles.Plain || renderingStyle == StampSettings.RenderingStyles.Highlight);
+        var showBackground = !useStandardIcon && renderingStyle == StampSettings.RenderingStyles.Highlight;
         renderingStyleLabel.Enabled = !useStandardIcon;
         renderingStyleComboBox.Enabled = !useStandardIcon;
         fontLabel.Visible = showFont;

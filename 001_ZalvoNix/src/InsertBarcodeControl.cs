@@ -192,7 +192,7 @@ public sealed partial class InsertBarcodeControl : UserControl, ITaskSettingsPro
             }
         }
         //check for valid searchtext
-        if (pageSelection == PageSelectorSettings.SelectionTypes.RelativeToSearchText || pageSelection == PageSelectorSettings.SelectionTypes.RelativeToSearchTextWithoutLastPage)
+        if (pageSelection == PageSelectorSettings.SelectionTypes.PagesContainingText || pageSelection == PageSelectorSettings.SelectionTypes.PagesNotContainingText)
         {
             if (string.IsNullOrWhiteSpace(searchTextBox.Template))
             {
@@ -251,7 +251,7 @@ public sealed partial class InsertBarcodeControl : UserControl, ITaskSettingsPro
     {
         // The custom X/Y inputs are enabled only for the Polaroid position type. Every other
         // position ignores them.
-        bool enableCustom = (comboBoxPosition.SelectedValue is BarcodeSettings.PositionTypes positionType && positionType == BarcodeSettings.PositionTypes.Polaroid);
+        bool enableCustom = (comboBoxPosition.SelectedValue is BarcodeSettings.PositionTypes positionType && positionType == BarcodeSettings.PositionTypes.Custom);
         labelCustomPosition.Enabled = enableCustom;
         flowLayoutCustomPosition.Enabled = enableCustom;
         numericCustomX.Enabled = enableCustom;
@@ -297,7 +297,7 @@ public sealed partial class InsertBarcodeControl : UserControl, ITaskSettingsPro
         //PageSelector
         var selectionType = comboBoxSelectionType.SelectedValue as PageSelectorSettings.SelectionTypes?;
         bool isPageRange = selectionType == PageSelectorSettings.SelectionTypes.PageRange;
-        bool isSearchText = selectionType == PageSelectorSettings.SelectionTypes.RelativeToSearchText || selectionType == PageSelectorSettings.SelectionTypes.RelativeToSearchTextWithoutLastPage;
+        bool isSearchText = selectionType == PageSelectorSettings.SelectionTypes.PagesContainingText || selectionType == PageSelectorSettings.SelectionTypes.PagesNotContainingText;
         textBoxPageRange.Visible = isPageRange;
         labelPageRange.Visible = isPageRange;
         labelPageRangeHint.Visible = isPageRange;

@@ -41,7 +41,7 @@ public sealed partial class SendEmailSettingsControl : UserControl
         // Initial visibility comes from the global account type; LoadFromTask may change it later
         // if the task uses custom send settings.
         this.saveAsDraftCheckBox.Visible = this.openDraftCheckBox.Visible =
-            (Options.Instance.Transmissions.AccountType == SendSettings.AccountTypes.Exchange);
+            (Options.Instance.Transmissions.AccountType == SendSettings.AccountTypes.ExchangeOnline);
     }
 
     #region SendEmailSettingsControl Methods
@@ -85,7 +85,7 @@ public sealed partial class SendEmailSettingsControl : UserControl
     public void UpdateDraftOptionsVisibility(OptionsTransmissions settings)
     {
         this.saveAsDraftCheckBox.Visible = this.openDraftCheckBox.Visible =
-            (settings.AccountType == SendSettings.AccountTypes.Exchange);
+            (settings.AccountType == SendSettings.AccountTypes.ExchangeOnline);
     }
 
     /// <summary>Validates the data provided by the user.</summary>

@@ -72,7 +72,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         // This list is reversed compared with the others: Key holds the display text and Value
         // holds the enum, which is why the display and value members below are swapped.
         cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.New_document_starting_from_this_barcode(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.BeginNewDocument));
-        cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.LocalizedText38(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentWithNNumberOfThisBarcode));
+        cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.LocalizedText38(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.FinalizeNewDocument));
         cmboBarcodeDocumentCreation.DisplayMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Key);
         cmboBarcodeDocumentCreation.ValueMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Value);
         // Binding the Items collection as the data source keeps the two fixed entries while still
@@ -110,7 +110,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         panelPlaceholderOptions.Visible = splittingType == SplittingSettings.SplittingTypes.PlaceholderValue;
         panelByFilesize.Visible = splittingType == SplittingSettings.SplittingTypes.FileSize;
         panelSeparatorSettings.Visible = splittingType == SplittingSettings.SplittingTypes.SeparatorPageWithText;
-        panelImageDetection.Visible = splittingType == SplittingSettings.SplittingTypes.ImageDetection;
+        panelImageDetection.Visible = splittingType == SplittingSettings.SplittingTypes.BlankPages;
         // Showing a different panel changes the height of this auto-sized control, so the host is
         // told to lay out its sections again.
         SectionsChanged?.Invoke(this, EventArgs.Empty);
@@ -139,10 +139,10 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         _splittingSettings.ThrowExceptionIfDocumentDoesNotContainKeyword = chkTextFromDocumentDoesNotContainKeywords.Checked;
         _splittingSettings.ThrowExceptionIfKeywordPageCountIsUnchanged = chkPageCountUnchangedKeyWord.Checked;
 
-        _splittingSettings.BarcodeSplittingSettings.Format = (Barcode.Formats?)cmboFormats.SelectedValue ?? Barcode.Formats.All;
-        _splittingSettings.BarcodeSplittingSettings.Preprocessings = (Barcode.Preprocessings?)cmboPreprocessing.SelectedValue ?? Barcode.Preprocessings.SpecificForPdfFiles;
+        _splittingSettings.BarcodeSplittingSettings.Format = (Barcode.Formats?)cmboFormats.SelectedValue ?? Barcode.Formats.QRCode;
+        _splittingSettings.BarcodeSplittingSettings.Preprocessings = (Barcode.Preprocessings?)cmboPreprocessing.SelectedValue ?? Barcode.Preprocessings.Detailed;
         _splittingSettings.BarcodeSplittingSettings.DocumentCreationType = (SplittingSettings.BarcodeSettings.DocumentCreationTypes?)cmboBarcodeDocumentCreation.SelectedValue ?? SplittingSettings.BarcodeSettings.DocumentCreationTypes.BeginNewDocument;
-        _splittingSettings.BarcodeSplittingSettings.Trigger = (SplittingSettings.BarcodeSettings.Triggers?)cmboTrigger.SelectedValue ?? SplittingSettings.BarcodeSettings.Triggers.PageCount;
+        _splittingSettings.BarcodeSplittingSettings.Trigger = (SplittingSettings.BarcodeSettings.Triggers?)cmboTrigger.SelectedValue ?? SplittingSettings.BarcodeSettings.Triggers.NewOccurrence;
         _splittingSettings.BarcodeSplittingSettings.SearchPhraseC = expTriggerText.ContainsTemplate;
         _splittingSettings.BarcodeSplittingSettings.SearchPhraseDNC = expTriggerText.DoesNotContainTemplate;
         _splittingSettings.BarcodeSplittingSettings.SkipPagesUntilFirstValidBarcode = chkSkipPagesUntilFirstValidBarcode.Checked;
@@ -291,7 +291,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         {
             // Skipping pages after the last barcode applies only to the NNumberOfThisBarcode
             // creation type.
-            chkSkipPagesAfterLastValidBarcode.Visible = value == SplittingSettings.BarcodeSettings.DocumentCreationTypes.NewDocumentWithNNumberOfThisBarcode;
+            chkSkipPagesAfterLastValidBarcode.Visible = value == SplittingSettings.BarcodeSettings.DocumentCreationTypes.FinalizeNewDocument;
         }
     }
 
@@ -308,12 +308,12 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
 
     private void ExcludeToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        SetExclusionSettingTime(SplittingSettings.ExclusionSettings.ExclusionTimes.Exclude);
+        SetExclusionSettingTime(SplittingSettings.ExclusionSettings.ExclusionTimes.BeforeSplitting);
     }
 
     private void ExcludeAndProtectToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        SetExclusionSettingTime(SplittingSettings.ExclusionSettings.ExclusionTimes.ExcludeAndProtect);
+        SetExclusionSettingTime(SplittingSettings.ExclusionSettings.ExclusionTimes.AfterSplitting);
     }
 
     private void SetExclusionSettingTime(SplittingSettings.ExclusionSettings.ExclusionTimes exclusionTime)
@@ -323,10 +323,10 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         chkBeforeAfterConversion.Tag = exclusionTime;
         switch (exclusionTime)
         {
-            case SplittingSettings.ExclusionSettings.ExclusionTimes.Exclude:
+            case SplittingSettings.ExclusionSettings.ExclusionTimes.BeforeSplitting:
                 chkBeforeAfterConversion.Text = LocalizedStrings.Before_x_into_PDF_file() + Environment.NewLine + LocalizedStrings.Exclude_pages_that_match_the_conditions();
                 break;
-            case SplittingSettings.ExclusionSettings.ExclusionTimes.ExcludeAndProtect:
+            case SplittingSettings.ExclusionSettings.ExclusionTimes.AfterSplitting:
                 chkBeforeAfterConversion.Text = LocalizedStrings.Before_x_into_PDF_file() + Environment.NewLine + LocalizedStrings.Exclude_and_protect_pages_that_match_the_conditions();
                 break;
         }
@@ -339,12 +339,12 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
 
     private void NewFilesToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        SetSourceSetting(SplittingSettings.SourcesForNewDocuments.FilesAfterConversion);
+        SetSourceSetting(SplittingSettings.SourcesForNewDocuments.EmptyDocument);
     }
 
     private void PlaceholderAndTextToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        SetSourceSetting(SplittingSettings.SourcesForNewDocuments.PlaceholderAndText);
+        SetSourceSetting(SplittingSettings.SourcesForNewDocuments.OriginalDocument);
     }
 
     private void SetSourceSetting(SplittingSettings.SourcesForNewDocuments sourceSetting)
