@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Patagames.Pdf.Enums;
+using Patagames.Pdf.Net;
+using PDFShared.Classes;
+using Xunit;
+
+namespace ZalvoNix.Tests
+{
+    // The task editors' shared parts: the placeholder menu of their text boxes, and the e-mail
+    // text editor, which writes what is edited back into the task.
+    public class TaskEditorTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "TaskEditorTests_" + Guid.NewGuid().ToString("N"));
+
+        public TaskEditorTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_folder, true); } catch { }
+        }
+
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        [Fact]
+        public void PlaceholderMenuInsertsAPlaceholderThatResolvesForAFile()
+        {
+            string pdf = Path.Combine(_folder, "Invoice4711.pdf");
+            using (var document = PdfDocument.CreateNew())
+            {
+                document.Pages.InsertPageAt(0, 595, 842);
+                document.Save(pdf, SaveFlags.NoIncremental);
+            }
+            // The file name box of an output editor with its menu, built as the editors build it.
+            using var fileName = new TextBox { Text = "Out_" };
+            using var menu = new ContextMenuStrip();
+            new PlaceholderMenuBuilder(menu, fileName).Generate(Array.Empty<PlaceholderMenuBuilder.MenuSection>());
+            fileName.SelectionStart = fileName.Text.Length;
+
+            menu.Items.OfType<ToolStripMenuItem>().SelectMany(Flatten)
+                .First(item => item.Tag is PropertyReader.FileProperty.FileName).PerformClick();
+
+            Assert.Equal("Out_<Property:FileName>", fileName.Text);
+            var pdfInfo = new PDFInfo(pdf, -1, out _, true);
+            Assert.Equal("Out_Invoice4711", PropertyPlaceHolderHelper.GetWithPlaceHoldersReplaced(fileName.Text, pdfInfo, DateTime.Now));
+        }
+
+        private static System.Collections.Generic.IEnumerable<ToolStripItem> Flatten(ToolStripMenuItem item) =>
+            new ToolStripItem[] { item }.Concat(item.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Flatten));
+
+        [Fact]
+        public void EmailTextEditorWritesSubjectAndMessageBack()
+        {
+            var task = new TaskSettingsSendEmail { Subject = "old", Message = "old text" };
+            using var editor = new SendEmailSettingsControl();
+            editor.LoadFromTask(new Profile(), task);
+            Assert.Equal("old", Field<TextBox>(editor, "subjectTextBox").Text);
+
+            Field<TextBox>(editor, "subjectTextBox").Text = "Invoice received";
+            Field<TextBox>(editor, "messageTextBox").Text = "Please find it attached.";
+            editor.SaveToTask(task);
+
+            Assert.Equal("Invoice received", task.Subject);
+            Assert.Equal("Please find it attached.", task.Message);
+        }
+    }
+}
