@@ -150,9 +150,37 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         keyColumnTextBox.Text = string.Empty;
     }
 
+    /// <summary>
+    /// A freshly loaded list has no selected row, so the edit fields filled from the selection are
+    /// emptied.
+    /// </summary>
+    private void UpdateItems()
+    {
+        keyColumnBox.Text = string.Empty;
+        keyColumnTextBox.Text = string.Empty;
+    }
+
+    /// <summary>
+    /// A status shown for the previous table no longer applies once the table name changes.
+    /// </summary>
+    private void TableNameComboBox_TextChanged(object sender, EventArgs e)
+    {
+        if (!_isLoading) statusLabel.Text = string.Empty;
+    }
+
     #endregion
 
     #region Example File Insert
+
+    /// <summary>
+    /// The placeholder menu of the example-file inserts is built anew, for the profile now loaded,
+    /// on its next showing.
+    /// </summary>
+    private void BuildExampleFilesContextMenu()
+    {
+        _placeholderMenuBuilder = null;
+        _handlerClickHint = null;
+    }
 
     private void LinkLabelHostnameExample_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
