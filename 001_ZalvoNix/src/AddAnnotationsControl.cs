@@ -501,49 +501,49 @@ public sealed partial class AddAnnotationsControl : UserControl, ITaskSettingsPr
     /// </summary>
     private void FillComboBoxes()
     {
-        annotationTypeComboBox.DisplayMember = StringTable.Get(25358288);
-        annotationTypeComboBox.ValueMember = StringTable.Get(25358276);
+        annotationTypeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        annotationTypeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         annotationTypeComboBox.DataSource = Enum.GetValues(typeof(AnnotationSettings.AnnotationTypes))
             .Cast<AnnotationSettings.AnnotationTypes>().Select(annotationType => new IdLabelPair<AnnotationSettings.AnnotationTypes, string>(annotationType, AnnotationSettings.GetAnnotationTypeDescription(annotationType))).ToList();
 
-        embeddingModeComboBox.DisplayMember = StringTable.Get(25358288);
-        embeddingModeComboBox.ValueMember = StringTable.Get(25358276);
+        embeddingModeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        embeddingModeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         embeddingModeComboBox.DataSource = Enum.GetValues(typeof(AnnotationSettings.EmbeddingModes))
             .Cast<AnnotationSettings.EmbeddingModes>().Select(mode => new IdLabelPair<AnnotationSettings.EmbeddingModes, string>(mode, AnnotationSettings.GetEmbeddingModeDescription(mode))).ToList();
 
-        selectionTypeComboBox.DisplayMember = StringTable.Get(25358288);
-        selectionTypeComboBox.ValueMember = StringTable.Get(25358276);
+        selectionTypeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        selectionTypeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         selectionTypeComboBox.DataSource = Enum.GetValues(typeof(PageSelectorSettings.SelectionTypes))
             .Cast<PageSelectorSettings.SelectionTypes>().Select(item => new IdLabelPair<PageSelectorSettings.SelectionTypes, string>(item, PageSelectorSettings.GetSelectionTypeDescription(item))).ToList();
 
-        standardIconComboBox.DisplayMember = StringTable.Get(25358288);
-        standardIconComboBox.ValueMember = StringTable.Get(25358276);
+        standardIconComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        standardIconComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         standardIconComboBox.DataSource = Enum.GetValues(typeof(StampSettings.StandardIcons))
             .Cast<StampSettings.StandardIcons>().Select(icon => new IdLabelPair<StampSettings.StandardIcons, string>(icon, StampSettings.GetStandardIconDescription(icon))).ToList();
 
-        stampPositionComboBox.DisplayMember = StringTable.Get(25358288);
-        stampPositionComboBox.ValueMember = StringTable.Get(25358276);
+        stampPositionComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        stampPositionComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         stampPositionComboBox.DataSource = Enum.GetValues(typeof(StampSettings.PositionTypes))
             .Cast<StampSettings.PositionTypes>().Select(position => new IdLabelPair<StampSettings.PositionTypes, string>(position, StampSettings.GetPositionDescription(position))).ToList();
 
-        renderingStyleComboBox.DisplayMember = StringTable.Get(25358288);
-        renderingStyleComboBox.ValueMember = StringTable.Get(25358276);
+        renderingStyleComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        renderingStyleComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         renderingStyleComboBox.DataSource = Enum.GetValues(typeof(StampSettings.RenderingStyles))
             .Cast<StampSettings.RenderingStyles>().Select(item => new IdLabelPair<StampSettings.RenderingStyles, string>(item, StampSettings.GetRenderingStyleDescription(item))).ToList();
 
-        watermarkPositionComboBox.DisplayMember = StringTable.Get(25358288);
-        watermarkPositionComboBox.ValueMember = StringTable.Get(25358276);
+        watermarkPositionComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        watermarkPositionComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         watermarkPositionComboBox.DataSource = Enum.GetValues(typeof(WatermarkSettings.PositionTypes))
             .Cast<WatermarkSettings.PositionTypes>().Select(position => new IdLabelPair<WatermarkSettings.PositionTypes, string>(position, WatermarkSettings.GetPositionDescription(position))).ToList();
 
-        watermarkFontSizeComboBox.DisplayMember = StringTable.Get(25358288);
-        watermarkFontSizeComboBox.ValueMember = StringTable.Get(25358276);
+        watermarkFontSizeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        watermarkFontSizeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // Font sizes and rotations are bound as float values, so assigning a float that is not in
         // the list leaves the selection unchanged.
         watermarkFontSizeComboBox.DataSource = WatermarkSettings.GetAvailableFontSizes().Select(item => new IdLabelPair<float, string>(item, $"{item}{StringTable.Get(25427308)}")).ToList();
 
-        rotationComboBox.DisplayMember = StringTable.Get(25358288);
-        rotationComboBox.ValueMember = StringTable.Get(25358276);
+        rotationComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        rotationComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         rotationComboBox.DataSource = WatermarkSettings.GetAvailableRotations().Select(rotation => new IdLabelPair<float, string>(rotation, $"{rotation}{StringTable.Get(25427298)}")).ToList();
     }
 

@@ -128,8 +128,8 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 	}
 	private void InitializeSplittingOptions()
 	{
-		splittingOptionComboBox.DisplayMember = EncryptedStrings.Get( 25358288 );
-		splittingOptionComboBox.ValueMember = EncryptedStrings.Get( 25358276 );
+		splittingOptionComboBox.DisplayMember = "dje_zV9ZBBBJE";
+		splittingOptionComboBox.ValueMember = "dje_z0UFUZV3W";
 		splittingOptionComboBox.DataSource = Enum.GetValues( typeof( ExecutionManager.SplittingOptions ) ).Cast< ExecutionManager.SplittingOptions >().Select( option => new
 		{
 			dje_z0UFUZV3W = option ,

@@ -218,20 +218,20 @@ public sealed partial class InsertBarcodeControl : UserControl, ITaskSettingsPro
 
     private void FillComboBoxesWithData()
     {
-        comboBoxBarcodeFormat.DisplayMember = Translator.Get(25358288);
-        comboBoxBarcodeFormat.ValueMember = Translator.Get(25358276);
+        comboBoxBarcodeFormat.DisplayMember = "Display";
+        comboBoxBarcodeFormat.ValueMember = "Value";
         // Each combo binds to anonymous objects with Value and Display properties. DisplayMember
         // and ValueMember have to name those two properties, or SelectedValue stops returning the
         // enum.
         comboBoxBarcodeFormat.DataSource = Enum.GetValues(typeof(BarcodeSettings.BarcodeFormats)).Cast<BarcodeSettings.BarcodeFormats>().Select(x => new { Value = x, Display = BarcodeSettings.GetBarcodeFormatDescription(x) }).ToList();
-        comboBoxPosition.DisplayMember = Translator.Get(25358288);
-        comboBoxPosition.ValueMember = Translator.Get(25358276);
+        comboBoxPosition.DisplayMember = "Display";
+        comboBoxPosition.ValueMember = "Value";
         comboBoxPosition.DataSource = Enum.GetValues(typeof(BarcodeSettings.PositionTypes)).Cast<BarcodeSettings.PositionTypes>().Select(x => new { Value = x, Display = BarcodeSettings.GetPositionDescription(x) }).ToList();
-        comboBoxLabelPosition.DisplayMember = Translator.Get(25358288);
-        comboBoxLabelPosition.ValueMember = Translator.Get(25358276);
+        comboBoxLabelPosition.DisplayMember = "Display";
+        comboBoxLabelPosition.ValueMember = "Value";
         comboBoxLabelPosition.DataSource = Enum.GetValues(typeof(BarcodeSettings.BarcodeLabelPositions)).Cast<BarcodeSettings.BarcodeLabelPositions>().Select(x => new { Value = x, Display = BarcodeSettings.GetLabelPositionDescription(x) }).ToList();
-        comboBoxSelectionType.DisplayMember = Translator.Get(25358288);
-        comboBoxSelectionType.ValueMember = Translator.Get(25358276);
+        comboBoxSelectionType.DisplayMember = "Display";
+        comboBoxSelectionType.ValueMember = "Value";
         comboBoxSelectionType.DataSource = Enum.GetValues(typeof(PageSelectorSettings.SelectionTypes)).Cast<PageSelectorSettings.SelectionTypes>().Select(x => new { Value = x, Display = PageSelectorSettings.GetSelectionTypeDescription(x) }).ToList();
     }
 

@@ -48,22 +48,22 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
     {
         // The items are IdLabelPair, not KeyValuePair, so binding works only while IdLabelPair
         // exposes properties named Key and Value; nameof just supplies those strings.
-        cmboSplittingTypes.DisplayMember = nameof(KeyValuePair<SplittingSettings.SplittingTypes, string>.Value);
-        cmboSplittingTypes.ValueMember = nameof(KeyValuePair<SplittingSettings.SplittingTypes, string>.Key);
+        cmboSplittingTypes.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        cmboSplittingTypes.ValueMember = nameof(IdLabelPair<int, string>.Id);
         cmboSplittingTypes.DataSource = Enum.GetValues(typeof(SplittingSettings.SplittingTypes))
             .Cast<SplittingSettings.SplittingTypes>()
             .Select(x => new IdLabelPair<SplittingSettings.SplittingTypes, string>(x, SplittingSettings.GetDescription(x)))
             .ToList();
 
-        cmboFormats.DisplayMember = nameof(KeyValuePair<Barcode.Formats, string>.Value);
-        cmboFormats.ValueMember = nameof(KeyValuePair<Barcode.Formats, string>.Key);
+        cmboFormats.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        cmboFormats.ValueMember = nameof(IdLabelPair<int, string>.Id);
         cmboFormats.DataSource = Enum.GetValues(typeof(Barcode.Formats))
             .Cast<Barcode.Formats>()
             .Select(x => new IdLabelPair<Barcode.Formats, string>(x, Barcode.GetFormatDescription(x)))
             .ToList();
 
-        cmboPreprocessing.DisplayMember = nameof(KeyValuePair<Barcode.Preprocessings, string>.Value);
-        cmboPreprocessing.ValueMember = nameof(KeyValuePair<Barcode.Preprocessings, string>.Key);
+        cmboPreprocessing.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        cmboPreprocessing.ValueMember = nameof(IdLabelPair<int, string>.Id);
         cmboPreprocessing.DataSource = Enum.GetValues(typeof(Barcode.Preprocessings))
             .Cast<Barcode.Preprocessings>()
             .Select(x => new IdLabelPair<Barcode.Preprocessings, string>(x, Barcode.GetPreprocessingDescription(x)))
@@ -79,15 +79,15 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         // giving SelectedValue support.
         cmboBarcodeDocumentCreation.DataSource = cmboBarcodeDocumentCreation.Items;
 
-        cmboTrigger.DisplayMember = nameof(KeyValuePair<SplittingSettings.BarcodeSettings.Triggers, string>.Value);
-        cmboTrigger.ValueMember = nameof(KeyValuePair<SplittingSettings.BarcodeSettings.Triggers, string>.Key);
+        cmboTrigger.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        cmboTrigger.ValueMember = nameof(IdLabelPair<int, string>.Id);
         cmboTrigger.DataSource = Enum.GetValues(typeof(SplittingSettings.BarcodeSettings.Triggers))
             .Cast<SplittingSettings.BarcodeSettings.Triggers>()
             .Select(x => new IdLabelPair<SplittingSettings.BarcodeSettings.Triggers, string>(x, SplittingSettings.BarcodeSettings.GetTriggerDescription(x)))
             .ToList();
 
-        cmboRules.DisplayMember = nameof(KeyValuePair<RuleInfo, string>.Value);
-        cmboRules.ValueMember = nameof(KeyValuePair<RuleInfo, string>.Key);
+        cmboRules.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        cmboRules.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // The rule list is only known in LoadFromSettings, so the combo starts unbound.
         cmboRules.DataSource = null;
     }

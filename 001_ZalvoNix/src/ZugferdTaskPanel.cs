@@ -163,12 +163,12 @@ public sealed partial class ZugferdTaskPanel : UserControl, ITaskSettingsProvide
     {
         // Display and value members name the pair's members, so SelectedValue yields the enum and
         // the text shows its description.
-        comboBoxVersion.DisplayMember = "value";
-        comboBoxVersion.ValueMember = "key";
+        comboBoxVersion.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        comboBoxVersion.ValueMember = nameof(IdLabelPair<int, string>.Id);
         comboBoxVersion.DataSource = GetAvailableVersions().Select(par => new IdLabelPair<ZugferdVersions, string>(par, GetVersionDescription(par)))
             .ToList();
-        comboBoxConformanceLevel.DisplayMember = "value";
-        comboBoxConformanceLevel.ValueMember = "key";
+        comboBoxConformanceLevel.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        comboBoxConformanceLevel.ValueMember = nameof(IdLabelPair<int, string>.Id);
         comboBoxConformanceLevel.DataSource = GetAvailableConformanceLevels().Select(par => new IdLabelPair<ZugferdConformanceLevels, string>(par, GetConformanceLevelDescription(par)))
             .ToList();
     }

@@ -70,5 +70,33 @@ namespace ZalvoNix.Tests
             Assert.Equal("Invoice received", task.Subject);
             Assert.Equal("Please find it attached.", task.Message);
         }
+        [Fact]
+        public void ProgramExecutionEditorWritesProgramAndSplittingOptionBack()
+        {
+            using var editor = new ExecutionSettingsControl();
+            editor.SetTaskType(TaskSettings.Types.SaveExtract);
+            editor.LoadSettings(new Profile(), new ExecutionManager { SplittingOption = ExecutionManager.SplittingOptions.TargetParentFoldersAfterCompletion });
+            Field<TextBox>(editor, "programPathTextBox").Text = "/usr/bin/archiver";
+            Field<TextBox>(editor, "parameterTextBox").Text = "--add";
+
+            var manager = new ExecutionManager();
+            editor.WriteSettings(manager);
+
+            Assert.Equal("/usr/bin/archiver", manager.ProgramFullPath);
+            Assert.Equal("--add", manager.ProgramParameter);
+            Assert.Equal(ExecutionManager.SplittingOptions.TargetParentFoldersAfterCompletion, manager.SplittingOption);
+        }
+
+        [Fact]
+        public void SplittingEditorKeepsTheSplittingType()
+        {
+            using var editor = new SplittingSettingsControl();
+            editor.LoadFromSettings(new SplittingSettings { SplittingType = SplittingSettings.SplittingTypes.Bookmarks }, new PDFShared.Classes._Data.DataExtractionRules());
+
+            var settings = new SplittingSettings();
+            editor.SaveToSettings(settings);
+
+            Assert.Equal(SplittingSettings.SplittingTypes.Bookmarks, settings.SplittingType);
+        }
     }
 }
