@@ -64,7 +64,7 @@ partial class CharacterVerificationEditor
         this.cludeIndex.BackColor = System.Drawing.SystemColors.Window;
         this.cludeIndex.Font = new System.Drawing.Font("Segoe UI", 9F);
         dataIndex1.Number = 1;
-        dataIndex1.Relation = PDFShared.Classes._Data.DataIndex.Relations.Scanner;
+        dataIndex1.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
         dataIndex1.UseOccurrence = true;
         this.cludeIndex.SetDataIndex(dataIndex1);
         this.cludeIndex.SetDisplayText("");

@@ -88,7 +88,7 @@ public partial class DataAreaControl : UserControl
 
         // Constant sources have no location in the document, so the position selector is hidden
         // for them.
-        ctrDataPosition.Visible = determination.Source != DataDetermination.Sources.Constant;
+        ctrDataPosition.Visible = determination.Source != DataDetermination.Sources.CustomData;
     }
 
     private void OnSearchChanged()

@@ -52,7 +52,7 @@ public sealed class DataDeterminationEditor : UserControl
 		{
 			Source = (DataDetermination.Sources)comboBoxSource.SelectedValue,
 
-			TextDetermination = radioButtonWholeDocument.Checked ? DataDetermination.TextDeterminations.WholeDocument : DataDetermination.TextDeterminations.Page,
+			TextDetermination = radioButtonWholeDocument.Checked ? DataDetermination.TextDeterminations.TextOfPages : DataDetermination.TextDeterminations.Page,
 
 			BarcodeFormat = (Barcode.Formats)comboBoxBarcodeFormat.SelectedValue,
 
@@ -93,7 +93,7 @@ public sealed class DataDeterminationEditor : UserControl
 		this.comboBoxSource.SelectedValue = determination.Source;
 		this.lastSource = determination.Source;
 
-		this.radioButtonWholeDocument.Checked = determination.TextDetermination == DataDetermination.TextDeterminations.WholeDocument;
+		this.radioButtonWholeDocument.Checked = determination.TextDetermination == DataDetermination.TextDeterminations.TextOfPages;
 		this.radioButtonPage.Checked = determination.TextDetermination == DataDetermination.TextDeterminations.Page;
 
 		this.comboBoxBarcodeFormat.SelectedValue = determination.BarcodeFormat;

@@ -72,7 +72,7 @@ public sealed class DataExtractionControl : UserControl, IExtractionRuleStore
     /// </summary>
     public void SetAvailableTexts(List<string> columnNamesToAdd)
     {
-        ucPageDetermination.TextDetermination = DataDetermination.TextDeterminations.Manual;
+        ucPageDetermination.TextDetermination = DataDetermination.TextDeterminations.Position;
         ucPreview.TextExtracted += ucPreview_TextExtracted;
         ucPageDetermination.Changed += ucPageDetermination_Changed;
         ucPageSelector.Pages = columnNamesToAdd;
@@ -373,7 +373,7 @@ public sealed class DataExtractionControl : UserControl, IExtractionRuleStore
         ucPageDetermination.BackColor = SystemColors.Window;
         ucPageDetermination.Name = StringDecryptor.Get(25166902);
         ucPageDetermination.Changed = null;
-        ucPageDetermination.TextDetermination = DataDetermination.TextDeterminations.Regex;
+        ucPageDetermination.TextDetermination = DataDetermination.TextDeterminations.Position;
         // 
         // ucPreview
         // 

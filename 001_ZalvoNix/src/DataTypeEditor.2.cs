@@ -145,7 +145,7 @@ public sealed partial class DataTypeEditor : UserControl {
         DataType.Types type = (DataType.Types)cboType.SelectedValue;
         // The example file picker is shown only for text-search and list types, and never when the
         // source is the file name.
-        lblType.Visible = qdPdf.Visible = (type == DataType.Types.Query || type == DataType.Types.QueryWithList) && source != DataDetermination.Sources.FileName;
+        lblType.Visible = qdPdf.Visible = (type == DataType.Types.Query || type == DataType.Types.QueryWithList) && source != DataDetermination.Sources.FileProperty;
         dudDate.Visible = type == DataType.Types.Date;
         qdQuery.Visible = type == DataType.Types.Query;
         qudQueryList.Visible = type == DataType.Types.QueryWithList;

@@ -254,7 +254,7 @@ public sealed partial class DateFormatEditor : UserControl, IExtractionRuleStore
         (DataPlaceHolderHelper.DateParts.WeekOfYear_OneBased, Translations.WeekOfYear),
         (DataPlaceHolderHelper.DateParts.DayOfWeek_OneBased,  Translations.DayOfWeek),
         (DataPlaceHolderHelper.DateParts.DayOfYear_OneBased,  Translations.DayOfYear),
-        (DataPlaceHolderHelper.DateParts.DayOfMonth_OneBased, Translations.DayOfMonth),
+        (DataPlaceHolderHelper.DateParts.Day, Translations.DayOfMonth),
     ];
 
     private void mnuFormat_Placehold_Click(object sender, EventArgs e)

@@ -724,7 +724,7 @@ public sealed partial class EditingTaskControl : UserControl {
 		this.occurrence1Editor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 		this.occurrence1Editor.SetDataIndex(new PDFShared.Classes._Data.DataIndex() {
         Number = 1,
-        Relation = PDFShared.Classes._Data.DataIndex.Relations.First,
+        Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin,
         UseOccurrence = true
     });
 		this.occurrence1Editor.SetDisplayText("_117_ejd");
@@ -753,7 +753,7 @@ public sealed partial class EditingTaskControl : UserControl {
 		this.simpleOccurrenceEditor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 		this.simpleOccurrenceEditor.LoadIndex(new PDFShared.Classes._Data.DataIndex() {
         Number = 1,
-        Relation = PDFShared.Classes._Data.DataIndex.Relations.First,
+        Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin,
         UseOccurrence = true
     });
 		this.simpleOccurrenceEditor.Name = "_14";
@@ -772,7 +772,7 @@ public sealed partial class EditingTaskControl : UserControl {
 		this.occurrenceToEditor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 		this.occurrenceToEditor.SetDataIndex(new PDFShared.Classes._Data.DataIndex() {
         Number = 1,
-        Relation = PDFShared.Classes._Data.DataIndex.Relations.First,
+        Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin,
         UseOccurrence = true
     });
 		this.occurrenceToEditor.SetDisplayText("_117_ejd");
@@ -785,7 +785,7 @@ public sealed partial class EditingTaskControl : UserControl {
 		this.occurrenceFromEditor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 		this.occurrenceFromEditor.SetDataIndex(new PDFShared.Classes._Data.DataIndex() {
         Number = 1,
-        Relation = PDFShared.Classes._Data.DataIndex.Relations.First,
+        Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin,
         UseOccurrence = true
     });
 		this.occurrenceFromEditor.SetDisplayText("_117_ejd");
@@ -909,7 +909,7 @@ public sealed partial class EditingTaskControl : UserControl {
 		this.occurrence2Editor.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 		this.occurrence2Editor.SetDataIndex(new PDFShared.Classes._Data.DataIndex() {
         Number = 1,
-        Relation = PDFShared.Classes._Data.DataIndex.Relations.First,
+        Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin,
         UseOccurrence = true
     });
 		this.occurrence2Editor.SetDisplayText("_117_ejd");

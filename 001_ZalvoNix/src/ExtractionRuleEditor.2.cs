@@ -94,8 +94,8 @@ public sealed partial class DataRuleEditor : UserControl, IDataExtractionRulePar
 	public void SetInitialData(DataExtractionRule r) {
 		// Only the two labelled-text data types take the example file path from the location
 		// control; other rules are left unchanged.
-		if(r.General.DataType.Type == DataType.Types.TextLabeledByText
-			|| r.General.DataType.Type == DataType.Types.TextLabeledByCoordinates) {
+		if(r.General.DataType.Type == DataType.Types.Text
+			|| r.General.DataType.Type == DataType.Types.Text) {
 
 			r.DeterminationByKeyword.ExampleFilePath =
 				exampleFileLocationDisplayControl1.getText();

@@ -83,7 +83,7 @@ public sealed class ExtractionRuleEditor : UserControl, IExtractionRuleStore
 
         // Set before Changed is subscribed, so any Changed raised by this assignment does not
         // reach ApplyPageDetermination.
-        pageDeterminationEditor.TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.Keywords;
+        pageDeterminationEditor.TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.Keyword;
         pageDeterminationEditor.Changed += PageDeterminationEditor_Changed;
 
         pageSelector.Pages = sources;
@@ -326,7 +326,7 @@ public sealed class ExtractionRuleEditor : UserControl, IExtractionRuleStore
         this.pageDeterminationEditor.BackColor = System.Drawing.SystemColors.Window;
         this.pageDeterminationEditor.Name = StringTable.Get(25166902);
         this.pageDeterminationEditor.Changed = null;
-        this.pageDeterminationEditor.TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.Keywords;
+        this.pageDeterminationEditor.TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.Keyword;
         // 
         // tableLayoutPanelResult
         // 

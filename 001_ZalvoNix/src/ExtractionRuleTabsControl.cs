@@ -367,7 +367,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			{
 				dataDetermination.PlacholderGroupName = text;
 			}
-			if (dataDetermination.Source == DataDetermination.Sources.FreeScript && !string.IsNullOrEmpty(dataDetermination.CustomText) && dataDetermination.CustomText.Contains(obj))
+			if (dataDetermination.Source == DataDetermination.Sources.CustomData && !string.IsNullOrEmpty(dataDetermination.CustomText) && dataDetermination.CustomText.Contains(obj))
 			{
 				dataDetermination.CustomText = dataDetermination.CustomText.Replace(obj, newValue);
 			}
@@ -744,7 +744,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			}
 			break;
 		}
-		case DataDetermination.Sources.FreeScript:
+		case DataDetermination.Sources.CustomData:
 			if (DocumentData.ExampleFiles.Any())
 			{
 				// The free-script preview reads all rules against the preferred example file and
@@ -895,7 +895,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		// This warns when rules sharing a name have more than one data type. Query, database query
 		// and free-script rules are left out of the count. For example, two rules named alike, one
 		// Text and one Date, give a distinct count of 2, which triggers the message.
-		if (DocumentData.ExtractionRules.Items.Where((DataExtractionRule rule) => rule.General.DataType.Type != DataType.Types.Query && rule.General.DataType.Type != DataType.Types.QueryWithList && rule.General.DataDetermination.Source != DataDetermination.Sources.FreeScript)
+		if (DocumentData.ExtractionRules.Items.Where((DataExtractionRule rule) => rule.General.DataType.Type != DataType.Types.Query && rule.General.DataType.Type != DataType.Types.QueryWithList && rule.General.DataDetermination.Source != DataDetermination.Sources.CustomData)
 			.GroupBy((DataExtractionRule rule) => rule.General.Name, (string name, IEnumerable<DataExtractionRule> rules) => new KeyedCount<string, int>(name, rules.Select((DataExtractionRule rule) => rule.General.DataType.Type).Distinct().Count()))
 			.Where((KeyedCount<string, int> group) => group.GetCount() > 1)
 			.Select((KeyedCount<string, int> group) => group.GetKey())
@@ -922,14 +922,14 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		UpdateTab(tabFormField, 1, dataDetermination.Source == DataDetermination.Sources.FormFieldValue);
 		// Query, database query and free-script rules have no clean-up step, so the tab is hidden
 		// for them.
-		UpdateTab(tabCleanUp, 2, dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.QueryWithList && dataDetermination.Source != DataDetermination.Sources.FreeScript);
-		UpdateTab(tabVerificationText, 3, dataType.Type == DataType.Types.Text && dataDetermination.Source != DataDetermination.Sources.FreeScript);
-		UpdateTab(tabVerificationDate, 3, dataType.Type == DataType.Types.Date && dataDetermination.Source != DataDetermination.Sources.FreeScript);
-		UpdateTab(tabVerificationNumber, 3, dataType.Type == DataType.Types.Number && dataDetermination.Source != DataDetermination.Sources.FreeScript);
+		UpdateTab(tabCleanUp, 2, dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.QueryWithList && dataDetermination.Source != DataDetermination.Sources.CustomData);
+		UpdateTab(tabVerificationText, 3, dataType.Type == DataType.Types.Text && dataDetermination.Source != DataDetermination.Sources.CustomData);
+		UpdateTab(tabVerificationDate, 3, dataType.Type == DataType.Types.Date && dataDetermination.Source != DataDetermination.Sources.CustomData);
+		UpdateTab(tabVerificationNumber, 3, dataType.Type == DataType.Types.Number && dataDetermination.Source != DataDetermination.Sources.CustomData);
 		UpdateTab(tabVerificationQuery, 2, dataType.Type == DataType.Types.Query || dataType.Type == DataType.Types.QueryWithList);
-		UpdateTab(tabFormat, 4, dataType.Type == DataType.Types.Text && dataDetermination.Source != DataDetermination.Sources.FreeScript);
-		UpdateTab(tabFormatDate, 4, dataType.Type == DataType.Types.Date && dataDetermination.Source != DataDetermination.Sources.FreeScript);
-		UpdateTab(tabFormatNumber, 4, dataType.Type == DataType.Types.Number && dataDetermination.Source != DataDetermination.Sources.FreeScript);
+		UpdateTab(tabFormat, 4, dataType.Type == DataType.Types.Text && dataDetermination.Source != DataDetermination.Sources.CustomData);
+		UpdateTab(tabFormatDate, 4, dataType.Type == DataType.Types.Date && dataDetermination.Source != DataDetermination.Sources.CustomData);
+		UpdateTab(tabFormatNumber, 4, dataType.Type == DataType.Types.Number && dataDetermination.Source != DataDetermination.Sources.CustomData);
 	}
 
 	private void UpdateTab(TabPage tabPage, int index, bool visible)

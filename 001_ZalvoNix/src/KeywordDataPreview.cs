@@ -700,7 +700,7 @@ public sealed class KeywordDataPreview : UserControl
         PdfFind pdfFind = null;
         switch (context.AreaLocation.SearchMode)
         {
-            case DataPageAreaLocation.SearchModes.MatchCase:
+            case DataPageAreaLocation.SearchModes.Text:
                 // Case sensitivity comes from the page search settings here, while
                 // HighlightAreaText uses the area search settings.
                 findFlags = (this.KeywordDetermination.PageDetermination.Search.CaseSensitive ? FindFlags.MatchCase : FindFlags.None);
@@ -708,7 +708,7 @@ public sealed class KeywordDataPreview : UserControl
                 // occurrence it matched is outlined.
                 pdfFind = context.Page.Text.Find(context.AreaLocation.SearchPhrase, findFlags, context.AreaLocation.CharIndex);
                 break;
-            case DataPageAreaLocation.SearchModes.MatchPhrase:
+            case DataPageAreaLocation.SearchModes.Regex:
                 findFlags = FindFlags.MatchCase;
                 pdfFind = context.Page.Text.Find(context.AreaLocation.SearchPhrase, findFlags, context.AreaLocation.CharIndex);
                 break;
@@ -782,11 +782,11 @@ public sealed class KeywordDataPreview : UserControl
         PdfFind pdfFind = null;
         switch (context.AreaLocation.SearchMode)
         {
-            case DataPageAreaLocation.SearchModes.MatchCase:
+            case DataPageAreaLocation.SearchModes.Text:
                 findFlags = (this.KeywordDetermination.AreaDetermination.Search.CaseSensitive ? FindFlags.MatchCase : FindFlags.None);
                 pdfFind = context.Page.Text.Find(context.AreaLocation.SearchPhrase, findFlags, context.AreaLocation.CharIndex);
                 break;
-            case DataPageAreaLocation.SearchModes.MatchPhrase:
+            case DataPageAreaLocation.SearchModes.Regex:
                 findFlags = FindFlags.MatchCase;
                 pdfFind = context.Page.Text.Find(context.AreaLocation.SearchPhrase, findFlags, context.AreaLocation.CharIndex);
                 break;

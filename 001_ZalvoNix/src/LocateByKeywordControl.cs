@@ -62,7 +62,7 @@ public sealed class LocateByKeywordControl : System.Windows.Forms.UserControl, I
         pageDeterminationEditor.Changed += PageDeterminationEditor_Changed;
 
         dataAreaControl.DataChanged += DataAreaControl_DataChanged;
-        pageDeterminationEditor.TextDetermination = DataDetermination.TextDeterminations.FromCSS;
+        pageDeterminationEditor.TextDetermination = DataDetermination.TextDeterminations.Keyword;
 
         extension1Control.Changed += Extension1Control_Changed;
         extension2Control.Changed += Extension2Control_Changed;
@@ -336,7 +336,7 @@ public sealed class LocateByKeywordControl : System.Windows.Forms.UserControl, I
         this.pageDeterminationEditor.BackColor = System.Drawing.SystemColors.Window;
         this.pageDeterminationEditor.Name = StringTable.Get(25166902);
         this.pageDeterminationEditor.Changed = null;
-        this.pageDeterminationEditor.TextDetermination = DataDetermination.TextDeterminations.FromCSS;
+        this.pageDeterminationEditor.TextDetermination = DataDetermination.TextDeterminations.Keyword;
         // areaTabPage
         this.areaTabPage.BackColor = System.Drawing.SystemColors.Window;
         this.areaTabPage.Controls.Add(this.dataAreaControl);

@@ -164,7 +164,7 @@ public sealed partial class NumberVerificationEditor2 : UserControl, IExtraction
 
         // Empty values count as allowed only when the data comes from forms and those form
         // settings allow them.
-        bool allowEmptyValues = this.extractionRule.General.DataDetermination.Source == DataDetermination.Sources.Forms && this.extractionRule.General.DataDetermination.FormsSettings.AllowEmptyValues;
+        bool allowEmptyValues = this.extractionRule.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue && this.extractionRule.General.DataDetermination.FormsSettings.AllowEmptyValues;
         // The check uses the settings currently in the editor, not those stored in the rule, so
         // the preview shows edits that have not been saved yet.
         PDFShared.Classes._Data.DataExtractionRuleVerifications verifications = new PDFShared.Classes._Data.DataExtractionRuleVerifications()

@@ -116,7 +116,7 @@ public sealed partial class NumberVerificationSettingsControl : UserControl, IFi
         convertedValueLabel.Text = new Verifier(currentRule, value, false).TryGetNumber(out decimal number) ? number.ToString() : "N/A";
 
         // Empty values are accepted only for key-value sources whose form settings allow them.
-        bool allowEmp = currentRule.General.DataDetermination.Source == DataDetermination.Sources.KeyValue &&
+        bool allowEmp = currentRule.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue &&
             currentRule.General.DataDetermination.FormsSettings.AllowEmptyValues == true;
 
         // Verification uses the settings currently on screen, not those stored in the rule, so the

@@ -18,7 +18,7 @@ public sealed class PageDeterminationControl : UserControl
   private SearchOptionsPanel searchPanel;
   private System.Windows.Forms.Label barcodeFormatLabel;
   private System.Windows.Forms.ComboBox barcodeFormatComboBox;
-  private TextDeterminations textDetermination = TextDeterminations.Regex;
+  private TextDeterminations textDetermination = TextDeterminations.Position;
   private bool isLoading = true;
   private DataDetermination determination = new DataDetermination();
   public PageDeterminationControl()
@@ -102,15 +102,15 @@ public sealed class PageDeterminationControl : UserControl
   {
     typeComboBox.DisplayMember = ResourceStrings2.Lookup(-734805751);
     typeComboBox.ValueMember = ResourceStrings2.Lookup(-734805731);
-    var selectedType = typeComboBox.SelectedValue != null ? (DataPageDetermination.Types)typeComboBox.SelectedValue : DataPageDetermination.Types.None;
+    var selectedType = typeComboBox.SelectedValue != null ? (DataPageDetermination.Types)typeComboBox.SelectedValue : DataPageDetermination.Types.UseDataAreaKeyword;
     var types = new List<DataPageDetermination.Types>(Enum.GetValues(typeof(DataPageDetermination.Types)).Cast<DataPageDetermination.Types>());
-    if (determination.Source == DataDetermination.Sources.Local)
+    if (determination.Source == DataDetermination.Sources.DocumentText)
     {
-      types.Remove(DataPageDetermination.Types.Barcode);
+      types.Remove(DataPageDetermination.Types.BarcodeKeyword);
     }
-    if (GetTextDetermination() == TextDeterminations.Undefined)
+    if (GetTextDetermination() == TextDeterminations.None)
     {
-      types.Remove(DataPageDetermination.Types.None);
+      types.Remove(DataPageDetermination.Types.UseDataAreaKeyword);
     }
     typeComboBox.DataSource = types.Select(type => new DisplayItem<DataPageDetermination.Types, string>(type, DataPageDetermination.GetTypeDescription(determination.Source, type))).ToList();
     if (types.Contains(selectedType) == true)
@@ -126,13 +126,13 @@ public sealed class PageDeterminationControl : UserControl
   }
   private void TypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
   {
-    if ((DataPageDetermination.Types)typeComboBox.SelectedValue == DataPageDetermination.Types.Barcode)
+    if ((DataPageDetermination.Types)typeComboBox.SelectedValue == DataPageDetermination.Types.BarcodeKeyword)
     {
-      searchPanel.SetSource(DataDetermination.Sources.Cloud);
+      searchPanel.SetSource(DataDetermination.Sources.Barcode);
     }
     else
     {
-      searchPanel.SetSource(DataDetermination.Sources.Local);
+      searchPanel.SetSource(DataDetermination.Sources.DocumentText);
     }
     UpdateVisibility();
     Control_Changed(sender, e);
@@ -141,8 +141,8 @@ public sealed class PageDeterminationControl : UserControl
   {
     var selectedType = (DataPageDetermination.Types)typeComboBox.SelectedValue;
     indexEditor.Visible = selectedType == DataPageDetermination.Types.Index;
-    searchPanel.Visible = selectedType == DataPageDetermination.Types.Text || selectedType == DataPageDetermination.Types.Barcode;
-    barcodeFormatLabel.Visible = barcodeFormatComboBox.Visible = selectedType == DataPageDetermination.Types.Barcode;
+    searchPanel.Visible = selectedType == DataPageDetermination.Types.Keyword || selectedType == DataPageDetermination.Types.BarcodeKeyword;
+    barcodeFormatLabel.Visible = barcodeFormatComboBox.Visible = selectedType == DataPageDetermination.Types.BarcodeKeyword;
   }
   private void Control_Changed(object sender, EventArgs e)
   {
@@ -191,7 +191,7 @@ public sealed class PageDeterminationControl : UserControl
     resources.ApplyResources(indexEditor, ResourceStrings2.Lookup(-734822953));
     indexEditor.BackColor = SystemColors.Window;
     dataIndex1.Number = 1;
-    dataIndex1.Relation = PDFShared.Classes._Data.DataIndex.Relations.GreaterThanOrEqual;
+    dataIndex1.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
     dataIndex1.UseOccurrence = true;
     indexEditor.SetDataIndex(dataIndex1);
     indexEditor.SetDisplayText(ResourceStrings2.Lookup(-734822943));
@@ -220,7 +220,7 @@ public sealed class PageDeterminationControl : UserControl
     searchPanel.SetChangedHandler(null);
     dataSearch1.CaseSensitive = true;
     dataIndex2.Number = 1;
-    dataIndex2.Relation = PDFShared.Classes._Data.DataIndex.Relations.GreaterThanOrEqual;
+    dataIndex2.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
     dataIndex2.UseOccurrence = true;
     dataSearch1.Occurrence = dataIndex2;
     dataSearch1.Phrase = string.Empty;

@@ -63,7 +63,7 @@ partial class PageRangeEditor
         uxIncludePageNumberGtLt.BackColor = System.Drawing.SystemColors.Window;
         DataIndex includePageNumberIndex = new DataIndex();
         includePageNumberIndex.Number = 1;
-        includePageNumberIndex.Relation = PDFShared.Classes._Data.DataIndex.Relations.Greater_than_or_equal_to;
+        includePageNumberIndex.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
         includePageNumberIndex.UseOccurrence = true;
         uxIncludePageNumberGtLt.SetDataIndex(includePageNumberIndex);
         uxIncludePageNumberGtLt.SetDisplayText("<'1'>");
@@ -76,7 +76,7 @@ partial class PageRangeEditor
         uxIncludeTextNumberGtLt.BackColor = System.Drawing.SystemColors.Window;
         DataIndex includeTextNumberIndex = new DataIndex();
         includeTextNumberIndex.Number = 1;
-        includeTextNumberIndex.Relation = PDFShared.Classes._Data.DataIndex.Relations.Greater_than_or_equal_to;
+        includeTextNumberIndex.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
         includeTextNumberIndex.UseOccurrence = true;
         uxIncludeTextNumberGtLt.SetDataIndex(includeTextNumberIndex);
         uxIncludeTextNumberGtLt.SetDisplayText("<\"0\">");
@@ -128,7 +128,7 @@ partial class PageRangeEditor
         uxExcludeTextNumberGtLt.BackColor = System.Drawing.SystemColors.Window;
         PDFShared.Classes._Data.DataIndex excludeTextNumberIndex = new PDFShared.Classes._Data.DataIndex();
         excludeTextNumberIndex.Number = 1;
-        excludeTextNumberIndex.Relation = PDFShared.Classes._Data.DataIndex.Relations.Greater_than_or_equal_to;
+        excludeTextNumberIndex.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
         excludeTextNumberIndex.UseOccurrence = true;
         uxExcludeTextNumberGtLt.SetDataIndex(excludeTextNumberIndex);
         uxExcludeTextNumberGtLt.SetDisplayText("<\"0\">");
@@ -141,7 +141,7 @@ partial class PageRangeEditor
         uxExcludePageNumberGtLt.BackColor = System.Drawing.SystemColors.Window;
         PDFShared.Classes._Data.DataIndex excludePageNumberIndex = new PDFShared.Classes._Data.DataIndex();
         excludePageNumberIndex.Number = 1;
-        excludePageNumberIndex.Relation = PDFShared.Classes._Data.DataIndex.Relations.Greater_than_or_equal_to;
+        excludePageNumberIndex.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
         excludePageNumberIndex.UseOccurrence = true;
         uxExcludePageNumberGtLt.SetDataIndex(excludePageNumberIndex);
         uxExcludePageNumberGtLt.SetDisplayText("<'1'>");

@@ -77,14 +77,14 @@ public sealed class PageView_Search : System.Windows.Forms.UserControl
     public void ApplySource(
             DataDetermination.Sources source
             ) {
-        this.labelPhrase.Text = source == DataDetermination.Sources.Text
+        this.labelPhrase.Text = source == DataDetermination.Sources.DocumentText
         ? LocalizedStrings.GetPhraseHintText()
         + StringTable.Get(25170265)
         : LocalizedStrings.GetPhraseHintOther()
         + StringTable.Get(25302264);
 
         this.checkBoxSearchInText.Visible = this.checkBoxSearchInAnnotations.Visible
-        = source != DataDetermination.Sources.Text;
+        = source != DataDetermination.Sources.DocumentText;
     }
 
     private void linkLabelInsert_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {

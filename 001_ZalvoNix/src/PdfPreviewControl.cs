@@ -154,7 +154,7 @@ public sealed class PdfPreviewControl : UserControl
 
         // When no page determination is configured, one is derived from the area determination.
         // PrepareExamplePageRendering repeats this derivation, so both must agree.
-        DataPageDetermination pageDetermination = this.GetDetermination().PageDetermination.Type == DataPageDetermination.Types.None ?
+        DataPageDetermination pageDetermination = this.GetDetermination().PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword ?
             DataPageLocator.GetPageDeterminationFromAreaDetermination(this.GetDetermination().AreaDetermination, _dataExtractionRuleDataDetermination) :
             this.GetDetermination().PageDetermination;
 
@@ -231,7 +231,7 @@ public sealed class PdfPreviewControl : UserControl
 
         // This method also runs from SizeChanged while the image is replaced, so it locates the
         // page again on its own.
-        DataPageDetermination pageDetermination = this.GetDetermination().PageDetermination.Type == DataPageDetermination.Types.None ?
+        DataPageDetermination pageDetermination = this.GetDetermination().PageDetermination.Type == DataPageDetermination.Types.UseDataAreaKeyword ?
             DataPageLocator.GetPageDeterminationFromAreaDetermination(this.GetDetermination().AreaDetermination, _dataExtractionRuleDataDetermination) :
             this.GetDetermination().PageDetermination;
 
@@ -298,12 +298,12 @@ public sealed class PdfPreviewControl : UserControl
 
         switch (context.AreaLocation.SearchLocation)
         {
-            case DataPageAreaLocation.SearchLocations.Annotation:
+            case DataPageAreaLocation.SearchLocations.PageAnnotations:
                 {
                     HighlightSearchAnnotation(ref context);
                     break;
                 }
-            case DataPageAreaLocation.SearchLocations.Text:
+            case DataPageAreaLocation.SearchLocations.PageText:
                 {
                     HighlightSearchText(ref context);
                     break;
@@ -326,17 +326,17 @@ public sealed class PdfPreviewControl : UserControl
 
         switch (context.AreaLocation.SearchLocation)
         {
-            case DataPageAreaLocation.SearchLocations.Annotation:
+            case DataPageAreaLocation.SearchLocations.PageAnnotations:
                 {
                     ExtractAnnotationArea(ref context);
                     break;
                 }
-            case DataPageAreaLocation.SearchLocations.Text:
+            case DataPageAreaLocation.SearchLocations.PageText:
                 {
                     ExtractTextArea(ref context);
                     break;
                 }
-            case DataPageAreaLocation.SearchLocations.Barcode:
+            case DataPageAreaLocation.SearchLocations.PageBarcodes:
                 {
                     ExtractBarcodeArea(ref context);
                     break;
@@ -467,7 +467,7 @@ public sealed class PdfPreviewControl : UserControl
     {
         // A phrase is only required when the source is not the whole document and no date search
         // is active.
-        return this._dataExtractionRuleDataDetermination.Source == DataDetermination.Sources.Document ||
+        return this._dataExtractionRuleDataDetermination.Source == DataDetermination.Sources.DocumentText ||
                 !string.IsNullOrEmpty(phrase) ||
                 this._dataExtractionRule.General.DataType.GetHasActiveSearchForDates();
     }
@@ -761,7 +761,7 @@ public sealed class PdfPreviewControl : UserControl
 
         switch (context.AreaLocation.SearchMode)
         {
-            case DataPageAreaLocation.SearchModes.Normal:
+            case DataPageAreaLocation.SearchModes.Text:
                 {
                     // Case sensitivity here follows the page determination setting.
                     // ExtractTextArea uses the area determination setting instead.
@@ -772,7 +772,7 @@ public sealed class PdfPreviewControl : UserControl
 
                     break;
                 }
-            case DataPageAreaLocation.SearchModes.Wildcard:
+            case DataPageAreaLocation.SearchModes.Regex:
                 {
                     // Wildcard mode always matches case.
                     flags = FindFlags.MatchCase;
@@ -873,14 +873,14 @@ public sealed class PdfPreviewControl : UserControl
 
         switch (context.AreaLocation.SearchMode)
         {
-            case DataPageAreaLocation.SearchModes.Normal:
+            case DataPageAreaLocation.SearchModes.Text:
                 {
                     flags = this.GetDetermination().AreaDetermination.Search.CaseSensitive ? FindFlags.MatchCase : FindFlags.None;
                     find = context.Page.Text.Find(context.AreaLocation.SearchPhrase, flags, context.AreaLocation.CharIndex);
 
                     break;
                 }
-            case DataPageAreaLocation.SearchModes.Wildcard:
+            case DataPageAreaLocation.SearchModes.Regex:
                 {
                     flags = FindFlags.MatchCase;
                     find = context.Page.Text.Find(context.AreaLocation.SearchPhrase, flags, context.AreaLocation.CharIndex);

@@ -89,10 +89,10 @@ public sealed class PdfPreviewPanel : UserControl
         if (GetSucceeded())
             switch (determination.Source)
             {
-                case DataDetermination.Sources.PdfData:
+                case DataDetermination.Sources.PDFProperty:
                     _SetDataExtractedFoundSomething(PDFDataProvider.Instance.TryGetDocumentText(i_FilePath, out documentText, out _));
                     break;
-                case DataDetermination.Sources.PdfBarcode:
+                case DataDetermination.Sources.Barcode:
                     try
                     {
                         _BarcodeDataInPdf = PDFBarcodeProvider.Instance.GetBarcodesFromPdfDocument(i_FilePath, determination.BarcodeFormat, determination);
@@ -163,7 +163,7 @@ public sealed class PdfPreviewPanel : UserControl
         {
             var currentPage = _PdfDocument.Pages[i];
 
-            if (_DataExtractionRule.General.DataDetermination.Source == DataDetermination.Sources.PdfBarcode)
+            if (_DataExtractionRule.General.DataDetermination.Source == DataDetermination.Sources.Barcode)
             {
                 // Barcode pages are 1-based while the loop index is 0-based; a page without
                 // barcodes gets an empty string.
@@ -252,7 +252,7 @@ public sealed class PdfPreviewPanel : UserControl
                 if (new DataAreaLocator()
                     .TryGetAreaLocation(detDetection.ExampleFilePath, _DataExtractionRule, detDetection, _PdfDocument, matchingPageNumber, out var location))
                 {
-                    if (location.SearchLocation == DataPageAreaLocation.SearchLocations.PdfAnnotation)
+                    if (location.SearchLocation == DataPageAreaLocation.SearchLocations.PageAnnotations)
                     {
                         DrawPdfRectangle(location.AnnotationInfo.Rectangle, Color.Green);
                         _pictureBox_Preview.Invalidate();

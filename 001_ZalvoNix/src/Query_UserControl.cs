@@ -86,7 +86,7 @@ public sealed partial class Query_UserControl : UserControl {
             case DataDetermination.Sources.SurveyData:
                 scbTermData.FilterDescription = ResourceStrings.GetFilterDescriptionSurveyData();
                 break;
-            case DataDetermination.Sources.FileNameData:
+            case DataDetermination.Sources.FileProperty:
                 scbTermData.FilterDescription = ResourceStrings.GetFilterDescriptionFileNameData();
                 break;
             case DataDetermination.Sources.MinRange:

@@ -1,5 +1,7 @@
 // RuleEditorPanel implements this contract under the name IRuleEditor.
 global using IRuleEditor = RuleEditorBase;
+// NumberVerificationSettingsControl implements it under the name IFieldVerificationControl.
+global using IFieldVerificationControl = RuleEditorBase;
 
 using PDFShared.Classes;
 using PDFShared.Classes._Data;

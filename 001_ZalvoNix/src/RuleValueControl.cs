@@ -74,7 +74,7 @@ public sealed partial class RuleValueControl : UserControl, IExtractionRuleStore
 
         // Empty values count as allowed only for form field sources that enable it.
         bool AllowEmptyValues =
-            extractionRule.General.DataDetermination.Source == DataDetermination.Sources.UsingFormFieldDataFromPDFDocument
+            extractionRule.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue
             && extractionRule.General.DataDetermination.FormsSettings.AllowEmptyValues;
         DataExtractionRuleVerifications DataExtractionRuleVerificationsTest = new() {
             QueryVerification = new VerificationForDataTypeQuery()

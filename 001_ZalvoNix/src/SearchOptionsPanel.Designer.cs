@@ -110,7 +110,7 @@ public sealed partial class SearchOptionsPanel : UserControl
         resources.ApplyResources(this.m_dtrOccurrence, "m_dtrOccurrence");
         this.m_dtrOccurrence.BackColor = System.Drawing.SystemColors.Window;
         dataIndex3.Number = 1;
-        dataIndex3.Relation = PDFShared.Classes._Data.DataIndex.Relations.Greater;
+        dataIndex3.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
         dataIndex3.UseOccurrence = true;
         this.m_dtrOccurrence.SetDataIndex(dataIndex3);
         this.m_dtrOccurrence.SetDisplayText(ResourceStrings2.Lookup(-734823204));

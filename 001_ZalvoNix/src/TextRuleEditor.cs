@@ -195,7 +195,7 @@ public sealed partial class TextRuleEditor : UserControl, IDataExtractionRuleEdi
 
 		// Empty values are accepted only when data comes from form fields and those settings allow
 		// empty values.
-		bool allowEmpty = this.rule.General.DataDetermination.Source == DataDetermination.Sources.FormFields && this.rule.General.DataDetermination.FormsSettings.AllowEmptyValues;
+		bool allowEmpty = this.rule.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue && this.rule.General.DataDetermination.FormsSettings.AllowEmptyValues;
 
 		// create verification
 		var verifications = new DataExtractionRuleVerifications

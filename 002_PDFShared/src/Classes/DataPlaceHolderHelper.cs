@@ -29,7 +29,9 @@ namespace PDFShared.Classes
             Hour12 = 14,
             Minute = 15,
             Second = 16,
-            AmPm = 17
+            AmPm = 17,
+            // The main program's editors and menus list these names.
+            Millisecond = 18, WeekOfYear_OneBased = 19, DayOfWeek_OneBased = 20, DayOfYear_OneBased = 21
         }
   
         private static readonly Regex PlaceHolderRegex = new Regex(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586959), RegexOptions.Compiled);

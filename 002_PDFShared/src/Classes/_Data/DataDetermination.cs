@@ -24,7 +24,9 @@ namespace PDFShared.Classes._Data
             CustomData,
             PlaceholderValue,
             FormFieldValue,
-            SequentialNumber
+            SequentialNumber,
+            // The main program's editors and menus list these names.
+            OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange
         }
 
         public enum TextDeterminations
@@ -32,6 +34,8 @@ namespace PDFShared.Classes._Data
             Position = 0,
             Keyword,
             TextOfPages,
+            // The main program's editors and menus list these names.
+            None, Both, Page
         }
 
         public enum PDFProperties

@@ -61,6 +61,9 @@ namespace PDFShared.Classes._Data
 
         private DataAreaExtensions _AreaExtensions2 = new();
         public DataAreaExtensions AreaExtensions2 { get => _AreaExtensions2; set => _AreaExtensions2 = value; }
+
+        // The example file the rule editors' keyword previews show.
+        public string ExampleFilePath { get; set; }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]

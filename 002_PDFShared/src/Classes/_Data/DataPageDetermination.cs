@@ -12,7 +12,9 @@ namespace PDFShared.Classes._Data
         #region enumerations
 
         public enum Types
-        { UseDataAreaKeyword, Index, Keyword, BarcodeKeyword }
+        { UseDataAreaKeyword, Index, Keyword, BarcodeKeyword,
+            // The main program's editors and menus list these names.
+            All, OnePage }
 
         #endregion enumerations
 

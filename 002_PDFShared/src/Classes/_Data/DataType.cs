@@ -17,7 +17,9 @@ public class DataType
 			Date,
 			Number,
 			Query,
-			QueryWithList
+			QueryWithList,
+			// The main program's editors and menus list these names.
+			DataCollection, Image, DocumentType, Language, Table, List
 		}
 
 		/// <summary>

@@ -61,6 +61,8 @@ namespace PDFShared.Classes._Data
             FormDoesNotHaveFormFields,
             FormFieldNotExisting,
             ScannedDocumentHasNoTextButImages,
+            // The main program's editors and menus list these names.
+            DateIsInFuture, Incompatible, UnableToVerifyReadingDataWithQueryEmptyData,
 
             // If new verifications are added they must also be added to the lists for Table, Label and Query.
         }

@@ -292,7 +292,7 @@ namespace ZalvoNix.Forms.DataExtractionTab
             // Table, list and script-sourced rules are exempt. Example: two rules named "Total",
             // one Text and one Number, give a distinct type count of 2, so "Total" is listed.
             var rulesWithDuplicateNames = workingData.ExtractionRules.Items
-                .Where(rule => rule.General.DataType.Type != DataType.Types.Table && rule.General.DataType.Type != DataType.Types.List && rule.General.DataDetermination.Source != DataDetermination.Sources.Script)
+                .Where(rule => rule.General.DataType.Type != DataType.Types.Table && rule.General.DataType.Type != DataType.Types.List && rule.General.DataDetermination.Source != DataDetermination.Sources.CustomData)
                 .GroupBy(rule => rule.General.Name, (name, rules) => new KeyedCount<string, int>(name, rules.Select(groupedRule => groupedRule.General.DataType.Type).Distinct().Count()))
                 .Where(group => group.GetCount() > 1)
                 .Select(group => group.GetKey());

@@ -89,8 +89,8 @@ namespace ZalvoNix.UserControls._Rule
             var type = (DataAreaExtension.Types)cbTypes.SelectedValue;
             // Only the editor that belongs to the chosen type is shown. Any other type hides both
             // editors.
-            vwExtensionBy.Visible = type == DataAreaExtension.Types.ByGivenValues;
-            vwExtensionUntil.Visible = type == DataAreaExtension.Types.ByFoundKeywordArea || type == DataAreaExtension.Types.ByRegularExpression;
+            vwExtensionBy.Visible = type == DataAreaExtension.Types.By;
+            vwExtensionUntil.Visible = type == DataAreaExtension.Types.UpToBeforeKeyword || type == DataAreaExtension.Types.UpToBehindKeyword;
 
             ValueChanged(this, EventArgs.Empty);
         }
