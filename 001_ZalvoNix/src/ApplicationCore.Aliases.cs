@@ -87,4 +87,10 @@ internal sealed partial class ApplicationCore
     {
         LoadProfiles();
     }
+
+    // The rule dialog's warning about missing example files.
+    public static System.Windows.Forms.DialogResult ShowWarningMessageBox(System.Windows.Forms.IWin32Window owner, string text)
+    {
+        return System.Windows.Forms.MessageBox.Show(owner, text, string.Empty, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+    }
 }

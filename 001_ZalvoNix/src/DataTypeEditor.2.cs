@@ -113,7 +113,7 @@ public sealed partial class DataTypeEditor : UserControl {
     public void SetSource(DataDetermination.Sources value) {
         source = value;
         UpdateVisibility();
-        qdQuery.SetSource(value);
+        qdQuery.SetFilterOnDataSource(value);
     }
 
     public string GetSelectedExampleFile() {

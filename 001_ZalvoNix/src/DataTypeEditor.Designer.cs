@@ -99,7 +99,7 @@ partial class DataTypeEditor {
         QueryListData1.ListName = "";
         QueryListData1.ListText = "Priority.txt";
         QueryListData1.ListTextIfNoMatch = "";
-        QueryListData1.ListType = PDFShared.Classes._Data.QueryListData.ListTypes.NormalList;
+        QueryListData1.ListType = PDFShared.Classes._Data.QueryListData.ListTypes.Static;
         QueryListData1.SearchWholeWords = false;
         this.qudQueryList.LoadQueryList(QueryListData1);
         this.qudQueryList.Name = "qudQueryList";

@@ -175,7 +175,7 @@ public sealed class ExtractOptionsPanel : UserControl
 
         this._EncodingCombo.DisplayMember = ResourceStrings2.Lookup(-734805751);
         this._EncodingCombo.ValueMember   = ResourceStrings2.Lookup(-734805731);
-        this._EncodingCombo.DataSource    = Enum.GetValues( typeof( ExtractManager.EncodingTypes ) ).Cast<ExtractManager.EncodingTypes>().Select( x => new { Value = x, Text = EncodingUtils.GetEncodingDescription( x ) } ).ToList();
+        this._EncodingCombo.DataSource    = Enum.GetValues( typeof( ExtractManager.EncodingTypes ) ).Cast<ExtractManager.EncodingTypes>().Select( x => new { Value = x, Text = EncodingUtils.GetEncodingDescription( (EncodingUtils.EncodingTypes)x ) } ).ToList();
 
         this._CodepageCombo.DisplayMember = ResourceStrings2.Lookup(-734805751);
         this._CodepageCombo.ValueMember   = ResourceStrings2.Lookup(-734805731);

@@ -91,7 +91,7 @@ partial class ExtractionResultsView : System.Windows.Forms.UserControl {
         this.lblValue.BackColor = System.Drawing.Color.Gainsboro;
         this.lblValue.Name = "lblValue";
         resources.ApplyResources(this.toolStrip, "_toolStrip");
-        this.toolStrip.SetCustomRendering(true);
+        this.toolStrip.SetClickActivation(true);
         this.toolStrip.GripStyle = ToolStripGripStyle.Hidden;
         this.toolStrip.ImageScalingSize = new System.Drawing.Size(32, 32);
         this.toolStrip.Items.AddRange(new ToolStripItem[] {

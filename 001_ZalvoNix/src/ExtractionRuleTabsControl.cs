@@ -207,6 +207,9 @@ public sealed class ExtractionRuleTabsControl : UserControl
 		}
 	}
 
+	// The rule dialog adds a rule to the list only once the panel is bound to the document data.
+	public bool IsInitialized => generalControl.SourceData != null;
+
 	public void ResetToGeneral()
 	{
 		selectedCategory = RuleEditorKinds.RuleCategory.General;
@@ -535,7 +538,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			break;
 		case DataType.Types.Date:
 			dateVerificationControl.EvaluateText(renderedText, dataExtractionRule);
-			dateFormatControl.UpdatePreview(renderedText, dataExtractionRule);
+			dateFormatControl.SetTestRow(renderedText, dataExtractionRule);
 			break;
 		case DataType.Types.Number:
 			numberVerificationControl.UpdatePreview(renderedText, dataExtractionRule);
@@ -543,7 +546,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			break;
 		case DataType.Types.Query:
 		case DataType.Types.QueryWithList:
-			queryVerificationControl.UpdatePreview(exampleText, dataExtractionRule);
+			queryVerificationControl.ShowValue(exampleText, dataExtractionRule);
 			break;
 		}
 	}

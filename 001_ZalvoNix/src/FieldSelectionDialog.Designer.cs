@@ -99,7 +99,7 @@ public sealed partial class FieldSelectionDialog
         // toolStrip
         // 
         resources.ApplyResources(toolStrip, "dje_zDRXEAT2EHUNC9ZQ_ejd");
-        toolStrip.dje_z48D5DAY9PCLN68A_ejd(true);
+        toolStrip.SetClickActivation(true);
         toolStrip.GripStyle = ToolStripGripStyle.Hidden;
         toolStrip.ImageScalingSize = new System.Drawing.Size(32, 32);
         toolStrip.Items.AddRange(new ToolStripItem[] {

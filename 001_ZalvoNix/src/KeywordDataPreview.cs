@@ -184,7 +184,7 @@ public sealed class KeywordDataPreview : UserControl
         KeywordDataPreview.RuleApplyContext context = new KeywordDataPreview.RuleApplyContext();
         context.Owner = this;
         context.Rule = rule;
-        this.preloader.Enqueue(this, this.PdfPath, new Action(context.RunApply), null);
+        this.preloader.Preload(this, this.PdfPath, new Action(context.RunApply), null);
     }
 
     private void ApplyRule(DataExtractionRule rule)

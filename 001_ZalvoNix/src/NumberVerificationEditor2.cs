@@ -173,7 +173,7 @@ public sealed partial class NumberVerificationEditor2 : UserControl, IExtraction
         };
 
         PDFShared.Classes._Data.Verifier.Verifications failures = default;
-        if (new PDFShared.Classes._Data.Verifier(this.extractionRule, this.currentText, allowEmptyValues).GetIsValid(verifications, this.extractionRule.General.DataType, ref failures))
+        if (new PDFShared.Classes._Data.Verifier(this.extractionRule, this.currentText, allowEmptyValues).GetIsValid(verifications, this.extractionRule.General.DataType, out failures))
         {
             this.labelStatus.Text = LocalizedStrings.VerificationSucceededText();
             this.labelStatus.ForeColor = Color.Green;

@@ -128,11 +128,11 @@ public sealed class PageDeterminationControl : UserControl
   {
     if ((DataPageDetermination.Types)typeComboBox.SelectedValue == DataPageDetermination.Types.BarcodeKeyword)
     {
-      searchPanel.SetSource(DataDetermination.Sources.Barcode);
+      searchPanel.SetIsoDescription(DataDetermination.Sources.Barcode);
     }
     else
     {
-      searchPanel.SetSource(DataDetermination.Sources.DocumentText);
+      searchPanel.SetIsoDescription(DataDetermination.Sources.DocumentText);
     }
     UpdateVisibility();
     Control_Changed(sender, e);

@@ -159,11 +159,11 @@ public sealed partial class PageRangeEditor : UserControl
             return;
         }
 
-        this.uxIncludePageNumberGtLt.Visible = this.uxIncludeTextNumberGtLt.Visible = (PageRangeRestriction.PageSources)this.uxIncludePageSourceComboBox.SelectedValue == PageRangeRestriction.PageSources.PageNumber;
-        this.uxIncludeDocumentTextControl.Visible = (PageRangeRestriction.PageSources)this.uxIncludePageSourceComboBox.SelectedValue == PageRangeRestriction.PageSources.DocumentText;
+        this.uxIncludePageNumberGtLt.Visible = this.uxIncludeTextNumberGtLt.Visible = (PageRangeRestriction.PageSources)this.uxIncludePageSourceComboBox.SelectedValue == PageRangeRestriction.PageSources.PageRange;
+        this.uxIncludeDocumentTextControl.Visible = (PageRangeRestriction.PageSources)this.uxIncludePageSourceComboBox.SelectedValue == PageRangeRestriction.PageSources.PagesContaining;
 
-        this.uxExcludePageNumberGtLt.Visible = this.uxExcludeTextNumberGtLt.Visible = (PageRangeRestriction.PageExclusions)this.uxExcludePageSourceComboBox.SelectedValue == PageRangeRestriction.PageExclusions.PageNumber;
-        this.uxExcludeDocumentTextControl.Visible = (PageRangeRestriction.PageExclusions)this.uxExcludePageSourceComboBox.SelectedValue == PageRangeRestriction.PageExclusions.DocumentText;
+        this.uxExcludePageNumberGtLt.Visible = this.uxExcludeTextNumberGtLt.Visible = (PageRangeRestriction.PageExclusions)this.uxExcludePageSourceComboBox.SelectedValue == PageRangeRestriction.PageExclusions.PageRange;
+        this.uxExcludeDocumentTextControl.Visible = (PageRangeRestriction.PageExclusions)this.uxExcludePageSourceComboBox.SelectedValue == PageRangeRestriction.PageExclusions.PagesContaining;
 
         // When a text filter is showing on either side, both combo boxes take the text control's
         // width so the two columns line up.

@@ -14,7 +14,7 @@ using PDFShared.Classes._Data;
 /// <summary>
 /// Custom WinForms Control for showing an PDF document preview with highlighting.
 /// </summary>
-public sealed class PdfPreviewControl : UserControl
+public sealed partial class PdfPreviewControl : UserControl
 {
     #region "Fields"
 

@@ -183,7 +183,7 @@ public sealed class PdfPreviewPanel : UserControl
 
             foreach (var key in pageTexts.Keys)
             {
-                var foundResult = QueryListDataEvaluator.GetQueryResult(_DataExtractionRule, pageTexts[key], out queryTexts, out queryError);
+                (string result, string text) foundResult = QueryListDataEvaluator.GetQueryResult(_DataExtractionRule, pageTexts[key], out queryTexts, out queryError);
 
                 if (!string.IsNullOrEmpty(foundResult.result))
                 {
@@ -201,7 +201,7 @@ public sealed class PdfPreviewPanel : UserControl
 
             foreach (var key in pageTexts.Keys)
             {
-                var foundResult = QueryDataEvaluator.GetQueryResult(qData, pageTexts[key], out queryTexts);
+                (string result, string text) foundResult = QueryDataEvaluator.GetQueryResult(qData, pageTexts[key], out queryTexts);
 
                 if (!string.IsNullOrEmpty(foundResult.result))
                 {

@@ -152,14 +152,14 @@ public sealed class QueryListEditor : UserControl
     {
         QueryListData.ListTypes listType = (QueryListData.ListTypes)cboListType.ComboBox.SelectedValue;
 
-        Boolean l_constantList = listType == QueryListData.ListTypes.constantList;
+        Boolean l_constantList = listType == QueryListData.ListTypes.Static;
 
         lblDelimiter.Visible =
         txtDelimiter.Visible =
         tsBtn__Placeholders.Visible =
         txtListText.Visible = l_constantList;
 
-        Boolean l_dynamicQueryFile = listType == QueryListData.ListTypes.dynamicQueryFile;
+        Boolean l_dynamicQueryFile = listType == QueryListData.ListTypes.Dynamic;
 
         btnNewDynamicQueryFile.Visible =
             btnOpenDynamicQueryFile.Visible =
@@ -387,7 +387,7 @@ public sealed class QueryListEditor : UserControl
         // 
         // statusStrip
         // 
-        statusStrip.EnableActions(true);
+        statusStrip.SetClickActivation(true);
         statusStrip.GripStyle = ToolStripGripStyle.Hidden;
         statusStrip.ImageScalingSize = new Size(32, 32);
         statusStrip.Items.AddRange(new ToolStripItem[] { lblListType, cboListType, lblDelimiter, txtDelimiter, tsBtn__Placeholders, lblDynamicQueryFile, cboDynamicQueryFile, btnNewDynamicQueryFile, btnOpenDynamicQueryFile, btnRefreshDynamicQueryFile });

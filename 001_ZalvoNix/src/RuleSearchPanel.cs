@@ -40,8 +40,8 @@ public sealed partial class RuleSearchPanel : UserControl
     {
         // Copies are taken so that edits to the profile after loading do not change this panel's
         // list.
-        _data.ExampleFiles = profile.ExampleFiles.GetObjectCopy();
-        _data.ExtractionRules = profile.ExtractionRules.GetObjectCopy();
+        _data.ExampleFiles = Serializer.GetObjectCopy(profile.ExampleFiles);
+        _data.ExtractionRules = Serializer.GetObjectCopy(profile.ExtractionRules);
 
         ResolveRuleInfo(replacement.RuleInfo);
         SetupCbo();

@@ -92,8 +92,8 @@ public sealed partial class RuleValueControl : UserControl, IExtractionRuleStore
             case true:
                 queryResult =
                     DataTypeTest.Type == DataType.Types.Query
-                    ? QueryDataEvaluator.GetQueryResult(DataTypeTest.QueryData, inputData, ref ErrorMessageGetQueryResult, out List<string> _)
-                    : QueryListDataEvaluator.GetQueryResult(extractionRule, inputData, ref ErrorMessageGetQueryResult, out List<string> _, out string _);
+                    ? QueryDataEvaluator.GetQueryResult(DataTypeTest.QueryData, inputData, out List<string> _)
+                    : QueryListDataEvaluator.GetQueryResult(extractionRule, inputData, out List<string> _, out ErrorMessageGetQueryResult);
 
                 bool AllowEmptyQueryResultTest = DataTypeTest.Type == DataType.Types.Query ? DataTypeTest.QueryData.AllowEmptyQueryResult : DataTypeTest.QueryListData.AllowEmptyQueryResult;
                 // A query that reported an error leaves GetQueryResultTest false; the error text

@@ -206,7 +206,7 @@ public sealed partial class TextRuleEditor : UserControl, IDataExtractionRuleEdi
 		// verify     
 		Verifier.Verifications failure = default(Verifier.Verifications);
 		// On failure, the verifier fills failure, and its description is shown below.
-		bool valid = new Verifier(this.rule, this.extractedText, allowEmpty).GetIsValid(verifications, this.rule.General.DataType, ref failure);
+		bool valid = new Verifier(this.rule, this.extractedText, allowEmpty).GetIsValid(verifications, this.rule.General.DataType, out failure);
 
 		if (valid)
 		{

@@ -19,7 +19,7 @@ public class DataType
 			Query,
 			QueryWithList,
 			// The main program's editors and menus list these names.
-			DataCollection, Image, DocumentType, Language, Table, List
+			DataCollection, Image, DocumentType, Language, Table, List, Barcode
 		}
 
 		/// <summary>

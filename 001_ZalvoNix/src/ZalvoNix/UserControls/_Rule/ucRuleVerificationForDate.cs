@@ -129,7 +129,7 @@ namespace ZalvoNix.UserControls._Rule
             // Wert auslesen
             DateTime date;
             // Shows "-" when the text cannot be read as a date for this data type.
-            lblValue.Text = Verifier.TryGetDate(previewText, dataType, out date) ? date.ToString() : "-";
+            lblValue.Text = new Verifier(new DataExtractionRule { General = { DataType = dataType } }, previewText).TryGetDate(out date) ? date.ToString() : "-";
 
 
             // Überprüfungsregel erstellen
@@ -137,7 +137,7 @@ namespace ZalvoNix.UserControls._Rule
 
             // Überprüfung durchführen
             Verifier.Verifications failedVerification;
-            bool result = new Verifier(_previewText).GetIsValid(verification, _dataType, out failedVerification);
+            bool result = new Verifier(new DataExtractionRule { General = { DataType = _dataType } }, _previewText).GetIsValid(verification, _dataType, out failedVerification);
             
             // On failure, the future-date description follows the message directly. Every other
             // description is put in parentheses.

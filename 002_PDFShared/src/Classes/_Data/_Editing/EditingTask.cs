@@ -171,6 +171,13 @@ namespace PDFShared.Classes._Data._Editing
             /// Move lines not matching the regex
             /// </summary>
             MoveLinesNotMatchingTheRegex,
+            // The main program's editors and menus list these names.
+            AddUpto10PageNumbers, AddPageNumberFromTheText, Replace, Insert, AppendUptoCount, PrefixUptoCount, RepeatUpto, Move, SplitInto, SplitIntoTwoSubFiles, UseBoldFonts,
+            AddInnerFooterText, AddInnerHeaderText, AddOuterFooterText, AddOuterHeaderText, AddLeftMenu, AddRightMenu, AddMenusFromTheText, RemoveMenus,
+            AddUpto10FullPageTexts, AddUpto10FullPageTextsRemove, AddUpto10PageFooterTexts, AddUpto10PageHeaderTexts,
+            AddWaterMarkText, AddWaterMarkTextAngular, AddWaterMarkTextCentered, AddWaterMarkTextCenteredLarge,
+            Delete, DeleteAfterCount, DeleteAllExceptAfterCount, DeleteAllExceptWithinCount, DeleteAllInTheTextOfTheSelectedOccur, DeleteAllWithSameText,
+            DeleteDuplicatedTexts, DeleteLines, DeleteWithinCount, InsertHtmlTexts, RemoveLastCharacter, RemoveLastLinesUpto,
         } // PrimaryTaskParts
 		
 		/// <summary>
@@ -205,7 +212,9 @@ namespace PDFShared.Classes._Data._Editing
 			/// <summary>
 			/// Move X lines downwards
 			/// </summary>
-			MoveXLinesDownwards
+			MoveXLinesDownwards,
+			// The main program's editors and menus list these names.
+			TextWithUnlimitedOccurrences, TextWithLimitedOccurrences, UsingTheGrammarTool, FromAHtmlFile, FromTheClipboard
 		} // SecondaryTaskParts
 		
 		/// <summary>
