@@ -30,8 +30,8 @@ namespace PDFShared.Classes
             Minute = 15,
             Second = 16,
             AmPm = 17,
-
             // The main program's editors and menus list these names.
+            Millisecond = 18, WeekOfYear_OneBased = 19, DayOfWeek_OneBased = 20, DayOfYear_OneBased = 21,
             Quarter, YearMonth, WeekDay, WeekOfYear, WeekDayNum, WeekStartDate, WeekEndDate, Time24h, Time12h, TimeOfDay
         }
   

@@ -24,7 +24,9 @@ namespace PDFShared.Classes._Data
             CustomData,
             PlaceholderValue,
             FormFieldValue,
-            SequentialNumber
+            SequentialNumber,
+            // The main program's editors and menus list these names.
+            OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange
         }
 
         public enum TextDeterminations
@@ -36,6 +38,7 @@ namespace PDFShared.Classes._Data
             // The main program's editors and menus list these names.
             SelectSpecificTextDetermination,
             SelectSpecificTextPerPage,
+            None, Both, Page
         }
 
         public enum PDFProperties
