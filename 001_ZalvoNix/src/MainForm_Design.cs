@@ -4,8 +4,6 @@ using System.Drawing;
 
 public sealed partial class ProcessedItemsView : UserControl
 {
-    private IContainer components;
-    private DataGridView successGrid;
     private DataGridViewTextBoxColumn detailColumn01;
     private DataGridViewTextBoxColumn detailColumn02;
     private DataGridViewTextBoxColumn detailColumn03;
@@ -16,22 +14,12 @@ public sealed partial class ProcessedItemsView : UserControl
     private DataGridViewTextBoxColumn detailColumn08;
     private DataGridViewTextBoxColumn detailColumn09;
     private DataGridViewTextBoxColumn detailColumn10;
-    private ContextMenuStrip gridContextMenu;
     private ToolStripMenuItem openFileMenuItem;
     private ToolStripMenuItem ShowInFolderMenuItem;
-    private ToolStripSeparator menuSeparator1;
     private ToolStripMenuItem removeItem;
-    private ToolStripMenuItem retryMenuItem;
     private ToolStripMenuItem ignoreItem;
-    private ToolStripSeparator menuSeparator2;
     private ToolStripMenuItem ReprocessMenuItem;
-    private ImageList statusImageList;
     private TabControl resultsTabControl;
-    private TabPage successTab;
-    private Panel successPanel;
-    private TabPage errorTab;
-    private Panel errorPanel;
-    private DataGridView errorGrid;
     private DataGridViewTextBoxColumn successColumn01;
     private DataGridViewTextBoxColumn successColumn02;
     private DataGridViewTextBoxColumn successColumn03;
@@ -43,8 +31,6 @@ public sealed partial class ProcessedItemsView : UserControl
     private DataGridViewTextBoxColumn successColumn09;
     private DataGridViewTextBoxColumn successColumn10;
     private TabPage matchedTab;
-    private Panel noMatchPanel;
-    private DataGridView noMatchGrid;
     private DataGridViewTextBoxColumn detailColumn21;
     private DataGridViewTextBoxColumn detailColumn22;
     private DataGridViewTextBoxColumn detailColumn23;
@@ -56,8 +42,6 @@ public sealed partial class ProcessedItemsView : UserControl
     private DataGridViewTextBoxColumn detailColumn29;
     private DataGridViewTextBoxColumn detailColumn30;
     private TabPage failedTab;
-    private Panel noTextPanel;
-    private DataGridView noTextGrid;
     private DataGridViewTextBoxColumn detailColumn31;
     private DataGridViewTextBoxColumn detailColumn32;
     private DataGridViewTextBoxColumn detailColumn33;
@@ -68,15 +52,9 @@ public sealed partial class ProcessedItemsView : UserControl
     private DataGridViewTextBoxColumn detailColumn38;
     private DataGridViewTextBoxColumn detailColumn39;
     private DataGridViewTextBoxColumn detailColumn40;
-    private TabPage lockedFilesTab;
-    private Panel lockedFilesPanel;
-    private DataGridView lockedFilesGrid;
     private DataGridViewTextBoxColumn lockedFilesColumn01;
     private DataGridViewTextBoxColumn lockedFilesColumn02;
     private DataGridViewTextBoxColumn lockedFilesColumn03;
-    private TabPage retryTab;
-    private Panel retryPanel;
-    private DataGridView retryGrid;
     private DataGridViewTextBoxColumn detailColumn11;
     private DataGridViewTextBoxColumn detailColumn12;
     private DataGridViewTextBoxColumn detailColumn13;
@@ -87,13 +65,10 @@ public sealed partial class ProcessedItemsView : UserControl
     private DataGridViewTextBoxColumn detailColumn18;
     private DataGridViewTextBoxColumn detailColumn19;
     private DataGridViewTextBoxColumn detailColumn20;
-    private TabPage deferredTab;
-    private Panel deferredPanel;
     private DeferredProcessingView gridRefresher;
     private TabPage noneTab;
     private Panel nonePanel;
     private ProcessingDetailsGrid processingDetailsGrid;
-    private ImageList tabImageList;
     // The code-behind pieces call the tab control, the details grid and three menu items by other names.
     private TabControl dje_zYNYQ2SW64BBAE4Q_ejd => resultsTabControl;
     private ProcessingDetailsGrid dje_zX3KWESNSEX6W7VQ_ejd => processingDetailsGrid;
@@ -112,7 +87,7 @@ public sealed partial class ProcessedItemsView : UserControl
         DataGridViewCellStyle style92 = new DataGridViewCellStyle();
         DataGridViewCellStyle style93 = new DataGridViewCellStyle();
         DataGridViewCellStyle style94 = new DataGridViewCellStyle();
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProcessedItemsView));
         DataGridViewCellStyle style95 = new DataGridViewCellStyle();
         DataGridViewCellStyle style96 = new DataGridViewCellStyle();
         DataGridViewCellStyle style97 = new DataGridViewCellStyle();
@@ -1521,12 +1496,8 @@ public sealed partial class ProcessedItemsView : UserControl
         resources.ApplyResources(nonePanel, "panel7");
         nonePanel.Name = "panel7";
         // processingDetailsGrid
-        processingDetailsGrid.SetDataSource(null);
         resources.ApplyResources(processingDetailsGrid, "messageLogControl");
-        processingDetailsGrid.SetFilter(null);
         processingDetailsGrid.Name = "messageLogControl";
-        processingDetailsGrid.SetSplitterPosition(45);
-        processingDetailsGrid.SetColumnWidth(75);
         // tabImageList
         tabImageList.ColorDepth = ColorDepth.Depth32Bit;
         tabImageList.ImageStream = ((ImageListStreamer)(resources.GetObject("tabImageList.ImageStream")));

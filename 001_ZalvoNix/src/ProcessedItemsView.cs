@@ -9,11 +9,11 @@ using PDFShared.Classes._Service;
 
 public sealed partial class ProcessedItemsView : UserControl
 {
-   private DataGridView ResultsGrid;
-   private ProcessedLogCache.CellType activeView = ProcessedLogCache.CellType.Success;
-   private TabPage[] allTabPages;
-   private (Int32, Int64) deferredSignature = (-1, -1L);
-   private System.Windows.Forms.Timer refreshTimer;
+   // The pieces call the load handler's grid, category, tab list and timer by other names.
+   private DataGridView ResultsGrid { get => activeGrid; set => activeGrid = value; }
+   private ProcessedLogCache.CellType activeView { get => selectedCategory; set => selectedCategory = value; }
+   private TabPage[] allTabPages => allTabs;
+   private System.Windows.Forms.Timer refreshTimer => deferredTimer;
 
    /// <summary>
    /// Setting RowCount to 0 first discards all virtual rows, so the grid asks again for every cell

@@ -4,7 +4,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Service;
 
-public sealed partial class ProcessingLogView
+public sealed partial class ProcessedItemsView
 	: UserControl
 {
 	private DataGridView activeGrid;
@@ -17,10 +17,10 @@ public sealed partial class ProcessingLogView
 	private ToolStripMenuItem openMenuItem;
 	private ToolStripMenuItem openFolderMenuItem;
 	private ImageList statusImageList;
-	private TabControl logTabControl;
+	private TabControl logTabControl => resultsTabControl;
 	private TabPage successTab;
 	private TabPage errorTab;
-	private TabPage noMatchTab;
+	private TabPage noMatchTab => matchedTab;
 	private DataGridView errorGrid;
 	private DataGridView noMatchGrid;
 	private ImageList tabImageList;
@@ -29,15 +29,15 @@ public sealed partial class ProcessingLogView
 	private Panel noMatchPanel;
 	private ToolStripSeparator menuSeparator1;
 	private ToolStripMenuItem copyPathMenuItem;
-	private TabPage noTextTab;
+	private TabPage noTextTab => failedTab;
 	private Panel noTextPanel;
 	private DataGridView noTextGrid;
-	private TabPage summaryTab;
+	private TabPage summaryTab => noneTab;
 	private Panel summaryPanel;
-	private ProcessingDetailsGrid detailsGrid;
+	private ProcessingDetailsGrid detailsGrid => processingDetailsGrid;
 	private TabPage deferredTab;
 	private Panel deferredPanel;
-	private DeferredProcessingView deferredView;
+	private DeferredProcessingView deferredView => gridRefresher;
 	private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
 	private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
 	private DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
@@ -144,7 +144,7 @@ public sealed partial class ProcessingLogView
 				dataGridView.Invalidate();
 				dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
 			}
-			detailsGrid.ReloadAllGrids();
+			detailsGrid.RedrawAll();
 		}
 		catch (Exception ex)
 		{
@@ -152,12 +152,12 @@ public sealed partial class ProcessingLogView
 		}
 	}
 
-	public ProcessingLogView()
+	public ProcessedItemsView()
 	{
 		InitializeComponent();
 	}
 
-	private void ProcessingLogView_Load(object sender, EventArgs e)
+	private void OnViewLoad(object sender, EventArgs e)
 	{
 		// The designer also raises Load; returning early keeps it from subscribing to the
 		// background monitor and starting timers at design time.
@@ -198,7 +198,7 @@ public sealed partial class ProcessingLogView
 		{
 			Interval = 2000
 		};
-		deferredTimer.Tick += DeferredTimer_Tick;
+		deferredTimer.Tick += OnDeferredCheckTick;
 		deferredTimer.Start();
 		// The timer is released when the control is disposed, so ticks stop once the control is
 		// gone.
@@ -206,9 +206,9 @@ public sealed partial class ProcessingLogView
 		ProcessingDetailsGrid titleGrid = detailsGrid;
 		// The handler is combined with the existing one instead of replacing it, so earlier
 		// subscribers to the title change still run.
-		titleGrid.SetTitleChangedHandler((EventHandler)System.Delegate.Combine((Delegate)titleGrid.GetTitleChangedHandler(), (Delegate)new EventHandler(UpdateTitle)));
+		titleGrid.SetThreadCountChangedHandler((EventHandler)System.Delegate.Combine((Delegate)titleGrid.GetThreadCountChangedHandler(), (Delegate)new EventHandler(UpdateTitle)));
 		ProcessingDetailsGrid summaryGrid = detailsGrid;
-		summaryGrid.SetSummaryRequestedHandler((EventHandler)System.Delegate.Combine((Delegate)summaryGrid.GetSummaryRequestedHandler(), (Delegate)new EventHandler(ShowSummaryTab)));
+		summaryGrid.SetExecutionErrorHandler((EventHandler)System.Delegate.Combine((Delegate)summaryGrid.GetExecutionErrorHandler(), (Delegate)new EventHandler(ShowSummaryTab)));
 	}
 
 	private void OnDataChanged(object sender, EventArgs e)
@@ -219,8 +219,8 @@ public sealed partial class ProcessingLogView
 			// The flag must be computed before lastCacheVersion is overwritten on the next line;
 			// if the two lines are swapped it is always false and the grids are never rebuilt or
 			// the active tab re-selected after a new cache version.
-			bool flag = cache.GetVersion() != lastCacheVersion;
-			lastCacheVersion = cache.GetVersion();
+			bool flag = cache.GetAppliedGeneration() != lastCacheVersion;
+			lastCacheVersion = cache.GetAppliedGeneration();
 			SetRowCount(successGrid, cache.GetSuccessListCount(), flag);
 			SetRowCount(errorGrid, cache.GetErrorListCount(), flag);
 			SetRowCount(noMatchGrid, cache.GetNoMatchListCount(), flag);

@@ -126,11 +126,11 @@ public sealed class ProfileDetailsForm : Form
                     statusText = SharedGlobalStrings.Erfolgreich;
                     statusColor = Color.Green;
                     break;
-                case PDFShared.Classes.TaskData.TaskProcessStatus.Failed:
+                case PDFShared.Classes.TaskData.TaskProcessStatus.Error:
                     statusText = LocalizedStrings.ChainOfCommandAborted();
                     statusColor = Color.Red;
                     break;
-                case PDFShared.Classes.TaskData.TaskProcessStatus.Dismissed:
+                case PDFShared.Classes.TaskData.TaskProcessStatus.NoMatch:
                     statusText = LocalizedStrings.GetResourceString25373855();
                     statusColor = Color.Orange;
                     break;

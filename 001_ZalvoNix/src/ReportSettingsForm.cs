@@ -84,8 +84,8 @@ public sealed class ReportSettingsForm : Form
             Periods.Today,
             Periods.Yesterday,
             Periods.LastXDays,
-            Periods.DateRange,
-            Periods.AllTime
+            Periods.FromTo,
+            Periods.Unrestricted
         };
         foreach (Periods period in array)
         {
@@ -115,7 +115,7 @@ public sealed class ReportSettingsForm : Form
     private void buttonOk_Click(object sender, EventArgs e)
     {
         // This dialog always targets a file, whatever target was stored before.
-        reportSettings.OutputTarget = ReportSettings.OutputTargets.File;
+        reportSettings.OutputTarget = ReportSettings.OutputTargets.CustomDirectory;
         // The cast assumes an item is selected. With DropDownList style and a non-empty bound
         // list, SelectedValue is one of the five Periods.
         reportSettings.Period = (Periods)comboBoxPeriod.SelectedValue;
@@ -145,7 +145,7 @@ public sealed class ReportSettingsForm : Form
         // flowLayoutPanelHidden rather than toggled with Visible, so only the active panel
         // occupies panelPeriodOptions. For any other period both panels are parked there.
         flowLayoutPanelLastXDays.Parent = (((Periods)comboBoxPeriod.SelectedValue == Periods.LastXDays) ? (Control)panelPeriodOptions : flowLayoutPanelHidden);
-        flowLayoutPanelDateRange.Parent = (((Periods)comboBoxPeriod.SelectedValue == Periods.DateRange) ? (Control)panelPeriodOptions : flowLayoutPanelHidden);
+        flowLayoutPanelDateRange.Parent = (((Periods)comboBoxPeriod.SelectedValue == Periods.FromTo) ? (Control)panelPeriodOptions : flowLayoutPanelHidden);
     }
 
     private void buttonBrowse_Click(object sender, EventArgs e)
