@@ -14,6 +14,15 @@ namespace ZalvoNix.Tests
     // processing failed for a passing reason (TransientFailureTracker), as the processor records them.
     public class ScreensTests
     {
+        static ScreensTests()
+        {
+            // The program's start loads its settings and profiles (ApplicationCore is internal).
+            Type core = typeof(ProcessedItemsView).Assembly.GetType("ApplicationCore");
+            object instance = core.GetField("Instance").GetValue(null);
+            core.GetMethod("LoadSettings").Invoke(instance, null);
+            core.GetMethod("LoadProfiles").Invoke(instance, null);
+        }
+
         private static string FailedFile(string name)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "-" + name);
@@ -55,6 +64,55 @@ namespace ZalvoNix.Tests
             {
                 TransientFailureTracker.Instance.Clear(path);
             }
+        }
+
+        [Fact]
+        public void LogSearchFiltersTheLockedFilesList()
+        {
+            string invoice = FailedFile("invoice.pdf"), order = FailedFile("order.pdf");
+            ProcessedLogCache cache = BackgroundMonitor.Instance.GetChangeNotifier();
+            try
+            {
+                // As the main window's search box: the query is applied, then the lists are rebuilt.
+                cache.ApplySearch(Path.GetFileName(invoice), false, false);
+                Assert.True(cache.RefreshResults(false));
+                Assert.True(cache.HasQuery());
+                Assert.Equal(1, cache.GetLockedFileListCount());
+                Assert.True(cache.TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, 0, out LockedFileInfo shown));
+                Assert.Equal(invoice, shown.Path);
+                Assert.True(cache.GetLockedFileTotalCount() >= 2);
+            }
+            finally
+            {
+                cache.ApplySearch(string.Empty, false, false);
+                cache.RefreshResults(false);
+                TransientFailureTracker.Instance.Clear(invoice);
+                TransientFailureTracker.Instance.Clear(order);
+            }
+        }
+
+        [Fact]
+        public void ProcessingServicePausesResumesAndChecksNow()
+        {
+            ProcessingService service = ProcessingService.Instance;
+            IPCData.ExecutionStates before = IPCData.ExecutionStatus;
+            // The log monitor counts as busy until its first refresh, which needs the history.
+            ProcessingMonitor.Instance.SetBusy(false);
+            // As the main program's start does before it opens the main window.
+            service.InitializeTimers();
+            service.StartCheckTimer();
+
+            service.EnqueueCommand(ProcessingService.ProcessCommand.Pause);
+            Assert.True(PumpUntil(service.IsPaused, 10));
+
+            service.EnqueueCommand(ProcessingService.ProcessCommand.Resume);
+            Assert.True(PumpUntil(() => !service.IsPaused(), 10));
+
+            // Run now: the processor is told to look for new files.
+            service.EnqueueCommand(ProcessingService.ProcessCommand.CheckNow);
+            Assert.True(PumpUntil(() => IPCData.ExecutionStatus == IPCData.ExecutionStates.CheckingForNewFilesNow, 10));
+            service.StopCheckTimer();
+            IPCData.ExecutionStatus = before;
         }
     }
 }
