@@ -210,9 +210,9 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         UpdatePreview();
 
         // PenPrinter has no user-chosen folder, so all folder controls are hidden for it.
-        lblGeneratePath.Visible = lnkGeneratePath.Visible = txtGeneratePath.Visible = btnBrowse.Visible = !(GetTaskType() == PDFShared.Classes.TaskSettings.Types.PenPrinter);
+        lblGeneratePath.Visible = lnkGeneratePath.Visible = txtGeneratePath.Visible = btnBrowse.Visible = !(GetTaskType() == PDFShared.Classes.TaskSettings.Types.Print);
 
-        if (GetTaskType() == PDFShared.Classes.TaskSettings.Types.PenPrinter)
+        if (GetTaskType() == PDFShared.Classes.TaskSettings.Types.Print)
         {
             grpStorage.Text = LocalizedStrings.AlwaysPrintToFolderText();
         }
@@ -239,7 +239,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         // The PenPrinter task hides the folder controls, so it needs a filename instead of a
         // folder.
         if (continueOn
-            && GetTaskType() != PDFShared.Classes.TaskSettings.Types.PenPrinter
+            && GetTaskType() != PDFShared.Classes.TaskSettings.Types.Print
             && string.IsNullOrWhiteSpace(txtGeneratePath.Text)
             )
         {
@@ -253,7 +253,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         }
 
         if (continueOn
-            && GetTaskType() == PDFShared.Classes.TaskSettings.Types.PenPrinter
+            && GetTaskType() == PDFShared.Classes.TaskSettings.Types.Print
             && string.IsNullOrWhiteSpace(txtFilename.Text)
             )
         {
@@ -283,7 +283,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         // A PenPrinter filename without placeholders is allowed only if the user confirms.
         // Answering No fails validation.
         if (continueOn
-            && GetTaskType() == PDFShared.Classes.TaskSettings.Types.PenPrinter
+            && GetTaskType() == PDFShared.Classes.TaskSettings.Types.Print
             && !DataPlaceHolderHelper.GetContainsPlaceholderSyntax(txtFilename.Text)
             )
         {
@@ -299,7 +299,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         {
             // The folder is checked for orphaned placeholders only where it is shown and filled
             // in. An empty field would have already failed above, except for PenPrinter.
-            if (GetTaskType() != PDFShared.Classes.TaskSettings.Types.PenPrinter
+            if (GetTaskType() != PDFShared.Classes.TaskSettings.Types.Print
                 && !string.IsNullOrWhiteSpace(txtGeneratePath.Text))
             {
                 List<string> orphanedPlaceHolders =
@@ -623,7 +623,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
                         // For PDF conversion the extension is always replaced, even when the
                         // override is empty. For plain text it is replaced only when an override
                         // is given.
-                        if (GetTaskType() == PDFShared.Classes.TaskSettings.Types.PDFConversion)
+                        if (GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract)
                         {
                             testPath =
                                 Path.ChangeExtension(
@@ -631,7 +631,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
                                     _ExtensionOverride
                                     );
                         }
-                        else if (GetTaskType() == PDFShared.Classes.TaskSettings.Types.PlainText
+                        else if (GetTaskType() == PDFShared.Classes.TaskSettings.Types.UseTemplate
                                  && !string.IsNullOrWhiteSpace(_ExtensionOverride))
                         {
                             testPath =
@@ -655,7 +655,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         if (extraOptions != null)
         {
             // Extra options are offered only for the CustomDataSettings task type.
-            extraOptions.Visible = GetTaskType() == PDFShared.Classes.TaskSettings.Types.CustomDataSettings;
+            extraOptions.Visible = GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract;
         }
     }
 
@@ -665,7 +665,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
 
         if (extraOptions != null)
         {
-            extraOptions.Visible = GetTaskType() == PDFShared.Classes.TaskSettings.Types.CustomDataSettings;
+            extraOptions.Visible = GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract;
         }
     }
 

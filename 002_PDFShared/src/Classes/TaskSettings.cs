@@ -146,13 +146,7 @@ namespace PDFShared.Classes
             FlattenPages,
             AutoRotatePages,
             RedactText,
-            SaveToDatabase,
-
-            // The main program's editors and menus list these names.
-            PenPrinter,
-            PDFConversion,
-            PlainText,
-            CustomDataSettings
+            SaveToDatabase
         }
     }
 }

@@ -1,5 +1,5 @@
 // Holders of readable string names that the code reads and no file declares. Each value is the member's
-// own name; a name of a character or separator holds that character (a file search pattern matches every file); Get(int) reaches PDFShared.HiddenStrings.
+// own name; a name of a character or separator holds that character, the IPC date format the round-trip format "o" (a file search pattern matches every file); Get(int) reaches PDFShared.HiddenStrings.
 
 namespace PDFShared.Classes
 {
@@ -135,7 +135,7 @@ namespace PDFShared.Classes
         public const string IPCDataKey_LastAlive = "IPCDataKey_LastAlive";
         public const string IPCDataKey_LastAutoBackup = "IPCDataKey_LastAutoBackup";
         public const string IPCDataKey_LastAutoBackupCheckByMainProgram = "IPCDataKey_LastAutoBackupCheckByMainProgram";
-        public const string IPCDataKey_LastAutoBackup_Format = "IPCDataKey_LastAutoBackup_Format";
+        public const string IPCDataKey_LastAutoBackup_Format = "o";
         public const string IPCDataKey_LastAutoReport = "IPCDataKey_LastAutoReport";
         public const string IPCDataKey_LastCheck = "IPCDataKey_LastCheck";
         public const string IPCDataKey_LastHeartbeat = "IPCDataKey_LastHeartbeat";
