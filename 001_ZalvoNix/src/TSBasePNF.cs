@@ -411,7 +411,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         cboOverwriteExisting.Items.Add(
             new KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>(
                 LocalizedStrings.ExistsOptionAddDateAndCounter(),
-                PDFShared.Classes.StorageManager.FileExistsOption.AddDateAndCounter)
+                PDFShared.Classes.StorageManager.FileExistsOption.AddDateProcessed)
             );
 
         cboOverwriteExisting.Items.Add(

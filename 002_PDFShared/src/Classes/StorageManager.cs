@@ -16,10 +16,7 @@ namespace PDFShared.Classes
             AddNumbering = 1,
             Cancel = 2,
             AddDateProcessed = 3,
-            AddTimeProcessed = 4,
-
-            // The main program's editors and menus list these names.
-            AddDateAndCounter
+            AddTimeProcessed = 4
         }
         /// <summary>
         /// Number of attempts at which GetFilenameWithNumber logs a warning about many files with
