@@ -32,7 +32,16 @@ namespace PDFShared.Classes
             AmPm = 17,
 
             // The main program's editors and menus list these names.
-            Quarter, YearMonth, WeekDay, WeekOfYear, WeekDayNum, WeekStartDate, WeekEndDate, Time24h, Time12h, TimeOfDay
+            Quarter,
+            YearMonth,
+            WeekDay,
+            WeekOfYear,
+            WeekDayNum,
+            WeekStartDate,
+            WeekEndDate,
+            Time24h,
+            Time12h,
+            TimeOfDay
         }
   
         private static readonly Regex PlaceHolderRegex = new Regex(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586959), RegexOptions.Compiled);
