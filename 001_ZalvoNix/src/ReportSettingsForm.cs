@@ -92,12 +92,12 @@ public sealed class ReportSettingsForm : Form
             comboBoxPeriod.Items.Add(new KeyValuePair<string, Periods>(GetDescription(period), period));
         }
 
-        comboBoxPeriod.DisplayMember = StringTable.Get(25356270);
-        comboBoxPeriod.ValueMember = StringTable.Get(25356260);
+        comboBoxPeriod.DisplayMember = nameof(KeyValuePair<string, Periods>.Key);
+        comboBoxPeriod.ValueMember = nameof(KeyValuePair<string, Periods>.Value);
         // Binding the combo box to its own Items list lets SelectedValue work as a Periods value
         // through ValueMember. LoadSettings and buttonOk_Click rely on this when they set and cast
         // SelectedValue.
-        comboBoxPeriod.DataSource = comboBoxPeriod.Items;
+        comboBoxPeriod.DataSource = comboBoxPeriod.Items.Cast<object>().ToList();
     }
 
     private void LoadSettings()
