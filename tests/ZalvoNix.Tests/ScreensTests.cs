@@ -63,6 +63,7 @@ namespace ZalvoNix.Tests
             finally
             {
                 TransientFailureTracker.Instance.Clear(path);
+                File.Delete(path);
             }
         }
 
@@ -86,8 +87,11 @@ namespace ZalvoNix.Tests
             {
                 cache.ApplySearch(string.Empty, false, false);
                 cache.RefreshResults(false);
-                TransientFailureTracker.Instance.Clear(invoice);
-                TransientFailureTracker.Instance.Clear(order);
+                foreach (string path in new[] { invoice, order })
+                {
+                    TransientFailureTracker.Instance.Clear(path);
+                    File.Delete(path);
+                }
             }
         }
 
