@@ -104,8 +104,8 @@ public sealed partial class NumberVerificationEditor : UserControl
 
     private void LoadOperators()
     {
-        comboBoxOperators.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        comboBoxOperators.ValueMember = ResourceStrings2.Lookup(-734805731);
+        comboBoxOperators.DisplayMember = "Text";
+        comboBoxOperators.ValueMember = "Value";
         comboBoxOperators.DataSource =
             Enum.GetValues(typeof(NumberVerification.ComparisonOperators))
                 .Cast<NumberVerification.ComparisonOperators>()

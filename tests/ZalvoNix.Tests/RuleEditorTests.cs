@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PDFShared.Classes._Data;
+using Xunit;
+
+namespace ZalvoNix.Tests
+{
+    // The extraction-rule editors as the rule dialog's tabs and its rule test use them.
+    public class RuleEditorTests : IDisposable
+    {
+        private readonly TestFiles _files = new TestFiles();
+
+        public void Dispose() => _files.Dispose();
+
+        [Fact]
+        public void TextVerificationChangedInItsTabIsInTheRule()
+        {
+            var rule = new DataExtractionRule();
+            rule.Verifications.TextVerification.TextDoesMatchRegex.Text = "^A";
+            using var tab = new TextRuleEditor();
+            tab.AddRule(rule);
+            Assert.Equal("^A", ((TextBox)Field(tab, "regEx2Box")).Text);
+
+            // The user types another pattern; the tab writes its settings back into the rule.
+            ((TextBox)Field(tab, "regEx2Box")).Text = @"^Invoice \d+$";
+            tab.SaveRule(rule);
+
+            Assert.Equal(@"^Invoice \d+$", rule.Verifications.TextVerification.TextDoesMatchRegex.Text);
+        }
+
+        [Fact]
+        public void TestingATextRuleOnAnExampleFileShowsItsValue()
+        {
+            string path = _files.MakePdf("invoice.pdf", ["Invoice 4711\nTotal 99"]);
+            var rule = new DataExtractionRule();
+            rule.General.Name = "Number";
+            rule.General.DataDetermination.Source = DataDetermination.Sources.DocumentText;
+            rule.General.DataDetermination.TextDetermination = DataDetermination.TextDeterminations.Position;
+            rule.DeterminationByPosition.AreaDetermination.Rect = new Rectangle(100, 110, 500, 90);
+            var data = new Data();
+            data.ExampleFiles.Add(path);
+            data.ExtractionRules.Items.Add(rule);
+
+            using var view = new ExtractionResultsView();
+            view.SetData(data);
+
+            Assert.Contains("Invoice 4711", Texts(view));
+        }
+
+        private static object Field(object owner, string name) =>
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        private static List<string> Texts(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(child => Texts(child).Prepend(child.Text)).ToList();
+    }
+}
