@@ -325,7 +325,9 @@ namespace PDFShared.Classes
         public enum Scopes
         {
             OnlyInitial = 0,
-            AlsoAfterRenaming
+            AlsoAfterRenaming,
+            // The main program's editors and menus list these names.
+            FileName, FileContent
         }
 
         /// <summary>
@@ -1843,7 +1845,9 @@ namespace PDFShared.Classes
             BeginOfRegex,
             EndOfRegex,
             NumberRange,
-            EntryFromList
+            EntryFromList,
+            // The main program's editors and menus list these names.
+            Page, Filter, StringFunction, DynamicQueryFile, Value, Date, QueryList
         }
 
         /// <summary>
