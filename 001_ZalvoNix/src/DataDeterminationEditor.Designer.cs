@@ -197,30 +197,30 @@ public sealed class DataDeterminationEditor : UserControl
 
 	private void FillDataSources()
 	{
-		this.comboBoxSource.DisplayMember = ResourceStrings2.Lookup(-734805751);
-		this.comboBoxSource.ValueMember = ResourceStrings2.Lookup(-734805731);
+		this.comboBoxSource.DisplayMember = "Text";
+		this.comboBoxSource.ValueMember = "Value";
 
 		this.comboBoxSource.DataSource = Enum.GetValues(typeof(DataDetermination.Sources)).Cast<DataDetermination.Sources>().Select(s => new DisplayItem<DataDetermination.Sources, string>(s, DataDetermination.GetSourceDescription(s))).ToList();
-		this.comboBoxBarcodeFormat.DisplayMember = ResourceStrings2.Lookup(-734805751);
-		this.comboBoxBarcodeFormat.ValueMember = ResourceStrings2.Lookup(-734805731);
+		this.comboBoxBarcodeFormat.DisplayMember = "Text";
+		this.comboBoxBarcodeFormat.ValueMember = "Value";
 		this.comboBoxBarcodeFormat.DataSource = Enum.GetValues(typeof(Barcode.Formats)).Cast<Barcode.Formats>().Select(s => new DisplayItem<Barcode.Formats, string>(s, Barcode.GetFormatDescription(s))).ToList();
 
-		this.comboBoxBarcodePreprocessing.DisplayMember = ResourceStrings2.Lookup(-734805751);
-		this.comboBoxBarcodePreprocessing.ValueMember = ResourceStrings2.Lookup(-734805731);
+		this.comboBoxBarcodePreprocessing.DisplayMember = "Text";
+		this.comboBoxBarcodePreprocessing.ValueMember = "Value";
 		this.comboBoxBarcodePreprocessing.DataSource = Enum.GetValues(typeof(Barcode.Preprocessings)).Cast<Barcode.Preprocessings>().Select(s => new DisplayItem<Barcode.Preprocessings, string>(s, Barcode.GetPreprocessingDescription(s))).ToList();
 
-		this.comboBoxPdfProperty.DisplayMember = ResourceStrings2.Lookup(-734805751);
-		this.comboBoxPdfProperty.ValueMember = ResourceStrings2.Lookup(-734805731);
+		this.comboBoxPdfProperty.DisplayMember = "Text";
+		this.comboBoxPdfProperty.ValueMember = "Value";
 		this.comboBoxPdfProperty.DataSource = Enum.GetValues(typeof(DataDetermination.PDFProperties)).Cast<DataDetermination.PDFProperties>().Select(s => new DisplayItem<DataDetermination.PDFProperties, string>(s, DataDetermination.GetPDFPropertyDescription(s))).ToList();
-		this.comboBoxFileProperty.DisplayMember = ResourceStrings2.Lookup(-734805751);
-		this.comboBoxFileProperty.ValueMember = ResourceStrings2.Lookup(-734805731);
+		this.comboBoxFileProperty.DisplayMember = "Text";
+		this.comboBoxFileProperty.ValueMember = "Value";
 		this.comboBoxFileProperty.DataSource = Enum.GetValues(typeof(DataDetermination.FileProperties)).Cast<DataDetermination.FileProperties>().Select(s => new DisplayItem<DataDetermination.FileProperties, string>(s, DataDetermination.GetFilePropertyDescription(s))).ToList();
 
-		this.comboBoxPlaceholderGroup.DisplayMember = ResourceStrings2.Lookup(-734805751);
-		this.comboBoxPlaceholderGroup.ValueMember = ResourceStrings2.Lookup(-734805731);
+		this.comboBoxPlaceholderGroup.DisplayMember = "Text";
+		this.comboBoxPlaceholderGroup.ValueMember = "Value";
 		this.comboBoxPlaceholderGroup.DataSource = DataDetermination.GetPrecedingPlaceholderNames(this.GetData().ExtractionRules.Items, this.GetSelectedRule()).Select(s => new DisplayItem<string, string>(s, s)).ToList();
-		this.comboBoxFormField.DisplayMember = ResourceStrings2.Lookup(-734805751);
-		this.comboBoxFormField.ValueMember = ResourceStrings2.Lookup(-734805731);
+		this.comboBoxFormField.DisplayMember = "Text";
+		this.comboBoxFormField.ValueMember = "Value";
 
 		var provider = PDFDataProvider.Instance.GetFormsProvider(this.exampleFileSelector.GetSelectedFile(), out string _);
 

@@ -121,8 +121,8 @@ public sealed partial class DataTypeEditor : UserControl {
     }
 
     private void FillTypeList() {
-        cboType.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        cboType.ValueMember = ResourceStrings2.Lookup(-734805731);
+        cboType.DisplayMember = "Text";
+        cboType.ValueMember = "Value";
         cboType.DataSource = Enum.GetValues(typeof(DataType.Types))
             .Cast<DataType.Types>()
             .Select(type => new DisplayItem<DataType.Types, string>(type, DataType.GetTypesDescription(type)))

@@ -167,18 +167,18 @@ public sealed class ExtractOptionsPanel : UserControl
     /// </summary>
     void LoadListItems()
     {
-        this._FormatCombo.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        this._FormatCombo.ValueMember   = ResourceStrings2.Lookup(-734805731);
+        this._FormatCombo.DisplayMember = "Text";
+        this._FormatCombo.ValueMember   = "Value";
         // Each item exposes Value and Text, and DisplayMember and ValueMember must name those
         // properties, or SelectedValue will not return the enum value.
         this._FormatCombo.DataSource    = Enum.GetValues( typeof( ExtractManager.FileFormats ) ).Cast<ExtractManager.FileFormats>().Select( x => new { Value = x, Text = ExtractManager.GetFileFormatDescription( x ) } ).ToList();
 
-        this._EncodingCombo.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        this._EncodingCombo.ValueMember   = ResourceStrings2.Lookup(-734805731);
+        this._EncodingCombo.DisplayMember = "Text";
+        this._EncodingCombo.ValueMember   = "Value";
         this._EncodingCombo.DataSource    = Enum.GetValues( typeof( ExtractManager.EncodingTypes ) ).Cast<ExtractManager.EncodingTypes>().Select( x => new { Value = x, Text = EncodingUtils.GetEncodingDescription( (EncodingUtils.EncodingTypes)x ) } ).ToList();
 
-        this._CodepageCombo.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        this._CodepageCombo.ValueMember   = ResourceStrings2.Lookup(-734805731);
+        this._CodepageCombo.DisplayMember = "Text";
+        this._CodepageCombo.ValueMember   = "Value";
         // Items use the numeric codepage as their value, so SelectedValue can be cast to int and
         // set from ExtractManager.Codepage.
         this._CodepageCombo.DataSource    = Encoding.GetEncodings().Select( x => new { Value = x.CodePage, Text = x.CodePage.ToString()+ResourceStrings2.Lookup(-734790108) + x.DisplayName  } ).ToList();

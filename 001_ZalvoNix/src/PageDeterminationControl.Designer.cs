@@ -100,8 +100,8 @@ public sealed class PageDeterminationControl : UserControl
   }
   private void FillTypes()
   {
-    typeComboBox.DisplayMember = ResourceStrings2.Lookup(-734805751);
-    typeComboBox.ValueMember = ResourceStrings2.Lookup(-734805731);
+    typeComboBox.DisplayMember = "Text";
+    typeComboBox.ValueMember = "Value";
     var selectedType = typeComboBox.SelectedValue != null ? (DataPageDetermination.Types)typeComboBox.SelectedValue : DataPageDetermination.Types.UseDataAreaKeyword;
     var types = new List<DataPageDetermination.Types>(Enum.GetValues(typeof(DataPageDetermination.Types)).Cast<DataPageDetermination.Types>());
     if (determination.Source == DataDetermination.Sources.DocumentText)
@@ -120,8 +120,8 @@ public sealed class PageDeterminationControl : UserControl
   }
   private void FillBarcodeFormats()
   {
-    barcodeFormatComboBox.DisplayMember = ResourceStrings2.Lookup(-734805751);
-    barcodeFormatComboBox.ValueMember = ResourceStrings2.Lookup(-734805731);
+    barcodeFormatComboBox.DisplayMember = "Text";
+    barcodeFormatComboBox.ValueMember = "Value";
     barcodeFormatComboBox.DataSource = Enum.GetValues(typeof(Barcode.Formats)).Cast<Barcode.Formats>().Select(format => new DisplayItem<Barcode.Formats, string>(format, Barcode.GetFormatDescription(format))).ToList();
   }
   private void TypeComboBox_SelectedIndexChanged(object sender, EventArgs e)

@@ -48,8 +48,8 @@ public sealed partial class RuleSelectionForm : System.Windows.Forms.Form
         foreach (var profile in this._profilesLoaded)
             this.cmbProfile.Items.Add(new System.Collections.Generic.KeyValuePair<string, int>(profile.General.Name, profile.General.Id));
 
-        this.cmbProfile.ComboBox.DisplayMember = StringTable.GetValue("Device_SerialNo");
-        this.cmbProfile.ComboBox.ValueMember = StringTable.GetValue("Device__SerialNo");
+        this.cmbProfile.ComboBox.DisplayMember = "Key";
+        this.cmbProfile.ComboBox.ValueMember = "Value";
         this.cmbProfile.ComboBox.DataSource = this.cmbProfile.Items;
         
         // Picking the first entry fills the rule list at once. With no profiles the list stays
