@@ -422,7 +422,7 @@ public sealed class DataDeterminationEditor : UserControl
 		var text = (string)(sender as ToolStripItem).Tag;
 		var marker = ResourceStrings2.Lookup(-734789876) + text + ResourceStrings2.Lookup(-734789868);
 
-		PdfFormHelpers.InsertPlaceholder(this.textBoxCustomText, marker);
+		PdfFormHelpers.InsertText(this.textBoxCustomText, marker);
 	}
 
 	private void UpdatePreview()
