@@ -104,11 +104,11 @@ public sealed class PageDeterminationControl : UserControl
     typeComboBox.ValueMember = "Value";
     var selectedType = typeComboBox.SelectedValue != null ? (DataPageDetermination.Types)typeComboBox.SelectedValue : DataPageDetermination.Types.UseDataAreaKeyword;
     var types = new List<DataPageDetermination.Types>(Enum.GetValues(typeof(DataPageDetermination.Types)).Cast<DataPageDetermination.Types>());
-    if (determination.Source == DataDetermination.Sources.DocumentText)
+    if (determination.Source == DataDetermination.Sources.Local)
     {
       types.Remove(DataPageDetermination.Types.BarcodeKeyword);
     }
-    if (GetTextDetermination() == TextDeterminations.None)
+    if (GetTextDetermination() == TextDeterminations.Position)
     {
       types.Remove(DataPageDetermination.Types.UseDataAreaKeyword);
     }

@@ -26,7 +26,7 @@ namespace PDFShared.Classes._Data
             FormFieldValue,
             SequentialNumber,
             // The main program's editors and menus list these names.
-            OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange
+            OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange, Local
         }
 
         public enum TextDeterminations
