@@ -325,7 +325,9 @@ namespace PDFShared.Classes
         public enum Scopes
         {
             OnlyInitial = 0,
-            AlsoAfterRenaming
+            AlsoAfterRenaming,
+            // The main program's editors and menus list these names.
+            FileName, FileContent
         }
 
         /// <summary>
@@ -1847,7 +1849,8 @@ namespace PDFShared.Classes
 
             // The main program's editors and menus list these names.
             OPENING,
-            CLOSING
+            CLOSING,
+            Page, Filter, StringFunction, DynamicQueryFile, Value, Date, QueryList
         }
 
         /// <summary>
