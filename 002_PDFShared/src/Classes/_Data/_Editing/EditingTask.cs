@@ -209,7 +209,6 @@ namespace PDFShared.Classes._Data._Editing
 			/// Move X lines downwards
 			/// </summary>
 			MoveXLinesDownwards,
-
 			// The main program's editors and menus list these names.
 			TextWithUnlimitedOccurrences, TextWithLimitedOccurrences, UsingTheGrammarTool, FromAHtmlFile, FromTheClipboard
 		} // SecondaryTaskParts
