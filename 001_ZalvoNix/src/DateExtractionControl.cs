@@ -38,7 +38,7 @@ public sealed partial class DateExtractionControl : UserControl, IGroupBoxSource
         }
         else
         {
-            // The combo binds ValueMember "Value" on IdLabelPair entries built from the same tuple
+            // The combo binds ValueMember "Id" on IdLabelPair entries built from the same tuple
             // type, so SelectedValue unboxes straight to that tuple; changing the tuple's element
             // types in InitializeDateComboBoxes breaks this cast at runtime.
             var creationDateSettings = ((DateManager.DateTypes DateType, int RuleId, string PreviewText))ComboBox_CreationDate.SelectedValue;
@@ -146,8 +146,8 @@ public sealed partial class DateExtractionControl : UserControl, IGroupBoxSource
     /// </summary>
     private void InitializeDateComboBoxes(DataExtractionRules alphaDataExtractionRules)
     {
-        ComboBox_CreationDate.DisplayMember = "Text";
-        ComboBox_CreationDate.ValueMember = "Value";
+        ComboBox_CreationDate.DisplayMember = "Label";
+        ComboBox_CreationDate.ValueMember = "Id";
         ComboBox_CreationDate.DataSource = DateManager
             .GetDateTypes(_taskType, DateManager.Targets.CreationDate, alphaDataExtractionRules)
             .Select(
@@ -159,8 +159,8 @@ public sealed partial class DateExtractionControl : UserControl, IGroupBoxSource
             )
             .ToList();
 
-        ComboBox_ModificationDate.DisplayMember = "Text";
-        ComboBox_ModificationDate.ValueMember = "Value";
+        ComboBox_ModificationDate.DisplayMember = "Label";
+        ComboBox_ModificationDate.ValueMember = "Id";
         ComboBox_ModificationDate.DataSource = DateManager
             .GetDateTypes(
                 _taskType,

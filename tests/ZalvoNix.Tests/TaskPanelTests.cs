@@ -23,6 +23,29 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void FileProtectionPanelWritesAChangedPasswordBack()
+        {
+            var task = new TaskSettingsChangeFileProtection { Active = true };
+            task.FileProtectionManager.RemovePassword = true;
+            using var panel = new ChangeFileProtectionControl();
+            panel.SetTaskType(TaskSettings.Types.ChangeFileProtection);
+
+            var saved = (TaskSettingsChangeFileProtection)Edit(panel, TaskSettings.Types.ChangeFileProtection, task, () =>
+            {
+                Assert.True(Field<CheckBox>(panel, "removePasswordCheckBox").Checked);
+                Field<CheckBox>(panel, "removePasswordCheckBox").Checked = false;
+                Field<CheckBox>(panel, "userPasswordEncryptionCheckBox").Checked = true;
+                Field<RadioButton>(panel, "userPasswordRadioButton").Checked = true;
+                Field<TextBox>(panel, "userPasswordTextBox").Text = "s3cret";
+            });
+
+            Assert.True(saved.Active);
+            Assert.False(saved.FileProtectionManager.RemovePassword);
+            Assert.True(saved.FileProtectionManager.UserPasswordEncryptionSettings.Encrypt);
+            Assert.Equal("s3cret", saved.FileProtectionManager.UserPasswordEncryptionSettings.PasswordManager.GetPasswordDecrypted());
+        }
+
+        [Fact]
         public void EmailPanelWritesAChangedFolderAttachmentBack()
         {
             var task = new TaskSettingsSendEmail { Active = true };
