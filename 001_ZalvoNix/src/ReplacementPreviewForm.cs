@@ -343,7 +343,7 @@ public sealed class ReplacementPreviewForm : Form
             var config = new _Data.DataReaderConfig
             {
                 Path = documentPath,
-                ContentPath = FormHelper.GetOcrHostForm(this)?.GetOcrContentPath(documentPath),
+                ContentPath = FormHelper.GetOcrHostForm(this)?.GetContentPath(documentPath),
                 Rules = _profile.ExtractionRules,
                 ReadFirstOfGroupOnly = true,
                 AllowFailedExtractions = true
