@@ -131,7 +131,7 @@ partial class BarcodeFilterEditor {
             // txtBarcodeFilter
             // 
             resources.ApplyResources(txtBarcodeFilter, "txtBarcodeFilter");
-            txtBarcodeFilter.SetCompactLayout(false);
+            txtBarcodeFilter.SetBoldTitle(false);
             txtBarcodeFilter.FirstFilterText = "";
             txtBarcodeFilter.SecondFilterText = "";
             txtBarcodeFilter.Name = "txtBarcodeFilter";

@@ -32,7 +32,7 @@ partial class FileFilterPanel
         this.ucFileDateModifiedFilter = new DateFilterPanel();
         this.ucFileDateCreatedFilter = new DateFilterPanel();
         this.ucFileSizeFilter = new FileSizeFilterControl();
-        this.ucFileFolderPathFilter = new FilterEditor();
+        this.ucFileFolderPathFilter = new ContainsFilterEditor();
         this.ucFileNameFilter = new FilterPairControl();
         this.mainLayout.SuspendLayout();
         this.SuspendLayout();
@@ -59,7 +59,7 @@ partial class FileFilterPanel
         resources.ApplyResources(this.ucFileDateModifiedFilter, "ucFileDateModifiedFilter");
         dateFilter3.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
         dateFilter3.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
-        dateFilter3.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.equal;
+        dateFilter3.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.None;
         dateFilter3.Period = PDFShared.Classes.DateFilter.Periods.Days;
         dateFilter3.Value = 1;
         this.ucFileDateModifiedFilter.ApplyFilter(dateFilter3);
@@ -70,7 +70,7 @@ partial class FileFilterPanel
         resources.ApplyResources(this.ucFileDateCreatedFilter, "ucFileDateCreatedFilter");
         dateFilter4.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
         dateFilter4.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
-        dateFilter4.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.equal;
+        dateFilter4.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.None;
         dateFilter4.Period = PDFShared.Classes.DateFilter.Periods.Days;
         dateFilter4.Value = 1;
         this.ucFileDateCreatedFilter.ApplyFilter(dateFilter4);
@@ -79,7 +79,7 @@ partial class FileFilterPanel
         // ucFileSizeFilter
         // 
         resources.ApplyResources(this.ucFileSizeFilter, "ucFileSizeFilter");
-        fileSizeFilter1.Operator = PDFShared.Classes.FileSizeFilter.ComparisonOperators.equal;
+        fileSizeFilter1.Operator = PDFShared.Classes.FileSizeFilter.ComparisonOperators.None;
         fileSizeValue1.Unit = PDFShared.Classes.FileSizeValue.Units.B;
         fileSizeValue1.Value = 0;
         fileSizeFilter1.Value1 = fileSizeValue1;
@@ -125,6 +125,6 @@ partial class FileFilterPanel
     private DateFilterPanel ucFileDateModifiedFilter;
     private DateFilterPanel ucFileDateCreatedFilter;
     private FileSizeFilterControl ucFileSizeFilter;
-    private FilterEditor ucFileFolderPathFilter;
+    private ContainsFilterEditor ucFileFolderPathFilter;
     private FilterPairControl ucFileNameFilter;
 }

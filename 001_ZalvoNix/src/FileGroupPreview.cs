@@ -110,7 +110,7 @@ public sealed class FileGroupPreview : UserControl
       var primaryGroupName = profile.General.Name;
       this.filesListView.Groups.Add(primaryGroupName, primaryGroupName);
       // Files from the primary grouping are always labelled with the Book result.
-      AddFilesToGroup(primaryGroupName, PDFShared.Classes.SecondarySubgroup.Results.Book, primaryResults);
+      AddFilesToGroup(primaryGroupName, PDFShared.Classes.SecondarySubgroup.Results.MatchingFile, primaryResults);
 
       // Secondary Grouping
       foreach (var subgroup in

@@ -94,8 +94,8 @@ public sealed partial class FilterControl : UserControl
 
 	private void FillScopes()
 	{
-		scopeComboBox.Items.Add(new KeyValuePair<string, Filter.Scopes>(LocalizedStrings.GetFirstScopeText(), Filter.Scopes.FileName));
-		scopeComboBox.Items.Add(new KeyValuePair<string, Filter.Scopes>(LocalizedStrings.GetSecondScopeText(), Filter.Scopes.FileContent));
+		scopeComboBox.Items.Add(new KeyValuePair<string, Filter.Scopes>(LocalizedStrings.GetFirstScopeText(), Filter.Scopes.OnlyInitial));
+		scopeComboBox.Items.Add(new KeyValuePair<string, Filter.Scopes>(LocalizedStrings.GetSecondScopeText(), Filter.Scopes.AlsoAfterRenaming));
 		scopeComboBox.DisplayMember = "Key";
 		scopeComboBox.ValueMember = "Value";
 		// The combo box is bound to its own item collection so that SelectedValue yields the
@@ -120,7 +120,7 @@ public sealed partial class FilterControl : UserControl
 
 	private void firstPlaceholderMenuItem_Click(object sender, EventArgs e)
 	{
-		ReportTextHelper.InsertPlaceholderText(expressionTextBox, $"\u0016\u0012\u001e\b?[P]1\u0016\u0012\u001e\b?{Filter.Placeholders.Prefix}{Filter.Placeholders.Suffix}\u0012\u001e\b?");
+		ReportTextHelper.InsertPlaceholderText(expressionTextBox, $"\u0016\u0012\u001e\b?[P]1\u0016\u0012\u001e\b?{Filter.Placeholders.BeginOfRegex}{Filter.Placeholders.EndOfRegex}\u0012\u001e\b?");
 	}
 
 	private void secondPlaceholderMenuItem_Click(object sender, EventArgs e)
@@ -171,7 +171,7 @@ public sealed partial class FilterControl : UserControl
 		item.Tag = queryList.Name;
 		item.Click += delegate(object sender, EventArgs e)
 		{
-			ReportTextHelper.InsertPlaceholderText(expressionTextBox, $"\u0016\u0012\u001e\b?[P]1\u0016\u0012\u001e\b?{Filter.Placeholders.QueryList}\u0012\u001e\b?{queryList.Name}\u0012\u001e\b?");
+			ReportTextHelper.InsertPlaceholderText(expressionTextBox, $"\u0016\u0012\u001e\b?[P]1\u0016\u0012\u001e\b?{Filter.Placeholders.EntryFromList}\u0012\u001e\b?{queryList.Name}\u0012\u001e\b?");
 		};
 	}
 }

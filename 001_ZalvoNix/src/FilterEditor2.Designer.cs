@@ -48,11 +48,11 @@ public partial class FilterEditor2 {
     _ = scopeComboBox.Items.Add(item: new System.Collections.Generic.KeyValuePair<
                                   string, Filter.Scopes>(
       ResourceStrings.FileNameScope(),
-      Filter.Scopes.FileName));
+      Filter.Scopes.OnlyInitial));
     _ = scopeComboBox.Items.Add(item: new System.Collections.Generic.KeyValuePair<
                                   string, Filter.Scopes>(
       ResourceStrings.FileContentScope(),
-      Filter.Scopes.FileContent));
+      Filter.Scopes.AlsoAfterRenaming));
 
     scopeComboBox.DisplayMember = ResourceStrings2.Lookup(-734791211);
     scopeComboBox.ValueMember = ResourceStrings2.Lookup(-734791201);
@@ -153,7 +153,7 @@ public partial class FilterEditor2 {
     item.Click += delegate(object clickSender, EventArgs clickArgs) {
       InsertText(string.Format(
         ResourceStrings2.Lookup(-734791461),
-        Filter.Placeholders.QueryList,
+        Filter.Placeholders.EntryFromList,
         queryList.Name));
     };
   }

@@ -98,11 +98,11 @@ partial class FilterEditorControl {
     }
     private void UpdateNumberControls() {
         PDFShared.Classes.NumberFilter.ComparisonOperators selectedOperator = GetEnumValue<PDFShared.Classes.NumberFilter.ComparisonOperators>(numberOperatorComboBox.SelectedIndex);
-        numberValue1UpDown.Visible = selectedOperator != PDFShared.Classes.NumberFilter.ComparisonOperators.InvalidOperator;
-        numberAndLabel.Visible = numberValue2UpDown.Visible = selectedOperator == PDFShared.Classes.NumberFilter.ComparisonOperators.BetweenOperator;
+        numberValue1UpDown.Visible = selectedOperator != PDFShared.Classes.NumberFilter.ComparisonOperators.None;
+        numberAndLabel.Visible = numberValue2UpDown.Visible = selectedOperator == PDFShared.Classes.NumberFilter.ComparisonOperators.Between;
     }
     private void UpdateEnabledState() {
-        bool enabled = GetSelectedState() != PDFShared.Classes.ExtractionResultFilterItem.ExtractionStates.Invalid;
+        bool enabled = GetSelectedState() != PDFShared.Classes.ExtractionResultFilterItem.ExtractionStates.Any;
         foreach (System.Windows.Forms.Control control in layoutPanel.Controls)
             if (control != stateComboBox)
                 control.Enabled = enabled;
@@ -110,7 +110,7 @@ partial class FilterEditorControl {
     private PDFShared.Classes.ExtractionResultFilterItem.ExtractionStates GetSelectedState() => GetEnumValue<PDFShared.Classes.ExtractionResultFilterItem.ExtractionStates>(stateComboBox.SelectedIndex);
     public PDFShared.Classes.ExtractionResultFilterItem BuildFilterItem() {
         PDFShared.Classes.ExtractionResultFilterItem item = new PDFShared.Classes.ExtractionResultFilterItem { RuleId = GetRuleId(), RequiredState = GetSelectedState() };
-        if (item.RequiredState == PDFShared.Classes.ExtractionResultFilterItem.ExtractionStates.Invalid)
+        if (item.RequiredState == PDFShared.Classes.ExtractionResultFilterItem.ExtractionStates.Any)
             return item;
         if (IsTextFilter()) {
             item.ValueC = containsControl.Template;

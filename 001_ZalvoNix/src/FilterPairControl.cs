@@ -167,7 +167,7 @@ public sealed class FilterPairControl : UserControl
 		// the unsupported one, so such a filter never reaches the one-time warning.
 		if (!Filter.GetContainsValidPlaceHolders(PrimaryFilter, silent) || !Filter.GetContainsValidPlaceHolders(SecondaryFilter, silent))
 		{
-			MessageBox.Show("[ " + GetFilterDescription() + " ]" + Environment.NewLine + Environment.NewLine + LocalizedStrings.GetSortingCriteriaContainUnknownPlaceholders(), TranslatedStrings.Warning, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show("[ " + GetFilterDescription() + " ]" + Environment.NewLine + Environment.NewLine + LocalizedStrings.GetSortingCriteriaContainUnknownPlaceholders(), LocalizedStrings.Warning(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return false;
 		}
 		// Both filters are searched for these entries with a plain substring match, so any text
@@ -177,7 +177,7 @@ public sealed class FilterPairControl : UserControl
 		// read here and then set and saved below.
 		if (!ProfileStore.Instance.GetSettings().MessageDisplayedPlaceholdersNotSupported && (source.Any((string p) => PrimaryFilter.Contains(p)) || source.Any((string p) => SecondaryFilter.Contains(p))))
 		{
-			MessageBox.Show("[ " + GetFilterDescription() + " ]" + Environment.NewLine + Environment.NewLine + LocalizedStrings.GetSortingCriteriaContainUnsupportedPlaceholders(), TranslatedStrings.Warning, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show("[ " + GetFilterDescription() + " ]" + Environment.NewLine + Environment.NewLine + LocalizedStrings.GetSortingCriteriaContainUnsupportedPlaceholders(), LocalizedStrings.Warning(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			ProfileStore.Instance.GetSettings().MessageDisplayedPlaceholdersNotSupported = true;
 			ProfileStore.Instance.GetSettings().Save();
 			// The first time it shows the warning, this method returns false even when the

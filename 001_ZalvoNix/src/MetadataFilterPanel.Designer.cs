@@ -103,7 +103,7 @@ partial class MetadataFilterPanel
         this.ucStringFilter_PDF_CreatorFilter.Name = "ucStringFilter_PDF_CreatorFilter";
         this.ucStringFilter_PDF_CreatorFilter.Changed = null;
         resources.ApplyResources(this.ucStringFilter_PDF_TextFilter, "ucStringFilter_PDF_TextFilter");
-        this.ucStringFilter_PDF_TextFilter.SetPageNumbersSelected(true);
+        this.ucStringFilter_PDF_TextFilter.SetBoldTitle(true);
         this.ucStringFilter_PDF_TextFilter.FirstFilterText = "";
         this.ucStringFilter_PDF_TextFilter.SecondFilterText = "";
         this.ucStringFilter_PDF_TextFilter.Name = "ucStringFilter_PDF_TextFilter";
@@ -153,7 +153,7 @@ partial class MetadataFilterPanel
         resources.ApplyResources(this.ucDateFilter_PDF_CreationDateFilter, "ucDateFilter_PDF_CreationDateFilter");
         dateFilter1.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
         dateFilter1.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
-        dateFilter1.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.Last;
+        dateFilter1.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.NewerThan;
         dateFilter1.Period = PDFShared.Classes.DateFilter.Periods.Days;
         dateFilter1.Value = 1;
         this.ucDateFilter_PDF_CreationDateFilter.ApplyFilter(dateFilter1);
@@ -161,7 +161,7 @@ partial class MetadataFilterPanel
         resources.ApplyResources(this.ucDateFilter_PDF_LastModifiedDateFilter, "ucDateFilter_PDF_LastModifiedDateFilter");
         dateFilter2.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
         dateFilter2.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
-        dateFilter2.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.Last;
+        dateFilter2.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.NewerThan;
         dateFilter2.Period = PDFShared.Classes.DateFilter.Periods.Days;
         dateFilter2.Value = 1;
         this.ucDateFilter_PDF_LastModifiedDateFilter.ApplyFilter(dateFilter2);

@@ -86,8 +86,8 @@ public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource
         // The checks run in order, Ensure first and then Match. When neither is checked, Custom is
         // assumed, even if no radio button is checked.
         settings.OutputDPIOption =
-            radioButtonEnsure.Checked ? OCRSettings.OutputDPIOptions.Ensure :
-            radioButtonMatch.Checked ? OCRSettings.OutputDPIOptions.Match :
+            radioButtonEnsure.Checked ? OCRSettings.OutputDPIOptions.Optimized :
+            radioButtonMatch.Checked ? OCRSettings.OutputDPIOptions.BasedOnImages :
             OCRSettings.OutputDPIOptions.Custom;
         // With no DPI selected, 300 is stored, whatever the output DPI option is.
         settings.CustomOutputDPI =
@@ -98,14 +98,14 @@ public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource
         // character text is kept even when restriction is off.
         settings.CharacterRestriction =
             comboBoxCharacterRestriction.SelectedValue is OCRSettings.CharacterRestrictions characterRestriction ? characterRestriction :
-            OCRSettings.CharacterRestrictions.LettersDigitsAndCommonSymbols;
+            OCRSettings.CharacterRestrictions.UseWhitelist;
         settings.RestrictedCharacters = textBoxRestrictedCharacters.Text;
 
         // With no handling selected, NoSpecialHandling is stored. This also applies when
         // HideSecondaryOptions has hidden the combo box.
         settings.HandlingOfFilesWithText =
             comboBoxHandlingOfFilesWithText.SelectedValue is OCRSettings.HandlingsOfFilesWithText handling ? handling :
-            OCRSettings.HandlingsOfFilesWithText.NoSpecialHandling;
+            OCRSettings.HandlingsOfFilesWithText.Process;
     }
 
     /// <summary>Sets the control state on the basis of a given OCRSettings instance.</summary>
@@ -145,8 +145,8 @@ public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource
 
         checkBoxUpscaleLowResolution.Checked = settings.UpscaleLowResolutionScans;
         // All three radio buttons are assigned, so each one reflects the loaded option directly.
-        radioButtonEnsure.Checked = settings.OutputDPIOption == OCRSettings.OutputDPIOptions.Ensure;
-        radioButtonMatch.Checked = settings.OutputDPIOption == OCRSettings.OutputDPIOptions.Match;
+        radioButtonEnsure.Checked = settings.OutputDPIOption == OCRSettings.OutputDPIOptions.Optimized;
+        radioButtonMatch.Checked = settings.OutputDPIOption == OCRSettings.OutputDPIOptions.BasedOnImages;
         radioButtonCustom.Checked = settings.OutputDPIOption == OCRSettings.OutputDPIOptions.Custom;
         comboBoxCustomOutputDPI.SelectedValue = settings.CustomOutputDPI;
 

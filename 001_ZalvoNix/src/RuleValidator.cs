@@ -271,7 +271,7 @@ public static class RuleValidator
 
         // an active OCR task while OCR support is switched off
         bool ocrTaskWithoutOcrSupport = profile.OcrSupport?.Active != true
-            && tasks.Any(task => task.Active && task.GetTaskType() == TaskSettings.Types.Ocr);
+            && tasks.Any(task => task.Active && task.GetTaskType() == TaskSettings.Types.OCR);
         if (ocrTaskWithoutOcrSupport)
         {
             // The text-filter warning needs both conditions: the outer OCR condition and a text or
@@ -316,7 +316,7 @@ public static class RuleValidator
                 ProfileWarningCode.NetworkDriveNotVisibleToService,
                 etHint,
                 string.Format(LocalizedStrings.NetworkDriveMissing(), unresolvableDriveFinding.Drive),
-                new ItemWithIndex(unresolvableDriveFinding.IsMonitoredFolder ? ProfileSettingsForm.SettingsSection.MonitoredFolders : ProfileSettingsForm.SettingsSection.StrayFiles_Folder, -1, false),
+                new ItemWithIndex(unresolvableDriveFinding.IsMonitoredFolder ? ProfileSettingsForm.SettingsSection.MonitoredFolders : ProfileSettingsForm.SettingsSection.Tasks, -1, false),
                 false));
         }
 

@@ -174,7 +174,7 @@ public sealed class SecondarySubgroupEditor : UserControl
                           // The amount field and its unit label are shown only for Deviating. For
                           // any other choice they are hidden, but their value is still written by
                           // BuildSubgroup.
-                          maxCreationDateDeviationUpDown.Visible = deviationUnitLabel.Visible = (FileGroup.CreationDateDeviations)creationDateDeviationComboBox.SelectedValue == FileGroup.CreationDateDeviations.Deviating; }
+                          maxCreationDateDeviationUpDown.Visible = deviationUnitLabel.Visible = (FileGroup.CreationDateDeviations)creationDateDeviationComboBox.SelectedValue == FileGroup.CreationDateDeviations.Limited; }
 
     private void CreationDateDeviationComboBox_SelectedIndexChanged(object sender, EventArgs e) { UpdateDeviationVisibility(); }
 

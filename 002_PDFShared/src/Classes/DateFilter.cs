@@ -18,7 +18,10 @@ namespace PDFShared.Classes
             Days,
             Weeks,
             Months,
-            Years
+            Years,
+
+            // The main program's editors and menus list these names.
+            Unbegrenzt
         }
         #endregion //Enums
 

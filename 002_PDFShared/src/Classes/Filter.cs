@@ -1843,7 +1843,10 @@ namespace PDFShared.Classes
             BeginOfRegex,
             EndOfRegex,
             NumberRange,
-            EntryFromList
+            EntryFromList,
+
+            // The main program's editors and menus list these names.
+            Wildcard, Value, Format, Date
         }
 
         /// <summary>

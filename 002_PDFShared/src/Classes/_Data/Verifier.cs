@@ -62,6 +62,9 @@ namespace PDFShared.Classes._Data
             FormFieldNotExisting,
             ScannedDocumentHasNoTextButImages,
 
+            // The main program's editors and menus list these names.
+            TestValueFromRule,
+
             // If new verifications are added they must also be added to the lists for Table, Label and Query.
         }
 

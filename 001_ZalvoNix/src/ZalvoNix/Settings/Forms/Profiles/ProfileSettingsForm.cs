@@ -857,6 +857,10 @@ namespace ZalvoNix.Settings.Forms.Profiles
             // Returns null when no helper exists.
             return ocrHelper?.ResolveAlternatePath(text);
         }
+        // The previews ask for the path of a file's OCR text under these names.
+        public string GetContentPath(string path) { return TranslateOcrText(path); }
+        public string GetPdfContentPath(string path) { return TranslateOcrText(path); }
+        public string GetOcrContentPath(string path) { return TranslateOcrText(path); }
         public void OnOcrActivated() // EnableOCROption
         {
             workingCopy.OcrSupport.Active = true;
@@ -892,6 +896,9 @@ namespace ZalvoNix.Settings.Forms.Profiles
                 taskListControl.AddAndSelectTask(taskType);
             }
         }
+        // The task runner adds a task of a type to an emptied list, or picks the profile's task of a type.
+        public void ExecuteTask(TaskSettings.Types taskType) { AddTaskOfType(taskType); }
+        public bool ExecuteTaskAlone(TaskSettings.Types taskType) { return SelectTask(taskType); }
         public Label GetSectionLabel(SettingsSection section) // FindLabelFromProfilePart
         {
             return FindLabel(section);
