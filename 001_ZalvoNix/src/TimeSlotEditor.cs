@@ -72,39 +72,39 @@ public sealed partial class TimeSlotEditor : UserControl
         repeatCombo.ValueMember = StringTable.Get(25358276);
         repeatCombo.DataSource = new[]
         {
-            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.Daily, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.Daily)),
-            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.Weekly, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.Weekly)),
-            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.MonthlyDays, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.MonthlyDays)),
-            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.MonthlyWeekday, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.MonthlyWeekday)),
-            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.LastDayOfMonth, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.LastDayOfMonth))
+            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.Every, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.Every)),
+            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.EveryFirst, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.EveryFirst)),
+            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.EveryNth, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.EveryNth)),
+            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.EveryNthLast, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.EveryNthLast)),
+            new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.EveryLast, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.EveryLast))
         }.ToList();
 
         weekdayCombo.DisplayMember = StringTable.Get(25358288);
         weekdayCombo.ValueMember = StringTable.Get(25358276);
         weekdayCombo.DataSource = new[]
         {
-            new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.AnyWeekday, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.AnyWeekday)),
-            new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.Weekends, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.Weekends)),
-            new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.SpecificWeekday, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.SpecificWeekday)),
-            new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.Days, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.Days))
+            new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.SpecificDays, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.SpecificDays)),
+            new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.WorkdaysExcludingSaturday, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.WorkdaysExcludingSaturday)),
+            new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.WorkdaysIncludingSaturday, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.WorkdaysIncludingSaturday)),
+            new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.Day, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.Day))
         }.ToList();
 
         periodCombo.DisplayMember = StringTable.Get(25358288);
         periodCombo.ValueMember = StringTable.Get(25358276);
         periodCombo.DataSource = new[]
         {
-            new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.Month, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.Month)),
-            new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.Week, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.Week)),
-            new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.Day, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.Day)),
-            new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.Year, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.Year))
+            new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.None, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.None)),
+            new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.OfWeek, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.OfWeek)),
+            new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.OfMonth, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.OfMonth)),
+            new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.OfYear, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.OfYear))
         }.ToList();
 
         timeCombo.DisplayMember = StringTable.Get(25358288);
         timeCombo.ValueMember = StringTable.Get(25358276);
         timeCombo.DataSource = new[]
         {
-            new IdLabelPair<ProcessingTimeSlot.TimeTypes, string>(ProcessingTimeSlot.TimeTypes.BetweenTimes, ProcessingTimeSlot.GetTimeTypeName(ProcessingTimeSlot.TimeTypes.BetweenTimes)),
-            new IdLabelPair<ProcessingTimeSlot.TimeTypes, string>(ProcessingTimeSlot.TimeTypes.AnyTime, ProcessingTimeSlot.GetTimeTypeName(ProcessingTimeSlot.TimeTypes.AnyTime))
+            new IdLabelPair<ProcessingTimeSlot.TimeTypes, string>(ProcessingTimeSlot.TimeTypes.FromTo, ProcessingTimeSlot.GetTimeTypeName(ProcessingTimeSlot.TimeTypes.FromTo)),
+            new IdLabelPair<ProcessingTimeSlot.TimeTypes, string>(ProcessingTimeSlot.TimeTypes.At, ProcessingTimeSlot.GetTimeTypeName(ProcessingTimeSlot.TimeTypes.At))
         }.ToList();
 
         catchUpUnit.DisplayMember = StringTable.Get(25358288);
@@ -232,10 +232,10 @@ public sealed partial class TimeSlotEditor : UserControl
 
         // SelectedValue is null when nothing is selected or before binding. In that case each
         // field falls back to the first entry of its list.
-        result.RepeatType = repeatCombo.SelectedValue is ProcessingTimeSlot.RepeatTypes repeat ? repeat : ProcessingTimeSlot.RepeatTypes.Daily;
-        result.WeekdayType = weekdayCombo.SelectedValue is ProcessingTimeSlot.WeekdayTypes weekday ? weekday : ProcessingTimeSlot.WeekdayTypes.AnyWeekday;
-        result.PeriodType = periodCombo.SelectedValue is ProcessingTimeSlot.PeriodTypes period ? period : ProcessingTimeSlot.PeriodTypes.Month;
-        result.TimeType = timeCombo.SelectedValue is ProcessingTimeSlot.TimeTypes time ? time : ProcessingTimeSlot.TimeTypes.BetweenTimes;
+        result.RepeatType = repeatCombo.SelectedValue is ProcessingTimeSlot.RepeatTypes repeat ? repeat : ProcessingTimeSlot.RepeatTypes.Every;
+        result.WeekdayType = weekdayCombo.SelectedValue is ProcessingTimeSlot.WeekdayTypes weekday ? weekday : ProcessingTimeSlot.WeekdayTypes.SpecificDays;
+        result.PeriodType = periodCombo.SelectedValue is ProcessingTimeSlot.PeriodTypes period ? period : ProcessingTimeSlot.PeriodTypes.None;
+        result.TimeType = timeCombo.SelectedValue is ProcessingTimeSlot.TimeTypes time ? time : ProcessingTimeSlot.TimeTypes.FromTo;
 
         result.RepeatNth = (int)repeatNth.Value;
         result.DayOfMonth = (int)dayOfMonth.Value;
@@ -267,19 +267,19 @@ public sealed partial class TimeSlotEditor : UserControl
     /// </summary>
     private void UpdateVisibility()
     {
-        var repeat = repeatCombo.SelectedValue is ProcessingTimeSlot.RepeatTypes repeatType ? repeatType : ProcessingTimeSlot.RepeatTypes.Daily;
-        var weekday = weekdayCombo.SelectedValue is ProcessingTimeSlot.WeekdayTypes weekdayType ? weekdayType : ProcessingTimeSlot.WeekdayTypes.AnyWeekday;
-        var time = timeCombo.SelectedValue is ProcessingTimeSlot.TimeTypes timeType ? timeType : ProcessingTimeSlot.TimeTypes.BetweenTimes;
+        var repeat = repeatCombo.SelectedValue is ProcessingTimeSlot.RepeatTypes repeatType ? repeatType : ProcessingTimeSlot.RepeatTypes.Every;
+        var weekday = weekdayCombo.SelectedValue is ProcessingTimeSlot.WeekdayTypes weekdayType ? weekdayType : ProcessingTimeSlot.WeekdayTypes.SpecificDays;
+        var time = timeCombo.SelectedValue is ProcessingTimeSlot.TimeTypes timeType ? timeType : ProcessingTimeSlot.TimeTypes.FromTo;
 
-        var nth = repeat == ProcessingTimeSlot.RepeatTypes.MonthlyDays || repeat == ProcessingTimeSlot.RepeatTypes.MonthlyWeekday;
+        var nth = repeat == ProcessingTimeSlot.RepeatTypes.EveryNth || repeat == ProcessingTimeSlot.RepeatTypes.EveryNthLast;
         nthPanel.Visible = nth;
 
         // The checkbox row is visible only for AnyWeekday, and the day-of-month spinner only for
         // Days. Both panels share the same table cell.
-        specificWeekdaysPanel.Visible = weekday == ProcessingTimeSlot.WeekdayTypes.AnyWeekday;
-        weekdayPanel.Visible = weekday == ProcessingTimeSlot.WeekdayTypes.Days;
+        specificWeekdaysPanel.Visible = weekday == ProcessingTimeSlot.WeekdayTypes.SpecificDays;
+        weekdayPanel.Visible = weekday == ProcessingTimeSlot.WeekdayTypes.Day;
 
-        if (weekday == ProcessingTimeSlot.WeekdayTypes.Days)
+        if (weekday == ProcessingTimeSlot.WeekdayTypes.Day)
         {
             periodCombo.Enabled = true;
         }
@@ -288,16 +288,16 @@ public sealed partial class TimeSlotEditor : UserControl
             // For a Daily repeat without the Days option, the period is locked and forced back to
             // Month. The forced selection goes through SelectedIndexChanged, so it is reported
             // like a user edit.
-            periodCombo.Enabled = repeat != ProcessingTimeSlot.RepeatTypes.Daily;
-            if (!periodCombo.Enabled && periodCombo.SelectedValue is ProcessingTimeSlot.PeriodTypes selectedPeriod && selectedPeriod != ProcessingTimeSlot.PeriodTypes.Month)
-                periodCombo.SelectedValue = ProcessingTimeSlot.PeriodTypes.Month;
+            periodCombo.Enabled = repeat != ProcessingTimeSlot.RepeatTypes.Every;
+            if (!periodCombo.Enabled && periodCombo.SelectedValue is ProcessingTimeSlot.PeriodTypes selectedPeriod && selectedPeriod != ProcessingTimeSlot.PeriodTypes.None)
+                periodCombo.SelectedValue = ProcessingTimeSlot.PeriodTypes.None;
         }
 
         // The end picker and its dash are hidden unless a time range is chosen. ReadValue still
         // returns TimeTo in that case.
-        timeToPicker.Visible = time == ProcessingTimeSlot.TimeTypes.BetweenTimes;
-        timeToLabel.Visible = time == ProcessingTimeSlot.TimeTypes.BetweenTimes;
-        anyTimePanel.Visible = time == ProcessingTimeSlot.TimeTypes.AnyTime;
+        timeToPicker.Visible = time == ProcessingTimeSlot.TimeTypes.FromTo;
+        timeToLabel.Visible = time == ProcessingTimeSlot.TimeTypes.FromTo;
+        anyTimePanel.Visible = time == ProcessingTimeSlot.TimeTypes.At;
 
         // The catch-up amount and unit stay visible but can be edited only while catch-up is
         // checked. Their values are read regardless of the checkbox.

@@ -50,7 +50,10 @@ public class ProcessingTimeSlot
     {
         Minutes,
         Hours,
-        Days
+        Days,
+
+        // The main program's editors and menus list these names.
+        Weeks
     }
 
     private RepeatTypes _repeatType = RepeatTypes.Every;
