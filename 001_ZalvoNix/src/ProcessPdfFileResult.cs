@@ -73,7 +73,7 @@ public sealed class ProcessPdfFileResult
 
     public bool? GetHasTextLayer()
     {
-        if (GetTextLayerState().HasValue) return GetTextLayerState().GetValueOrDefault() == OcrRecommendationHelper.TextLayerStates.HasTextLayer;
+        if (GetTextLayerState().HasValue) return GetTextLayerState().GetValueOrDefault() == OcrRecommendationHelper.TextLayerStates.Usable;
         return null;
     }
 
@@ -295,7 +295,7 @@ public sealed class ProcessPdfFileResult
                 FolderPath = Path.GetDirectoryName(GetSourcePath()),
                 ExtractionResults = GetExtractionResults(),
                 SubgroupInfos = GetSubgroupInfos(),
-                ProcessType = ProcessedItem.ItemProcessType.Normal,
+                ProcessType = ProcessedItem.ItemProcessType.Regular,
                 TempOCRProvider = _TempOcrProvider,
                 DataExtractionManager = new DataExtractionManager { TempOCRProvider = _TempOcrProvider }
             };
@@ -326,7 +326,7 @@ public sealed class ProcessPdfFileResult
                 {
                     if (!string.IsNullOrEmpty(part.ContentTempPath))
                     {
-                        FileHelper.TryDeleteFile(part.ContentTempPath, ref deleteError);
+                        FileHelper.TryDeleteFile(part.ContentTempPath, out deleteError);
                         part.ContentTempPath = null;
                     }
                 }
@@ -433,7 +433,7 @@ public sealed class ProcessPdfFileResult
         {
             // Any failure or exception gives null, so callers treat the text layer as unknown
             // rather than absent.
-            if (!OcrRecommendationHelper.TryGetTextLayerState(path, ref state, ref error)) return null;
+            if (!OcrRecommendationHelper.TryGetTextLayerState(path, out state, out error)) return null;
             return state;
         }
         catch
@@ -467,7 +467,7 @@ public sealed class ProcessPdfFileResult
 
     public List<string> GetEligibleCandidatePaths()
         => GetProfileCandidates()
-            .Where(candidate => candidate.GetSortsBefore() && candidate.GetIsEligible() && !candidate.GetHasDeleteTasks())
+            .Where(candidate => candidate.GetSortsBefore() && candidate.GetHasMoveOrRenameTasks() && !candidate.GetHasDeleteTasks())
             .Select(candidate => candidate.GetName())
             .ToList();
 
@@ -615,7 +615,7 @@ public sealed class ProcessPdfFileResult
                 state.SetResults(subgroupResults[subgroup].Item1);
                 state.SetNames(Sorting.GetFileListSorted(subgroupResults[subgroup].Item2));
 
-                if (state.GetResults() == SecondarySubgroup.Results.Match && state.GetNames().Any())
+                if (state.GetResults() == SecondarySubgroup.Results.MatchingFile && state.GetNames().Any())
                 {
                     if (subgroup.Profile?.Tasks?.GetHasActiveTask() ?? false)
                     {
