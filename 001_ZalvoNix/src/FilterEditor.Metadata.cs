@@ -29,26 +29,4 @@ partial class ContainsFilterEditor
     }
 
     public bool IsFilterFieldCleared(bool extendedPlaceholders) => ValidatePlaceholders(extendedPlaceholders);
-
-    // The file filter panel's folder-path editor reaches the same texts and handler under these names.
-    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public string PrimaryFilter
-    {
-        get => ContainsTemplate;
-        set => ContainsTemplate = value;
-    }
-
-    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public string SecondaryFilter
-    {
-        get => DoesNotContainTemplate;
-        set => DoesNotContainTemplate = value;
-    }
-
-    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public EventHandler FilterChanged
-    {
-        get => ContentChanged;
-        set => ContentChanged = value;
-    }
 }
