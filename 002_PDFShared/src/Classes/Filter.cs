@@ -1846,7 +1846,7 @@ namespace PDFShared.Classes
             EntryFromList,
 
             // The main program's editors and menus list these names.
-            Wildcard, Value, Format, Date
+            Wildcard, Format
         }
 
         /// <summary>
