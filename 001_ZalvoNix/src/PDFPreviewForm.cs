@@ -151,7 +151,7 @@ public sealed partial class PDFPreviewForm : Form
 
                 // Flattening runs in a second pass after every selected page has its mark, so each
                 // mark is merged into page content rather than kept as an annotation.
-                if (annotationSettings.EmbeddingMode == AnnotationSettings.EmbeddingModes.OnlyForContent)
+                if (annotationSettings.EmbeddingMode == AnnotationSettings.EmbeddingModes.Flattened)
                 {
                     foreach (int i in pageIndices)
                     {
