@@ -64,6 +64,9 @@ namespace PDFShared.Classes._Data
             // The main program's editors and menus list these names.
             DateIsInFuture, Incompatible, UnableToVerifyReadingDataWithQueryEmptyData,
 
+            // The main program's editors and menus list these names.
+            TestValueFromRule,
+
             // If new verifications are added they must also be added to the lists for Table, Label and Query.
         }
 
