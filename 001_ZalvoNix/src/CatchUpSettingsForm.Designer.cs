@@ -80,7 +80,7 @@ public sealed partial class CatchUpSettingsForm : Form
 	{
 		if (!PDFShared.Classes._Options.Options.Instance.Processing.BlockingWaitingForFileGroupCompletion)
 		{
-			var hasOptionalSubgroups = Profiles.Load().List.Any(profile => GetProfileIds().Contains(profile.General.Id) && profile.FileGroup.SecondarySubgroups.Any(subgroup => subgroup.ExistenceType == SecondarySubgroup.ExistenceTypes.Optional));
+			var hasOptionalSubgroups = Profiles.Load().List.Any(profile => GetProfileIds().Contains(profile.General.Id) && profile.FileGroup.SecondarySubgroups.Any(subgroup => subgroup.ExistenceType == SecondarySubgroup.ExistenceTypes.CanExist));
 			if (hasOptionalSubgroups)
 			{
 				using var optionalFilesMissingForm = new OptionalFilesMissingForm();

@@ -13,15 +13,15 @@ public sealed partial class OptionalFilesMissingForm : Form
 	{
 		FileGroupSettings.ProceduresWhenOptionalFilesAreMissing proceduresWhenOptionalFilesAreMissing = ProfileStore.Instance.GetSettings().LastProcedureWhenOptionalFilesAreMissing;
 		// If the stored value is neither Wait nor ProcessAnyway, both buttons stay unchecked.
-		waitRadioButton.Checked = proceduresWhenOptionalFilesAreMissing == FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.Wait;
-		processAnywayRadioButton.Checked = proceduresWhenOptionalFilesAreMissing == FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.ProcessAnyway;
+		waitRadioButton.Checked = proceduresWhenOptionalFilesAreMissing == FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.CancelProcessing;
+		processAnywayRadioButton.Checked = proceduresWhenOptionalFilesAreMissing == FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.PerformProcessing;
 	}
 
 	private void OptionalFilesMissingForm_FormClosed(object sender, FormClosedEventArgs e)
 	{
 		// Runs on every close, whether by OK, Cancel or the title bar. Any state other than Wait
 		// checked is stored as ProcessAnyway.
-		ProfileStore.Instance.GetSettings().LastProcedureWhenOptionalFilesAreMissing = (waitRadioButton.Checked ? FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.Wait : FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.ProcessAnyway);
+		ProfileStore.Instance.GetSettings().LastProcedureWhenOptionalFilesAreMissing = (waitRadioButton.Checked ? FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.CancelProcessing : FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.PerformProcessing);
 		ProfileStore.Instance.GetSettings().Save();
 	}
 
@@ -31,8 +31,8 @@ public sealed partial class OptionalFilesMissingForm : Form
 		// close.
 		if (!waitRadioButton.Checked)
 		{
-			return FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.ProcessAnyway;
+			return FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.PerformProcessing;
 		}
-		return FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.Wait;
+		return FileGroupSettings.ProceduresWhenOptionalFilesAreMissing.CancelProcessing;
 	}
 }

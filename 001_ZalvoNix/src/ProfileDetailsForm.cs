@@ -126,7 +126,7 @@ public sealed class ProfileDetailsForm : Form
                     statusText = SharedGlobalStrings.Erfolgreich;
                     statusColor = Color.Green;
                     break;
-                case PDFShared.Classes.TaskData.TaskProcessStatus.Failed:
+                case PDFShared.Classes.TaskData.TaskProcessStatus.Error:
                     statusText = LocalizedStrings.ChainOfCommandAborted();
                     statusColor = Color.Red;
                     break;

@@ -163,4 +163,9 @@ public sealed class DpiScaling
         }
         return bmp;
     }
+
+    /// <summary>
+    /// ScaleLength under the name the input dialog calls it.
+    /// </summary>
+    public static int ScaleForDpi(IntPtr hWnd, int length) => ScaleLength(hWnd, length);
 }

@@ -40,7 +40,10 @@ namespace PDFShared.Classes
             /// <summary>
             /// Nicht überschrieben
             /// </summary>
-            NotOverwritten
+            NotOverwritten,
+
+            // The main program's editors/menus list these names.
+            Dismissed
         }
 
         #endregion
