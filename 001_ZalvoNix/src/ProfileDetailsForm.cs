@@ -130,7 +130,7 @@ public sealed class ProfileDetailsForm : Form
                     statusText = LocalizedStrings.ChainOfCommandAborted();
                     statusColor = Color.Red;
                     break;
-                case PDFShared.Classes.TaskData.TaskProcessStatus.Dismissed:
+                case PDFShared.Classes.TaskData.TaskProcessStatus.NoMatch:
                     statusText = LocalizedStrings.GetResourceString25373855();
                     statusColor = Color.Orange;
                     break;

@@ -195,7 +195,7 @@ public sealed partial class TextRuleEditor : UserControl, IDataExtractionRuleEdi
 
 		// Empty values are accepted only when data comes from form fields and those settings allow
 		// empty values.
-		bool allowEmpty = this.rule.General.DataDetermination.Source == DataDetermination.Sources.FormFields && this.rule.General.DataDetermination.FormsSettings.AllowEmptyValues;
+		bool allowEmpty = this.rule.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue && this.rule.General.DataDetermination.FormsSettings.AllowEmptyValues;
 
 		// create verification
 		var verifications = new DataExtractionRuleVerifications
@@ -206,7 +206,7 @@ public sealed partial class TextRuleEditor : UserControl, IDataExtractionRuleEdi
 		// verify     
 		Verifier.Verifications failure = default(Verifier.Verifications);
 		// On failure, the verifier fills failure, and its description is shown below.
-		bool valid = new Verifier(this.rule, this.extractedText, allowEmpty).GetIsValid(verifications, this.rule.General.DataType, ref failure);
+		bool valid = new Verifier(this.rule, this.extractedText, allowEmpty).GetIsValid(verifications, this.rule.General.DataType, out failure);
 
 		if (valid)
 		{
