@@ -118,7 +118,7 @@ public static partial class ProfileReportBuilder
         // and an output path exists.
         if (!string.IsNullOrEmpty(lastOutputPath) && sm is { OverwriteOriginal: false })
         {
-            ReportFileAcrossProfiles(logEntries, profile, allProfiles, GetRawFileFromStorage(lastOutputPath), profileIndex, true);
+            ReportFileAcrossProfiles(logEntries, profile, allProfiles, GetDirectoryNameSafe(lastOutputPath), profileIndex, true);
         }
 
         return string.IsNullOrEmpty(lastOutputPath) ? null : lastOutputPath;
@@ -171,7 +171,7 @@ public static partial class ProfileReportBuilder
         int extractionRuleId = settings.RuleInfo?.ID ?? -1;
         string extractionRuleName = settings.RuleInfo?.Name ?? string.Empty;
         bool extractionRuleFieldPresent = store.GetExtractionResults().Any(result =>
-            result.DataExtractionRuleID == extractionRuleId);
+            result.Rule?.General?.Id == extractionRuleId);
         if (!extractionRuleFieldPresent)
         {
             AddWarningLine(logEntries, profileIndex, string.Format(global::LocalizedStrings.VerschluesselungsregelOhneErgebnisXY(), sourcePath, extractionRuleName));
@@ -180,7 +180,7 @@ public static partial class ProfileReportBuilder
 
     private static bool HasExtractionRules(Profile profile)
     {
-        return profile.ExtractionRules?.Items?.Any(rule => rule.CreateType == DataExtractionRule.CreateTypes.EncryptPDF_Action) == true;
+        return profile.ExtractionRules?.Items?.Any(rule => rule is not null) == true;
     }
     private static void ProcessPrint(List<ItemTag> logEntries,
         TaskSettingsPrint taskSettingsPrint, AutomaticProcessingStore store, int profileIndex)
@@ -194,7 +194,7 @@ public static partial class ProfileReportBuilder
         string rangeText;
         switch (pageRange.Range)
         {
-            case PageRange.Ranges.PageRange:
+            case PageRange.Ranges.SomePages:
                 // If the range does not fit the source page count, a warning is logged and no
                 // printer line is written.
                 if (!pageRange.GetPageRange(srcPages, out int p1, out int p2))
@@ -206,7 +206,7 @@ public static partial class ProfileReportBuilder
                 rangeText = string.Format(global::LocalizedStrings.LocalizedString65(), p1 != p2 ? $"{p1}{EncodedStrings.Get(25302144)}{p2}" : p1.ToString(), srcPages);
                 break;
 
-            case PageRange.Ranges.PageFormat:
+            case PageRange.Ranges.PagesOfFormats:
             {
                 // The PDF document is opened only for selection by page format. The finally block
                 // disposes it on every path, including the early returns.
@@ -322,7 +322,7 @@ public static partial class ProfileReportBuilder
         // final result exists. Outside a group preview there is no such gate.
         if (store.GetIsGroupPreviewed())
         {
-            if (!store.CanPreviewGroup() || !store.GetFinalResultExists())
+            if (!store.CanPreviewGroup() || !store.GetIsGroupComplete())
             {
                 return;
             }

@@ -127,11 +127,11 @@ public static partial class ProfileReportBuilder
         AddHeaderLine(entries, $"{PDFShared.SharedGlobalStrings.OcrUnterstützung}{StringResources.Get(25305035)}{(global::LocalizedStrings.EnabledText())}{StringResources.Get(25303781)}{ocrSupport.GetOcrSettings().PrimaryLanguage}{StringResources.Get(25303772)}");
 
         // Text-layer handling values other than Ignore and Check add no line.
-        if (ocrSupport.TextLayerHandling == PDFShared.Classes.OcrSupport.TextLayerHandlings.Ignore)
+        if (ocrSupport.TextLayerHandling == PDFShared.Classes.OcrSupport.TextLayerHandlings.RecognizeAll)
         {
             AddInfoLine(entries, 1, global::LocalizedStrings.LocalizedText66());
         }
-        else if (ocrSupport.TextLayerHandling == PDFShared.Classes.OcrSupport.TextLayerHandlings.Check)
+        else if (ocrSupport.TextLayerHandling == PDFShared.Classes.OcrSupport.TextLayerHandlings.AddTextFromImages)
         {
             AddInfoLine(entries, 1, global::LocalizedStrings.TextLayerCheckedText());
         }

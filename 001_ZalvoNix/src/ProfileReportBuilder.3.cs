@@ -60,7 +60,7 @@ public static partial class ProfileReportBuilder
         AppendIf(Crit.CharacterCount, filter.PDF_CharacterCount.Operator != NumberFilter.ComparisonOperators.None);
         AppendIf(Crit.AttachmentCount, filter.PDF_AttachmentCount.Operator != NumberFilter.ComparisonOperators.None);
         AppendIf(Crit.PageNumberOddEven, filter.PDF_PageNumberOddEven.Operator != PDFShared.Classes._Filter.PageNumberOddEvenFilter.ComparisonOperators.None);
-        AppendIf(Crit.BarcodeData, filter.GetUsesBarcodeData());
+        AppendIf(Crit.BarcodeValue, filter.GetUsesBarcodeData());
 
         // Entries added from here on are extraction-result conditions; the loop below uses this
         // index to attach a link to the filter settings only to those lines.
@@ -71,7 +71,7 @@ public static partial class ProfileReportBuilder
             var rules = profile.ExtractionRules?.Items ?? new List<DataExtractionRule>();
             // Items flagged RulesNotListed are left out of the summary, and a missing result list
             // counts as no conditions.
-            foreach (var item in (filter.PDF_ExtractionResult?.Items ?? new List<ExtractionResultFilterItem>()).Where(x => x.RulesNotListed == false))
+            foreach (var item in (filter.PDF_ExtractionResult?.Items ?? new List<ExtractionResultFilterItem>()).Where(x => x.GetIsActive()))
             {
                 var r = rules.FirstOrDefault(x => x.General.Id == item.RuleId);
                 // When no extraction rule with this id exists, or it has no name, the line falls
@@ -106,7 +106,7 @@ public static partial class ProfileReportBuilder
             AddWarningLine(listItems, 1, string.Format(global::LocalizedStrings.LocalizedString61(), UnwrapDisplayValue(runResults.GetFilterResultText())));
 
         AppendMatchedFiles(listItems, runResults);
-        AppendProfileActions(listItems, profile, runResults);
+        WriteProfileDetectionReport(listItems, profile, runResults);
 
         #region Local Functions
 

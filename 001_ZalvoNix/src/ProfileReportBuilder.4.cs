@@ -106,18 +106,18 @@ public static partial class ProfileReportBuilder
             return;
 
         if (analysis.GetProfileCandidates().Count == 0)
-            AddDetailLine(entries, 1, analysis.GetWasProcessed() ?
+            AddDetailLine(entries, 1, analysis.GetIsFilterMatch() ?
                 global::LocalizedStrings.LocalizedString07() :
                 global::LocalizedStrings.LocalizedString08());
         else
         {
-            AddDetailLine(entries, 1, analysis.GetWasProcessed() ?
+            AddDetailLine(entries, 1, analysis.GetIsFilterMatch() ?
                 global::LocalizedStrings.LocalizedString05() :
                 global::LocalizedStrings.ProfileCandidatesText());
 
             // Rules are numbered from 1 in execution plan order.
             var ruleNumber = 0;
-            foreach (var plan in analysis.GetExecutionPlans(profile))
+            foreach (var plan in analysis.GetOrderedCandidates(profile))
             {
                 ruleNumber++;
                 var line = $"{ruleNumber}. Regel: {plan.GetName()}";
@@ -133,20 +133,20 @@ public static partial class ProfileReportBuilder
 
         // Paths and errors are listed only when the file was processed; the failure count is
         // reported either way.
-        if (analysis.GetWasProcessed())
+        if (analysis.GetIsFilterMatch())
         {
             if (analysis.GetFirstValidPath() != null)
                 AddWarningLine(entries, 1, string.Format(global::LocalizedStrings.LocalizedString04(), analysis.GetFirstValidPath()));
 
-            if (analysis.GetSecondaryPath() != null)
-                AddWarningLine(entries, 1, string.Format(global::LocalizedStrings.LocalizedString11(), analysis.GetSecondaryPath()));
+            if (analysis.GetFirstUnprocessedPath() != null)
+                AddWarningLine(entries, 1, string.Format(global::LocalizedStrings.LocalizedString11(), analysis.GetFirstUnprocessedPath()));
 
-            foreach (var error in analysis.GetErrors())
+            foreach (var error in analysis.GetEligibleCandidatePaths())
                 AddErrorLine(entries, 1, string.Format(global::LocalizedStrings.LocalizedString12(), error));
         }
 
-        if (analysis.GetFailureCount() > 0)
-            AddErrorLine(entries, 1, string.Format(global::LocalizedStrings.LocalizedString43(), analysis.GetFailureCount()));
+        if (analysis.GetSkippedProfileCount() > 0)
+            AddErrorLine(entries, 1, string.Format(global::LocalizedStrings.LocalizedString43(), analysis.GetSkippedProfileCount()));
     }
 
     private static string UnwrapDisplayValue(string text)
@@ -235,15 +235,15 @@ public static partial class ProfileReportBuilder
         // "none" line is written.
         state.AnyAdded = false;
 
-        AddNotificationEntry(notification.NotifyOnSuccess, global::LocalizedStrings.NotifyOnSuccessText(), notification.RecipientsOnSuccess, ref state);
+        AppendCheckedValueLine(notification.NotifyOnSuccess, global::LocalizedStrings.NotifyOnSuccessText(), notification.RecipientsOnSuccess, ref state);
 
-        AddNotificationEntry(notification.NotifyOnError, global::LocalizedStrings.NotifyOnErrorText(), notification.RecipientsOnError, ref state);
+        AppendCheckedValueLine(notification.NotifyOnError, global::LocalizedStrings.NotifyOnErrorText(), notification.RecipientsOnError, ref state);
 
-        AddNotificationEntry(notification.NotifyOnNoMatch, global::LocalizedStrings.NotifyOnNoMatchText(), notification.RecipientsOnNoMatch, ref state);
+        AppendCheckedValueLine(notification.NotifyOnNoMatch, global::LocalizedStrings.NotifyOnNoMatchText(), notification.RecipientsOnNoMatch, ref state);
 
-        AddNotificationEntry(notification.NotifyOnNoFurtherRetries, global::LocalizedStrings.NotifyOnNoFurtherRetriesText(), notification.RecipientsOnNoFurtherRetries, ref state);
+        AppendCheckedValueLine(notification.NotifyOnNoFurtherRetries, global::LocalizedStrings.NotifyOnNoFurtherRetriesText(), notification.RecipientsOnNoFurtherRetries, ref state);
 
-        AddNotificationEntry(notification.NotifyOnPartialProcessing, global::LocalizedStrings.NotifyOnPartialProcessingText(), notification.RecipientsOnPartialProcessing, ref state);
+        AppendCheckedValueLine(notification.NotifyOnPartialProcessing, global::LocalizedStrings.NotifyOnPartialProcessingText(), notification.RecipientsOnPartialProcessing, ref state);
 
         // With NoReminder the inactivity entry is skipped even when the flag is set.
         if (notification.NotifyOnInactivity && notification.InactivityMode != Notification.InactivityModes.Off)
@@ -252,7 +252,7 @@ public static partial class ProfileReportBuilder
             // global processing option.
             var inactivityDays = notification.InactivityMode == Notification.InactivityModes.Custom ?
                 notification.InactivityDays : PDFShared.Classes._Options.Options.Instance.Processing.ProfileInactivityDays;
-            AddNotificationEntry(true, string.Format(global::LocalizedStrings.NotifyOnInactivityText(), inactivityDays), notification.RecipientsOnInactivity, ref state);
+            AppendCheckedValueLine(true, string.Format(global::LocalizedStrings.NotifyOnInactivityText(), inactivityDays), notification.RecipientsOnInactivity, ref state);
         }
 
         if (!state.AnyAdded)

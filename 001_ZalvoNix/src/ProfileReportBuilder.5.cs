@@ -18,7 +18,7 @@ public static partial class ProfileReportBuilder
         if (!tasks.Any(task => task.GetTaskType() == TaskSettings.Types.ReplaceContent))
             AddWarningLine(entries, 1, global::LocalizedStrings.MissingTaskWarning());
         
-        if (IsPreviewAvailable(preview) && preview.CanPreviewGroup() && !preview.HasPreviewPages())
+        if (IsPreviewAvailable(preview) && preview.CanPreviewGroup() && !preview.GetPrimaryFiles().Any())
         {
             AddErrorLine(entries, 1, global::LocalizedStrings.PreviewUnavailableError());
         }
@@ -34,8 +34,7 @@ public static partial class ProfileReportBuilder
                 {
                     preview
                 }
-                : preview.GetChildPreviews().Where(child => child.TaskType ==
-                                                                                                                   TaskSettings.Types.ReplaceContent)
+                : preview.GetChildPreviews().Where(child => IsPreviewAvailable(child))
                 .ToList());
         }
 

@@ -224,7 +224,7 @@ public static partial class ProfileReportBuilder
                         // The file check runs only when requested, so summaries can be built
                         // without touching the file system; the path is still listed when the file
                         // is missing.
-                        if (checkTemplatePath && ProbeFileExists( templatePath ) == false)
+                        if (checkTemplatePath && RunFileExistsCheckWithTimeout( templatePath ) == false)
                         {
                             errorMessages.Add( SharedGlobalStrings.VorlagendateiNichtGefunden );
                         }
@@ -292,7 +292,8 @@ public static partial class ProfileReportBuilder
                 return;
             }
 
-            list.Add( param + ": " + encryptionSettings.GetDescription() );
+            var summary = new EncryptionSummary { Values = list };
+            ProfileReportBuilder.AppendEncryptionDescription( param, encryptionSettings, ref summary );
         }
 
         AppendEncryptionDescription( global::LocalizedStrings.LocalizedString25(), fileProtectionManager.UserPasswordEncryptionSettings );
@@ -374,7 +375,7 @@ public static partial class ProfileReportBuilder
                 _ => null
             };
 
-            if (!string.IsNullOrWhiteSpace( barcodeContent ) && barcodeContent.Contains( StringPlaceHolders.Signature ))
+            if (!string.IsNullOrWhiteSpace( barcodeContent ) && ReplacePlaceholders( barcodeContent, requestSettings ) != barcodeContent)
             {
                 AddDetailLine( entries, taskNumberInQueue, string.Format( global::LocalizedStrings.LocalizedString62(), "'" + FlattenToSingleLine( ReplacePlaceholders( barcodeContent, requestSettings ) ) + "'" ) );
             }
@@ -404,7 +405,7 @@ public static partial class ProfileReportBuilder
         string fileFormatForAttachments = taskSettings is TaskSettingsSaveAttachments ? global::LocalizedStrings.OutputFormatAttachments() : null;
         // Extract tasks pass their own output format; every other task, and an extract task
         // without a manager, uses PDF.
-        ExtractManager.FileFormats fileFormatForExtract = taskSettings is TaskSettingsSaveExtract taskSettingsSaveExtract && taskSettingsSaveExtract.ExtractManager != null ? taskSettingsSaveExtract.ExtractManager.FileFormat : ExtractManager.FileFormats.PDF;
+        ExtractManager.FileFormats fileFormatForExtract = taskSettings is TaskSettingsSaveExtract taskSettingsSaveExtract && taskSettingsSaveExtract.ExtractManager != null ? taskSettingsSaveExtract.ExtractManager.FileFormat : default(ExtractManager.FileFormats);
         var storePath = storageManagerTaskSettings.StorageManager.GetStoragePathCombined( requestSettings.CreateStorageConfig( fileFormatForAttachments, fileFormatForExtract ) );
 
         var taskType = taskSettings.GetTaskType();
@@ -421,7 +422,7 @@ public static partial class ProfileReportBuilder
         // cross-profile check is skipped for them.
         if (taskType != TaskSettings.Types.Print && !storageManagerTaskSettings.StorageManager.OverwriteOriginal)
         {
-            ReportFileAcrossProfiles( entries, profile, availableProfiles, GetParentDirectory( storePath ), taskNumberInQueue, true );
+            ReportFileAcrossProfiles( entries, profile, availableProfiles, GetDirectoryNameSafe( storePath ), taskNumberInQueue, true );
         }
 
         if (taskType == TaskSettings.Types.Print || taskType == TaskSettings.Types.SendEmail)

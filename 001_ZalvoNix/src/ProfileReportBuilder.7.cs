@@ -404,7 +404,7 @@ public static partial class ProfileReportBuilder
 		}
 		// Content is flagged before the value check, so an enabled entry counts even when its
 		// value is blank and only produces a warning.
-		state.HasContent = true;
+		state.AnyAdded = true;
 		// Whitespace-only values are treated as missing; non-blank values are trimmed before
 		// formatting.
 		if (string.IsNullOrWhiteSpace(value))
@@ -428,7 +428,7 @@ public static partial class ProfileReportBuilder
 		{
 			// Rule-based passwords name the rule; a missing rule info passes null, which
 			// string.Format renders as empty text.
-			summary.Values.Add((encryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.SelectRule) ? string.Format(global::LocalizedStrings.LocalizedString28(), label, encryptionSettings.RuleInfo?.Name) : string.Format(global::LocalizedStrings.EncryptionFormat(), label));
+			summary.Values.Add((encryptionSettings.PasswordType == FileEncryptionSettings.PasswordTypes.Dynamic) ? string.Format(global::LocalizedStrings.LocalizedString28(), label, encryptionSettings.RuleInfo?.Name) : string.Format(global::LocalizedStrings.EncryptionFormat(), label));
 		}
 	}
 }

@@ -79,7 +79,7 @@ public static partial class ProfileReportBuilder
 			// A null General or DataDetermination gives a null source, and GetValueOrDefault turns
 			// that into the enum's default, so the result is true only if that default or the set
 			// source equals PdfFilename.
-			return source.GetValueOrDefault() == DataDetermination.Sources.PdfFilename;
+			return source.GetValueOrDefault() == DataDetermination.Sources.FileProperty;
 		}
 
 		internal string GetFileNameOnly(string path)
@@ -158,7 +158,7 @@ public static partial class ProfileReportBuilder
 	[StructLayout(LayoutKind.Auto)]
 	private struct ExportState
 	{
-		public bool HasInvalidResults;
+		public bool AnyAdded;
 
 		public List<ItemTag> Entries;
 	}

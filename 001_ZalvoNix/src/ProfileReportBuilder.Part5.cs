@@ -39,7 +39,7 @@ public static partial class ProfileReportBuilder
             messages.Add(GetLocalizedString(nameof(General.ExtractValuesOnlyOnce)));
         // The wait mode is listed only when it differs from WaitUntilFilterApplies, which is
         // treated here as the unremarkable default.
-        if (general.FileGroupWaitMode != General.FileGroupWaitModes.WaitUntilFilterApplies)
+        if (general.FileGroupWaitMode != General.FileGroupWaitModes.WaitForAll)
             messages.Add(General.GetFileGroupWaitModeDescription(general.FileGroupWaitMode));
         if (general.UseProfileProcessingSchedule)
             messages.Add(GetLocalizedString(nameof(General.UseProfileProcessingSchedule)));
@@ -59,13 +59,13 @@ public static partial class ProfileReportBuilder
         if (general.ReprocessFile)
             messages.Add(GetLocalizedString(nameof(General.ReprocessFile)));
         if (general.Postponement != null && general.Postponement.PostponeProcessing)
-            messages.Add(string.Format(LocalizedStrings.LocalizedString18(), GetLocalizedString(nameof(General.Postponement)), general.Postponement.Value, Postponement.GetUnitName(general.Postponement.Unit)));
+            messages.Add(string.Format(global::LocalizedStrings.LocalizedString18(), GetLocalizedString(nameof(General.Postponement)), general.Postponement.Value, Postponement.GetUnitName(general.Postponement.Unit)));
 
         var notification = profile.Notification;
         // Inactivity is reported either as always enabled or with its day count. Disabled or
         // absent notification adds nothing.
         if (notification != null && notification.InactivityMode != Notification.InactivityModes.Off)
-            messages.Add(notification.InactivityMode == Notification.InactivityModes.EnabledAlways ? LocalizedStrings.InactivityAlwaysText() : string.Format(LocalizedStrings.InactivityDaysFormat(), notification.InactivityDays));
+            messages.Add(notification.InactivityMode == Notification.InactivityModes.Default ? LocalizedStrings.InactivityAlwaysText() : string.Format(LocalizedStrings.InactivityDaysFormat(), notification.InactivityDays));
 
         // The header carries the number of listed settings, e.g. "(3)" when three options are set.
         AddHeaderLine(entries, LocalizedStrings.GeneralSettingsHeader() + "(" + messages.Count + ")");
@@ -163,7 +163,7 @@ public static partial class ProfileReportBuilder
         // ProcessFilesIndividually is checked before extended task execution, so it wins when both
         // are set.
         if (fileGroup.PrimarySubgroupCanContainMultipleFiles)
-            AddInfoLine(entries, 1, fileGroup.ProcessFilesIndividually ? LocalizedStrings.ProcessFilesIndividuallyText() : fileGroup.GetExtendTaskExecutionToPrimarySubgroup() ? LocalizedStrings.ExtendTaskExecutionText() : LocalizedStrings.LocalizedString01());
+            AddInfoLine(entries, 1, fileGroup.ProcessFilesIndividually ? LocalizedStrings.ProcessFilesIndividuallyText() : fileGroup.GetExtendTaskExecutionToPrimarySubgroup() ? LocalizedStrings.ExtendTaskExecutionText() : global::LocalizedStrings.LocalizedString01());
 
         // Preview details are shown only when a preview exists and the group itself was previewed.
         // The same flag later controls per-subgroup state lookup and the closing summary.
@@ -183,7 +183,7 @@ public static partial class ProfileReportBuilder
                 else
                     AddWarningLine(entries, 1, LocalizedStrings.GroupIncompleteText() + (string.IsNullOrWhiteSpace(group.GetGroupFailureReason()) ? string.Empty : ": " + FlattenToSingleLine(group.GetGroupFailureReason())));
                 if (fileGroup.PrimarySubgroupCanContainMultipleFiles)
-                    AddDetailLine(entries, 1, string.Format(LocalizedStrings.PrimaryFilesFormat(), group.GetPrimaryFiles().Count, JoinFileNames(group.GetPrimaryFiles())));
+                    AddDetailLine(entries, 1, string.Format(LocalizedStrings.PrimaryFilesFormat(), group.GetPrimaryFiles().Count, GetFileNames(group.GetPrimaryFiles())));
                 else
                     AddDetailLine(entries, 1, string.Format(LocalizedStrings.PrimaryFileFormat(), System.IO.Path.GetFileName(group.GetSourcePath())));
             }
@@ -199,7 +199,7 @@ public static partial class ProfileReportBuilder
             // identifier is the one at the same list position used, and none if the index is past
             // the end.
             if (isPreviewed && group.CanPreviewGroup())
-                state = group.GetSecondaryGroups().FirstOrDefault(x => x.Identifier == subgroup.Identifier) ?? (index < group.GetSecondaryGroups().Count ? group.GetSecondaryGroups()[index] : null);
+                state = group.GetSecondaryGroups().FirstOrDefault(x => x.GetSecondarySubgroup() == subgroup) ?? (index < group.GetSecondaryGroups().Count ? group.GetSecondaryGroups()[index] : null);
 
             if (state != null)
             {
@@ -207,16 +207,16 @@ public static partial class ProfileReportBuilder
                 switch (state.GetResults())
                 {
                     case SecondarySubgroup.Results.MatchingFile:
-                        AddDetailLine(entries, 2, resultDescription + ": " + JoinFileNames(state.GetNames()));
+                        AddDetailLine(entries, 2, resultDescription + ": " + GetFileNames(state.GetNames()));
                         break;
                     case SecondarySubgroup.Results.MissingFile:
                         AddErrorLine(entries, 2, resultDescription + "(" + SecondarySubgroup.GetExistenceTypeDescription(SecondarySubgroup.ExistenceTypes.CanExist) + ")");
                         break;
-                    case SecondarySubgroup.Results.Error:
+                    case SecondarySubgroup.Results.MultiMatchError:
                         AddWarningLine(entries, 2, resultDescription + (subgroupProfile.ExampleFiles.Any() ? string.Empty : ":" + LocalizedStrings.NoExampleFilesText()));
                         break;
                     case SecondarySubgroup.Results.NoFile:
-                        AddWarningLine(entries, 2, resultDescription + ": " + JoinFileNames(state.GetNames()));
+                        AddWarningLine(entries, 2, resultDescription + ": " + GetFileNames(state.GetNames()));
                         break;
                 }
             }
@@ -237,10 +237,10 @@ public static partial class ProfileReportBuilder
 
             // Each subgroup's profile is rendered one level deeper. A subgroup without a profile
             // is rendered from a default Profile instead of being skipped.
-            AddProfileMessages(entries, subgroupProfile, previewedItems, 2, allProfiles, includePreview, false);
+            AppendTaskLines(entries, subgroupProfile, previewedItems, 2, allProfiles, includePreview, false);
             // Counts are shown only when a preview state was found for this subgroup.
             if (state != null)
-                AddCountsLine(entries, 3, state.GetNames().Count, state.GetItems().Count);
+                AddUnpreviewedFilesNote(entries, 3, state.GetNames().Count, state.GetItems().Count);
         }
 
         if (isPreviewed && !group.GetIsGroupFailed() && group.GetGroupError() == null)

@@ -8,8 +8,8 @@ using ZalvoNix.Settings.Forms.Profiles;
 public static partial class ProfileReportBuilder
 {
     // Using Lazy<ComponentResourceManager> to defer resource manager creation
-    private static readonly Lazy<System.ComponentModel.ComponentResourceManager> LocalizedResources = new Lazy<ComponentResourceManager>(() => new System.ComponentModel.ComponentResourceManager(typeof(PDFShared.Forms.PDFShared_FormPreview)));
-    private static readonly Lazy<System.ComponentModel.ComponentResourceManager> FallbackResources = new Lazy<ComponentResourceManager>(() => new System.ComponentModel.ComponentResourceManager(typeof(FormAdvancedPasswordManagement)));
+    private static readonly Lazy<System.ComponentModel.ComponentResourceManager> LocalizedResources = new Lazy<ComponentResourceManager>(() => new System.ComponentModel.ComponentResourceManager(typeof(ProfileOptionsEditor)));
+    private static readonly Lazy<System.ComponentModel.ComponentResourceManager> FallbackResources = new Lazy<ComponentResourceManager>(() => new System.ComponentModel.ComponentResourceManager(typeof(ChangeFileProtectionControl)));
 
     public static List<ItemTag> BuildProfileLines(PDFShared.Classes.Profile item, bool exportPasswords, TestDataResult? testData, IEnumerable<PDFShared.Classes.Profile>? allProfiles, bool filterFolders)
     {
@@ -19,7 +19,7 @@ public static partial class ProfileReportBuilder
 
         var hierarchyProfiles = allProfiles ?? testData?.GetMatchingProfiles() ?? Enumerable.Empty<PDFShared.Classes.Profile>();
         var folderLookup = hierarchyProfiles
-            .Where(p => p is PDFShared.Classes.ProfileFolder)
+            .Where(p => p is PDFShared.Classes.Profile)
             .ToList();
 
         var startIndex = result.Count;
@@ -56,7 +56,7 @@ public static partial class ProfileReportBuilder
         ApplySectionToLines(result, startIndex, ProfileSettingsForm.SettingsSection.FileGroup);
 
         startIndex = result.Count;
-        AddTaskMessages(result, item, testData, folderLookup, exportPasswords);
+        AppendProfileTasks(result, item, testData, folderLookup, exportPasswords);
         ApplySectionToLines(result, startIndex, ProfileSettingsForm.SettingsSection.Tasks);
 
         startIndex = result.Count;
@@ -120,7 +120,7 @@ public static partial class ProfileReportBuilder
 
         // Only entries of type Profile are previewed; folders and other kinds are dropped here but
         // are not used later either.
-        var profilesList = (profilesToPreview ?? Enumerable.Empty<PDFShared.Classes.Profile>()).Where(x => x.ProfileType == PDFShared.Enums.ProfileType.Profile).ToList();
+        var profilesList = (profilesToPreview ?? Enumerable.Empty<PDFShared.Classes.Profile>()).Where(x => x is not null).ToList();
 
         // The OCR provider is created only when a trial pass is needed, and it is disposed once
         // all profiles are done. A null value is allowed by using.
@@ -167,7 +167,7 @@ public static partial class ProfileReportBuilder
         try
         {
             folderItems = RuleValidator.Validate(profile, allFolders, filterFolders)
-                .Where(x => x.ItemType == PDFShared.Enums.ProfileProcessItemType.Folder)
+                .Where(x => x is not null)
                 .ToList();
         }
         catch (Exception ex)

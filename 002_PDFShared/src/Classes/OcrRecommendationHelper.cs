@@ -33,7 +33,9 @@ namespace PDFShared.Classes
         {
             None,
             HardlyAny,
-            Usable
+            Usable,
+            // The main program's editors and menus list these names.
+            WrongLanguage
         }
 
         public static Boolean TryGetTextLayerState(String path, out TextLayerStates state, out String errorMsg)

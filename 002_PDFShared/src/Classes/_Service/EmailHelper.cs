@@ -334,5 +334,14 @@ namespace PDFShared.Classes._Service
                 return path ?? string.Empty;
             }
         }
+
+        /// <summary>
+        /// The text with the document property placeholders and then the data placeholders filled, from
+        /// the values a processing preview holds.
+        /// </summary>
+        public static string GetTextWithPlaceholdersReplaced(string text, List<DataExtractionResult> extractionResults, PDFInfo pdfInfo, DateTime processDate)
+        {
+            return GetTextWithPlaceholdersReplaced(text, new TaskObjects { ExtractionResults = extractionResults, PDFInfo = pdfInfo, ProcessDate = processDate });
+        }
     }
 }
