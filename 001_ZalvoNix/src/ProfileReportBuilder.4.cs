@@ -198,7 +198,7 @@ public static partial class ProfileReportBuilder
             var ruleResults = analysis.GetExtractionResults().Where(resultMatcher.MatchesRule).ToList();
             // Prefers the first result with a value; falls back to the first matching result so
             // its error or empty-by-option flag can still be shown.
-            var result = ruleResults.FirstOrDefault(ProfileReportBuilder.DelegateCache.ResultWithValueFilter ??= ProfileReportBuilder.DelegateCache.Instance.HasResultValue) ??
+            var result = ruleResults.FirstOrDefault(ProfileReportBuilder.DelegateCache.ExtractionResultFilter ??= ProfileReportBuilder.DelegateCache.Instance.HasResultValue) ??
                 ruleResults.FirstOrDefault();
 
             if (result != null && !string.IsNullOrEmpty(result.Value))

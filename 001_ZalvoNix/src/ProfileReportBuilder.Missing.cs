@@ -28,22 +28,4 @@ public static partial class ProfileReportBuilder
 		public static string DateTimeStringFormat => StringResources.Get(25301464);
 		public static string ErrorIndentMarker => "*";
 	}
-
-	private sealed partial class DelegateCache
-	{
-		internal static readonly DelegateCache Instance = new DelegateCache();
-
-		internal static Func<Profile, string> ProfileNameSelector;
-
-		internal static Func<Profile, string> ProfileKeySelector;
-
-		internal static Func<string, bool> NonEmptyFilter;
-
-		internal static Func<DataExtractionResult, bool> ResultWithValueFilter;
-
-		internal string GetProfileName(Profile profile)
-		{
-			return profile.General?.Name ?? string.Empty;
-		}
-	}
 }
