@@ -56,6 +56,27 @@ namespace ZalvoNix.Tests
             new ToolStripItem[] { item }.Concat(item.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Flatten));
 
         [Fact]
+        public void OutputControlWritesFolderAndMenuPlaceholderThatResolvesForAFile()
+        {
+            string pdf = Path.Combine(_folder, "Invoice4711.pdf");
+            using (var d = PdfDocument.CreateNew()) { d.Pages.InsertPageAt(0, 595, 842); d.Save(pdf, SaveFlags.NoIncremental); }
+            var storage = new StorageManager();
+            using var output = new TSBasePNF();
+            output.SetTaskType(TaskSettings.Types.Copy);
+            output.LoadProfile(new Profile(), storage);
+            Field<TextBox>(output, "txtGeneratePath").Text = _folder;
+            var name = Field<TextBox>(output, "txtFilename");
+            name.Text = "Out_";
+            name.SelectionStart = 4;
+            Field<ContextMenuStrip>(output, "MenuStripFilename").Items.OfType<ToolStripMenuItem>().SelectMany(Flatten)
+                .First(i => i.Tag is PropertyReader.FileProperty.FileName).PerformClick();
+            output.ApplyOutputSettings(storage);
+            Assert.Equal(_folder, storage.FolderPath);
+            Assert.Equal("Out_<Property:FileName>", storage.Filename);
+            Assert.Equal(Path.Combine(_folder, "Out_Invoice4711.pdf"), storage.GetTestPath(new StorageManagerConfig { PDFInfo = new PDFInfo(pdf, -1, out _, true), ProcessedDate = DateTime.Now }));
+        }
+
+        [Fact]
         public void EmailTextEditorWritesSubjectAndMessageBack()
         {
             var task = new TaskSettingsSendEmail { Subject = "old", Message = "old text" };

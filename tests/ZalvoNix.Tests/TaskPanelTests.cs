@@ -65,5 +65,116 @@ namespace ZalvoNix.Tests
             Assert.Equal("/in", attachment.SourceFolder);
             Assert.Equal("Delivery_*.pdf", attachment.Filename);
         }
+
+        // A check box of the editor shows the task's flag, and clearing it clears the flag in the
+        // settings the editor hands back.
+        private static void FlagRoundTrip<TPanel, TSettings>(TPanel panel, TaskSettings.Types type, TSettings task, string checkBox, System.Func<TSettings, bool> flag)
+            where TPanel : ITaskSettingsProvider where TSettings : TaskSettings
+        {
+            var saved = (TSettings)Edit(panel, type, task, () =>
+            {
+                Assert.True(Field<CheckBox>(panel, checkBox).Checked);
+                Field<CheckBox>(panel, checkBox).Checked = false;
+            });
+            Assert.False(flag(saved));
+        }
+
+        [Fact]
+        public void CompressionPanelWritesAChangedFlagBack()
+        {
+            var task = new TaskSettingsCompress { Active = true };
+            task.CompressionSettings.ConvertToGrayscale = true;
+            using var panel = new CompressionSettingsControl();
+            panel.SetTaskType(TaskSettings.Types.Compress);
+            FlagRoundTrip(panel, TaskSettings.Types.Compress, task, "chkGrayscale", s => s.CompressionSettings.ConvertToGrayscale);
+        }
+
+        [Fact]
+        public void PdfAPanelWritesAChangedFlagBack()
+        {
+            var task = new TaskSettingsConvertToPdfA { Active = true };
+            task.PdfASettings.SkipIfAlreadyPdfA = true;
+            using var panel = new ConvertToPdfAPanel();
+            panel.SetTaskType(TaskSettings.Types.ConvertToPdfA);
+            FlagRoundTrip(panel, TaskSettings.Types.ConvertToPdfA, task, "skipIfAlreadyPdfACheckBox", s => s.PdfASettings.SkipIfAlreadyPdfA);
+        }
+
+        [Fact]
+        public void AutoRotatePanelWritesAChangedFlagBack()
+        {
+            var task = new TaskSettingsAutoRotatePages { Active = true, UseOcrForNonSearchablePages = true };
+            using var panel = new AutoRotatePagesPanel();
+            panel.SetTaskType(TaskSettings.Types.AutoRotatePages);
+            FlagRoundTrip(panel, TaskSettings.Types.AutoRotatePages, task, "useOcrCheckBox", s => s.UseOcrForNonSearchablePages);
+        }
+
+        [Fact]
+        public void ReplaceContentPanelWritesAChangedFlagBack()
+        {
+            var task = new TaskSettingsReplaceContent { Active = true, ReplaceImagesWithPlaceholder = true };
+            using var panel = new ReplaceContentEditor();
+            panel.SetTaskType(TaskSettings.Types.ReplaceContent);
+            FlagRoundTrip(panel, TaskSettings.Types.ReplaceContent, task, "replaceImagesCheckBox", s => s.ReplaceImagesWithPlaceholder);
+        }
+
+
+        [Fact]
+        public void TemplatePanelWritesAChangedFlagBack()
+        {
+            var task = new TaskSettingsUseTemplate { Active = true };
+            task.TemplateManager.EmbedFile = true;
+            using var panel = new TemplateTaskControl();
+            panel.SetTaskType(TaskSettings.Types.UseTemplate);
+            FlagRoundTrip(panel, TaskSettings.Types.UseTemplate, task, "embedCheckBox", s => s.TemplateManager.EmbedFile);
+        }
+
+        [Fact]
+        public void EmbedAttachmentsPanelWritesAChangedFlagBack()
+        {
+            var task = new TaskSettingsEmbedAttachments { Active = true, IncludeAllFilesFromParentFolder = true };
+            using var panel = new EmbedAttachmentsControl();
+            panel.SetTaskType(TaskSettings.Types.EmbedAttachments);
+            FlagRoundTrip(panel, TaskSettings.Types.EmbedAttachments, task, "checkBoxIncludeAllFilesFromParentFolder", s => s.IncludeAllFilesFromParentFolder);
+        }
+
+        [Fact]
+        public void RemovePagesPanelWritesAChangedFlagBack()
+        {
+            var task = new TaskSettingsRemovePages { Active = true };
+            task.PageRemovalSettings.RemovePagesWithoutBarcode = true;
+            using var panel = new PDFSharpTasks800.Task.RemovePagesPage();
+            panel.SetSettingsType(TaskSettings.Types.RemovePages);
+            FlagRoundTrip(panel, TaskSettings.Types.RemovePages, task, "checkBoxRemovePagesWithoutBarcode", s => s.PageRemovalSettings.RemovePagesWithoutBarcode);
+        }
+
+        [Fact]
+        public void RedactPanelWritesRemovedItemsBack()
+        {
+            var task = new TaskSettingsRedactText { Active = true };
+            task.Items.Add(new PDFShared.Classes._TaskSettings.RedactTextItem());
+            using var panel = new RedactTextSettingsControl();
+            panel.SetTaskType(TaskSettings.Types.RedactText);
+            var saved = (TaskSettingsRedactText)Edit(panel, TaskSettings.Types.RedactText, task, () =>
+            {
+                Assert.Equal(1, Field<ListView>(panel, "itemsListView").Items.Count);
+                Field<ListView>(panel, "itemsListView").Items.Clear();
+            });
+            Assert.Empty(saved.Items);
+        }
+
+        [Fact]
+        public void FlattenPanelWritesTheActiveStateBack()
+        {
+            var task = new TaskSettingsFlattenPages { Active = true };
+            using var panel = new FlattenPagesSettingsControl();
+            panel.SetTaskType(TaskSettings.Types.FlattenPages);
+            var saved = Edit(panel, TaskSettings.Types.FlattenPages, task, () =>
+            {
+                var active = Field<TaskTypeSelector>(panel, "FeatureFlags");
+                Assert.True(active.IsPrimarySelected);
+                active.IsPrimarySelected = false;
+            });
+            Assert.False(saved.Active);
+        }
     }
 }
