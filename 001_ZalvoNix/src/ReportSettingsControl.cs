@@ -184,6 +184,6 @@ public sealed partial class ReportSettingsControl : UserControl, IOptionsControl
         }
         comboBox.DisplayMember = nameof(KeyValuePair<string, object>.Key);
         comboBox.ValueMember = nameof(KeyValuePair<string, object>.Value);
-        comboBox.DataSource = comboBox.Items;
+        comboBox.DataSource = items;
     }
 }

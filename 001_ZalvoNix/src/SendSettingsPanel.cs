@@ -99,8 +99,8 @@ public sealed class SendSettingsPanel : UserControl
 
     private void InitializeAccountTypes()
     {
-        accountTypeComboBox.DisplayMember = "dje_zWFV55MHCKXV435GC96Y42RHM3RPCR4MJFPU1TY669AULK95GSDG0";
-        accountTypeComboBox.ValueMember = "dje_zVQZW9GW32TJT90SX27M1WPZZCNQV1V2XGKPG3XFKVW8CGKMEA0Q93";
+        accountTypeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        accountTypeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
 
         // Each item pairs an account type with its description. That type is what SelectedValue
         // returns.
