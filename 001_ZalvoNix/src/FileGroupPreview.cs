@@ -184,8 +184,8 @@ public sealed class FileGroupPreview : UserControl
       // The binding is detached before DisplayMember and ValueMember change, so the old items are
       // not re-read with the new member names.
       exampleFilesComboBox.ComboBox.DataSource = null; // Clear existing binding
-      exampleFilesComboBox.ComboBox.DisplayMember = ProtectedStrings.Get(25358288);
-      exampleFilesComboBox.ComboBox.ValueMember = ProtectedStrings.Get(25358276);
+      exampleFilesComboBox.ComboBox.DisplayMember = "Label";
+      exampleFilesComboBox.ComboBox.ValueMember = "Id";
       exampleFilesComboBox.ComboBox.DataSource = currentExampleFiles.Select(file => new IdLabelPair<string, string>(file, Path.GetFileName(file))).ToList();
       if (currentExampleFiles.Any())
       {

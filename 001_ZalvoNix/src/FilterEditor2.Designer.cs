@@ -54,8 +54,8 @@ public partial class FilterEditor2 {
       ResourceStrings.FileContentScope(),
       Filter.Scopes.AlsoAfterRenaming));
 
-    scopeComboBox.DisplayMember = ResourceStrings2.Lookup(-734791211);
-    scopeComboBox.ValueMember = ResourceStrings2.Lookup(-734791201);
+    scopeComboBox.DisplayMember = "Key";
+    scopeComboBox.ValueMember = "Value";
     scopeComboBox.DataSource = scopeComboBox.Items;
   }
 

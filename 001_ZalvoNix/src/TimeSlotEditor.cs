@@ -68,8 +68,8 @@ public sealed partial class TimeSlotEditor : UserControl
     /// </summary>
     private void InitializeData()
     {
-        repeatCombo.DisplayMember = StringTable.Get(25358288);
-        repeatCombo.ValueMember = StringTable.Get(25358276);
+        repeatCombo.DisplayMember = "Label";
+        repeatCombo.ValueMember = "Id";
         repeatCombo.DataSource = new[]
         {
             new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.Every, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.Every)),
@@ -79,8 +79,8 @@ public sealed partial class TimeSlotEditor : UserControl
             new IdLabelPair<ProcessingTimeSlot.RepeatTypes, string>(ProcessingTimeSlot.RepeatTypes.EveryLast, ProcessingTimeSlot.GetRepeatTypeName(ProcessingTimeSlot.RepeatTypes.EveryLast))
         }.ToList();
 
-        weekdayCombo.DisplayMember = StringTable.Get(25358288);
-        weekdayCombo.ValueMember = StringTable.Get(25358276);
+        weekdayCombo.DisplayMember = "Label";
+        weekdayCombo.ValueMember = "Id";
         weekdayCombo.DataSource = new[]
         {
             new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.SpecificDays, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.SpecificDays)),
@@ -89,8 +89,8 @@ public sealed partial class TimeSlotEditor : UserControl
             new IdLabelPair<ProcessingTimeSlot.WeekdayTypes, string>(ProcessingTimeSlot.WeekdayTypes.Day, ProcessingTimeSlot.GetWeekdayTypeName(ProcessingTimeSlot.WeekdayTypes.Day))
         }.ToList();
 
-        periodCombo.DisplayMember = StringTable.Get(25358288);
-        periodCombo.ValueMember = StringTable.Get(25358276);
+        periodCombo.DisplayMember = "Label";
+        periodCombo.ValueMember = "Id";
         periodCombo.DataSource = new[]
         {
             new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.None, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.None)),
@@ -99,16 +99,16 @@ public sealed partial class TimeSlotEditor : UserControl
             new IdLabelPair<ProcessingTimeSlot.PeriodTypes, string>(ProcessingTimeSlot.PeriodTypes.OfYear, ProcessingTimeSlot.GetPeriodTypeName(ProcessingTimeSlot.PeriodTypes.OfYear))
         }.ToList();
 
-        timeCombo.DisplayMember = StringTable.Get(25358288);
-        timeCombo.ValueMember = StringTable.Get(25358276);
+        timeCombo.DisplayMember = "Label";
+        timeCombo.ValueMember = "Id";
         timeCombo.DataSource = new[]
         {
             new IdLabelPair<ProcessingTimeSlot.TimeTypes, string>(ProcessingTimeSlot.TimeTypes.FromTo, ProcessingTimeSlot.GetTimeTypeName(ProcessingTimeSlot.TimeTypes.FromTo)),
             new IdLabelPair<ProcessingTimeSlot.TimeTypes, string>(ProcessingTimeSlot.TimeTypes.At, ProcessingTimeSlot.GetTimeTypeName(ProcessingTimeSlot.TimeTypes.At))
         }.ToList();
 
-        catchUpUnit.DisplayMember = StringTable.Get(25358288);
-        catchUpUnit.ValueMember = StringTable.Get(25358276);
+        catchUpUnit.DisplayMember = "Label";
+        catchUpUnit.ValueMember = "Id";
         catchUpUnit.DataSource = new[]
         {
             new IdLabelPair<ProcessingTimeSlot.CatchUpUnits, string>(ProcessingTimeSlot.CatchUpUnits.Hours, ProcessingTimeSlot.GetCatchUpUnitName(ProcessingTimeSlot.CatchUpUnits.Hours)),
