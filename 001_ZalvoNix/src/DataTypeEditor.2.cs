@@ -113,7 +113,7 @@ public sealed partial class DataTypeEditor : UserControl {
     public void SetSource(DataDetermination.Sources value) {
         source = value;
         UpdateVisibility();
-        qdQuery.SetSource(value);
+        qdQuery.SetFilterOnDataSource(value);
     }
 
     public string GetSelectedExampleFile() {
@@ -121,8 +121,8 @@ public sealed partial class DataTypeEditor : UserControl {
     }
 
     private void FillTypeList() {
-        cboType.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        cboType.ValueMember = ResourceStrings2.Lookup(-734805731);
+        cboType.DisplayMember = "Text";
+        cboType.ValueMember = "Value";
         cboType.DataSource = Enum.GetValues(typeof(DataType.Types))
             .Cast<DataType.Types>()
             .Select(type => new DisplayItem<DataType.Types, string>(type, DataType.GetTypesDescription(type)))
@@ -145,7 +145,7 @@ public sealed partial class DataTypeEditor : UserControl {
         DataType.Types type = (DataType.Types)cboType.SelectedValue;
         // The example file picker is shown only for text-search and list types, and never when the
         // source is the file name.
-        lblType.Visible = qdPdf.Visible = (type == DataType.Types.Query || type == DataType.Types.QueryWithList) && source != DataDetermination.Sources.FileName;
+        lblType.Visible = qdPdf.Visible = (type == DataType.Types.Query || type == DataType.Types.QueryWithList) && source != DataDetermination.Sources.FileProperty;
         dudDate.Visible = type == DataType.Types.Date;
         qdQuery.Visible = type == DataType.Types.Query;
         qudQueryList.Visible = type == DataType.Types.QueryWithList;

@@ -56,7 +56,7 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 		manager.ProgramParameter = parameterTextBox.Text;
 		// SelectedValue is null when the combo box has no selection, and the fallback then stores
 		// NoJobId instead of throwing on the cast.
-		manager.SplittingOption = (ExecutionManager.SplittingOptions)( splittingOptionComboBox.SelectedValue as ExecutionManager.SplittingOptions? ?? ExecutionManager.SplittingOptions.NoJobId );
+		manager.SplittingOption = (ExecutionManager.SplittingOptions)( splittingOptionComboBox.SelectedValue as ExecutionManager.SplittingOptions? ?? ExecutionManager.SplittingOptions.TargetEachNewPartialDocument );
 	}
 	public void LoadSettings(Profile profile , ExecutionManager manager)
 	{
@@ -90,7 +90,7 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 		bool isValid = true;
 		// The cast assumes a selected value. SplittingOption is only checked for data-extraction
 		// tasks, because the combo box is shown only for that task type.
-		if ( GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract && ( ExecutionManager.SplittingOptions )splittingOptionComboBox.SelectedValue == ExecutionManager.SplittingOptions.BarcodeIdentifier )
+		if ( GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract && ( ExecutionManager.SplittingOptions )splittingOptionComboBox.SelectedValue == ExecutionManager.SplittingOptions.TargetEachNewPartialDocument )
 		{
 			// This parameter cannot work with barcode splitting, so it is refused here rather than
 			// failing when the program runs.
@@ -128,8 +128,8 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 	}
 	private void InitializeSplittingOptions()
 	{
-		splittingOptionComboBox.DisplayMember = EncryptedStrings.Get( 25358288 );
-		splittingOptionComboBox.ValueMember = EncryptedStrings.Get( 25358276 );
+		splittingOptionComboBox.DisplayMember = "dje_zV9ZBBBJE";
+		splittingOptionComboBox.ValueMember = "dje_z0UFUZV3W";
 		splittingOptionComboBox.DataSource = Enum.GetValues( typeof( ExecutionManager.SplittingOptions ) ).Cast< ExecutionManager.SplittingOptions >().Select( option => new
 		{
 			dje_z0UFUZV3W = option ,

@@ -101,7 +101,7 @@ public sealed class PrintSettingsPanel : UserControl
         settings.AutoRotateOption = this.xm_cbAutoRotate.Checked ? PagePrintSettings.AutoRotateOptions.DoAutoRotate : PagePrintSettings.AutoRotateOptions.DoNotAutoRotate;
         settings.AutoCenterOption = this.xm_cbAutoCenter.Checked ? PagePrintSettings.AutoCenterOptions.DoAutoCenter : PagePrintSettings.AutoCenterOptions.DoNotAutoCenter;
         // If nothing is selected or the value is not a size mode, NoModification is stored.
-        settings.PrintSizeModeOption = this.cboScaleOption.SelectedValue is PagePrintSettings.PrintSizeModeOptions sizeModeOption ? sizeModeOption : PagePrintSettings.PrintSizeModeOptions.NoModification;
+        settings.PrintSizeModeOption = this.cboScaleOption.SelectedValue is PagePrintSettings.PrintSizeModeOptions sizeModeOption ? sizeModeOption : PagePrintSettings.PrintSizeModeOptions.ActualSize;
         // The control allows no decimals, so the cast loses nothing.
         settings.ScalingInPercent = (int)this.xm_nudScalingInPercent.Value;
         settings.UsePrintersDefaultPrintSettings = this.xm_cbDriverDefaultSettings.Checked;
@@ -213,8 +213,8 @@ public sealed class PrintSettingsPanel : UserControl
 
     private void InitializeScaleOptions()
     {
-        this.cboScaleOption.DisplayMember = EncryptedStrings.Get(25358288);
-        this.cboScaleOption.ValueMember = EncryptedStrings.Get(25358276);
+        this.cboScaleOption.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        this.cboScaleOption.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // Legacy is left out of the list, so it can never be chosen here.
         this.cboScaleOption.DataSource =
             Enum.GetValues(typeof(PagePrintSettings.PrintSizeModeOptions))
@@ -305,7 +305,7 @@ public sealed class PrintSettingsPanel : UserControl
         this.xm_ctlPdfPrintProcessOptions.BackColor = System.Drawing.SystemColors.Window;
         this.tableLayoutPanel1.SetColumnSpan(this.xm_ctlPdfPrintProcessOptions, 3);
         this.xm_ctlPdfPrintProcessOptions.Name = EncryptedStrings.Get(25411597);
-        this.xm_ctlPdfPrintProcessOptions.SetTaskType(PDFShared.Classes.TaskSettings.Types.Profile);
+        this.xm_ctlPdfPrintProcessOptions.SetTaskType(PDFShared.Classes.TaskSettings.Types.Print);
         // 
         // groupBoxBatches
         // 

@@ -325,7 +325,9 @@ namespace PDFShared.Classes
         public enum Scopes
         {
             OnlyInitial = 0,
-            AlsoAfterRenaming
+            AlsoAfterRenaming,
+            // The main program's editors and menus list these names.
+            FileName, FileContent
         }
 
         /// <summary>
@@ -1846,7 +1848,9 @@ namespace PDFShared.Classes
             EntryFromList,
 
             // The main program's editors and menus list these names.
-            Wildcard, Format
+            OPENING,
+            CLOSING,
+            Page, Filter, StringFunction, DynamicQueryFile, Value, Date, QueryList, Wildcard, Format
         }
 
         /// <summary>

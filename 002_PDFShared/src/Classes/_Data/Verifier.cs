@@ -61,6 +61,8 @@ namespace PDFShared.Classes._Data
             FormDoesNotHaveFormFields,
             FormFieldNotExisting,
             ScannedDocumentHasNoTextButImages,
+            // The main program's editors and menus list these names.
+            DateIsInFuture, Incompatible, UnableToVerifyReadingDataWithQueryEmptyData,
 
             // The main program's editors and menus list these names.
             TestValueFromRule,
