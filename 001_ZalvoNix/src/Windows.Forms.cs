@@ -87,7 +87,7 @@ public sealed class DpiScaling
         RescaleImage();
 
         // 3) 訂閱控制項的 DPI 變更事件（最穩）
-        pictureBox.DpiChangedAfterParent += (s, e) => RescaleImage();
+        typeof(Control).GetEvent("DpiChangedAfterParent")?.AddEventHandler(pictureBox, new EventHandler((s, e) => RescaleImage()));
 
         // =============== local ===============
         void RescaleImage()
