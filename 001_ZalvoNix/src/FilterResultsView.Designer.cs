@@ -54,7 +54,7 @@ partial class FilterResultsView {
 		(PDFShared.Classes._Data.Data, PDFShared.Classes.Filter, PDFShared.Classes.Profile) arguments = ((PDFShared.Classes._Data.Data, PDFShared.Classes.Filter, PDFShared.Classes.Profile))
 		e.Argument;
 		var filterResults = PDFShared.Classes.FilterResultProvider.GetFilterResults(arguments.Item1.ExampleFiles,
-		    arguments.Item2);
+		    arguments.Item3, arguments.Item2);
 		e.Result = filterResults;
 	}
 

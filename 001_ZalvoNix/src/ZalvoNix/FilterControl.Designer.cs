@@ -161,7 +161,7 @@ namespace ZalvoNix
             resources.ApplyResources(this.dateModifiedFilter, ResourceStrings2.Lookup(-734813989));
             modifiedDateFilter.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
             modifiedDateFilter.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
-            modifiedDateFilter.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.Equal;
+            modifiedDateFilter.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.None;
             modifiedDateFilter.Period = PDFShared.Classes.DateFilter.Periods.Days;
             modifiedDateFilter.Value = 1;
             this.dateModifiedFilter.ApplyFilter(modifiedDateFilter);
@@ -172,7 +172,7 @@ namespace ZalvoNix
             resources.ApplyResources(this.dateCreatedFilter, ResourceStrings2.Lookup(-734813962));
             createdDateFilter.DateFrom = new System.DateTime(2020, 1, 1, 0, 0, 0, 0);
             createdDateFilter.DateTo = new System.DateTime(2020, 12, 31, 0, 0, 0, 0);
-            createdDateFilter.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.Equal;
+            createdDateFilter.Operator = PDFShared.Classes.DateFilter.ComparisonOperators.None;
             createdDateFilter.Period = PDFShared.Classes.DateFilter.Periods.Days;
             createdDateFilter.Value = 1;
             this.dateCreatedFilter.ApplyFilter(createdDateFilter);
@@ -181,7 +181,7 @@ namespace ZalvoNix
             // fileSizeFilter
             // 
             resources.ApplyResources(this.fileSizeFilter, ResourceStrings2.Lookup(-734814078));
-            sizeFilter.Operator = PDFShared.Classes.FileSizeFilter.ComparisonOperators.Equal;
+            sizeFilter.Operator = PDFShared.Classes.FileSizeFilter.ComparisonOperators.None;
             sizeValue1.Unit = PDFShared.Classes.FileSizeValue.Units.B;
             sizeValue1.Value = 0;
             sizeFilter.Value1 = sizeValue1;
