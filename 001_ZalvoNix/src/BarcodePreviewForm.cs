@@ -28,8 +28,8 @@ public sealed partial class BarcodePreviewForm : Form
     private void BarcodePreviewForm_Load(object sender, EventArgs e)
     {
         RestoreFormSize();
-        cboPreview.DisplayMember = StringResources.Get(25358288);
-        cboPreview.ValueMember = StringResources.Get(25358276);
+        cboPreview.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        cboPreview.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // Setting DataSource raises SelectedIndexChanged, which calls UpdatePreview; with an empty
         // list there is no selection and UpdatePreview only shows the select-a-file message.
         cboPreview.DataSource = _filePaths.Select(path => new IdLabelPair<string, string>(path, Path.GetFileName(path))).ToList();

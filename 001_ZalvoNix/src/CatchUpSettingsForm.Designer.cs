@@ -36,8 +36,8 @@ public sealed partial class CatchUpSettingsForm : Form
 	{
 		Text = GetSettingsHost() == default ? LocalizedStrings.CatchUpTitleForDefaultHost() : LocalizedStrings.CatchUpTitleForOtherHost();
 		dateFromTableLayoutPanel.Enabled = dateToTableLayoutPanel.Enabled = false;
-		dateTypeComboBox.DisplayMember = ProtectedStrings.Get(25358288);
-		dateTypeComboBox.ValueMember = ProtectedStrings.Get(25358276);
+		dateTypeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+		dateTypeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
 		dateTypeComboBox.DataSource = Enum.GetValues(typeof(CatchUpSettings.DateTypes)).Cast<CatchUpSettings.DateTypes>()
 			.Select(dateType => new IdLabelPair<CatchUpSettings.DateTypes, string>(dateType, CatchUpSettings.GetDateTypeName(dateType)))
 			.ToList();

@@ -80,12 +80,12 @@ public sealed class DateFilterPanel : UserControl
 
 	private void InitializeDataSources()
 	{
-		operatorComboBox.DisplayMember = StringTable.Get(25358288);
-		operatorComboBox.ValueMember = StringTable.Get(25358276);
+		operatorComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+		operatorComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
 		operatorComboBox.DataSource = Enum.GetValues(typeof(DateFilter.ComparisonOperators)).Cast<DateFilter.ComparisonOperators>().Select(op => new IdLabelPair<DateFilter.ComparisonOperators, string>(op, DateFilter.GetOperatorName(op)))
 			.ToList();
-		periodComboBox.DisplayMember = StringTable.Get(25358288);
-		periodComboBox.ValueMember = StringTable.Get(25358276);
+		periodComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+		periodComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
 		periodComboBox.DataSource = Enum.GetValues(typeof(DateFilter.Periods)).Cast<DateFilter.Periods>().Select(period => new IdLabelPair<DateFilter.Periods, string>(period, DateFilter.GetPeriodName(period)))
 			.ToList();
 	}

@@ -88,8 +88,8 @@ public sealed partial class EncryptionSettingsControl : UserControl {
 
     #region Initialization
     private void SetupRuleComboBox() {
-        ruleComboBox.DisplayMember = EncryptedStrings.Get(25358288);
-        ruleComboBox.ValueMember = EncryptedStrings.Get(25358276);
+        ruleComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        ruleComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         ruleComboBox.DataSource = null;
     }
     #endregion Initialization

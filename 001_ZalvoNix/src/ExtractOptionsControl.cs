@@ -219,22 +219,22 @@ public sealed partial class ExtractOptionsControl : UserControl, IGroupBoxSource
 
     private void InitializeComboBoxes()
     {
-        fileFormatComboBox.DisplayMember = StringDecoder.Get(25358288);
-        fileFormatComboBox.ValueMember = StringDecoder.Get(25358276);
+        fileFormatComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        fileFormatComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         fileFormatComboBox.DataSource = Enum.GetValues(typeof(ExtractManager.FileFormats)).Cast<ExtractManager.FileFormats>()
             .Select(format => new IdLabelPair<ExtractManager.FileFormats, string>(format, ExtractManager.GetFileFormatDescription(format))).ToList();
-        xmlRuleNameModeComboBox.DisplayMember = StringDecoder.Get(25358288);
-        xmlRuleNameModeComboBox.ValueMember = StringDecoder.Get(25358276);
+        xmlRuleNameModeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        xmlRuleNameModeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         xmlRuleNameModeComboBox.DataSource = Enum.GetValues(typeof(ExtractManager.XMLRuleNameModes)).Cast<ExtractManager.XMLRuleNameModes>()
             .Select(mode => new IdLabelPair<ExtractManager.XMLRuleNameModes, string>(mode, ExtractManager.GetXMLRuleNameModeDescription(mode))).ToList();
-        encodingComboBox.DisplayMember = StringDecoder.Get(25358288);
-        encodingComboBox.ValueMember = StringDecoder.Get(25358276);
+        encodingComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        encodingComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // None is never offered, so a stored None fails to bind in LoadSettings and triggers the
         // code-page fallback.
         encodingComboBox.DataSource = Enum.GetValues(typeof(ExtractManager.EncodingTypes)).Cast<ExtractManager.EncodingTypes>()
             .Select(type => new IdLabelPair<ExtractManager.EncodingTypes, string>(type, EncodingUtils.GetEncodingDescription((EncodingUtils.EncodingTypes)type))).ToList();
-        codepageComboBox.DisplayMember = StringDecoder.Get(25358288);
-        codepageComboBox.ValueMember = StringDecoder.Get(25358276);
+        codepageComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        codepageComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         codepageComboBox.DataSource = Encoding.GetEncodings()
             .Select(info => new IdLabelPair<int, string>(info.CodePage, info.CodePage + StringDecoder.Get(25303799) + info.DisplayName)).ToList();
     }

@@ -321,8 +321,8 @@ public sealed partial class FileGroupEditor : UserControl, IProfileProcessor
 
     private void FillCreationDateDeviations()
     {
-        comboboxCreationDateDeviation.DisplayMember = EncryptedStrings.Get(25358288);
-        comboboxCreationDateDeviation.ValueMember = EncryptedStrings.Get(25358276);
+        comboboxCreationDateDeviation.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        comboboxCreationDateDeviation.ValueMember = nameof(IdLabelPair<int, string>.Id);
         comboboxCreationDateDeviation.DataSource = Enum.GetValues(typeof(FileGroup.CreationDateDeviations))
             .Cast<FileGroup.CreationDateDeviations>()
             .Select(t => new IdLabelPair<FileGroup.CreationDateDeviations, string>(t, FileGroup.GetCreationDateDeviationDescription(t)))

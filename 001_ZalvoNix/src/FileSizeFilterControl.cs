@@ -51,8 +51,8 @@ public sealed partial class FileSizeFilterControl : UserControl {
    }
 
    private void BindOperators() {
-      operatorComboBox.DisplayMember = StringTable.Get(25358288);
-      operatorComboBox.ValueMember = StringTable.Get(25358276);
+      operatorComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+      operatorComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
 
       operatorComboBox.DataSource = Enum.GetValues(typeof(PDFShared.Classes.FileSizeFilter.ComparisonOperators)).Cast<PDFShared.Classes.FileSizeFilter.ComparisonOperators>().Select(op => new IdLabelPair<PDFShared.Classes.FileSizeFilter.ComparisonOperators, string>(op, PDFShared.Classes.FileSizeFilter.GetOperatorName(op))).ToList();
    }
