@@ -1850,7 +1850,7 @@ namespace PDFShared.Classes
             // The main program's editors and menus list these names.
             OPENING,
             CLOSING,
-            Page, Filter, StringFunction, DynamicQueryFile, Value, Date, QueryList
+            Page, Filter, StringFunction, DynamicQueryFile, Value, Date, QueryList, Wildcard, Format
         }
 
         /// <summary>
