@@ -114,8 +114,9 @@ internal static class ApplicationStartup
 
          // Processing is suppressed while data may still be replaced. The job manager is
          // initialized again after migration so it picks up the final data.
-         // The main window's pause, resume and progress commands go to ProcessingService's queue.
+         // The main window's pause, resume and progress commands go to ProcessingService's queue, which its check timer works off.
          ProcessingService.Instance.InitializeTimers();
+         ProcessingService.Instance.StartCheckTimer();
          ProcessingMonitor2.Instance.SetSuppressed(true);
          JobManager.Instance.Initialize();
 
