@@ -275,11 +275,11 @@ public sealed class TaskListControl : UserControl
 
     private void FillAddMenu()
     {
-        // Lookup is never offered, nor are the names 002 lists for other versions' editors: only the
-        // types with an entry in taskTypeNames (the ones CreateTaskControl builds an editor for).
+        // Lookup is never offered. Every other enum value needs an entry in taskTypeNames, or the
+        // indexer below throws.
         List<PDFShared.Classes.TaskSettings.Types> taskTypes = Enum.GetValues(typeof(PDFShared.Classes.TaskSettings.Types))
             .Cast<PDFShared.Classes.TaskSettings.Types>()
-            .Where(taskTypeNames.ContainsKey).ToList();
+            .Except(new PDFShared.Classes.TaskSettings.Types[] { PDFShared.Classes.TaskSettings.Types.None }).ToList();
 
         foreach (PDFShared.Classes.TaskSettings.Types taskType in taskTypes)
         {
