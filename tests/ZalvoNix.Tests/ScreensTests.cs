@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -102,7 +103,10 @@ namespace ZalvoNix.Tests
             IPCData.ExecutionStates before = IPCData.ExecutionStatus;
             // The log monitor counts as busy until its first refresh, which needs the history.
             ProcessingMonitor.Instance.SetBusy(false);
-            // As the main program's start does before it opens the main window.
+            // As the main program's start does before it opens the main window. A start test may have
+            // left the start's timers running; they are ended, so that one set works off the queue.
+            foreach (string name in new[] { "_cpTimer", "_trackingTimer" })
+                ((IDisposable)typeof(ProcessingService).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(service))?.Dispose();
             service.InitializeTimers();
             service.StartCheckTimer();
 
