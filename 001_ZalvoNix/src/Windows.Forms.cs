@@ -65,6 +65,15 @@ public sealed class DpiScaling
         return Convert.ToInt32(length * s);
     }
 
+    private static readonly System.Reflection.MethodInfo? _logicalToDeviceUnits = typeof(Control).GetMethod("LogicalToDeviceUnits", new[] { typeof(int) });
+
+    /// <summary>
+    /// Control.LogicalToDeviceUnits where the runtime has it (.NET Framework 4.7 and later); where it has not
+    /// (Mono's WinForms), the value scaled as the runtime's DPI gives it (96 DPI: the value itself).
+    /// </summary>
+    public static int LogicalToDeviceUnits(Control control, int value)
+        => _logicalToDeviceUnits != null ? (int)_logicalToDeviceUnits.Invoke(control, new object[] { value }) : ScaleLength(IntPtr.Zero, value);
+
     public static Size ScaleSize(IntPtr hWnd, Size size)
     {
         float s = GetScaleFactor(hWnd);
