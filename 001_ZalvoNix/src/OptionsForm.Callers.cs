@@ -15,6 +15,18 @@ public sealed partial class OptionsForm
         public const OptionsPage DynamicQueryLists = OptionsPage.DynamicQueryLists;
     }
 
+    public static class Pages
+    {
+        public const OptionsPage DynamicQueryLists = OptionsPage.DynamicQueryLists;
+        public const OptionsPage SendSettings = OptionsPage.SendSettings;
+    }
+
+    public OptionsPage SelectedPage
+    {
+        get => GetCurrentPage();
+        set => SetCurrentPage(value);
+    }
+
     public void Initialize(OptionsPage page)
     {
         SetCurrentPage(page);

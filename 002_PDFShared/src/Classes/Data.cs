@@ -32,6 +32,11 @@ namespace PDFShared.Classes
 				set { this._ExtractionRules = value; }
 			}
 
+			/// <summary>
+			/// The profile's passwords, for reading the sample files.
+			/// </summary>
+			public PasswordManager PasswordManager { get; set; }
+
 			public int ProfileId
 			{
 				get { return this._ProfileId; }

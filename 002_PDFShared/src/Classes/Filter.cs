@@ -1850,7 +1850,10 @@ namespace PDFShared.Classes
             // The main program's editors and menus list these names.
             OPENING,
             CLOSING,
-            Page, Filter, StringFunction, DynamicQueryFile, Value, Date, QueryList, Wildcard, Format
+            Page, Filter, StringFunction, DynamicQueryFile, Value, Date, QueryList, Wildcard, Format,
+            Placeholder,
+            PlaceholderName,
+            AutoMatch
         }
 
         /// <summary>

@@ -32,7 +32,8 @@ namespace PDFShared.Classes
 
 			// The main program's editors and menus list these names.
 			Legacy,
-			FitPDFToPrinterMargins
+			FitPDFToPrinterMargins,
+			ManualScaling
 		}
 
 		private short _copies;

@@ -43,7 +43,10 @@ namespace PDFShared.Classes
             NotOverwritten,
 
             // The main program's editors/menus list these names.
-            Dismissed
+            Dismissed,
+            Pending,
+            Processing,
+            Waiting
         }
 
         #endregion

@@ -58,8 +58,8 @@ namespace ZalvoNix.Classes
 
             switch (processedItem.GetProcessStatus())
             {
-                case TaskData.TaskProcessStatus.OK: color = System.Drawing.Color.FromArgb(0, 130, 0); break;
-                case TaskData.TaskProcessStatus.NOK: color = System.Drawing.Color.FromArgb(180, 0, 0); break;
+                case TaskData.TaskProcessStatus.Success: color = System.Drawing.Color.FromArgb(0, 130, 0); break;
+                case TaskData.TaskProcessStatus.Error: color = System.Drawing.Color.FromArgb(180, 0, 0); break;
                 // Pending and Processing share one dark grey, so the colour alone does not tell
                 // them apart.
                 case TaskData.TaskProcessStatus.Pending: color = System.Drawing.Color.FromArgb(50, 50, 50); break;

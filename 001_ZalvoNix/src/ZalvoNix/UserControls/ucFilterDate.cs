@@ -23,7 +23,7 @@ namespace ZalvoNix.UserControls
 
         private void UpdateControlVisibility()
         {
-            dtFrom.Visible = lblAnd.Visible = dtTo.Visible = ((DateFilter.ComparisonOperators)cbComparisonType.SelectedValue == DateFilter.ComparisonOperators.Zwischen);
+            dtFrom.Visible = lblAnd.Visible = dtTo.Visible = ((DateFilter.ComparisonOperators)cbComparisonType.SelectedValue == DateFilter.ComparisonOperators.Between);
         }
 
         private void cbComparisonType_SelectedIndexChanged(object sender, EventArgs e)

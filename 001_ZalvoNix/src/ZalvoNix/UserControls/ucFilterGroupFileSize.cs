@@ -25,8 +25,8 @@ namespace ZalvoNix.UserControls
         {
             // NoFilter hides both values, Zwischen shows both with lblAnd, and any other operator
             // shows only the first.
-            ucFilterItemSize1.Visible = ((FileSizeFilter.ComparisonOperators)cbComparisonType.SelectedValue != FileSizeFilter.ComparisonOperators.NoFilter);
-            ucFilterItemSize2.Visible = lblAnd.Visible = ((FileSizeFilter.ComparisonOperators)cbComparisonType.SelectedValue == FileSizeFilter.ComparisonOperators.Zwischen);
+            ucFilterItemSize1.Visible = ((FileSizeFilter.ComparisonOperators)cbComparisonType.SelectedValue != FileSizeFilter.ComparisonOperators.None);
+            ucFilterItemSize2.Visible = lblAnd.Visible = ((FileSizeFilter.ComparisonOperators)cbComparisonType.SelectedValue == FileSizeFilter.ComparisonOperators.Between);
         }
 
         private void cbComparisonType_SelectedIndexChanged(object sender, EventArgs e)

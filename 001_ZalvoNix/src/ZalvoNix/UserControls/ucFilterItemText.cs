@@ -65,8 +65,8 @@ namespace ZalvoNix.UserControls
         private void tmiRegex_Click(object sender, EventArgs e)
         {
             AddLogOperatorAsText(string.Format("<{0}><{1}>",
-                Filter.Placeholders.Beginning,
-                Filter.Placeholders.Ending));
+                Filter.Placeholders.BeginOfRegex,
+                Filter.Placeholders.EndOfRegex));
         }
 
         private void tmiNumberRange_Click(object sender, EventArgs e)
@@ -112,9 +112,9 @@ namespace ZalvoNix.UserControls
 
             // For the Beginning/Ending pair the caret lands between the two tags, ready for
             // typing.
-            if (op.Contains(Filter.Placeholders.Beginning.ToString()))
+            if (op.Contains(Filter.Placeholders.BeginOfRegex.ToString()))
             {
-                tbFilter.SelectionStart = startpos + string.Format("<{0}>", Filter.Placeholders.Beginning).Length;
+                tbFilter.SelectionStart = startpos + string.Format("<{0}>", Filter.Placeholders.BeginOfRegex).Length;
             }
             else
             {
@@ -149,7 +149,7 @@ namespace ZalvoNix.UserControls
                 tmi.Tag = list.Name;
                 tmi.Click += (se, ea) =>
                 {
-                    this.AddLogOperatorAsText(string.Format("<{0}{{{1}}}>", Filter.Placeholders.List, list.Name));
+                    this.AddLogOperatorAsText(string.Format("<{0}{{{1}}}>", Filter.Placeholders.EntryFromList, list.Name));
                 };
             });
 

@@ -83,8 +83,8 @@ namespace ZalvoNix.UserControls
         {
             // Only "All" hides the first value. Only "between" shows the second value and its
             // label.
-            udValue1.Visible = (NumberFilter.ComparisonOperators)cbComparisonType.SelectedValue != NumberFilter.ComparisonOperators.All;
-            lblAnd.Visible = udValue2.Visible = (NumberFilter.ComparisonOperators)cbComparisonType.SelectedValue == NumberFilter.ComparisonOperators.IsBetweenOfEachOther;
+            udValue1.Visible = (NumberFilter.ComparisonOperators)cbComparisonType.SelectedValue != NumberFilter.ComparisonOperators.None;
+            lblAnd.Visible = udValue2.Visible = (NumberFilter.ComparisonOperators)cbComparisonType.SelectedValue == NumberFilter.ComparisonOperators.Between;
         }
 
         #region EVENTs

@@ -156,11 +156,11 @@ namespace ZalvoNix.UserControls
 
 			// Page pickers show only for a relative range, and text filters only for TextFilter or
 			// AutomaticMerge.
-			vwSourceFromPage.Visible = vwSourceToPage.Visible = (PageRangeRestriction.PageSources)cbPageSources.SelectedValue == PageRangeRestriction.PageSources.RelativePageRange;
-			vwSourceTextFilter.Visible = (PageRangeRestriction.PageSources)cbPageSources.SelectedValue == PageRangeRestriction.PageSources.TextFilter;
+			vwSourceFromPage.Visible = vwSourceToPage.Visible = (PageRangeRestriction.PageSources)cbPageSources.SelectedValue == PageRangeRestriction.PageSources.PageRange;
+			vwSourceTextFilter.Visible = (PageRangeRestriction.PageSources)cbPageSources.SelectedValue == PageRangeRestriction.PageSources.PagesContaining;
 			
-			vwExclusionFromPage.Visible = vwExclusionToPage.Visible = (PageRangeRestriction.PageExclusions)cbPageExclusions.SelectedValue == PageRangeRestriction.PageExclusions.RelativePageRangeToExclude;
-			vwExclusionTextFilter.Visible = (PageRangeRestriction.PageExclusions)cbPageExclusions.SelectedValue == PageRangeRestriction.PageExclusions.AutomaticMerge;
+			vwExclusionFromPage.Visible = vwExclusionToPage.Visible = (PageRangeRestriction.PageExclusions)cbPageExclusions.SelectedValue == PageRangeRestriction.PageExclusions.PageRange;
+			vwExclusionTextFilter.Visible = (PageRangeRestriction.PageExclusions)cbPageExclusions.SelectedValue == PageRangeRestriction.PageExclusions.PagesContaining;
 
 			if (vwSourceTextFilter.Visible || vwExclusionTextFilter.Visible)
 			{

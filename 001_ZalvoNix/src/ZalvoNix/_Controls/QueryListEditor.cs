@@ -239,9 +239,9 @@ namespace ZalvoNix._Controls
             bool visible;
             // A delimited text list uses the insert menu, list text and delimiter; a stored lookup
             // list uses the list picker and its buttons. Each part shows only for its own type.
-            btnInsert.Visible = txtListText.Visible = visible = listType == QueryListData.ListTypes.String;
+            btnInsert.Visible = txtListText.Visible = visible = listType == QueryListData.ListTypes.Static;
             lblDelimiter.Visible = txtDelimiter.Visible = visible;
-            btnOpenList.Visible = btnRefresh.Visible = visible = listType == QueryListData.ListTypes.DynamicQueryList;
+            btnOpenList.Visible = btnRefresh.Visible = visible = listType == QueryListData.ListTypes.Dynamic;
             lblQueryList.Visible = cmbQueryList.Visible = visible;
             btnOptions.Visible = visible;
         }

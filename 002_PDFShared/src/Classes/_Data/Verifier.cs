@@ -66,6 +66,9 @@ namespace PDFShared.Classes._Data
 
             // The main program's editors and menus list these names.
             TestValueFromRule,
+            NoRuleForFile,
+            DataSetHasNoTariff,
+            SeriesNumberNotFound,
 
             // If new verifications are added they must also be added to the lists for Table, Label and Query.
         }

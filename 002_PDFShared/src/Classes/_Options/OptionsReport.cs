@@ -22,7 +22,10 @@ namespace PDFShared.Classes._Options
             PreviousWeek,
             PreviousMonth,
             LastXDays,
-            FirstOfMonthUntilNow
+            FirstOfMonthUntilNow,
+
+            // The main program's editors and menus list these names.
+            Year
         }
 
         private bool mSendReport;

@@ -22,9 +22,9 @@ namespace ZalvoNix.UserControls.ProgramOptions
         {
             AddCBItems(cbIntervals, new List<dynamic>
             {
-                new KeyValuePair<string,OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Daily), OptionsReport.Intervals.Daily),
-                new KeyValuePair<string,OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Weekly), OptionsReport.Intervals.Weekly),
-                new KeyValuePair<string,OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Monthly), OptionsReport.Intervals.Monthly)
+                new KeyValuePair<string,OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Day), OptionsReport.Intervals.Day),
+                new KeyValuePair<string,OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Week), OptionsReport.Intervals.Week),
+                new KeyValuePair<string,OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Month), OptionsReport.Intervals.Month)
             });
 
             // List order sets display order, so the week starts on Monday.
@@ -41,10 +41,10 @@ namespace ZalvoNix.UserControls.ProgramOptions
 
             AddCBItems(cbPeriods, new List<dynamic>
             {
-                new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.Day), OptionsReport.Periods.Day),
-                new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.Week), OptionsReport.Periods.Week),
-                new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.Month), OptionsReport.Periods.Month),
-                new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.CustomDays), OptionsReport.Periods.CustomDays),
+                new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousDay), OptionsReport.Periods.PreviousDay),
+                new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousWeek), OptionsReport.Periods.PreviousWeek),
+                new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousMonth), OptionsReport.Periods.PreviousMonth),
+                new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastXDays), OptionsReport.Periods.LastXDays),
                 new KeyValuePair<string,OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.Year), OptionsReport.Periods.Year)
             });
 
@@ -144,10 +144,10 @@ namespace ZalvoNix.UserControls.ProgramOptions
 
             // Daily needs no date detail; Weekly shows only the weekday list and Monthly only the
             // day-of-month list.
-            fpnlDateDetails.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue != OptionsReport.Intervals.Daily;
-            cbWeekdays.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue == OptionsReport.Intervals.Weekly;
-            cbDaysOfMonth.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue == OptionsReport.Intervals.Monthly;
-            lblPeriodDays.Visible = udPeriodDays.Visible = ((OptionsReport.Periods)cbPeriods.SelectedValue == OptionsReport.Periods.CustomDays);
+            fpnlDateDetails.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue != OptionsReport.Intervals.Day;
+            cbWeekdays.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue == OptionsReport.Intervals.Week;
+            cbDaysOfMonth.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue == OptionsReport.Intervals.Month;
+            lblPeriodDays.Visible = udPeriodDays.Visible = ((OptionsReport.Periods)cbPeriods.SelectedValue == OptionsReport.Periods.LastXDays);
         }
 
         private void cbIntervals_SelectedIndexChanged(object sender, EventArgs e)

@@ -75,7 +75,7 @@ namespace ZalvoNix.UserControls.ProgramOptions
                 String toAddress = _lastTestEmailAddress;
                 do
                 {
-                    if (ZalvoNix.Classes.InputBox.ShowInputDialog(ref toAddress, GlobalStrings.EingabeErforderlich, GlobalStrings.EMailAdresseDesEmpfängers + ":") != DialogResult.OK)
+                    if (InputDialog.ShowInputDialog(this.Handle, ref toAddress, GlobalStrings.EingabeErforderlich, GlobalStrings.EMailAdresseDesEmpfängers + ":") != DialogResult.OK)
                     {
                         return;
                     }
@@ -100,7 +100,7 @@ namespace ZalvoNix.UserControls.ProgramOptions
 
                 // Only the captured toAddress and sendSettings reach the worker thread; no control
                 // is touched there.
-                await Task.Run(() => EmailSenderSMTP.SendTestMessage(toAddress, sendSettings));
+                await Task.Run(() => EmailSenderSMTP.SendTestMessage(toAddress, sendSettings, out _));
 
                 btnCheckConnection.Enabled = true;
                 MessageBox.Show(GlobalStrings.VerbindungstestErfolgreich);

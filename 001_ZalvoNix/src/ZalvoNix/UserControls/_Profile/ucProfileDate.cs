@@ -33,7 +33,7 @@ namespace ZalvoNix.UserControls._Profile
             if (cbCreationDateTypes.SelectedValue == null)
             {
                 dateManager.CreationDate.UpdateDate = false;
-                dateManager.CreationDate.DateType = DateManager.DateTypes.Undefined;
+                dateManager.CreationDate.DateType = DateManager.DateTypes.OriginalDate;
                 dateManager.CreationDate.RuleIdOfExtractedDate = -1;
             }
             else
@@ -49,7 +49,7 @@ namespace ZalvoNix.UserControls._Profile
             if (cbModificationDateTypes.SelectedValue == null)
             {
                 dateManager.ModificationDate.UpdateDate = false;
-                dateManager.ModificationDate.DateType = DateManager.DateTypes.Undefined;
+                dateManager.ModificationDate.DateType = DateManager.DateTypes.OriginalDate;
                 dateManager.ModificationDate.RuleIdOfExtractedDate = -1;
             }
             else

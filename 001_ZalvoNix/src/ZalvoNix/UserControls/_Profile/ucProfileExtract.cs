@@ -83,7 +83,7 @@ namespace ZalvoNix.UserControls._Profile
                 lvRules.Items.Add(r.General.Name).Tag = new RuleInfo() { ID = r.General.Id, Name = r.General.Name };
             });
 
-            lvRules.Items.Cast<ListViewItem>().ToList().ForEach(i => i.Checked = extractManager.CheckedRuleInfos.Select(c => c.ID).Contains(((ExtractManager.RuleInfo)i.Tag).ID));
+            lvRules.Items.Cast<ListViewItem>().ToList().ForEach(i => i.Checked = extractManager.CheckedRuleInfos.Select(c => c.ID).Contains(((RuleInfo)i.Tag).ID));
 
             tbCSVDelimiter.Text = extractManager.CSVDelimiter;
             chkCSVColumnHeader.Checked = extractManager.CSVColumnHeader;
@@ -128,7 +128,7 @@ namespace ZalvoNix.UserControls._Profile
 
             cbEncodings.DisplayMember = "Label";
             cbEncodings.ValueMember = "Id";
-            cbEncodings.DataSource = Enum.GetValues(typeof(ExtractManager.EncodingTypes)).Cast<ExtractManager.EncodingTypes>().Select(e => new { Id = e, Label = e.GetEncodingDescription() }).ToList();
+            cbEncodings.DataSource = Enum.GetValues(typeof(ExtractManager.EncodingTypes)).Cast<ExtractManager.EncodingTypes>().Select(e => new { Id = e, Label = EncodingUtils.GetEncodingDescription((EncodingUtils.EncodingTypes)e) }).ToList();
 
             cbCodePages.DisplayMember = "Label";
             cbCodePages.ValueMember = "Id";
@@ -148,7 +148,7 @@ namespace ZalvoNix.UserControls._Profile
         private void cbEncodings_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // The code page picker applies only to EncodingTypes.Other.
-            lblCodepage.Visible = cbCodePages.Visible = (ExtractManager.EncodingTypes)cbEncodings.SelectedValue == ExtractManager.EncodingTypes.Other;
+            lblCodepage.Visible = cbCodePages.Visible = (ExtractManager.EncodingTypes)cbEncodings.SelectedValue == ExtractManager.EncodingTypes.OTHER;
         }
 
         private void btnActivateAll_Click(object sender, System.EventArgs e)

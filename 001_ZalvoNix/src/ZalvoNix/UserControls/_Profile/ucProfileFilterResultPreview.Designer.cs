@@ -128,7 +128,7 @@ namespace ZalvoNix.UserControls._Profile
       // 
       // toolStrip1
       // 
-      this.toolStrip1.ClickThrough = true;
+      this.toolStrip1.SetClickThrough(true);
       this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
       this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.btnOpenFile,

@@ -61,7 +61,7 @@ namespace ZalvoNix.UserControls._Profile
       (Data data, Filter filter, Profile profile) = ((Data, Filter, Profile))e.Argument;
       var results = FilterResultProvider.GetFilterResults(
           data.ExampleFiles,
-          data.PasswordManager,
+          profile,
           filter
         );
 

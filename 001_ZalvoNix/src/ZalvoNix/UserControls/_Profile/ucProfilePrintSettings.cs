@@ -30,11 +30,11 @@ namespace ZalvoNix.UserControls._Profile
         {
             using (frmProfilePageRange frm = new frmProfilePageRange())
             {
-                frm.PageRange = _pageRange;
+                frm.SetPageRange(_pageRange);
                 // The range is kept only when the dialog is confirmed with OK.
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    _pageRange = frm.PageRange;
+                    _pageRange = frm.GetPageRange();
                     UpdateLabels();
                 }
             }
@@ -50,8 +50,8 @@ namespace ZalvoNix.UserControls._Profile
             pagePrintSettings.PageRange.FromPageRelation = _pageRange.FromPageRelation;
             pagePrintSettings.PageRange.ToPage = _pageRange.ToPage;
             pagePrintSettings.PageRange.ToPageRelation = _pageRange.ToPageRelation;
-            pagePrintSettings.AutoRotateOption = chkAutoRotatePages.Checked ? AutoRotateOptions.Yes : AutoRotateOptions.No;
-            pagePrintSettings.AutoCenterOption = chkAutoCenterContent.Checked ? AutoCenterOptions.Yes : AutoCenterOptions.No;
+            pagePrintSettings.AutoRotateOption = chkAutoRotatePages.Checked ? AutoRotateOptions.DoAutoRotate : AutoRotateOptions.DoNotAutoRotate;
+            pagePrintSettings.AutoCenterOption = chkAutoCenterContent.Checked ? AutoCenterOptions.DoAutoCenter : AutoCenterOptions.DoNotAutoCenter;
             // The cast needs a selected item, so the combo box must have been bound by
             // SetControlValues.
             pagePrintSettings.PrintSizeModeOption = (PrintSizeModeOptions)cbPrintSizeModeOptions.SelectedValue;
@@ -73,8 +73,8 @@ namespace ZalvoNix.UserControls._Profile
 
             _pageRange = pagePrintSettings.PageRange;
 
-            chkAutoRotatePages.Checked = pagePrintSettings.AutoRotateOption == AutoRotateOptions.Yes;
-            chkAutoCenterContent.Checked = pagePrintSettings.AutoCenterOption == AutoCenterOptions.Yes;
+            chkAutoRotatePages.Checked = pagePrintSettings.AutoRotateOption == AutoRotateOptions.DoAutoRotate;
+            chkAutoCenterContent.Checked = pagePrintSettings.AutoCenterOption == AutoCenterOptions.DoAutoCenter;
 
             // Subscribed before SelectedValue is assigned, so the initial selection also updates
             // the scaling panel.
@@ -93,7 +93,7 @@ namespace ZalvoNix.UserControls._Profile
         private void UpdateControlVisibility()
         {
             // The percentage input is shown only for custom scaling.
-            tpnlScaling.Visible = (PrintSizeModeOptions)cbPrintSizeModeOptions.SelectedValue == PrintSizeModeOptions.CustomScaling;
+            tpnlScaling.Visible = (PrintSizeModeOptions)cbPrintSizeModeOptions.SelectedValue == PrintSizeModeOptions.CustomScale;
         }
 
 

@@ -83,12 +83,12 @@ namespace ZalvoNix.UserControls._Profile
                 }
             }
 
-            using (var frm = new frmRuleSettings { Data = _data, SelectedRuleIndex = idx })
+            using (var frm = new RuleSettingsForm { RuleData = _data, SelectedRuleIndex = idx })
             {
                 // Any result other than Cancel adopts the dialog's data as the new working copy.
                 if (frm.ShowDialog() != DialogResult.Cancel)
                 {
-                    _data = frm.Data;
+                    _data = frm.RuleData;
                     vwRuleOverview.UpdateOverview(_data);
                 }
             }

@@ -58,7 +58,7 @@ namespace ZalvoNix.UserControls._Profile
 
 		private void ShowSelectedSplittingTypeTable(SplittingSettings.SplittingTypes splittingType)
 		{
-			this.tpnlSplitByNumberOfPages.Visible = splittingType == SplittingSettings.SplittingTypes.PDFPages;
+			this.tpnlSplitByNumberOfPages.Visible = splittingType == SplittingSettings.SplittingTypes.NumberOfPages;
 			this.tpnlSplitByFileSize.Visible = splittingType == SplittingSettings.SplittingTypes.FileSize;
 			this.tpnlSplitByBookmarks.Visible = splittingType == SplittingSettings.SplittingTypes.Bookmarks;
 			this.tpnlSplitByKeywords.Visible = splittingType == SplittingSettings.SplittingTypes.Keywords;

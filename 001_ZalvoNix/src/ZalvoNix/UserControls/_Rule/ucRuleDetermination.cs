@@ -92,7 +92,7 @@ namespace ZalvoNix.UserControls._Rule
         public void UpdateControlEnablement(DataType dataType)
         {
             // Keyword and position selection are unavailable for DateTime and Double data types.
-            rbtnPosition.Enabled = rbtnKeyword.Enabled = (dataType.Type != DataType.Types.DateTime && dataType.Type != DataType.Types.Double);
+            rbtnPosition.Enabled = rbtnKeyword.Enabled = (dataType.Type != DataType.Types.Date && dataType.Type != DataType.Types.Number);
         }
 
         #region Events
@@ -120,10 +120,10 @@ namespace ZalvoNix.UserControls._Rule
             // no events are raised.
             var source = (DataDetermination.Sources)cbSources.SelectedValue;
 
-            tpnlTextDeterminations.Visible = source == DataDetermination.Sources.Text;
+            tpnlTextDeterminations.Visible = source == DataDetermination.Sources.DocumentText;
             tpnlPDFProperties.Visible = source == DataDetermination.Sources.PDFProperty;
             tpnlFileProperties.Visible = source == DataDetermination.Sources.FileProperty;
-            tpnlCustomData.Visible = source == DataDetermination.Sources.CustomText;
+            tpnlCustomData.Visible = source == DataDetermination.Sources.CustomData;
 
             if (tpnlPDFProperties.Visible)
             {

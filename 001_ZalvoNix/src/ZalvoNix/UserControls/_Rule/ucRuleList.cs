@@ -130,7 +130,7 @@ namespace ZalvoNix.UserControls._Rule
 			var rule = new DataExtractionRule();
 
 			if (PDFShared.Classes._Options.Options.Instance.Other.AddTrimFunctionToNewRules)
-				rule.CleanUp.EditingTasks.Items.Add(new PDFShared.Classes._Data._Editing.EditingTask() { PrimaryTaskPart = PDFShared.Classes._Data._Editing.EditingTask.PrimaryTaskParts.Trim });
+				rule.CleanUp.EditingTasks.Items.Add(new PDFShared.Classes._Data._Editing.EditingTask() { PrimaryTaskPart = PDFShared.Classes._Data._Editing.EditingTask.PrimaryTaskParts.TrimAllLines });
 
 			this.Data.ExtractionRules.Add(rule);
 			this._previouslySelectedRules.Add(rule);
@@ -229,29 +229,29 @@ namespace ZalvoNix.UserControls._Rule
 		}
 		private void btnImport_Click(object sender, EventArgs e)
 		{
-			using (var frm = new frmImportRules())
+			using (var frm = new RuleImportDialog())
 			{
 				if (frm.ShowDialog() == DialogResult.OK)
 				{
 					// All rules go into the data first, then into the list.
-					foreach (var rule in frm.SelectedRules)
+					foreach (var rule in frm.GetRules())
 						this.Data.ExtractionRules.Add(rule);
 
-					foreach (var rule in frm.SelectedRules)
+					foreach (var rule in frm.GetRules())
 					{
 						var item = this.lvRules.Items.Add(rule.General.Name);
 						item.Tag = rule;
 
 						// Rules are matched by Id. With a single import, both branches run for the
 						// same rule.
-						if (rule.General.Id == frm.SelectedRules.First().General.Id)
+						if (rule.General.Id == frm.GetRules().First().General.Id)
 						{
 							this._lastSelectedItemIndex = item.Index;
 							this._previouslySelectedRules.Add(rule);
 						}
 
 						// Selection and OnRuleAdded happen once, after the last imported item.
-						if (rule.General.Id == frm.SelectedRules.Last().General.Id)
+						if (rule.General.Id == frm.GetRules().Last().General.Id)
 						{
 							this.TrySelectListViewItem();
 							this.OnRuleAdded?.Invoke(this, EventArgs.Empty);
@@ -262,17 +262,18 @@ namespace ZalvoNix.UserControls._Rule
 		}
 		private void btnOverview_Click(object sender, EventArgs e)
 		{
-			using (var frm = new frmRuleOverview() { Data = this.Data })
+			using (var frm = new RuleTestForm())
 			{
-				frm.OnDoubleClicked = frm.OnDoubleClicked + ((se, ea) =>
+				frm.SetData(this.Data);
+				frm.SetDataChangedHandler(frm.GetDataChangedHandler() + new EventHandler<ExtractionResultsView.RuleSelectedEventArgs>((se, ea) =>
 				{
 					frm.Close();
 
 					// The rule is found by Id, not by reference.
-					var item = this.lvRules.Items.Cast<ListViewItem>().ToList().FirstOrDefault(l => ((DataExtractionRule)l.Tag).General.Id == ea.SelectedRule.General.Id);
+					var item = this.lvRules.Items.Cast<ListViewItem>().ToList().FirstOrDefault(l => ((DataExtractionRule)l.Tag).General.Id == ea.GetRule().General.Id);
 					if (item != null)
 						item.Selected = true;
-				});
+				}));
 				frm.ShowDialog();
 			}
 		}

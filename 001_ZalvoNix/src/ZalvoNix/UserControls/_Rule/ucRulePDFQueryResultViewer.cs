@@ -130,9 +130,11 @@ namespace ZalvoNix.UserControls._Rule
             var documentText = "";
             // Because of the short-circuit, documentText stays "" when the file could not be
             // loaded.
+            if (passwordManager != null)
+                PDFPasswordProvider.Instance.AddProfilePasswordManager(passwordManager);
             HasValidPageDetermination = loaded &&
                                         PDFDataProvider.Instance.TryGetDocumentText(
-                                            exampleFilePath, new[] { passwordManager }, out documentText, out var _);
+                                            exampleFilePath, out documentText, out var _);
 
 
             if (!HasValidPageDetermination)
@@ -193,7 +195,7 @@ namespace ZalvoNix.UserControls._Rule
                     // phrases is overwritten for every page tried. After the break it holds the
                     // phrases of the matched page. With no match it is never used, because of the
                     // early return below.
-                    var (searchTerm, queryResult) = QueryListDataEvaluator.GetQueryResult(queryList, pageDictionary[page], out phrases);
+                    var (searchTerm, queryResult) = QueryListDataEvaluator.GetQueryResult(new DataExtractionRule { General = { DataType = { QueryListData = queryList } } }, pageDictionary[page], out phrases, out _);
                     if (!string.IsNullOrEmpty(searchTerm))
                     {
                         pageNum = page;
@@ -259,10 +261,10 @@ namespace ZalvoNix.UserControls._Rule
             foreach (var phrase in phrases)
             {
                 dataExtractionKeywordForPreview.AreaDetermination.Search.Phrase = phrase;
-                if (new DataAreaLocator().TryGetIndexForPdfFind(dataExtractionKeywordForPreview,  _pdfDocument, pageNum, out var pageAreaLocation))
+                if (new DataAreaLocator().TryGetAreaLocation(_exampleFilePath, new DataExtractionRule(), dataExtractionKeywordForPreview, _pdfDocument, pageNum, out var pageAreaLocation))
                 {
                     // result in annotatition and no result in page text => search within annotations
-                    if (pageAreaLocation.SearchLocation == DataPageAreaLocation.SearchLocations.InAnnotation)
+                    if (pageAreaLocation.SearchLocation == DataPageAreaLocation.SearchLocations.PageAnnotations)
                     {
                         HighlightKeywordArea(pageAreaLocation.AnnotationInfo.Rectangle, Color.Green);
                         pictureBox1.Invalidate();

@@ -125,14 +125,14 @@ namespace ZalvoNix.UserControls._Rule
             decimal number;
             // Shows "-" when the text cannot be read as a number. The data type plays no part in
             // this parse.
-            lblValue.Text = Verifier.TryGetNumber(previewText, out number) ? number.ToString() : "-";
+            lblValue.Text = new Verifier(new DataExtractionRule(), previewText).TryGetNumber(out number) ? number.ToString() : "-";
 
             // Überprüfungsregel erstellen
             var verification = new DataExtractionRuleVerifications() { NumberVerification = GetVerificationRule() };
 
             // Überprüfung durchführen
             Verifier.Verifications failedVerification;
-            bool result = new Verifier(_previewText).GetIsValid(verification, _dataType, out failedVerification);
+            bool result = new Verifier(new DataExtractionRule(), _previewText).GetIsValid(verification, _dataType, out failedVerification);
             
             if (result)
             {

@@ -96,12 +96,12 @@ namespace ZalvoNix.UserControls._Rule
             _previewText = previewText;
 
             errors = new List<string>();
-            Verifier verifier = new Verifier(_previewText);
+            Verifier verifier = new Verifier(new DataExtractionRule(), _previewText);
             if (verifier.GetIsValid(verifications, _dataType, out Verifier.Verifications failedVerification))
             {
                 // Only Query uses QueryData. Every other type goes through the list evaluator.
                 _queryResult = _dataType.Type == DataType.Types.Query ? QueryDataEvaluator.GetQueryResult(_dataType.QueryData, _previewText, out errors) : 
-                    QueryListDataEvaluator.GetQueryResult(_dataType.QueryListData, _previewText, out errors);
+                    QueryListDataEvaluator.GetQueryResult(new DataExtractionRule { General = { DataType = _dataType } }, _previewText, out errors, out _);
 
                 // An empty Item1 means the search term was not found.
                 if (string.IsNullOrEmpty(_queryResult.Item1))

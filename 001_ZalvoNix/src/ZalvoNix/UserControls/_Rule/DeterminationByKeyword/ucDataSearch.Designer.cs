@@ -98,7 +98,7 @@ namespace ZalvoNix.UserControls._Rule.DeterminationByKeyword {
             resources.ApplyResources(this.vwSearchPhraseOccurrence, "vwSearchPhraseOccurrence");
             this.vwSearchPhraseOccurrence.BackColor = System.Drawing.SystemColors.Window;
             dataIndex1.Number = 1;
-            dataIndex1.Relation = PDFShared.Classes._Data.DataIndex.Relations.Undefined;
+            dataIndex1.Relation = PDFShared.Classes._Data.DataIndex.Relations.Begin;
             dataIndex1.UseOccurrence = true;
             this.vwSearchPhraseOccurrence.Index = dataIndex1;
             this.vwSearchPhraseOccurrence.LabelText = "Vorkommen Nr.:";

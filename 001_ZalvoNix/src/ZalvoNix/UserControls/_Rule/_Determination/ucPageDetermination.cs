@@ -80,7 +80,7 @@ namespace ZalvoNix.UserControls._Rule._Determination
         /// Gets or sets the text determination mode (0=Standard, 1=OCR).
         /// </summary>
         [System.ComponentModel.Browsable(false)]
-        public DataDetermination.TextDeterminations TextDetermination { get; set; } = DataDetermination.TextDeterminations.OCR;
+        public DataDetermination.TextDeterminations TextDetermination { get; set; } = DataDetermination.TextDeterminations.Keyword;
 
         /// <summary>
         /// Child changes reach ValueChanged only after Load, and only while _loading is false.
@@ -112,19 +112,19 @@ namespace ZalvoNix.UserControls._Rule._Determination
 
             // In Standard mode the default (zero) type is left out; the other modes offer every
             // type.
-            if (TextDetermination == DataDetermination.TextDeterminations.Standard)
+            if (TextDetermination == DataDetermination.TextDeterminations.Position)
             {
                 cbTypes.DataSource = Enum.GetValues(typeof(DataPageDetermination.Types))
                     .Cast<DataPageDetermination.Types>()
                     .Except(new[] { default(DataPageDetermination.Types) })
-                    .Select(t => new { Id = t, Label = DataPageDetermination.GetTypeDescription(t) })
+                    .Select(t => new { Id = t, Label = DataPageDetermination.GetTypeDescription(DataDetermination.Sources.DocumentText, t) })
                     .ToList();
             }
             else
             {
                 cbTypes.DataSource = Enum.GetValues(typeof(DataPageDetermination.Types))
                     .Cast<DataPageDetermination.Types>()
-                    .Select(t => new { Id = t, Label = DataPageDetermination.GetTypeDescription(t) })
+                    .Select(t => new { Id = t, Label = DataPageDetermination.GetTypeDescription(DataDetermination.Sources.DocumentText, t) })
                     .ToList();
             }
         }
@@ -139,8 +139,8 @@ namespace ZalvoNix.UserControls._Rule._Determination
         {
             var type = (DataPageDetermination.Types)cbTypes.SelectedValue;
             // Only ByIndex and ByKeyword have an editor; any other type hides both.
-            vwPageIndex.Visible = type == DataPageDetermination.Types.ByIndex;
-            vwPageSearch.Visible = type == DataPageDetermination.Types.ByKeyword;
+            vwPageIndex.Visible = type == DataPageDetermination.Types.Index;
+            vwPageSearch.Visible = type == DataPageDetermination.Types.Keyword;
         }
 
         private void ValueChanged(object sender, System.EventArgs e)

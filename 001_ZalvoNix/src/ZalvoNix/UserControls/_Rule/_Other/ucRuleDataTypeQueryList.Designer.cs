@@ -104,7 +104,7 @@ namespace ZalvoNix.UserControls._Rule._Other
             // 
             // toolStrip1
             // 
-            this.toolStrip1.ClickThrough = true;
+            this.toolStrip1.SetClickThrough(true);
             this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripLabel2,

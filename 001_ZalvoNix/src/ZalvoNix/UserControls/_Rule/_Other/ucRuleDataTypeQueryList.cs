@@ -136,8 +136,8 @@ namespace ZalvoNix.UserControls._Rule._Other
       QueryListData.ListTypes selectedValue = (QueryListData.ListTypes) this.cbListTypes.ComboBox.SelectedValue;
       // Only Classic shows the typed-list controls and only DynamicList shows the managed-list
       // controls. Any other type hides both groups.
-      this.lblSeparator.Visible = this.tbQueryListSeparator.Visible = this.tmiOperators.Visible = this.tbQueryList.Visible = selectedValue == QueryListData.ListTypes.Classic;
-      this.btnManageLists.Visible = this.btnOpenFile.Visible = this.btnUpdatePreview.Visible = this.lblAvailableLists.Visible = this.cbAvailableLists.Visible = selectedValue == QueryListData.ListTypes.DynamicList;
+      this.lblSeparator.Visible = this.tbQueryListSeparator.Visible = this.tmiOperators.Visible = this.tbQueryList.Visible = selectedValue == QueryListData.ListTypes.Static;
+      this.btnManageLists.Visible = this.btnOpenFile.Visible = this.btnUpdatePreview.Visible = this.lblAvailableLists.Visible = this.cbAvailableLists.Visible = selectedValue == QueryListData.ListTypes.Dynamic;
     }
 
     private void btnManageLists_Click(object sender, EventArgs e)
@@ -196,7 +196,7 @@ namespace ZalvoNix.UserControls._Rule._Other
 
     private void tmiRegex_Click(object sender, EventArgs e)
     {
-      this.AddLogOperatorAsText(string.Format("<{0}><{1}>", (object) Filter.Placeholders.Regex, (object) Filter.Placeholders.Hint));
+      this.AddLogOperatorAsText(string.Format("<{0}><{1}>", (object) Filter.Placeholders.BeginOfRegex, (object) Filter.Placeholders.EndOfRegex));
     }
 
     private void tmiNumberRange_Click(object sender, EventArgs e)
@@ -229,8 +229,8 @@ namespace ZalvoNix.UserControls._Rule._Other
       // Setting Text resets the caret and raises TextChanged, so the caret is placed afterwards.
       this.tbQueryList.Text = this.tbQueryList.Text.Insert(startIndex, str);
       // For the regex pair the caret lands between the two inserted tags.
-      if (op.Contains(Filter.Placeholders.Regex.ToString()))
-        this.tbQueryList.SelectionStart = startIndex + string.Format("<{0}>", (object) Filter.Placeholders.Regex).Length;
+      if (op.Contains(Filter.Placeholders.BeginOfRegex.ToString()))
+        this.tbQueryList.SelectionStart = startIndex + string.Format("<{0}>", (object) Filter.Placeholders.BeginOfRegex).Length;
       else
         this.tbQueryList.SelectionStart = startIndex + str.Length;
     }
@@ -244,7 +244,7 @@ namespace ZalvoNix.UserControls._Rule._Other
       {
         ToolStripItem toolStripItem = this.tmiList.DropDownItems.Add(list.Name);
         toolStripItem.Tag = (object) list.Name;
-        toolStripItem.Click += (EventHandler) ((se, ea) => this.AddLogOperatorAsText(string.Format("<{0}{{{1}}}>", (object) Filter.Placeholders.Dynamic, (object) list.Name)));
+        toolStripItem.Click += (EventHandler) ((se, ea) => this.AddLogOperatorAsText(string.Format("<{0}{{{1}}}>", (object) Filter.Placeholders.DynamicQueryFile, (object) list.Name)));
       }));
     }
   }

@@ -145,7 +145,7 @@ namespace ZalvoNix.UserControls._Rule._Other
 				// An error message wins and shows dark red. NoError shows green. Every other
 				// verification value stays dark red.
 				bool verificationFailed = !string.IsNullOrEmpty(extractionResult.ErrorMessage);
-				bool hasError = (extractionResult.Verification == Verifier.Verifications.NoError);
+				bool hasError = (extractionResult.Verification == Verifier.Verifications.None);
 
 				foreColor = Color.DarkRed;
 				if (verificationFailed) return GlobalStrings.Fehler;
@@ -159,7 +159,7 @@ namespace ZalvoNix.UserControls._Rule._Other
 				// parentheses. Any other value, including a single one of these flags, is put in
 				// parentheses.
 				return extractionResult.Verification == (Verifier.Verifications.NoRuleForFile |
-				                                         Verifier.Verifications.ValueIsEmpty |
+				                                         Verifier.Verifications.ExtractedTextIsEmpty |
 				                                         Verifier.Verifications.DataSetHasNoTariff |
 				                                         Verifier.Verifications.SeriesNumberNotFound)
 					? GlobalStrings.ÜberprüfungFehlgeschlagen + " " +
@@ -272,11 +272,12 @@ namespace ZalvoNix.UserControls._Rule._Other
 			btnNextExamplePath.Enabled = _selectedExampleFileIndex < _data.ExampleFiles.Count - 1;
 			dbtnExamplePaths.Text = Path.GetFileName(filePath);
 
+			if (_data.PasswordManager != null)
+				PDFPasswordProvider.Instance.AddProfilePasswordManager(_data.PasswordManager);
 			DataReaderConfig details = new DataReaderConfig
 			                           {
 				                           Rules = _data.ExtractionRules,
 				                           Path = filePath,
-				                           PasswordManagers = new[] {_data.PasswordManager},
 				                           ReadFirstOfGroupOnly = false,
 				                           AllowFailedExtractions = true
 			                           };
