@@ -23,4 +23,12 @@ public sealed partial class PlaceholderMenuBuilder
     // fill the rules' data menu and refresh the dynamic query lists.
     public void AddDataMenu(PDFShared.Classes._Data.Data data) => BuildExtractionRuleMenu(data);
     public void Refresh() => RefreshDynamicQueryMenu();
+
+    // The older code base's pages: their menu hands a chosen placeholder to their own handler,
+    // which inserts it into the text box that has the focus.
+    private System.EventHandler<TextEventArgs> textChosen;
+    public PlaceholderMenuBuilder(System.Windows.Forms.ContextMenuStrip menu, System.EventHandler<TextEventArgs> textChosen)
+        : this(menu, (System.Windows.Forms.TextBox)null) => this.textChosen = textChosen;
+    public void FillMenu() => FillMenu(new MenuSection[0]);
+    public void IntegrateDataPlaceholdersIntoMenu(PDFShared.Classes._Data.Data data) => BuildExtractionRuleMenu(data);
 }

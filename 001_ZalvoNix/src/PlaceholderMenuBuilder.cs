@@ -517,6 +517,13 @@ public sealed partial class PlaceholderMenuBuilder
     }
     private void InsertText(string text)
     {
+        if (textChosen != null)
+        {
+            var args = new TextEventArgs();
+            args.SetText(text);
+            textChosen(this, args);
+            return;
+        }
         ReportTextHelper.InsertPlaceholderText(textbox, text);
     }
     public sealed class TextEventArgs : EventArgs
@@ -526,6 +533,7 @@ public sealed partial class PlaceholderMenuBuilder
         {
             return this.text;
         }
+        public string Text => this.text;
         public void SetText(string value)
         {
             this.text = value;

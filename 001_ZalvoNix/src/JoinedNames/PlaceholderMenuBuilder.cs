@@ -7,3 +7,5 @@ global using PlaceholderMenu = PlaceholderMenuBuilder;
 global using DataPlaceHolderMenu = PlaceholderMenuBuilder;
 // The placeholder menu of a text box (BuildMenu, HideItems, AddDataMenu).
 global using ContextMenuHandler = PlaceholderMenuBuilder;
+// The older code base's pages (a handler of their own receives the chosen text).
+global using PlaceholderMenuProvider = PlaceholderMenuBuilder;

@@ -10,6 +10,17 @@ namespace PDFShared.Classes._Options
         {
         }
 
+        /// <summary>
+        /// The older options page's SSL switch: on is the encryption chosen by the server (Auto),
+        /// off is none.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public bool EnableSSL
+        {
+            get => SMTPEncryption != SMTPEncryptions.None;
+            set => SMTPEncryption = value ? SMTPEncryptions.Auto : SMTPEncryptions.None;
+        }
+
         private string _prefix = string.Empty;
 
         /// <summary>

@@ -25,7 +25,8 @@ namespace PDFShared.Classes._Options
             FirstOfMonthUntilNow,
 
             // The main program's editors and menus list these names.
-            Year
+            Year,
+            FromBeginningOfTime
         }
 
         private bool mSendReport;

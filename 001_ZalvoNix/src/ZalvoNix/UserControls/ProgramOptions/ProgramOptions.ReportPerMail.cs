@@ -20,9 +20,9 @@ namespace ZalvoNix.UserControls.ProgramOptions {
         private void FillCbItems() {
             // The order of items here is the display order; the week list starts on Monday.
             fillComboBox(cbIntervals, new List<dynamic>() {
-                new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Daily), OptionsReport.Intervals.Daily),
-                new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Weekly), OptionsReport.Intervals.Weekly),
-                new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Monthly), OptionsReport.Intervals.Monthly)
+                new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Day), OptionsReport.Intervals.Day),
+                new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Week), OptionsReport.Intervals.Week),
+                new KeyValuePair<string, OptionsReport.Intervals>(OptionsReport.GetDescription(OptionsReport.Intervals.Month), OptionsReport.Intervals.Month)
             });
             fillComboBox(cbWeekdays, new List<dynamic>() {
                 new KeyValuePair<string, DayOfWeek>(OptionsReport.GetDescription(DayOfWeek.Monday), DayOfWeek.Monday),
@@ -35,10 +35,10 @@ namespace ZalvoNix.UserControls.ProgramOptions {
             });
             fillComboBox(cbPeriods, new List<dynamic>() {
                 new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.FromBeginningOfTime), OptionsReport.Periods.FromBeginningOfTime),
-                new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.Yesterday), OptionsReport.Periods.Yesterday),
-                new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastWeek), OptionsReport.Periods.LastWeek),
-                new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.CustomPeriodInDays), OptionsReport.Periods.CustomPeriodInDays),
-                new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastMonth), OptionsReport.Periods.LastMonth)
+                new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousDay), OptionsReport.Periods.PreviousDay),
+                new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousWeek), OptionsReport.Periods.PreviousWeek),
+                new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.LastXDays), OptionsReport.Periods.LastXDays),
+                new KeyValuePair<string, OptionsReport.Periods>(OptionsReport.GetDescription(OptionsReport.Periods.PreviousMonth), OptionsReport.Periods.PreviousMonth)
             });
             List<dynamic> lstDaysOfMonth = new List<dynamic>();
             // Days 1 to 31 are offered regardless of the month.
@@ -91,12 +91,12 @@ namespace ZalvoNix.UserControls.ProgramOptions {
 
             // Daily hides the date panel. Otherwise only the weekday or day-of-month combo
             // matching the interval is shown.
-            fpnlDateDetails.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue != OptionsReport.Intervals.Daily;
-            cbWeekdays.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue == OptionsReport.Intervals.Weekly;
-            cbDaysOfMonth.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue == OptionsReport.Intervals.Monthly;
+            fpnlDateDetails.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue != OptionsReport.Intervals.Day;
+            cbWeekdays.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue == OptionsReport.Intervals.Week;
+            cbDaysOfMonth.Visible = (OptionsReport.Intervals)cbIntervals.SelectedValue == OptionsReport.Intervals.Month;
 
             // The day count and its label appear only for CustomPeriodInDays.
-            lblPeriodDays.Visible = udPeriodDays.Visible = (OptionsReport.Periods)cbPeriods.SelectedValue == OptionsReport.Periods.CustomPeriodInDays;
+            lblPeriodDays.Visible = udPeriodDays.Visible = (OptionsReport.Periods)cbPeriods.SelectedValue == OptionsReport.Periods.LastXDays;
         }
 
         internal static void fillComboBox(ComboBox cb, List<dynamic> entries) {
@@ -126,6 +126,10 @@ namespace ZalvoNix.UserControls.ProgramOptions {
 
         private void chkSendReport_CheckedChanged(object sender, EventArgs e) {
             UpdateCtrlVisibility();
+        }
+
+        public bool GetIsValid() {
+            return true;
         }
     }
 }

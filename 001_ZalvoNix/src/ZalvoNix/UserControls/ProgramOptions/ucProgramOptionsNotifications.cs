@@ -20,8 +20,8 @@ namespace ZalvoNix.UserControls.ProgramOptions {
             // Only the Outlook button is tested, so any state where it is unchecked saves
             // CustomSMTP.
             options.Notifications.AccountType = this.rbtnOutlook.Checked
-                                                    ? OptionsNotifications.AccountTypes.OutlookDefault
-                                                    : OptionsNotifications.AccountTypes.CustomSMTP;
+                                                    ? OptionsNotifications.AccountTypes.Outlook
+                                                    : OptionsNotifications.AccountTypes.SMTP;
             options.Notifications.Host = this.tbHost.Text;
             options.Notifications.Port = (int)this.udPort.Value;
             options.Notifications.EnableSSL = this.chkEnableSSL.Checked;
@@ -30,8 +30,8 @@ namespace ZalvoNix.UserControls.ProgramOptions {
         }
 
         public void SetControlValues(Options options) {
-            this.rbtnOutlook.Checked = options.Notifications.AccountType == OptionsNotifications.AccountTypes.OutlookDefault;
-            this.rbtnSMTP.Checked = options.Notifications.AccountType == OptionsNotifications.AccountTypes.CustomSMTP;
+            this.rbtnOutlook.Checked = options.Notifications.AccountType == OptionsNotifications.AccountTypes.Outlook;
+            this.rbtnSMTP.Checked = options.Notifications.AccountType == OptionsNotifications.AccountTypes.SMTP;
 
             this.tbHost.Text = options.Notifications.Host;
             // NumericUpDown throws ArgumentOutOfRangeException if the stored port lies outside the
@@ -59,7 +59,7 @@ namespace ZalvoNix.UserControls.ProgramOptions {
                 // Prompts again until a non-blank address is given. Cancelling returns, and the
                 // finally block still restores the cursor.
                 while (string.IsNullOrWhiteSpace(EMailAddress)) {
-                    if (InputBox.ShowInputDialog(ref EMailAddress, GlobalStrings.EingabeErforderlich, $"{GlobalStrings.EMailAdresseDesEmpfängers}:")
+                    if (InputDialog.ShowInputDialog(this.Handle, ref EMailAddress, GlobalStrings.EingabeErforderlich, $"{GlobalStrings.EMailAdresseDesEmpfängers}:")
                         != System.Windows.Forms.DialogResult.OK) return;
                 }
                 var subject = $"DalraNex Processor Test - {DateTime.Now.ToString()}";
@@ -67,13 +67,14 @@ namespace ZalvoNix.UserControls.ProgramOptions {
 
                 // The password is encrypted here to match the form GetControlValues stores in
                 // OptionsNotifications.
-                Notification.GetSmtpClientFromOptionsNotifications(new OptionsNotifications() {
+                PDFShared.Classes._Service.EmailSenderSMTP.SendPlainTextMessage([EMailAddress], subject, text, new OptionsNotifications() {
+                    SenderEmailAddress = userName,
                     Host = this.tbHost.Text,
                     Port = (int)this.udPort.Value,
                     EnableSSL = this.chkEnableSSL.Checked,
                     UserName = this.tbUserName.Text,
                     Password = OptionsNotifications.GetPasswordEncrypted(this.tbPassword.Text)
-                }).Send(userName, EMailAddress, subject, text);
+                }, out _);
                 MessageBox.Show(GlobalStrings.VerbindungstestErfolgreich);
             }
             catch (Exception ex) {
@@ -95,6 +96,10 @@ namespace ZalvoNix.UserControls.ProgramOptions {
 
         private void UpdateCustomSettingsEnablement() {
             this.tpnlCustom.Enabled = this.rbtnSMTP.Checked;
+        }
+
+        public bool GetIsValid() {
+            return true;
         }
     }
 }

@@ -47,9 +47,9 @@ namespace ZalvoNix.UserControls._Profile
             taskSettings.RecipientType = recipientType;
             taskSettings.RecipientFixedEmailAddress = tbAddress.Text;
 
-            if (recipientType == RecipientTypes.EmailAddressByPlaceholderText)
+            if (recipientType == RecipientTypes.Placeholder)
                 taskSettings.RecipientPlaceholder = tbPlaceholder.Text;
-            else if (recipientType == RecipientTypes.EmailAddressByPlaceholderCSVAssignment)
+            else if (recipientType == RecipientTypes.CSV)
                 taskSettings.RecipientPlaceholder = tbPlaceholderCSV.Text;
 
             taskSettings.RecipientCSVFilePath = tbCSVFile.Text;
@@ -74,9 +74,9 @@ namespace ZalvoNix.UserControls._Profile
             // Only the text box of the current type receives the placeholder; the other one is
             // left as it was.
             string placeholderWithUpdatedNames = DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(taskSettings.RecipientPlaceholder, _data.ExtractionRules.Items);
-            if (taskSettings.RecipientType == RecipientTypes.EmailAddressByPlaceholderText)
+            if (taskSettings.RecipientType == RecipientTypes.Placeholder)
                 tbPlaceholder.Text = placeholderWithUpdatedNames;
-            else if (taskSettings.RecipientType == RecipientTypes.EmailAddressByPlaceholderCSVAssignment)
+            else if (taskSettings.RecipientType == RecipientTypes.CSV)
                 tbPlaceholderCSV.Text = placeholderWithUpdatedNames;
 
             tbCSVFile.Text = taskSettings.RecipientCSVFilePath;
@@ -105,7 +105,7 @@ namespace ZalvoNix.UserControls._Profile
             bool result = true;
 
             RecipientTypes recipientType = (RecipientTypes)cbRecipientTypes.SelectedValue;
-            if (recipientType == RecipientTypes.FixedEmailAddress)
+            if (recipientType == RecipientTypes.Fixed)
             {
                 if (string.IsNullOrWhiteSpace(tbAddress.Text))
                 {
@@ -113,9 +113,9 @@ namespace ZalvoNix.UserControls._Profile
                     MessageBox.Show(GlobalStrings.NochKeinEmpfängerEingetragen, GlobalStrings.Hinweis, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
-            else if (recipientType == RecipientTypes.EmailAddressByPlaceholderText || recipientType == RecipientTypes.EmailAddressByPlaceholderCSVAssignment)
+            else if (recipientType == RecipientTypes.Placeholder || recipientType == RecipientTypes.CSV)
             {
-                string placeholderText = recipientType == RecipientTypes.EmailAddressByPlaceholderText ? tbPlaceholder.Text : tbPlaceholderCSV.Text;
+                string placeholderText = recipientType == RecipientTypes.Placeholder ? tbPlaceholder.Text : tbPlaceholderCSV.Text;
                 if (string.IsNullOrWhiteSpace(placeholderText))
                 {
                     result = false;
@@ -144,9 +144,9 @@ namespace ZalvoNix.UserControls._Profile
 
         private void SetupCbRecipientTypes()
         {
-            cbRecipientTypes.Items.Add(new KeyValuePair<string, RecipientTypes>(GlobalStrings.FesteEMailAdresse, RecipientTypes.FixedEmailAddress));
-            cbRecipientTypes.Items.Add(new KeyValuePair<string, RecipientTypes>(GlobalStrings.EMailAdresseAusPlatzhalter, RecipientTypes.EmailAddressByPlaceholderText));
-            cbRecipientTypes.Items.Add(new KeyValuePair<string, RecipientTypes>(GlobalStrings.EMailAdresseAusCSVZuordnung, RecipientTypes.EmailAddressByPlaceholderCSVAssignment));
+            cbRecipientTypes.Items.Add(new KeyValuePair<string, RecipientTypes>(GlobalStrings.FesteEMailAdresse, RecipientTypes.Fixed));
+            cbRecipientTypes.Items.Add(new KeyValuePair<string, RecipientTypes>(GlobalStrings.EMailAdresseAusPlatzhalter, RecipientTypes.Placeholder));
+            cbRecipientTypes.Items.Add(new KeyValuePair<string, RecipientTypes>(GlobalStrings.EMailAdresseAusCSVZuordnung, RecipientTypes.CSV));
 
             cbRecipientTypes.DisplayMember = "Key";
             cbRecipientTypes.ValueMember = "Value";
@@ -182,7 +182,7 @@ namespace ZalvoNix.UserControls._Profile
         {
             RecipientTypes recipientType = (RecipientTypes)cbRecipientTypes.SelectedValue;
             // Every type other than EmailAddressByPlaceholderText inserts into the CSV box.
-            TextBox tb = recipientType == RecipientTypes.EmailAddressByPlaceholderText ? tbPlaceholder : tbPlaceholderCSV;
+            TextBox tb = recipientType == RecipientTypes.Placeholder ? tbPlaceholder : tbPlaceholderCSV;
 
             int selectionPosition = tb.SelectionStart;
 
@@ -246,9 +246,9 @@ namespace ZalvoNix.UserControls._Profile
             RecipientTypes recipientType = (RecipientTypes)cbRecipientTypes.SelectedValue;
 
             // Exactly one of the three panels is visible at a time.
-            tpnlFixed.Visible = recipientType == RecipientTypes.FixedEmailAddress;
-            tpnlPlaceholder.Visible = recipientType == RecipientTypes.EmailAddressByPlaceholderText;
-            tpnlCSV.Visible = recipientType == RecipientTypes.EmailAddressByPlaceholderCSVAssignment;
+            tpnlFixed.Visible = recipientType == RecipientTypes.Fixed;
+            tpnlPlaceholder.Visible = recipientType == RecipientTypes.Placeholder;
+            tpnlCSV.Visible = recipientType == RecipientTypes.CSV;
         }
 
         private void UpdatePreviewText()
@@ -265,11 +265,12 @@ namespace ZalvoNix.UserControls._Profile
                 string methodBreakdownText;
 
                 // The preview only ever reads the first example file.
+                if (_data.PasswordManager != null)
+                    PDFPasswordProvider.Instance.AddProfilePasswordManager(_data.PasswordManager);
                 DataReaderConfig config = new DataReaderConfig()
                 {
                     Rules = _data.ExtractionRules,
                     Path = _data.ExampleFiles.First(),
-                    PasswordManagers = new[] { _data.PasswordManager },
                     ReadFirstOfGroupOnly = true,
                     AllowFailedExtractions = true
                 };
@@ -282,7 +283,7 @@ namespace ZalvoNix.UserControls._Profile
                     GetControlValues(taskSettings);
 
                     // Reuses methodBreakdownText, overwriting what TryGetDocumentData returned.
-                    PDFInfo pdfInfo = new PDFInfo(_data.ExampleFiles.First(), new[] { _data.PasswordManager }, -1, out methodBreakdownText, true);
+                    PDFInfo pdfInfo = new PDFInfo(_data.ExampleFiles.First(), -1, out methodBreakdownText, true);
                     if (!pdfInfo.HasSuccessfullyRead)
                     {
                         string errorText = !string.IsNullOrEmpty(methodBreakdownText) ? $" ({methodBreakdownText})" : "";

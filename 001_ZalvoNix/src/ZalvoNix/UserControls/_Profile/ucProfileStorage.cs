@@ -148,9 +148,9 @@ namespace ZalvoNix.UserControls._Profile
         private void SetupCbFileExistsOptions()
         {
             cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.Überschreiben, StorageManager.FileExistsOption.Overwrite));
-            cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.NummerierungAnfügen, StorageManager.FileExistsOption.Numeration));
-            cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.VerarbeitungsdatumAnfügen, StorageManager.FileExistsOption.Date));
-            cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.VerarbeitungsuhrzeitAnfügen, StorageManager.FileExistsOption.Time));
+            cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.NummerierungAnfügen, StorageManager.FileExistsOption.AddNumbering));
+            cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.VerarbeitungsdatumAnfügen, StorageManager.FileExistsOption.AddDateProcessed));
+            cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.VerarbeitungsuhrzeitAnfügen, StorageManager.FileExistsOption.AddTimeProcessed));
             cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.VorgangAbbrechen, StorageManager.FileExistsOption.Cancel));
             cbFileExistsOptions.DisplayMember = "Key";
             cbFileExistsOptions.ValueMember = "Value";

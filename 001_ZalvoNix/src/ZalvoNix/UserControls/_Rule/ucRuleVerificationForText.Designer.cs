@@ -52,7 +52,7 @@ namespace ZalvoNix.UserControls._Rule
             this.label2 = new System.Windows.Forms.Label();
             this.tbTextDoesMatchRegex = new System.Windows.Forms.TextBox();
             this.gbCharacters = new System.Windows.Forms.GroupBox();
-            this.vwVerifyCharacters = new ZalvoNix.UserControls._Rule._Verification.ucVerificationChars();
+            this.vwVerifyCharacters = new CharacterRuleList();
             this.gbStatus = new System.Windows.Forms.GroupBox();
             this.tpnlStatus = new System.Windows.Forms.TableLayoutPanel();
             this.rtfPreview = new System.Windows.Forms.RichTextBox();
@@ -176,7 +176,7 @@ namespace ZalvoNix.UserControls._Rule
             resources.ApplyResources(this.vwVerifyNumberOfLines, "vwVerifyNumberOfLines");
             this.vwVerifyNumberOfLines.BackColor = System.Drawing.SystemColors.Window;
             this.vwVerifyNumberOfLines.Name = "vwVerifyNumberOfLines";
-            this.vwVerifyNumberOfLines.NumberVerification = new PDFShared.Classes._Data.NumberVerification() { Operator = PDFShared.Classes._Data.NumberVerification.ComparisonOperators.Ignore, Value1 = 0, Value2 = 0 };
+            this.vwVerifyNumberOfLines.NumberVerification = new PDFShared.Classes._Data.NumberVerification() { Operator = PDFShared.Classes._Data.NumberVerification.ComparisonOperators.None, Value1 = 0, Value2 = 0 };
             this.vwVerifyNumberOfLines.OnChange = null;
             // 
             // vwVerifyNumberOfChars
@@ -184,7 +184,7 @@ namespace ZalvoNix.UserControls._Rule
             resources.ApplyResources(this.vwVerifyNumberOfChars, "vwVerifyNumberOfChars");
             this.vwVerifyNumberOfChars.BackColor = System.Drawing.SystemColors.Window;
             this.vwVerifyNumberOfChars.Name = "vwVerifyNumberOfChars";
-            this.vwVerifyNumberOfChars.NumberVerification = new PDFShared.Classes._Data.NumberVerification() { Operator = PDFShared.Classes._Data.NumberVerification.ComparisonOperators.Ignore, Value1 = 0, Value2 = 0 };
+            this.vwVerifyNumberOfChars.NumberVerification = new PDFShared.Classes._Data.NumberVerification() { Operator = PDFShared.Classes._Data.NumberVerification.ComparisonOperators.None, Value1 = 0, Value2 = 0 };
             this.vwVerifyNumberOfChars.OnChange = null;
             // 
             // gbRegex
@@ -235,7 +235,7 @@ namespace ZalvoNix.UserControls._Rule
             this.vwVerifyCharacters.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.vwVerifyCharacters, "vwVerifyCharacters");
             this.vwVerifyCharacters.Name = "vwVerifyCharacters";
-            this.vwVerifyCharacters.OnChange = null;
+            this.vwVerifyCharacters.SetChangedHandler(null);
             // 
             // gbStatus
             // 
@@ -333,7 +333,7 @@ namespace ZalvoNix.UserControls._Rule
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox tbTextDoesMatchRegex;
         private System.Windows.Forms.GroupBox gbCharacters;
-        private UserControls._Rule._Verification.ucVerificationChars vwVerifyCharacters;
+        private CharacterRuleList vwVerifyCharacters;
         private System.Windows.Forms.GroupBox gbStatus;
         private System.Windows.Forms.TableLayoutPanel tpnlStatus;
         private System.Windows.Forms.Label label3;

@@ -18,7 +18,7 @@ namespace ZalvoNix.UserControls._Rule
         private bool _loading = true;
         private bool _valid = false;
         private string _previewText = "";
-        private DataType _dataType = new DataType() { Type = DataType.Types.Null };
+        private DataType _dataType = new DataType() { Type = DataType.Types.Text };
         private string _text = "";
 
         public ucRuleVerificationForText()
@@ -42,7 +42,7 @@ namespace ZalvoNix.UserControls._Rule
             vwTextDoesNotEndWith.OnChange = (EventHandler)Delegate.Combine(vwTextDoesNotEndWith.OnChange, new EventHandler(ValueChanged));
             tbTextDoesMatchRegex.TextChanged += new EventHandler(ValueChanged);
             tbTextDoesNotMatchRegex.TextChanged += new EventHandler(ValueChanged);
-            vwVerifyCharacters.OnChange = (EventHandler)Delegate.Combine(vwVerifyCharacters.OnChange, new EventHandler(ValueChanged));
+            vwVerifyCharacters.SetChangedHandler((EventHandler)Delegate.Combine(vwVerifyCharacters.GetChangedHandler(), new EventHandler(ValueChanged)));
         }
 
         public void GetControlValues(DataExtractionRule rule)
@@ -142,7 +142,7 @@ namespace ZalvoNix.UserControls._Rule
             DataExtractionRuleVerifications verifications = new DataExtractionRuleVerifications() { TextVerification = GetVerificationRule() };
             // Verifies against the stored preview text and data type, using the rule as currently
             // entered in the controls.
-            if (new Verifier(this._previewText).GetIsValid(verifications, this._dataType, out Verifier.Verifications failureState))
+            if (new Verifier(new DataExtractionRule(), this._previewText).GetIsValid(verifications, this._dataType, out Verifier.Verifications failureState))
             {
                 this.lblStatus.Text = GlobalStrings.ÜberprüfungErfolgreich;
                 this.lblStatus.ForeColor = System.Drawing.Color.Green;
