@@ -70,6 +70,12 @@ internal sealed partial class ApplicationCore
     public bool IsProcessing() { return IPCData.IsProcessing; }
 
     /// <summary>
+    /// The older log manager asks this before it reads new results: the processor hands them over
+    /// as transfer files, which the local store takes in once it is loaded.
+    /// </summary>
+    public bool GetCanReadTransferDB() { return ProcessingHistoryStore.Instance.IsLoaded; }
+
+    /// <summary>
     /// After the application data was reset: settings and profiles are read again.
     /// </summary>
     public void Reinitialize()

@@ -102,7 +102,7 @@ namespace ZalvoNix
                     // Otherwise Main returns before settings and profiles are loaded.
                     if (!((Decryption.Version3.LManager3)(App.Instance.LManager)).Valid && dayUsed >= 30)
                     {
-                        using (var frmRegister = new frmRegister())
+                        using (var frmRegister = new LicenseDialog())
                         {
                             frmRegister.ShowDialog();
                         }
@@ -117,7 +117,7 @@ namespace ZalvoNix
                 App.Instance.LoadProfiles();
 
 
-                PDFShared.ErrorLog.Instance.ApplicationName = PDFShared.ErrorLog.ApplicationNames.ZalvoNix;
+                PDFShared.ErrorLog.Instance.ApplicationName = PDFShared.ErrorLog.ApplicationNames.Main;
 
 
 
@@ -125,7 +125,7 @@ namespace ZalvoNix
 
                 ShutdownWatcher.RemoveShutDownSignal();
 
-                Application.Run(new frmMain());
+                Application.Run(new MainForm());
             }
             catch (Exception e)
             {

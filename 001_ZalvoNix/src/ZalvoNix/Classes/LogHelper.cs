@@ -16,7 +16,7 @@ namespace ZalvoNix.Classes
             // A stored copy is preferred; the document's current location is the fallback only
             // when no storage path is known.
             var path = processedItem.GetStoragePaths().FirstOrDefault() ?? "";
-            if (string.IsNullOrWhiteSpace(path) == true && LocalPDFInfos.Instance.TryGetPDFInfo(processedItem.PDFInfoId, out PDFInfo pdfInfo) == true)
+            if (string.IsNullOrWhiteSpace(path) == true && LocalPDFInfos.Instance.TryGetInfo(processedItem.PDFInfoId, out PDFInfo pdfInfo) == true)
             {
                 path = pdfInfo.CurrentPath.GetFullPath();
             }
@@ -33,7 +33,7 @@ namespace ZalvoNix.Classes
         {
             if (processedItem == null) return;
             var path = processedItem.GetStoragePaths().FirstOrDefault() ?? "";
-            if (string.IsNullOrWhiteSpace(path) == true && LocalPDFInfos.Instance.TryGetPDFInfo(processedItem.PDFInfoId, out PDFInfo pdfInfo) == true)
+            if (string.IsNullOrWhiteSpace(path) == true && LocalPDFInfos.Instance.TryGetInfo(processedItem.PDFInfoId, out PDFInfo pdfInfo) == true)
             {
                 path = pdfInfo.CurrentPath.GetFullPath();
             }

@@ -72,7 +72,7 @@ namespace ZalvoNix.Classes
         {
             var currentLastProcessingDate = IPCData.LastProcessing;
             var lastProcessedDateChanged = (_previousLastProcessedDate != currentLastProcessingDate);
-            if ((lastProcessedDateChanged == true || _enforceUpdate.Count > 0) && LocalPDFInfos.Instance.InitializationFinished == true)
+            if ((lastProcessedDateChanged == true || _enforceUpdate.Count > 0) && LocalPDFInfos.Instance.IsLoaded == true)
             {
                 IsUpdating = true;
                 // A forced refresh without new processing results skips the transfer database
@@ -82,7 +82,7 @@ namespace ZalvoNix.Classes
                     if (_enforceUpdate.Any() == true)
                         _enforceUpdate.Dequeue();
                     
-                    if (LogItems.Update(lastProcessedDateChanged) == true)
+                    if (LogItems.RefreshResults(lastProcessedDateChanged) == true)
                     {
                         OnUpdate?.Invoke(this, EventArgs.Empty);
                         // The date is only stored after a successful update, so a failed update is

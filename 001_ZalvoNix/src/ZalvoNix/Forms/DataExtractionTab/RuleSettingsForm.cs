@@ -218,7 +218,7 @@ namespace ZalvoNix.Forms.DataExtractionTab
                         {
                             _ = BeginInvoke(() =>
                             {
-                                _ = Program.ShowWarningMessageBox(this, string.Format(SharedGlobalStrings.DieExtraktionsregelKönnenNichtErstelltWerdenWeilNichtAlleBeispieldateienVorhandenSindBitteÖffnenSieDieRegelkonfiguration, Environment.NewLine));
+                                _ = ApplicationCore.ShowWarningMessageBox(this, string.Format(SharedGlobalStrings.DieExtraktionsregelKönnenNichtErstelltWerdenWeilNichtAlleBeispieldateienVorhandenSindBitteÖffnenSieDieRegelkonfiguration, Environment.NewLine));
                             });
                         }
                     }
