@@ -174,6 +174,29 @@ namespace PDFShared.Classes._Data._Editing
 
             // The main program's editors and menus list these names.
             AddUpto10PageNumbers, AddPageNumberFromTheText, Replace, Insert, AppendUptoCount, PrefixUptoCount, RepeatUpto, Move, SplitInto, SplitIntoTwoSubFiles, UseBoldFonts, RemoveLastCharacter, RemoveLastLinesUpto, Delete, DeleteAllWithSameText, DeleteAllInTheTextOfTheSelectedOccur, DeleteDuplicatedTexts, DeleteWithinCount, DeleteAfterCount, DeleteAllExceptWithinCount, DeleteAllExceptAfterCount, DeleteLines, AddWaterMarkText, AddWaterMarkTextAngular, AddWaterMarkTextCentered, AddWaterMarkTextCenteredLarge, AddMenusFromTheText, AddLeftMenu, AddRightMenu, AddInnerHeaderText, AddInnerFooterText, AddOuterHeaderText, AddOuterFooterText, RemoveMenus, InsertHtmlTexts, AddUpto10FullPageTexts, AddUpto10FullPageTextsRemove, AddUpto10PageHeaderTexts, AddUpto10PageFooterTexts,
+            RemoveNumbers,
+            RemoveCharacters,
+            RemoveSpecial,
+            RemoveRange,
+            RemoveBetween,
+            InsertStart,
+            InsertEnd,
+            StartAt,
+            StartBehind,
+            EndAt,
+            EndBefore,
+            EndBehind,
+            KeepChars,
+            KeepBetween,
+            UpperCase,
+            LowerCase,
+            FirstCharacterToUpperCase,
+            FirstCharacterToLowerCase,
+            RemoveRowsRange,
+            MoveRange,
+            MoveText,
+            MoveTextAndCut,
+            CopyRow
         } // PrimaryTaskParts
 		
 		/// <summary>
@@ -210,7 +233,10 @@ namespace PDFShared.Classes._Data._Editing
 			/// </summary>
 			MoveXLinesDownwards,
 			// The main program's editors and menus list these names.
-			TextWithUnlimitedOccurrences, TextWithLimitedOccurrences, UsingTheGrammarTool, FromAHtmlFile, FromTheClipboard
+			TextWithUnlimitedOccurrences, TextWithLimitedOccurrences, UsingTheGrammarTool, FromAHtmlFile, FromTheClipboard,
+			RowBreak,
+			Start,
+			End
 		} // SecondaryTaskParts
 		
 		/// <summary>
@@ -572,6 +598,12 @@ namespace PDFShared.Classes._Data._Editing
                 default: return string.Empty;
 			} // switch
 		} // GetSecondaryTaskPartsDescription
+
+		// The secondary parts the older editing-task row offers for each kind of primary task:
+		// replace and insert with a text or a line break, move to the start, the end or a position.
+		public static List<SecondaryTaskParts> GetTaskPartsForReplace() => [SecondaryTaskParts.ReplaceWithTheText, SecondaryTaskParts.RowBreak];
+		public static List<SecondaryTaskParts> GetTaskPartsForInsert() => [SecondaryTaskParts.InsertTheText, SecondaryTaskParts.RowBreak];
+		public static List<SecondaryTaskParts> GetTaskPartsForMove() => [SecondaryTaskParts.Start, SecondaryTaskParts.End, SecondaryTaskParts.MoveToPositionX];
 
         /// <summary>
         /// Answers the full name for a given SecondaryTaskParts task

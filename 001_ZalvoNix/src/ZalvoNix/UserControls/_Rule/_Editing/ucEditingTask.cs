@@ -173,10 +173,10 @@ namespace ZalvoNix.UserControls._Rule._Editing
       SecondaryTaskParts secondaryTask;
       switch (primaryTask)
       {
-        case PrimaryTaskParts.NoTask:
+        case PrimaryTaskParts.None:
           SetVisibleControls(new Control[] { });
           break;
-        case PrimaryTaskParts.Trim: //"DenText aller Ergebniszeilen trimmen"
+        case PrimaryTaskParts.TrimAllLines: //"DenText aller Ergebniszeilen trimmen"
           SetVisibleControls(new Control[] { lblTaskInfo });
           lblTaskInfo.Text = $"({GlobalStrings.DenTextAllerErgebniszeilenTrimmen})";
           break;
@@ -187,18 +187,18 @@ namespace ZalvoNix.UserControls._Rule._Editing
           secondaryTask = (SecondaryTaskParts)cbSecondaryTasks.SelectedValue;
           // Only Text and RowBreak change visibility here. Any other secondary selection leaves
           // the controls from the previous call as they were.
-          if (secondaryTask == SecondaryTaskParts.Text || secondaryTask == SecondaryTaskParts.RowBreak)
+          if (secondaryTask == SecondaryTaskParts.ReplaceWithTheText || secondaryTask == SecondaryTaskParts.RowBreak)
           {
             SetVisibleControls(new Control[] { tbTaskValue, chkCaseSensitive, vwOptionalOccurrence1, cbSecondaryTasks, tbTaskValue2 });
           }
           break;
-        case PrimaryTaskParts.RemoveString:  // "String entfernen"
+        case PrimaryTaskParts.RemoveTheText:  // "String entfernen"
         case PrimaryTaskParts.RemoveNumbers: //"alle Zahlen entfernen"
         case PrimaryTaskParts.RemoveCharacters: // "alle Buchstaben entfernen"
         case PrimaryTaskParts.RemoveSpecial: // "alle Sonderzeichen entfernen"
           UpdateSecondaryTaskType(SecondaryTaskTypes.Replace);
           secondaryTask = (SecondaryTaskParts)cbSecondaryTasks.SelectedValue;
-          if (secondaryTask == SecondaryTaskParts.Text || secondaryTask == SecondaryTaskParts.RowBreak)
+          if (secondaryTask == SecondaryTaskParts.ReplaceWithTheText || secondaryTask == SecondaryTaskParts.RowBreak)
           {
             SetVisibleControls(new Control[] { tbTaskValue, chkCaseSensitive, vwOccurrence1, cbSecondaryTasks, tbTaskValue2 });
           }
@@ -207,7 +207,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
         case PrimaryTaskParts.RemoveRange: //"Zeichen nn bis nn entfernen"
           UpdateSecondaryTaskType(SecondaryTaskTypes.Replace);
           secondaryTask = (SecondaryTaskParts)cbSecondaryTasks.SelectedValue;
-          if (secondaryTask == SecondaryTaskParts.Text || secondaryTask == SecondaryTaskParts.RowBreak)
+          if (secondaryTask == SecondaryTaskParts.ReplaceWithTheText || secondaryTask == SecondaryTaskParts.RowBreak)
           {
             SetVisibleControls(new Control[] { vwOccurrence1, vwOccurrenceTo, cbSecondaryTasks, tbTaskValue2 });
           }
@@ -219,7 +219,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
           secondaryTask = (SecondaryTaskParts)cbSecondaryTasks.SelectedValue;
           switch (secondaryTask)
           {
-            case SecondaryTaskParts.Text:
+            case SecondaryTaskParts.ReplaceWithTheText:
               SetVisibleControls(new Control[] { tbTaskValue, vwOccurrence1, cbSecondaryTasks, tbTaskValue2 });
               break;
             case SecondaryTaskParts.RowBreak:
@@ -229,17 +229,17 @@ namespace ZalvoNix.UserControls._Rule._Editing
           vwOccurrence1.LabelText = GlobalStrings.VorkommenNr;
           vwOccurrence2.LabelText = GlobalStrings.VorkommenNr;
           break;
-        case PrimaryTaskParts.RemoveLineBreaks: // "Zeilenumbrüche entfernen"
+        case PrimaryTaskParts.ReplaceLineBreaks: // "Zeilenumbrüche entfernen"
           UpdateSecondaryTaskType(SecondaryTaskTypes.Replace);
           secondaryTask = (SecondaryTaskParts)cbSecondaryTasks.SelectedValue;
-          if (secondaryTask == SecondaryTaskParts.Text || secondaryTask == SecondaryTaskParts.RowBreak)
+          if (secondaryTask == SecondaryTaskParts.ReplaceWithTheText || secondaryTask == SecondaryTaskParts.RowBreak)
           {
             SetVisibleControls(new Control[] { lblTaskInfo, cbSecondaryTasks, tbTaskValue2 });
           }
           lblTaskInfo.Text = $"({GlobalStrings.AlleZeilenumbrücheErsetzen})";
           break;
-        case PrimaryTaskParts.InsertBefore: // "DenText vor xx einfügen"
-        case PrimaryTaskParts.InsertAfter: // "DenText nach xx einfügen"
+        case PrimaryTaskParts.InsertInFrontOf: // "DenText vor xx einfügen"
+        case PrimaryTaskParts.InsertBehind: // "DenText nach xx einfügen"
           UpdateSecondaryTaskType(SecondaryTaskTypes.Insert);
           SetVisibleControls(new Control[] { tbTaskValue, chkCaseSensitive, vwOccurrence1, cbSecondaryTasks, tbTaskValue2 });
           vwOccurrence1.LabelText = GlobalStrings.VorkommenNr;
@@ -249,7 +249,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
           UpdateSecondaryTaskType(SecondaryTaskTypes.Insert);
           SetVisibleControls(new Control[] { tbTaskValue, vwOccurrence1, cbSecondaryTasks, tbTaskValue2 });
           break;
-        case PrimaryTaskParts.InsertIn: // "an Position xx einfügen"
+        case PrimaryTaskParts.InsertAtPosition: // "an Position xx einfügen"
           UpdateSecondaryTaskType(SecondaryTaskTypes.Insert);
           SetVisibleControls(new Control[] { vwOccurrence1, cbSecondaryTasks, tbTaskValue2 });
           vwOccurrence1.LabelText = GlobalStrings.PositionNr;
@@ -273,7 +273,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
         case PrimaryTaskParts.KeepBetween: // "zwischen xx und yy belassen"
           SetVisibleControls(new Control[] { tbTaskValue, vwOccurrence1 });
           break;
-        case PrimaryTaskParts.KeepRows: // "Zeile xx belassen"
+        case PrimaryTaskParts.ExtractLinesNumberX: // "Zeile xx belassen"
           SetVisibleControls(new Control[] { vwOccurrence1 });
           vwOccurrence1.LabelText = GlobalStrings.ZeileNr;
           break;
@@ -285,7 +285,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
         case PrimaryTaskParts.FirstCharacterToLowerCase: // "erstes Zeichen in kleinbuchstabe umwandeln"
           SetVisibleControls(new Control[] { tbTaskValue });
           break;
-        case PrimaryTaskParts.RemoveEmptyRows: // "alle Leerzeilen aus dem Ergebnis entfernen"
+        case PrimaryTaskParts.RemoveEmptyLines: // "alle Leerzeilen aus dem Ergebnis entfernen"
           SetVisibleControls(new Control[] { lblTaskInfo });
           lblTaskInfo.Text = $"({GlobalStrings.AlleLeerzeilenAusDemErgebnisEntfernen})";
           break;
@@ -306,7 +306,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
             case SecondaryTaskParts.End:
               SetVisibleControls(new Control[] { vwOccurrence1, cbSecondaryTasks, udTask2 });
               break;
-            case SecondaryTaskParts.PositionOrObject:
+            case SecondaryTaskParts.MoveToPositionX:
               SetVisibleControls(new Control[] { vwOccurrence1, cbSecondaryTasks, vwOccurrence2 });
               vwOccurrence2.LabelText = "";
               break;
@@ -319,7 +319,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
           secondaryTask = (SecondaryTaskParts)cbSecondaryTasks.SelectedValue;
           switch (secondaryTask)
           {
-            case SecondaryTaskParts.PositionOrObject:
+            case SecondaryTaskParts.MoveToPositionX:
               SetVisibleControls(new Control[] { tbTaskValue, chkCaseSensitive, cbSecondaryTasks, vwOccurrence2 });
               vwOccurrence1.LabelText = "";
               break;
@@ -329,13 +329,13 @@ namespace ZalvoNix.UserControls._Rule._Editing
               break;
           }
           break;
-        case PrimaryTaskParts.MoveRow: // "Zeile move"
+        case PrimaryTaskParts.MoveLineNumberX: // "Zeile move"
         case PrimaryTaskParts.CopyRow: // "Zeile copy"
           UpdateSecondaryTaskType(SecondaryTaskTypes.Move);
           secondaryTask = (SecondaryTaskParts)cbSecondaryTasks.SelectedValue;
           switch (secondaryTask)
           {
-            case SecondaryTaskParts.PositionOrObject:
+            case SecondaryTaskParts.MoveToPositionX:
               SetVisibleControls(new Control[] { tbTaskValue, cbSecondaryTasks, vwOccurrence2 });
               vwOccurrence1.LabelText = "";
               break;
