@@ -79,7 +79,7 @@ namespace ZalvoNix.UserControls._Profile
             this.vwTaskSendEmail1.Size = new System.Drawing.Size(723, 705);
             this.vwTaskSendEmail1.TabIndex = 0;
             this.vwTaskSendEmail1.TaskIndex = 0;
-            this.vwTaskSendEmail1.TaskType = PDFShared.Classes.TaskSettings.Types.PDFPages;
+            this.vwTaskSendEmail1.TaskType = PDFShared.Classes.TaskSettings.Types.SendEmail;
             // 
             // tabPage2
             // 
@@ -105,7 +105,7 @@ namespace ZalvoNix.UserControls._Profile
             this.vwTaskSendEmail2.Size = new System.Drawing.Size(723, 705);
             this.vwTaskSendEmail2.TabIndex = 1;
             this.vwTaskSendEmail2.TaskIndex = 0;
-            this.vwTaskSendEmail2.TaskType = PDFShared.Classes.TaskSettings.Types.PDFPages;
+            this.vwTaskSendEmail2.TaskType = PDFShared.Classes.TaskSettings.Types.SendEmail;
             // 
             // tabPage3
             // 
@@ -131,7 +131,7 @@ namespace ZalvoNix.UserControls._Profile
             this.vwTaskSendEmail3.Size = new System.Drawing.Size(723, 705);
             this.vwTaskSendEmail3.TabIndex = 1;
             this.vwTaskSendEmail3.TaskIndex = 0;
-            this.vwTaskSendEmail3.TaskType = PDFShared.Classes.TaskSettings.Types.PDFPages;
+            this.vwTaskSendEmail3.TaskType = PDFShared.Classes.TaskSettings.Types.SendEmail;
             // 
             // lblTaskType
             // 

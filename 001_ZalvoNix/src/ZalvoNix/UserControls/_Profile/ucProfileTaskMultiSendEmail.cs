@@ -56,7 +56,7 @@ namespace ZalvoNix.UserControls._Profile
 				this.tcTasks.TabPages[taskIndex].Text = this.GetTabPageText(taskIndex, vw.Active);
 			}
 
-			this.SetTaskText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Email) ?? "");
+			this.SetTaskText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.SendEmail) ?? "");
 
 			int i = 0;
 			foreach (ucProfileTaskSendEmail vw in this.GetTaskViews())

@@ -7,7 +7,7 @@ namespace ZalvoNix.UserControls._Profile
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private ZalvoNix.UserControls._Profile.ucProfilePrint vwPrintSettings;
+        private ZalvoNix.UserControls._Profile.ucProfilePrintSettings vwPrintSettings;
         private ucProfileTaskGeneral vwGeneral;
         private System.Windows.Forms.TableLayoutPanel tpnlMain;
         private System.Windows.Forms.Label label2;
@@ -37,7 +37,7 @@ namespace ZalvoNix.UserControls._Profile
             this.tpnlMain = new System.Windows.Forms.TableLayoutPanel();
             this.label2 = new System.Windows.Forms.Label();
             this.vwGeneral = new ZalvoNix.UserControls._Profile.ucProfileTaskGeneral();
-            this.vwPrintSettings = new ZalvoNix.UserControls._Profile.ucProfilePrint();
+            this.vwPrintSettings = new ZalvoNix.UserControls._Profile.ucProfilePrintSettings();
             this.tpnlMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -62,7 +62,7 @@ namespace ZalvoNix.UserControls._Profile
             this.vwGeneral.BackColor = System.Drawing.SystemColors.Window;
             this.vwGeneral.Name = "vwGeneral";
             this.vwGeneral.OnActiveChanged = null;
-            this.vwGeneral.TaskType = PDFShared.Classes.TaskSettings.Types.TaskAssemble;
+            this.vwGeneral.TaskType = PDFShared.Classes.TaskSettings.Types.Print;
             // 
             //  vwPrintSettings
             // 

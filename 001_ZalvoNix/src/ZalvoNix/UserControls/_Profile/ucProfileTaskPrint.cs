@@ -50,7 +50,7 @@ namespace ZalvoNix.UserControls._Profile
         /// TaskIndex must name an existing print task, since loading and saving use the same
         /// lookup.
         /// </summary>
-        private TaskSettingsPrint GetTaskSettings(Profile profile) => profile.Tasks.TasksPrint[TaskIndex];
+        private TaskSettingsPrint GetTaskSettings(Profile profile) => profile.Tasks.List.OfType<TaskSettingsPrint>().ElementAt(TaskIndex);
 
         public void GetControlValues(Profile profile)
         {
@@ -59,7 +59,7 @@ namespace ZalvoNix.UserControls._Profile
             taskSettings.Active = vwGeneral.Active;
 
             //My settings
-            vwPrintSettings.GetControlValues(taskSettings);
+            vwPrintSettings.GetControlValues(taskSettings.PrintSettings);
         }
 
         public void SetControlValues(Profile profile)
@@ -67,14 +67,14 @@ namespace ZalvoNix.UserControls._Profile
             //General
             vwGeneral.HideLabel();
             // A missing type name shows as an empty title.
-            vwGeneral.SetTaskText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.TaskPrint) ?? "");
+            vwGeneral.SetTaskText(TaskSettings.GetTaskTypeAsString(TaskSettings.Types.Print) ?? "");
 
             TaskSettingsPrint taskSettings = GetTaskSettings(profile);
 
             vwGeneral.Active = taskSettings.Active;
 
             //My settings
-            vwPrintSettings.SetControlValues(taskSettings);
+            vwPrintSettings.SetControlValues(taskSettings.PrintSettings);
         }
 
         public bool IsValid(Profile profile)

@@ -65,7 +65,7 @@ namespace ZalvoNix.UserControls._Profile
       resources.ApplyResources(this.vwGeneral, "vwGeneral");
       this.vwGeneral.Name = "vwGeneral";
       this.vwGeneral.OnActiveChanged = null;
-      this.vwGeneral.TaskType = PDFShared.Classes.TaskSettings.Types.CreatePDFfromemail;
+      this.vwGeneral.TaskType = PDFShared.Classes.TaskSettings.Types.SendEmail;
       // 
       // tcMain
       // 

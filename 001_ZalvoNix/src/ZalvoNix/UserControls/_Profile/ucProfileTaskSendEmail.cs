@@ -40,7 +40,7 @@ namespace ZalvoNix.UserControls._Profile
     {
       // The cast assumes the entry at TaskIndex is a TaskSettingsSendEmail, and TaskIndex must be
       // within TasksSendEmail, otherwise this throws.
-      var x = (TaskSettingsSendEmail)profile.Tasks.TasksSendEmail[TaskIndex];
+      var x = (TaskSettingsSendEmail)profile.Tasks.List.OfType<TaskSettingsSendEmail>().ElementAt(TaskIndex);
       return x;
     }
 
@@ -91,7 +91,7 @@ namespace ZalvoNix.UserControls._Profile
       // The dialog is disposed once ShowDialog returns.
       using var frmOptions = new frmOptions
       {
-        SelectedPage = frmOptions.Pages.SendSettings
+        SelectedPage = OptionsForm.Pages.SendSettings
       };
       frmOptions.ShowDialog();
     }
