@@ -55,6 +55,14 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void LaterFirstUseDateRestartsNoTrial()
+        {
+            Read().GetDaysUsed(AppData.AppNamePlusVersion, DateTime.Now.AddDays(-31), true, null);
+
+            Assert.Equal(31, Read().GetDaysUsed(AppData.AppNamePlusVersion, DateTime.Now, true, null));
+        }
+
+        [Fact]
         public void EnteredKeyIsRefused()
         {
             Read();
