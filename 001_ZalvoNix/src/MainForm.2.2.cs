@@ -199,6 +199,8 @@ public sealed partial class MainForm : Form
         try
         {
             var oDuplicatedProfile = AppSettingsHost.ProfileStore.ProfileCollection.AddCopy(GetSelectedProfile());
+            // AddCopy returns the instance it handed to Add; the collection stores a copy under the same id.
+            oDuplicatedProfile = AppSettingsHost.ProfileStore.ProfileCollection.List.First(p => p.General.Id == oDuplicatedProfile.General.Id);
 
             oNewListViewItem = new ListViewItem(oDuplicatedProfile.General.Active ? ResourceStrings.Active() : ResourceStrings.Inactive());
             oNewListViewItem.SubItems.AddRange(new[] { oDuplicatedProfile.General.Name, oDuplicatedProfile.General.CreationTime.ToString(PDFShared.Classes.AppData.OriginalCulture), oDuplicatedProfile.Status.GetLastApplicationTime(PDFShared.Classes.AppData.OriginalCulture), oDuplicatedProfile.Status.GetLastCaughtUpTime(PDFShared.Classes.AppData.OriginalCulture), oDuplicatedProfile.MonitoredFolders.GetMonitoredFoldersAsString(), oDuplicatedProfile.General.Comment });

@@ -172,6 +172,8 @@ namespace ZalvoNix.Tests
 
             Assert.Equal(2, Store.List.Count);
             Assert.Equal(2, List(window).Items.Count);
+            // The new row acts on the stored copy (deleting or (de)activating it at once).
+            Assert.Contains(List(window).Items[1].Tag, Store.List);
         }
 
         [Fact]
