@@ -295,7 +295,11 @@ public sealed partial class ReportViewer : UserControl
         if (e.RowIndex != -1)
             grid.CurrentCell = grid.Rows[e.RowIndex].Cells[0];
 
-        if (ProcessingMonitor.Instance.GetSource().TryGetItem(currentKind, e.RowIndex, out ProcessedItem item))
+        // The retry tab's items come from the (RetryInfo, ProcessedItem) overload, the others' from the plain one.
+        ProcessedItem item = null;
+        if (currentKind == ItemSource.ItemOutcome.Retry
+            ? ProcessingMonitor.Instance.GetSource().TryGetItem(currentKind, e.RowIndex, out (RetryInfo retryInfo, ProcessedItem item) retryEntry) && (item = retryEntry.item) != null
+            : ProcessingMonitor.Instance.GetSource().TryGetItem(currentKind, e.RowIndex, out item))
         {
             clearMenuItem.Enabled = true;
             // Copy and export need at least one stored file path, whereas clear only needs a
