@@ -7,8 +7,13 @@ namespace PDFShared.Classes
     {
         public static readonly PDFPasswordProvider Instance = new PDFPasswordProvider();
 
+        /// <summary>
+        /// Forgets the passwords a file's tasks gave it, before the next file; the profiles' passwords
+        /// are added once for the run and stay.
+        /// </summary>
         public void ResetPasswords()
         {
+            _passwordManagersFromPdfFile.Clear();
         }
 
         /// <summary>
