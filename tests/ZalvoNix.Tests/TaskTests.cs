@@ -637,5 +637,32 @@ namespace ZalvoNix.Tests
             Assert.Equal(TaskData.TaskProcessStatus.Error, delete.ProcessStatus);
             Assert.Contains("shell32", delete.ErrorMessage);
         }
+
+        // The history of processed files that the processor writes each file into runs hidden SQL, so the
+        // test joins the processor's steps for a file from the profile loop to the no-match actions.
+        [Fact]
+        public void FileTheFilterRejectsIsMovedToTheProfilesNoMatchFolder()
+        {
+            using var files = new TestFiles();
+            string path = MakePdf("in.pdf", 1), noMatchFolder = files.PathOf("nomatch");
+            var profile = new Profile();
+            profile.General.Active = true;
+            profile.MonitoredFolders.Paths.Add(_folder);
+            profile.Filter.FILE_Name = "order";
+            profile.SubsequentOperations.MoveFilesNotMatchingFilterCriteria = true;
+            profile.SubsequentOperations.PathForFilesNotMatchingFilterCriteria = noMatchFolder;
+            var profiles = new Profiles();
+            profiles.Add(profile);
+            profiles.Save();
+
+            var processData = new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.Primary, null, new List<SimpleFileInfo>());
+            var taskObjects = new TaskObjects { PDFInfo = new PDFInfo(path, 1, out _), ProcessDate = DateTime.Now, DataExtractionManager = new DataExtractionManager(), FolderPath = _folder };
+            processData.PDFInfo = taskObjects.PDFInfo;
+            new ProfileIterator(processData, taskObjects).RunTasks(null);
+            SubsequentOperationsProcessor.ApplyActionsOnNoMatch(processData, new ProcessedItem { IsNoMatch = true }, out bool moved, out _);
+
+            Assert.True(moved);
+            Assert.True(File.Exists(Path.Combine(noMatchFolder, "in.pdf")));
+        }
     }
 }

@@ -124,6 +124,8 @@ namespace PDFShared.Classes._Service
                         // The exact filter reason is preferred; if both it and the criteria
                         // summary are empty, no reason entry is written.
                         ProfilesRejectedByFilter.Add(currentProfile.General.Id);
+                        // The no-match actions (moving the file) act on the profiles with subsequent operations.
+                        _processData.AddToProfilesWithSubsequentOperations(currentProfile);
                         // Prefer an explicit constraint message (created-date / catch-up snapshot) over the
                         // generic criteria summary — otherwise the task log omits why the file was skipped.
                         string reason = !string.IsNullOrEmpty(noMatchReason) ? noMatchReason : Filter.GetCriteriaDescription(criteriaReport);
@@ -445,6 +447,7 @@ namespace PDFShared.Classes._Service
                               currentProfile.Filter.IsValidFile(_taskObjects.PDFInfo, new ExtractionFilterContext(currentProfile, _taskObjects.DataExtractionManager), out _, out _)))
                         {
                             ProfilesRejectedByFilter.Add(currentProfile.General.Id);
+                            _processData.AddToProfilesWithSubsequentOperations(currentProfile);
                         }
                         else
                         {
