@@ -18,6 +18,15 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void ListAsTheShellHandsItNamesItsProfiles()
+        {
+            var cmd = new CMDEvaluator();
+            cmd.ParseArguments(["-r", "-q", "A,B"]);
+
+            Assert.Equal(["A", "B"], cmd.ProfileNames);
+        }
+
+        [Fact]
         public void UnknownSwitchIsInvalidAndProfileAloneStaysNone()
         {
             var cmd = new CMDEvaluator();

@@ -97,13 +97,12 @@ namespace PDFShared.Classes
 						{
 							string value = args[++i];
 
-							// A -q value without surrounding quotes is skipped without notice.
-							if (value.StartsWith("\"") && value.EndsWith("\""))
-							{
-								string strippedValue = value.Substring(1, value.Length - 2);
+							// The shell hands the list without its surrounding quotes; a value that
+							// still has them loses them here.
+							if (value.Length >= 2 && value.StartsWith("\"") && value.EndsWith("\""))
+								value = value.Substring(1, value.Length - 2);
 
-								ProfileNames.AddRange(ParseCommaSeparatedValues(strippedValue));
-							}
+							ProfileNames.AddRange(ParseCommaSeparatedValues(value));
 						}
 					}
 					else
