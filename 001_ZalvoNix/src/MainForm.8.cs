@@ -158,6 +158,9 @@ public sealed partial class MainForm : Form {
         RefreshProfileList();
         UpdateColumnSortIcons();
         UpdateToolbarState();
+        // The central profile file's poll timer runs only for a read-only central profile file, as
+        // after the options dialog.
+        autoSaveTimer.Enabled = (Profiles.GetUsesCentrallyManagedProfileFile() && !Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile);
 
         // Once the handler is attached, any processing change refreshes the status bar counts and
         // the status times shown in the list.
