@@ -50,9 +50,9 @@ public sealed partial class MainForm : Form
                     profile.General.Active = check;
                     item.Checked = check;
                     profile.General.CreationTime = now;
-                    // Column 3 shows the modification stamp and has to be rewritten by hand
-                    // because the item text is not bound to the profile.
-                    item.SubItems[3].Text = profile.General.CreationTime.ToString(AppData.OriginalCulture);
+                    // Column 2 shows this stamp (the columns follow SortingCriteria) and has to be
+                    // rewritten by hand because the item text is not bound to the profile.
+                    item.SubItems[2].Text = profile.General.CreationTime.ToString(AppData.OriginalCulture);
                 } // if
             } // foreach
         }
@@ -109,7 +109,7 @@ public sealed partial class MainForm : Form
                 {
                     profile.General.Active = e.Item.Checked;
                     profile.General.CreationTime = DateTime.Now;    // mark profile as modified.
-                    e.Item.SubItems[3].Text = profile.General.CreationTime.ToString(AppData.OriginalCulture);
+                    e.Item.SubItems[2].Text = profile.General.CreationTime.ToString(AppData.OriginalCulture);
                     AppSettingsHost.ProfileStore.Save(true);
                 }
             }
