@@ -104,8 +104,8 @@ public sealed partial class AccountSettingsControl : UserControl
 
     private void InitializeAccountTypes()
     {
-        accountTypeComboBox.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        accountTypeComboBox.ValueMember = ResourceStrings2.Lookup(-734805731);
+        accountTypeComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        accountTypeComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         accountTypeComboBox.DataSource = GetAccountTypes().Select(accountType => new DisplayItem<AccountTypes, string>(accountType, GetAccountTypeDescription(accountType))).ToList();
     }
 

@@ -71,7 +71,7 @@ public sealed class DeleteTaskSettingsPanel : UserControl, ITaskSettingsPanel
     {
         // The task index must already be set and within the profile's delete list, or the indexer
         // throws.
-        return profile.Tasks.TasksDelete[GetTaskIndex()];
+        return profile.Tasks.List.OfType<TaskSettingsDelete>().ElementAt(GetTaskIndex());
     }
 
     public void Save(Profile profile)

@@ -81,7 +81,7 @@ public sealed partial class FileProtectionPanel : UserControl, IProfileTaskContr
     /// An index outside the list throws.
     /// </summary>
     private TaskSettingsChangeFileProtection GetTaskSettings(Profile profile) {
-        return profile.Tasks.TasksChangeFileProtection[GetTaskIndex()];
+        return profile.Tasks.List.OfType<TaskSettingsChangeFileProtection>().ElementAt(GetTaskIndex());
     }
 
     /// <summary>
@@ -125,7 +125,7 @@ public sealed partial class FileProtectionPanel : UserControl, IProfileTaskContr
         // The dynamic access resolves DateOptions and ExecutionManager at run time. A renamed
         // member fails only when this line runs, not at compile time.
         ucProfileSourceFileControls.SaveSettings(((dynamic) GetTaskSettings(profile)).DateOptions);
-        ucProfileDestinationFileControls.SaveSettings(((dynamic) GetTaskSettings(profile)).ExecutionManager);
+        ucProfileDestinationFileControls.SaveToExecutionManager(((dynamic) GetTaskSettings(profile)).ExecutionManager);
     }
 
     /// <summary>
@@ -284,16 +284,16 @@ public sealed partial class FileProtectionPanel : UserControl, IProfileTaskContr
         }) {
             // DisplayMember and ValueMember are set before DataSource, so the new binding picks
             // them up at once.
-            comboBox.DisplayMember = ResourceStrings2.Lookup(-734805751);
-            comboBox.ValueMember = ResourceStrings2.Lookup(-734805731);
+            comboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+            comboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
             // Every enum value becomes one item, in the order returned by Enum.GetValues.
             // SelectedValue then yields the enum value itself, which SaveToProfile casts back.
             comboBox.DataSource = Enum.GetValues(typeof(FileProtectionManager.PermissionAdjustments)).Cast<FileProtectionManager.PermissionAdjustments>().Select(adjustment => new DisplayItem<FileProtectionManager.PermissionAdjustments, string>(adjustment, FileProtectionManager.GetPermissionAdjustmentDescription(adjustment))).ToList();
         }
 
         foreach (ComboBox comboBox in new[] { cmbOpenPasswordRule, cmbPermissionsPasswordRule }) {
-            comboBox.DisplayMember = ResourceStrings2.Lookup(-734805751);
-            comboBox.ValueMember = ResourceStrings2.Lookup(-734805731);
+            comboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+            comboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
             // The rule combos stay unbound until Add supplies the profile's rules.
             comboBox.DataSource = null;
         }

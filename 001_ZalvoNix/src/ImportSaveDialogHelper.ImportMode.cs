@@ -9,6 +9,10 @@ public sealed partial class ImportSaveDialogHelper
         Standard,
         Skip,
         Replace,
-        AddCopy
+        AddCopy,
+
+        // Another version's import dialog (Print_Escape_Screen) lists these names.
+        Cprint,
+        Ghostscript
     }
 }

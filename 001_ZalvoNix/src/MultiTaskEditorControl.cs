@@ -51,7 +51,7 @@ public sealed partial class MultiTaskEditorControl : System.Windows.Forms.UserCo
     public void Save(PDFShared.Classes.Profile profile)
     {
         foreach (TaskEditorPanel page in GetTaskPanels())
-            page.Save(profile);
+            page.SaveToTask(profile);
     }
 
     public void Add(PDFShared.Classes.Profile profile)
@@ -70,7 +70,7 @@ public sealed partial class MultiTaskEditorControl : System.Windows.Forms.UserCo
 
     void AdjustHeight()
     {
-        headerLabel.Height = DpiScaler.Scale(this.Handle, 27);
+        headerLabel.Height = DpiScaler.ScaleLength(this.Handle, 27);
 
         // The difference between the tab control and page heights is the tab strip and border;
         // doubling it and adding the panel height sizes the control to the selected editor. With

@@ -18,7 +18,7 @@ public sealed class OtherOptionsPanel : UserControl, IOptionsCollection
         options.Other.AddTrimFunctionToNewRules = checkBoxAddTrimToNewRules.Checked;
         options.Other.SimplifiedPrinterAvailabilityCheck = checkBoxSimplifiedPrinterAvailabilityCheck.Checked;
         // The control keeps the value within 1000..1000000, so the cast to int cannot overflow.
-        options.Other.MaxNumberOfLogEntriesDisplayed = (int)numericUpDownMaxLogEntriesDisplayed.Value;
+        options.Log.MaxNumberOfLogEntriesDisplayed = (int)numericUpDownMaxLogEntriesDisplayed.Value;
         // Save reads each item's Tag, not its Text, so every item added to this list must have its
         // Tag set to the path string, as Add and the add handler both do.
         options.Other.FoldersToProcessEncryptedFilesWithoutPW = listViewFoldersForEncProcWithoutPW.Items.Cast<ListViewItem>().Select(item => (string)item.Tag).ToList();
@@ -30,7 +30,7 @@ public sealed class OtherOptionsPanel : UserControl, IOptionsCollection
         checkBoxSimplifiedPrinterAvailabilityCheck.Checked = options.Other.SimplifiedPrinterAvailabilityCheck;
         // NumericUpDown throws if the stored value is outside 1000..1000000, so an out-of-range
         // saved setting fails here.
-        numericUpDownMaxLogEntriesDisplayed.Value = options.Other.MaxNumberOfLogEntriesDisplayed;
+        numericUpDownMaxLogEntriesDisplayed.Value = options.Log.MaxNumberOfLogEntriesDisplayed;
 
         // Existing items are cleared first so that loading the options again replaces the list
         // instead of appending to it.

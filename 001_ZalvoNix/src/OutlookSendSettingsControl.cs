@@ -108,7 +108,7 @@ public sealed partial class OutlookSendSettingsControl : UserControl
         
         // The pause values are written only when the send type is the mail client, so other
         // account types keep their own pause settings.
-        if (settings.AccountType == SendSettings.AccountTypes.OUTLOOK)
+        if (settings.AccountType == SendSettings.AccountTypes.Outlook)
         {
             settings.PauseAfterSending = pauseAfterSendingCheckBox.Checked;
             settings.PauseInSeconds = (int)pauseSecondsNumericUpDown.Value;

@@ -287,8 +287,8 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
             PDFShared.Classes.StorageManager.FileExistsOption.Abort)
         );
 
-        this.comboBoxExistsOption.DisplayMember = ResourceStrings2.Lookup(-734791211);
-        this.comboBoxExistsOption.ValueMember = ResourceStrings2.Lookup(-734791201);
+        this.comboBoxExistsOption.DisplayMember = nameof(System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>.Key);
+        this.comboBoxExistsOption.ValueMember = nameof(System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>.Value);
         this.comboBoxExistsOption.DataSource = this.comboBoxExistsOption.Items;
     }
 

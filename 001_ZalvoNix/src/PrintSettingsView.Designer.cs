@@ -21,12 +21,12 @@ public sealed class PrintSettingsView : System.Windows.Forms.UserControl
 
     public void SaveSettings(PDFShared.Classes.TaskSettingsPrint taskSettings)
     {
-        this.pagePrintSettingsControl.SaveSettings(taskSettings.PrintSettings);
+        this.pagePrintSettingsControl.ApplySettings(taskSettings.PrintSettings);
     }
 
     public void LoadSettings(PDFShared.Classes.TaskSettingsPrint taskSettings)
     {
-        this.pagePrintSettingsControl.LoadSettings(taskSettings.PrintSettings);
+        this.pagePrintSettingsControl.LoadSettings(new PDFShared.Classes.Profile(), taskSettings.PrintSettings);
     }
 
     /// <summary> 

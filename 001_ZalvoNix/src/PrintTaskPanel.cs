@@ -79,7 +79,7 @@ public sealed class PrintTaskPanel : UserControl, IModuleUserControl
     {
         // Throws if the module index is outside the profile's print task list, so SetModuleIndex
         // must be called before Add or save.
-        return ((TaskSettingsPrint)_profile.Tasks.TasksPrint[GetModuleIndex()]);
+        return _profile.Tasks.List.OfType<TaskSettingsPrint>().ElementAt(GetModuleIndex());
     }
 
     public void OnUISavedModuleTaskInfoInProfile(Profile _profile)
@@ -89,7 +89,7 @@ public sealed class PrintTaskPanel : UserControl, IModuleUserControl
             // The Active flag comes from the header checkbox, not from the editor, so it is
             // written here apart from the editor's settings.
             printTask.Active = mCollapsablePanel.GetCheckboxValue();
-            mTaskModulePrint.WriteUISettingsToGlobalSettings(printTask);
+            mTaskModulePrint.SaveSettings(printTask);
         }
     }
 
@@ -102,7 +102,7 @@ public sealed class PrintTaskPanel : UserControl, IModuleUserControl
         TaskSettingsPrint printTask = GetModuleProfile(_profile);
         {
             mCollapsablePanel.SetCheckboxValue(printTask.Active);
-            mTaskModulePrint.SetGlobalSettingsIntoUISettings(printTask);
+            mTaskModulePrint.LoadSettings(printTask);
         }
     }
 

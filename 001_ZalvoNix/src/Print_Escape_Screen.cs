@@ -30,7 +30,7 @@ public sealed class Print_Escape_Screen : Form
     {
         // Falls back to Ghostscript when neither Default nor Cprint is checked. Cprint is checked
         // when the form opens.
-        var printEscapeSelection = this.DefaultRadioButton.Checked ? ProfileImporter.ImportMode.Default : 
+        var printEscapeSelection = this.DefaultRadioButton.Checked ? ProfileImporter.ImportMode.Standard : 
             (this.CprintRadioButton.Checked ? ProfileImporter.ImportMode.Cprint : ProfileImporter.ImportMode.Ghostscript);
 
         // With no settings path, the importer is asked to pick the profile through its own dialog.

@@ -88,7 +88,7 @@ public sealed partial class ProgramTaskControl : UserControl
     {
         // The splitting choice is shown only for output filter tasks that run once per document. A
         // hidden combo box still keeps its value, and that value is still saved and validated.
-        comboBoxSplittingOption.Visible = GetTaskType() == TaskSettings.Types.OutputFilter && !checkRunOnlyOnceOnDocuments.Checked;
+        comboBoxSplittingOption.Visible = GetTaskType() == TaskSettings.Types.SaveExtract && !checkRunOnlyOnceOnDocuments.Checked;
     }
 
     private void UpdateExecuteEnabled()
@@ -99,11 +99,11 @@ public sealed partial class ProgramTaskControl : UserControl
     public bool ValidateParameters()
     {
         bool isValid = true;
-        if (GetTaskType() == TaskSettings.Types.OutputFilter && (ExecutionManager.SplittingOptions)comboBoxSplittingOption.SelectedValue == ExecutionManager.SplittingOptions.SplitEachDocumentToSameFolder)
+        if (GetTaskType() == TaskSettings.Types.SaveExtract && (ExecutionManager.SplittingOptions)comboBoxSplittingOption.SelectedValue == ExecutionManager.SplittingOptions.TargetEachNewPartialDocument)
         {
             // The parameters are rejected if they contain the name of Data.LN anywhere, as a plain
             // substring. This check only applies to output filter tasks that use
-            // SplitEachDocumentToSameFolder.
+            // TargetEachNewPartialDocument.
             isValid = !textBoxParameters.Text.Contains(nameof(Data.LN));
             if (!isValid)
             {

@@ -73,7 +73,7 @@ partial class PurposeSettingsControl
         resources.ApplyResources(this.editSettings, ResourceStrings2.Lookup(-734809873));
         this.editSettings.BackColor = System.Drawing.SystemColors.Window;
         this.editSettings.Name = ResourceStrings2.Lookup(-734809873);
-        this.editSettings.SetPurpose(PDFShared.Classes._Options.SendSettings.Purposes.Edit);
+        this.editSettings.SetPurpose(PDFShared.Classes._Options.SendSettings.Purposes.Notification);
         // 
         // notesTabPage
         // 
@@ -88,7 +88,7 @@ partial class PurposeSettingsControl
         resources.ApplyResources(this.notesSettings, ResourceStrings2.Lookup(-734809946));
         this.notesSettings.BackColor = System.Drawing.SystemColors.Window;
         this.notesSettings.Name = ResourceStrings2.Lookup(-734809946);
-        this.notesSettings.SetPurpose(PDFShared.Classes._Options.SendSettings.Purposes.Edit);
+        this.notesSettings.SetPurpose(PDFShared.Classes._Options.SendSettings.Purposes.Notification);
         // 
         // PurposeSettingsControl
         // 

@@ -11,8 +11,8 @@ public  sealed partial class PurposeSettingsControl : UserControl, IOptionsColle
 
         // The designer sets both panels to the Edit purpose, so the notes panel must be switched
         // to Notes here, after InitializeComponent, or it would load and save the edit settings.
-        editSettings.SetPurpose(SendSettings.Purposes.Edit);
-        notesSettings.SetPurpose(SendSettings.Purposes.Notes);
+        editSettings.SetPurpose(SendSettings.Purposes.Notification);
+        notesSettings.SetPurpose(SendSettings.Purposes.Transmission);
 
         // Combining with the existing handler keeps any handler already set on the panel instead
         // of replacing it.
@@ -20,7 +20,7 @@ public  sealed partial class PurposeSettingsControl : UserControl, IOptionsColle
         notesSettings.SetSelectionChangedHandler(notesSettings.GetSelectionChangedHandler() + new EventHandler(OnNotesSelectionChanged));
     }
 
-    public  void SaveSettings(Options options)
+    public  void Save(Options options)
     {
         editSettings.SaveSettings(options);
         notesSettings.SaveSettings(options);
@@ -47,7 +47,7 @@ public  sealed partial class PurposeSettingsControl : UserControl, IOptionsColle
     /// </summary>
     public  void SelectPurposeTab(SendSettings.Purposes purpose)
     {
-        if (purpose == SendSettings.Purposes.Notes)
+        if (purpose == SendSettings.Purposes.Transmission)
         {
             purposeTabControl.SelectedTab = notesTabPage;
         }

@@ -103,21 +103,21 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
         switch (this.GetTaskType())
         {
             case TaskSettings.Types.Rename:
-                return profile.Tasks.TasksRename[this.GetTaskIndex()];
+                return profile.Tasks.List.OfType<TaskSettingsRename>().ElementAt(this.GetTaskIndex());
             case TaskSettings.Types.Move:
-                return profile.Tasks.TasksMove[this.GetTaskIndex()];
+                return profile.Tasks.List.OfType<TaskSettingsMove>().ElementAt(this.GetTaskIndex());
             case TaskSettings.Types.Copy:
-                return profile.Tasks.TasksCopy[this.GetTaskIndex()];
+                return profile.Tasks.List.OfType<TaskSettingsCopy>().ElementAt(this.GetTaskIndex());
             case TaskSettings.Types.OCR:
-                return profile.Tasks.TasksOCR[this.GetTaskIndex()];
+                return profile.Tasks.List.OfType<TaskSettingsOCR>().ElementAt(this.GetTaskIndex());
             case TaskSettings.Types.SaveAttachments:
-                return profile.Tasks.TasksSaveAttachments[this.GetTaskIndex()];
+                return profile.Tasks.List.OfType<TaskSettingsSaveAttachments>().ElementAt(this.GetTaskIndex());
             case TaskSettings.Types.SaveExtract:
-                return profile.Tasks.TasksSaveExtract[this.GetTaskIndex()];
+                return profile.Tasks.List.OfType<TaskSettingsSaveExtract>().ElementAt(this.GetTaskIndex());
             case TaskSettings.Types.Merge:
-                return profile.Tasks.TasksMerge[this.GetTaskIndex()];
+                return profile.Tasks.List.OfType<TaskSettingsMerge>().ElementAt(this.GetTaskIndex());
             case TaskSettings.Types.Split:
-                return profile.Tasks.TasksSplit[this.GetTaskIndex()];
+                return profile.Tasks.List.OfType<TaskSettingsSplit>().ElementAt(this.GetTaskIndex());
             default:
                 return null;
         }
@@ -135,7 +135,7 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
 
         panel_OutputNaming.SaveProfile(settings.StorageManager);
         panel_DateOptions.SaveToSettings(settings.DateSettings);
-        panel_ProgramTask.SaveToProfile(settings.ExecutionManager);
+        panel_ProgramTask.SaveToExecutionManager(settings.ExecutionManager);
 
         if (this.GetTaskType() == TaskSettings.Types.SaveAttachments)
         {

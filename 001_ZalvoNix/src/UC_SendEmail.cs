@@ -103,7 +103,7 @@ public sealed partial class UC_SendEmail : UserControl
 
         var recipientType = (TaskSettingsSendEmail.RecipientTypes)comboBoxRecipientType.SelectedValue;
 
-        if (recipientType == TaskSettingsSendEmail.RecipientTypes.FixedEmailAddress)
+        if (recipientType == TaskSettingsSendEmail.RecipientTypes.Fixed)
         {
             if (string.IsNullOrWhiteSpace(textBoxFixedEmailAddress.Text))
             {
@@ -150,12 +150,12 @@ public sealed partial class UC_SendEmail : UserControl
     private void InitRecipientTypes()
     {
         // The order added here is the order shown in the drop-down.
-        comboBoxRecipientType.Items.Add(new KeyValuePair<string, TaskSettingsSendEmail.RecipientTypes>(ResourceStrings.RecipientTypeFixed(), TaskSettingsSendEmail.RecipientTypes.FixedEmailAddress));
+        comboBoxRecipientType.Items.Add(new KeyValuePair<string, TaskSettingsSendEmail.RecipientTypes>(ResourceStrings.RecipientTypeFixed(), TaskSettingsSendEmail.RecipientTypes.Fixed));
         comboBoxRecipientType.Items.Add(new KeyValuePair<string, TaskSettingsSendEmail.RecipientTypes>(ResourceStrings.RecipientTypePlaceholder(), TaskSettingsSendEmail.RecipientTypes.Placeholder));
         comboBoxRecipientType.Items.Add(new KeyValuePair<string, TaskSettingsSendEmail.RecipientTypes>(ResourceStrings.RecipientTypeCSV(), TaskSettingsSendEmail.RecipientTypes.CSV));
 
-        comboBoxRecipientType.DisplayMember = ResourceStrings2.Lookup(-734791211);
-        comboBoxRecipientType.ValueMember = ResourceStrings2.Lookup(-734791201);
+        comboBoxRecipientType.DisplayMember = nameof(KeyValuePair<string, TaskSettingsSendEmail.RecipientTypes>.Key);
+        comboBoxRecipientType.ValueMember = nameof(KeyValuePair<string, TaskSettingsSendEmail.RecipientTypes>.Value);
 
         // Binding the combo box to its own Items makes DisplayMember and ValueMember apply to the
         // KeyValuePair entries.
@@ -249,7 +249,7 @@ public sealed partial class UC_SendEmail : UserControl
     {
         var recipientType = (TaskSettingsSendEmail.RecipientTypes)comboBoxRecipientType.SelectedValue;
 
-        tableLayoutPanelFixed.Visible = (recipientType == TaskSettingsSendEmail.RecipientTypes.FixedEmailAddress);
+        tableLayoutPanelFixed.Visible = (recipientType == TaskSettingsSendEmail.RecipientTypes.Fixed);
         tableLayoutPanelPlaceholder.Visible = (recipientType == TaskSettingsSendEmail.RecipientTypes.Placeholder);
         tableLayoutPanelCSV.Visible = (recipientType == TaskSettingsSendEmail.RecipientTypes.CSV);
     }

@@ -16,6 +16,12 @@ namespace PDFShared.Classes
 			private List<string> _ExampleFiles = [];
 			private DataExtractionRules _ExtractionRules = new();
 
+			/// <summary>
+			/// The placeholder name that the execution page (ProgramTaskControl) does not accept in the program's
+			/// parameters when each new partial document is the target.
+			/// </summary>
+			public const string LN = nameof(LN);
+
 			public Data()
 			{
 			}
