@@ -86,7 +86,7 @@ public sealed class DataAreaDeterminationControl : UserControl
     /// <param name="dataDetermination">Die Datenermittlung mit der Datenquelle.</param>
     public void VisibleDataFields(DataDetermination dataDetermination)
     {
-        textBoxSearch.SetSource(dataDetermination.Source);
+        textBoxSearch.SetIsoDescription(dataDetermination.Source);
         // The data position only applies to text sources, so the position editor is hidden when
         // the source is Image.
         dataPosition.Visible = dataDetermination.Source != DataDetermination.Sources.Image;
@@ -128,7 +128,7 @@ public sealed class DataAreaDeterminationControl : UserControl
         dataPosition.Name = ResourceStrings2.Lookup(-734821877);
         dataPosition.SetSelectionChanged(null);
         dataPosition1.Area = default(DataPosition.Areas);
-        dataPosition1.Position = DataPosition.Positions.After;
+        dataPosition1.Position = DataPosition.Positions.Right;
         dataPosition.SetPosition(dataPosition1);
         resources.ApplyResources(textBoxSearch, ResourceStrings2.Lookup(-734821850));
         textBoxSearch.BackColor = SystemColors.Window;

@@ -216,7 +216,7 @@ public sealed partial class DateSearch : UserControl, IRuleControl
       txtExtractedValue.Text = ResourceStrings2.Lookup(-734790143);
     }
     // Determine if empty values are allowed for verification.
-    bool l_bIsExtracting = DER.General.DataDetermination.Source == DataDetermination.Sources.DataFromForms && DER.General.DataDetermination.FormsSettings.AllowEmptyValues;
+    bool l_bIsExtracting = DER.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue && DER.General.DataDetermination.FormsSettings.AllowEmptyValues;
 
     // Get verified text.
     DataExtractionRuleVerifications l_oVerifications = new DataExtractionRuleVerifications { DateVerification = GetVerification() };
@@ -233,7 +233,7 @@ public sealed partial class DateSearch : UserControl, IRuleControl
     }
     else
     {
-      lblVerificationResult.Text = l_oVerification == Verifier.Verifications.NotInRange ? ResourceStrings.VerificationIncorrect() + ResourceStrings2.Lookup(-734825129) + Verifier.GetVerificationFailureDescription(l_oVerification)
+      lblVerificationResult.Text = l_oVerification == Verifier.Verifications.DateIsBetween ? ResourceStrings.VerificationIncorrect() + ResourceStrings2.Lookup(-734825129) + Verifier.GetVerificationFailureDescription(l_oVerification)
         : ResourceStrings.VerificationIncorrect() + ResourceStrings2.Lookup(-734810003) + Verifier.GetVerificationFailureDescription(l_oVerification) + ResourceStrings2.Lookup(-734809996);
       lblVerificationResult.ForeColor = Color.DarkRed;
       m_dtVerifiedDate = DateTime.MinValue;

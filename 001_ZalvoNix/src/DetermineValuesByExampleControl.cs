@@ -316,10 +316,10 @@ public partial class DetermineValuesByExampleControl : UserControl, IProfileProc
         // the narrow status columns remain readable at 125%/150% DPI. The
         // ListView ClientSize is already in the current device scale, so keep
         // it in pixels.
-        var checkboxInListViewExampleFilesWidth = LogicalToDeviceUnits(75);
+        var checkboxInListViewExampleFilesWidth = DpiScaling.LogicalToDeviceUnits(this, 75);
         // At 150% DPI, 100 logical units become 150 device pixels.
-        var indicatedExampleFileWithLowOcrResultWidth = LogicalToDeviceUnits(100);
-        var indicatedExampleFileShouldUseHighQualityOcrWidth = LogicalToDeviceUnits(105);
+        var indicatedExampleFileWithLowOcrResultWidth = DpiScaling.LogicalToDeviceUnits(this, 100);
+        var indicatedExampleFileShouldUseHighQualityOcrWidth = DpiScaling.LogicalToDeviceUnits(this, 105);
         listViewExampleFiles.Columns[0].Width = checkboxInListViewExampleFilesWidth;
         listViewExampleFiles.Columns[1].Width = indicatedExampleFileWithLowOcrResultWidth;
         listViewExampleFiles.Columns[2].Width = indicatedExampleFileShouldUseHighQualityOcrWidth;

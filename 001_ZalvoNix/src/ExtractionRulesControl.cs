@@ -74,7 +74,7 @@ public sealed partial class ExtractionRulesControl : UserControl, IProfileTab
         if (tabControl.SelectedTab == tabPageBinding)
         {
             Save(_profile);
-            _BindingInclude.BeginCheck(_data, _profile.Filter, _profile);
+            _BindingInclude.TestFilter(_data, _profile.Filter, _profile);
             return;
         }
         if (tabControl.SelectedTab == tabPageFillForms)

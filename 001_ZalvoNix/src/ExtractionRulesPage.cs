@@ -29,7 +29,7 @@ public sealed class ExtractionRulesPage : UserControl, IProfilePage
 		resultsView.SetRuleSelectedHandler((EventHandler<ExtractionResultsView.RuleSelectedEventArgs>)Delegate.Combine(resultsView.GetRuleSelectedHandler(), new EventHandler<ExtractionResultsView.RuleSelectedEventArgs>(ResultsView_RuleSelected)));
 	}
 
-	public void SaveToProfile(Profile profile)
+	public void Save(Profile profile)
 	{
 		// Hands the profile a copy, so later edits on this page do not change a profile that was
 		// already saved.
@@ -81,13 +81,13 @@ public sealed class ExtractionRulesPage : UserControl, IProfilePage
 		}
 		using (RuleSettingsForm ruleSettingsForm = new RuleSettingsForm())
 		{
-			ruleSettingsForm.SetData(data);
-			ruleSettingsForm.SetRowIndex(num);
+			ruleSettingsForm.RuleData = data;
+			ruleSettingsForm.SelectedRuleIndex = num;
 			// Any result other than Cancel counts as accepted. The page then takes the form's data
 			// in place of its own.
 			if (ruleSettingsForm.ShowDialog() != DialogResult.Cancel)
 			{
-				data = ruleSettingsForm.GetData();
+				data = ruleSettingsForm.RuleData;
 				resultsView.SetData(data);
 			}
 		}

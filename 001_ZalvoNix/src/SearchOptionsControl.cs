@@ -102,6 +102,18 @@ public sealed partial class SearchOptionsControl : UserControl
             : PDFShared.Classes._Data.DataIndex.Relations.Before;
     }
 
+    private void UpdateControls(PDFShared.Classes.NumberData numberData)
+    {
+        checkLookUp.Checked = numberData.SearchNumber;
+        radio3.Checked = numberData.SearchMode == PDFShared.Classes.NumberData.SearchModes.Money;
+        radio2.Checked = numberData.SearchMode == PDFShared.Classes.NumberData.SearchModes.Individual;
+        radioOption1.Checked = !radio2.Checked && !radio3.Checked;
+        numericUpDownDigits.Value = numberData.IntegerDigits;
+        numericOccurrence.Value = numberData.Occurrence?.Number ?? 1;
+        cbRelation.SelectedIndex = numberData.Occurrence?.Relation == PDFShared.Classes._Data.DataIndex.Relations.After ? 1 : 0;
+        RefreshStatus();
+    }
+
     private void RefreshStatus()
     {
         var enabled = checkLookUp.Checked;

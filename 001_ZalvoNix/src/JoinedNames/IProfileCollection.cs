@@ -3,3 +3,4 @@
 // The contract of the profile sections (Add, Save, Contains, Translate).
 global using IProfileTab = IProfileCollection;
 global using IProfileEditor = IProfileCollection;
+global using IProfilePage = IProfileCollection;

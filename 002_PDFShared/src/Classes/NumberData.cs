@@ -66,7 +66,9 @@ namespace PDFShared.Classes
         {
             LocaleFormat,
             AnyFormat,
-            Integer
+            Integer,
+            // The main program's editors and menus list these names.
+            Money, Individual, All
         }
 
         private SearchModes searchMode;

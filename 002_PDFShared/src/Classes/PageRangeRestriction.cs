@@ -89,7 +89,9 @@ namespace PDFShared.Classes
             FirstPage,
             LastPage,
             PageRange,
-            PagesContaining
+            PagesContaining,
+            // The main program's editors and menus list these names.
+            CurrentDocument
         }
 
         /// <summary>
@@ -101,7 +103,9 @@ namespace PDFShared.Classes
             FirstPage,
             LastPage,
             PageRange,
-            PagesContaining
+            PagesContaining,
+            // The main program's editors and menus list these names.
+            PagesInDocument
         }
 
         #endregion

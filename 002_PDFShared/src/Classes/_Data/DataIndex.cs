@@ -12,7 +12,9 @@ namespace PDFShared.Classes._Data
         /// Direction from which Number is counted.
         /// </summary>
         public enum Relations
-        { Begin, End }
+        { Begin, End,
+            // The main program's editors and menus list these names.
+            Before, After, GreaterThan, Equal }
 
         #endregion enumerations
 
