@@ -191,12 +191,12 @@ public sealed partial class EditingTaskEditor : UserControl
 
   private void InitializeDataSources()
   {
-    primaryComboBox.DisplayMember = StringTable.Get(25358288);
-    primaryComboBox.ValueMember = StringTable.Get(25358276);
+    primaryComboBox.DisplayMember = "Label";
+    primaryComboBox.ValueMember = "Id";
     primaryComboBox.DataSource = Enum.GetValues(typeof(EditingTask.PrimaryTaskParts)).Cast<EditingTask.PrimaryTaskParts>().Select(part => new IdLabelPair<EditingTask.PrimaryTaskParts, string>(part, EditingTask.GetPrimaryTaskPartsDescription(part))).ToList();
     
-    secondaryComboBox.DisplayMember = StringTable.Get(25358288);
-    secondaryComboBox.ValueMember = StringTable.Get(25358276);
+    secondaryComboBox.DisplayMember = "Label";
+    secondaryComboBox.ValueMember = "Id";
     secondaryComboBox.DataSource = Enum.GetValues(typeof(EditingTask.SecondaryTaskParts)).Cast<EditingTask.SecondaryTaskParts>().Select(part => new IdLabelPair<EditingTask.SecondaryTaskParts, string>(part, EditingTask.GetSecondaryTaskPartsDescription(part))).ToList();
   }
 
@@ -241,7 +241,7 @@ public sealed partial class EditingTaskEditor : UserControl
     // The Task setter makes sure of this before it calls here.
     switch ((EditingTask.PrimaryTaskParts)primaryComboBox.SelectedValue!)
     {
-      case EditingTask.PrimaryTaskParts.NoAction:
+      case EditingTask.PrimaryTaskParts.None:
         ShowOnly();
         break;
       
@@ -317,7 +317,7 @@ public sealed partial class EditingTaskEditor : UserControl
         rangeToEditor.SetText(LocalizedStrings.ToOccurrenceLabel());
         break;
       
-      case EditingTask.PrimaryTaskParts.RegexReplace:
+      case EditingTask.PrimaryTaskParts.ReplaceTheRegexResult:
         ReloadSecondaryItems(SecondaryReloadMode.FromRegexReplace);
 
         switch ((EditingTask.SecondaryTaskParts)secondaryComboBox.SelectedValue!)
@@ -364,14 +364,14 @@ public sealed partial class EditingTaskEditor : UserControl
         occurrence1Editor.SetText(LocalizedStrings.OccurrenceLabel());
         break;
 
-      case EditingTask.PrimaryTaskParts.RegexInsertBefore:
-      case EditingTask.PrimaryTaskParts.RegexInsertAfter:
+      case EditingTask.PrimaryTaskParts.InsertInFrontOfRegexResult:
+      case EditingTask.PrimaryTaskParts.InsertBehindRegexResult:
         ReloadSecondaryItems(SecondaryReloadMode.FromRegexInsert);
 
         ShowOnly(text1TextBox, occurrence1Editor, secondaryComboBox, text2TextBox);
         break;
 
-      case EditingTask.PrimaryTaskParts.RegexInsertAtPosition:
+      case EditingTask.PrimaryTaskParts.InsertAtPosition:
         ReloadSecondaryItems(SecondaryReloadMode.FromRegexInsert);
 
         ShowOnly(occurrence1Editor, secondaryComboBox, text2TextBox);
@@ -400,7 +400,7 @@ public sealed partial class EditingTaskEditor : UserControl
         ShowOnly(text1TextBox, occurrence1Editor);
         break;
 
-      case EditingTask.PrimaryTaskParts.DeleteLine:
+      case EditingTask.PrimaryTaskParts.RemoveLineNumberX:
         ShowOnly(occurrence1Editor);
         occurrence1Editor.SetText(LocalizedStrings.NumberLabel());
         break;
@@ -414,7 +414,7 @@ public sealed partial class EditingTaskEditor : UserControl
       case EditingTask.PrimaryTaskParts.AppendTextAtBottom:
       case EditingTask.PrimaryTaskParts.PrefixEachLine:
       case EditingTask.PrimaryTaskParts.SuffixEachLine:
-      case EditingTask.PrimaryTaskParts.ReplaceEntireText:
+      case EditingTask.PrimaryTaskParts.ReplaceTheWholeText:
       case EditingTask.PrimaryTaskParts.SplitAtText:
         ShowOnly(text1TextBox);
         break;

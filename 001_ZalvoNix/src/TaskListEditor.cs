@@ -102,9 +102,9 @@ public sealed class TaskListEditor : System.Windows.Forms.UserControl
         // First() and Last() throw on an empty list. Only items already in tasks.Items may be
         // passed here.
         editor.EditEnabled = item != tasks.Items.First();
-        editor.MoveDownEnabled = item != tasks.Items.Last();
+        editor.RemoveEnabled = item != tasks.Items.Last();
         editor.AddRequested = RemoveEditorHandler;
-        editor.MoveUpRequested = MoveEditorUpHandler;
+        editor.EditRequested = MoveEditorUpHandler;
         editor.RemoveRequested = MoveEditorDownHandler;
         editor.Changed = EditorChangedHandler;
     }
@@ -162,7 +162,7 @@ public sealed class TaskListEditor : System.Windows.Forms.UserControl
         {
             var childIndex = taskPanel.Controls.GetChildIndex(item);
             item.EditEnabled = childIndex != taskPanel.Controls.Count - 1;
-            item.MoveDownEnabled = childIndex != 0;
+            item.RemoveEnabled = childIndex != 0;
         }
     }
 

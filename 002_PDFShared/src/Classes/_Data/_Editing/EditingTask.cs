@@ -174,6 +174,7 @@ namespace PDFShared.Classes._Data._Editing
 
             // The main program's editors and menus list these names.
             AddUpto10PageNumbers, AddPageNumberFromTheText, Replace, Insert, AppendUptoCount, PrefixUptoCount, RepeatUpto, Move, SplitInto, SplitIntoTwoSubFiles, UseBoldFonts, RemoveLastCharacter, RemoveLastLinesUpto, Delete, DeleteAllWithSameText, DeleteAllInTheTextOfTheSelectedOccur, DeleteDuplicatedTexts, DeleteWithinCount, DeleteAfterCount, DeleteAllExceptWithinCount, DeleteAllExceptAfterCount, DeleteLines, AddWaterMarkText, AddWaterMarkTextAngular, AddWaterMarkTextCentered, AddWaterMarkTextCenteredLarge, AddMenusFromTheText, AddLeftMenu, AddRightMenu, AddInnerHeaderText, AddInnerFooterText, AddOuterHeaderText, AddOuterFooterText, RemoveMenus, InsertHtmlTexts, AddUpto10FullPageTexts, AddUpto10FullPageTextsRemove, AddUpto10PageHeaderTexts, AddUpto10PageFooterTexts,
+            TranslateUsingDeepL, RegexRedact, RegexRepeatingExtract, RegexSingleExtract, RegexExtractToClipboard, RegexExtractToFile, RegexMove, RegexMatchingRange, RegexMultipleReplaces, RegexToUpperCase, RegexToLowerCase, RemoveTextOrRowsContainingText, SortRows, SortEntireLines, SortBlocks, SortBookmarks, RemoveRange, ExcelLookup, Uppercase, Lowercase, InsertTextAtTop, AppendTextAtBottom, PrefixEachLine, SuffixEachLine, SplitAtText, Delete15LeftCharactersStartingAtPosition, RegexFormat, BreakIntoScenes, RegexHighlight, RegexReplaceHighlight, RegexJoinBrokenLines, RegexRepeatLine
         } // PrimaryTaskParts
 		
 		/// <summary>
@@ -210,7 +211,8 @@ namespace PDFShared.Classes._Data._Editing
 			/// </summary>
 			MoveXLinesDownwards,
 			// The main program's editors and menus list these names.
-			TextWithUnlimitedOccurrences, TextWithLimitedOccurrences, UsingTheGrammarTool, FromAHtmlFile, FromTheClipboard
+			TextWithUnlimitedOccurrences, TextWithLimitedOccurrences, UsingTheGrammarTool, FromAHtmlFile, FromTheClipboard,
+			TextBox1Only, TextBox2Only, EvaluateFromTextBox2, EvaluateFromNumeric, EvaluateUsingAnExcelFile
 		} // SecondaryTaskParts
 		
 		/// <summary>
