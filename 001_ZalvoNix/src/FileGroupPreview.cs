@@ -323,7 +323,7 @@ public sealed class FileGroupPreview : UserControl
     filesListView.ContextMenuStrip = filesListContextMenu;
     resources.ApplyResources(filesListView, ProtectedStrings.Get(25404032));
     filesListView.FullRowSelect = true;
-    filesListView.Groups.AddRange(new ListViewGroup[] { (ListViewGroup)resources.GetObject(ProtectedStrings.Get(25404145)) });
+    filesListView.Groups.AddRange(new ListViewGroup[] { new ListViewGroup(ProtectedStrings.Get(25404145), ProtectedStrings.Get(25404145)) });
     filesListView.HideSelection = false;
     filesListView.MultiSelect = false;
     filesListView.Name = ProtectedStrings.Get(25404032);
