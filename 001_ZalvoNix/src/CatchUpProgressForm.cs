@@ -106,7 +106,7 @@ public sealed class CatchUpProgressForm : Form
         successWithErrorsLabel = new Label
         {
             AutoSize = true,
-            Margin = new Padding(flowLayoutPanel5.Margin.Left + LogicalToDeviceUnits(16), 0, 0, LogicalToDeviceUnits(4)),
+            Margin = new Padding(flowLayoutPanel5.Margin.Left + DpiScaling.LogicalToDeviceUnits(this, 16), 0, 0, DpiScaling.LogicalToDeviceUnits(this, 4)),
             ForeColor = SystemColors.GrayText,
             Text = String.Format(PDFShared.SharedGlobalStrings.ErgebnisOhneErhoehtePriorisierungenHinweis, 0)
         };
@@ -156,14 +156,14 @@ public sealed class CatchUpProgressForm : Form
             Dock = DockStyle.Bottom,
             AutoSize = true,
             Visible = false,
-            Padding = new Padding(0, LogicalToDeviceUnits(6), 0, 0)
+            Padding = new Padding(0, DpiScaling.LogicalToDeviceUnits(this, 6), 0, 0)
         };
         profileErrorLinkLabel.LinkClicked += (sender, e) => OpenLog();
 
         resultsPanel = new Panel
         {
             Dock = DockStyle.Fill,
-            Margin = new Padding(flowLayoutPanel5.Margin.Left, LogicalToDeviceUnits(6), flowLayoutPanel5.Margin.Left, LogicalToDeviceUnits(6))
+            Margin = new Padding(flowLayoutPanel5.Margin.Left, DpiScaling.LogicalToDeviceUnits(this, 6), flowLayoutPanel5.Margin.Left, DpiScaling.LogicalToDeviceUnits(this, 6))
         };
         resultsPanel.Controls.Add(resultsListView);
         resultsPanel.Controls.Add(profileErrorLinkLabel);
@@ -177,8 +177,8 @@ public sealed class CatchUpProgressForm : Form
         Int32 lineHeight = TextRenderer.MeasureText("X", Font).Height;
         // The space for the profile and error columns is 220 + 330 DIP, added to the four number
         // columns.
-        Int32 columnsWidth = MeasureNumberColumnWidths().Sum() + LogicalToDeviceUnits(220) + LogicalToDeviceUnits(330);
-        Int32 requiredWidth = columnsWidth + Padding.Horizontal + resultsPanel.Margin.Horizontal + LogicalToDeviceUnits(24);
+        Int32 columnsWidth = MeasureNumberColumnWidths().Sum() + DpiScaling.LogicalToDeviceUnits(this, 220) + DpiScaling.LogicalToDeviceUnits(this, 330);
+        Int32 requiredWidth = columnsWidth + Padding.Horizontal + resultsPanel.Margin.Horizontal + DpiScaling.LogicalToDeviceUnits(this, 24);
         // The width only ever grows. The height always grows by 18 text lines to make room for the
         // list and the hints.
         ClientSize = new Size(Math.Max(ClientSize.Width, requiredWidth), ClientSize.Height + (lineHeight * 18));
@@ -196,7 +196,7 @@ public sealed class CatchUpProgressForm : Form
         return Enumerable.Range(1, 4)
             .Select(column =>
             {
-                Int32 padding = LogicalToDeviceUnits(14);
+                Int32 padding = DpiScaling.LogicalToDeviceUnits(this, 14);
                 return Math.Max(
                     TextRenderer.MeasureText(SharedGlobalStrings.KeinTreffer, resultsListView.Font).Width + padding,
                     TextRenderer.MeasureText(resultsListView.Columns[column].Text, resultsListView.Font).Width + padding);
@@ -223,8 +223,8 @@ public sealed class CatchUpProgressForm : Form
         // DIP, 160 is used and the list scrolls horizontally.
         Int32 remainingWidth = Math.Max(
             resultsListView.ClientSize.Width - SystemInformation.VerticalScrollBarWidth
-                - LogicalToDeviceUnits(4) - numberWidths.Sum(),
-            LogicalToDeviceUnits(160));
+                - DpiScaling.LogicalToDeviceUnits(this, 4) - numberWidths.Sum(),
+            DpiScaling.LogicalToDeviceUnits(this, 160));
         // For example, a remaining width of 500 px gives 200 px to the profile column and 300 px
         // to the error column. The error column never drops below 80 DIP.
         Int32 profileWidth = remainingWidth * 40 / 100;
@@ -235,7 +235,7 @@ public sealed class CatchUpProgressForm : Form
             resultsListView.Columns[i].Width = numberWidths[i - 1];
         }
         resultsListView.Columns[5].Width = Math.Max(
-            remainingWidth - profileWidth, LogicalToDeviceUnits(80));
+            remainingWidth - profileWidth, DpiScaling.LogicalToDeviceUnits(this, 80));
     }
 
     private void UpdateLinkLabelMaxWidth()

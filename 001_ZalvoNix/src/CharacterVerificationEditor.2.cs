@@ -95,15 +95,15 @@ public sealed partial class CharacterVerificationEditor : UserControl
 
     private void Init()
     {
-        this.cmbOperator.DisplayMember = "Value";
-        this.cmbOperator.ValueMember = "Key";
+        this.cmbOperator.DisplayMember = "Text";
+        this.cmbOperator.ValueMember = "Value";
         this.cmbOperator.DataSource = Enum.GetValues(typeof(CharacterVerification.ComparisonOperators))
             .Cast<CharacterVerification.ComparisonOperators>()
             .Select(value => new DisplayItem<CharacterVerification.ComparisonOperators, string>(value, CharacterVerification.GetComparisonOperatorDescription(value)))
             .ToList();
 
-        this.cmbCharClass.DisplayMember = "Value";
-        this.cmbCharClass.ValueMember = "Key";
+        this.cmbCharClass.DisplayMember = "Text";
+        this.cmbCharClass.ValueMember = "Value";
         this.cmbCharClass.DataSource = Enum.GetValues(typeof(CharacterVerification.CharacterClasses))
             .Cast<CharacterVerification.CharacterClasses>()
             .Select(value => new DisplayItem<CharacterVerification.CharacterClasses, string>(value, CharacterVerification.GetCharacterClassDescription(value)))

@@ -72,8 +72,8 @@ public sealed partial class DataAreasExtensionEditor: UserControl {
   }
 
   void FillComboBox(DataAreaExtension extension) {
-    cbType.DisplayMember = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25358288);
-    cbType.ValueMember = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25358276);
+    cbType.DisplayMember = "Label";
+    cbType.ValueMember = "Id";
     cbType.DataSource = Enum.GetValues(typeof(DataAreaExtension.Types)).Cast<DataAreaExtension.Types>().Select(type => new IdLabelPair<DataAreaExtension.Types, string>(
       type,
       DataAreaExtension.GetTypeDescription(type)

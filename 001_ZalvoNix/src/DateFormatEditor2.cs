@@ -174,9 +174,9 @@ public sealed partial class DateFormatEditor2 : UserControl
             formatListComboBox.Items.Add(new KeyValuePair<Guid, string>(formatList.Id, formatList.Name));
         }
 
-        formatListComboBox.DisplayMember = ResourceStrings.Get(25356260);
-        formatListComboBox.ValueMember = ResourceStrings.Get(25356270);
-        formatListComboBox.DataSource = formatListComboBox.Items;
+        formatListComboBox.DisplayMember = "Value";
+        formatListComboBox.ValueMember = "Key";
+        formatListComboBox.DataSource = formatListComboBox.Items.Cast<object>().ToList();
     }
 
     private void SelectDefaultFormatList()

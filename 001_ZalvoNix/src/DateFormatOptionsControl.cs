@@ -167,7 +167,7 @@ public sealed partial class DateFormatOptionsControl : UserControl
         this.dateFormatFilesComboBox.DisplayMember = nameof(KeyValuePair<Guid, string>.Value);
         this.dateFormatFilesComboBox.ValueMember = nameof(KeyValuePair<Guid, string>.Key);
 
-        this.dateFormatFilesComboBox.DataSource = this.dateFormatFilesComboBox.Items;
+        this.dateFormatFilesComboBox.DataSource = this.dateFormatFilesComboBox.Items.Cast<object>().ToList();
     }
 
     private void SelectDefaultItemInFileComboBox()

@@ -467,7 +467,7 @@ public sealed partial class DeferredProcessingControl : UserControl, IProfilePro
 	{
 		// Widths are given in logical units and scaled to the control's DPI, e.g. 150 becomes 300
 		// at 200 percent.
-		return ((Control)listView).LogicalToDeviceUnits(value);
+		return DpiScaling.LogicalToDeviceUnits(listView, value);
 	}
 
 	private sealed class ListItemTag

@@ -36,8 +36,8 @@ public sealed class DeferredProcessingForm : Form
         if (DesignMode)
             return;
 
-        _listView.Columns.Add(LocalizedStrings.ProfileName(), _listView.LogicalToDeviceUnits(165));
-        _listView.Columns.Add(PDFShared.SharedGlobalStrings.Anzahl, _listView.LogicalToDeviceUnits(75));
+        _listView.Columns.Add(LocalizedStrings.ProfileName(), DpiScaling.LogicalToDeviceUnits(_listView, 165));
+        _listView.Columns.Add(PDFShared.SharedGlobalStrings.Anzahl, DpiScaling.LogicalToDeviceUnits(_listView, 75));
 
         _viewMail.SetMode(DeferredProcessingControl.DisplayMode.DEFERRED_ONLY);
         _viewMail.SetConfigureVisible(false);
@@ -64,8 +64,8 @@ public sealed class DeferredProcessingForm : Form
             return;
 
         // Window size
-        int width = st.DeferredFormWidth > 200 ? st.DeferredFormWidth : this.LogicalToDeviceUnits(1120);
-        int height = st.DeferredFormHeight > 200 ? st.DeferredFormHeight : this.LogicalToDeviceUnits(560);
+        int width = st.DeferredFormWidth > 200 ? st.DeferredFormWidth : DpiScaling.LogicalToDeviceUnits(this, 1120);
+        int height = st.DeferredFormHeight > 200 ? st.DeferredFormHeight : DpiScaling.LogicalToDeviceUnits(this, 560);
 
         (width, height) = Settings.GetFormDimension(width, height);
 
@@ -73,7 +73,7 @@ public sealed class DeferredProcessingForm : Form
         Height = height;
 
         // Splitter
-        int splitter = st.DeferredSplitterDistance > 0 ? st.DeferredSplitterDistance : this.LogicalToDeviceUnits(320);
+        int splitter = st.DeferredSplitterDistance > 0 ? st.DeferredSplitterDistance : DpiScaling.LogicalToDeviceUnits(this, 320);
         try
         {
             // Setting SplitterDistance throws when the stored value does not fit the current

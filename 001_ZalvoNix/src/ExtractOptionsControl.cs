@@ -289,7 +289,7 @@ public sealed partial class ExtractOptionsControl : UserControl, IGroupBoxSource
             multiLineRuleComboBox.Items.Add(rule);
         }
 
-        multiLineRuleComboBox.DisplayMember = StringDecoder.Get(25416862);
+        multiLineRuleComboBox.DisplayMember = "Name";
 
         // If the chosen rule is no longer checked, or nothing was chosen, the selection falls back
         // to the placeholder, which is always item 0.
@@ -311,7 +311,7 @@ public sealed partial class ExtractOptionsControl : UserControl, IGroupBoxSource
         }
 
         listOutputRulesListBox.Items.Clear();
-        listOutputRulesListBox.DisplayMember = StringDecoder.Get(25416862);
+        listOutputRulesListBox.DisplayMember = "Name";
         foreach (var rule in ruleSelector.GetCheckedRules())
         {
             listOutputRulesListBox.Items.Add(rule, checkedIds.Contains(rule.ID));

@@ -24,10 +24,10 @@ public sealed class ExtractionRuleListControl : UserControl, IProfileProcessor
             Dock = DockStyle.Fill,
             AutoScroll = true,
             Padding = new Padding(
-                this.LogicalToDeviceUnits(3),
-                this.LogicalToDeviceUnits(8),
-                this.LogicalToDeviceUnits(3),
-                this.LogicalToDeviceUnits(8))
+                DpiScaling.LogicalToDeviceUnits(this, 3),
+                DpiScaling.LogicalToDeviceUnits(this, 8),
+                DpiScaling.LogicalToDeviceUnits(this, 3),
+                DpiScaling.LogicalToDeviceUnits(this, 8))
         };
 
         this.Controls.Add(panelMain);
@@ -37,11 +37,11 @@ public sealed class ExtractionRuleListControl : UserControl, IProfileProcessor
             Text = SharedGlobalStrings.KeineExtrahierungsregelnDefiniert,
             AutoSize = false,
             Dock = DockStyle.Top,
-            Height = this.LogicalToDeviceUnits(60),
+            Height = DpiScaling.LogicalToDeviceUnits(this, 60),
             Padding = new Padding(
-                this.LogicalToDeviceUnits(3),
-                this.LogicalToDeviceUnits(8),
-                this.LogicalToDeviceUnits(3),
+                DpiScaling.LogicalToDeviceUnits(this, 3),
+                DpiScaling.LogicalToDeviceUnits(this, 8),
+                DpiScaling.LogicalToDeviceUnits(this, 3),
                 0),
             Visible = false
         };

@@ -56,8 +56,8 @@ public sealed class FileSizeFilterEditor : UserControl
 
     private void PopulateOperators()
     {
-        cbxOperator.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        cbxOperator.ValueMember = ResourceStrings2.Lookup(-734805731);
+        cbxOperator.DisplayMember = "Text";
+        cbxOperator.ValueMember = "Value";
         cbxOperator.DataSource = Enum.GetValues(typeof(FileSizeFilter.ComparisonOperators))
             .Cast<FileSizeFilter.ComparisonOperators>()
             .Select(op => new DisplayItem<FileSizeFilter.ComparisonOperators, string>(op, FileSizeFilter.GetOperatorName(op)))

@@ -100,7 +100,7 @@ public sealed partial class FilterControl : UserControl
 		scopeComboBox.ValueMember = "Value";
 		// The combo box is bound to its own item collection so that SelectedValue yields the
 		// Filter.Scopes part of each pair.
-		scopeComboBox.DataSource = scopeComboBox.Items;
+		scopeComboBox.DataSource = scopeComboBox.Items.Cast<object>().ToList();
 	}
 
 	private void placeholdersLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

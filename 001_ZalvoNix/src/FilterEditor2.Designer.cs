@@ -56,7 +56,7 @@ public partial class FilterEditor2 {
 
     scopeComboBox.DisplayMember = "Key";
     scopeComboBox.ValueMember = "Value";
-    scopeComboBox.DataSource = scopeComboBox.Items;
+    scopeComboBox.DataSource = scopeComboBox.Items.Cast<object>().ToList();
   }
 
   private void InsertLinkLabel_LinkClicked(

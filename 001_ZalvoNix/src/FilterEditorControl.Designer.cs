@@ -21,13 +21,13 @@ partial class FilterEditorControl {
         BackColor = System.Drawing.SystemColors.Window;
         AutoSize = true;
         AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-        Padding = new System.Windows.Forms.Padding(0, 0, 0, LogicalToDeviceUnits(10));
-        groupBox = new System.Windows.Forms.GroupBox { Text = GetTitle(), Dock = System.Windows.Forms.DockStyle.Top, AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, Padding = new System.Windows.Forms.Padding(LogicalToDeviceUnits(8), LogicalToDeviceUnits(4), LogicalToDeviceUnits(8), LogicalToDeviceUnits(8)), Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Bold) };
+        Padding = new System.Windows.Forms.Padding(0, 0, 0, DpiScaling.LogicalToDeviceUnits(this, 10));
+        groupBox = new System.Windows.Forms.GroupBox { Text = GetTitle(), Dock = System.Windows.Forms.DockStyle.Top, AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, Padding = new System.Windows.Forms.Padding(DpiScaling.LogicalToDeviceUnits(this, 8), DpiScaling.LogicalToDeviceUnits(this, 4), DpiScaling.LogicalToDeviceUnits(this, 8), DpiScaling.LogicalToDeviceUnits(this, 8)), Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Bold) };
         Controls.Add(groupBox);
         layoutPanel = new System.Windows.Forms.TableLayoutPanel { Dock = System.Windows.Forms.DockStyle.Top, AutoSize = true, AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink, ColumnCount = 1, Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Regular) };
         layoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
         groupBox.Controls.Add(layoutPanel);
-        stateComboBox = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList, Width = LogicalToDeviceUnits(250), Anchor = System.Windows.Forms.AnchorStyles.Left, Margin = new System.Windows.Forms.Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(6), LogicalToDeviceUnits(3), LogicalToDeviceUnits(4)) };
+        stateComboBox = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList, Width = DpiScaling.LogicalToDeviceUnits(this, 250), Anchor = System.Windows.Forms.AnchorStyles.Left, Margin = new System.Windows.Forms.Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 6), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 4)) };
         stateComboBox.MouseWheel += (sender, e) => ((HandledMouseEventArgs)e).Handled = true;
         stateComboBox.Items.AddRange(Enum.GetValues(typeof(PDFShared.Classes.ExtractionResultFilterItem.ExtractionStates)).Cast<PDFShared.Classes.ExtractionResultFilterItem.ExtractionStates>().Select(state => (object)(PDFShared.SharedGlobalStrings.Extrahierung + ": " + PDFShared.Classes.ExtractionResultFilterItem.GetExtractionStateName(state))).ToArray());
         stateComboBox.SelectedIndex = 0;
@@ -40,11 +40,11 @@ partial class FilterEditorControl {
             layoutPanel.Controls.Add(doesNotContainControl, 0, 2);
         } else if (dataType == PDFShared.Classes._Data.DataType.Types.Date) {
             dateOperatorComboBox = CreateOperatorComboBox(Enum.GetValues(typeof(PDFShared.Classes.DateFilter.ComparisonOperators)).Cast<PDFShared.Classes.DateFilter.ComparisonOperators>().Select(op => PDFShared.SharedGlobalStrings.Wert + ": " + PDFShared.Classes.DateFilter.GetOperatorName(op)));
-            dateFromPicker = new System.Windows.Forms.DateTimePicker { Format = System.Windows.Forms.DateTimePickerFormat.Short, Width = LogicalToDeviceUnits(116), Value = new DateTime(DateTime.Today.Year, 1, 1) };
+            dateFromPicker = new System.Windows.Forms.DateTimePicker { Format = System.Windows.Forms.DateTimePickerFormat.Short, Width = DpiScaling.LogicalToDeviceUnits(this, 116), Value = new DateTime(DateTime.Today.Year, 1, 1) };
             dateAndLabel = CreateAndLabel();
-            dateToPicker = new System.Windows.Forms.DateTimePicker { Format = System.Windows.Forms.DateTimePickerFormat.Short, Width = LogicalToDeviceUnits(116), Value = new DateTime(DateTime.Today.Year, 12, 31) };
-            periodValueUpDown = new System.Windows.Forms.NumericUpDown { Width = LogicalToDeviceUnits(70), Minimum = 1, Maximum = 9999, Value = 1 };
-            periodComboBox = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList, Width = LogicalToDeviceUnits(116) };
+            dateToPicker = new System.Windows.Forms.DateTimePicker { Format = System.Windows.Forms.DateTimePickerFormat.Short, Width = DpiScaling.LogicalToDeviceUnits(this, 116), Value = new DateTime(DateTime.Today.Year, 12, 31) };
+            periodValueUpDown = new System.Windows.Forms.NumericUpDown { Width = DpiScaling.LogicalToDeviceUnits(this, 70), Minimum = 1, Maximum = 9999, Value = 1 };
+            periodComboBox = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList, Width = DpiScaling.LogicalToDeviceUnits(this, 116) };
             periodComboBox.MouseWheel += (sender, e) => ((HandledMouseEventArgs)e).Handled = true;
             periodComboBox.Items.AddRange(Enum.GetValues(typeof(PDFShared.Classes.DateFilter.Periods)).Cast<PDFShared.Classes.DateFilter.Periods>().Select(period => (object)PDFShared.Classes.DateFilter.GetPeriodName(period)).ToArray());
             periodComboBox.SelectedIndex = GetEnumIndex(PDFShared.Classes.DateFilter.Periods.Unbegrenzt);
@@ -63,7 +63,7 @@ partial class FilterEditorControl {
         }
         ResumeLayout(false);
     }
-    private FilterValueControl CreateValueControl(string description) => new FilterValueControl { FilterDescription = description.ToLower() + PDFShared.Global.Abfragen.FilterDescriptionSuffix, Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, Margin = new System.Windows.Forms.Padding(0, LogicalToDeviceUnits(3), 0, 0) };
+    private FilterValueControl CreateValueControl(string description) => new FilterValueControl { FilterDescription = description.ToLower() + PDFShared.Global.Abfragen.FilterDescriptionSuffix, Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, Margin = new System.Windows.Forms.Padding(0, DpiScaling.LogicalToDeviceUnits(this, 3), 0, 0) };
     private System.Windows.Forms.FlowLayoutPanel CreateRow(params System.Windows.Forms.Control[] controls) {
         System.Windows.Forms.FlowLayoutPanel panel = new System.Windows.Forms.FlowLayoutPanel();
         panel.AutoSize = true;
@@ -71,21 +71,21 @@ partial class FilterEditorControl {
         panel.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
         panel.WrapContents = false;
         panel.Anchor = System.Windows.Forms.AnchorStyles.Left;
-        panel.Margin = new System.Windows.Forms.Padding(0, LogicalToDeviceUnits(3), 0, 0);
+        panel.Margin = new System.Windows.Forms.Padding(0, DpiScaling.LogicalToDeviceUnits(this, 3), 0, 0);
         panel.Controls.AddRange(controls);
         if (controls.Length > 0)
-            controls[0].Margin = new System.Windows.Forms.Padding(LogicalToDeviceUnits(3), controls[0].Margin.Top, controls[0].Margin.Right, controls[0].Margin.Bottom);
+            controls[0].Margin = new System.Windows.Forms.Padding(DpiScaling.LogicalToDeviceUnits(this, 3), controls[0].Margin.Top, controls[0].Margin.Right, controls[0].Margin.Bottom);
         return panel;
     }
-    private System.Windows.Forms.Label CreateAndLabel() => new System.Windows.Forms.Label { Text = PDFShared.SharedGlobalStrings.und, AutoSize = true, Anchor = System.Windows.Forms.AnchorStyles.Left, Margin = new System.Windows.Forms.Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(6), LogicalToDeviceUnits(3), 0) };
+    private System.Windows.Forms.Label CreateAndLabel() => new System.Windows.Forms.Label { Text = PDFShared.SharedGlobalStrings.und, AutoSize = true, Anchor = System.Windows.Forms.AnchorStyles.Left, Margin = new System.Windows.Forms.Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 6), DpiScaling.LogicalToDeviceUnits(this, 3), 0) };
     private System.Windows.Forms.ComboBox CreateOperatorComboBox(IEnumerable<string> items) {
-        System.Windows.Forms.ComboBox comboBox = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList, Width = LogicalToDeviceUnits(250) };
+        System.Windows.Forms.ComboBox comboBox = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList, Width = DpiScaling.LogicalToDeviceUnits(this, 250) };
         comboBox.MouseWheel += (sender, e) => ((HandledMouseEventArgs)e).Handled = true;
         comboBox.Items.AddRange(items.Cast<object>().ToArray());
         comboBox.SelectedIndex = 0;
         return comboBox;
     }
-    private System.Windows.Forms.NumericUpDown CreateNumberUpDown() => new System.Windows.Forms.NumericUpDown { Width = LogicalToDeviceUnits(116), Minimum = int.MinValue, Maximum = int.MaxValue, Value = 0 };
+    private System.Windows.Forms.NumericUpDown CreateNumberUpDown() => new System.Windows.Forms.NumericUpDown { Width = DpiScaling.LogicalToDeviceUnits(this, 116), Minimum = int.MinValue, Maximum = int.MaxValue, Value = 0 };
     private static T GetEnumValue<T>(int index) where T : struct, Enum {
         T[] values = (T[])Enum.GetValues(typeof(T));
         return index >= 0 && index < values.Length ? values[index] : default;

@@ -34,8 +34,8 @@ public sealed class LanguagePackForm : Form
             string ocrDataPath = OCRLanguageHelper.GetOcrDataPath();
             var installedLanguages = GetInstalledLanguages(ocrDataPath);
             var missingLanguages = GetMissingLanguages(installedLanguages);
-            languageComboBox.DisplayMember = "Language";
-            languageComboBox.ValueMember = "Code";
+            languageComboBox.DisplayMember = "Label";
+            languageComboBox.ValueMember = "Id";
             // DataSource is assigned last so the member names already apply. The code serves as
             // both the label and the value.
             languageComboBox.DataSource = missingLanguages

@@ -27,16 +27,16 @@ public sealed partial class LogFilesOptionsPanel : UserControl, IOptionsPanel
         comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatCsv(), OptionsLogFiles.LogFormats.Compact));
         comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatJson(), OptionsLogFiles.LogFormats.Expanded));
         comboBoxFormat.Items.Add(new KeyValuePair<string, OptionsLogFiles.LogFormats>(LocalizedStrings.LogFormatSyslog(), OptionsLogFiles.LogFormats.TaskLevel));
-        comboBoxFormat.DisplayMember = StringTable.Get(25356270);
-        comboBoxFormat.ValueMember = StringTable.Get(25356260);
+        comboBoxFormat.DisplayMember = "Key";
+        comboBoxFormat.ValueMember = "Value";
 
         // Populate delimiter combobox
         comboBoxDelimiter.Items.Clear();
         comboBoxDelimiter.Items.Add(new KeyValuePair<string, string>(LocalizedStrings.DelimiterSemicolon(), StringTable.Get(25405688)));
         comboBoxDelimiter.Items.Add(new KeyValuePair<string, string>(LocalizedStrings.DelimiterComma(), StringTable.Get(25299462)));
         comboBoxDelimiter.Items.Add(new KeyValuePair<string, string>(LocalizedStrings.DelimiterTab(), StringTable.Get(25405680)));
-        comboBoxDelimiter.DisplayMember = StringTable.Get(25356270);
-        comboBoxDelimiter.ValueMember = StringTable.Get(25356260);
+        comboBoxDelimiter.DisplayMember = "Key";
+        comboBoxDelimiter.ValueMember = "Value";
 
         // Populate encoding combobox
         comboBoxEncoding.Items.Clear();
@@ -53,8 +53,8 @@ public sealed partial class LogFilesOptionsPanel : UserControl, IOptionsPanel
             comboBoxEncoding.Items.Add(new KeyValuePair<string, EncodingUtils.EncodingTypes>(
                 EncodingUtils.GetEncodingDescription(encoding), encoding));
         }
-        comboBoxEncoding.DisplayMember = StringTable.Get(25356270);
-        comboBoxEncoding.ValueMember = StringTable.Get(25356260);
+        comboBoxEncoding.DisplayMember = "Key";
+        comboBoxEncoding.ValueMember = "Value";
     }
 
     public void Load(Options options)

@@ -61,7 +61,7 @@ public sealed class LogFilterItemEditor : UserControl, ILogFilterEditor
 
         criterionComboBox.DisplayMember = "Key";
         criterionComboBox.ValueMember = "Value";
-        criterionComboBox.DataSource = criterionComboBox.Items;
+        criterionComboBox.DataSource = criterionComboBox.Items.Cast<object>().ToList();
     }
 
     private void FillOperators()
@@ -74,7 +74,7 @@ public sealed class LogFilterItemEditor : UserControl, ILogFilterEditor
 
         operatorComboBox.DisplayMember = "Key";
         operatorComboBox.ValueMember = "Value";
-        operatorComboBox.DataSource = operatorComboBox.Items;
+        operatorComboBox.DataSource = operatorComboBox.Items.Cast<object>().ToList();
     }
 
     public void AddFilterItem(LogFilterItem item)

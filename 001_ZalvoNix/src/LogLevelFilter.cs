@@ -45,7 +45,7 @@ public sealed class LogLevelFilter : UserControl, ILogFilterEditor
         this.cbLogLevel.ValueMember = "Value";
         // Binds the list to its own items so DisplayMember shows the readable label and
         // ValueMember exposes the scope.
-        this.cbLogLevel.DataSource = this.cbLogLevel.Items;
+        this.cbLogLevel.DataSource = this.cbLogLevel.Items.Cast<object>().ToList();
     }
 
     public void AddFilterItem(LogFilterItem item)

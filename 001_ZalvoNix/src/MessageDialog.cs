@@ -14,8 +14,8 @@ public sealed class MessageDialog : Form
         this.Font = new Drawing.Font("Segoe UI", 9f);
 
         // The sizes are logical pixels scaled for the current DPI, so 760 becomes 1140 at 150%.
-        this.ClientSize = new Drawing.Size(LogicalToDeviceUnits(760), LogicalToDeviceUnits(420));
-        this.MinimumSize = new Drawing.Size(LogicalToDeviceUnits(420), LogicalToDeviceUnits(240));
+        this.ClientSize = new Drawing.Size(DpiScaling.LogicalToDeviceUnits(this, 760), DpiScaling.LogicalToDeviceUnits(this, 420));
+        this.MinimumSize = new Drawing.Size(DpiScaling.LogicalToDeviceUnits(this, 420), DpiScaling.LogicalToDeviceUnits(this, 240));
 
         // Info strip
         var infoLabel = new Label
@@ -23,9 +23,9 @@ public sealed class MessageDialog : Form
             Text = info ?? string.Empty,
             Dock = DockStyle.Top,
             AutoSize = false,
-            Height = LogicalToDeviceUnits(28),
+            Height = DpiScaling.LogicalToDeviceUnits(this, 28),
             TextAlign = Drawing.ContentAlignment.MiddleLeft,
-            Padding = new Padding(LogicalToDeviceUnits(8), 0, 0, 0),
+            Padding = new Padding(DpiScaling.LogicalToDeviceUnits(this, 8), 0, 0, 0),
             ForeColor = Drawing.Color.Gray
         };
 
@@ -49,20 +49,20 @@ public sealed class MessageDialog : Form
             DialogResult = DialogResult.OK,
             AutoSize = true,
             Anchor = AnchorStyles.Right | AnchorStyles.Bottom,
-            Padding = new Padding(LogicalToDeviceUnits(10), 2, LogicalToDeviceUnits(10), 2)
+            Padding = new Padding(DpiScaling.LogicalToDeviceUnits(this, 10), 2, DpiScaling.LogicalToDeviceUnits(this, 10), 2)
         };
 
-        var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = LogicalToDeviceUnits(44) };
+        var buttonPanel = new Panel { Dock = DockStyle.Bottom, Height = DpiScaling.LogicalToDeviceUnits(this, 44) };
         okButton.Location = new Drawing.Point(
-            buttonPanel.Width - okButton.PreferredSize.Width - LogicalToDeviceUnits(8),
-            LogicalToDeviceUnits(8));
+            buttonPanel.Width - okButton.PreferredSize.Width - DpiScaling.LogicalToDeviceUnits(this, 8),
+            DpiScaling.LogicalToDeviceUnits(this, 8));
         buttonPanel.Controls.Add(okButton);
 
         // The button sits at a fixed point without docking, so its left edge is worked out again
         // on each panel resize to keep it 8 logical pixels from the right edge.
         buttonPanel.Resize += (_, __) =>
         {
-            okButton.Left = buttonPanel.Width - okButton.Width - LogicalToDeviceUnits(8);
+            okButton.Left = buttonPanel.Width - okButton.Width - DpiScaling.LogicalToDeviceUnits(this, 8);
         };
 
         // Docking is resolved from the last-added control to the first, so the Fill text box is

@@ -50,7 +50,7 @@ public sealed class OcrPreviewForm: Form
 		MaximizeBox = (MinimizeBox = false);
 		ShowInTaskbar = false;
 		StartPosition = FormStartPosition.CenterParent;
-		ClientSize = new Size(LogicalToDeviceUnits(480), LogicalToDeviceUnits(110));
+		ClientSize = new Size(DpiScaling.LogicalToDeviceUnits(this, 480), DpiScaling.LogicalToDeviceUnits(this, 110));
 		statusLabel = new Label
 		{
 			AutoSize = true
@@ -156,20 +156,20 @@ public sealed class OcrPreviewForm: Form
 			isLayingOut = true;
 			try
 			{
-				int margin = LogicalToDeviceUnits(12);
-				int spacing = LogicalToDeviceUnits(8);
+				int margin = DpiScaling.LogicalToDeviceUnits(this, 12);
+				int spacing = DpiScaling.LogicalToDeviceUnits(this, 8);
 				int width = ClientSize.Width;
 				int innerWidth = width - 2 * margin;
 				statusLabel.MaximumSize = new Size(innerWidth, 0);
-				statusLabel.MinimumSize = new Size(innerWidth, LogicalToDeviceUnits(30));
+				statusLabel.MinimumSize = new Size(innerWidth, DpiScaling.LogicalToDeviceUnits(this, 30));
 				statusLabel.Location = new Point(margin, margin);
-				progressBar.Bounds = new Rectangle(margin, statusLabel.Bottom + spacing, innerWidth, LogicalToDeviceUnits(18));
+				progressBar.Bounds = new Rectangle(margin, statusLabel.Bottom + spacing, innerWidth, DpiScaling.LogicalToDeviceUnits(this, 18));
 				Size preferredSize = cancelButton.GetPreferredSize(Size.Empty);
-				cancelButton.Size = new Size(Math.Max(preferredSize.Width, LogicalToDeviceUnits(75)), Math.Max(preferredSize.Height, LogicalToDeviceUnits(23)));
-				cancelButton.Location = new Point(width - cancelButton.Width - margin, progressBar.Bottom + LogicalToDeviceUnits(12));
+				cancelButton.Size = new Size(Math.Max(preferredSize.Width, DpiScaling.LogicalToDeviceUnits(this, 75)), Math.Max(preferredSize.Height, DpiScaling.LogicalToDeviceUnits(this, 23)));
+				cancelButton.Location = new Point(width - cancelButton.Width - margin, progressBar.Bottom + DpiScaling.LogicalToDeviceUnits(this, 12));
 				// The form height follows the content: the label is at least 30 logical units tall
 				// and grows with wrapped text.
-				int height = cancelButton.Bottom + LogicalToDeviceUnits(10);
+				int height = cancelButton.Bottom + DpiScaling.LogicalToDeviceUnits(this, 10);
 				if (ClientSize.Height != height)
 				{
 					ClientSize = new Size(width, height);

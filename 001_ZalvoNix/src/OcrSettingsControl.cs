@@ -32,7 +32,7 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			AutoSize = true,
 			AutoSizeMode = AutoSizeMode.GrowAndShrink,
 			ColumnCount = 1,
-			Padding = new Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(8), LogicalToDeviceUnits(3), LogicalToDeviceUnits(8)),
+			Padding = new Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 8), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 8)),
 		};
 		mainTable.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
 		Controls.Add(mainTable);
@@ -40,7 +40,7 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 		checkBoxActivateOCR = new CheckBox() {
 			Text = PDFShared.SharedGlobalStrings.TemporäreTexterkennungAktivieren,
 			AutoSize = true,
-			Margin = new Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3)),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3)),
 		};
 		checkBoxActivateOCR.CheckedChanged += (object? _, EventArgs _) => { UpdateSettings(); };
 		mainTable.Controls.Add(checkBoxActivateOCR, 0, 0);
@@ -49,8 +49,8 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			Text = PDFShared.SharedGlobalStrings.OcrUnterstützungBeschreibung,
 			ForeColor = SystemColors.GrayText,
 			AutoSize = true,
-			MaximumSize = new Size(LogicalToDeviceUnits(700), 0),
-			Margin = new Padding(LogicalToDeviceUnits(20), 0, LogicalToDeviceUnits(3), LogicalToDeviceUnits(6)),
+			MaximumSize = new Size(DpiScaling.LogicalToDeviceUnits(this, 700), 0),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 20), 0, DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 6)),
 		};
 		mainTable.Controls.Add(labelOcrHint, 0, 1);
 
@@ -59,13 +59,13 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			Text = PDFShared.SharedGlobalStrings.DateienMitTextebene,
 			AutoSize = true,
 			Anchor = AnchorStyles.Left,
-			Margin = new Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3)),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3)),
 		};
 		comboBoxTextLayerHandling = new ComboBox() {
 			Name = $"{nameof(comboBoxTextLayerHandling)}_{new Random(0x18084816).Next()}",
 			DropDownStyle = ComboBoxStyle.DropDownList,
 			Anchor = AnchorStyles.Left,
-			Margin = new Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3)),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3)),
 		};
 		foreach (PDFShared.Classes.OcrSupport.TextLayerHandlings mode in new PDFShared.Classes.OcrSupport.TextLayerHandlings[] {
 					PDFShared.Classes.OcrSupport.TextLayerHandlings.UseAsIs,
@@ -87,7 +87,7 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			ColumnCount = 2,
 			RowCount = 1,
 			Anchor = AnchorStyles.Left,
-			Margin = new Padding(LogicalToDeviceUnits(16), LogicalToDeviceUnits(2), 0, 0),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 16), DpiScaling.LogicalToDeviceUnits(this, 2), 0, 0),
 		};
 		panelTextLayerHandling.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
 		panelTextLayerHandling.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
@@ -101,8 +101,8 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			Name = $"{nameof(labelTextLayerHandlingHint)}_{new Random(unchecked((int)0xFEEDBEEF)).Next()}",
 			ForeColor = SystemColors.GrayText,
 			AutoSize = true,
-			MaximumSize = new Size(LogicalToDeviceUnits(700), 0),
-			Margin = new Padding(LogicalToDeviceUnits(19), 0, LogicalToDeviceUnits(3), LogicalToDeviceUnits(4)),
+			MaximumSize = new Size(DpiScaling.LogicalToDeviceUnits(this, 700), 0),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 19), 0, DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 4)),
 		};
 		mainTable.Controls.Add(labelTextLayerHandlingHint, 0, 3);
 		UpdateComboBoxTextLayerHandlingWidth();
@@ -112,22 +112,22 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			// Texterkennung auf die ersten # Seiten und die letzte Seite begrenzen:
 			Text = PDFShared.SharedGlobalStrings.TexterkennungBegrenzenAufDieErsten,
 			AutoSize = true,
-			Margin = new Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(5), LogicalToDeviceUnits(3), 0),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 5), DpiScaling.LogicalToDeviceUnits(this, 3), 0),
 		};
 		checkBoxLimitPages.CheckedChanged += (object? _, EventArgs _) => { UpdateSettings(); };
 
 		numericUpDownMaxPages = new NumericUpDown() {
-			Width = LogicalToDeviceUnits(60),
+			Width = DpiScaling.LogicalToDeviceUnits(this, 60),
 			Minimum = 1,
 			Maximum = 999,
 			Value = 5,
-			Margin = new Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3)),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3)),
 		};
 		labelMaxPages = new Label() {
 			// Seiten plus die letzte Seite
 			Text = PDFShared.SharedGlobalStrings.SeitenPlusLetzteSeite,
 			AutoSize = true,
-			Margin = new Padding(LogicalToDeviceUnits(3), LogicalToDeviceUnits(6), LogicalToDeviceUnits(3), 0),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 6), DpiScaling.LogicalToDeviceUnits(this, 3), 0),
 		};
 
 		FlowLayoutPanel panelLimitPages = new FlowLayoutPanel() {
@@ -136,7 +136,7 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			FlowDirection = FlowDirection.LeftToRight,
 			WrapContents = false,
 			Anchor = AnchorStyles.Left,
-			Margin = new Padding(LogicalToDeviceUnits(16), 0, 0, LogicalToDeviceUnits(4)),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 16), 0, 0, DpiScaling.LogicalToDeviceUnits(this, 4)),
 		};
 		panelLimitPages.Controls.AddRange(new Control[] {
 			checkBoxLimitPages, numericUpDownMaxPages, labelMaxPages
@@ -148,7 +148,7 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 			AutoSize = true,
 			AutoSizeMode = AutoSizeMode.GrowAndShrink,
 			Anchor = AnchorStyles.Left | AnchorStyles.Top,
-			Margin = new Padding(LogicalToDeviceUnits(16), 0, 0, 0),
+			Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 16), 0, 0, 0),
 		};
 		// Only the primary recognition options are shown here; secondary options and deskewing of
 		// output pages are hidden.
@@ -221,7 +221,7 @@ public sealed class OcrSettingsControl : UserControl, IProfileProcessor {
 		}
 		// The widest item text plus 36 logical units leaves room for the drop-down arrow and the
 		// padding inside the box.
-		comboBoxTextLayerHandling.Width = width + LogicalToDeviceUnits(16 + 20);
+		comboBoxTextLayerHandling.Width = width + DpiScaling.LogicalToDeviceUnits(this, 16 + 20);
 		UateTextLayerHandlingMinimumHeight();
 	}
 	private void UpateTextLayerHandlingHint() {

@@ -48,7 +48,7 @@ public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource
     {
         // If no language is selected, fall back by UI culture. A native name starting with
         // "nederland" gives Dutch, and anything else, including a null name, gives English.
-        if (comboBoxPrimaryOcrLanguage.SelectedValue is IronOcr.OcrLanguage primaryLanguage)
+        if (LanguageComboBoxHelper.GetSelectedLanguage(comboBoxPrimaryOcrLanguage) is IronOcr.OcrLanguage primaryLanguage)
             settings.PrimaryLanguage = primaryLanguage;
         else
         {
@@ -63,7 +63,7 @@ public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource
         // the combo box shows, while UseSecondaryLanguage still copies Checked.
         if (checkBoxUseSecondaryLanguage.Enabled)
         {
-            if (comboBoxSecondaryOcrLanguage.SelectedValue is IronOcr.OcrLanguage secondaryLanguage)
+            if (LanguageComboBoxHelper.GetSelectedLanguage(comboBoxSecondaryOcrLanguage) is IronOcr.OcrLanguage secondaryLanguage)
                 settings.SecondaryLanguage = secondaryLanguage;
             else
                 settings.SecondaryLanguage = IronOcr.OcrLanguage.English;
@@ -210,10 +210,10 @@ public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource
     /// </summary>
     private void SetOCRLanguageOptions()
     {
-        // Items are key/label pairs. Key is the stored enum or int, which SelectedValue returns,
-        // and Value is the text shown.
-        comboBoxCharacterRestriction.DisplayMember = "Value";
-        comboBoxCharacterRestriction.ValueMember = "Key";
+        // Items are id/label pairs. Id is the stored enum or int, which SelectedValue returns,
+        // and Label is the text shown.
+        comboBoxCharacterRestriction.DisplayMember = "Label";
+        comboBoxCharacterRestriction.ValueMember = "Id";
 
         comboBoxCharacterRestriction.DataSource =
             Enum.GetValues(typeof(OCRSettings.CharacterRestrictions))
@@ -222,8 +222,8 @@ public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource
                     it, OCRSettings.GetCharacterRestrictionsDescription(it)))
                 .ToList();
 
-        comboBoxHandlingOfFilesWithText.DisplayMember = "Value";
-        comboBoxHandlingOfFilesWithText.ValueMember = "Key";
+        comboBoxHandlingOfFilesWithText.DisplayMember = "Label";
+        comboBoxHandlingOfFilesWithText.ValueMember = "Id";
 
         // The handling options are listed in the order given by
         // GetHandlingsOfFilesWithTextInDisplayOrder, not in enum order.
@@ -233,8 +233,8 @@ public sealed class OcrSettingsPanel : UserControl, IGroupBoxSource
                     it, OCRSettings.GetHandlingOfFilesWithTextName(it)))
                 .ToList();
 
-        comboBoxCustomOutputDPI.DisplayMember = "Value";
-        comboBoxCustomOutputDPI.ValueMember = "Key";
+        comboBoxCustomOutputDPI.DisplayMember = "Label";
+        comboBoxCustomOutputDPI.ValueMember = "Id";
 
         // The DPI keys are ints, so LoadSettings can select one by assigning an int to
         // SelectedValue.

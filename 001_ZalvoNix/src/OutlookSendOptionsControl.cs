@@ -213,7 +213,7 @@ Error: " + inner.Message);
         // Each entry is a key/value pair, and the key is the address shown.
         smtpAddressComboBox.DisplayMember = "Key";
         smtpAddressComboBox.ValueMember = "Value";
-        smtpAddressComboBox.DataSource = smtpAddressComboBox.Items;
+        smtpAddressComboBox.DataSource = smtpAddressComboBox.Items.Cast<object>().ToList();
     }
 
     private void SelectSmtpAddress (string address)

@@ -61,8 +61,8 @@ public sealed partial class PagePrintSettingsPanel : UserControl, IOptionsPanel 
         => this.numericUpDown_ScalingInPercent.Visible = this.label4.Visible = ((PrintSizeModeOptions)((ListControl)this.comboBox_PrintSizeMode).SelectedValue) == PrintSizeModeOptions.CustomScale;
 
     private void FillComboboxForPrintSizeModeOptions() {
-        ((ListControl)this.comboBox_PrintSizeMode).DisplayMember = nameof(IIndexedCustomObject<int, int>.Description);
-        ((ListControl)this.comboBox_PrintSizeMode).ValueMember = nameof(IIndexedCustomObject<int, int>.Index);
+        ((ListControl)this.comboBox_PrintSizeMode).DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        ((ListControl)this.comboBox_PrintSizeMode).ValueMember = nameof(IdLabelPair<int, string>.Id);
         // AutoByPageX is left out, so a stored AutoByPageX matches no item in the list.
         this.comboBox_PrintSizeMode.DataSource = 
             Enum.GetValues(typeof(PrintSizeModeOptions))

@@ -64,7 +64,7 @@ public sealed class PageRangeDialog : System.Windows.Forms.Form
 		comboBox.Items.Add(new System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.PageRange.Relations>(ResourceStrings.IsLessThan(), PDFShared.Classes.PageRange.Relations.LessThan));
 		comboBox.DisplayMember = "Key";
 		comboBox.ValueMember = "Value";
-		comboBox.DataSource = comboBox.Items;
+		comboBox.DataSource = comboBox.Items.Cast<object>().ToList();
 	}
 
 	/// <summary>

@@ -132,8 +132,8 @@ public sealed class PageSelector2 : UserControl
 
     private void BindPages()
     {
-        this.comboBoxPages.DisplayMember = "Text";
-        this.comboBoxPages.ValueMember = "Key";
+        this.comboBoxPages.DisplayMember = "Label";
+        this.comboBoxPages.ValueMember = "Id";
 
         // Blank paths are dropped, so combo box indices can differ from indices in Pages.
         this.comboBoxPages.DataSource = this.pages

@@ -113,8 +113,8 @@ public sealed class QueryListEditor : UserControl
     {
         ComboBox cboBox = cboListType.ComboBox;
 
-        cboBox.DisplayMember = "value";
-        cboBox.ValueMember = "key";
+        cboBox.DisplayMember = "Text";
+        cboBox.ValueMember = "Value";
 
         cboBox.DataSource = QueryListData.GetListTypesOrdered()
             .Select(_t => new DisplayItem<QueryListData.ListTypes, String>(_t, QueryListData.GetTypesDescription(_t)))
@@ -130,8 +130,8 @@ public sealed class QueryListEditor : UserControl
         cboBox.DataSource = null;
         cboBox.Items.Clear();
 
-        cboBox.DisplayMember = "value";
-        cboBox.ValueMember = "key";
+        cboBox.DisplayMember = "Text";
+        cboBox.ValueMember = "Value";
 
         cboBox.DataSource = Options.Instance.DynamicQueryLists.Items
             .OrderBy(_dql => _dql.Name).Select(_dql => new DisplayItem<DynamicQueryList, String>(_dql, _dql.Name)).ToList();

@@ -66,8 +66,8 @@ public sealed partial class RuleSearchPanel : UserControl
 
     private void SetupCbo()
     {
-        cboRule.DisplayMember = "Name";
-        cboRule.ValueMember = "Key";
+        cboRule.DisplayMember = "Label";
+        cboRule.ValueMember = "Id";
         // Keeps one entry per rule name (the first seen), then restores profile order by each
         // survivor's position in the rule list. Example: rules 7 "A", 3 "B", 9 "A" give 7 "A", 3
         // "B".

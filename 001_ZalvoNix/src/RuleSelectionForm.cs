@@ -50,7 +50,7 @@ public sealed partial class RuleSelectionForm : System.Windows.Forms.Form
 
         this.cmbProfile.ComboBox.DisplayMember = "Key";
         this.cmbProfile.ComboBox.ValueMember = "Value";
-        this.cmbProfile.ComboBox.DataSource = this.cmbProfile.Items;
+        this.cmbProfile.ComboBox.DataSource = this.cmbProfile.Items.Cast<object>().ToList();
         
         // Picking the first entry fills the rule list at once. With no profiles the list stays
         // empty.

@@ -158,9 +158,9 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
         // The status label gets the row width left over beside the add button, but never less than
         // 120 logical units scaled to the current DPI.
         int AvailableWidth = testLayout.ClientSize.Width - addColumnButton.Width - addColumnButton.Margin.Horizontal - statusLabel.Margin.Horizontal;
-        if (AvailableWidth < LogicalToDeviceUnits(120))
+        if (AvailableWidth < DpiScaling.LogicalToDeviceUnits(this, 120))
         {
-            AvailableWidth = LogicalToDeviceUnits(120);
+            AvailableWidth = DpiScaling.LogicalToDeviceUnits(this, 120);
         }
         // The size is set only when it differs, which avoids relayout loops while the layout is
         // resizing.

@@ -517,10 +517,10 @@ public sealed class SearchToolbar : System.IDisposable {
     }
 
     private int ScaleToolbar(int value) {
-        return hostToolStrip.LogicalToDeviceUnits(value);
+        return DpiScaling.LogicalToDeviceUnits(hostToolStrip, value);
     }
 
     private int ScaleHelp(int value) {
-        return hostToolStrip.LogicalToDeviceUnits(value);
+        return DpiScaling.LogicalToDeviceUnits(hostToolStrip, value);
     }
 }

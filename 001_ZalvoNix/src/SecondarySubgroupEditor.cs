@@ -37,7 +37,7 @@ public sealed class SecondarySubgroupEditor : UserControl
 
     public void LoadSubgroup(SecondarySubgroup subgroup, Func<List<Profile>> getProfiles, Func<Profile> getCurrentProfile)
     {
-        // The lists are bound only on the first load. SelectedValue can only find a matching Key
+        // The lists are bound only on the first load. SelectedValue can only find a matching Id
         // after binding, so this must run before the assignments below.
         if (existenceTypeComboBox.DataSource == null)
             FillComboBoxes();
@@ -126,8 +126,8 @@ public sealed class SecondarySubgroupEditor : UserControl
     /// </summary>
     private void FillComboBoxes()
     {
-        existenceTypeComboBox.DisplayMember        =  "Value";
-        existenceTypeComboBox.ValueMember          =  "Key";
+        existenceTypeComboBox.DisplayMember        =  "Label";
+        existenceTypeComboBox.ValueMember          =  "Id";
         existenceTypeComboBox.DataSource           =  Enum.GetValues(typeof(SecondarySubgroup.ExistenceTypes))
                                                           .Cast<SecondarySubgroup.ExistenceTypes>()
                                                           .Select(existenceType =>
@@ -135,8 +135,8 @@ public sealed class SecondarySubgroupEditor : UserControl
                                                                           existenceType,
                                                                           SecondarySubgroup.GetExistenceTypeDescription(existenceType)))
                                                           .ToList();
-        multiMatchComboBox.DisplayMember  =  "Value";
-        multiMatchComboBox.ValueMember    =  "Key";
+        multiMatchComboBox.DisplayMember  =  "Label";
+        multiMatchComboBox.ValueMember    =  "Id";
         multiMatchComboBox.DataSource     =  Enum.GetValues(typeof(SecondarySubgroup.MultiMatchHandlings))
                                                  .Cast<SecondarySubgroup.MultiMatchHandlings>()
                                                  .Select(handling =>
@@ -144,8 +144,8 @@ public sealed class SecondarySubgroupEditor : UserControl
                                                                  handling,
                                                                  SecondarySubgroup.GetMultiMatchHandlingDescription(handling)))
                                                  .ToList();
-        creationDateDeviationComboBox.DisplayMember = "Value";
-        creationDateDeviationComboBox.ValueMember   = "Key";
+        creationDateDeviationComboBox.DisplayMember = "Label";
+        creationDateDeviationComboBox.ValueMember   = "Id";
         creationDateDeviationComboBox.DataSource    = Enum.GetValues(typeof(FileGroup.CreationDateDeviations))
                                                           .Cast<FileGroup.CreationDateDeviations>()
                                                           .Select(deviation =>

@@ -77,7 +77,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         cmboBarcodeDocumentCreation.ValueMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Value);
         // Binding the Items collection as the data source keeps the two fixed entries while still
         // giving SelectedValue support.
-        cmboBarcodeDocumentCreation.DataSource = cmboBarcodeDocumentCreation.Items;
+        cmboBarcodeDocumentCreation.DataSource = cmboBarcodeDocumentCreation.Items.Cast<object>().ToList();
 
         cmboTrigger.DisplayMember = nameof(IdLabelPair<int, string>.Label);
         cmboTrigger.ValueMember = nameof(IdLabelPair<int, string>.Id);

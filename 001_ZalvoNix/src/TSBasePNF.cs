@@ -424,7 +424,7 @@ public sealed partial class TSBasePNF : UserControl, IGroupBoxSource
         cboOverwriteExisting.ValueMember = "Value";
         // Each item is a KeyValuePair. The localized Key is displayed, and SelectedValue returns
         // the FileExistsOption Value.
-        cboOverwriteExisting.DataSource = cboOverwriteExisting.Items;
+        cboOverwriteExisting.DataSource = cboOverwriteExisting.Items.Cast<object>().ToList();
     }
 
     private void lnkGeneratePath_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

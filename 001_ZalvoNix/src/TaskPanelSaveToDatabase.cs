@@ -132,15 +132,15 @@ public sealed partial class ExcelCapture : UserControl, ITaskSettingsProvider, I
 
         // Sizes are given in logical pixels and scaled to the current DPI; at 150 % the list
         // height 170 becomes 255 device pixels.
-        this.columnsListView.Height = LogicalToDeviceUnits(170);
-        this.nameColumnHeader.Width = LogicalToDeviceUnits(180);
-        this.typeColumnHeader.Width = LogicalToDeviceUnits(200);
-        this.templateColumnHeader.Width = LogicalToDeviceUnits(420);
+        this.columnsListView.Height = DpiScaling.LogicalToDeviceUnits(this, 170);
+        this.nameColumnHeader.Width = DpiScaling.LogicalToDeviceUnits(this, 180);
+        this.typeColumnHeader.Width = DpiScaling.LogicalToDeviceUnits(this, 200);
+        this.templateColumnHeader.Width = DpiScaling.LogicalToDeviceUnits(this, 420);
 
-        this.testProgressBar.Size = new(LogicalToDeviceUnits(120), LogicalToDeviceUnits(16));
-        this.exampleFileBox.Width = LogicalToDeviceUnits(320);
-        this.commandTextBox.Height = LogicalToDeviceUnits(130);
-        this.connectionStringTextBox.Height = LogicalToDeviceUnits(52);
+        this.testProgressBar.Size = new(DpiScaling.LogicalToDeviceUnits(this, 120), DpiScaling.LogicalToDeviceUnits(this, 16));
+        this.exampleFileBox.Width = DpiScaling.LogicalToDeviceUnits(this, 320);
+        this.commandTextBox.Height = DpiScaling.LogicalToDeviceUnits(this, 130);
+        this.connectionStringTextBox.Height = DpiScaling.LogicalToDeviceUnits(this, 52);
 
         foreach (var x in new ComboBox[] {
             this.connectionTypeComboBox,

@@ -102,7 +102,7 @@ public sealed class DpiScaling
         void RescaleImage()
         {
             var currentImg = pictureBox.Image;
-            var adjusted = ScaleImage(raw0, pictureBox.DeviceDpi);
+            var adjusted = ScaleImage(raw0, LogicalToDeviceUnits(pictureBox, 96)); // 96 logical units are the control's DeviceDpi (Mono's WinForms lacks DeviceDpi)
 
             // 沒有真的改變就不要重新指派，避免不必要的點陽資源抖動
             if (adjusted.Size == currentImg.Size)

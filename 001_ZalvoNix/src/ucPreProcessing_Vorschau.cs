@@ -102,7 +102,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
             Name = "cmb_PreViewDocument_BYK4_8b0bd",
             DropDownStyle = ComboBoxStyle.DropDownList,
             Anchor = AnchorStyles.Left,
-            Width = LogicalToDeviceUnits(260),
+            Width = DpiScaling.LogicalToDeviceUnits(this, 260),
             Margin = new Padding(0, 0, 8, 0),
         };
         this.cmb_PreViewDocument_BYK4_8b0bd.SelectedIndexChanged += Pcmb_PreViewDocument_BYK4_8b0bd_SelectedIndexChanged;
@@ -792,8 +792,8 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
             return;
         }
 
-        var intMarginY = this.cre_PreProcessingOutcomePreView_Once_c0b9.LogicalToDeviceUnits(12);
-        var intLeft = this.cre_PreProcessingOutcomePreView_Once_c0b9.LogicalToDeviceUnits(12);
+        var intMarginY = DpiScaling.LogicalToDeviceUnits(this.cre_PreProcessingOutcomePreView_Once_c0b9, 12);
+        var intLeft = DpiScaling.LogicalToDeviceUnits(this.cre_PreProcessingOutcomePreView_Once_c0b9, 12);
 
         // The text rectangle is inset by 12 logical units on each side. Math.Max keeps it at least
         // 1 px wide and high when the box is very small.

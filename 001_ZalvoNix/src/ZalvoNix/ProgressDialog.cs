@@ -39,7 +39,7 @@ namespace ZalvoNix
             StartPosition = FormStartPosition.CenterParent;
             // Sizes are given in logical units and scaled for the current DPI, e.g. 480 becomes
             // 720 at 150 percent.
-            this.ClientSize = new System.Drawing.Size(LogicalToDeviceUnits(480), LogicalToDeviceUnits(110));
+            this.ClientSize = new System.Drawing.Size(DpiScaling.LogicalToDeviceUnits(this, 480), DpiScaling.LogicalToDeviceUnits(this, 110));
 
             if (useShowWithoutActivation)
             {
@@ -56,16 +56,16 @@ namespace ZalvoNix
             {
                 AutoEllipsis = true,
                 Text = message,
-                Location = new System.Drawing.Point(LogicalToDeviceUnits(12), LogicalToDeviceUnits(12)),
-                Size = new System.Drawing.Size(ClientSize.Width - LogicalToDeviceUnits(24), LogicalToDeviceUnits(30))
+                Location = new System.Drawing.Point(DpiScaling.LogicalToDeviceUnits(this, 12), DpiScaling.LogicalToDeviceUnits(this, 12)),
+                Size = new System.Drawing.Size(ClientSize.Width - DpiScaling.LogicalToDeviceUnits(this, 24), DpiScaling.LogicalToDeviceUnits(this, 30))
             };
             Controls.Add(label);
 
             ProgressBar marqueeProgressBar = new ProgressBar()
             {
                 Style = ProgressBarStyle.Marquee,
-                Location = new System.Drawing.Point(LogicalToDeviceUnits(12), LogicalToDeviceUnits(46)),
-                Size = new System.Drawing.Size(ClientSize.Width - LogicalToDeviceUnits(24), LogicalToDeviceUnits(18))
+                Location = new System.Drawing.Point(DpiScaling.LogicalToDeviceUnits(this, 12), DpiScaling.LogicalToDeviceUnits(this, 46)),
+                Size = new System.Drawing.Size(ClientSize.Width - DpiScaling.LogicalToDeviceUnits(this, 24), DpiScaling.LogicalToDeviceUnits(this, 18))
             };
             Controls.Add(marqueeProgressBar);
 
@@ -73,7 +73,7 @@ namespace ZalvoNix
             buttonCancel.AutoSize = true;
             // Placement uses the button size after AutoSize has sized it to its text, keeping a 12
             // pixel right and 10 pixel bottom margin.
-            buttonCancel.Location = new System.Drawing.Point(ClientSize.Width - buttonCancel.Width - LogicalToDeviceUnits(12), ClientSize.Height - buttonCancel.Height - LogicalToDeviceUnits(10));
+            buttonCancel.Location = new System.Drawing.Point(ClientSize.Width - buttonCancel.Width - DpiScaling.LogicalToDeviceUnits(this, 12), ClientSize.Height - buttonCancel.Height - DpiScaling.LogicalToDeviceUnits(this, 10));
             buttonCancel.Click += OnCancelClicked;
             Controls.Add(buttonCancel);
             // Pressing Escape clicks this button and so also counts as a cancel.

@@ -74,9 +74,9 @@ namespace PDFShared.Classes
 
 		public DateTypes DateType { get; set; }
 
-		public DateTime DateFrom { get; set; }
+		public DateTime DateFrom { get; set; } = new DateTime(DateTime.Today.Year, 1, 1);
 
-		public DateTime DateTo { get; set; }
+		public DateTime DateTo { get; set; } = new DateTime(DateTime.Today.Year, 12, 31);
 
 		public bool SendNotifications { get; set; }
 

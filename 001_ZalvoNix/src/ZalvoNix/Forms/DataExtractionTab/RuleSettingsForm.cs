@@ -173,7 +173,7 @@ namespace ZalvoNix.Forms.DataExtractionTab
                     Text = SharedGlobalStrings.OcrUnterstützung,
                     AutoSize = true,
                     Anchor = AnchorStyles.Left,
-                    Margin = new Padding(LogicalToDeviceUnits(9), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3), LogicalToDeviceUnits(3)),
+                    Margin = new Padding(DpiScaling.LogicalToDeviceUnits(this, 9), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3), DpiScaling.LogicalToDeviceUnits(this, 3)),
                     Checked = Ocr.Active
                 };
 

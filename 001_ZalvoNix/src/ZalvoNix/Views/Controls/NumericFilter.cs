@@ -68,8 +68,8 @@ public sealed partial class NumericFilter : UserControl
 
     private void InitializeOperators()
     {
-        cb_Operator.DisplayMember = ResourceStrings2.Lookup(-734805751);
-        cb_Operator.ValueMember = ResourceStrings2.Lookup(-734805731);
+        cb_Operator.DisplayMember = "Text";
+        cb_Operator.ValueMember = "Value";
         cb_Operator.DataSource = (from comparisonOperator in Enum.GetValues(typeof(NumberFilter.ComparisonOperators)).Cast<NumberFilter.ComparisonOperators>()
                                   select new DisplayItem<NumberFilter.ComparisonOperators, string>(comparisonOperator, NumberFilter.GetOperatorName(comparisonOperator))).ToList();
     }
