@@ -122,5 +122,57 @@ namespace ZalvoNix.Tests
             service.StopCheckTimer();
             IPCData.ExecutionStatus = before;
         }
+
+        [Fact]
+        public void SqlPreviewOfTheSaveToDatabaseEditorOpensAMessageDialogThatAnswers()
+        {
+            using var files = new TestFiles();
+            var profile = new Profile();
+            profile.ExampleFiles.Add(files.MakePdf("invoice.pdf", new[] { "Invoice 4711" }));
+            using var host = new Form();
+            var panel = new ExcelCapture();
+            host.Controls.Add(panel);
+            panel.SetTaskType(TaskSettings.Types.SaveToDatabase);
+            host.Show();
+            panel.SetTaskSettings(profile, TaskSettings.Types.SaveToDatabase, new TaskSettingsSaveToDatabase
+            {
+                Active = true,
+                TableName = "Invoices",
+                Columns = { new DatabaseColumnMapping { ColumnName = "Number", ValueTemplate = "4711" } }
+            });
+
+            // The dialog is modal: it is read and answered from the UI thread while it is open.
+            Form shown = null;
+            string text = null;
+            using var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                shown = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+                if (shown == null)
+                    return;
+                timer.Stop();
+                text = shown.Controls.OfType<TextBox>().FirstOrDefault()?.Text;
+                ((Button)shown.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            ((Button)typeof(ExcelCapture).GetField("browseExampleButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).PerformClick();
+
+            Assert.IsType<MessageDialog>(shown);
+            Assert.Equal(DialogResult.OK, shown.DialogResult);
+            Assert.Contains("Invoices", text);
+        }
+
+        [Fact]
+        public void DataIndexEditorTakesItsValue()
+        {
+            using var host = new Form();
+            var editor = new DataIndexEditor2();
+            host.Controls.Add(editor);
+            editor.SetDataIndex(new PDFShared.Classes._Data.DataIndex { Number = 3, Relation = PDFShared.Classes._Data.DataIndex.Relations.End });
+
+            var index = editor.GetDataIndex();
+            Assert.Equal(3, index.Number);
+            Assert.Equal(PDFShared.Classes._Data.DataIndex.Relations.End, index.Relation);
+        }
     }
 }

@@ -1,6 +1,10 @@
+using System;
+using System.Collections;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PDFShared.Classes;
+using ZalvoNix.Settings.Forms.Profiles;
 using Xunit;
 
 namespace ZalvoNix.Tests
@@ -176,5 +180,104 @@ namespace ZalvoNix.Tests
             });
             Assert.False(saved.Active);
         }
+
+        // The profile dialog as the main window opens it for the stored profile; edit runs in it, its
+        // OK saves through the program's save, and the profile read back from the store is returned.
+        private static Profile SavedThroughTheDialog(Profile profile, Action<ProfileSettingsForm> edit)
+        {
+            using var files = new TestFiles();
+            profile.General.Name = "Invoices";
+            profile.MonitoredFolders.Paths.Add(files.PathOf("In"));
+            var stored = new Profiles();
+            stored.List.Add(profile);
+            stored.Save();
+            object store = typeof(ProfileSettingsForm).Assembly.GetType("ApplicationCore").GetField("Instance").GetValue(null);
+            store.GetType().GetMethod("LoadProfiles").Invoke(store, null);
+            using (var form = new ProfileSettingsForm(((Profiles)store.GetType().GetField("UserProfiles").GetValue(store)).List.Single(), false, false))
+            {
+                form.Show();
+                Application.DoEvents();
+                edit(form);
+                Field<Button>(form, "buttonOk").PerformClick();
+                Application.DoEvents();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            return Profiles.Load().List.Single();
+        }
+
+        // A section opens as the dialog's validation hints open it.
+        private static T Section<T>(ProfileSettingsForm form, ProfileSettingsForm.SettingsSection section)
+        {
+            form.RefreshSectionLabel(section);
+            return (T)Field<IDictionary>(form, "sectionControls")[section];
+        }
+
+        private static TaskSettingsRename RenameTask()
+        {
+            var rename = new TaskSettingsRename { Active = true, Id = Guid.NewGuid() };
+            rename.StorageManager.FolderPath = System.IO.Path.GetTempPath();
+            rename.StorageManager.Filename = "renamed.pdf";
+            return rename;
+        }
+
+        [Fact]
+        public void OcrSectionShowsAndSavesItsDpiAndLanguage()
+        {
+            var profile = new Profile();
+            profile.Tasks.List.Add(RenameTask());
+            profile.OcrSupport.Active = true;
+            profile.OcrSupport.OCRSettings.OutputDPIOption = OCRSettings.OutputDPIOptions.Custom;
+            profile.OcrSupport.OCRSettings.CustomOutputDPI = 150;
+            profile.OcrSupport.OCRSettings.PrimaryLanguage = IronOcr.OcrLanguage.German;
+
+            var saved = SavedThroughTheDialog(profile, form =>
+            {
+                var panel = Field<OcrSettingsPanel>(Section<OcrSettingsControl>(form, ProfileSettingsForm.SettingsSection.OcrSupport), "workflowOcrSettingsControl");
+                var dpi = Field<ComboBox>(panel, "comboBoxCustomOutputDPI");
+                Assert.Equal(150, dpi.SelectedValue);
+                dpi.SelectedValue = 600;
+            }).OcrSupport.OCRSettings;
+
+            Assert.Equal(600, saved.CustomOutputDPI);
+            Assert.Equal(IronOcr.OcrLanguage.German, saved.PrimaryLanguage);
+        }
+
+        [Fact]
+        public void FileExistsChoiceOfATaskIsSaved()
+        {
+            var profile = new Profile();
+            var rename = RenameTask();
+            rename.StorageManager.ExistsOption = StorageManager.FileExistsOption.Overwrite;
+            profile.Tasks.List.Add(rename);
+
+            var saved = SavedThroughTheDialog(profile, form =>
+            {
+                Assert.True(form.SelectTask(0));
+                var choice = Field<ComboBox>(Find<TSBasePNF>(form), "cboOverwriteExisting");
+                Assert.Equal(StorageManager.FileExistsOption.Overwrite, choice.SelectedValue);
+                choice.SelectedValue = StorageManager.FileExistsOption.AddNumbering;
+            });
+
+            Assert.Equal(StorageManager.FileExistsOption.AddNumbering, ((TaskSettingsRename)saved.Tasks.List.Single()).StorageManager.ExistsOption);
+        }
+
+        // As the file-group section loads each secondary subgroup into its editor and builds it back on
+        // save (the section itself opens once its preview's list-view group is read on this runtime).
+        [Fact]
+        public void SecondarySubgroupEditorGivesBackTheSubgroupItShows()
+        {
+            using var form = new Form();
+            var editor = new SecondarySubgroupEditor();
+            form.Controls.Add(editor);
+            editor.LoadSubgroup(new SecondarySubgroup { ExistenceType = SecondarySubgroup.ExistenceTypes.CanExist }, () => new System.Collections.Generic.List<Profile>(), () => new Profile());
+            Field<ComboBox>(editor, "multiMatchComboBox").SelectedValue = SecondarySubgroup.MultiMatchHandlings.ProcessNewestFile;
+
+            var built = editor.BuildSubgroup();
+            Assert.Equal(SecondarySubgroup.ExistenceTypes.CanExist, built.ExistenceType);
+            Assert.Equal(SecondarySubgroup.MultiMatchHandlings.ProcessNewestFile, built.MultiMatchHandling);
+        }
+
+        private static T Find<T>(Control parent) where T : Control =>
+            parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
     }
 }
