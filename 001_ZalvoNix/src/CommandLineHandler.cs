@@ -26,6 +26,8 @@ internal static class CommandLineHandler
         if (command.Task == CMDEvaluator.Tasks.Terminate)
         {
             IPCData.ShutDownProcesses = true;
+            // The running main program watches this flag (ProcessingMonitor2.CheckShutdownSignals).
+            IPCData.ShutDownProcessesForUpdate = true;
             return WorkerExitCodes.Complete;
         }
 
@@ -48,6 +50,8 @@ internal static class CommandLineHandler
             if (names.Any(name => !activeProfiles.Any(profile => profile.General.Name.Equals(name, StringComparison.OrdinalIgnoreCase))))
                 return WorkerExitCodes.Error;
 
+            // The processor's start maintenance (the watcher's index among it) runs before the check.
+            ProcessorStartupMaintenance.Run(false);
             var files = new Watcher().CheckForNewFiles(names);
             new Processor(new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.Primary, null, files, string.Empty, names)).Execute();
             return WorkerExitCodes.Complete;

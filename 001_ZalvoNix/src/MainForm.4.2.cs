@@ -97,10 +97,9 @@ public sealed partial class MainForm : Form
 
             PDFShared.ErrorLog.Instance.Add(new ErrorLogItem(error, string.Empty));
             MessageBox.Show(ResourceStrings.RestoreBackupFailed() + ResourceStrings2.Lookup(-734790157) + error.Message);
+			return;
 		}
 
-		// This message and the exit also run after a failure has been reported, because the catch
-		// block does not return.
 		MessageBox.Show(ResourceStrings.BackupRestored());
 		// The application exits after a restore so the restored settings are loaded fresh on the
 		// next start.
@@ -233,11 +232,11 @@ public sealed partial class MainForm : Form
 
 		// The branches are checked in order, so subgroup and waiting details take priority over
 		// pause, watching and processing messages while execution has not finished.
-		if (executionStatus != IPCData.ExecutionStates.Finished && !string.IsNullOrWhiteSpace(IPCData.SecondarySubgroupInfo))
+		if (executionStatus != IPCData.ExecutionStates.ProcessorFinished && !string.IsNullOrWhiteSpace(IPCData.SecondarySubgroupInfo))
 		{
 			licenseLabel.Text = ResourceStrings2.Lookup(-734835087) + IPCData.SecondarySubgroupInfo;
 		}
-		else if (executionStatus != IPCData.ExecutionStates.Finished && !string.IsNullOrWhiteSpace(IPCData.WaitingForAdditionalFilesInfo))
+		else if (executionStatus != IPCData.ExecutionStates.ProcessorFinished && !string.IsNullOrWhiteSpace(IPCData.WaitingForAdditionalFilesInfo))
 		{
 			licenseLabel.Text = ResourceStrings2.Lookup(-734835087) + IPCData.WaitingForAdditionalFilesInfo;
 		}
@@ -245,17 +244,19 @@ public sealed partial class MainForm : Form
 		{
 			licenseLabel.Text = ResourceStrings2.Lookup(-734835087) + ProcessingService.Instance.GetStatusMessage();
 		}
-		else if (executionStatus == IPCData.ExecutionStates.Watching && !ProcessingService.Instance.GetStatusMessage().Contains(ResourceStrings.PausedStatus()))
+		else if (executionStatus == IPCData.ExecutionStates.StartCheck && !ProcessingService.Instance.GetStatusMessage().Contains(ResourceStrings.PausedStatus()))
 		{
 			licenseLabel.Text = ResourceStrings2.Lookup(-734835087) + ProcessingService.Instance.GetStatusMessage() + string.Format(ResourceStrings2.Lookup(-734812382), IPCData.WatcherCurrentCount);
 		}
-		else if (executionStatus == IPCData.ExecutionStates.Processing && !ProcessingService.Instance.GetStatusMessage().Contains(ResourceStrings.PausedStatus()))
+		else if (executionStatus == IPCData.ExecutionStates.StartProcessor && !ProcessingService.Instance.GetStatusMessage().Contains(ResourceStrings.PausedStatus()))
 		{
 			licenseLabel.Text = ResourceStrings2.Lookup(-734835087) + ProcessingService.Instance.GetStatusMessage() + string.Format(ResourceStrings2.Lookup(-734812382), IPCData.ProcessorCurrentCount);
 		}
-		else if (executionStatus == IPCData.ExecutionStates.IsBeingOpenedAgain)
+		// The processor's monitor has its own word while the licence is rejected, another instance
+		// processes this data folder or an external processor runs.
+		else if (ProcessingMonitor2.Instance.IsDegraded() || ProcessingMonitor2.Instance.IsProcessingElsewhere() || Options.Instance.Processing.ExternalProcessorMode)
 		{
-			licenseLabel.Text = ResourceStrings2.Lookup(-734835087) + ProcessingService.Instance.GetStatusMessage();
+			licenseLabel.Text = ResourceStrings2.Lookup(-734835087) + ProcessingMonitor2.Instance.GetStatusMessage();
 		}
 		else if (ProcessingService.Instance.GetStatusMessage() == string.Empty || !licenseLabel.Text.StartsWith(ResourceStrings2.Lookup(-734835087) + ProcessingService.Instance.GetStatusMessage()))
 		{

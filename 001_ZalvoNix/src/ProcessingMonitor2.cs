@@ -155,6 +155,10 @@ public sealed partial class ProcessingMonitor2
                 case Command.ViewHelp:
                     IPCData.PendingUserAction = IPCData.UserActions.ViewHelp;
                     break;
+                case Command.Start:
+                    // The report settings dialog asks for its report now (IPCData.ReportSettings).
+                    IPCData.PendingUserAction = IPCData.UserActions.RequestReport;
+                    break;
                 case Command.CancelBackup:
                     backupThrottle.Block();
                     break;

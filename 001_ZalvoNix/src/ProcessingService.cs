@@ -103,15 +103,17 @@ public sealed partial class ProcessingService
     /// <summary>
     /// Falls back to the current shared status when no branch changes it. The new-files branch
     /// fires once per new LastNewFilesFound value, because _lastNewFilesCheck is set to that value
-    /// afterwards. Example: CheckInterval 30 with LastCheck 31 s ago gives CheckingNow; at 29 s the
-    /// state is left unchanged.
+    /// afterwards. Example: CheckInterval 30 with LastCheck 31 s ago gives StartCheck; at 29 s the
+    /// state is left unchanged. A request the processor has not finished is never replaced. While
+    /// the processing window is closed, the profiles with their own schedule (the processor's
+    /// CheckingProfilesWithOwnScheduleOnly) are still checked and processed.
     /// </summary>
     private IPCData.ExecutionStates GetCommandControllerStatus()
     {
         var state = IPCData.ExecutionStatus;
         lock (_lockThread)
         {
-            if (EnvironmentValidator.GetCanRun(IPCData.ExecutionStates.ForceWork) && IPCData.ExecutionStatus == IPCData.ExecutionStates.Ready && _lastNewFilesCheck != IPCData.LastNewFilesFound)
+            if ((EnvironmentValidator.GetCanRun(IPCData.ExecutionStates.StartProcessor) || IPCData.CheckingProfilesWithOwnScheduleOnly) && IPCData.ExecutionStatus == IPCData.ExecutionStates.CheckFinished && _lastNewFilesCheck != IPCData.LastNewFilesFound)
             {
                 // With a centrally managed profile that may be edited and regular processing
                 // suppressed, new files only set Idle. They still count as seen, so they do not
@@ -122,18 +124,18 @@ public sealed partial class ProcessingService
                 }
                 else
                 {
-                    state = IPCData.ExecutionStates.ForceWork;
+                    state = IPCData.ExecutionStates.StartProcessor;
                 }
                 _lastNewFilesCheck = IPCData.LastNewFilesFound;
             }
-            else if (EnvironmentValidator.GetCanRun(IPCData.ExecutionStates.CheckingNow) && IPCData.ExecutionStatus != IPCData.ExecutionStates.CheckingForNewFilesNow && IPCData.ExecutionStatus != IPCData.ExecutionStates.GeneratingResult && IPCData.ExecutionStatus != IPCData.ExecutionStates.PDFPreviewGeneration)
+            else if ((EnvironmentValidator.GetCanRun(IPCData.ExecutionStates.StartCheck) || IPCData.CheckingProfilesWithOwnScheduleOnly) && IPCData.GetIsExecutionIdle())
             {
                 if (DateTime.UtcNow > IPCData.LastCheck.AddSeconds(Options.Instance.Processing.CheckInterval))
                 {
-                    state = IPCData.ExecutionStates.CheckingNow;
+                    state = IPCData.ExecutionStates.StartCheck;
                 }
             }
-            else
+            else if (IPCData.GetIsExecutionIdle())
             {
                 state = IPCData.ExecutionStates.Idle;
             }
@@ -145,16 +147,16 @@ public sealed partial class ProcessingService
     {
         switch (IPCData.ExecutionStatus)
         {
-            case IPCData.ExecutionStates.ForceWork:
+            case IPCData.ExecutionStates.StartProcessor:
                 SetStatus(ResourceStrings.StrAPPFORCEDWORKINGATTHEMOMENTPLEASEWAIT());
                 break;
             case IPCData.ExecutionStates.CheckingNow:
                 SetStatus(ResourceStrings.StrAPPSTATUSWAITING() ?? string.Empty);
                 break;
-            case IPCData.ExecutionStates.CheckingForNewFilesNow:
+            case IPCData.ExecutionStates.StartCheck:
                 SetStatus(ResourceStrings.StrCHECKINGFORNEWFILESATTHEMOMENT() ?? string.Empty);
                 break;
-            case IPCData.ExecutionStates.GeneratingResult:
+            case IPCData.ExecutionStates.StartReportGenerator:
                 SetStatus(ResourceStrings.StrGENERATINGRESULTATTHEMOMENTPLEASEWAIT() ?? string.Empty);
                 break;
             case IPCData.ExecutionStates.PDFPreviewGeneration:
@@ -289,7 +291,11 @@ public sealed partial class ProcessingService
             switch (nextCommand)
             {
                 case ProcessCommand.CheckNow:
-                    IPCData.ExecutionStatus = IPCData.ExecutionStates.CheckingForNewFilesNow;
+                    IPCData.ExecutionStatus = IPCData.ExecutionStates.StartCheck;
+                    break;
+
+                case ProcessCommand.PostProcessing:
+                    IPCData.ExecutionStatus = IPCData.ExecutionStates.StartPostProcessor;
                     break;
 
                 case ProcessCommand.ForceNextWork:

@@ -2,6 +2,7 @@ using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -20,6 +21,8 @@ public sealed partial class HiddenMonitorForm : Form
 	private Timer checkTimer;
 
 	private DateTime _lastOptionsChanged = DateTime.MinValue;
+
+	private readonly RetentionMaintenance _retention = RetentionMaintenance.CreateForProcessor();
 
 	public HiddenMonitorForm()
 	{
@@ -60,6 +63,8 @@ public sealed partial class HiddenMonitorForm : Form
 		}
 		try
 		{
+			// The main program's idle watchdog reads this sign of life.
+			IPCData.ResetLastAlive();
 			if (IsOptionsWatchEnabled())
 			{
 				DateTime lastOptionsChanged = IPCData.LastOptionsChanged;
@@ -71,11 +76,17 @@ public sealed partial class HiddenMonitorForm : Form
 					_lastOptionsChanged = lastOptionsChanged;
 				}
 			}
-			if (EnvironmentValidator.GetCanRun())
+			// While the global processing window is closed, the profiles with their own schedule
+			// are still checked and processed (null: the window is open, every profile runs).
+			List<int> profileIds = EnvironmentValidator.GetProfileIdsForAutomaticProcessing(() => Profiles.Load().List, DateTime.Now);
+			IPCData.CheckingProfilesWithOwnScheduleOnly = profileIds != null && profileIds.Count > 0;
+			if (EnvironmentValidator.GetCanRun() || IPCData.CheckingProfilesWithOwnScheduleOnly)
 			{
-				_dispatcher.DispatchExecutionState();
+				_dispatcher.DispatchExecutionState(profileIds);
 			}
 			_dispatcher.SendAutoReports();
+			_retention.RunIfDue();
+			ProfileInactivityNotifier.RunIfDue();
 		}
 		finally
 		{

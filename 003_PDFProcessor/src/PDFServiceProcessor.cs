@@ -13,6 +13,8 @@ public sealed class PDFServiceProcessor {
 	private Watcher watcher = new Watcher();
 	private List<SimpleFileInfo> files = new List<SimpleFileInfo>();
 	private DateTime lastReportCheck = DateTime.MinValue;
+	private ScheduleRunTracker scheduleRuns = new ScheduleRunTracker();
+	private ScheduleRunContext scheduleRun;
 
 	public PDFServiceProcessor() {
 
@@ -21,20 +23,48 @@ public sealed class PDFServiceProcessor {
 	#region methods
 	/// <summary>
 	/// Runs one step of the shared state machine per call; each step ends by moving ExecutionStatus
-	/// to its finished state, except the idle path, where the watch sets Checked.
+	/// to its finished state, except the idle path, where the watch sets Checked. profileIds limits
+	/// the check and its processing to those profiles (those with their own schedule while the
+	/// global processing window is closed); null means every active profile.
 	/// </summary>
-	public void DispatchExecutionState() {
+	public void DispatchExecutionState(List<int> profileIds = null) {
+		// While the main program pauses processing, the pause is acknowledged and nothing runs.
+		if (IPCData.GetIsProcessingPaused()) {
+			IPCData.ProcessingPauseAcknowledgedUtc = DateTime.UtcNow;
+			return;
+		}
+
+		// A request of the main program's windows is cleared, then taken as the run it asks for.
+		IPCData.UserActions userAction = IPCData.PendingUserAction;
+		if (userAction != IPCData.UserActions.None) {
+			IPCData.ResetPendingUserAction();
+		}
+		switch (userAction) {
+			case IPCData.UserActions.RequestImmediateCheck:
+				IPCData.ExecutionStatus = IPCData.ExecutionStates.StartCheck;
+				break;
+			case IPCData.UserActions.RequestPostProcessor:
+				IPCData.ExecutionStatus = IPCData.ExecutionStates.StartPostProcessor;
+				break;
+			case IPCData.UserActions.RequestReport:
+				IPCData.ExecutionStatus = IPCData.ExecutionStates.StartReportGenerator;
+				break;
+			case IPCData.UserActions.RequestFullyReadFoldersUpdate:
+				IPCData.ExecutionStatus = IPCData.ExecutionStates.StartFullyReadFoldersUpdate;
+				break;
+		}
+
 		// The counters are reset on every call, before any step runs.
 		IPCData.ProcessorCurrentCount = 0;
 		IPCData.WatcherCurrentCount = 0;
 
 		switch (IPCData.ExecutionStatus) {
 			case IPCData.ExecutionStates.StartCheck:
-				this.Watch();
+				this.Watch(profileIds);
 				this.GetNewOrChangedPDFs();
 				break;
 			case IPCData.ExecutionStates.StartProcessor:
-				this.Process();
+				this.Process(profileIds);
 				break;
 			case IPCData.ExecutionStates.StartPostProcessor:
 				this.RetryProcess();
@@ -45,13 +75,17 @@ public sealed class PDFServiceProcessor {
 			case IPCData.ExecutionStates.StartFullyReadFoldersUpdate:
 				this.CleanFolders();
 				break;
+			default:
+				this.scheduleRuns.NoteIdle(DateTime.Now);
+				break;
 		}
 	}
 
 	#region watcher
-	private void Watch() {
+	private void Watch(List<int> profileIds) {
+		this.scheduleRun = this.scheduleRuns.StartRun(DateTime.Now);
 		// The files found here are kept for the Process step and for retry scans.
-		this.files = this.watcher.CheckForNewFiles();
+		this.files = this.watcher.CheckForNewFiles(null, profileIds);
 		IPCData.LastCheck = DateTime.UtcNow;
 		IPCData.ExecutionStatus = IPCData.ExecutionStates.CheckFinished;
 	}
@@ -98,7 +132,7 @@ public sealed class PDFServiceProcessor {
 	#endregion
 
 	#region process
-	private void Process() {
+	private void Process(List<int> profileIds) {
 		try {
 			// With no files from the last watch, licensing is skipped but changed items are still
 			// exported and the status still moves to Processed.
@@ -130,7 +164,8 @@ public sealed class PDFServiceProcessor {
 				if (licensed) {
 					var t = new Thread(() => {
 						try {
-							var processData = new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.Primary, null, this.files, string.Empty);
+							var processData = new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.Primary, null, this.files, string.Empty, null, profileIds);
+							processData.ScheduleRun = this.scheduleRun;
 
 							IPCData.IsProcessing = true;
 							new Processor(processData).Execute();
@@ -163,9 +198,9 @@ public sealed class PDFServiceProcessor {
 		try {
 			var t = new Thread(() => {
 				try {
-					// Retry processing is given no file list; the Processor works from its own
-					// retry data.
-					var processData = new ProcessData(ProcessedItem.ItemProcessType.Retry, ProcessData.ProcessScopes.Primary, null, null, string.Empty);
+					// The post-processing (catch-up) run is given no file list; the Processor works
+					// off the catch-up queue of the catch-up settings.
+					var processData = new ProcessData(ProcessedItem.ItemProcessType.Subsequent, ProcessData.ProcessScopes.Primary, null, null, string.Empty);
 
 					IPCData.IsProcessing = true;
 					new Processor(processData).Execute();

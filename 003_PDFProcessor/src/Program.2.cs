@@ -80,8 +80,17 @@ internal static class Program
             // Without a valid licence or trial time left, Main returns and no window ever starts.
             if(passed)
             {
-                //run the pdf processor program
-                System.Windows.Forms.Application.Run(new HiddenMonitorForm());
+                // One processor a data folder: the role is held while the form runs, and the start
+                // maintenance runs before its first check (the lock is never waited for).
+                using (PDFShared.ProcessingSingleInstanceLock processingLock = PDFShared.ProcessingSingleInstanceLock.TryAcquire(out bool acquired, out bool _))
+                {
+                    if (acquired)
+                    {
+                        PDFShared.Classes._Service.ProcessorStartupMaintenance.Run(false);
+                        //run the pdf processor program
+                        System.Windows.Forms.Application.Run(new HiddenMonitorForm());
+                    }
+                }
             }
         }
         catch (System.Exception exception)

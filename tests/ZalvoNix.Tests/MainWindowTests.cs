@@ -245,9 +245,12 @@ namespace ZalvoNix.Tests
             Assert.False((bool)handler.GetMethod("IsCommand").Invoke(null, new object[] { new string[0] }));
             // A profile that is not there (or not active) is an error; -t asks the programs to end.
             Assert.Equal(WorkerExitCodes.Error, Run("-r", "-p", "Missing"));
+            // A running main program's monitor ends on -t; the one the start tests left would end this process.
+            ProcessingMonitor2.Instance.Stop();
             Assert.Equal(WorkerExitCodes.Complete, Run("-t"));
-            Assert.True(IPCData.ShutDownProcesses);
+            Assert.True(IPCData.ShutDownProcesses && IPCData.ShutDownProcessesForUpdate);
             IPCData.ShutDownProcesses = false;
+            IPCData.ResetShutDownProcessesForUpdateAtStartup();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using PDFShared.Classes;
 using PDFShared.Classes._Retry;
 using PDFShared.Classes._Service;
@@ -28,6 +29,8 @@ namespace ZalvoNix.Tests
         {
             IPCData.ShutDownProcesses = false;
             IPCData.ExecutionStatus = IPCData.ExecutionStates.None;
+            IPCData.ClearProcessingPause();
+            IPCData.ResetPendingUserAction();
             _files.Dispose();
         }
 
@@ -50,12 +53,12 @@ namespace ZalvoNix.Tests
             return profile;
         }
 
-        // The watcher takes the files already in a folder as known on its first reads (the folder, then
-        // the profile's index), so each test lets the dispatcher read the empty folder before the file comes.
+        // As the processor's start: its start maintenance, then the first read of the folder, which takes
+        // the files already there as known; so each test lets the dispatcher read the empty folder first.
         private PDFServiceProcessor StartWatching()
         {
+            ProcessorStartupMaintenance.Run(false);
             var dispatcher = new PDFServiceProcessor();
-            Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
             Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
             return dispatcher;
         }
@@ -67,10 +70,10 @@ namespace ZalvoNix.Tests
             return path;
         }
 
-        // One tick of the form for each state the main program asks for.
-        private static void Tick(PDFServiceProcessor dispatcher, IPCData.ExecutionStates request)
+        // One tick of the form for each state the main program asks for (none: the state stays).
+        private static void Tick(PDFServiceProcessor dispatcher, IPCData.ExecutionStates? request = null)
         {
-            IPCData.ExecutionStatus = request;
+            IPCData.ExecutionStatus = request ?? IPCData.ExecutionStatus;
             if (EnvironmentValidator.GetCanRun())
             {
                 dispatcher.DispatchExecutionState();
@@ -146,16 +149,106 @@ namespace ZalvoNix.Tests
             retry.InitialError.TimeStamp = DateTime.UtcNow;
             new RetryManager().SaveNewRetryInfo(retry);
 
-            Tick(dispatcher, IPCData.ExecutionStates.StartPostProcessor);
-            Assert.Equal(0, IPCData.ProcessorTotalCount);
+            Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
+            Assert.Equal(0, IPCData.ProcessorCurrentCount);
 
             retry.InitialError.TimeStamp = DateTime.UtcNow.AddHours(-2);
             new RetryManager().SaveNewRetryInfo(retry);
-            Tick(dispatcher, IPCData.ExecutionStates.StartPostProcessor);
+            Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
 
-            Assert.Equal(IPCData.ExecutionStates.PostProcessorFinished, IPCData.ExecutionStatus);
+            Assert.Equal(IPCData.ExecutionStates.CheckFinished, IPCData.ExecutionStatus);
             Assert.Equal(1, IPCData.ProcessorTotalCount);
             Assert.Equal(1, IPCData.ProcessorCurrentCount);
+        }
+
+        // The main program's command queue as its timer works it off, one command a pass.
+        private static void MainProgramCommand(ProcessingService.ProcessCommand command)
+        {
+            ProcessingService.Instance.InitializeTimers();
+            ProcessingService.Instance.EnqueueCommand(command);
+            typeof(ProcessingService).GetMethod("ProcessCommands", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ProcessingService.Instance, null);
+        }
+
+        [Fact]
+        public void ChecksAndProcessesWhatTheMainProgramAsksForInTurn()
+        {
+            SaveProfile();
+            var dispatcher = StartWatching();
+            DropPdf();
+            // As after a finished processing run, with the check interval over.
+            IPCData.ExecutionStatus = IPCData.ExecutionStates.ProcessorFinished;
+            IPCData.LastCheck = DateTime.UtcNow.AddHours(-1);
+            var controller = typeof(ProcessingService).GetMethod("GetCommandControllerStatus", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Tick(dispatcher, (IPCData.ExecutionStates)controller.Invoke(ProcessingService.Instance, null));
+            Assert.Equal(IPCData.ExecutionStates.CheckFinished, IPCData.ExecutionStatus);
+            Tick(dispatcher, (IPCData.ExecutionStates)controller.Invoke(ProcessingService.Instance, null));
+
+            Assert.Equal(IPCData.ExecutionStates.ProcessorFinished, IPCData.ExecutionStatus);
+            Assert.Equal(1, IPCData.ProcessorCurrentCount);
+        }
+
+        [Fact]
+        public void CheckNowFromTheLogFindsTheDroppedFile()
+        {
+            SaveProfile();
+            var dispatcher = StartWatching();
+            DropPdf();
+
+            IPCData.PendingUserAction = IPCData.UserActions.RequestImmediateCheck;
+            Tick(dispatcher);
+
+            Assert.Equal(IPCData.ExecutionStates.CheckFinished, IPCData.ExecutionStatus);
+            Assert.Equal(IPCData.UserActions.None, IPCData.PendingUserAction);
+        }
+
+        [Fact]
+        public void MonitoredFoldersRescanRunsThePostProcessingToItsEnd()
+        {
+            IPCData.ProgressInfo = new ProgressInfo();
+            MainProgramCommand(ProcessingService.ProcessCommand.PostProcessing);
+            Tick(new PDFServiceProcessor());
+
+            Assert.Equal(IPCData.ExecutionStates.PostProcessorFinished, IPCData.ExecutionStatus);
+            Assert.True(IPCData.ProgressInfo.Finished);
+        }
+
+        [Fact]
+        public void CatchUpRunsThePostProcessing()
+        {
+            IPCData.ProgressInfo = new ProgressInfo();
+            ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.BackendProcess.ProcessCatchUpFiles);
+            Tick(new PDFServiceProcessor(), IPCData.ExecutionStates.CheckFinished);
+
+            Assert.Equal(IPCData.ExecutionStates.PostProcessorFinished, IPCData.ExecutionStatus);
+            Assert.True(IPCData.ProgressInfo.Finished);
+        }
+
+        [Fact]
+        public void ReportNowRunsTheReportGenerator()
+        {
+            IPCData.ReportSettings = new ReportSettings { OutputTarget = ReportSettings.OutputTargets.CustomDirectory, StorageDirectory = _output };
+            ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.Command.Start);
+            Tick(new PDFServiceProcessor(), IPCData.ExecutionStates.CheckFinished);
+
+            Assert.Equal(IPCData.ExecutionStates.ReportGeneratorFinished, IPCData.ExecutionStatus);
+        }
+
+        [Fact]
+        public void PauseIsAcknowledgedAndHoldsTheCheckBackUntilResume()
+        {
+            SaveProfile();
+            var dispatcher = StartWatching();
+            DateTime requested = DateTime.UtcNow.AddSeconds(-1);
+
+            MainProgramCommand(ProcessingService.ProcessCommand.Pause);
+            Tick(dispatcher, IPCData.ExecutionStates.StartCheck);
+            Assert.True(IPCData.ProcessingPauseAcknowledgedUtc >= requested);
+            Assert.Equal(IPCData.ExecutionStates.StartCheck, IPCData.ExecutionStatus);
+
+            MainProgramCommand(ProcessingService.ProcessCommand.Resume);
+            Tick(dispatcher);
+            Assert.Equal(IPCData.ExecutionStates.CheckFinished, IPCData.ExecutionStatus);
         }
     }
 }

@@ -118,7 +118,7 @@ namespace ZalvoNix.Tests
 
             // Run now: the processor is told to look for new files.
             service.EnqueueCommand(ProcessingService.ProcessCommand.CheckNow);
-            Assert.True(PumpUntil(() => IPCData.ExecutionStatus == IPCData.ExecutionStates.CheckingForNewFilesNow, 10));
+            Assert.True(PumpUntil(() => IPCData.ExecutionStatus == IPCData.ExecutionStates.StartCheck, 10));
             service.StopCheckTimer();
             IPCData.ExecutionStatus = before;
         }

@@ -90,12 +90,20 @@ namespace ZalvoNix.Tests
             SaveProfiles(NewProfile("Invoices", folder));
             var watcher = new Watcher();
 
-            // The first scan records the folder as read, the next indexes it for the new profile.
-            Assert.Empty(watcher.CheckForNewFiles());
+            // The first scan records the folder as read and as indexed for the new profile.
             Assert.Empty(watcher.CheckForNewFiles());
             File.WriteAllText(Path.Combine(folder, "new.pdf"), "new");
 
             Assert.Equal(["new.pdf"], watcher.CheckForNewFiles().Select(f => Path.GetFileName(f.Path)));
+        }
+
+        [Fact]
+        public void SecondSameNamedCopyIsNumberedBeforeItsExtension()
+        {
+            string copied = _files.PathOf("copied.pdf");
+            File.WriteAllText(copied, "first");
+
+            Assert.Equal(_files.PathOf("copied-1.pdf"), StorageManager.GetFilenameWithNumber(copied));
         }
 
         [Fact]

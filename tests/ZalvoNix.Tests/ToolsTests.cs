@@ -146,6 +146,18 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void FailedRestoreStaysOpenWithItsError()
+        {
+            var window = OpenWindow();
+            // No backup file is chosen, so the restore fails and reports it.
+            Call(window, "OnRestoreBackupClick", window, EventArgs.Empty);
+
+            Assert.Single(_dialogs, form => form.GetType().Name == "MessageBoxForm");
+            Assert.False(window.IsDisposed);
+            window.Close();
+        }
+
+        [Fact]
         public void LicenceDialogRefusesEnteredKey()
         {
             var window = OpenWindow();

@@ -421,12 +421,13 @@ namespace PDFShared.Classes
         {
             ExecutionStates status = ExecutionStatus;
 
-            // Every "Finished" state and None count as idle, while every "Start..." state counts
+            // Every "Finished" state, Idle and None count as idle, while every "Start..." state counts
             // as busy. A new enum member falls to the default case and is treated as busy until it
             // is listed here.
             switch (status)
             {
                 case ExecutionStates.None:
+                case ExecutionStates.Idle:
                 case ExecutionStates.CheckFinished:
                 case ExecutionStates.ProcessorFinished:
                 case ExecutionStates.PostProcessorFinished:

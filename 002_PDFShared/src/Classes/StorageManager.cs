@@ -371,7 +371,7 @@ namespace PDFShared.Classes
                 i++;
                 if (extExists)
                 {
-                    result = Path.Combine(path, fileNameWithoutExt + "-" + i.ToString() + "." + ext);
+                    result = Path.Combine(path, fileNameWithoutExt + "-" + i.ToString() + ext);
                 }
                 else
                 {
@@ -406,7 +406,7 @@ namespace PDFShared.Classes
             path = Path.GetDirectoryName(fileName);
             if (extExists)
             {
-                result = Path.Combine(path, fileNameWithoutExt + "-" + timeString + "." + ext);
+                result = Path.Combine(path, fileNameWithoutExt + "-" + timeString + ext);
             }
             else
             {

@@ -1,5 +1,5 @@
 // Holders of readable string names that the code reads and no file declares. Each value is the member's
-// own name; a name of a character or separator holds that character, the IPC date format the round-trip format "o" (a file search pattern matches every file); Get(int) reaches PDFShared.HiddenStrings.
+// own name; a name of a character or separator holds that character, the IPC date format the round-trip format "o", the IPC flag's false text "False" and the registry roots' prefixes their root names (a file search pattern matches every file); Get(int) reaches PDFShared.HiddenStrings.
 
 namespace PDFShared.Classes
 {
@@ -125,11 +125,11 @@ namespace PDFShared.Classes
         public const string IPCDataKey_CurrentProcessingFileName = "IPCDataKey_CurrentProcessingFileName";
         public const string IPCDataKey_CurrentProcessingFolder = "IPCDataKey_CurrentProcessingFolder";
         public const string IPCDataKey_CurrentProcessingFullPath = "IPCDataKey_CurrentProcessingFullPath";
-        public const string IPCDataKey_CurrentUserRegistryScratchPrefix = "IPCDataKey_CurrentUserRegistryScratchPrefix";
+        public const string IPCDataKey_CurrentUserRegistryScratchPrefix = "HKEY_CURRENT_USER\\";
         public const string IPCDataKey_DelayBeforeProcessingInfo = "IPCDataKey_DelayBeforeProcessingInfo";
         public const string IPCDataKey_ErrorLogClearedUtc = "IPCDataKey_ErrorLogClearedUtc";
         public const string IPCDataKey_ExecutionStatus = "IPCDataKey_ExecutionStatus";
-        public const string IPCDataKey_FlagFalseString = "IPCDataKey_FlagFalseString";
+        public const string IPCDataKey_FlagFalseString = "False";
         public const string IPCDataKey_FoldersProcessedElsewhere = "IPCDataKey_FoldersProcessedElsewhere";
         public const string IPCDataKey_IsProcessing = "IPCDataKey_IsProcessing";
         public const string IPCDataKey_LastAlive = "IPCDataKey_LastAlive";
@@ -147,7 +147,7 @@ namespace PDFShared.Classes
         public const string IPCDataKey_LastProcessing = "IPCDataKey_LastProcessing";
         public const string IPCDataKey_LastProcessingDetails = "IPCDataKey_LastProcessingDetails";
         public const string IPCDataKey_LastTimeoutFilePath = "IPCDataKey_LastTimeoutFilePath";
-        public const string IPCDataKey_LocalMachineRegistryScratchPrefix = "IPCDataKey_LocalMachineRegistryScratchPrefix";
+        public const string IPCDataKey_LocalMachineRegistryScratchPrefix = "HKEY_LOCAL_MACHINE\\";
         public const string IPCDataKey_MessageDisplayedIronSoftwareDeployment = "IPCDataKey_MessageDisplayedIronSoftwareDeployment";
         public const string IPCDataKey_MessageDisplayedMachineLearningDLLs = "IPCDataKey_MessageDisplayedMachineLearningDLLs";
         public const string IPCDataKey_PauseAfterSendingEmailStarted = "IPCDataKey_PauseAfterSendingEmailStarted";

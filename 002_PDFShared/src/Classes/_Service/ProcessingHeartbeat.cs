@@ -30,6 +30,8 @@ namespace PDFShared.Classes._Service
             try
             {
                 IPCData.WorkerProgressHeartbeat = written;
+                // The main program's processing watchdog reads this time.
+                IPCData.ResetLastHeartbeat();
             }
             catch
             {

@@ -342,6 +342,19 @@ namespace PDFShared.Classes._Service
 								this.fullyReadFolders.Items.Add(currentFolder);
 								this.fullyReadFolders.Save();
 								fullyReadThisScan.Add(currentFolderKey);
+								// The files just recorded are the index of each profile watching the folder.
+								HashSet<int> firstReadProfileIds;
+								if (PDFShared.Classes._Options.Options.Instance.Processing.EnableFileHashTracking && profileIdsByRoot.TryGetValue(currentFolderKey, out firstReadProfileIds))
+								{
+									foreach (int profileId in firstReadProfileIds)
+									{
+										Profile indexedProfile;
+										if (profilesById.TryGetValue(profileId, out indexedProfile))
+										{
+											this.indexedProfileFolders.MarkIndexed(profileId, currentFolder, indexedProfile.General.CreationTime);
+										}
+									}
+								}
 								DiagnosticLogger.Log(GeneratedClass.dje_z9QL4QFBR_ejd(-839527260) + recordedCount.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839527061));
 							}
 							else
