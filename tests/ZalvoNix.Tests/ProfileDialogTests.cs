@@ -60,5 +60,42 @@ namespace ZalvoNix.Tests
 
             Assert.Equal("Invoices 2024", Profiles.Load().List.Single().General.Name);
         }
+
+        [Fact]
+        public void CopyTaskOpensInTheDialogAndSavesItsAdditionalFilesSetting()
+        {
+            var stored = new Profiles();
+            var profile = new Profile();
+            profile.General.Name = "Invoices";
+            profile.MonitoredFolders.Paths.Add(_files.PathOf("In"));
+            var copy = new TaskSettingsCopy { Active = true, Id = Guid.NewGuid() };
+            copy.StorageManager.FolderPath = _files.PathOf("Out");
+            copy.CopyAdditionalFilesSettings.CopyRemainingFiles = true;
+            copy.CopyAdditionalFilesSettings.WaitingTimeInSeconds = 7;
+            profile.Tasks.List.Add(copy);
+            stored.List.Add(profile);
+            stored.Save();
+            object store = typeof(ProfileSettingsForm).Assembly.GetType("ApplicationCore").GetField("Instance").GetValue(null);
+            store.GetType().GetMethod("LoadProfiles").Invoke(store, null);
+            var loaded = (Profiles)store.GetType().GetField("UserProfiles").GetValue(store);
+
+            using (var form = new ProfileSettingsForm(loaded.List.Single(), false, false))
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.True(form.SelectTask(0));
+                var panel = Find<PDFShared.CustomControls.CopyAdditionalFilesSettingsControl>(form, control => true);
+                var seconds = Find<NumericUpDown>(panel, box => true);
+                Assert.Equal(7, seconds.Value);
+                seconds.Value = 12;
+                Find<Button>(form, button => button.Name == "buttonOk").PerformClick();
+                Application.DoEvents();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            var saved = (TaskSettingsCopy)Profiles.Load().List.Single().Tasks.List.Single();
+            Assert.True(saved.CopyAdditionalFilesSettings.CopyRemainingFiles);
+            Assert.Equal(12, saved.CopyAdditionalFilesSettings.WaitingTimeInSeconds);
+        }
     }
 }

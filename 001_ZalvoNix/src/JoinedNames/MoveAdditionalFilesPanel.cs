@@ -1,3 +1,0 @@
-// Names under which files of this part call MoveAdditionalFilesPanel; each alias joins the name to that class (one file a
-// class, so a name stays out of the build only while its own class does).
-global using CopyAdditionalFilesPanel = MoveAdditionalFilesPanel;
