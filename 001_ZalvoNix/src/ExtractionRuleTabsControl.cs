@@ -125,8 +125,9 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			{ RuleEditorKinds.RuleCategory.VerificationForNumber, numberVerificationControl },
 			{ RuleEditorKinds.RuleCategory.VerificationForQuery, queryVerificationControl },
 			{ RuleEditorKinds.RuleCategory.Format, formatControl },
-			{ RuleEditorKinds.RuleCategory.FormatForDate, dateFormatControl },
-			{ RuleEditorKinds.RuleCategory.FormatForNumber, numberFormatControl }
+			{ RuleEditorKinds.RuleCategory.FormatForDate, dateFormatControl }
+			// No editor of this part edits a number format (its tab holds a second number-verification
+			// editor), so FormatForNumber has no entry: that copy would overwrite the verification tab's edits.
 		};
 		tabGeneral.Tag = RuleEditorKinds.RuleCategory.General;
 		tabPosition.Tag = RuleEditorKinds.RuleCategory.DeterminationByPosition;
