@@ -835,6 +835,15 @@ namespace ZalvoNix.Settings.Forms.Profiles
         #region Funktion
         public void RefreshSectionLabel(SettingsSection section)
         {
+            // The Tasks label only heads the task list and has no section control: the list is
+            // shown instead, with its first task selected where it has one.
+            if (section == SettingsSection.Tasks)
+            {
+                if (taskListControl != null && !SelectTask(0))
+                    tableLayoutPanelSections.ScrollControlIntoView(taskListControl);
+                return;
+            }
+
             var mLabel = FindLabel(section);
 
             if (mLabel != null)
