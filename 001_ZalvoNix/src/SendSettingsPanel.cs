@@ -87,9 +87,8 @@ public sealed class SendSettingsPanel : UserControl
 
         smtpSettingsControl.ShowSettings(sendSettings);
         exchangeOnlineSettingsControl.LoadFromSettings(sendSettings);
-        // The Outlook control is filled only for an Outlook account with Outlook included. It
-        // keeps its previous values in every other case.
-        if (sendSettings.AccountType == SendSettings.AccountTypes.Outlook && AppData.GetShouldIncludeOutlook())
+        // The Outlook control is filled whenever Outlook is included, as SaveSettings writes it back.
+        if (AppData.GetShouldIncludeOutlook())
             outlookSendOptionsControl.LoadSettings(sendSettings);
 
         // This is called directly because the selection may not change here. Without a change,
