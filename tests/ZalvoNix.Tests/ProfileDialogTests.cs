@@ -29,17 +29,15 @@ namespace ZalvoNix.Tests
             return null;
         }
 
-        [Fact]
-        public void NameChangedInTheGeneralSectionIsInTheSavedProfile()
+        // A profile holding the task, stored and loaded as the main window's start does, opened in the dialog,
+        // edited and saved through its OK; the profile that the program's save wrote is returned.
+        private Profile SaveThroughDialog(TaskSettings task, Action<ProfileSettingsForm> edit)
         {
             var stored = new Profiles();
             var profile = new Profile();
             profile.General.Name = "Invoices";
             profile.MonitoredFolders.Paths.Add(_files.PathOf("In"));
-            var rename = new TaskSettingsRename { Active = true, Id = Guid.NewGuid() };
-            rename.StorageManager.FolderPath = _files.PathOf("Out");
-            rename.StorageManager.Filename = "renamed.pdf";
-            profile.Tasks.List.Add(rename);
+            profile.Tasks.List.Add(task);
             stored.List.Add(profile);
             stored.Save();
 
@@ -52,48 +50,42 @@ namespace ZalvoNix.Tests
             {
                 form.Show();
                 Application.DoEvents();
-                Find<TextBox>(form, box => box.Name == PDFShared.HiddenStrings.Get(25367477)).Text = "Invoices 2024";
+                edit(form);
                 Find<Button>(form, button => button.Name == "buttonOk").PerformClick();
                 Application.DoEvents();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
+            return Profiles.Load().List.Single();
+        }
 
-            Assert.Equal("Invoices 2024", Profiles.Load().List.Single().General.Name);
+        [Fact]
+        public void NameChangedInTheGeneralSectionIsInTheSavedProfile()
+        {
+            var rename = new TaskSettingsRename { Active = true, Id = Guid.NewGuid() };
+            rename.StorageManager.FolderPath = _files.PathOf("Out");
+            rename.StorageManager.Filename = "renamed.pdf";
+
+            var saved = SaveThroughDialog(rename, form => Find<TextBox>(form, box => box.Name == PDFShared.HiddenStrings.Get(25367477)).Text = "Invoices 2024");
+
+            Assert.Equal("Invoices 2024", saved.General.Name);
         }
 
         [Fact]
         public void CopyTaskOpensInTheDialogAndSavesItsAdditionalFilesSetting()
         {
-            var stored = new Profiles();
-            var profile = new Profile();
-            profile.General.Name = "Invoices";
-            profile.MonitoredFolders.Paths.Add(_files.PathOf("In"));
             var copy = new TaskSettingsCopy { Active = true, Id = Guid.NewGuid() };
             copy.StorageManager.FolderPath = _files.PathOf("Out");
             copy.CopyAdditionalFilesSettings.CopyRemainingFiles = true;
             copy.CopyAdditionalFilesSettings.WaitingTimeInSeconds = 7;
-            profile.Tasks.List.Add(copy);
-            stored.List.Add(profile);
-            stored.Save();
-            object store = typeof(ProfileSettingsForm).Assembly.GetType("ApplicationCore").GetField("Instance").GetValue(null);
-            store.GetType().GetMethod("LoadProfiles").Invoke(store, null);
-            var loaded = (Profiles)store.GetType().GetField("UserProfiles").GetValue(store);
 
-            using (var form = new ProfileSettingsForm(loaded.List.Single(), false, false))
+            var saved = (TaskSettingsCopy)SaveThroughDialog(copy, form =>
             {
-                form.Show();
-                Application.DoEvents();
                 Assert.True(form.SelectTask(0));
-                var panel = Find<PDFShared.CustomControls.CopyAdditionalFilesSettingsControl>(form, control => true);
-                var seconds = Find<NumericUpDown>(panel, box => true);
+                var seconds = Find<NumericUpDown>(Find<PDFShared.CustomControls.CopyAdditionalFilesSettingsControl>(form, control => true), box => true);
                 Assert.Equal(7, seconds.Value);
                 seconds.Value = 12;
-                Find<Button>(form, button => button.Name == "buttonOk").PerformClick();
-                Application.DoEvents();
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
+            }).Tasks.List.Single();
 
-            var saved = (TaskSettingsCopy)Profiles.Load().List.Single().Tasks.List.Single();
             Assert.True(saved.CopyAdditionalFilesSettings.CopyRemainingFiles);
             Assert.Equal(12, saved.CopyAdditionalFilesSettings.WaitingTimeInSeconds);
         }
