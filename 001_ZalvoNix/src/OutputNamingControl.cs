@@ -80,8 +80,8 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
     /// </summary>
     public void SaveSettings(PDFShared.Classes.StorageManager storageManager)
     {
-        storageManager.FixedPath = this.textBoxFolderPath.Text.Trim();
-        storageManager.Subfolders = this.textBoxFolderStructure.Text.Trim();
+        // 002's folder pattern holds the sub-folders itself, so the structure is joined onto the folder.
+        storageManager.FolderPath = this.textBoxFolderStructure.Text.Trim().Length == 0 ? this.textBoxFolderPath.Text.Trim() : this.textBoxFolderPath.Text.Trim().TrimEnd('\\') + "\\" + this.textBoxFolderStructure.Text.Trim().TrimStart('\\');
         storageManager.Filename = this.textBoxFileName.Text.Trim();
         storageManager.ExistsOption = (PDFShared.Classes.StorageManager.FileExistsOption)this.comboBoxExistsOption.SelectedValue;
     }
@@ -100,10 +100,10 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
         this.storageManager = storageManager;
         this.attachmentName = string.Empty;
 
-        this.textBoxFolderPath.Text = storageManager.FixedPath;
+        this.textBoxFolderPath.Text = storageManager.FolderPath;
         // Placeholders in the stored patterns are refreshed against the current extraction rules
         // before display, so the validator sees the same text the user edits.
-        this.textBoxFolderStructure.Text = PDFShared.Classes.DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(storageManager.Subfolders, this.data.ExtractionRules.Items);
+        this.textBoxFolderStructure.Text = string.Empty; // the sub-folders stand in FolderPath, shown above
         this.textBoxFileName.Text = PDFShared.Classes.DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(storageManager.Filename, this.data.ExtractionRules.Items);
         this.comboBoxExistsOption.SelectedValue = storageManager.ExistsOption;
 
@@ -119,9 +119,9 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
             = this.labelFolderStructure.Visible
             = this.linkLabelFolderStructurePlaceholders.Visible
             = this.textBoxFolderStructure.Visible
-            = !(this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Tasks_Internal_Run_Macro);
+            = !(this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Print);
 
-        if (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Tasks_Internal_Run_Macro)
+        if (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Print)
         {
             this.groupBoxOptions.Text = ResourceStrings.MacroOptionsTitle();
         }
@@ -136,7 +136,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
         bool isValid = true;
 
         // The folder path is required for every task except the macro task.
-        if (isValid && this.GetTaskType() != PDFShared.Classes.TaskSettings.Types.Tasks_Internal_Run_Macro)
+        if (isValid && this.GetTaskType() != PDFShared.Classes.TaskSettings.Types.Print)
         {
             if (System.String.IsNullOrWhiteSpace(this.textBoxFolderPath.Text))
             {
@@ -150,7 +150,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
             }
         }
 
-        if (isValid && this.GetTaskType() != PDFShared.Classes.TaskSettings.Types.Tasks_Internal_Run_Macro && this.textBoxFolderPath.Text.Contains(ResourceStrings2.Lookup(-734789876)))
+        if (isValid && this.GetTaskType() != PDFShared.Classes.TaskSettings.Types.Print && this.textBoxFolderPath.Text.Contains(ResourceStrings2.Lookup(-734789876)))
         {
             isValid = false;
             System.Windows.Forms.MessageBox.Show(
@@ -162,7 +162,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
         }
 
         // For the macro task the file-name box must not be blank, since it carries the macro name.
-        if (isValid && this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Tasks_Internal_Run_Macro && System.String.IsNullOrWhiteSpace(this.textBoxFileName.Text))
+        if (isValid && this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Print && System.String.IsNullOrWhiteSpace(this.textBoxFileName.Text))
         {
             isValid = false;
             System.Windows.Forms.MessageBox.Show(
@@ -175,7 +175,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
 
         // Placeholders in the subfolder pattern that match no extraction rule are listed in one
         // message; a blank pattern is not checked.
-        if (isValid && this.GetTaskType() != PDFShared.Classes.TaskSettings.Types.Tasks_Internal_Run_Macro && !System.String.IsNullOrWhiteSpace(this.textBoxFolderStructure.Text))
+        if (isValid && this.GetTaskType() != PDFShared.Classes.TaskSettings.Types.Print && !System.String.IsNullOrWhiteSpace(this.textBoxFolderStructure.Text))
         {
             System.Collections.Generic.List<string> orphanedPlaceHolders = PDFShared.Classes.DataPlaceHolderHelper.GetOrphanedPlaceHolders(
                 this.textBoxFolderStructure.Text,
@@ -264,7 +264,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
     {
         this.comboBoxExistsOption.Items.Add(new System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>(
             ResourceStrings.ExistsOptionAddSuffix(),
-            PDFShared.Classes.StorageManager.FileExistsOption.AddSuffix)
+            PDFShared.Classes.StorageManager.FileExistsOption.AddNumbering)
         );
 
         this.comboBoxExistsOption.Items.Add(new System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>(
@@ -284,7 +284,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
 
         this.comboBoxExistsOption.Items.Add(new System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>(
             ResourceStrings.ExistsOptionAbort(),
-            PDFShared.Classes.StorageManager.FileExistsOption.Abort)
+            PDFShared.Classes.StorageManager.FileExistsOption.Cancel)
         );
 
         this.comboBoxExistsOption.DisplayMember = nameof(System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>.Key);
@@ -450,11 +450,11 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
                     // For the folder-extension saver the extension is always replaced, even by an
                     // empty value, which strips it; the general-file saver only replaces it when
                     // one is set.
-                    if (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Tasks_Saver_Folder_Extension)
+                    if (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract)
                     {
                         path = System.IO.Path.ChangeExtension(path, this.fileExtension);
                     }
-                    else if (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Tasks_Saver_General_File && !System.String.IsNullOrWhiteSpace(this.fileExtension))
+                    else if (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.UseTemplate && !System.String.IsNullOrWhiteSpace(this.fileExtension))
                     {
                         path = System.IO.Path.ChangeExtension(path, this.fileExtension);
                     }
@@ -472,7 +472,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
         {
             // This item is only visible for the local-and-server utility saver, and visibility is
             // set again on every opening so a task type change takes effect.
-            item.Visible = (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Tasks_Saver_Internal_Utility_LocalAndServer);
+            item.Visible = (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract);
         }
     }
 
@@ -481,7 +481,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
         System.Windows.Forms.ToolStripItem item = System.Linq.Enumerable.FirstOrDefault(this.contextMenuStripFileName.Items.Find(ResourceStrings2.Lookup(-734789738), false));
         if (item != null)
         {
-            item.Visible = (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.Tasks_Saver_Internal_Utility_LocalAndServer);
+            item.Visible = (this.GetTaskType() == PDFShared.Classes.TaskSettings.Types.SaveExtract);
         }
     }
 

@@ -123,9 +123,9 @@ public sealed class SplittingSettingsEditor : UserControl {
         // Here the pair is <text, enum>, so the binding below is the reverse of the other combo
         // boxes: the display member is Key and the value member is Value.
         _DocumentCreationType_ComboBox.Items.Add(new KeyValuePair<string, DocumentCreationTypes>(ResourceStrings.DocumentCreationType_Continue(),
-                                                                                                 DocumentCreationTypes.Continue));
+                                                                                                 DocumentCreationTypes.BeginNewDocument));
         _DocumentCreationType_ComboBox.Items.Add(new KeyValuePair<string, DocumentCreationTypes>(ResourceStrings.DocumentCreationType_RestartWhenNoValidBarcodeFound(),
-                                                                                                 DocumentCreationTypes.RestartWhenNoValidBarcodeFound));
+                                                                                                 DocumentCreationTypes.FinalizeNewDocument));
         _DocumentCreationType_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Key);
         _DocumentCreationType_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Value);
         _DocumentCreationType_ComboBox.DataSource = _DocumentCreationType_ComboBox.Items;
@@ -159,12 +159,12 @@ public sealed class SplittingSettingsEditor : UserControl {
     /// </summary>
     void SetSplittingType(SplittingTypes splittingType) {
         _SeparatorPageWithText_TableLayoutPanel.Visible = splittingType == SplittingTypes.SeparatorPageWithText;
-        _NumberOfPages_TableLayoutPanel.Visible = splittingType == SplittingTypes.EveryXPages;
-        _FileSize_TableLayoutPanel.Visible = splittingType == SplittingTypes.EveryXMB;
+        _NumberOfPages_TableLayoutPanel.Visible = splittingType == SplittingTypes.NumberOfPages;
+        _FileSize_TableLayoutPanel.Visible = splittingType == SplittingTypes.FileSize;
         _Metadata_TableLayoutPanel.Visible = splittingType == SplittingTypes.Metadata;
-        _Keyword_TableLayoutPanel.Visible = splittingType == SplittingTypes.Keyword;
+        _Keyword_TableLayoutPanel.Visible = splittingType == SplittingTypes.Keywords;
         _Barcode_TableLayoutPanel.Visible = splittingType == SplittingTypes.Barcode;
-        _Placeholder_TableLayoutPanel.Visible = splittingType == SplittingTypes.Placeholder;
+        _Placeholder_TableLayoutPanel.Visible = splittingType == SplittingTypes.PlaceholderValue;
 
         GetChangedHandler()?.Invoke(this, EventArgs.Empty);
     }
@@ -330,7 +330,7 @@ public sealed class SplittingSettingsEditor : UserControl {
         if (_Init) { return; }
 
         var trigger = (Triggers)_BarcodeTrigger_ComboBox.SelectedValue;
-        _BarcodeTrigger_FilterTextBox.Visible = trigger == Triggers.SearchPhrase;
+        _BarcodeTrigger_FilterTextBox.Visible = trigger == Triggers.ValueContainsText;
     }
 
     void BarcodeDocumentCreationTypeIndexChanged() {
@@ -341,7 +341,7 @@ public sealed class SplittingSettingsEditor : UserControl {
         var type = (DocumentCreationTypes)documentCreationType;
         // The checkbox for skipping pages after the last barcode is shown only for
         // RestartWhenNoValidBarcodeFound.
-        _SkipPagesAfterLastValidBarcodeCheckBox.Visible = type == DocumentCreationTypes.RestartWhenNoValidBarcodeFound;
+        _SkipPagesAfterLastValidBarcodeCheckBox.Visible = type == DocumentCreationTypes.FinalizeNewDocument;
     }
     void _DocumentCreationType_ComboBox_IndexChanged(object sender, EventArgs e) {
         BarcodeDocumentCreationTypeIndexChanged();
@@ -357,7 +357,7 @@ public sealed class SplittingSettingsEditor : UserControl {
         _ChangeSourceForNewDocuments_ContextMenuStrip.Show(_SourceForNewDocuments_LinkLabel, 0, _SourceForNewDocuments_LinkLabel.Height + 1);
     }
     void _ChangeSourceForNewDocumentsToPdfDocument_ToolStripMenuItem_Click(object sender, EventArgs e) {
-        SetSourceForNewDocuments(SourcesForNewDocuments.PdfDocument);
+        SetSourceForNewDocuments(SourcesForNewDocuments.OriginalDocument);
     }
     void _ChangeSourceForNewDocumentsToImages_ToolStripMenuItem_Click(object sender, EventArgs e) {
         SetSourceForNewDocuments(SourcesForNewDocuments.Images);

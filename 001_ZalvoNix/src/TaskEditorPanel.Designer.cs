@@ -36,7 +36,7 @@ sealed partial class TaskEditorPanel
         this.panel_Attachment = new AttachmentEditorControl();
         this.panel_TaskType = new TaskTypeSelector();
         this.panel_Merge = new MergePanel();
-        this.panel_Ocr = new OcrSettingsControl();
+        this.panel_Ocr = new OcrSettingsPanel();
         this.panel_Move = new MovePanel();
         this.panel_Copy = new CopyAdditionalFilesPage();
         this.panel_Content.SuspendLayout();
@@ -160,7 +160,7 @@ sealed partial class TaskEditorPanel
     private ExtractOptionsPanel panel_ExtractOptions;
     private SplittingSettingsEditor panel_Splitting;
     private MergePanel panel_Merge;
-    private OcrSettingsControl panel_Ocr;
+    private OcrSettingsPanel panel_Ocr;
     private MovePanel panel_Move;
     private CopyAdditionalFilesPage panel_Copy;
 }

@@ -133,8 +133,8 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
         // used below, the binder throws when that line runs.
         dynamic settings = target;
 
-        panel_OutputNaming.SaveProfile(settings.StorageManager);
-        panel_DateOptions.SaveToSettings(settings.DateSettings);
+        panel_OutputNaming.SaveSettings(settings.StorageManager);
+        panel_DateOptions.SaveSettings(settings.DateManager);
         panel_ProgramTask.SaveToExecutionManager(settings.ExecutionManager);
 
         if (this.GetTaskType() == TaskSettings.Types.SaveAttachments)
@@ -147,19 +147,19 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
         }
         else if (this.GetTaskType() == TaskSettings.Types.Merge)
         {
-            panel_Merge.SaveToSettings(settings.MergeSettings);
+            panel_Merge.SaveSettings(settings.MergeSettings);
         }
         else if (this.GetTaskType() == TaskSettings.Types.Split)
         {
-            panel_Splitting.SaveToSettings(settings.SplittingSettings);
+            panel_Splitting.CodeControl(settings.SplittingSettings);
         }
         else if (this.GetTaskType() == TaskSettings.Types.OCR)
         {
-            panel_Ocr.SaveToSettings(settings.OCRSettings);
+            panel_Ocr.ApplyToSettings(settings.OCRSettings);
         }
         else if (this.GetTaskType() == TaskSettings.Types.Move)
         {
-            panel_Move.SaveToSettings(settings.MoveSettings);
+            panel_Move.ApplyToSettings(settings.MoveAdditionalFilesSettings);
         }
         else if (this.GetTaskType() == TaskSettings.Types.Copy)
         {
@@ -211,7 +211,7 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
         else if (this.GetTaskType() == TaskSettings.Types.Merge)
         {
             panel_Merge.Visible = true;
-            panel_Merge.LoadFromProfile(profile, settings.MergeSettings);
+            panel_Merge.LoadSettings(profile, settings.MergeSettings);
         }
         else if (this.GetTaskType() == TaskSettings.Types.Split)
         {
@@ -221,12 +221,12 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
         else if (this.GetTaskType() == TaskSettings.Types.OCR)
         {
             panel_Ocr.Visible = true;
-            panel_Ocr.LoadFromSettings(settings.OCRSettings);
+            panel_Ocr.LoadSettings(settings.OCRSettings);
         }
         else if (this.GetTaskType() == TaskSettings.Types.Move)
         {
             panel_Move.Visible = true;
-            panel_Move.LoadFromSettings(settings.MoveSettings);
+            panel_Move.LoadFromSettings(settings.MoveAdditionalFilesSettings);
         }
         else if (this.GetTaskType() == TaskSettings.Types.Copy)
         {
@@ -235,7 +235,7 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
         }
 
         panel_DateOptions.SetTaskType(this.GetTaskType());
-        panel_DateOptions.LoadFromSettings(settings.DateSettings, profile.ExtractionRules);
+        panel_DateOptions.LoadSettings(settings.DateManager, profile.ExtractionRules);
         panel_ProgramTask.SetTaskType(this.GetTaskType());
         panel_ProgramTask.LoadFromProfile(profile, settings.ExecutionManager);
     }
@@ -262,7 +262,7 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
                 // panel gets to show its message.
                 return this.FilteringOptionsAreValid() && this.DataExtractionInfoIsValid() && panel_ExtractOptions.ValidateOptions();
             case TaskSettings.Types.Merge:
-                return this.FilteringOptionsAreValid() && panel_Merge.IsValid();
+                return this.FilteringOptionsAreValid() && panel_Merge.ValidateSettings();
             case TaskSettings.Types.Split:
                 return this.FilteringOptionsAreValid() && panel_Splitting.IsValid();
             default:
@@ -274,7 +274,7 @@ public sealed partial class TaskEditorPanel : UserControl, ITaskSelectionControl
     {
         return
             panel_OutputNaming.ValidateInputs() &&
-            panel_DateOptions.IsValid() &&
+            panel_DateOptions.ValidateInputs() &&
             panel_ProgramTask.ValidateParameters();
     }
     private bool DataExtractionInfoIsValid()

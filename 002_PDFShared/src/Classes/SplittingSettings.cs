@@ -17,13 +17,19 @@ public class SplittingSettings
         Barcode, 
         PlaceholderValue,
         SeparatorPageWithText,
-        BlankPages
+        BlankPages,
+
+        // The main program's editors and menus list these names.
+        Metadata
     }
 
     public enum SourcesForNewDocuments
     {
         EmptyDocument,
-        OriginalDocument
+        OriginalDocument,
+
+        // The main program's editors and menus list these names.
+        Images
     }
 
     private SplittingTypes mSplittingType = SplittingTypes.NumberOfPages;
@@ -311,7 +317,11 @@ public class SplittingSettings
         public enum ExclusionTimes
         {
             BeforeSplitting,
-            AfterSplitting
+            AfterSplitting,
+
+            // The main program's editors and menus list these names.
+            PDFRendering,
+            OCR
         }
         
 

@@ -16,7 +16,11 @@ namespace PDFShared.Classes
             AddNumbering = 1,
             Cancel = 2,
             AddDateProcessed = 3,
-            AddTimeProcessed = 4
+            AddTimeProcessed = 4,
+
+            // The main program's editors and menus list these names.
+            Merge,
+            MergeBehind
         }
         /// <summary>
         /// Number of attempts at which GetFilenameWithNumber logs a warning about many files with
