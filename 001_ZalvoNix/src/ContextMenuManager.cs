@@ -171,7 +171,7 @@ public sealed partial class ContextMenuManager
     /// </summary>
     private void AddExecutionCtxMenu()
     {
-        foreach (var param in new[] { ExecutionManager.ProgramParamProperty.FilePath, ExecutionManager.ProgramParamProperty.Filename, ExecutionManager.ProgramParamProperty.Parameters })
+        foreach (var param in new[] { ExecutionManager.ProgramParamProperty.PathIncludingFilename, ExecutionManager.ProgramParamProperty.Filename, ExecutionManager.ProgramParamProperty.Arguments })
         {
             _contextMenu.Items.Add(
                 ExecutionManager.GetDescription(param), null, ExecutionMenu_Click).Tag = param;
@@ -212,7 +212,7 @@ public sealed partial class ContextMenuManager
     {
         var subMenu = (ToolStripMenuItem)_contextMenu.Items.Add(ResourceStrings.T_File(), null, null);
         subMenu.Name = ResourceStrings2.Lookup(-734789738);
-        CreateCommonCtxMenu(subMenu, PropertyReader.FileProperty.FileName, PropertyReader.FileProperty.FullFileName, PropertyReader.FileProperty.FilePath);
+        CreateCommonCtxMenu(subMenu, PropertyReader.FileProperty.FileName, PropertyReader.FileProperty.FileFullName, PropertyReader.FileProperty.ParentDirectory);
     }
 
     /// <summary>
@@ -222,14 +222,14 @@ public sealed partial class ContextMenuManager
     {
         var subMenu = (ToolStripMenuItem)_contextMenu.Items.Add(ResourceStrings.T_SourceProps(), null, null);
         CreateCommonCtxMenu(subMenu, ResourceStrings.T_OriginalFile(),
-            PropertyReader.FileProperty.OriginalFileName, PropertyReader.FileProperty.OriginalFullFileName, PropertyReader.FileProperty.OriginalFilePath);
+            PropertyReader.FileProperty.ORIGINAL_NAME, PropertyReader.FileProperty.OriginalFullFileName, PropertyReader.FileProperty.OriginalFilePath);
         CreateCommonCtxMenu(subMenu, PropertyReader.FileProperty.ArchiveDate);
         AddSeparator(subMenu);
         CreateCommonCtxMenu(subMenu, ResourceStrings.T_AttachementProps(), PropertyReader.FileProperty.AttachementSize, PropertyReader.FileProperty.AttachementName, PropertyReader.FileProperty.AttachementDateCreated,
             PropertyReader.FileProperty.AttachementDateModified, PropertyReader.FileProperty.AttachementDateArchived, PropertyReader.FileProperty.AttachementSubject, PropertyReader.FileProperty.AttachementFrom, PropertyReader.FileProperty.AttachementFromDisplayName,
             PropertyReader.FileProperty.AttachementFromEmail);
         CreateCommonCtxMenu(subMenu, ResourceStrings.T_EmailProps(), PropertyReader.FileProperty.EmailDateCreated, PropertyReader.FileProperty.EmailDateModified, PropertyReader.FileProperty.EmailDateArchived, PropertyReader.FileProperty.EmailSubject,
-            PropertyReader.FileProperty.EmailFrom, PropertyReader.FileProperty.EmailFromDisplayName, PropertyReader.FileProperty.EmailFromEmail, PropertyReader.FileProperty.EmailTo, PropertyReader.FileProperty.EmailProcessedFileName);
+            PropertyReader.FileProperty.EmailFrom, PropertyReader.FileProperty.EmailFromName, PropertyReader.FileProperty.EmailFromAddress, PropertyReader.FileProperty.EmailTo, PropertyReader.FileProperty.EmailProcessedFileName);
     }
 
     /// <summary>
