@@ -17,7 +17,7 @@ public sealed class QueryPanel : UserControl
     private System.Windows.Forms.Label lblDefaultAltStartTermsExplanation;
     private System.Windows.Forms.TextBox txbDefaultStartTerms;
     private System.Windows.Forms.Label lblDefaultStartTermsExplanation;
-    private FilterEditor searchTermsCtrl;
+    private EmailFilterControl searchTermsCtrl;
     private System.Windows.Forms.CheckBox chkAllowEmptyQueryResult;
     private System.Windows.Forms.CheckBox chkSearchWholeWordsOnly;
     private bool _IsUpdating = true;
@@ -150,7 +150,7 @@ public sealed class QueryPanel : UserControl
         this.lblDefaultAltStartTermsExplanation = new System.Windows.Forms.Label();
         this.txbDefaultStartTerms = new System.Windows.Forms.TextBox();
         this.lblDefaultStartTermsExplanation = new System.Windows.Forms.Label();
-        this.searchTermsCtrl = new FilterEditor();
+        this.searchTermsCtrl = new EmailFilterControl();
         this.chkSearchWholeWordsOnly = new System.Windows.Forms.CheckBox();
         this.tableLayoutPanel3.SuspendLayout();
         this.SuspendLayout();

@@ -26,7 +26,8 @@ namespace PDFShared.Classes._Data
             FormFieldValue,
             SequentialNumber,
             // The main program's editors and menus list these names.
-            OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange, Local
+            OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange, Local,
+            Cover, AddressBlockLeft, AddressBlockRight, EDIFACT, Filename, FilenameOrCover, AddressBlockRightTag
         }
 
         public enum TextDeterminations
