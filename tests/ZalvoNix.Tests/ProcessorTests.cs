@@ -23,6 +23,11 @@ namespace ZalvoNix.Tests
             _input = Directory.CreateDirectory(_files.PathOf("in")).FullName;
             _output = _files.PathOf("out");
             IPCData.ShutDownProcesses = false;
+            // The main program's loops that a start test left running would answer the states
+            // themselves; here each test writes what the main program asks for.
+            ProcessingMonitor2.Instance.Stop();
+            foreach (string name in new[] { "_cpTimer", "_trackingTimer" })
+                ((IDisposable)typeof(ProcessingService).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ProcessingService.Instance))?.Dispose();
         }
 
         public void Dispose()
@@ -196,7 +201,7 @@ namespace ZalvoNix.Tests
             DropPdf();
 
             IPCData.PendingUserAction = IPCData.UserActions.RequestImmediateCheck;
-            Tick(dispatcher);
+            Tick(dispatcher, IPCData.ExecutionStates.ProcessorFinished);
 
             Assert.Equal(IPCData.ExecutionStates.CheckFinished, IPCData.ExecutionStatus);
             Assert.Equal(IPCData.UserActions.None, IPCData.PendingUserAction);
@@ -214,14 +219,19 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
-        public void CatchUpRunsThePostProcessing()
+        public void CatchUpWorksOffItsQueue()
         {
-            IPCData.ProgressInfo = new ProgressInfo();
+            var settings = CatchUpSettings.Load();
+            settings.ProfileIDs = [SaveProfile().General.Id];
+            settings.ProcessPendingQueueOnly = true;
+            settings.Save();
+            new CatchUpQueueManager().MergeIntoQueue([DropPdf()]);
+
             ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.BackendProcess.ProcessCatchUpFiles);
             Tick(new PDFServiceProcessor(), IPCData.ExecutionStates.CheckFinished);
 
             Assert.Equal(IPCData.ExecutionStates.PostProcessorFinished, IPCData.ExecutionStatus);
-            Assert.True(IPCData.ProgressInfo.Finished);
+            Assert.Equal(1, IPCData.ProcessorTotalCount);
         }
 
         [Fact]
