@@ -56,7 +56,7 @@ public sealed partial class AccountSettingsControl : UserControl
             sendSettings = options.Transmissions;
 
         // A null selection falls back to pdfexchange, so a saved AccountType is always set.
-        sendSettings.AccountType = (AccountTypes)(accountTypeComboBox.SelectedValue ?? AccountTypes.pdfexchange);
+        sendSettings.AccountType = (AccountTypes)(accountTypeComboBox.SelectedValue ?? AccountTypes.SMTP);
 
         // Every sub-control saves, whatever type is selected, so hidden settings are written back
         // as loaded.
@@ -95,7 +95,7 @@ public sealed partial class AccountSettingsControl : UserControl
         webServicesSettingsControl.LoadFromSettings(sendSettings);
 
         // Outlook settings load only for m365 and only when Outlook is included.
-        if (sendSettings.AccountType == AccountTypes.m365 && AppData.GetShouldIncludeOutlook())
+        if (sendSettings.AccountType == AccountTypes.Outlook && AppData.GetShouldIncludeOutlook())
             outlookSendSettingsControl.LoadSettings(sendSettings);
 
         // Visibility is refreshed here even if the selected index did not change on load.
@@ -116,12 +116,12 @@ public sealed partial class AccountSettingsControl : UserControl
 
     private void UpdateVisibleSettings()
     {
-        AccountTypes accountType = (AccountTypes)(accountTypeComboBox.SelectedValue ?? AccountTypes.pdfexchange);
+        AccountTypes accountType = (AccountTypes)(accountTypeComboBox.SelectedValue ?? AccountTypes.SMTP);
 
-        smtpSettingsControl.Visible = accountType == AccountTypes.pdfexchange;
-        exchangeSettingsControl.Visible = accountType == AccountTypes.smtp;
-        outlookSendSettingsControl.Visible = accountType == AccountTypes.m365;
-        webServicesSettingsControl.Visible = accountType == AccountTypes.exchangeWebServices;
+        smtpSettingsControl.Visible = accountType == AccountTypes.SMTP;
+        exchangeSettingsControl.Visible = accountType == AccountTypes.Exchange;
+        outlookSendSettingsControl.Visible = accountType == AccountTypes.Outlook;
+        webServicesSettingsControl.Visible = accountType == AccountTypes.ExchangeOnline;
 
         // Listeners are notified after visibility changes, including during load.
         GetSelectionChangedHandler()?.Invoke(this, EventArgs.Empty);

@@ -11,7 +11,10 @@ namespace PDFShared.Classes._Options
         {
             Outlook,
             SMTP,
-            ExchangeOnline
+            ExchangeOnline,
+
+            // The main program's editors and menus list these names.
+            Exchange
         }
 
         public enum SMTPEncryptions
@@ -82,6 +85,31 @@ namespace PDFShared.Classes._Options
                     _timeoutInSeconds = value;
                 }
             }
+        }
+
+        /// <summary>
+        /// The on-premise Exchange account of another version's send settings (ExchangeSettingsControl): the
+        /// credentials (the Windows user's, or a user, password and domain), the sender address and the timeout.
+        /// </summary>
+        public class ExchangeSettings
+        {
+            public bool UseDefaultCredentials { get; set; }
+
+            public string UserName { get; set; } = string.Empty;
+
+            /// <summary>
+            /// Stored as GetPasswordEncrypted returns it.
+            /// </summary>
+            public string Password { get; set; } = string.Empty;
+
+            public string Domain { get; set; } = string.Empty;
+
+            public string EmailAddress { get; set; } = string.Empty;
+
+            /// <summary>
+            /// The same default as ExchangeOnlineSettings' timeout.
+            /// </summary>
+            public int TimeoutInSeconds { get; set; } = 30;
         }
 
         public class OutlookSettings
@@ -467,6 +495,11 @@ namespace PDFShared.Classes._Options
                 _exchangeOnline = value;
             }
         }
+
+        /// <summary>
+        /// Starts as a non-null instance, the same as ExchangeOnline.
+        /// </summary>
+        public SendSettings.ExchangeSettings Exchange { get; set; } = new SendSettings.ExchangeSettings();
 
         /// <summary>
         /// This is the counterpart of the static GetPasswordDecrypted. Both must pass the same
