@@ -55,6 +55,24 @@ public sealed class PrintTaskPanel : UserControl, IModuleUserControl
         return mCollapsablePanel.GetCheckboxValue();
     }
 
+    // The names under which TaskSettingsPanel2, the three-tab page of this panel, calls these members.
+    public EventHandler TabTextUpdated
+    {
+        get { return GetCheckboxChangedEvent(); }
+        set { SetCheckboxChangedEvent(value); }
+    }
+
+    public void SetTabIndex(int value) => SetModuleIndex(value);
+
+    public void SetTaskType(TaskSettings.Types value) => SetModuleType(value);
+
+    public bool IsCopyTransferToRights() => GetCheckboxValue();
+
+    /// <summary>
+    /// The panel shows only when the profile has a print task at its index.
+    /// </summary>
+    public void SetControlVisibility(Profile profile) => Visible = profile.Tasks.List.OfType<TaskSettingsPrint>().Count() > GetModuleIndex();
+
     protected override CreateParams CreateParams
     {
         get

@@ -72,7 +72,7 @@ public sealed class TaskSettingsPanel2 : UserControl, ITaskUserControl
     }
     private void UpdateTaskControlSize()
     {
-        TaskLabel.Height = DpiScaler.Scale(Handle, 27);
+        TaskLabel.Height = DpiScaler.ScaleLength(Handle, 27);
         // Keeps the tab strip and border overhead (control height minus page height) and doubles
         // it, then adds the first panel's height, so page 1 sizes all three tabs.
         TaskTabControl.Height = (TaskTabControl.Height - TaskTabPage1.Height) * 2 + RetrieveMessage.Height;
@@ -277,4 +277,25 @@ public sealed class TaskSettingsPanel2 : UserControl, ITaskUserControl
         }
         return true;
     }
+}
+
+/// <summary>
+/// The line break of the tab captions (TaskSettingsPanel2).
+/// </summary>
+internal static class CommonMethods
+{
+    public static string NewLine() => Environment.NewLine;
+}
+
+/// <summary>
+/// The right whose permission an active task's tab caption names (TaskSettingsPanel2); its description is its name.
+/// </summary>
+internal static class ScreenText
+{
+    public enum PatientRelationshipRightTypes
+    {
+        CopyTransferTo
+    }
+
+    public static string GetDescription(this PatientRelationshipRightTypes right) => right.ToString();
 }

@@ -146,7 +146,10 @@ namespace PDFShared.Classes
             FlattenPages,
             AutoRotatePages,
             RedactText,
-            SaveToDatabase
+            SaveToDatabase,
+
+            // Another version's three-tab print page (TaskSettingsPanel2) names this for its caption.
+            AllTasksPage
         }
     }
 }
