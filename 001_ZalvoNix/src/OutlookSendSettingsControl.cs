@@ -202,9 +202,9 @@ public sealed partial class OutlookSendSettingsControl : UserControl
         accounts.ForEach(AddAccount);
         accountComboBox.DisplayMember = nameof(KeyValuePair<string, string>.Key);
         accountComboBox.ValueMember = nameof(KeyValuePair<string, string>.Value);
-        // Binding the Items collection as DataSource lets SelectedValue return the pair's Value
+        // Binding a list of the items as DataSource lets SelectedValue return the pair's Value
         // string, which GetOutlookSettings reads.
-        accountComboBox.DataSource = accountComboBox.Items;
+        accountComboBox.DataSource = accountComboBox.Items.Cast<object>().ToList();
     }
 
     void AddAccount(string account)

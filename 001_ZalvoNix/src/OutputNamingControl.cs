@@ -257,7 +257,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
 
     /// <summary>
     /// The items are key/value pairs of display text and enum value; the combo box then binds to
-    /// its own item list through DisplayMember and ValueMember, so SelectedValue yields the enum
+    /// a list of its items through DisplayMember and ValueMember, so SelectedValue yields the enum
     /// value.
     /// </summary>
     private void InitializeExistsOptions()
@@ -289,7 +289,7 @@ public sealed class OutputNamingControl : System.Windows.Forms.UserControl
 
         this.comboBoxExistsOption.DisplayMember = nameof(System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>.Key);
         this.comboBoxExistsOption.ValueMember = nameof(System.Collections.Generic.KeyValuePair<string, PDFShared.Classes.StorageManager.FileExistsOption>.Value);
-        this.comboBoxExistsOption.DataSource = this.comboBoxExistsOption.Items;
+        this.comboBoxExistsOption.DataSource = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<object>(this.comboBoxExistsOption.Items));
     }
 
     private void linkLabelFolderStructurePlaceholders_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)

@@ -107,17 +107,16 @@ public sealed class SplittingSettingsEditor : UserControl {
     #region GUI Definitions
 
     void InitControl() {
-        // nameof only yields the member names "Value" and "Key". The bound items must expose
-        // members with those names for display and selected value.
-        _SplittingType_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _SplittingType_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        // The DisplayItem lists show each item's Label and select its Id.
+        _SplittingType_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _SplittingType_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         _SplittingType_ComboBox.DataSource = Enum.GetValues(typeof(SplittingTypes)).Cast<SplittingTypes>().Select((s) => new DisplayItem<SplittingTypes, string>(s, GetDescription(s))).ToList();
 
-        _BarcodeFormat_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _BarcodeFormat_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        _BarcodeFormat_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _BarcodeFormat_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         _BarcodeFormat_ComboBox.DataSource = Enum.GetValues(typeof(Formats)).Cast<Formats>().Select((f) => new DisplayItem<Formats, string>(f, GetFormatDescription(f))).ToList();
-        _BarcodePreprocessing_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _BarcodePreprocessing_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        _BarcodePreprocessing_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _BarcodePreprocessing_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         _BarcodePreprocessing_ComboBox.DataSource = Enum.GetValues(typeof(Preprocessings)).Cast<Preprocessings>().Select((p) => new DisplayItem<Preprocessings, string>(p, GetPreprocessingDescription(p))).ToList();
 
         // Here the pair is <text, enum>, so the binding below is the reverse of the other combo
@@ -128,14 +127,14 @@ public sealed class SplittingSettingsEditor : UserControl {
                                                                                                  DocumentCreationTypes.FinalizeNewDocument));
         _DocumentCreationType_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Key);
         _DocumentCreationType_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Value);
-        _DocumentCreationType_ComboBox.DataSource = _DocumentCreationType_ComboBox.Items;
+        _DocumentCreationType_ComboBox.DataSource = _DocumentCreationType_ComboBox.Items.Cast<object>().ToList();
 
-        _BarcodeTrigger_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _BarcodeTrigger_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        _BarcodeTrigger_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _BarcodeTrigger_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         _BarcodeTrigger_ComboBox.DataSource = Enum.GetValues(typeof(Triggers)).Cast<Triggers>().Select((t) => new DisplayItem<Triggers, string>(t, GetTriggerDescription(t))).ToList();
 
-        _PlaceholderFilter_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _PlaceholderFilter_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        _PlaceholderFilter_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _PlaceholderFilter_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // Empty until LoadFromSettings binds the rule list from the DataExtractionRules it is
         // given.
         _PlaceholderFilter_ComboBox.DataSource = null;

@@ -157,9 +157,9 @@ public sealed partial class UC_SendEmail : UserControl
         comboBoxRecipientType.DisplayMember = nameof(KeyValuePair<string, TaskSettingsSendEmail.RecipientTypes>.Key);
         comboBoxRecipientType.ValueMember = nameof(KeyValuePair<string, TaskSettingsSendEmail.RecipientTypes>.Value);
 
-        // Binding the combo box to its own Items makes DisplayMember and ValueMember apply to the
-        // KeyValuePair entries.
-        comboBoxRecipientType.DataSource = comboBoxRecipientType.Items;
+        // Binding a list of the items makes DisplayMember and ValueMember apply to the KeyValuePair
+        // entries (binding the combo box to its own Items would empty it).
+        comboBoxRecipientType.DataSource = comboBoxRecipientType.Items.Cast<object>().ToList();
     }
 
     private void linkLabelFixedInsert_LinkClicked(Object sender, LinkLabelLinkClickedEventArgs e)
