@@ -58,6 +58,7 @@ internal sealed partial class ApplicationCore
     public void Save(bool reloadProfiles) { SaveProfiles(reloadProfiles); }
 
     public void Load() { LoadProfiles(); }
+    public void RestoreLayout() { LoadProfiles(); }
     public void Reload() { LoadProfiles(); }
     public void ReloadProfiles() { LoadProfiles(); }
 

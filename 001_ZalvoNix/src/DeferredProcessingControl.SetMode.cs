@@ -1,6 +1,3 @@
-// The app-state singleton under the name the deferred-processing form and the status code use. (shared)
-global using Program = ApplicationCore;
-
 public sealed partial class DeferredProcessingControl
 {
 	/// <summary>

@@ -31,6 +31,7 @@ internal static class ApplicationStartup
 
       // The screenshot switches (--screenshot, --screenshot=<id>, --output, --language).
       PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ParseArguments(args);
+      ScreenshotCapture.RegisterScreenshotExecutor();
 
       if (OperatingSystem.IsWindows())
       {

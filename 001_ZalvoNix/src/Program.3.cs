@@ -9,6 +9,12 @@ using PDFShared.Classes._Options;
 
 internal static class Program
 {
+    // The application state and its warning box, which the deferred-processing form, the status code and the rule
+    // dialog reach through this class.
+    internal static ApplicationCore Instance => ApplicationCore.Instance;
+
+    internal static System.Windows.Forms.DialogResult ShowWarningMessageBox(System.Windows.Forms.IWin32Window owner, string text) => ApplicationCore.ShowWarningMessageBox(owner, text);
+
     [STAThread]
     internal static void Main()
     {
@@ -102,7 +108,7 @@ internal static class Program
             // Layout and settings are only loaded once the licence check has passed.
             AppSettingsHost.ProfileStore.RestoreLayout();
             AppSettingsHost.ProfileStore.LoadSettings();
-            ErrorLog.Instance.ApplicationName = ErrorLog.ApplicationNames.ZalvoNix;
+            ErrorLog.Instance.ApplicationName = ErrorLog.ApplicationNames.Main;
             ShutdownWatcher.RemoveShutDownSignal();
             Application.Run(new MainForm());
         }

@@ -1,5 +1,6 @@
 using System;
 using PDFShared;
+using ZalvoNix.Interfaces;
 
 public static partial class ScreenshotCapture
 {

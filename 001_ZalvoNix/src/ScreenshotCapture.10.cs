@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ZalvoNix.Settings.Forms.Profiles;
+using ZalvoNix.Interfaces;
 
 public static partial class ScreenshotCapture
 {

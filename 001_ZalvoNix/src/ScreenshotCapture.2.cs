@@ -161,8 +161,8 @@ public static partial class ScreenshotCapture
         // list.
         result.Tasks.List = (from task
                              in result.Tasks.List
-                                 .Where(m => allowedTypes.Contains(m.Type))
-                             group task by task.Type into taskGroup
+                                 .Where(m => allowedTypes.Contains(m.GetTaskType()))
+                             group task by task.GetTaskType() into taskGroup
                              select taskGroup.FirstOrDefault())
                 .ToList();
         foreach (var task in result.Tasks.List)

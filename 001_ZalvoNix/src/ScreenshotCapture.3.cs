@@ -49,7 +49,7 @@ public static partial class ScreenshotCapture {
         // is what the merge items and email attachments below point at.
         profileCopy.FileGroup.SecondarySubgroups.Clear();
         profileCopy.FileGroup.PrimarySubgroupCanContainMultipleFiles = false;
-        profileCopy.FileGroup.SecondarySubgroups.Add(new() { Profile = baseProfile, ExistenceType = SecondarySubgroup.ExistenceTypes.Always });
+        profileCopy.FileGroup.SecondarySubgroups.Add(new() { Profile = baseProfile, ExistenceType = SecondarySubgroup.ExistenceTypes.MustExist });
 
         var mergeTask = new TaskSettingsMerge() { Active = true };
         mergeTask.StorageManager.TaskType = TaskSettings.Types.MergeFiles;
@@ -97,7 +97,7 @@ public static partial class ScreenshotCapture {
             // Height needed to show all text: the Y of the last character plus one line height
             // plus a 24-unit margin scaled to the device DPI. For example, last char at Y 300,
             // font height 15, margin 24 at 100% gives 339.
-            var requiredHeight = infoBox.GetPositionFromCharIndex(infoBox.TextLength).Y + infoBox.Font.Height + infoBox.LogicalToDeviceUnits(24);
+            var requiredHeight = infoBox.GetPositionFromCharIndex(infoBox.TextLength).Y + infoBox.Font.Height + DpiScaling.LogicalToDeviceUnits(infoBox, 24);
             // Grows or shrinks the whole form by the gap between the needed height and the box's
             // current client height, so the captured detail panel shows the full resolution text
             // without a scrollbar.
@@ -198,13 +198,13 @@ public static partial class ScreenshotCapture {
         openRule.General.Name = GetOpenText();
         openRule.General.Comment = GetBrowseText();
         openRule.General.DataDetermination.Source = DataDetermination.Sources.Automatically;
-        openRule.General.DataType.Type = DataType.Types.Decimal;
+        openRule.General.DataType.Type = DataType.Types.Number;
         extractionRules.Add(openRule);
 
         var confirmRule = new DataExtractionRule();
         confirmRule.General.Name = GetConfirmText();
         confirmRule.General.Comment = GetFolderLabel();
-        confirmRule.General.DataDetermination.Source = DataDetermination.Sources.BarcodeReader;
+        confirmRule.General.DataDetermination.Source = DataDetermination.Sources.Barcode;
         confirmRule.General.DataType.Type = DataType.Types.Text;
         extractionRules.Add(confirmRule);
     }
@@ -244,7 +244,7 @@ public static partial class ScreenshotCapture {
         openRule.General.Name = GetOpenText();
         openRule.General.Comment = GetBrowseText();
         openRule.General.DataDetermination.Source = DataDetermination.Sources.Automatically;
-        openRule.General.DataType.Type = DataType.Types.Decimal;
+        openRule.General.DataType.Type = DataType.Types.Number;
         extractionRules.Add(openRule);
     }
 }

@@ -16,6 +16,7 @@ using PDFShared.forms.Settings;
 using System.IO;
 using PDFShared.forms.TaskSettings;
 using ZalvoNix.Settings.Forms.Profiles;
+using ZalvoNix.Interfaces;
 
 public static partial class ScreenshotCapture
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 using PDFShared.Classes._Screenshot;
+using ProfileSelectionForm = PageRangeDialog;
 
 public static partial class ScreenshotCapture
 {
@@ -53,7 +54,7 @@ public static partial class ScreenshotCapture
                 form.Show();
                 // The height is set after Show and converted with LogicalToDeviceUnits, so the
                 // 1010 logical units scale with the display DPI.
-                form.Height = form.LogicalToDeviceUnits(1010);
+                form.Height = DpiScaling.LogicalToDeviceUnits(form, 1010);
                 Application.DoEvents();
 
                 form.CanSelectRule(RuleEditor.RuleCategory.General);

@@ -4,6 +4,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Profile;
 using PDFShared.Classes._Screenshot;
+using ApplicationContext = ApplicationCore;
 
 /// <summary>
 /// Captures screenshots from the real application for the storytelling experience.
@@ -102,13 +103,13 @@ public static partial class ScreenshotCapture
         {
             new()
             {
-                RepeatType = ProcessingTimeSlot.RepeatTypes.Weekly,
-                WeekdayType = ProcessingTimeSlot.WeekdayTypes.Weekdays,
+                RepeatType = ProcessingTimeSlot.RepeatTypes.Every,
+                WeekdayType = ProcessingTimeSlot.WeekdayTypes.WorkdaysExcludingSaturday,
                 Weekdays = new HashSet<DayOfWeek>
                 {
                     DayOfWeek.Monday, DayOfWeek.Tuesday, DayOfWeek.Wednesday, DayOfWeek.Thursday, DayOfWeek.Friday
                 },
-                TimeType = ProcessingTimeSlot.TimeTypes.Continuous,
+                TimeType = ProcessingTimeSlot.TimeTypes.FromTo,
                 TimeFrom = new DateTime(2000, 1, 1, 9, 0, 0),
                 TimeTo = new DateTime(2000, 1, 1, 17, 0, 0)
             }
@@ -124,8 +125,8 @@ public static partial class ScreenshotCapture
         {
             new()
             {
-                RepeatType = ProcessingTimeSlot.RepeatTypes.Weekly,
-                WeekdayType = ProcessingTimeSlot.WeekdayTypes.EveryDay,
+                RepeatType = ProcessingTimeSlot.RepeatTypes.Every,
+                WeekdayType = ProcessingTimeSlot.WeekdayTypes.Day,
                 TimeType = ProcessingTimeSlot.TimeTypes.Period,
                 TimeFrom = new DateTime(2000, 1, 1, 8, 0, 0),
                 EnableCatchUp = true,

@@ -44,18 +44,18 @@ public static partial class ScreenshotCapture
         return new TaskSettingsDelete { Active = true };
 
       case TaskSettings.Types.SendEmail:
-        return new TaskSettingsSendEmail { Active = true, RecipientType = TaskSettingsSendEmail.RecipientTypes.EmailAddress, RecipientPlaceholder = StringDecoder.Get(25350844), Subject = $"{GetFileLabel()}{StringDecoder.Get(25350820)}{GetWarning()}{StringDecoder.Get(25299732)}", Message = GetSizeLabel() };
+        return new TaskSettingsSendEmail { Active = true, RecipientType = TaskSettingsSendEmail.RecipientTypes.Fixed, RecipientPlaceholder = StringDecoder.Get(25350844), Subject = $"{GetFileLabel()}{StringDecoder.Get(25350820)}{GetWarning()}{StringDecoder.Get(25299732)}", Message = GetSizeLabel() };
 
       case TaskSettings.Types.Split:
         // Splitting by pages with NumberOfPages = 1 writes one output file per page, e.g. a 5-page
         // PDF gives 5 files.
-        return new TaskSettingsSplit { Active = true, SplittingSettings = { SplittingType = SplittingSettings.SplittingTypes.Pages, NumberOfPages = 1 }, StorageManager = { FolderPath = GetPathLabel() + StringDecoder.Get(25299470) + GetSplitFolderName() + StringDecoder.Get(25350447), Filename = StringDecoder.Get(25343625) + GetTypeLabel() + StringDecoder.Get(25350802) } };
+        return new TaskSettingsSplit { Active = true, SplittingSettings = { SplittingType = SplittingSettings.SplittingTypes.NumberOfPages, NumberOfPages = 1 }, StorageManager = { FolderPath = GetPathLabel() + StringDecoder.Get(25299470) + GetSplitFolderName() + StringDecoder.Get(25350447), Filename = StringDecoder.Get(25343625) + GetTypeLabel() + StringDecoder.Get(25350802) } };
 
       case TaskSettings.Types.Merge:
         return new TaskSettingsMerge { Active = true, StorageManager = { FolderPath = GetPathLabel() + StringDecoder.Get(25299470) + GetOptionLabel(), Filename = GetStatusLabel() + StringDecoder.Get(25350906) } };
 
-      case TaskSettings.Types.Ocr:
-        return new TaskSettingsOCR { Active = true, OCRSettings = { HandlingOfFilesWithText = OCRSettings.HandlingsOfFilesWithText.Reprocess }, StorageManager = { FolderPath = GetPathLabel() + StringDecoder.Get(25299470) + GetVersionLabel(), Filename = StringDecoder.Get(25342913) } };
+      case TaskSettings.Types.OCR:
+        return new TaskSettingsOCR { Active = true, OCRSettings = { HandlingOfFilesWithText = OCRSettings.HandlingsOfFilesWithText.Process }, StorageManager = { FolderPath = GetPathLabel() + StringDecoder.Get(25299470) + GetVersionLabel(), Filename = StringDecoder.Get(25342913) } };
 
       case TaskSettings.Types.SaveAttachments:
         return new TaskSettingsSaveAttachments { Active = true, StorageManager = { FolderPath = GetSaveText() + StringDecoder.Get(25350412) + GetConfirmText() + StringDecoder.Get(25299732), Filename = StringDecoder.Get(25350862) } };
@@ -99,7 +99,7 @@ public static partial class ScreenshotCapture
           Replacements = { 
             ReplacementItem.CreateFixedText(1, StringDecoder.Get(25351094), ReplacementScope.FirstPage), 
             ReplacementItem.CreateFixedText(2, StringDecoder.Get(25351074), ReplacementScope.FirstPage), 
-            ReplacementItem.CreateRandomNumber(3, 6, null, null, ReplacementScope.EntireDocument) 
+            ReplacementItem.CreateRandomNumber(3, 6, null, null, ReplacementScope.AllOccurrencesInDocument) 
           } 
         };
 
@@ -121,7 +121,7 @@ public static partial class ScreenshotCapture
         // password is stored in the settings.
         return new TaskSettingsSaveToDatabase { 
           Active = true, 
-          Connection = { ConnectionType = DatabaseConnectionSettings.ConnectionTypes.Sql, Server = IsTargetLanguage() ? StringDecoder.Get(25351132) : StringDecoder.Get(25351132), Database = IsTargetLanguage() ? StringDecoder.Get(25350970) : StringDecoder.Get(25351116), UseWindowsAuthentication = true }, 
+          Connection = { ConnectionType = DatabaseConnectionSettings.ConnectionTypes.SqlServer, Server = IsTargetLanguage() ? StringDecoder.Get(25351132) : StringDecoder.Get(25351132), Database = IsTargetLanguage() ? StringDecoder.Get(25350970) : StringDecoder.Get(25351116), UseWindowsAuthentication = true }, 
           Mode = TaskSettingsSaveToDatabase.Modes.InsertOrUpdate, 
           TableName = IsTargetLanguage() ? StringDecoder.Get(25350926) : StringDecoder.Get(25350953), 
           Columns = { 
@@ -149,7 +149,7 @@ public static partial class ScreenshotCapture
 
     // OCR runs first so the rename and move steps below work on a file that has been processed for
     // text; files that already have text are processed again rather than skipped.
-    profile.Tasks.List.Add(new TaskSettingsOCR { Active = true, OCRSettings = { HandlingOfFilesWithText = OCRSettings.HandlingsOfFilesWithText.Reprocess } });
+    profile.Tasks.List.Add(new TaskSettingsOCR { Active = true, OCRSettings = { HandlingOfFilesWithText = OCRSettings.HandlingsOfFilesWithText.Process } });
 
     TaskSettingsRename renameTask = new TaskSettingsRename { Active = true };
     renameTask.StorageManager.Filename = $"{StringDecoder.Get(25350614)}{GetWarning()}{StringDecoder.Get(25350597)}{GetConfirmText()}{StringDecoder.Get(25299732)}";

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using PDFShared.Classes._Screenshot;
 using PDFShared.Classes;
 using ZalvoNix.Settings.Forms.Profiles;
+using ZalvoNix.Interfaces;
 
 public static partial class ScreenshotCapture
 {

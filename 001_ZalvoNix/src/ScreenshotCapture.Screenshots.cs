@@ -27,8 +27,8 @@ public static partial class ScreenshotCapture
         // The folder name goes through TranslateName, not TranslateKey, so the key used here
         // follows that method's rules.
         screenshotManager.CaptureScreenshot(
-            screenShotForm: profileManager,
-            FolderName: TranslateName(screenshotKey)
+            form: profileManager,
+            filename: TranslateName(screenshotKey)
         );
     }
 
@@ -189,8 +189,8 @@ public static partial class ScreenshotCapture
                 // general section heading.
                 profileManager.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.General);
                 screenshotManager.CaptureScreenshot(
-                    screenShotForm: profileManager,
-                    FolderName: TranslateName(StringTable.Get(25306495))
+                    form: profileManager,
+                    filename: TranslateName(StringTable.Get(25306495))
                 );
             }
 

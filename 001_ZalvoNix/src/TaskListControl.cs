@@ -275,11 +275,12 @@ public sealed class TaskListControl : UserControl
 
     private void FillAddMenu()
     {
-        // Lookup is never offered. Every other enum value needs an entry in taskTypeNames, or the
-        // indexer below throws.
+        // Lookup is never offered, nor are the names 002 lists for other versions' captures: only the
+        // types with an entry in taskTypeNames.
         List<PDFShared.Classes.TaskSettings.Types> taskTypes = Enum.GetValues(typeof(PDFShared.Classes.TaskSettings.Types))
             .Cast<PDFShared.Classes.TaskSettings.Types>()
-            .Except(new PDFShared.Classes.TaskSettings.Types[] { PDFShared.Classes.TaskSettings.Types.None }).ToList();
+            .Except(new PDFShared.Classes.TaskSettings.Types[] { PDFShared.Classes.TaskSettings.Types.None })
+            .Where(taskTypeNames.ContainsKey).ToList();
 
         foreach (PDFShared.Classes.TaskSettings.Types taskType in taskTypes)
         {

@@ -6,6 +6,7 @@ using PDFShared.Classes;
 using PDFShared.Classes._Screenshot;
 using PDFShared.Windows;
 using ZalvoNix.Settings.Forms.Profiles;
+using ZalvoNix.Interfaces;
 
 /// <summary>
 /// Captures documentation screenshots of the profile settings form.

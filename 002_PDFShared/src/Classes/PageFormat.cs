@@ -12,5 +12,10 @@ namespace PDFShared.Classes
         /// Other covers any page size not listed above.
         /// </summary>
         Other,
+
+        // The main program's screenshot captures name these.
+        Medium,
+        Large,
+        Widescreen
     }
 }

@@ -24,7 +24,10 @@ namespace PDFShared.Classes
             Regular,
             Retry,
             Subsequent,
-            Postponed
+            Postponed,
+
+            // The main program's screenshot captures name these.
+            ScheduledProcessing
         }
 
         /// <summary>

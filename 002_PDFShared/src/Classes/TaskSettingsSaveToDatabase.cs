@@ -11,7 +11,10 @@ namespace PDFShared.Classes
         public enum Modes
         {
             FillTable,
-            CustomCommand
+            CustomCommand,
+
+            // The main program's screenshot captures name these.
+            InsertOrUpdate
         }
         public enum DuplicateHandlings
         {

@@ -26,7 +26,10 @@ namespace PDFShared.Classes._Data
             FormFieldValue,
             SequentialNumber,
             // The main program's editors and menus list these names.
-            OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange, Local
+            OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange, Local,
+
+            // The main program's screenshot captures name these.
+            Automatically
         }
 
         public enum TextDeterminations

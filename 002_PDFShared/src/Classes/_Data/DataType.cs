@@ -19,7 +19,10 @@ public class DataType
 			Query,
 			QueryWithList,
 			// The main program's editors and menus list these names.
-			DataCollection, Image, DocumentType, Language, Table, List, Barcode
+			DataCollection, Image, DocumentType, Language, Table, List, Barcode,
+
+			// The main program's screenshot captures name these.
+			Binary
 		}
 
 		/// <summary>

@@ -43,7 +43,10 @@ public class ProcessingTimeSlot
     public enum TimeTypes
     {
         At,
-        FromTo
+        FromTo,
+
+        // The main program's screenshot captures name these.
+        Period
     }
 
     public enum CatchUpUnits

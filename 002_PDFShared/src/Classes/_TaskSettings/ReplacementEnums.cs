@@ -13,6 +13,9 @@ namespace PDFShared.Classes._TaskSettings
 
         // The main program's editors and menus list these names.
         CUSTOM_PER_PAGE,
+
+        // The main program's screenshot captures name these.
+        FirstPage
     }
 
     public enum ReplacementSourceType

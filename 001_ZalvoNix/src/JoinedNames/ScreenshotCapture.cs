@@ -1,0 +1,178 @@
+// Names under which the screenshot scripts call members of ScreenshotCapture, each joined to the member it stands
+// for, and the few helpers they call that no file holds, written from their callers.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using PDFShared.Classes;
+using PDFShared.Classes._Data;
+using PDFShared.Classes._Data._Editing;
+using PDFShared.Classes._Screenshot;
+
+public static partial class ScreenshotCapture
+{
+    // RunScreenshotTasks' groups, in its order: each is the capture that checks its key (log filter, auxiliary,
+    // deferred processing, its view, schedule) or stands between those in ScreenshotCapture.6.cs's order.
+    private static void dje_zBCLKP9W8JXA7SP8KUWHGVL9XG6VHP8HDCZ_ejd(ScreenshotManager manager) => CaptureOptionsForm(manager);
+    private static void dje_zJD2GFFDXLEGK9S8JLJU4THYQG88BDJKWDTTNY3MU_ejd(ScreenshotManager manager) => CaptureLogFilterForm(manager);
+    private static void dje_z9RLJXGASPB8UWXMHUMM4AZNAKJDAJPF9S3MMMAB8_ejd(ScreenshotManager manager) => CaptureAuxiliaryForm(manager);
+    private static void dje_z2FBY9WDNQUX89HXNHYMPVTR6A9VQ3U8C2FGVN8RLPSTNDAZ_ejd(ScreenshotManager manager) => CaptureOcrPreviewForm(manager);
+    private static void dje_zRDRG848TBPUNW6YJUSASH3N8MZZDQ2EYPYPCSVVSBV4ABB2CJRCQKZZYRE7A_ejd(ScreenshotManager manager) => CaptureDeferredProcessingForm(manager);
+    private static void dje_zTCSY2GR7L7UWRXE4D96NVB5U2QFBD3X2ZA_ejd(ScreenshotManager manager) => CaptureDeferredProcessingView(manager);
+    private static void dje_zCWYR9SC772VUA8MBA8FNA9UXQWKSVDGRFA_ejd(ScreenshotManager manager) => CaptureLicenseDialog(manager);
+    private static void dje_z9Q7KND8ZCP83LVRCKLCSYRZBZ38PBYSS9FKZ58AE_ejd(ScreenshotManager manager) => CaptureReportSettingsForm(manager);
+    private static void dje_zP3PAKUTDQJ2AGF3443J9PHVBWHZVA2DUR6P5TQZR_ejd(ScreenshotManager manager) => CaptureLanguagePackForm(manager);
+    private static void dje_zZSDCKRFPVFCE62AET5PWRXLKZWSKFNTEYUUCLYFX_ejd(ScreenshotManager manager) => CaptureScheduleEditorForm(manager);
+    private static void dje_zLX2H8Z5WZDMF6NEH9QJ8DKFU23M2XXLGQPXZRFDW_ejd(ScreenshotManager manager) => CaptureSettingsForm(manager);
+
+    // The two groups after them: the task-type sections of ScreenshotCapture.11.cs and the sample-profile task
+    // sections of ScreenshotCapture.12.cs, which nothing else calls.
+    private static void dje_zN9BUK9VLM3WSLDALU5A2J7YU3TQCMF4QX854BK6AGTDVLLQ_ejd(ScreenshotManager manager)
+    {
+        CaptureSectionsForTaskType2(manager);
+        CaptureSectionsForTaskType1(manager);
+        CaptureSectionsForTaskType5(manager);
+        CaptureSectionsForTaskType8(manager);
+    }
+
+    private static void dje_zG22EMPTX2E4DBULMX4EHKNVWDA8NAQ3W4HRJUJQR_ejd(ScreenshotManager manager)
+    {
+        CaptureNotDeletingScreenshots(manager);
+        CaptureIgnorePagesScreenshots(manager);
+        CaptureSearchBarcodeScreenshots(manager);
+        CaptureSplitScreenshots(manager);
+        CaptureSplitByBookmarksScreenshots(manager);
+    }
+
+    // CaptureAllScreenshots' sets: the groups that, like set 1 and the general group, open a sample profile found by
+    // name (FindProfile).
+    private static void CaptureScreenshotSet2(ScreenshotManager manager) => CaptureConfigurationScreenshots(manager);
+    private static void CaptureScreenshotSet3(ScreenshotManager manager) => CaptureDataExtractionScreenshots(manager);
+    private static void CaptureScreenshotSet4(ScreenshotManager manager) => CaptureExportScreenshots(manager);
+    private static void CaptureScreenshotSet5(ScreenshotManager manager) => CaptureRenameScreenshots(manager);
+    private static void CaptureScreenshotSet6(ScreenshotManager manager) => CaptureMergeFilesScreenshots(manager);
+    private static void CaptureScreenshotSet7(ScreenshotManager manager) => CaptureMonitoringScreenshots(manager);
+    private static void CaptureScreenshotSet8(ScreenshotManager manager) => RunEmailScreenshots(manager);
+    private static void CaptureScreenshotSet9(ScreenshotManager manager) => RunEdiScreenshots(manager);
+    private static void CaptureScreenshotSet10(ScreenshotManager manager) => RunAdminScreenshots(manager);
+    private static void CaptureScreenshotSet11(ScreenshotManager manager) => RunSettingsScreenshots(manager);
+    private static void CaptureScreenshotSet12(ScreenshotManager manager) => RunOptionsScreenshots(manager);
+    private static void CaptureScreenshotSet13(ScreenshotManager manager) => CaptureEditCopyProfileTasksForm(manager);
+    private static void CaptureScreenshotSet14(ScreenshotManager manager) => CaptureS2EditCopyProfileTaskForm(manager);
+    private static void CaptureScreenshotSet15(ScreenshotManager manager) => CaptureOutEditCopyProfileTasksForm(manager);
+    private static void CaptureScreenshotSet16(ScreenshotManager manager) => CaptureS1EditCopyProfileTaskForm(manager);
+
+    // Helpers under their callers' names.
+    private static Profile dje_z4PSRVEJ36AXX2AZ_ejd() => GetDemoProfile();
+    private static GroupBox? FindGroupBoxByTaskSetting(ProfileSettingsForm form, TaskSettings.Types settingsType, string name) => FindGroupBox(form, settingsType, name);
+    private static string GetCaptureSiteName(string name) => TranslateName(name);
+    private static string SanctionizedConstrolName(string controlName) => TranslateName(controlName);
+    private static void CaptureRemainingTaskScreenshots(ScreenshotManager manager, ProfileSettingsForm form, int width, int height) => CaptureMainSections(manager, form, width, height);
+    private static void CaptureSettingsScreenshots(ScreenshotManager manager, ProfileSettingsForm form) => CaptureTaskSettingsScreenshots(manager, form);
+    private static Profile GetProfile(string profileName, TaskSettings.Types taskType) => CreateSampleProfile(profileName, taskType);
+    private static string? GetProfileName(TaskSettings.Types taskType) => GetTaskName(taskType);
+    private static string GetCaptionText() => GetLabelText();
+    private static void PrepareSettingsCapture() => SetupDemoProfile();
+
+    /// <summary>
+    /// The sample profile of the rule dialogs: the three sample rules and an example file.
+    /// </summary>
+    private static Profile CreateExampleProfile()
+    {
+        var profile = new Profile();
+        AddExtractionRules(profile);
+        EnsureExampleFiles(profile);
+        return profile;
+    }
+
+    private static Profile CreateSampleProfile() => CreateExampleProfile();
+
+    // Names of the sample profiles' folders and files.
+    private static string GetOcrProfileName() => PDFShared.HiddenStrings.Token(nameof(GetOcrProfileName));
+    private static string GetRotateFolderName() => PDFShared.HiddenStrings.Token(nameof(GetRotateFolderName));
+    private static string GetSplitFolderName() => PDFShared.HiddenStrings.Token(nameof(GetSplitFolderName));
+    private static string GetExtractFolderName() => PDFShared.HiddenStrings.Token(nameof(GetExtractFolderName));
+    private static string GetTemplateFileName() => PDFShared.HiddenStrings.Token(nameof(GetTemplateFileName));
+    private static string GetEmbedFolderName() => PDFShared.HiddenStrings.Token(nameof(GetEmbedFolderName));
+    private static string GetEmbedSuffix() => PDFShared.HiddenStrings.Token(nameof(GetEmbedSuffix));
+
+    // The task names of the two languages, and the translations of file names and labels into the target language.
+    private static readonly Dictionary<TaskSettings.Types, string> PrimaryNames = Enum.GetValues(typeof(TaskSettings.Types)).Cast<TaskSettings.Types>().ToDictionary(type => type, type => PDFShared.HiddenStrings.Token(type.ToString()));
+    private static readonly Dictionary<TaskSettings.Types, string> FallbackNames = PrimaryNames;
+    private static readonly Dictionary<string, string> fileNameAliases = new Dictionary<string, string>();
+    private static readonly Dictionary<string, string> altLabelTranslations = new Dictionary<string, string>();
+
+    private static class ScreenshotNames
+    {
+        public static readonly string EditProfile_Sources = PDFShared.HiddenStrings.Token(nameof(EditProfile_Sources));
+    }
+
+    // The profile-name tests of FindProfile.
+    private sealed class ProfileExactNameFilter
+    {
+        public string ExpectedName;
+        public bool MatchesExactName(Profile profile) => profile.General.Name == ExpectedName;
+    }
+
+    private sealed class ProfileMatcher
+    {
+        public string TargetName;
+        public bool MatchesTargetName(Profile profile) => profile.General.Name == TargetName;
+    }
+
+    /// <summary>
+    /// Sets a sample rule up for the rule dialog page it is captured on.
+    /// </summary>
+    private sealed class DataRuleUpdater
+    {
+        public bool useAlternateTexts;
+
+        public void ApplyDateSettings(DataExtractionRule rule) => rule.General.DataType.Type = DataType.Types.Date;
+
+        public void AddEditingTask(DataExtractionRule rule) => rule.Format.EditingTasks.Items.Add(new EditingTask());
+
+        public void ApplyDateAndTextDetermination(DataExtractionRule rule)
+        {
+            rule.General.DataType.Type = DataType.Types.Date;
+            rule.General.DataDetermination.Source = DataDetermination.Sources.DocumentText;
+            rule.General.DataDetermination.TextDetermination = DataDetermination.TextDeterminations.TextOfPages;
+        }
+
+        public void ApplyQueryDefaults(DataExtractionRule rule) => rule.General.DataType.Type = DataType.Types.Query;
+
+        public void ApplyFormFieldSettings(DataExtractionRule rule) => rule.General.DataDetermination.Source = DataDetermination.Sources.FormFieldValue;
+    }
+
+    private sealed class DelegateCache
+    {
+        public static readonly DelegateCache Instance = new DelegateCache();
+        public static Action<DataExtractionRule> ApplyRuleDefaults;
+
+        public void ApplyPositionSettings(DataExtractionRule rule)
+        {
+            rule.General.DataDetermination.Source = DataDetermination.Sources.DocumentText;
+            rule.General.DataDetermination.TextDetermination = DataDetermination.TextDeterminations.Position;
+        }
+    }
+
+    // The profile dialog's task selection under the names the captures call it: each selects the profile's task of
+    // the type and tells whether it has one; IsTaskType tells whether the selected task is of the type.
+    private static bool SelectTaskType(this ProfileSettingsForm form, TaskSettings.Types taskType) => form.SelectTask(taskType);
+    private static bool SelectTaskByType(this ProfileSettingsForm form, TaskSettings.Types taskType) => form.SelectTask(taskType);
+    private static bool IsTaskTypeSelected(this ProfileSettingsForm form, TaskSettings.Types taskType) => form.SelectTask(taskType);
+    private static bool GotoTaskTab(this ProfileSettingsForm form, TaskSettings.Types taskType) => form.SelectTask(taskType);
+    private static bool ShowTaskSection(this ProfileSettingsForm form, TaskSettings.Types taskType) => form.SelectTask(taskType);
+    private static bool ShowTaskTypeSection(this ProfileSettingsForm form, TaskSettings.Types taskType) => form.SelectTask(taskType);
+    private static bool ConfigureTaskFromType(this ProfileSettingsForm form, TaskSettings.Types taskType) => form.SelectTask(taskType);
+    private static bool IsTaskType(this ProfileSettingsForm form, TaskSettings.Types taskType) => form.GetTaskSettings()?.GetTaskType() == taskType;
+
+    // The other dialogs' members under the names the captures call them.
+    private static void Populate(this DeferredProcessingView view) => view.LoadSummary();
+    private static void ShowProfiles(this PageRangeDialog dialog, PageRange pageRange) => dialog.SetPageRange(pageRange);
+    private static GroupBox GetAdditionalOptionsGroup(this TaskSettingsControl control) => control.GetMoveOptionsGroup();
+
+    /// <summary>
+    /// The preview loads its document as it is shown; pending messages are handled so that it is painted.
+    /// </summary>
+    private static void WaitForLoad(this PdfPreviewControl preview, int timeoutMilliseconds) => Application.DoEvents();
+}
