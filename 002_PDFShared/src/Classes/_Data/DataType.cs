@@ -20,7 +20,10 @@ public class DataType
 			QueryWithList,
 			// The main program's editors and menus list these names.
 			DataCollection, Image, DocumentType, Language, Table, List, Barcode,
-			StringSearch
+			StringSearch,
+
+			// The main program's screenshot captures name these.
+			Binary
 		}
 
 		/// <summary>
