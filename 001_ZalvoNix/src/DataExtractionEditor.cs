@@ -200,7 +200,7 @@ public sealed partial class DataExtractionEditor : System.Windows.Forms.UserCont
     }
 
     private void ApplyDetermination() {
-        pageDetermination.ApplyDetermination(determination);
+        pageDetermination.UpdateDetermination(determination);
     }
 
     #endregion

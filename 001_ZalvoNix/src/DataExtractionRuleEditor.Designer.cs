@@ -198,8 +198,8 @@ public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl,
 
     private void UpdateDataDetermination()
     {
-        ucPageDetermination.UpdateDataDetermination(dataDetermination);
-        ucAreaDetermination.UpdateDataDetermination(dataDetermination);
+        ucPageDetermination.UpdateDetermination(dataDetermination);
+        ucAreaDetermination.VisibleDataFields(dataDetermination);
     }
 
     private void UcPreview_ExtractedText(object sender, PdfPreviewControl.ExtractedTextEventArgs e)

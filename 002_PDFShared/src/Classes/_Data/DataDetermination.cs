@@ -39,7 +39,7 @@ namespace PDFShared.Classes._Data
             // The main program's editors and menus list these names.
             SelectSpecificTextDetermination,
             SelectSpecificTextPerPage,
-            None, Both, Page
+            None, Both, Page, Text
         }
 
         public enum PDFProperties

@@ -40,6 +40,9 @@ namespace PDFShared.Classes._Data
 
         private DataAreaDeterminationByPosition _AreaDetermination = new();
         public DataAreaDeterminationByPosition AreaDetermination { get => _AreaDetermination; set => _AreaDetermination = value; }
+
+        // The example file the rule editors' position previews show.
+        public string ExampleFilePath { get; set; }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]

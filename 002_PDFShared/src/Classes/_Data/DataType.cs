@@ -20,7 +20,7 @@ public class DataType
 			QueryWithList,
 			// The main program's editors and menus list these names.
 			DataCollection, Image, DocumentType, Language, Table, List, Barcode,
-			StringSearch
+			StringSearch, SpecialDateTimeRegEx, TimeSpanRegEx
 		}
 
 		/// <summary>

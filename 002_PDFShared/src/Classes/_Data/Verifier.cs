@@ -65,7 +65,7 @@ namespace PDFShared.Classes._Data
             DateIsInFuture, Incompatible, UnableToVerifyReadingDataWithQueryEmptyData,
 
             // The main program's editors and menus list these names.
-            TestValueFromRule,
+            TestValueFromRule, FormsValueEmpy,
 
             // If new verifications are added they must also be added to the lists for Table, Label and Query.
         }

@@ -126,7 +126,7 @@ namespace ObdaNex.ZalvoNix.Controls.DataCustomControls.RegexControl
 
         private void OnChooserResultFound(object sender, PdfPreviewPanel.ResultEventArgs e)
         {
-            ShowPreviewText(e.GetUri(), e.GetContext());
+            ShowPreviewText(_regexControl.GetExampleFilePath(), e.GetContext());
         }
 
         private void OnRegexTextChanged(object sender, StringEventArgs e)
