@@ -1,4 +1,4 @@
-public sealed partial class DataExtractionEditor : System.Windows.Forms.UserControl, IDataExtractionRuleEditor {
+public sealed partial class DataExtractionEditor : System.Windows.Forms.UserControl, IDataExtractionRuleEditor, RuleEditorBase {
     /// <summary>
     /// Starts true and is cleared only in AddRule, once an example path is present. Until then,
     /// changes to the file, page or checkbox do not preview and do not raise DataChanged.
@@ -132,6 +132,8 @@ public sealed partial class DataExtractionEditor : System.Windows.Forms.UserCont
             extractionRule.DeterminationByPosition.AreaDetermination = areaSelection.GetDetermination().AreaDetermination;
         }
     }
+
+    public void SaveRule(PDFShared.Classes._Data.DataExtractionRule extractionRule) => SaveExtractionRule(extractionRule);
 
     public void AddRule(PDFShared.Classes._Data.DataExtractionRule extractionRule) {
 

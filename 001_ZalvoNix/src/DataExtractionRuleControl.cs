@@ -1,4 +1,4 @@
-public sealed partial class DataExtractionRuleControl : System.Windows.Forms.UserControl, IDataExtractionRuleView
+public sealed partial class DataExtractionRuleControl : System.Windows.Forms.UserControl, IDataExtractionRuleView, RuleEditorBase
 {
     #region Fields
 
@@ -54,6 +54,8 @@ public sealed partial class DataExtractionRuleControl : System.Windows.Forms.Use
     public void UpdateRule(PDFShared.Classes._Data.DataExtractionRule dataExtractionRule)
     {
     }
+
+    public void SaveRule(PDFShared.Classes._Data.DataExtractionRule dataExtractionRule) => UpdateRule(dataExtractionRule);
 
     public void AddRule(PDFShared.Classes._Data.DataExtractionRule dataExtractionRule)
     {

@@ -4,7 +4,7 @@ using System.Drawing;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 
-public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl, IExtractionRuleEditor
+public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl, IExtractionRuleEditor, RuleEditorBase
 {
     /// <summary> 
     /// Required designer variable.
@@ -150,6 +150,8 @@ public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl,
         rule.DeterminationByKeyword.AreaExtensions1 = ucDetermination_AreaExtensions.GetExtensions();
         rule.DeterminationByKeyword.AreaExtensions2 = ucDetermination_AreaExtensions1.GetExtensions();
     }
+
+    public void SaveRule(DataExtractionRule rule) => ApplyToRule(rule);
 
     public void AddRule(DataExtractionRule rule)
     {

@@ -28,7 +28,7 @@ partial class RuleEditorControl
     private NumberRuleEditor _userControlDataExtractionRuleVerificationForNumberTabPageAbstract;
     private TabPage _tabPageVerificationForQuery;
     private DataExtractionRuleControl _userControlDataExtractionRuleKeywordPositionStepAbstract;
-    private DataExtractionControl _userControlDataExtractionRuleDeterminationByQueryStepAbstract;
+    private ObdaNex.ZalvoNix.Controls.DataCustomControls.RegexControl.DataExtractionControl _userControlDataExtractionRuleDeterminationByQueryStepAbstract;
 
     protected override void Dispose(bool Disposing)
     {
@@ -51,7 +51,7 @@ partial class RuleEditorControl
         _tabPageDeterminationByKeyword = new System.Windows.Forms.TabPage();
         _userControlDataExtractionRuleDeterminationByKeywordStepAbstract = new DataExtractionRuleEditor();
         _tabPageDeterminationByQuery = new System.Windows.Forms.TabPage();
-        _userControlDataExtractionRuleDeterminationByQueryStepAbstract = new DataExtractionControl();
+        _userControlDataExtractionRuleDeterminationByQueryStepAbstract = new ObdaNex.ZalvoNix.Controls.DataCustomControls.RegexControl.DataExtractionControl();
         _tabPageCleanUp = new System.Windows.Forms.TabPage();
         _userControlDataExtractionRuleLastStepAbstract = new RuleEditorPanel();
         _tabPageVerificationForText = new System.Windows.Forms.TabPage();
@@ -164,8 +164,8 @@ partial class RuleEditorControl
         resources.ApplyResources(_userControlDataExtractionRuleDeterminationByQueryStepAbstract, "_userControlDataExtractionRuleDeterminationByQueryStepAbstract");
         _userControlDataExtractionRuleDeterminationByQueryStepAbstract.Name = "_userControlDataExtractionRuleDeterminationByQueryStepAbstract";
         _userControlDataExtractionRuleDeterminationByQueryStepAbstract.SetDataChangedHandler(null);
-        _userControlDataExtractionRuleDeterminationByQueryStepAbstract.SetTextSelected(null);
-        _userControlDataExtractionRuleDeterminationByQueryStepAbstract.SetExampleFileChangedHandler(null);
+        _userControlDataExtractionRuleDeterminationByQueryStepAbstract.SetPreviewTextHandler(null);
+        _userControlDataExtractionRuleDeterminationByQueryStepAbstract.SetRegexTextChangedHandler(null);
         // 
         // tabPageCleanUp
         // 

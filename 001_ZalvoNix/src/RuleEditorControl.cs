@@ -196,7 +196,7 @@ public sealed partial class RuleEditorControl : UserControl
     public void WireEditors()
     {
         var queryEditor = _userControlDataExtractionRuleDeterminationByQueryStepAbstract;
-        queryEditor.SetExampleFileChangedHandler(queryEditor.GetExampleFileChangedHandler() + new EventHandler<StringEventArgs>(OnQueryExampleFileChanged));
+        queryEditor.SetRegexTextChangedHandler(queryEditor.GetRegexTextChangedHandler() + new EventHandler<StringEventArgs>(OnQueryExampleFileChanged));
         var formFieldEditor = _userControlDataExtractionRuleDeterminationByFormFieldStepAbstract;
         formFieldEditor.SetExampleFileChangedHandler(formFieldEditor.GetExampleFileChangedHandler() + new EventHandler<StringEventArgs>(OnFormFieldExampleFileChanged));
 
@@ -219,7 +219,7 @@ public sealed partial class RuleEditorControl : UserControl
         dateEditor.SetDataChangedHandler(dateEditor.GetDataChangedHandler() + new EventHandler(OnExampleDataChanged));
 
         _userControlDataExtractionRuleDeterminationByPositionStepAbstract.BindKeywords(_data.ExampleFiles);
-        _userControlDataExtractionRuleDeterminationByKeywordStepAbstract.BindExampleFiles(_data.ExampleFiles);
+        _userControlDataExtractionRuleDeterminationByKeywordStepAbstract.Initialize(_data.ExampleFiles);
         _userControlDataExtractionRuleDeterminationByQueryStepAbstract.WireControls(_data.ExampleFiles);
         _userControlDataExtractionRuleDeterminationByFormFieldStepAbstract.BindFileList(_data.ExampleFiles);
 
@@ -375,7 +375,7 @@ public sealed partial class RuleEditorControl : UserControl
         _tabPagesDict[ProcessingRules.RuleType.General].SaveRule(dataExtractionRuleInitializedAndChanged);
         _tabPagesDict[ProcessingRules.RuleType.VerificationForDate].SaveRule(dataExtractionRuleInitializedAndChanged);
 
-        if (dataExtractionRuleInitializedAndChanged.General.DataDetermination.Source == DataDetermination.Sources.PDFFormField_Value)
+        if (dataExtractionRuleInitializedAndChanged.General.DataDetermination.Source == DataDetermination.Sources.FormFieldValue)
         {
             _userControlDataExtractionRuleDeterminationByFormFieldStepAbstract.ShowPreviewText(_newValue);
         }
@@ -384,14 +384,14 @@ public sealed partial class RuleEditorControl : UserControl
         switch (dataType)
         {
             case DataType.Types.Text:
-                _userControlDataExtractionRuleVerificationForTextTabPageAbstract.UpdateDisplay(result, dataExtractionRuleInitializedAndChanged);
+                _userControlDataExtractionRuleVerificationForTextTabPageAbstract.VerifyText(result, dataExtractionRuleInitializedAndChanged);
 
                 // The formatted text is not used here; only Text data has a format tab.
                 string Formatted;
                 _userControlDataExtractionRuleFormatting.LayoutText(result, out Formatted);
                 break;
-            case DataType.Types.DateTime:
-                _userControlDataExtractionRuleVerificationForDateTabPage.UpdateDisplay(result, dataExtractionRuleInitializedAndChanged);
+            case DataType.Types.Date:
+                _userControlDataExtractionRuleVerificationForDateTabPage.EvaluateText(result, dataExtractionRuleInitializedAndChanged);
                 break;
             case DataType.Types.Number:
                 _userControlDataExtractionRuleVerificationForNumberTabPageAbstract.UpdateDisplay(result, dataExtractionRuleInitializedAndChanged);
@@ -427,8 +427,8 @@ public sealed partial class RuleEditorControl : UserControl
         keywordEditor.SetTextSelected(null);
         if (inititalized) { keywordEditor.SetTextSelected(keywordEditor.GetTextSelected() + new EventHandler<StringEventArgs>(OnKeywordTextSelected)); }
         var queryEditor = _userControlDataExtractionRuleDeterminationByQueryStepAbstract;
-        queryEditor.SetTextSelected(null);
-        if (inititalized) { queryEditor.SetTextSelected(queryEditor.GetTextSelected() + new EventHandler<StringEventArgs>(OnQueryTextSelected)); }
+        queryEditor.SetPreviewTextHandler(null);
+        if (inititalized) { queryEditor.SetPreviewTextHandler(queryEditor.GetPreviewTextHandler() + new EventHandler<StringEventArgs>(OnQueryTextSelected)); }
         var formFieldEditor = _userControlDataExtractionRuleDeterminationByFormFieldStepAbstract;
         formFieldEditor.set_Submitted(null);
         if (inititalized) { formFieldEditor.set_Submitted(formFieldEditor.Submitted() + new EventHandler<StringEventArgs>(OnFormFieldTextSelected)); }
@@ -483,15 +483,15 @@ public sealed partial class RuleEditorControl : UserControl
             // always uses the query editor whatever the text determination says.
             if (general.General.DataType.Type == DataType.Types.HTMLTable || general.General.DataType.Type == DataType.Types.CSVTable)
             {
-                _userControlDataExtractionRuleDeterminationByQueryStepAbstract.UpdatePreview(general);
+                _userControlDataExtractionRuleDeterminationByQueryStepAbstract.ShowSelectedExample(general);
                 return;
             }
             if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
             {
-                _userControlDataExtractionRuleDeterminationByKeywordStepAbstract.UpdatePreview(general.General.DataDetermination);
+                _userControlDataExtractionRuleDeterminationByKeywordStepAbstract.SetDataDetermination(general.General.DataDetermination);
                 return;
             }
-            _userControlDataExtractionRuleDeterminationByPositionStepAbstract.UpdatePreview(general.General.DataDetermination);
+            _userControlDataExtractionRuleDeterminationByPositionStepAbstract.SetDetermination(general.General.DataDetermination);
         }
     }
 
@@ -509,19 +509,19 @@ public sealed partial class RuleEditorControl : UserControl
         string valueActualSelectedInExampleFile;
         switch (dataDetermination.Source)
         {
-            case DataDetermination.Sources.PdfDocument_Text:
-            case DataDetermination.Sources.PdfDocument_OCR:
+            case DataDetermination.Sources.DocumentText:
+            case DataDetermination.Sources.OcrText:
                 if (general.General.DataType.Type == DataType.Types.HTMLTable || general.General.DataType.Type == DataType.Types.CSVTable)
                 {
                     _userControlDataExtractionRuleDeterminationByQueryStepAbstract.ShowSelectedExample(general);
                 }
                 else if (dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
                 {
-                    _userControlDataExtractionRuleDeterminationByKeywordStepAbstract.ShowSelectedExample(general);
+                    _userControlDataExtractionRuleDeterminationByKeywordStepAbstract.UpdateRule(general);
                 }
                 else { _userControlDataExtractionRuleDeterminationByPositionStepAbstract.ApplyRule(general); }
                 break;
-            case DataDetermination.Sources.PdfDocument_Property:
+            case DataDetermination.Sources.PDFProperty:
                 // When the property value cannot be read, the out path is shown in the preview
                 // instead of a value.
                 if (dataDetermination.TryGetPDFPropertyValue(out pathOfExampleFile, out valueActualSelectedInExampleFile))
@@ -530,7 +530,7 @@ public sealed partial class RuleEditorControl : UserControl
                 }
                 else { DetectionTextChanged(pathOfExampleFile); }
                 break;
-            case DataDetermination.Sources.FilePath:
+            case DataDetermination.Sources.FileProperty:
                 if (dataDetermination.TryGetFilePropertyValue(out pathOfExampleFile, out valueActualSelectedInExampleFile))
                 {
                     DetectionTextChanged(valueActualSelectedInExampleFile);
@@ -565,7 +565,7 @@ public sealed partial class RuleEditorControl : UserControl
                     }
                 }
                 break;
-            case DataDetermination.Sources.Placeholder:
+            case DataDetermination.Sources.PlaceholderValue:
                 if (_data.ExampleFiles.Any())
                 {
                     List<DataExtractionResult> dataExtractionResults2;
@@ -580,7 +580,7 @@ public sealed partial class RuleEditorControl : UserControl
                     }
 
                     string value2 = null;
-                    if (!dataDetermination.TryGetPlaceholderValue(dataExtractionResults2, ref message, ref value2))
+                    if (!dataDetermination.TryGetPlaceholderValue(dataExtractionResults2, out message, out value2))
                     {
                         DetectionTextChanged(message);
                         return;
@@ -588,7 +588,7 @@ public sealed partial class RuleEditorControl : UserControl
                     DetectionTextChanged(value2);
                 }
                 break;
-            case DataDetermination.Sources.PDFFormField_Value:
+            case DataDetermination.Sources.FormFieldValue:
                 if (_data.ExampleFiles.Any())
                 {
                     // Only the scratch rule is read, so other rules cannot affect the form-field
@@ -682,11 +682,11 @@ public sealed partial class RuleEditorControl : UserControl
         ShowTab(_tabPageDeterminationByPosition, 1, dataDetermination.GetSourceIsDocumentText() && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position && dataType.Type != DataType.Types.HTMLTable && dataType.Type != DataType.Types.CSVTable);
         ShowTab(_tabPageDeterminationByKeyword, 1, dataDetermination.GetSourceIsDocumentText() && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword && dataType.Type != DataType.Types.HTMLTable && dataType.Type != DataType.Types.CSVTable);
         ShowTab(_tabPageDeterminationByQuery, 1, dataDetermination.GetSourceIsDocumentText() && (dataType.Type == DataType.Types.HTMLTable || dataType.Type == DataType.Types.CSVTable));
-        ShowTab(_tabPageDeterminationByFormField, 1, dataDetermination.Source == DataDetermination.Sources.PDFFormField_Value);
+        ShowTab(_tabPageDeterminationByFormField, 1, dataDetermination.Source == DataDetermination.Sources.FormFieldValue);
         // Tables and attachments skip clean-up; attachments also skip verification and formatting.
         ShowTab(_tabPageCleanUp, 2, dataType.Type != DataType.Types.HTMLTable && dataType.Type != DataType.Types.CSVTable && dataDetermination.Source != DataDetermination.Sources.PdfDocument_Attachment);
         ShowTab(_tabPageVerificationForText, 3, dataType.Type == DataType.Types.Text && dataDetermination.Source != DataDetermination.Sources.PdfDocument_Attachment);
-        ShowTab(_tabPageVerificationForDate, 3, dataType.Type == DataType.Types.DateTime && dataDetermination.Source != DataDetermination.Sources.PdfDocument_Attachment);
+        ShowTab(_tabPageVerificationForDate, 3, dataType.Type == DataType.Types.Date && dataDetermination.Source != DataDetermination.Sources.PdfDocument_Attachment);
         ShowTab(_tabPageVerificationForNumber, 3, dataType.Type == DataType.Types.Number && dataDetermination.Source != DataDetermination.Sources.PdfDocument_Attachment);
         ShowTab(_tabPageVerificationForQuery, 2, dataType.Type == DataType.Types.HTMLTable || dataType.Type == DataType.Types.CSVTable);
         ShowTab(_tabPageFormat, 4, dataType.Type == DataType.Types.Text && dataDetermination.Source != DataDetermination.Sources.PdfDocument_Attachment);

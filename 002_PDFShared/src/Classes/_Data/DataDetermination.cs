@@ -27,7 +27,7 @@ namespace PDFShared.Classes._Data
             SequentialNumber,
             // The main program's editors and menus list these names.
             OcrText, Image, Current, None, ClaimData, PolicyData, SurveyData, MinRange, MaxRange, Local,
-            Cover, AddressBlockLeft, AddressBlockRight, EDIFACT, Filename, FilenameOrCover, AddressBlockRightTag
+            Cover, AddressBlockLeft, AddressBlockRight, EDIFACT, Filename, FilenameOrCover, AddressBlockRightTag, PdfDocument_Attachment
         }
 
         public enum TextDeterminations

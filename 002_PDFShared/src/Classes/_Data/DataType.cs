@@ -20,7 +20,7 @@ public class DataType
 			QueryWithList,
 			// The main program's editors and menus list these names.
 			DataCollection, Image, DocumentType, Language, Table, List, Barcode,
-			StringSearch, SpecialDateTimeRegEx, TimeSpanRegEx
+			StringSearch, SpecialDateTimeRegEx, TimeSpanRegEx, HTMLTable, CSVTable
 		}
 
 		/// <summary>

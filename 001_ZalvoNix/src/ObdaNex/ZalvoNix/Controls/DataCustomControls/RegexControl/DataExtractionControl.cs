@@ -8,7 +8,7 @@ using PDFShared.Classes._Data;
 
 namespace ObdaNex.ZalvoNix.Controls.DataCustomControls.RegexControl
 {
-    public sealed partial class DataExtractionControl : UserControl, IDataCustomControl
+    public sealed partial class DataExtractionControl : UserControl, IDataCustomControl, RuleEditorBase
     {
         private EventHandler _dataChangedHandler;
 
@@ -145,6 +145,8 @@ namespace ObdaNex.ZalvoNix.Controls.DataCustomControls.RegexControl
                 dataExtractionRule.DeterminationByKeyword.ExampleFilePath = _regexControl.GetExampleFilePath();
         }
 
+
+        public void SaveRule(DataExtractionRule dataExtractionRule) => UpdateRule(dataExtractionRule);
 
         public void AddRule(DataExtractionRule dataExtractionRule)
         {
