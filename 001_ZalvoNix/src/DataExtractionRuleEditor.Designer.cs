@@ -4,7 +4,7 @@ using System.Drawing;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
 
-public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl, IExtractionRuleEditor
+public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl, IExtractionRuleEditor, RuleEditorBase
 {
     /// <summary> 
     /// Required designer variable.
@@ -151,6 +151,8 @@ public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl,
         rule.DeterminationByKeyword.AreaExtensions2 = ucDetermination_AreaExtensions1.GetExtensions();
     }
 
+    public void SaveRule(DataExtractionRule rule) => ApplyToRule(rule);
+
     public void AddRule(DataExtractionRule rule)
     {
         currentRule = rule;
@@ -198,8 +200,8 @@ public sealed class DataExtractionRuleEditor : System.Windows.Forms.UserControl,
 
     private void UpdateDataDetermination()
     {
-        ucPageDetermination.UpdateDataDetermination(dataDetermination);
-        ucAreaDetermination.UpdateDataDetermination(dataDetermination);
+        ucPageDetermination.UpdateDetermination(dataDetermination);
+        ucAreaDetermination.VisibleDataFields(dataDetermination);
     }
 
     private void UcPreview_ExtractedText(object sender, PdfPreviewControl.ExtractedTextEventArgs e)
