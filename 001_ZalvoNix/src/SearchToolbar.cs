@@ -124,7 +124,7 @@ public sealed class SearchToolbar : System.IDisposable {
         // Sizes and margins are given in logical pixels and converted to the strip's current DPI;
         // the handler below reapplies them when the DPI changes.
         ApplyScaledLayout();
-        hostToolStrip.DpiChangedAfterParent += OnDpiChanged;
+        typeof(Control).GetEvent("DpiChangedAfterParent")?.AddEventHandler(hostToolStrip, new EventHandler(OnDpiChanged)); // Mono's WinForms lacks the event
 
         ToolStripItem[] items = {
             GetHelpButton(),

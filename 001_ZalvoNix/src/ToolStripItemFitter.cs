@@ -34,7 +34,7 @@ public sealed class ToolStripItemFitter
         this.toolStrip.ItemRemoved += OnItemRemoved;
         this.toolStrip.SizeChanged += OnSizeChanged;
         this.toolStrip.HandleCreated += OnHandleCreated;
-        this.toolStrip.DpiChangedAfterParent += OnDpiChangedAfterParent;
+        typeof(Control).GetEvent("DpiChangedAfterParent")?.AddEventHandler(this.toolStrip, new EventHandler(OnDpiChangedAfterParent)); // Mono's WinForms lacks the event
         this.toolStrip.Paint += OnPaint;
     }
 
