@@ -163,7 +163,7 @@ public sealed partial class DateFormatEditor2 : UserControl
     private void LoadFormatLists()
     {
         // Items cannot be added while DataSource is set, so the binding is dropped first and set
-        // back to the Items collection afterwards.
+        // to a list of the items afterwards.
         if (formatListComboBox.DataSource != null)
         {
             formatListComboBox.DataSource = null;

@@ -98,7 +98,7 @@ public sealed partial class FilterControl : UserControl
 		scopeComboBox.Items.Add(new KeyValuePair<string, Filter.Scopes>(LocalizedStrings.GetSecondScopeText(), Filter.Scopes.AlsoAfterRenaming));
 		scopeComboBox.DisplayMember = "Key";
 		scopeComboBox.ValueMember = "Value";
-		// The combo box is bound to its own item collection so that SelectedValue yields the
+		// The combo box is bound to a list of its items so that SelectedValue yields the
 		// Filter.Scopes part of each pair.
 		scopeComboBox.DataSource = scopeComboBox.Items.Cast<object>().ToList();
 	}

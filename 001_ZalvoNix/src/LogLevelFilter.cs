@@ -43,7 +43,7 @@ public sealed class LogLevelFilter : UserControl, ILogFilterEditor
 
         this.cbLogLevel.DisplayMember = "Key";
         this.cbLogLevel.ValueMember = "Value";
-        // Binds the list to its own items so DisplayMember shows the readable label and
+        // Binds the combo box to a list of its items so DisplayMember shows the readable label and
         // ValueMember exposes the scope.
         this.cbLogLevel.DataSource = this.cbLogLevel.Items.Cast<object>().ToList();
     }

@@ -75,7 +75,7 @@ public sealed partial class SplittingSettingsControl : UserControl, IGroupBoxSou
         cmboBarcodeDocumentCreation.Items.Add(new KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>(LocalizedStrings.LocalizedText38(), SplittingSettings.BarcodeSettings.DocumentCreationTypes.FinalizeNewDocument));
         cmboBarcodeDocumentCreation.DisplayMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Key);
         cmboBarcodeDocumentCreation.ValueMember = nameof(KeyValuePair<string, SplittingSettings.BarcodeSettings.DocumentCreationTypes>.Value);
-        // Binding the Items collection as the data source keeps the two fixed entries while still
+        // Binding a list of the items as the data source keeps the two fixed entries while still
         // giving SelectedValue support.
         cmboBarcodeDocumentCreation.DataSource = cmboBarcodeDocumentCreation.Items.Cast<object>().ToList();
 
