@@ -648,6 +648,10 @@ namespace PDFShared.Classes._Options
             if (AppData.GetShouldIncludeOutlook() == false)
                 result.Remove(SendSettings.AccountTypes.Outlook);
 
+            // The on-premise Exchange account (another version's ExchangeSettingsControl) has no sender here: the send
+            // paths would take it for Outlook, so it is not offered.
+            result.Remove(SendSettings.AccountTypes.Exchange);
+
             return result;
         }
     }
