@@ -108,7 +108,7 @@ public sealed partial class OutlookSendSettingsControl : UserControl
         
         // The pause values are written only when the send type is the mail client, so other
         // account types keep their own pause settings.
-        if (settings.AccountType == SendSettings.AccountTypes.OUTLOOK)
+        if (settings.AccountType == SendSettings.AccountTypes.Outlook)
         {
             settings.PauseAfterSending = pauseAfterSendingCheckBox.Checked;
             settings.PauseInSeconds = (int)pauseSecondsNumericUpDown.Value;
@@ -202,9 +202,9 @@ public sealed partial class OutlookSendSettingsControl : UserControl
         accounts.ForEach(AddAccount);
         accountComboBox.DisplayMember = nameof(KeyValuePair<string, string>.Key);
         accountComboBox.ValueMember = nameof(KeyValuePair<string, string>.Value);
-        // Binding the Items collection as DataSource lets SelectedValue return the pair's Value
+        // Binding a list of the items as DataSource lets SelectedValue return the pair's Value
         // string, which GetOutlookSettings reads.
-        accountComboBox.DataSource = accountComboBox.Items;
+        accountComboBox.DataSource = accountComboBox.Items.Cast<object>().ToList();
     }
 
     void AddAccount(string account)

@@ -55,6 +55,24 @@ public sealed class PrintTaskPanel : UserControl, IModuleUserControl
         return mCollapsablePanel.GetCheckboxValue();
     }
 
+    // The names under which TaskSettingsPanel2, the three-tab page of this panel, calls these members.
+    public EventHandler TabTextUpdated
+    {
+        get { return GetCheckboxChangedEvent(); }
+        set { SetCheckboxChangedEvent(value); }
+    }
+
+    public void SetTabIndex(int value) => SetModuleIndex(value);
+
+    public void SetTaskType(TaskSettings.Types value) => SetModuleType(value);
+
+    public bool IsCopyTransferToRights() => GetCheckboxValue();
+
+    /// <summary>
+    /// The panel shows only when the profile has a print task at its index.
+    /// </summary>
+    public void SetControlVisibility(Profile profile) => Visible = profile.Tasks.List.OfType<TaskSettingsPrint>().Count() > GetModuleIndex();
+
     protected override CreateParams CreateParams
     {
         get
@@ -79,7 +97,7 @@ public sealed class PrintTaskPanel : UserControl, IModuleUserControl
     {
         // Throws if the module index is outside the profile's print task list, so SetModuleIndex
         // must be called before Add or save.
-        return ((TaskSettingsPrint)_profile.Tasks.TasksPrint[GetModuleIndex()]);
+        return _profile.Tasks.List.OfType<TaskSettingsPrint>().ElementAt(GetModuleIndex());
     }
 
     public void OnUISavedModuleTaskInfoInProfile(Profile _profile)
@@ -89,7 +107,7 @@ public sealed class PrintTaskPanel : UserControl, IModuleUserControl
             // The Active flag comes from the header checkbox, not from the editor, so it is
             // written here apart from the editor's settings.
             printTask.Active = mCollapsablePanel.GetCheckboxValue();
-            mTaskModulePrint.WriteUISettingsToGlobalSettings(printTask);
+            mTaskModulePrint.SaveSettings(printTask);
         }
     }
 
@@ -102,7 +120,7 @@ public sealed class PrintTaskPanel : UserControl, IModuleUserControl
         TaskSettingsPrint printTask = GetModuleProfile(_profile);
         {
             mCollapsablePanel.SetCheckboxValue(printTask.Active);
-            mTaskModulePrint.SetGlobalSettingsIntoUISettings(printTask);
+            mTaskModulePrint.LoadSettings(printTask);
         }
     }
 

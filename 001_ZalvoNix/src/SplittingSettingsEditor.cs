@@ -107,35 +107,34 @@ public sealed class SplittingSettingsEditor : UserControl {
     #region GUI Definitions
 
     void InitControl() {
-        // nameof only yields the member names "Value" and "Key". The bound items must expose
-        // members with those names for display and selected value.
-        _SplittingType_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _SplittingType_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        // The DisplayItem lists show each item's Label and select its Id.
+        _SplittingType_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _SplittingType_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         _SplittingType_ComboBox.DataSource = Enum.GetValues(typeof(SplittingTypes)).Cast<SplittingTypes>().Select((s) => new DisplayItem<SplittingTypes, string>(s, GetDescription(s))).ToList();
 
-        _BarcodeFormat_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _BarcodeFormat_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        _BarcodeFormat_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _BarcodeFormat_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         _BarcodeFormat_ComboBox.DataSource = Enum.GetValues(typeof(Formats)).Cast<Formats>().Select((f) => new DisplayItem<Formats, string>(f, GetFormatDescription(f))).ToList();
-        _BarcodePreprocessing_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _BarcodePreprocessing_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        _BarcodePreprocessing_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _BarcodePreprocessing_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         _BarcodePreprocessing_ComboBox.DataSource = Enum.GetValues(typeof(Preprocessings)).Cast<Preprocessings>().Select((p) => new DisplayItem<Preprocessings, string>(p, GetPreprocessingDescription(p))).ToList();
 
         // Here the pair is <text, enum>, so the binding below is the reverse of the other combo
         // boxes: the display member is Key and the value member is Value.
         _DocumentCreationType_ComboBox.Items.Add(new KeyValuePair<string, DocumentCreationTypes>(ResourceStrings.DocumentCreationType_Continue(),
-                                                                                                 DocumentCreationTypes.Continue));
+                                                                                                 DocumentCreationTypes.BeginNewDocument));
         _DocumentCreationType_ComboBox.Items.Add(new KeyValuePair<string, DocumentCreationTypes>(ResourceStrings.DocumentCreationType_RestartWhenNoValidBarcodeFound(),
-                                                                                                 DocumentCreationTypes.RestartWhenNoValidBarcodeFound));
+                                                                                                 DocumentCreationTypes.FinalizeNewDocument));
         _DocumentCreationType_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Key);
         _DocumentCreationType_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Value);
-        _DocumentCreationType_ComboBox.DataSource = _DocumentCreationType_ComboBox.Items;
+        _DocumentCreationType_ComboBox.DataSource = _DocumentCreationType_ComboBox.Items.Cast<object>().ToList();
 
-        _BarcodeTrigger_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _BarcodeTrigger_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        _BarcodeTrigger_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _BarcodeTrigger_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         _BarcodeTrigger_ComboBox.DataSource = Enum.GetValues(typeof(Triggers)).Cast<Triggers>().Select((t) => new DisplayItem<Triggers, string>(t, GetTriggerDescription(t))).ToList();
 
-        _PlaceholderFilter_ComboBox.DisplayMember = nameof(KeyValuePair<int, string>.Value);
-        _PlaceholderFilter_ComboBox.ValueMember = nameof(KeyValuePair<int, string>.Key);
+        _PlaceholderFilter_ComboBox.DisplayMember = nameof(IdLabelPair<int, string>.Label);
+        _PlaceholderFilter_ComboBox.ValueMember = nameof(IdLabelPair<int, string>.Id);
         // Empty until LoadFromSettings binds the rule list from the DataExtractionRules it is
         // given.
         _PlaceholderFilter_ComboBox.DataSource = null;
@@ -159,12 +158,12 @@ public sealed class SplittingSettingsEditor : UserControl {
     /// </summary>
     void SetSplittingType(SplittingTypes splittingType) {
         _SeparatorPageWithText_TableLayoutPanel.Visible = splittingType == SplittingTypes.SeparatorPageWithText;
-        _NumberOfPages_TableLayoutPanel.Visible = splittingType == SplittingTypes.EveryXPages;
-        _FileSize_TableLayoutPanel.Visible = splittingType == SplittingTypes.EveryXMB;
+        _NumberOfPages_TableLayoutPanel.Visible = splittingType == SplittingTypes.NumberOfPages;
+        _FileSize_TableLayoutPanel.Visible = splittingType == SplittingTypes.FileSize;
         _Metadata_TableLayoutPanel.Visible = splittingType == SplittingTypes.Metadata;
-        _Keyword_TableLayoutPanel.Visible = splittingType == SplittingTypes.Keyword;
+        _Keyword_TableLayoutPanel.Visible = splittingType == SplittingTypes.Keywords;
         _Barcode_TableLayoutPanel.Visible = splittingType == SplittingTypes.Barcode;
-        _Placeholder_TableLayoutPanel.Visible = splittingType == SplittingTypes.Placeholder;
+        _Placeholder_TableLayoutPanel.Visible = splittingType == SplittingTypes.PlaceholderValue;
 
         GetChangedHandler()?.Invoke(this, EventArgs.Empty);
     }
@@ -330,7 +329,7 @@ public sealed class SplittingSettingsEditor : UserControl {
         if (_Init) { return; }
 
         var trigger = (Triggers)_BarcodeTrigger_ComboBox.SelectedValue;
-        _BarcodeTrigger_FilterTextBox.Visible = trigger == Triggers.SearchPhrase;
+        _BarcodeTrigger_FilterTextBox.Visible = trigger == Triggers.ValueContainsText;
     }
 
     void BarcodeDocumentCreationTypeIndexChanged() {
@@ -341,7 +340,7 @@ public sealed class SplittingSettingsEditor : UserControl {
         var type = (DocumentCreationTypes)documentCreationType;
         // The checkbox for skipping pages after the last barcode is shown only for
         // RestartWhenNoValidBarcodeFound.
-        _SkipPagesAfterLastValidBarcodeCheckBox.Visible = type == DocumentCreationTypes.RestartWhenNoValidBarcodeFound;
+        _SkipPagesAfterLastValidBarcodeCheckBox.Visible = type == DocumentCreationTypes.FinalizeNewDocument;
     }
     void _DocumentCreationType_ComboBox_IndexChanged(object sender, EventArgs e) {
         BarcodeDocumentCreationTypeIndexChanged();
@@ -357,7 +356,7 @@ public sealed class SplittingSettingsEditor : UserControl {
         _ChangeSourceForNewDocuments_ContextMenuStrip.Show(_SourceForNewDocuments_LinkLabel, 0, _SourceForNewDocuments_LinkLabel.Height + 1);
     }
     void _ChangeSourceForNewDocumentsToPdfDocument_ToolStripMenuItem_Click(object sender, EventArgs e) {
-        SetSourceForNewDocuments(SourcesForNewDocuments.PdfDocument);
+        SetSourceForNewDocuments(SourcesForNewDocuments.OriginalDocument);
     }
     void _ChangeSourceForNewDocumentsToImages_ToolStripMenuItem_Click(object sender, EventArgs e) {
         SetSourceForNewDocuments(SourcesForNewDocuments.Images);

@@ -16,7 +16,11 @@ namespace PDFShared.Classes
             AddNumbering = 1,
             Cancel = 2,
             AddDateProcessed = 3,
-            AddTimeProcessed = 4
+            AddTimeProcessed = 4,
+
+            // The main program's editors and menus list these names.
+            Merge,
+            MergeBehind
         }
         /// <summary>
         /// Number of attempts at which GetFilenameWithNumber logs a warning about many files with
@@ -371,7 +375,7 @@ namespace PDFShared.Classes
                 i++;
                 if (extExists)
                 {
-                    result = Path.Combine(path, fileNameWithoutExt + "-" + i.ToString() + "." + ext);
+                    result = Path.Combine(path, fileNameWithoutExt + "-" + i.ToString() + ext);
                 }
                 else
                 {
@@ -406,7 +410,7 @@ namespace PDFShared.Classes
             path = Path.GetDirectoryName(fileName);
             if (extExists)
             {
-                result = Path.Combine(path, fileNameWithoutExt + "-" + timeString + "." + ext);
+                result = Path.Combine(path, fileNameWithoutExt + "-" + timeString + ext);
             }
             else
             {

@@ -244,8 +244,8 @@ namespace ZalvoNix.UserControls._Rule._Editing
           SetVisibleControls(new Control[] { tbTaskValue, chkCaseSensitive, vwOccurrence1, cbSecondaryTasks, tbTaskValue2 });
           vwOccurrence1.LabelText = GlobalStrings.VorkommenNr;
           break;
-        case PrimaryTaskParts.InsertStart: // "zu Start der Zeile einfügen"
-        case PrimaryTaskParts.InsertEnd: // "zu Ende der Zeile einfügen"
+        case PrimaryTaskParts.PrefixEachLine: // "zu Start der Zeile einfügen"
+        case PrimaryTaskParts.SuffixEachLine: // "zu Ende der Zeile einfügen"
           UpdateSecondaryTaskType(SecondaryTaskTypes.Insert);
           SetVisibleControls(new Control[] { tbTaskValue, vwOccurrence1, cbSecondaryTasks, tbTaskValue2 });
           break;
@@ -277,8 +277,8 @@ namespace ZalvoNix.UserControls._Rule._Editing
           SetVisibleControls(new Control[] { vwOccurrence1 });
           vwOccurrence1.LabelText = GlobalStrings.ZeileNr;
           break;
-        case PrimaryTaskParts.UpperCase: // "DenText in GROSSBUCHSTABEN umwandeln"
-        case PrimaryTaskParts.LowerCase: // "DenText in kleinbuchstaben umwandeln"
+        case PrimaryTaskParts.Uppercase: // "DenText in GROSSBUCHSTABEN umwandeln"
+        case PrimaryTaskParts.Lowercase: // "DenText in kleinbuchstaben umwandeln"
           SetVisibleControls(new Control[] { tbTaskValue, chkCaseSensitive });
           break;
         case PrimaryTaskParts.FirstCharacterToUpperCase: // "erstes Zeichen in GROSSBUCHSTABE umwandeln"
