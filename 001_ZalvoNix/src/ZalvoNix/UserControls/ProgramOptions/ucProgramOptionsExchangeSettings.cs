@@ -76,7 +76,7 @@ namespace ZalvoNix.UserControls.ProgramOptions
                 string toAddress = _lastTestEmailAddress;
                 do
                 {
-                    if (ZalvoNix.Classes.InputBox.ShowInputDialog(ref toAddress, GlobalStrings.EingabeErforderlich, GlobalStrings.EMailAdresseDesEmpfängers + ":") != DialogResult.OK)
+                    if (InputDialog.ShowInputDialog(this.Handle, ref toAddress, GlobalStrings.EingabeErforderlich, GlobalStrings.EMailAdresseDesEmpfängers + ":") != DialogResult.OK)
                     {
                         return;
                     }
