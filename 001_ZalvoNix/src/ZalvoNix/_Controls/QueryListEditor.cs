@@ -198,8 +198,8 @@ namespace ZalvoNix._Controls
         private void LoadListTypes()
         {
             var comboBox = cmbListType.ComboBox;
-            comboBox.DisplayMember = Strings.Get(25358288);
-            comboBox.ValueMember = Strings.Get(25358276);
+            comboBox.DisplayMember = "Label";
+            comboBox.ValueMember = "Id";
             comboBox.DataSource = QueryListData.GetListTypesOrdered().Select(listType => new IdLabelPair<QueryListData.ListTypes, string>(listType, QueryListData.GetTypesDescription(listType))).ToList();
         }
 
@@ -212,8 +212,8 @@ namespace ZalvoNix._Controls
             comboBox.Items.Clear();
 
             // Adds query lists 
-            comboBox.DisplayMember = Strings.Get(25358288);
-            comboBox.ValueMember = Strings.Get(25358276);
+            comboBox.DisplayMember = "Label";
+            comboBox.ValueMember = "Id";
             // Lists are shown in name order; each entry holds the list object itself, which is
             // what the getter and btnOpenList_Click read back from SelectedValue.
             comboBox.DataSource = Options.Instance.DynamicQueryLists.Items.OrderBy(list => list.Name).Select(list => new IdLabelPair<DynamicQueryList, string>(list, list.Name)).ToList();
