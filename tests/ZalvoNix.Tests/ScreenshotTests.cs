@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes._Screenshot;
 using Xunit;
@@ -38,7 +39,12 @@ namespace ZalvoNix.Tests
             ScreenshotManager.Instance.ParseArguments(new[] { "--screenshot", "--screenshot=" + HiddenStrings.Get(25345694), "--output", output });
             ScreenshotCapture.RegisterScreenshotExecutor();
 
-            ScreenshotManager.Instance.ExecuteScreenshots(null);
+            // As the start runs it: when the main window is shown, in its message loop, which the manager ends.
+            using (var window = new Form())
+            {
+                window.Shown += (sender, e) => ScreenshotManager.Instance.ExecuteScreenshots(window);
+                Application.Run(window);
+            }
 
             Assert.Equal(new[] { HiddenStrings.Get(25305762) }, Directory.GetFiles(output).Select(Path.GetFileName));
         }

@@ -144,7 +144,7 @@ namespace PDFShared.Classes._Screenshot
             Bitmap bitmap = new Bitmap(form.Width, form.Height);
             try
             {
-                form.DrawToBitmap(bitmap, new Rectangle(0, 0, form.Width, form.Height));
+                DrawToBitmap(form, bitmap);
                 
                 string fullPath = Path.Combine(OutputDirectory, filename);
                 string directory = Path.GetDirectoryName(fullPath);
@@ -183,7 +183,7 @@ namespace PDFShared.Classes._Screenshot
             Bitmap bitmap = new Bitmap(control.Width, control.Height);
             try
             {
-                control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+                DrawToBitmap(control, bitmap);
                 
                 string fullPath = Path.Combine(OutputDirectory, filename);
                 string directory = Path.GetDirectoryName(fullPath);
@@ -202,6 +202,34 @@ namespace PDFShared.Classes._Screenshot
             }
         }
         
+        private static readonly bool _drawToBitmapDrawsChildren = Type.GetType("Mono.Runtime") == null;
+
+        /// <summary>
+        /// Draws the control with its children into the bitmap. Control.DrawToBitmap does so; Mono's draws the
+        /// control alone, at the bitmap's origin, so there each visible child is drawn after its parent, at its place.
+        /// </summary>
+        private static void DrawToBitmap(Control control, Bitmap bitmap)
+        {
+            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            if (_drawToBitmapDrawsChildren) return;
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                // A form's children stand in its client area, which starts after its border and caption.
+                Point client = control is Form && control.IsHandleCreated ? control.PointToScreen(Point.Empty) : control.Location;
+                Point origin = control is Form ? new Point(client.X - control.Left, client.Y - control.Top) : Point.Empty;
+                // Controls are listed from the top of the z-order, so the last is drawn first.
+                foreach (Control child in control.Controls.Cast<Control>().Reverse())
+                {
+                    if (!child.Visible || child.Width <= 0 || child.Height <= 0) continue;
+                    using (Bitmap image = new Bitmap(child.Width, child.Height))
+                    {
+                        DrawToBitmap(child, image);
+                        graphics.DrawImage(image, origin.X + child.Left, origin.Y + child.Top);
+                    }
+                }
+            }
+        }
+
         /// <summary>
         /// Maximum whitespace (in pixels) at the bottom of a section screenshot.
         /// </summary>
@@ -267,7 +295,7 @@ namespace PDFShared.Classes._Screenshot
             Bitmap fullBitmap = new Bitmap(control.Width, control.Height);
             try
             {
-                control.DrawToBitmap(fullBitmap, new Rectangle(0, 0, control.Width, control.Height));
+                DrawToBitmap(control, fullBitmap);
                 
                 // Trim bottom whitespace
                 int bottomCrop = FindBottomContentEnd(fullBitmap, targetWidth, targetHeight, MaxBottomWhitespace);
