@@ -32,6 +32,9 @@ internal static class ApplicationStartup
       // The screenshot switches (--screenshot, --screenshot=<id>, --output, --language).
       PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ParseArguments(args);
       ScreenshotCapture.RegisterScreenshotExecutor();
+      // A screenshot run works on its own copy of the data folder, so that what its captures set up
+      // stays out of the user's.
+      if (PDFShared.Classes._Screenshot.ScreenshotManager.Instance.IsActive) ScreenshotAppDataSandbox.Activate();
 
       if (OperatingSystem.IsWindows())
       {
