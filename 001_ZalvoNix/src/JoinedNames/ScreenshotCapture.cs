@@ -11,8 +11,9 @@ using PDFShared.Classes._Screenshot;
 
 public static partial class ScreenshotCapture
 {
-    // RunScreenshotTasks' groups, in its order: each is the capture that checks its key (log filter, auxiliary,
-    // deferred processing, its view, schedule) or stands between those in ScreenshotCapture.6.cs's order.
+    // RunScreenshotTasks' groups, in its order: the capture whose own key is the group's (log filter, auxiliary,
+    // deferred processing, its view, schedule), whose form carries the key as its name (the auxiliary form, the
+    // settings form), or that stands between those in ScreenshotCapture.6.cs's order.
     private static void dje_zBCLKP9W8JXA7SP8KUWHGVL9XG6VHP8HDCZ_ejd(ScreenshotManager manager) => CaptureOptionsForm(manager);
     private static void dje_zJD2GFFDXLEGK9S8JLJU4THYQG88BDJKWDTTNY3MU_ejd(ScreenshotManager manager) => CaptureLogFilterForm(manager);
     private static void dje_z9RLJXGASPB8UWXMHUMM4AZNAKJDAJPF9S3MMMAB8_ejd(ScreenshotManager manager) => CaptureAuxiliaryForm(manager);
