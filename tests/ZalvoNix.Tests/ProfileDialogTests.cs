@@ -33,11 +33,16 @@ namespace ZalvoNix.Tests
         // edited and saved through its OK; the profile that the program's save wrote is returned.
         private Profile SaveThroughDialog(TaskSettings task, Action<ProfileSettingsForm> edit)
         {
-            var stored = new Profiles();
             var profile = new Profile();
-            profile.General.Name = "Invoices";
-            profile.MonitoredFolders.Paths.Add(_files.PathOf("In"));
             profile.Tasks.List.Add(task);
+            return SaveThroughDialog(profile, _files.PathOf("In"), edit);
+        }
+
+        internal static Profile SaveThroughDialog(Profile profile, string monitoredFolder, Action<ProfileSettingsForm> edit)
+        {
+            var stored = new Profiles();
+            profile.General.Name = "Invoices";
+            profile.MonitoredFolders.Paths.Add(monitoredFolder);
             stored.List.Add(profile);
             stored.Save();
 

@@ -181,30 +181,6 @@ namespace ZalvoNix.Tests
             Assert.False(saved.Active);
         }
 
-        // The profile dialog as the main window opens it for the stored profile; edit runs in it, its
-        // OK saves through the program's save, and the profile read back from the store is returned.
-        private static Profile SavedThroughTheDialog(Profile profile, Action<ProfileSettingsForm> edit)
-        {
-            using var files = new TestFiles();
-            profile.General.Name = "Invoices";
-            profile.MonitoredFolders.Paths.Add(files.PathOf("In"));
-            var stored = new Profiles();
-            stored.List.Add(profile);
-            stored.Save();
-            object store = typeof(ProfileSettingsForm).Assembly.GetType("ApplicationCore").GetField("Instance").GetValue(null);
-            store.GetType().GetMethod("LoadProfiles").Invoke(store, null);
-            using (var form = new ProfileSettingsForm(((Profiles)store.GetType().GetField("UserProfiles").GetValue(store)).List.Single(), false, false))
-            {
-                form.Show();
-                Application.DoEvents();
-                edit(form);
-                Field<Button>(form, "buttonOk").PerformClick();
-                Application.DoEvents();
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
-            return Profiles.Load().List.Single();
-        }
-
         // A section opens as the dialog's validation hints open it.
         private static T Section<T>(ProfileSettingsForm form, ProfileSettingsForm.SettingsSection section)
         {
@@ -223,6 +199,7 @@ namespace ZalvoNix.Tests
         [Fact]
         public void OcrSectionShowsAndSavesItsDpiAndLanguage()
         {
+            using var files = new TestFiles();
             var profile = new Profile();
             profile.Tasks.List.Add(RenameTask());
             profile.OcrSupport.Active = true;
@@ -230,7 +207,7 @@ namespace ZalvoNix.Tests
             profile.OcrSupport.OCRSettings.CustomOutputDPI = 150;
             profile.OcrSupport.OCRSettings.PrimaryLanguage = IronOcr.OcrLanguage.German;
 
-            var saved = SavedThroughTheDialog(profile, form =>
+            var saved = ProfileDialogTests.SaveThroughDialog(profile, files.PathOf("In"), form =>
             {
                 var panel = Field<OcrSettingsPanel>(Section<OcrSettingsControl>(form, ProfileSettingsForm.SettingsSection.OcrSupport), "workflowOcrSettingsControl");
                 var dpi = Field<ComboBox>(panel, "comboBoxCustomOutputDPI");
@@ -245,12 +222,13 @@ namespace ZalvoNix.Tests
         [Fact]
         public void FileExistsChoiceOfATaskIsSaved()
         {
+            using var files = new TestFiles();
             var profile = new Profile();
             var rename = RenameTask();
             rename.StorageManager.ExistsOption = StorageManager.FileExistsOption.Overwrite;
             profile.Tasks.List.Add(rename);
 
-            var saved = SavedThroughTheDialog(profile, form =>
+            var saved = ProfileDialogTests.SaveThroughDialog(profile, files.PathOf("In"), form =>
             {
                 Assert.True(form.SelectTask(0));
                 var choice = Field<ComboBox>(Find<TSBasePNF>(form), "cboOverwriteExisting");
