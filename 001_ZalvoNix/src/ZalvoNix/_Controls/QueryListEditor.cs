@@ -177,7 +177,7 @@ namespace ZalvoNix._Controls
                     // The box width comes from a sample text's width plus the DPI-scaled scroll
                     // bar width plus 8 logical pixels, so it scales with font and DPI rather than
                     // staying fixed.
-                    countBox.Width = TextRenderer.MeasureText(Strings.Get(25169059), countBox.Font).Width + SystemInformation.GetVerticalScrollBarWidthForDpi(countBox.DeviceDpi) + DpiScaling.LogicalToDeviceUnits(container, 8);
+                    countBox.Width = TextRenderer.MeasureText(Strings.Get(25169059), countBox.Font).Width + DpiScaling.LogicalToDeviceUnits(countBox, SystemInformation.VerticalScrollBarWidth) + DpiScaling.LogicalToDeviceUnits(container, 8);
                     // Centres the labels vertically on the box; Math.Max keeps them at 0 when a
                     // label is taller than the box.
                     int labelTop = Math.Max(0, (countBox.Height - leadingLabel.PreferredSize.Height) / 2);
