@@ -149,7 +149,16 @@ namespace ZalvoNix.Tests
         public void FailedRestoreStaysOpenWithItsError()
         {
             var window = OpenWindow();
-            // No backup file is chosen, so the restore fails and reports it.
+            // The file chosen in the restore's open dialog is no backup archive, so the restore fails and reports it.
+            string notAnArchive = Path.Combine(_folder, "backup.zip");
+            File.WriteAllText(notAnArchive, "no archive");
+            _onDialog = form =>
+            {
+                if (form.GetType().Name != "DialogForm") return false;
+                AllControls(form).OfType<ComboBox>().First(box => box.Name == "fileNameComboBox" || box.DropDownStyle == ComboBoxStyle.DropDown).Text = notAnArchive;
+                AllControls(form).OfType<Button>().First(button => button.DialogResult == DialogResult.None && button.Text.Contains("Open")).PerformClick();
+                return true;
+            };
             Call(window, "OnRestoreBackupClick", window, EventArgs.Empty);
 
             Assert.Single(_dialogs, form => form.GetType().Name == "MessageBoxForm");
