@@ -23,7 +23,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZalvoNix.Settings.Forms.Profiles;
 
-public sealed partial class ApplicationWindow
+public sealed partial class frmZalvoNix
 {
     #region Updating
     private void UpdateToolbarAndContextMenuState()
@@ -252,7 +252,7 @@ public sealed partial class ApplicationWindow
             MainWindow.Instance.UserProfiles.ImportLastApplicationTime();
             MainWindow.Instance.UserProfiles.UpdateSorting(false);
         }
-        var filtered = MainWindow.Instance.UserProfiles.GetWithFilter(searchTextBox.Text, showMatchesOnlyOption.IsChecked(), out var anyMatched);
+        var filtered = MainWindow.Instance.UserProfiles.GetWithFilter(searchTextBox.Text, showMatchesOnlyOption.GetValue(), out var anyMatched);
 
         profileList.SelectedItems.Clear();
         profileList.Items.Clear();
@@ -285,7 +285,7 @@ public sealed partial class ApplicationWindow
 
                 // Items are selected by match only when the search matched something and the
                 // option is on; otherwise the earlier selection is restored below.
-                if (anyMatched && selectMatchesOption.IsChecked() && matched)
+                if (anyMatched && selectMatchesOption.GetValue() && matched)
                     item.Selected = true;
 
                 profileList.Items.Add(item);

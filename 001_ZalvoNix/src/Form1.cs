@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes;
 
-public sealed partial class Form1 : Form
+public sealed partial class frmZalvoNix : Form
 {
     private void RestoreWindowLayout()
     {
@@ -103,8 +103,8 @@ public sealed partial class Form1 : Form
             foreach (ColumnHeader c in profileList.Columns)
                 SettingsManager.Instance.GetSettings().lvProfiles.Add(c.Width);
 
-            SettingsManager.Instance.GetSettings().ShowMatchesOnly = showMatchesOnlyOption.IsToggled();
-            SettingsManager.Instance.GetSettings().SelectMatches = selectMatchesOption.IsToggled();
+            SettingsManager.Instance.GetSettings().ShowMatchesOnly = showMatchesOnlyOption.GetValue();
+            SettingsManager.Instance.GetSettings().SelectMatches = selectMatchesOption.GetValue();
             if (fileWatcher != null)
                 SettingsManager.Instance.GetSettings().LogSearchRespectFilter = fileWatcher.IsCaseSensitiveChecked();
 
@@ -245,7 +245,7 @@ public sealed partial class Form1 : Form
             var appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             try
             {
-                BackupZipBuilder.RestoreBackupZip(sourcePath, appDataPath, BackupZipBuilder.RestoreKind.Normal, null);
+                BackupZipBuilder.RestoreBackupZip(sourcePath, appDataPath, BackupZipBuilder.RestoreKind.Restore, null);
                 restored = true;
                 return null;
             }

@@ -102,7 +102,7 @@ using PDFShared.Security.DocumentEncryption.IrOcrToolkit;
 using PDFShared.Security.DocumentEncryption.Password;
 
 // ********************************************************************
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
 	private void OnCentralFileCheck(object sender, EventArgs e)
 	{
@@ -131,7 +131,7 @@ public sealed partial class MainForm : Form
 			Cursor = cursor;
 		}
 
-		if (centralFileState == Profiles.CentralFileStates.Ok)
+		if (centralFileState == Profiles.CentralFileStates.Available)
 		{
 			// The file may become unavailable while profiles are reloading, so the flag is checked
 			// again after the reload.
@@ -203,11 +203,11 @@ public sealed partial class MainForm : Form
 
 	private CentralProfileFileSyncResults SyncCentralFile()
 	{
-		// When no central file is tracked, this returns None without changing the cursor or
+		// When no central file is tracked, this returns NotTracked without changing the cursor or
 		// status.
 		if (!Service.Instance.UserProfiles.IsTrackingCentralFile)
 		{
-			return CentralProfileFileSyncResults.None;
+			return CentralProfileFileSyncResults.NotTracked;
 		}
 
 		var cursor = Cursor;
@@ -307,13 +307,13 @@ public sealed partial class MainForm : Form
 		switch (MessageBox.Show(ActiveForm != null && ActiveForm.Visible ? ActiveForm : Visible ? this : null, message.ToString(), LocalizedStrings.Konflikt(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
 		{
 			case DialogResult.Yes:
-				return CentralProfileFileConflictChoices.KeepCentral;
+				return CentralProfileFileConflictChoices.Discard;
 			case DialogResult.No:
-				return CentralProfileFileConflictChoices.KeepLocal;
+				return CentralProfileFileConflictChoices.Merge;
 			// Cancel, and any other result, keeps local changes pending as unresolved. This way
 			// closing the dialog never discards either side.
 			default:
-				return CentralProfileFileConflictChoices.KeepUnresolvedLocal;
+				return CentralProfileFileConflictChoices.Postpone;
 		}
 	}
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
     #region Profile handling
     /// <summary>
@@ -96,7 +96,7 @@ public sealed partial class MainForm : Form
     {
         if (e.KeyCode == Keys.Return && !enterKeyHandled)
         {
-            OpenProfileSettings(MainForm.EditMode.Edit);
+            OpenProfileSettings(EditMode.Edit);
             // The flag is cleared again by the list's KeyDown. That way one Enter opens the
             // settings only once, even if the event reaches this handler twice.
             enterKeyHandled = true;
@@ -223,7 +223,7 @@ public sealed partial class MainForm : Form
         mouseDownOnList = false;
         if (profileList.SelectedItems.Count > 0)
         {
-            OpenProfileSettings(MainForm.EditMode.Edit);
+            OpenProfileSettings(EditMode.Edit);
         }
     }
 
@@ -326,7 +326,7 @@ public sealed partial class MainForm : Form
     {
         // 4 * 3600 * 1000 = 14,400,000 ms. This fits in the int Interval, but a larger number of
         // hours could overflow it.
-        refreshTimer2 = new Timer() { Interval = 4 * 3600 * 1000 }; // Every 4 hours.
+        refreshTimer2 = new System.Windows.Forms.Timer() { Interval = 4 * 3600 * 1000 }; // Every 4 hours.
         refreshTimer2.Tick += OnTimerTick;
         refreshTimer2.Start();
     }

@@ -12,7 +12,7 @@ using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
 using static PDFShared.Classes.Profiles;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
 	private void ImportPackage(string packagePath)
 	{
@@ -163,9 +163,9 @@ public sealed partial class MainForm : Form
 				ProcessingMonitor2.Instance.SetSuppressed(true);
 				ProcessingMonitor2.Instance.ShutDownProcesses(true, EncodedStrings.Get(25190312));
 				string details;
-				// Only NeedsRepair counts as a problem and shows the details; every other result
+				// Only Failed counts as a problem and shows the details; every other result
 				// shows the success message.
-				if (OCRLanguageHelper.VerifyAndRepairOcrData(true, out details) == OCRLanguageHelper.OcrDataRepairResults.NeedsRepair)
+				if (OCRLanguageHelper.VerifyAndRepairOcrData(true, out details) == OCRLanguageHelper.OcrDataRepairResults.Failed)
 				{
 					MessageBox.Show(LocalizedStrings.GetResourceString25374065() + Environment.NewLine + details, LocalizedStrings.GetResourceString25374151(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}

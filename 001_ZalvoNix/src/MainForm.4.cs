@@ -7,7 +7,7 @@ using PDFShared;
 using Decryption.Version4;
 using PDFShared.Classes;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
     /// <summary>
     /// Runs on the UI timer. Any exception is logged and swallowed, so one bad step skips the rest
@@ -165,7 +165,7 @@ public sealed partial class MainForm : Form
         var profiles = profileList.Items.Cast<ListViewItem>()
             .Select(ActionCache.ItemProfileSelector ?? (ActionCache.ItemProfileSelector = ActionCache.Instance.ReadItemProfile))
             .ToList();
-        new ProfileExporter().ExportProfilesAndReveal(profiles);
+        new ProfileExporter().ExportProfiles(profiles);
     }
 
     private void ExportEnabledProfiles_Click(object sender, EventArgs e)
@@ -176,7 +176,7 @@ public sealed partial class MainForm : Form
             .Select(ActionCache.ItemProfileAccessor ?? (ActionCache.ItemProfileAccessor = ActionCache.Instance.ReadTaggedProfile))
             .Where(ActionCache.EnabledFilter ?? (ActionCache.EnabledFilter = ActionCache.Instance.IsProfileEnabled))
             .ToList();
-        new ProfileExporter().ExportProfilesAndReveal(profiles);
+        new ProfileExporter().ExportProfiles(profiles);
     }
 
     private void ExportSelectedProfiles_Click(object sender, EventArgs e)
@@ -185,14 +185,14 @@ public sealed partial class MainForm : Form
             .Where(ActionCache.ItemSelectedTest ?? (ActionCache.ItemSelectedTest = ActionCache.Instance.IsItemSelected))
             .Select(ActionCache.ItemProfileGetter ?? (ActionCache.ItemProfileGetter = ActionCache.Instance.ReadProfileTag))
             .ToList();
-        new ProfileExporter().ExportProfilesAndReveal(profiles);
+        new ProfileExporter().ExportProfiles(profiles);
     }
 
     private void ExportCurrentProfile_Click(object sender, EventArgs e)
     {
         // The list holds exactly one entry, whatever GetSelectedProfile returns, including null.
         var profiles = new List<Profile> { GetSelectedProfile() };
-        new ProfileExporter().ExportProfilesAndReveal(profiles);
+        new ProfileExporter().ExportProfiles(profiles);
     }
 
     private void DisableProfiles_Click(object sender, EventArgs e)
@@ -225,17 +225,17 @@ public sealed partial class MainForm : Form
     {
         // Clicking toggles between Checked and Indeterminate, never Unchecked. Only Checked is
         // saved as true.
-        if (dje_zGCAVPZF25W68UC83AZAP5_ejd.CheckState == CheckState.Checked)
+        if (selectDuplicatedMenuItem.CheckState == CheckState.Checked)
         {
-            dje_zGCAVPZF25W68UC83AZAP5_ejd.CheckState = CheckState.Indeterminate;
+            selectDuplicatedMenuItem.CheckState = CheckState.Indeterminate;
         }
         else
         {
-            dje_zGCAVPZF25W68UC83AZAP5_ejd.CheckState = CheckState.Checked;
+            selectDuplicatedMenuItem.CheckState = CheckState.Checked;
         }
 
         // The setting is written and saved on every click, so each toggle persists at once.
-        AppServices.Instance.GetSettings().SelectDuplicatedProfile = dje_zGCAVPZF25W68UC83AZAP5_ejd.CheckState == CheckState.Checked;
+        AppServices.Instance.GetSettings().SelectDuplicatedProfile = selectDuplicatedMenuItem.CheckState == CheckState.Checked;
         AppServices.Instance.GetSettings().Save();
     }
 
@@ -263,7 +263,7 @@ public sealed partial class MainForm : Form
             logViewer.Visible ? LocalizedStrings.GetResourceString25373781() : LocalizedStrings.GetResourceString25374138();
         // The handler is detached while the distance is set in code, so this change is not treated
         // as a user move; it is reattached afterwards.
-        mainSplitter.SplitterMoved -= MainSplitter_SplitterMoved;
+        mainSplitter.SplitterMoved -= OnSplitterMoved;
         // When visible, the stored profile-area height is adapted to the window state. When
         // hidden, the splitter is pushed down to leave only the bottom panel plus two splitter
         // widths.
@@ -271,7 +271,7 @@ public sealed partial class MainForm : Form
             ? WindowLayoutHelper.AdjustDimension(base.WindowState, AppServices.Instance.GetSettings().ProfileAreaHeight,
                 mainSplitter.Height, base.Height, base.RestoreBounds.Height)
             : mainSplitter.ClientRectangle.Height - bottomPanel.Height - mainSplitter.SplitterWidth * 2;
-        mainSplitter.SplitterMoved += MainSplitter_SplitterMoved;
+        mainSplitter.SplitterMoved += OnSplitterMoved;
     }
 
     private void RefreshButton_Click(object sender, EventArgs e)

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-public sealed partial class MainForm : System.Windows.Forms.Form
+public sealed partial class frmZalvoNix : System.Windows.Forms.Form
 {
     /// <summary>
     /// Designer layout; resource keys come from StringTable, so control names must match the
@@ -10,7 +10,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmZalvoNix));
         this.mainSplitter = new System.Windows.Forms.SplitContainer();
         this.toolbarPanel = new System.Windows.Forms.Panel();
         this.headerPanel = new System.Windows.Forms.Panel();
@@ -30,7 +30,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.thirdActionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.contextMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
         this.helpItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.smallImageList = new System.Windows.Forms.ImageList(this.components);
+        this.profileImageList = new System.Windows.Forms.ImageList(this.components);
         this.toolPanel = new System.Windows.Forms.Panel();
         this.licenseBannerPanel = new System.Windows.Forms.Panel();
         this.inactiveProfilesPanel = new System.Windows.Forms.Panel();
@@ -48,7 +48,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.copyButton = new System.Windows.Forms.ToolStripButton();
         this.prevButton = new System.Windows.Forms.ToolStripButton();
         this.saveSplitButton = new System.Windows.Forms.ToolStripSplitButton();
-        this.saveOptionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.selectDuplicatedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.openDuplicatedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.findNextButton = new System.Windows.Forms.ToolStripButton();
         this.nextButton = new System.Windows.Forms.ToolStripButton();
@@ -72,8 +72,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.supportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.licenseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.donateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.selectMatchesOption = new OptionToggles.OptionItem();
-        this.showMatchesOnlyOption = new OptionToggles.OptionItem();
+        this.selectMatchesOption = new BooleanSetting();
+        this.showMatchesOnlyOption = new BooleanSetting();
         this.searchTextBox = new System.Windows.Forms.ToolStripTextBox();
         this.searchTextLabel = new System.Windows.Forms.ToolStripLabel();
         this.logViewer = new LogViewerControl();
@@ -83,7 +83,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.toolbarSeparatorA = new System.Windows.Forms.ToolStripSeparator();
         this.clearButton = new System.Windows.Forms.ToolStripButton();
         this.toolbarSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-        this.actionButton = new System.Windows.Forms.ToolStripButton();
+        this.runButton = new System.Windows.Forms.ToolStripButton();
         this.refreshButton = new System.Windows.Forms.ToolStripButton();
         this.manageDelayedButton = new System.Windows.Forms.ToolStripButton();
         this.exitSeparator = new System.Windows.Forms.ToolStripSeparator();
@@ -103,7 +103,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.trayExitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.refreshTimer = new System.Windows.Forms.Timer(this.components);
         this.profileHelper = new ScalableToolStrip();
-        this.menuDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
+        this.optionsDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
         this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.exportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.editMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -199,19 +199,19 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.profileList.FullRowSelect = true;
         this.profileList.Name = StringTable.Get(25368894);
         this.profileList.ShowItemToolTips = true;
-        this.profileList.SmallImageList = this.smallImageList;
+        this.profileList.SmallImageList = this.profileImageList;
         this.profileList.TileSize = new System.Drawing.Size(300, 50);
         this.profileList.UseCompatibleStateImageBehavior = false;
         this.profileList.View = System.Windows.Forms.View.Details;
         this.profileList.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.HandleColumnClick);
-        this.profileList.ColumnWidthChanged += new System.Windows.Forms.ColumnWidthChangedEventHandler(this.OnProfileColumnWidthChanged);
-        this.profileList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.OnProfileItemCheck);
-        this.profileList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.OnProfileItemChecked);
-        this.profileList.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.OnProfileItemSelectionChanged);
+        this.profileList.ColumnWidthChanged += new System.Windows.Forms.ColumnWidthChangedEventHandler(this.OnProfileListColumnWidthChanged);
+        this.profileList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.OnProfileListItemCheck);
+        this.profileList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.OnProfileListItemChecked);
+        this.profileList.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.OnProfileListItemSelectionChanged);
         this.profileList.SelectedIndexChanged += new System.EventHandler(this.OnProfileSelectedIndexChanged);
         this.profileList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnProfileListKeyDown);
-        this.profileList.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnProfileListKeyUp);
-        this.profileList.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.OnProfileListDoubleClick);
+        this.profileList.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnOpenSettingsKeyDown);
+        this.profileList.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.OnProfileListMouseDoubleClick);
         this.profileList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnProfileListMouseDown);
         this.profileList.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnProfileListMouseUp);
         // 
@@ -292,17 +292,17 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         resources.ApplyResources(this.helpItem, StringTable.Get(25186323));
         this.helpItem.Click += new System.EventHandler(this.OnHelpItemClick);
         // 
-        // smallImageList
+        // profileImageList
         // 
-        this.smallImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
-        this.smallImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.Get(25177398))));
-        this.smallImageList.TransparentColor = System.Drawing.Color.Transparent;
-        this.smallImageList.Images.SetKeyName(0, StringTable.Get(25177372));
-        this.smallImageList.Images.SetKeyName(1, StringTable.Get(25177359));
-        this.smallImageList.Images.SetKeyName(2, StringTable.Get(25177459));
-        this.smallImageList.Images.SetKeyName(3, StringTable.Get(25177441));
-        this.smallImageList.Images.SetKeyName(4, StringTable.Get(25177423));
-        this.smallImageList.Images.SetKeyName(5, StringTable.Get(25177789));
+        this.profileImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+        this.profileImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.Get(25177398))));
+        this.profileImageList.TransparentColor = System.Drawing.Color.Transparent;
+        this.profileImageList.Images.SetKeyName(0, StringTable.Get(25177372));
+        this.profileImageList.Images.SetKeyName(1, StringTable.Get(25177359));
+        this.profileImageList.Images.SetKeyName(2, StringTable.Get(25177459));
+        this.profileImageList.Images.SetKeyName(3, StringTable.Get(25177441));
+        this.profileImageList.Images.SetKeyName(4, StringTable.Get(25177423));
+        this.profileImageList.Images.SetKeyName(5, StringTable.Get(25177789));
         // 
         // inactiveProfilesPanel
         // 
@@ -314,7 +314,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.inactiveProfilesPanel.Padding = new System.Windows.Forms.Padding(8, 4, 8, 4);
         this.inactiveProfilesPanel.Size = new System.Drawing.Size(600, 60);
         this.inactiveProfilesPanel.Visible = false;
-        this.inactiveProfilesPanel.Click += new System.EventHandler(this.OnInactiveProfilesBannerClicked);
+        this.inactiveProfilesPanel.Click += new System.EventHandler(this.POverdueWarning_Click);
         // 
         // inactiveProfilesLabel
         // 
@@ -323,7 +323,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.inactiveProfilesLabel.ForeColor = System.Drawing.Color.White;
         this.inactiveProfilesLabel.Name = StringTable.Get(25186405);
         this.inactiveProfilesLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-        this.inactiveProfilesLabel.Click += new System.EventHandler(this.OnInactiveProfilesBannerClicked);
+        this.inactiveProfilesLabel.Click += new System.EventHandler(this.POverdueWarning_Click);
         // 
         // licenseBannerPanel
         // 
@@ -464,7 +464,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         resources.ApplyResources(this.copyButton, StringTable.Get(25175541));
         this.copyButton.Margin = new System.Windows.Forms.Padding(3, 1, 0, 2);
         this.copyButton.Name = StringTable.Get(25175541);
-        this.copyButton.Click += new System.EventHandler(this.OnCopyClick);
+        this.copyButton.Click += new System.EventHandler(this.AddProfileMenuItem_Click);
         // 
         // prevButton
         // 
@@ -475,7 +475,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // saveSplitButton
         // 
         this.saveSplitButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.saveOptionMenuItem,
+            this.selectDuplicatedMenuItem,
             this.openDuplicatedMenuItem});
         resources.ApplyResources(this.saveSplitButton, StringTable.Get(25186635));
         this.saveSplitButton.Image = ImageResources.GetSaveSplitBitmap();
@@ -483,13 +483,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.saveSplitButton.Name = StringTable.Get(25186635);
         this.saveSplitButton.ButtonClick += new System.EventHandler(this.OnSaveClick);
         // 
-        // saveOptionMenuItem
+        // selectDuplicatedMenuItem
         // 
-        this.saveOptionMenuItem.Checked = true;
-        this.saveOptionMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
-        this.saveOptionMenuItem.Name = StringTable.Get(25186999);
-        resources.ApplyResources(this.saveOptionMenuItem, StringTable.Get(25186999));
-        this.saveOptionMenuItem.Click += new System.EventHandler(this.OnSaveOptionClick);
+        this.selectDuplicatedMenuItem.Checked = true;
+        this.selectDuplicatedMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+        this.selectDuplicatedMenuItem.Name = StringTable.Get(25186999);
+        resources.ApplyResources(this.selectDuplicatedMenuItem, StringTable.Get(25186999));
+        this.selectDuplicatedMenuItem.Click += new System.EventHandler(this.SelectDuplicatedProfile_Click);
         // 
         // openDuplicatedMenuItem
         // 
@@ -497,21 +497,21 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.openDuplicatedMenuItem.CheckState = System.Windows.Forms.CheckState.Indeterminate;
         this.openDuplicatedMenuItem.Name = StringTable.Get(25186966);
         resources.ApplyResources(this.openDuplicatedMenuItem, StringTable.Get(25186966));
-        this.openDuplicatedMenuItem.Click += new System.EventHandler(this.OnOpenDuplicatedClick);
+        this.openDuplicatedMenuItem.Click += new System.EventHandler(this.OpenDuplicatedProfile_Click);
         // 
         // findNextButton
         // 
         resources.ApplyResources(this.findNextButton, StringTable.Get(25187063));
         this.findNextButton.Image = ImageResources.GetBitmap25397401();
         this.findNextButton.Name = StringTable.Get(25187063);
-        this.findNextButton.Click += new System.EventHandler(this.OnFindNextClick);
+        this.findNextButton.Click += new System.EventHandler(this.OnActivateClick);
         // 
         // nextButton
         // 
         resources.ApplyResources(this.nextButton, StringTable.Get(25187045));
         this.nextButton.Image = ImageResources.GetBitmap25397580();
         this.nextButton.Name = StringTable.Get(25187045);
-        this.nextButton.Click += new System.EventHandler(this.OnNextClick);
+        this.nextButton.Click += new System.EventHandler(this.OnProcessPendingClick);
         // 
         // findSplitButton
         // 
@@ -523,7 +523,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.findSplitButton.Margin = new System.Windows.Forms.Padding(0, 1, 5, 2);
         this.findSplitButton.Name = StringTable.Get(25187028);
         this.findSplitButton.Visible = false;
-        this.findSplitButton.ButtonClick += new System.EventHandler(this.OnNextClick);
+        this.findSplitButton.ButtonClick += new System.EventHandler(this.OnProcessPendingClick);
         // 
         // findMenuItem
         // 
@@ -542,7 +542,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         resources.ApplyResources(this.findButton, StringTable.Get(25186831));
         this.findButton.Image = ImageResources.GetBitmap25397376();
         this.findButton.Name = StringTable.Get(25186831);
-        this.findButton.Click += new System.EventHandler(this.OnFindClick);
+        this.findButton.Click += new System.EventHandler(this.OnDeactivateClick);
         // 
         // findPrevButton
         // 
@@ -642,7 +642,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // 
         this.licenseMenuItem.Name = StringTable.Get(25187138);
         resources.ApplyResources(this.licenseMenuItem, StringTable.Get(25187138));
-        this.licenseMenuItem.Click += new System.EventHandler(this.OnLicenseClick);
+        this.licenseMenuItem.Click += new System.EventHandler(this.ExportAllProfiles_Click);
         // 
         // donateMenuItem
         // 
@@ -657,7 +657,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.selectMatchesOption.Margin = new System.Windows.Forms.Padding(3, 1, 0, 2);
         this.selectMatchesOption.Name = StringTable.Get(25187462);
         resources.ApplyResources(this.selectMatchesOption, StringTable.Get(25187462));
-        this.selectMatchesOption.AddCheckedChanged(new System.EventHandler(this.OnSelectMatchesChanged));
+        this.selectMatchesOption.AddCheckedChanged(new System.EventHandler(this.FilterChanged));
         // 
         // showMatchesOnlyOption
         // 
@@ -666,7 +666,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.showMatchesOnlyOption.Margin = new System.Windows.Forms.Padding(3, 1, 0, 2);
         this.showMatchesOnlyOption.Name = StringTable.Get(25187567);
         resources.ApplyResources(this.showMatchesOnlyOption, StringTable.Get(25187567));
-        this.showMatchesOnlyOption.AddCheckedChanged(new System.EventHandler(this.OnShowMatchesOnlyChanged));
+        this.showMatchesOnlyOption.AddCheckedChanged(new System.EventHandler(this.FilterChanged));
         // 
         // searchTextBox
         // 
@@ -674,7 +674,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.searchTextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         this.searchTextBox.Name = StringTable.Get(25179119);
         resources.ApplyResources(this.searchTextBox, StringTable.Get(25179119));
-        this.searchTextBox.TextChanged += new System.EventHandler(this.OnSearchTextChanged);
+        this.searchTextBox.TextChanged += new System.EventHandler(this.FilterChanged);
         // 
         // searchTextLabel
         // 
@@ -708,7 +708,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             this.toolbarSeparatorA,
             this.clearButton,
             this.toolbarSeparatorB,
-            this.actionButton,
+            this.runButton,
             this.refreshButton,
             this.printButton,
             this.exitSeparator,
@@ -741,19 +741,19 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.toolbarSeparatorB.Name = StringTable.Get(25187431);
         resources.ApplyResources(this.toolbarSeparatorB, StringTable.Get(25187431));
         // 
-        // actionButton
+        // runButton
         // 
-        this.actionButton.Image = ImageResources.GetBitmap25398009();
-        resources.ApplyResources(this.actionButton, StringTable.Get(25187405));
-        this.actionButton.Name = StringTable.Get(25187405);
-        this.actionButton.Click += new System.EventHandler(this.OnActionButtonClick);
+        this.runButton.Image = ImageResources.GetBitmap25398009();
+        resources.ApplyResources(this.runButton, StringTable.Get(25187405));
+        this.runButton.Name = StringTable.Get(25187405);
+        this.runButton.Click += new System.EventHandler(this.OnActionButtonClick);
         // 
         // refreshButton
         // 
         this.refreshButton.Image = ImageResources.GetBitmap25397991();
         resources.ApplyResources(this.refreshButton, StringTable.Get(25187771));
         this.refreshButton.Name = StringTable.Get(25187771);
-        this.refreshButton.Click += new System.EventHandler(this.OnRefreshClick);
+        this.refreshButton.Click += new System.EventHandler(this.RefreshButton_Click);
         // 
         // manageDelayedButton
         // 
@@ -762,7 +762,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.manageDelayedButton.Margin = new System.Windows.Forms.Padding(3, 1, 0, 2);
         this.manageDelayedButton.Name = StringTable.Get(25187751);
         this.manageDelayedButton.Visible = false;
-        this.manageDelayedButton.Click += new System.EventHandler(this.OnManageDelayedClick);
+        this.manageDelayedButton.Click += new System.EventHandler(this.DeferredProcessing_Click);
         // 
         // exitSeparator
         // 
@@ -775,7 +775,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.printButton.Image = ImageResources.GetBitmap25397815();
         resources.ApplyResources(this.printButton, StringTable.Get(25187829));
         this.printButton.Name = StringTable.Get(25187829);
-        this.printButton.Click += new System.EventHandler(this.OnPrintClick);
+        this.printButton.Click += new System.EventHandler(this.ToggleLogViewer_Click);
         // 
         // stateImageList
         // 
@@ -842,13 +842,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // autoRefreshTimer
         // 
         this.autoRefreshTimer.Enabled = true;
-        this.autoRefreshTimer.Tick += new System.EventHandler(this.OnAutoRefreshTick);
+        this.autoRefreshTimer.Tick += new System.EventHandler(this.MainWindow_Timer_Tick);
         // 
         // trayIcon
         // 
         this.trayIcon.ContextMenuStrip = this.trayMenu;
         resources.ApplyResources(this.trayIcon, StringTable.Get(25188003));
-        this.trayIcon.DoubleClick += new System.EventHandler(this.OnTrayIconDoubleClick);
+        this.trayIcon.DoubleClick += new System.EventHandler(this.OnShowWindowClick);
         // 
         // trayMenu
         // 
@@ -863,7 +863,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // 
         this.trayShowMenuItem.Name = StringTable.Get(25187969);
         resources.ApplyResources(this.trayShowMenuItem, StringTable.Get(25187969));
-        this.trayShowMenuItem.Click += new System.EventHandler(this.OnTrayShowClick);
+        this.trayShowMenuItem.Click += new System.EventHandler(this.OnShowMenuItemClick);
         // 
         // trayExitMenuItem
         // 
@@ -884,7 +884,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.profileHelper.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
         this.profileHelper.ImageScalingSize = new System.Drawing.Size(32, 32);
         this.profileHelper.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuDropDownButton,
+            this.optionsDropDownButton,
             this.draftsButton,
             this.saveButton,
             this.buyButton,
@@ -892,9 +892,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.profileHelper.Name = StringTable.Get(25188061);
         this.profileHelper.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
         // 
-        // menuDropDownButton
+        // optionsDropDownButton
         // 
-        this.menuDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.optionsDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenuItem,
             this.exportMenuItem,
             this.editMenuItem,
@@ -903,10 +903,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             this.advancedMenuItem,
             this.helpMenuSeparator,
             this.helpMenuItem});
-        this.menuDropDownButton.Image = ImageResources.GetToolsBitmap();
-        resources.ApplyResources(this.menuDropDownButton, StringTable.Get(25188041));
-        this.menuDropDownButton.Margin = new System.Windows.Forms.Padding(3, 1, 0, 2);
-        this.menuDropDownButton.Name = StringTable.Get(25188041);
+        this.optionsDropDownButton.Image = ImageResources.GetToolsBitmap();
+        resources.ApplyResources(this.optionsDropDownButton, StringTable.Get(25188041));
+        this.optionsDropDownButton.Margin = new System.Windows.Forms.Padding(3, 1, 0, 2);
+        this.optionsDropDownButton.Name = StringTable.Get(25188041);
         // 
         // fileMenuItem
         // 
@@ -960,13 +960,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // 
         this.aboutMenuItem.Name = StringTable.Get(25187928);
         resources.ApplyResources(this.aboutMenuItem, StringTable.Get(25187928));
-        this.aboutMenuItem.Click += new System.EventHandler(this.OnAboutClick);
+        this.aboutMenuItem.Click += new System.EventHandler(this.OnWriteErrorReportClicked);
         // 
         // toolsMenuItem
         // 
         this.toolsMenuItem.Name = StringTable.Get(25188286);
         resources.ApplyResources(this.toolsMenuItem, StringTable.Get(25188286));
-        this.toolsMenuItem.Click += new System.EventHandler(this.OnToolsMenuClick);
+        this.toolsMenuItem.Click += new System.EventHandler(this.OnClearErrorLogClicked);
         // 
         // toolsSeparator
         // 
@@ -983,7 +983,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // 
         this.sortMenuItem.Name = StringTable.Get(25188335);
         resources.ApplyResources(this.sortMenuItem, StringTable.Get(25188335));
-        this.sortMenuItem.Click += new System.EventHandler(this.OnThirdActionAsync);
+        this.sortMenuItem.Click += new System.EventHandler(this.OnForcedBackupClick);
         // 
         // secondActionMenuItem
         // 
@@ -1000,7 +1000,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // 
         this.themeMenuItem.Name = StringTable.Get(25188121);
         resources.ApplyResources(this.themeMenuItem, StringTable.Get(25188121));
-        this.themeMenuItem.Click += new System.EventHandler(this.OnThemeClick);
+        this.themeMenuItem.Click += new System.EventHandler(this.OpenAppDataFolder_Click);
         // 
         // catchUpMenuItem
         // 
@@ -1052,7 +1052,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         this.saveButton.Image = ImageResources.GetSaveBitmap();
         resources.ApplyResources(this.saveButton, StringTable.Get(25184472));
         this.saveButton.Name = StringTable.Get(25184472);
-        this.saveButton.Click += new System.EventHandler(this.OnSaveButtonClick);
+        this.saveButton.Click += new System.EventHandler(this.OpenWebTarget_Click);
         // 
         // buyButton
         // 

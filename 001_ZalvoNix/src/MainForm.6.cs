@@ -7,14 +7,8 @@ using PDFShared;
 using PDFShared.Classes;
 using ZalvoNix.Settings.Forms.Profiles;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
-
-	private FolderWatcher fileWatcher;
-
-	private bool isFiltering;
-
-	private ToolStripButton backupButton;
 
 	private void DisposeWatcher(object sender, EventArgs e)
 	{
@@ -126,7 +120,7 @@ public sealed partial class MainForm : Form
 			// also read by BuildProfileSummary.
 			isFiltering = ProfileManager.Instance.UserProfiles.List.Any(ActionCache.Instance.HasExampleFiles) && MessageBox.Show(this, LocalizedStrings.BackupPasswordWarning(), LocalizedStrings.Warning(), buttons, MessageBoxIcon.Question) == DialogResult.Yes;
 			UseWaitCursor = true;
-			forcedBackupButton.Enabled = false;
+			backupButton.Enabled = false;
 			bool result;
 			try
 			{
@@ -137,7 +131,7 @@ public sealed partial class MainForm : Form
 			finally
 			{
 				UseWaitCursor = false;
-				forcedBackupButton.Enabled = true;
+				backupButton.Enabled = true;
 			}
 			if (result)
 			{
@@ -278,7 +272,7 @@ public sealed partial class MainForm : Form
 
 		internal string ResolveDisplayName()
 		{
-			return MainForm.ResolveServiceDisplayName(SourcePath);
+			return frmZalvoNix.ResolveServiceDisplayName(SourcePath);
 		}
 	}
 

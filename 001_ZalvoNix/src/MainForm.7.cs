@@ -6,7 +6,7 @@ using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
     /// <summary>
     /// Runs from the UI thread; async void, so every exception must be caught here or it would

@@ -14,7 +14,7 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
 	private partial struct LoadAsyncState : IAsyncStateMachine
 	{
@@ -26,7 +26,7 @@ public sealed partial class MainForm : Form
 		void IAsyncStateMachine.MoveNext()
 		{
 			int num = State;
-			MainForm form = Host;
+			frmZalvoNix form = Host;
 			(bool, string) result = (false, null);
 			try
 			{
@@ -42,7 +42,7 @@ public sealed partial class MainForm : Form
 					}
 					else
 					{
-						context = new ServiceNameScope();
+						context = new ProcessWaitContext();
 						// The lookup runs on a worker thread so the form stays responsive; the
 						// delegate is created once and cached in a static field for later calls.
 						nameAwaiter = Task.Run(ActionCache.ExistingProfilePathProvider ?? (ActionCache.ExistingProfilePathProvider = ActionCache.Instance.GetRunningServiceName)).GetAwaiter();
@@ -327,7 +327,7 @@ public sealed partial class MainForm : Form
 
 		internal string FormatFailedLanguage(LanguagePackInstallService.FailedLanguage failure)
 		{
-			return string.Format(LocalizedStrings.LanguageInstallFailedFormat(), failure.GetLanguageName(), string.Join(EncodedStrings.Get(25305044), failure.GetFileNames()), failure.GetErrorMessage());
+			return string.Format(LocalizedStrings.LanguageInstallFailedFormat(), failure.GetLanguageName(), string.Join(EncodedStrings.Get(25305044), failure.GetProfileNames()), failure.GetErrorMessage());
 		}
 
 		internal string FormatChangeDescription(CentralProfileChange change)
@@ -336,7 +336,7 @@ public sealed partial class MainForm : Form
 			{
 				return change.Name + EncodedStrings.Get(25303781) + LocalizedStrings.ChangeKindAddedLabel() + EncodedStrings.Get(25303772);
 			}
-			if (change.Kind == CentralProfileChangeKinds.Removed)
+			if (change.Kind == CentralProfileChangeKinds.Deleted)
 			{
 				return change.Name + EncodedStrings.Get(25303781) + LocalizedStrings.ChangeKindRemovedLabel() + EncodedStrings.Get(25303772);
 			}
@@ -444,10 +444,26 @@ public sealed partial class MainForm : Form
 
 		public AsyncVoidMethodBuilder Builder;
 
-		public MainForm Form;
+		public frmZalvoNix Form;
 
 		private BackupContext context;
 
 		private TaskAwaiter<bool> awaiter;
+	}
+
+	[StructLayout(LayoutKind.Auto)]
+	private partial struct LoadAsyncState
+	{
+		public int State;
+
+		public AsyncTaskMethodBuilder<(bool, string)> Builder;
+
+		public frmZalvoNix Host;
+
+		private ProcessWaitContext context;
+
+		private TaskAwaiter<string> awaiter;
+
+		private TaskAwaiter<ProcessLauncher.WaitOutcome> outcomeAwaiter;
 	}
 }

@@ -9,7 +9,7 @@ using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 	{
 
 		private void OnFormShown(object sender, EventArgs e)
@@ -175,7 +175,7 @@ public sealed partial class MainForm : Form
 				ProcessedLogCache processedLogCache = BackgroundMonitor.Instance.GetChangeNotifier();
 				// The counts are active profiles and all profiles, using the cached
 				// IsProfileActive filter.
-				dje_z88V495GRAXFL95Q_ejd.Text = string.Format(StringTable.Get(25190018), LocalizedStrings.GetProfilesLabel(), Enumerable.Count(AppState.Instance.UserProfiles.List, ActionCache.ActiveFilter ?? (ActionCache.ActiveFilter = ActionCache.Instance.IsProfileActive)), AppState.Instance.UserProfiles.List.Count, LocalizedStrings.GetActiveLabel());
+				statusLabel.Text = string.Format(StringTable.Get(25190018), LocalizedStrings.GetProfilesLabel(), Enumerable.Count(AppState.Instance.UserProfiles.List, ActionCache.ActiveFilter ?? (ActionCache.ActiveFilter = ActionCache.Instance.IsProfileActive)), AppState.Instance.UserProfiles.List.Count, LocalizedStrings.GetActiveLabel());
 				mainStatusLabel.Text = string.Format(StringTable.Get(25190123), LocalizedStrings.GetResourceString25374105(), processedLogCache.GetTotalCount());
 				progressLabel.Text = string.Format(StringTable.Get(25190123), LocalizedStrings.GetResourceString25374087(), processedLogCache.GetUnmatchedCount());
 			}
@@ -213,7 +213,7 @@ public sealed partial class MainForm : Form
 				// Only file names are watched, so drafts being added or deleted are noticed but
 				// edits to their content are not.
 				configWatcher.NotifyFilter = NotifyFilters.FileName;
-				configWatcher.Created += OnDraftFileAdded;
+				configWatcher.Created += OnWatchedFileCreated;
 				configWatcher.Deleted += OnWatchedFileCreated;
 				configWatcher.EnableRaisingEvents = true;
 			}

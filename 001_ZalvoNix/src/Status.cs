@@ -10,7 +10,7 @@ using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
 using ZalvoNix.Settings.Forms.Profiles;
 
-public sealed partial class Status : Form
+public sealed partial class frmZalvoNix : Form
 {
     private void UpdateLicenseBanner()
     {
@@ -135,12 +135,12 @@ public sealed partial class Status : Form
                 ? LocalizedStrings.LocalizedText37()
                 : string.Format(LocalizedStrings.LocalizedText26(), this.inactiveHits.Count);
 
-            FitPanelToLabel(this.pOverdueWarning, this.inactiveProfilesLabel);
-            this.pOverdueWarning.Visible = true;
+            FitPanelToLabel(this.inactiveProfilesPanel, this.inactiveProfilesLabel);
+            this.inactiveProfilesPanel.Visible = true;
         }
         else
         {
-            this.pOverdueWarning.Visible = false;
+            this.inactiveProfilesPanel.Visible = false;
         }
     }
 
@@ -178,7 +178,7 @@ public sealed partial class Status : Form
                     // Set inactivity notification mode to none for the group affected.
                     foreach (Profile p in enableProfiles)
                     {
-                        p.Notification.InactivityMode = Notification.InactivityModes.None;
+                        p.Notification.InactivityMode = Notification.InactivityModes.Off;
                     }
 
                     // Save profiles.
@@ -299,16 +299,16 @@ public sealed partial class Status : Form
             case LanguagePackInstallService.InstallState.Installing:
                 // Only the first language is named while installing; an empty language list falls
                 // back to an empty name.
-                string firstLanguage = status.GetLanguages().FirstOrDefault() ?? string.Empty;
+                string firstLanguage = status.GetLanguageNames().FirstOrDefault() ?? string.Empty;
                 text = status.GetPercent().HasValue
                     ? string.Format(LocalizedStrings.LanguagePack_BannerInstallingWithPercent(), firstLanguage, status.GetPercent().Value)
                     : string.Format(LocalizedStrings.LanguagePack_BannerInstalling(), firstLanguage);
                 break;
 
             case LanguagePackInstallService.InstallState.Queued:
-                text = status.GetLanguages().Count == 1
-                    ? string.Format(LocalizedStrings.LanguagePack_BannerQueuedOne(), status.GetLanguages()[0])
-                    : string.Format(LocalizedStrings.LanguagePack_BannerQueuedMany(), string.Join(ResourceStrings.Get(25305044), status.GetLanguages()));
+                text = status.GetLanguageNames().Count == 1
+                    ? string.Format(LocalizedStrings.LanguagePack_BannerQueuedOne(), status.GetLanguageNames()[0])
+                    : string.Format(LocalizedStrings.LanguagePack_BannerQueuedMany(), string.Join(ResourceStrings.Get(25305044), status.GetLanguageNames()));
                 break;
 
             case LanguagePackInstallService.InstallState.Failed:
@@ -351,7 +351,7 @@ public sealed partial class Status : Form
             return;
 
         // Failures are separated by a blank line in the confirmation text.
-        string failedLanguages = string.Join(Environment.NewLine + Environment.NewLine, status.GetFailures().Select(FormatFailedLanguage));
+        string failedLanguages = string.Join(Environment.NewLine + Environment.NewLine, status.GetFailures().Select(ActionCache.Instance.FormatFailedLanguage));
 
         DialogResult result = MessageBox.Show(
             this,

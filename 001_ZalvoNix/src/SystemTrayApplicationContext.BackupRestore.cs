@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using PDFShared;
 using PDFShared.Classes;
 
-public sealed partial class SystemTrayApplicationContext : Form
+public sealed partial class frmZalvoNix : Form
 {
 
     private async void BackupButton_Click(object sender, EventArgs e)

@@ -32,13 +32,13 @@ public sealed partial class frmZalvoNix : Form
         // for the form and every child that inherits its font.
         this.Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
         this.backupButton.Visible = false;
-        ToolStripDropDownHelper.Apply(this.optionsDropDownButton.DropDown);
-        ToolStripDropDownHelper.Apply(this.logDropDownButton.DropDown);
-        ToolStripDropDownHelper.Apply(this.listContextMenu);
-        ToolStripDropDownHelper.Apply(this.trayMenu);
+        ToolStripDropDownHelper.ToolStripActiveDropDownFlip(this.optionsDropDownButton.DropDown);
+        ToolStripDropDownHelper.ToolStripActiveDropDownFlip(this.logDropDownButton.DropDown);
+        ToolStripDropDownHelper.ToolStripActiveDropDownFlip(this.listContextMenu);
+        ToolStripDropDownHelper.ToolStripActiveDropDownFlip(this.trayMenu);
         // Rows are coloured by GetProfileColor. The name column's index is looked up, not fixed,
         // so it follows the designer's column order.
-        ListViewColorizer.Apply(this.profileList, this.profileList.Columns.IndexOf(this.nameColumn), GetProfileColor);
+        ListViewColorizer.AttachColorColumn(this.profileList, this.profileList.Columns.IndexOf(this.nameColumn), ActionCache.Instance.GetProfileColor);
         (int width, int height) = Settings.GetFormDimension(ProfileStore.Instance.GetSettings().MainFormWidth, ProfileStore.Instance.GetSettings().MainFormHeight, this);
         base.Width = width;
         base.Height = height;
@@ -165,7 +165,7 @@ public sealed partial class frmZalvoNix : Form
     private ToolStripMenuItem viewMenuItem;
     private ColumnHeader sizeColumn;
     private ToolStripMenuItem exportMenuItem;
-    private ToolStripSeparator fileSeparator;
+    private ToolStripSeparator menuSeparator;
     private ToolStripButton buyButton;
     private ColumnHeader sortColumnCriterion3;
     private ToolStripMenuItem helpMenuItem;
@@ -174,12 +174,12 @@ public sealed partial class frmZalvoNix : Form
     private ColumnHeader ageColumn;
     private ScalableToolStrip bottomPanel;
     private DebugListView logViewer;
-    private ToolStripStatusLabel secondaryStatusLabel;
+    private ToolStripStatusLabel statusLabel;
     private ScalableToolStrip toolHelper;
     private ToolStripButton backupButton;
     private ToolStripStatusLabel progressLabel;
-    private ToolStripSeparator aboutSeparator;
-    private ToolStripMenuItem optionsMenuItem;
+    private ToolStripSeparator helpMenuSeparator;
+    private ToolStripMenuItem advancedMenuItem;
     private ToolStripMenuItem aboutMenuItem;
     private ColumnHeader sortColumnCriterion2;
     private ColumnHeader modifiedColumn;
@@ -187,14 +187,14 @@ public sealed partial class frmZalvoNix : Form
     private ToolStripMenuItem toolsMenuItem;
     private ToolStripStatusLabel linkLabel;
     private ToolStripSeparator toolsSeparator;
-    private ImageList toolbarImageList;
+    private ImageList stateImageList;
     private ToolStripMenuItem recentMenuItem;
     private ToolStripMenuItem sortMenuItem;
-    private ToolStripMenuItem columnsMenuItem;
+    private ToolStripMenuItem secondActionMenuItem;
     private ContextMenuStrip listContextMenu;
     private ToolStripMenuItem copyMenuItem;
     private ToolStripMenuItem openFolderMenuItem;
-    private ToolStripMenuItem openFileMenuItem;
+    private ToolStripMenuItem pendingChangesMenuItem;
     private OpenFileDialog openFileDialog;
     private SaveFileDialog saveFileDialog;
     private ToolStripDropDownButton logDropDownButton;
@@ -215,13 +215,13 @@ public sealed partial class frmZalvoNix : Form
     private ToolStripButton findNextButton;
     private ToolStripButton findButton;
     private ToolStripButton findPrevButton;
-    private Panel mainPanel;
+    private Panel toolPanel;
     private Panel headerPanel;
     private System.Windows.Forms.Timer autoRefreshTimer;
     private ToolStripSeparator toolbarSeparatorB;
     private ToolStripSeparator toolbarSeparatorC;
     private ToolStripMenuItem exitMenuItem;
-    private ToolStripSeparator updateSeparator;
+    private ToolStripSeparator contextMenuSeparator;
     private ToolStripMenuItem helpItem;
     private ToolStripSeparator helpSeparator;
     private ToolStripMenuItem checkUpdateMenuItem;
@@ -259,12 +259,12 @@ public sealed partial class frmZalvoNix : Form
         elsewhereFolders = new List<string>();
     private ToolStripSeparator exitSeparator;
     private DateTime lastExportTime = DateTime.MinValue;
-    private OptionToggles.OptionItem selectMatchesOption;
+    private BooleanSetting selectMatchesOption;
     private ToolStripTextBox searchTextBox;
-    private OptionToggles.OptionItem showMatchesOnlyOption;
+    private BooleanSetting showMatchesOnlyOption;
     private ToolStripLabel searchTextLabel;
     private ToolStripSeparator searchSeparator;
-    private ToolStripMenuItem settingsMenuItem;
+    private ToolStripMenuItem thirdActionMenuItem;
     private ToolStripMenuItem themeMenuItem;
     private ToolStripMenuItem catchUpMenuItem;
     private ToolStripSeparator themeSeparator;
