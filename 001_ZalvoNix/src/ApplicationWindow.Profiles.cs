@@ -103,7 +103,7 @@ public sealed partial class frmZalvoNix
         Profile profile = null;
         switch (mode)
         {
-            case EditMode.New:
+            case EditMode.Add:
                 profile = new Profile();
                 profile.AssignPresets();
                 StatusReporter.SetStatus(strings.MessageAskQuestionForNew);
@@ -133,7 +133,7 @@ public sealed partial class frmZalvoNix
                 {
                     // Switching tabs waits for the Shown event, once the dialog is on screen.
                     if (tab.HasValue)
-                        profileForm.Shown += (_, _) => profileForm.SelectTab(tab.Value);
+                        profileForm.Shown += (_, _) => profileForm.RefreshSectionLabel(tab.Value);
 
                     // Cancelling skips the refresh below; the profile list is not saved here on
                     // OK.
@@ -172,7 +172,7 @@ public sealed partial class frmZalvoNix
         }
 
         UpdateToolbarAndContextMenuState();
-        logViewer.RefreshProfileFilterResultsAsync();
+        logViewer.RefreshResults();
     }
 
     private void ResizeSearchTextBox()
@@ -259,8 +259,8 @@ public sealed partial class frmZalvoNix
         // Detach the check handlers while the list is rebuilt, so setting each item's Checked
         // state does not run them as if the user had toggled a profile; they are reattached in the
         // finally block even if building an item throws.
-        profileList.ItemCheck -= listViewProfiles_ItemCheck;
-        profileList.ItemChecked -= listViewProfiles_ItemChecked;
+        profileList.ItemCheck -= OnProfileListItemCheck;
+        profileList.ItemChecked -= OnProfileListItemChecked;
 
         profileList.BeginUpdate();
         try
@@ -294,8 +294,8 @@ public sealed partial class frmZalvoNix
         finally
         {
             profileList.EndUpdate();
-            profileList.ItemCheck += listViewProfiles_ItemCheck;
-            profileList.ItemChecked += listViewProfiles_ItemChecked;
+            profileList.ItemCheck += OnProfileListItemCheck;
+            profileList.ItemChecked += OnProfileListItemChecked;
         }
 
         // Restore the earlier selection after the rebuild; if the filter now hides that profile,
@@ -306,7 +306,7 @@ public sealed partial class frmZalvoNix
             selectedItem.Selected = true;
             selectedItem.EnsureVisible();
         }
-        UpdateListState();
+        UpdateOverdueWarning();
         UpdateCentralFileStatus();
 
         // This notice is shown once, when the first profile exists in a local profile file; the
@@ -341,7 +341,7 @@ public sealed partial class frmZalvoNix
     {
         if (!DemoStateAllowsAddingProfile())
             return;
-        AddEditProfile(EditMode.New);
+        AddEditProfile(EditMode.Add);
     }
     private void ButtonEdit_Click(object sender, EventArgs e)
     {
@@ -360,8 +360,8 @@ public sealed partial class frmZalvoNix
         var dup = GetSelectedProfile();
         // Detach the check handlers while the copy's item is added, so setting newLvi.Checked is
         // not taken for a user toggle; they are always reattached in the finally block.
-        profileList.ItemCheck -= listViewProfiles_ItemCheck;
-        profileList.ItemChecked -= listViewProfiles_ItemChecked;
+        profileList.ItemCheck -= OnProfileListItemCheck;
+        profileList.ItemChecked -= OnProfileListItemChecked;
         try
         {
             // The copy takes its source from the selection again rather than reusing dup; dup is
@@ -385,8 +385,8 @@ public sealed partial class frmZalvoNix
         }
         finally
         {
-            profileList.ItemCheck += listViewProfiles_ItemCheck;
-            profileList.ItemChecked += listViewProfiles_ItemChecked;
+            profileList.ItemCheck += OnProfileListItemCheck;
+            profileList.ItemChecked += OnProfileListItemChecked;
         }
         autoSaveEnabled = false;
 

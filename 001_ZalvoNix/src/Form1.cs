@@ -29,6 +29,7 @@ public sealed partial class frmZalvoNix : Form
             var categoryColIndex = profileList.Columns.IndexOf(dateColumn);
             var modifiedAtColIndex = profileList.Columns.IndexOf(secondColumn);
             var columnsCount = profileList.Columns.Count;
+            var holder = new IndexHolder { Indexes = columns.Priorities };
 
             // Stored widths may predate the two added columns. With 6 columns and 4 stored widths,
             // the defaults for both are inserted at their own indexes so later widths stay with
@@ -37,11 +38,11 @@ public sealed partial class frmZalvoNix : Form
             {
                 // Insert the date column first; its index is lower, so the second insert lands at
                 // the right position afterwards.
-                InsertIfInRange(columns.Priorities, categoryColIndex, dateColumn.Width);
-                InsertIfInRange(columns.Priorities, modifiedAtColIndex, secondColumn.Width);
+                InsertIfInRange(categoryColIndex, dateColumn.Width, ref holder);
+                InsertIfInRange(modifiedAtColIndex, secondColumn.Width, ref holder);
             }
             else if (columns.Priorities.Count == columnsCount - 1) // one col missing in app options
-                InsertIfInRange(columns.Priorities, categoryColIndex, dateColumn.Width);
+                InsertIfInRange(categoryColIndex, dateColumn.Width, ref holder);
 
             // Extra stored widths beyond the current column count are ignored instead of throwing.
             var i = 0;
@@ -194,12 +195,12 @@ public sealed partial class frmZalvoNix : Form
 
     private void OnSelectAllClicked(object sender, EventArgs e)
     {
-        SetItemsChecked(profileList.Items.Cast<ListViewItem>(), true);
+        SetProfilesActive(profileList.Items.Cast<ListViewItem>(), true);
     }
 
     private void OnDeselectAllClicked(object sender, EventArgs e)
     {
-        SetItemsChecked(profileList.Items.Cast<ListViewItem>(), false);
+        SetProfilesActive(profileList.Items.Cast<ListViewItem>(), false);
     }
 
     private void OnDeleteClicked(object sender, EventArgs e)

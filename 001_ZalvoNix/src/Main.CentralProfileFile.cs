@@ -145,9 +145,9 @@ public sealed partial class frmZalvoNix : Form
 		{
 			// Central file doesn't exist yet and user chose to create it with current profiles
 			autoSaveEnabled = true;
-			RefreshProfiles();
+			UpdateListViewItems();
 			autoSaveEnabled = false;
-			InitializeProfileChangedWatcher();
+			Service.Instance.EnsureCentralProfileFileWatcher();
 		}
 		else if (Service.Instance.UserProfiles.CentralFileUnavailable)
 		{
@@ -248,14 +248,14 @@ public sealed partial class frmZalvoNix : Form
 				// RefreshProfiles may reset the centrally managed profile id. The previous id is
 				// put back only if it was non-empty, so an empty value never erases a new one.
 				var previousCentrallyManagedProfileId = Options.Instance.General.CentrallyManagedProfileId;
-				RefreshProfiles();
+				UpdateListViewItems();
 				if (!string.IsNullOrEmpty(previousCentrallyManagedProfileId))
 				{
 					Options.Instance.General.CentrallyManagedProfileId = previousCentrallyManagedProfileId;
 				}
 				SelectCurrentProfile();
 			}
-			SyncCentrallyManagedProfileStateToControls();
+			UpdateToolbarAndContextMenuState();
 		}));
 	}
 
@@ -336,7 +336,7 @@ public sealed partial class frmZalvoNix : Form
 	/// </summary>
 	private static string JoinChangeNames(List<CentralProfileChange> changes)
 	{
-		var summary = string.Join(PDFShared.SharedGlobalStrings.Trennzeichen, changes.Take(8).Select(change => change.SummaryText));
+		var summary = string.Join(PDFShared.SharedGlobalStrings.Trennzeichen, changes.Take(8).Select(change => change.Name));
 		if (changes.Count > 8)
 		{
 			summary += PDFShared.SharedGlobalStrings.TrennzeichenMitTrenner + string.Format(LocalizedStrings.UebrigeAenderungenBisher(), changes.Count - 8);
@@ -357,7 +357,7 @@ public sealed partial class frmZalvoNix : Form
 			return true;
 		}
 
-		var profile = GetSelectedProfileForSilentSave();
+		var profile = GetSelectedProfile();
 		if (profile == null)
 		{
 			return true;
@@ -396,9 +396,9 @@ public sealed partial class frmZalvoNix : Form
 		// This uses the same auto-save window as creating the central file. The adopted profile
 		// state is written once, and then watching resumes.
 		autoSaveEnabled = true;
-		RefreshProfiles();
+		UpdateListViewItems();
 		autoSaveEnabled = false;
-		InitializeProfileChangedWatcher();
+		Service.Instance.EnsureCentralProfileFileWatcher();
 
 		// If the adopted central file is not editable, the profile cannot stay selected for
 		// editing, so false is returned.

@@ -96,7 +96,7 @@ public sealed partial class frmZalvoNix : Form
     {
         if (e.KeyCode == Keys.Return && !enterKeyHandled)
         {
-            OpenProfileSettings(EditMode.Edit);
+            AddEditProfile(EditMode.Edit);
             // The flag is cleared again by the list's KeyDown. That way one Enter opens the
             // settings only once, even if the event reaches this handler twice.
             enterKeyHandled = true;
@@ -120,7 +120,7 @@ public sealed partial class frmZalvoNix : Form
                 e.Item.Text = e.Item.Checked ? LocalizedStrings.ActiveText() : LocalizedStrings.GetResourceString25376720();
                 if (profileList.Items.Count > 0)
                 {
-                    UpdateToolbarState();
+                    UpdateToolbarAndContextMenuState();
                     var profile = (Profile)e.Item.Tag;
                     // The profile is compared to the item, so an item whose state already matches
                     // its profile is neither confirmed nor saved.
@@ -142,7 +142,7 @@ public sealed partial class frmZalvoNix : Form
                             {
                                 autoSaveEnabled = false;
                             }
-                            UpdateToolbarState();
+                            UpdateToolbarAndContextMenuState();
                             // checkPending is cleared on the early return too, so a later
                             // programmatic change is not taken for a user click.
                             checkPending = false;
@@ -168,7 +168,7 @@ public sealed partial class frmZalvoNix : Form
         }
         // Any exception above is swallowed. The status refresh and the reset of checkPending still
         // run.
-        RefreshStatus();
+        RefreshSummary();
         checkPending = false;
     }
 
@@ -223,7 +223,7 @@ public sealed partial class frmZalvoNix : Form
         mouseDownOnList = false;
         if (profileList.SelectedItems.Count > 0)
         {
-            OpenProfileSettings(EditMode.Edit);
+            AddEditProfile(EditMode.Edit);
         }
     }
 
@@ -259,7 +259,7 @@ public sealed partial class frmZalvoNix : Form
     /// <param name="e">The <see cref="ListViewItemSelectionChangedEventArgs"/> instance containing the event data.</param>
     private void OnProfileListItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
     {
-        UpdateToolbarState();
+        UpdateToolbarAndContextMenuState();
     }
 
     /// <summary>
@@ -302,10 +302,10 @@ public sealed partial class frmZalvoNix : Form
         if (Profiles.GetUsesCentrallyManagedProfileFile() && !Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile)
         {
             autoSaveEnabled = true;
-            LoadProfileList();
+            UpdateListViewItems();
             autoSaveEnabled = false;
         }
-        UpdateToolbarState();
+        UpdateToolbarAndContextMenuState();
     }
 
     /// <summary>

@@ -277,7 +277,7 @@ public sealed partial class frmZalvoNix : Form
 		{
 			ProfileManager.Instance.UserProfiles.UpdateSorting(true);
 		}
-		PopulateProfileList();
+		UpdateListViewItems();
 		UpdateSortIndicators();
 	}
 
@@ -329,8 +329,8 @@ public sealed partial class frmZalvoNix : Form
 		{
 			ProfileManager.Instance.Load();
 		}));
-		PopulateProfileList();
-		RefreshStatus();
+		UpdateListViewItems();
+		RefreshSummary();
 	}
 
 	private void ReloadProfiles()
@@ -344,9 +344,9 @@ public sealed partial class frmZalvoNix : Form
 		// autoSaveEnabled is true only while the list is repopulated and is reset to false right
 		// after.
 		autoSaveEnabled = true;
-		PopulateProfileList();
+		UpdateListViewItems();
 		autoSaveEnabled = false;
-		UpdateControlStates();
+		UpdateToolbarAndContextMenuState();
 	}
 
 	private void ShowLegacyNotices()

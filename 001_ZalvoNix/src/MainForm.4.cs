@@ -27,7 +27,7 @@ public sealed partial class frmZalvoNix : Form
             {
                 isExporting = flag;
                 ((LManager4)AppServices.Instance.GetPdfManager()).ReadLicenseFiles(AppData.GetAppDataDirectory(), false);
-                UpdateLicenseState();
+                UpdateLicenseBanner();
             }
 
             // The drafts button is refreshed at most every 30 seconds; the timestamp is reset
@@ -49,7 +49,7 @@ public sealed partial class frmZalvoNix : Form
             // throws, the flag stays set and the restore is retried next tick.
             if (IPCData.ShowMainWindow)
             {
-                RestoreMainWindow();
+                ShowMainWindow();
                 IPCData.ShowMainWindow = false;
             }
 
@@ -154,7 +154,7 @@ public sealed partial class frmZalvoNix : Form
         // leaves the list unchanged.
         if (formAddProfile.ShowDialog() == DialogResult.OK)
         {
-            LoadProfiles(GetSelectedProfile());
+            OnAfterProfileSaved(GetSelectedProfile());
         }
     }
 
@@ -213,7 +213,7 @@ public sealed partial class frmZalvoNix : Form
         }
 
         // The view is reloaded after the dialog closes, however it was closed.
-        ReloadView();
+        UpdateListViewItems();
     }
 
     private void OpenWebTarget_Click(object sender, EventArgs e)
@@ -276,17 +276,17 @@ public sealed partial class frmZalvoNix : Form
 
     private void RefreshButton_Click(object sender, EventArgs e)
     {
-        ReloadView();
+        UpdateListViewItems();
     }
 
     private void RefreshMenuItem_Click(object sender, EventArgs e)
     {
-        ReloadView();
+        UpdateListViewItems();
     }
 
     private void FilterChanged(object sender, EventArgs e)
     {
-        ReloadView();
+        UpdateListViewItems();
     }
 
     private void OpenAppDataFolder_Click(object sender, EventArgs e)

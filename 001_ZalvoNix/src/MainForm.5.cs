@@ -464,13 +464,13 @@ public sealed partial class frmZalvoNix : System.Windows.Forms.Form
         resources.ApplyResources(this.copyButton, StringTable.Get(25175541));
         this.copyButton.Margin = new System.Windows.Forms.Padding(3, 1, 0, 2);
         this.copyButton.Name = StringTable.Get(25175541);
-        this.copyButton.Click += new System.EventHandler(this.AddProfileMenuItem_Click);
+        this.copyButton.Click += new System.EventHandler(this.ButtonNew_Click);
         // 
         // prevButton
         // 
         resources.ApplyResources(this.prevButton, StringTable.Get(25416463));
         this.prevButton.Name = StringTable.Get(25416463);
-        this.prevButton.Click += new System.EventHandler(this.OnPrevClick);
+        this.prevButton.Click += new System.EventHandler(this.ButtonEdit_Click);
         // 
         // saveSplitButton
         // 
@@ -481,7 +481,7 @@ public sealed partial class frmZalvoNix : System.Windows.Forms.Form
         this.saveSplitButton.Image = ImageResources.GetSaveSplitBitmap();
         this.saveSplitButton.Margin = new System.Windows.Forms.Padding(0, 1, 5, 2);
         this.saveSplitButton.Name = StringTable.Get(25186635);
-        this.saveSplitButton.ButtonClick += new System.EventHandler(this.OnSaveClick);
+        this.saveSplitButton.ButtonClick += new System.EventHandler(this.ButtonCopy_Click);
         // 
         // selectDuplicatedMenuItem
         // 

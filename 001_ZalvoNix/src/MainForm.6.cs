@@ -17,7 +17,7 @@ public sealed partial class frmZalvoNix : Form
 
 	private void OnShowClick(object sender, EventArgs e)
 	{
-		RestoreWindow();
+		ShowMainWindow();
 	}
 
 	private void OnExitClick(object sender, EventArgs e)
@@ -63,7 +63,7 @@ public sealed partial class frmZalvoNix : Form
 	private void OnTimerTick(object sender, EventArgs e)
 	{
 		UpdateLicenseBanner();
-		UpdateStatusBar();
+		RefreshSummary();
 		// Called on every tick; TryStartPrune receives the current UTC time and decides whether a
 		// prune actually runs.
 		ProcessingHistoryStore.Instance.TryStartPrune(DateTime.UtcNow);

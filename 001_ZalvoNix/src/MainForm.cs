@@ -128,7 +128,7 @@ public sealed partial class frmZalvoNix : Form
 		{
 			RefreshSummary();
 			RefreshSearchStatus();
-			RefreshProfileList();
+			UpdateListViewItems();
 			UpdatePendingButtons();
 		}
 

@@ -165,7 +165,7 @@ public sealed partial class frmZalvoNix : Form
             if (editProfile != null)
             {
                 this.SelectProfileById(editProfile.General.Id);
-                this.UpdatePanelStatus(EditMode.Edit, ProfileSettingsForm.SettingsSection.Advanced);
+                this.AddEditProfile(EditMode.Edit, ProfileSettingsForm.SettingsSection.Advanced);
             }
             else
             {
