@@ -23,7 +23,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZalvoNix.Settings.Forms.Profiles;
 
-public sealed partial class ApplicationWindow
+public sealed partial class frmZalvoNix
 {
     #region Updating
     private void UpdateToolbarAndContextMenuState()
@@ -103,7 +103,7 @@ public sealed partial class ApplicationWindow
         Profile profile = null;
         switch (mode)
         {
-            case EditMode.New:
+            case EditMode.Add:
                 profile = new Profile();
                 profile.AssignPresets();
                 StatusReporter.SetStatus(strings.MessageAskQuestionForNew);
@@ -133,7 +133,7 @@ public sealed partial class ApplicationWindow
                 {
                     // Switching tabs waits for the Shown event, once the dialog is on screen.
                     if (tab.HasValue)
-                        profileForm.Shown += (_, _) => profileForm.SelectTab(tab.Value);
+                        profileForm.Shown += (_, _) => profileForm.RefreshSectionLabel(tab.Value);
 
                     // Cancelling skips the refresh below; the profile list is not saved here on
                     // OK.
@@ -172,7 +172,7 @@ public sealed partial class ApplicationWindow
         }
 
         UpdateToolbarAndContextMenuState();
-        logViewer.RefreshProfileFilterResultsAsync();
+        logViewer.RefreshResults();
     }
 
     private void ResizeSearchTextBox()
@@ -252,15 +252,15 @@ public sealed partial class ApplicationWindow
             MainWindow.Instance.UserProfiles.ImportLastApplicationTime();
             MainWindow.Instance.UserProfiles.UpdateSorting(false);
         }
-        var filtered = MainWindow.Instance.UserProfiles.GetWithFilter(searchTextBox.Text, showMatchesOnlyOption.IsChecked(), out var anyMatched);
+        var filtered = MainWindow.Instance.UserProfiles.GetWithFilter(searchTextBox.Text, showMatchesOnlyOption.GetValue(), out var anyMatched);
 
         profileList.SelectedItems.Clear();
         profileList.Items.Clear();
         // Detach the check handlers while the list is rebuilt, so setting each item's Checked
         // state does not run them as if the user had toggled a profile; they are reattached in the
         // finally block even if building an item throws.
-        profileList.ItemCheck -= listViewProfiles_ItemCheck;
-        profileList.ItemChecked -= listViewProfiles_ItemChecked;
+        profileList.ItemCheck -= OnProfileListItemCheck;
+        profileList.ItemChecked -= OnProfileListItemChecked;
 
         profileList.BeginUpdate();
         try
@@ -285,7 +285,7 @@ public sealed partial class ApplicationWindow
 
                 // Items are selected by match only when the search matched something and the
                 // option is on; otherwise the earlier selection is restored below.
-                if (anyMatched && selectMatchesOption.IsChecked() && matched)
+                if (anyMatched && selectMatchesOption.GetValue() && matched)
                     item.Selected = true;
 
                 profileList.Items.Add(item);
@@ -294,8 +294,8 @@ public sealed partial class ApplicationWindow
         finally
         {
             profileList.EndUpdate();
-            profileList.ItemCheck += listViewProfiles_ItemCheck;
-            profileList.ItemChecked += listViewProfiles_ItemChecked;
+            profileList.ItemCheck += OnProfileListItemCheck;
+            profileList.ItemChecked += OnProfileListItemChecked;
         }
 
         // Restore the earlier selection after the rebuild; if the filter now hides that profile,
@@ -306,7 +306,7 @@ public sealed partial class ApplicationWindow
             selectedItem.Selected = true;
             selectedItem.EnsureVisible();
         }
-        UpdateListState();
+        UpdateOverdueWarning();
         UpdateCentralFileStatus();
 
         // This notice is shown once, when the first profile exists in a local profile file; the
@@ -341,7 +341,7 @@ public sealed partial class ApplicationWindow
     {
         if (!DemoStateAllowsAddingProfile())
             return;
-        AddEditProfile(EditMode.New);
+        AddEditProfile(EditMode.Add);
     }
     private void ButtonEdit_Click(object sender, EventArgs e)
     {
@@ -360,8 +360,8 @@ public sealed partial class ApplicationWindow
         var dup = GetSelectedProfile();
         // Detach the check handlers while the copy's item is added, so setting newLvi.Checked is
         // not taken for a user toggle; they are always reattached in the finally block.
-        profileList.ItemCheck -= listViewProfiles_ItemCheck;
-        profileList.ItemChecked -= listViewProfiles_ItemChecked;
+        profileList.ItemCheck -= OnProfileListItemCheck;
+        profileList.ItemChecked -= OnProfileListItemChecked;
         try
         {
             // The copy takes its source from the selection again rather than reusing dup; dup is
@@ -385,8 +385,8 @@ public sealed partial class ApplicationWindow
         }
         finally
         {
-            profileList.ItemCheck += listViewProfiles_ItemCheck;
-            profileList.ItemChecked += listViewProfiles_ItemChecked;
+            profileList.ItemCheck += OnProfileListItemCheck;
+            profileList.ItemChecked += OnProfileListItemChecked;
         }
         autoSaveEnabled = false;
 

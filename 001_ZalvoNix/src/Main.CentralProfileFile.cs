@@ -102,7 +102,7 @@ using PDFShared.Security.DocumentEncryption.IrOcrToolkit;
 using PDFShared.Security.DocumentEncryption.Password;
 
 // ********************************************************************
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
 	private void OnCentralFileCheck(object sender, EventArgs e)
 	{
@@ -131,7 +131,7 @@ public sealed partial class MainForm : Form
 			Cursor = cursor;
 		}
 
-		if (centralFileState == Profiles.CentralFileStates.Ok)
+		if (centralFileState == Profiles.CentralFileStates.Available)
 		{
 			// The file may become unavailable while profiles are reloading, so the flag is checked
 			// again after the reload.
@@ -145,9 +145,9 @@ public sealed partial class MainForm : Form
 		{
 			// Central file doesn't exist yet and user chose to create it with current profiles
 			autoSaveEnabled = true;
-			RefreshProfiles();
+			UpdateListViewItems();
 			autoSaveEnabled = false;
-			InitializeProfileChangedWatcher();
+			Service.Instance.EnsureCentralProfileFileWatcher();
 		}
 		else if (Service.Instance.UserProfiles.CentralFileUnavailable)
 		{
@@ -203,11 +203,11 @@ public sealed partial class MainForm : Form
 
 	private CentralProfileFileSyncResults SyncCentralFile()
 	{
-		// When no central file is tracked, this returns None without changing the cursor or
+		// When no central file is tracked, this returns NotTracked without changing the cursor or
 		// status.
 		if (!Service.Instance.UserProfiles.IsTrackingCentralFile)
 		{
-			return CentralProfileFileSyncResults.None;
+			return CentralProfileFileSyncResults.NotTracked;
 		}
 
 		var cursor = Cursor;
@@ -248,14 +248,14 @@ public sealed partial class MainForm : Form
 				// RefreshProfiles may reset the centrally managed profile id. The previous id is
 				// put back only if it was non-empty, so an empty value never erases a new one.
 				var previousCentrallyManagedProfileId = Options.Instance.General.CentrallyManagedProfileId;
-				RefreshProfiles();
+				UpdateListViewItems();
 				if (!string.IsNullOrEmpty(previousCentrallyManagedProfileId))
 				{
 					Options.Instance.General.CentrallyManagedProfileId = previousCentrallyManagedProfileId;
 				}
 				SelectCurrentProfile();
 			}
-			SyncCentrallyManagedProfileStateToControls();
+			UpdateToolbarAndContextMenuState();
 		}));
 	}
 
@@ -307,13 +307,13 @@ public sealed partial class MainForm : Form
 		switch (MessageBox.Show(ActiveForm != null && ActiveForm.Visible ? ActiveForm : Visible ? this : null, message.ToString(), LocalizedStrings.Konflikt(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
 		{
 			case DialogResult.Yes:
-				return CentralProfileFileConflictChoices.KeepCentral;
+				return CentralProfileFileConflictChoices.Discard;
 			case DialogResult.No:
-				return CentralProfileFileConflictChoices.KeepLocal;
+				return CentralProfileFileConflictChoices.Merge;
 			// Cancel, and any other result, keeps local changes pending as unresolved. This way
 			// closing the dialog never discards either side.
 			default:
-				return CentralProfileFileConflictChoices.KeepUnresolvedLocal;
+				return CentralProfileFileConflictChoices.Postpone;
 		}
 	}
 
@@ -336,7 +336,7 @@ public sealed partial class MainForm : Form
 	/// </summary>
 	private static string JoinChangeNames(List<CentralProfileChange> changes)
 	{
-		var summary = string.Join(PDFShared.SharedGlobalStrings.Trennzeichen, changes.Take(8).Select(change => change.SummaryText));
+		var summary = string.Join(PDFShared.SharedGlobalStrings.Trennzeichen, changes.Take(8).Select(change => change.Name));
 		if (changes.Count > 8)
 		{
 			summary += PDFShared.SharedGlobalStrings.TrennzeichenMitTrenner + string.Format(LocalizedStrings.UebrigeAenderungenBisher(), changes.Count - 8);
@@ -357,7 +357,7 @@ public sealed partial class MainForm : Form
 			return true;
 		}
 
-		var profile = GetSelectedProfileForSilentSave();
+		var profile = GetSelectedProfile();
 		if (profile == null)
 		{
 			return true;
@@ -396,9 +396,9 @@ public sealed partial class MainForm : Form
 		// This uses the same auto-save window as creating the central file. The adopted profile
 		// state is written once, and then watching resumes.
 		autoSaveEnabled = true;
-		RefreshProfiles();
+		UpdateListViewItems();
 		autoSaveEnabled = false;
-		InitializeProfileChangedWatcher();
+		Service.Instance.EnsureCentralProfileFileWatcher();
 
 		// If the adopted central file is not editable, the profile cannot stay selected for
 		// editing, so false is returned.

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
     #region Profile handling
     /// <summary>
@@ -96,7 +96,7 @@ public sealed partial class MainForm : Form
     {
         if (e.KeyCode == Keys.Return && !enterKeyHandled)
         {
-            OpenProfileSettings(MainForm.EditMode.Edit);
+            AddEditProfile(EditMode.Edit);
             // The flag is cleared again by the list's KeyDown. That way one Enter opens the
             // settings only once, even if the event reaches this handler twice.
             enterKeyHandled = true;
@@ -120,7 +120,7 @@ public sealed partial class MainForm : Form
                 e.Item.Text = e.Item.Checked ? LocalizedStrings.ActiveText() : LocalizedStrings.GetResourceString25376720();
                 if (profileList.Items.Count > 0)
                 {
-                    UpdateToolbarState();
+                    UpdateToolbarAndContextMenuState();
                     var profile = (Profile)e.Item.Tag;
                     // The profile is compared to the item, so an item whose state already matches
                     // its profile is neither confirmed nor saved.
@@ -142,7 +142,7 @@ public sealed partial class MainForm : Form
                             {
                                 autoSaveEnabled = false;
                             }
-                            UpdateToolbarState();
+                            UpdateToolbarAndContextMenuState();
                             // checkPending is cleared on the early return too, so a later
                             // programmatic change is not taken for a user click.
                             checkPending = false;
@@ -168,7 +168,7 @@ public sealed partial class MainForm : Form
         }
         // Any exception above is swallowed. The status refresh and the reset of checkPending still
         // run.
-        RefreshStatus();
+        RefreshSummary();
         checkPending = false;
     }
 
@@ -223,7 +223,7 @@ public sealed partial class MainForm : Form
         mouseDownOnList = false;
         if (profileList.SelectedItems.Count > 0)
         {
-            OpenProfileSettings(MainForm.EditMode.Edit);
+            AddEditProfile(EditMode.Edit);
         }
     }
 
@@ -259,7 +259,7 @@ public sealed partial class MainForm : Form
     /// <param name="e">The <see cref="ListViewItemSelectionChangedEventArgs"/> instance containing the event data.</param>
     private void OnProfileListItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
     {
-        UpdateToolbarState();
+        UpdateToolbarAndContextMenuState();
     }
 
     /// <summary>
@@ -302,10 +302,10 @@ public sealed partial class MainForm : Form
         if (Profiles.GetUsesCentrallyManagedProfileFile() && !Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile)
         {
             autoSaveEnabled = true;
-            LoadProfileList();
+            UpdateListViewItems();
             autoSaveEnabled = false;
         }
-        UpdateToolbarState();
+        UpdateToolbarAndContextMenuState();
     }
 
     /// <summary>
@@ -326,7 +326,7 @@ public sealed partial class MainForm : Form
     {
         // 4 * 3600 * 1000 = 14,400,000 ms. This fits in the int Interval, but a larger number of
         // hours could overflow it.
-        refreshTimer2 = new Timer() { Interval = 4 * 3600 * 1000 }; // Every 4 hours.
+        refreshTimer2 = new System.Windows.Forms.Timer() { Interval = 4 * 3600 * 1000 }; // Every 4 hours.
         refreshTimer2.Tick += OnTimerTick;
         refreshTimer2.Start();
     }

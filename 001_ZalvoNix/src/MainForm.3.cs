@@ -12,7 +12,7 @@ using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
 using static PDFShared.Classes.Profiles;
 
-public sealed partial class MainForm : Form
+public sealed partial class frmZalvoNix : Form
 {
 	private void ImportPackage(string packagePath)
 	{
@@ -163,9 +163,9 @@ public sealed partial class MainForm : Form
 				ProcessingMonitor2.Instance.SetSuppressed(true);
 				ProcessingMonitor2.Instance.ShutDownProcesses(true, EncodedStrings.Get(25190312));
 				string details;
-				// Only NeedsRepair counts as a problem and shows the details; every other result
+				// Only Failed counts as a problem and shows the details; every other result
 				// shows the success message.
-				if (OCRLanguageHelper.VerifyAndRepairOcrData(true, out details) == OCRLanguageHelper.OcrDataRepairResults.NeedsRepair)
+				if (OCRLanguageHelper.VerifyAndRepairOcrData(true, out details) == OCRLanguageHelper.OcrDataRepairResults.Failed)
 				{
 					MessageBox.Show(LocalizedStrings.GetResourceString25374065() + Environment.NewLine + details, LocalizedStrings.GetResourceString25374151(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
@@ -277,7 +277,7 @@ public sealed partial class MainForm : Form
 		{
 			ProfileManager.Instance.UserProfiles.UpdateSorting(true);
 		}
-		PopulateProfileList();
+		UpdateListViewItems();
 		UpdateSortIndicators();
 	}
 
@@ -329,8 +329,8 @@ public sealed partial class MainForm : Form
 		{
 			ProfileManager.Instance.Load();
 		}));
-		PopulateProfileList();
-		RefreshStatus();
+		UpdateListViewItems();
+		RefreshSummary();
 	}
 
 	private void ReloadProfiles()
@@ -344,9 +344,9 @@ public sealed partial class MainForm : Form
 		// autoSaveEnabled is true only while the list is repopulated and is reset to false right
 		// after.
 		autoSaveEnabled = true;
-		PopulateProfileList();
+		UpdateListViewItems();
 		autoSaveEnabled = false;
-		UpdateControlStates();
+		UpdateToolbarAndContextMenuState();
 	}
 
 	private void ShowLegacyNotices()
