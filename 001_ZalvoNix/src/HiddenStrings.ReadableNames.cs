@@ -1,5 +1,6 @@
 // Holders of readable string names that the code reads and no file declares. Each value is the member's
-// own name (a file search pattern matches every file); Get(int) reaches PDFShared.HiddenStrings.
+// own name (a file search pattern matches every file; a file dialog's filter is the name, a bar and that pattern);
+// Get(int) reaches PDFShared.HiddenStrings.
 
 internal static class ResourceStrings
 {
@@ -12,7 +13,7 @@ internal static class ResourceStrings
     internal static string AttachmentFileName() => "AttachmentFileName";
     internal static string AttachmentFilesNotFound() => "AttachmentFilesNotFound";
     internal static string BackupFailed_Exception() => "BackupFailed_Exception";
-    internal static string BackupFileFilter() => "BackupFileFilter";
+    internal static string BackupFileFilter() => "BackupFileFilter|*.*";
     internal static string BackupRestored() => "BackupRestored";
     internal static string BaseFolder() => "BaseFolder";
     internal static string CSVFileFilter() => "CSVFileFilter";
@@ -64,7 +65,7 @@ internal static class ResourceStrings
     internal static string ExistsOptionOverwrite() => "ExistsOptionOverwrite";
     internal static string ExportFolder() => "ExportFolder";
     internal static string FileContentScope() => "FileContentScope";
-    internal static string FileDialogFilter() => "FileDialogFilter";
+    internal static string FileDialogFilter() => "FileDialogFilter|*.*";
     internal static string FileGroup() => "FileGroup";
     internal static string FileNameScope() => "FileNameScope";
     internal static string FileNotFound() => "FileNotFound";
@@ -95,7 +96,7 @@ internal static class ResourceStrings
     internal static string GetEmptyDelimiterMessage() => "GetEmptyDelimiterMessage";
     internal static string GetErrorHeader() => "GetErrorHeader";
     internal static string GetErrorTitle() => "GetErrorTitle";
-    internal static string GetExcelFileFilter() => "GetExcelFileFilter";
+    internal static string GetExcelFileFilter() => "GetExcelFileFilter|*.*";
     internal static string GetFileNotFoundMessage() => "GetFileNotFoundMessage";
     internal static string GetFilterDescriptionClaimData() => "GetFilterDescriptionClaimData";
     internal static string GetFilterDescriptionFileNameData() => "GetFilterDescriptionFileNameData";
@@ -199,7 +200,7 @@ internal static class ResourceStrings
     internal const string PageNotFoundByNumber = "PageNotFoundByNumber";
     internal static string PasswordMissing() => "PasswordMissing";
     internal static string PausedStatus() => "PausedStatus";
-    internal static string PdfFilesFilter() => "PdfFilesFilter";
+    internal static string PdfFilesFilter() => "PdfFilesFilter|*.*";
     internal static string PlaceHolderCheckUnreferencedInvalid() => "PlaceHolderCheckUnreferencedInvalid";
     internal static string PlaceholderMissing() => "PlaceholderMissing";
     internal static string PleaseFillInOrRemove() => "PleaseFillInOrRemove";
@@ -288,7 +289,7 @@ internal static class ResourceStrings
     internal static string VerificationIncorrect() => "VerificationIncorrect";
     internal static string Verified() => "Verified";
     internal static string WarningTitle() => "WarningTitle";
-    internal static string ZipFilter() => "ZipFilter";
+    internal static string ZipFilter() => "ZipFilter|*.*";
     internal static string _ExampleFilesDoNotExist() => "_ExampleFilesDoNotExist";
     internal static string _FileOpenFailButtonPressedFromDataSettings() => "_FileOpenFailButtonPressedFromDataSettings";
     internal static string _NoJudgmentMade() => "_NoJudgmentMade";
@@ -296,7 +297,7 @@ internal static class ResourceStrings
     internal static string dje_q5SD3RQH7NBS773VKPWAM2M74NSXNRK4ERMXKVJE6QBPU6FSVVXYA_ejd() => "dje_q5SD3RQH7NBS773VKPWAM2M74NSXNRK4ERMXKVJE6QBPU6FSVVXYA_ejd";
     internal static string dje_qLR9XKQQS9AT5FAGEJW9GWKTEPDV93NVXLXH5WQZTF5ZWZQAZWXLQ_ejd() => "dje_qLR9XKQQS9AT5FAGEJW9GWKTEPDV93NVXLXH5WQZTF5ZWZQAZWXLQ_ejd";
     internal static string dje_z246RKEFEXHZ9VEXCFD54F_ejd() => "dje_z246RKEFEXHZ9VEXCFD54F_ejd";
-    internal static string dje_z2YJPD75FS74XCZXVFKBFE_ejd() => "dje_z2YJPD75FS74XCZXVFKBFE_ejd";
+    internal static string dje_z2YJPD75FS74XCZXVFKBFE_ejd() => "dje_z2YJPD75FS74XCZXVFKBFE_ejd|*.*";
     internal static string dje_z4YZHDDJG595WSPTPBEQFUT4VN38YB93UTEYNULZDP6JUNQA_ejd() => "dje_z4YZHDDJG595WSPTPBEQFUT4VN38YB93UTEYNULZDP6JUNQA_ejd";
     internal static string dje_z5CL3P966LVSR92T3A5VD7U3FVFYQ_ejd() => "dje_z5CL3P966LVSR92T3A5VD7U3FVFYQ_ejd";
     internal static string dje_z7FPNQ6T9GRG4NFNZZD6PUL9X3ZXFEFJVGJTZF84G_ejd() => "dje_z7FPNQ6T9GRG4NFNZZD6PUL9X3ZXFEFJVGJTZF84G_ejd";
