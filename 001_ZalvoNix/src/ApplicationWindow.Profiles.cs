@@ -106,7 +106,7 @@ public sealed partial class frmZalvoNix
             case EditMode.Add:
                 profile = new Profile();
                 profile.AssignPresets();
-                StatusReporter.SetStatus(strings.MessageAskQuestionForNew);
+                StatusReporter.SetStatus(LocalizedStrings.MessageAskQuestionForNew);
                 using (var form = new ProfileSettingsForm(profile, true, false))
                 {
                     if (form.ShowDialog() == DialogResult.OK)
@@ -127,7 +127,7 @@ public sealed partial class frmZalvoNix
                 profile = GetSelectedProfile();
                 // profile may be null if the selected item's Tag could not be read; the
                 // null-conditional then gives a null name to Replace.
-                StatusReporter.SetStatus(strings.MessageAskQuestionForEdit.Replace("\"%n\"", profile?.General.Name));
+                StatusReporter.SetStatus(LocalizedStrings.MessageAskQuestionForEdit.Replace("\"%n\"", profile?.General.Name));
                 var profileForm = new ProfileSettingsForm(profile, false, false);
                 try
                 {
@@ -177,7 +177,7 @@ public sealed partial class frmZalvoNix
 
     private void ResizeSearchTextBox()
     {
-        searchTextBox.Size = new Size(toolHelper.LogicalToDeviceUnits(220), searchTextBox.Height);
+        searchTextBox.Size = new Size(DpiScaling.LogicalToDeviceUnits(toolHelper, 220), searchTextBox.Height);
     }
 
     private void RefreshToolbarState(object sender, EventArgs e)
@@ -232,7 +232,7 @@ public sealed partial class frmZalvoNix
         // detected.
         if (Profiles.GetUsesCentrallyManagedProfileFile() && !Options.Instance.General.AllowEditingOfCentrallyManagedProfileFile)
         {
-            MainWindow.Instance.SuspendAutoSave();
+            autoSaveEnabled = false;
             lastCheckTime = Profiles.GetLastWriteTimeOfCentrallyManagedProfileFile();
         }
 
@@ -316,7 +316,7 @@ public sealed partial class frmZalvoNix
             !MainWindow.Instance.GetSettings().MessageDisplayedFileReprocessing)
         {
             MessageBox.Show(LocalizedStrings.MessageDisplayedFileReprocessing(), 
-                strings.localApplicationData, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                LocalizedStrings.localApplicationData, MessageBoxButtons.OK, MessageBoxIcon.Information);
             MainWindow.Instance.GetSettings().MessageDisplayedFileReprocessing = true;
             MainWindow.Instance.GetSettings().Save();
         }
@@ -331,7 +331,7 @@ public sealed partial class frmZalvoNix
         if (DemoProfileLimit.CanAddProfiles(MainWindow.Instance.GetPdfManager().IsPurchased, MainWindow.Instance.UserProfiles.List.Count, 1))
             return true;
 
-        MessageBox.Show(LocalizedStrings.MessageDemoLimits(), strings.localApplicationData, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        MessageBox.Show(LocalizedStrings.MessageDemoLimits(), LocalizedStrings.localApplicationData, MessageBoxButtons.OK, MessageBoxIcon.Information);
         return false;
     }
     #endregion
@@ -424,11 +424,11 @@ public sealed partial class frmZalvoNix
             MessageBox.Show(LocalizedStrings.LocalizedText68(), LocalizedStrings.LocalizedText67(), MessageBoxButtons.OK, MessageBoxIcon.Information);
             return;
         }
-        ShowImportExportMenu(SettingsHost.Export);
+        ExportSelectedProfiles_Click(sender, e);
     }
     private void ButtonImport_Click(object sender, EventArgs e)
     {
-        ShowImportExportMenu(SettingsHost.Import);
+        OnCheckUpdateClick(sender, e);
     }
     #endregion
 }

@@ -13,6 +13,7 @@ public sealed class ImportForm : Form
     private readonly ComboBox modeComboBox = new ComboBox();
     private readonly Button importButton = new Button();
     private readonly Button cancelButton = new Button();
+    private readonly string? fileName;
 
     public ImportForm()
     {
@@ -44,9 +45,20 @@ public sealed class ImportForm : Form
         Controls.Add(panel);
     }
 
+    /// <summary>
+    /// The import of the given file (frmZalvoNix imports the profiles file of a package this way).
+    /// </summary>
+    public ImportForm(string fileName) : this()
+    {
+        this.fileName = fileName;
+    }
+
     private void ImportButton_Click(object sender, EventArgs e)
     {
-        new ImportSaveDialogHelper().ImportProfileFromDialog((ImportSaveDialogHelper.ImportMode)modeComboBox.SelectedItem);
+        if (fileName != null)
+            new ImportSaveDialogHelper().ImportProfile((ImportSaveDialogHelper.ImportMode)modeComboBox.SelectedItem, fileName);
+        else
+            new ImportSaveDialogHelper().ImportProfileFromDialog((ImportSaveDialogHelper.ImportMode)modeComboBox.SelectedItem);
         DialogResult = DialogResult.OK;
     }
 }

@@ -17,6 +17,9 @@ internal sealed partial class LocalizedStrings {
     internal static string AddressBlockRightSearchDescription() => GetResourceManager().GetString("AddressBlockRightSearchDescription", resourceCulture);
     internal static string AddressBlockRightTagSearchDescription() => GetResourceManager().GetString("AddressBlockRightTagSearchDescription", resourceCulture);
     internal static string AddressPrefix => GetResourceManager().GetString("AddressPrefix", resourceCulture);
+    internal static string MessageAskQuestionForEdit => GetResourceManager().GetString("MessageAskQuestionForEdit", resourceCulture);
+    internal static string MessageAskQuestionForNew => GetResourceManager().GetString("MessageAskQuestionForNew", resourceCulture);
+    internal static string localApplicationData => GetResourceManager().GetString("localApplicationData", resourceCulture);
     internal static string AdvancedSectionTitle() => GetResourceManager().GetString("AdvancedSectionTitle", resourceCulture);
     internal static string AktuelleBearbeitungTaskName() => GetResourceManager().GetString("AktuelleBearbeitungTaskName", resourceCulture);
     internal static string AlertCaption() => GetResourceManager().GetString("AlertCaption", resourceCulture);

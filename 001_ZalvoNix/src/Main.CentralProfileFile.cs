@@ -407,9 +407,9 @@ public sealed partial class frmZalvoNix : Form
 			return false;
 		}
 
-		// Profile ids are compared case-insensitively. If the previously selected profile no
-		// longer exists after the refresh, the user is told its name and false is returned.
-		if (Service.Instance.UserProfiles.List.Any(p => string.Equals(p.General.Id, profileId, StringComparison.OrdinalIgnoreCase)))
+		// If the previously selected profile no longer exists after the refresh, the user is told
+		// its name and false is returned.
+		if (Service.Instance.UserProfiles.List.Any(p => p.General.Id == profileId))
 		{
 			SelectProfileById(profileId);
 			return true;
@@ -417,6 +417,33 @@ public sealed partial class frmZalvoNix : Form
 
 		MessageBox.Show(this, string.Format(LocalizedStrings.IhreSoebenGeaendertenProfile(), profileName), LocalizedStrings.LocalizedText67(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 		return false;
+	}
+
+	/// <summary>
+	/// Before the selected profile is edited, a central file changed elsewhere is taken over (a
+	/// sync without questions); true when that happened, so the caller fills the list again.
+	/// </summary>
+	private static bool EnsureSelectedProfileSavedBeforeClosing(Profile profile)
+	{
+		var monitor = Service.Instance.UserProfiles;
+		if (!monitor.GetHasCentralFileChangedSinceSync())
+		{
+			return false;
+		}
+
+		var result = monitor.TrySyncCentralFile(false);
+		return result == CentralProfileFileSyncResults.Adopted || result == CentralProfileFileSyncResults.Merged;
+	}
+
+	/// <summary>
+	/// Selects again the profile whose id the options keep while the list is refilled.
+	/// </summary>
+	private void SelectCurrentProfile()
+	{
+		if (int.TryParse(Options.Instance.General.CentrallyManagedProfileId, out var profileId))
+		{
+			SelectProfileById(profileId);
+		}
 	}
 
 	private void ShowWindowsVersion(object sender, EventArgs e)
@@ -443,7 +470,7 @@ public sealed partial class frmZalvoNix : Form
 			// The licence check is cleared after the dialog closes, so any change made in the
 			// dialog is evaluated again.
 			ProcessingMonitor2.Instance.ClearLicenseCheck();
-			RefreshTranslations();
+			UpdateLicenseBanner();
 		}
 	}
 

@@ -25,7 +25,7 @@ public sealed partial class frmZalvoNix : Form
         {
             (settingsHost == CatchUpSettingsForm.SettingsHost.SelectedProfiles ? profileList.SelectedItems.Cast<ListViewItem>() : profileList.Items.Cast<ListViewItem>()).Select(item => (Profile)item.Tag).ToList().ForEach(profile =>
             {
-                selection.ProfilesToRun.Add((profile.General.Id, profile.General.HideIfRunning));
+                selection.ProfilesToRun.Add((profile.General.Id, profile.General.Active));
             });
             // The question is asked only for a mixed selection: some profiles hide if running and
             // some do not. If all or none of them hide, nothing is asked. The default button is

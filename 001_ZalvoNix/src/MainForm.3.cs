@@ -325,10 +325,10 @@ public sealed partial class frmZalvoNix : Form
 	{
 		// Loading runs off the UI thread. PopulateProfileList and RefreshStatus run after the
 		// await, back on the UI context.
-		await TaskExtensions.SafeAwait(Task.Run(() =>
+		await Task.Run(() =>
 		{
 			ProfileManager.Instance.Load();
-		}));
+		});
 		UpdateListViewItems();
 		RefreshSummary();
 	}
@@ -386,7 +386,7 @@ public sealed partial class frmZalvoNix : Form
 		}
 		if (summary.AllDayProfiles.Any())
 		{
-			list.Add(string.Format(LocalizedStrings.GetLegacyAllDayProfilesMessage(), string.Join(EncodedStrings.Get(25305044), summary.AllDayProfiles.Select(ActionCache.Instance.FormatProfileName))));
+			list.Add(string.Format(LocalizedStrings.GetLegacyAllDayProfilesMessage(), string.Join(EncodedStrings.Get(25305044), summary.AllDayProfiles.Select(ActionCache.Instance.WrapPath))));
 		}
 		return list;
 	}

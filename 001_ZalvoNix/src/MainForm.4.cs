@@ -57,15 +57,15 @@ public sealed partial class frmZalvoNix : Form
             // The branch order sets the priority. While not stopped, subgroup info beats
             // waiting-for-files info, which beats delay info. A pause message comes next, then the
             // state-specific texts.
-            if (executionStatus != IPCData.ExecutionStates.Stopped && !string.IsNullOrWhiteSpace(IPCData.SecondarySubgroupInfo))
+            if (executionStatus != IPCData.ExecutionStates.ProcessorFinished && !string.IsNullOrWhiteSpace(IPCData.SecondarySubgroupInfo))
             {
                 linkLabel.Text = EncryptedStrings.Get(25190391) + IPCData.SecondarySubgroupInfo;
             }
-            else if (executionStatus != IPCData.ExecutionStates.Stopped && !string.IsNullOrWhiteSpace(IPCData.WaitingForAdditionalFilesInfo))
+            else if (executionStatus != IPCData.ExecutionStates.ProcessorFinished && !string.IsNullOrWhiteSpace(IPCData.WaitingForAdditionalFilesInfo))
             {
                 linkLabel.Text = EncryptedStrings.Get(25190391) + IPCData.WaitingForAdditionalFilesInfo;
             }
-            else if (executionStatus != IPCData.ExecutionStates.Stopped && !string.IsNullOrWhiteSpace(IPCData.DelayBeforeProcessingInfo))
+            else if (executionStatus != IPCData.ExecutionStates.ProcessorFinished && !string.IsNullOrWhiteSpace(IPCData.DelayBeforeProcessingInfo))
             {
                 linkLabel.Text = EncryptedStrings.Get(25190391) + IPCData.DelayBeforeProcessingInfo;
             }
@@ -89,7 +89,7 @@ public sealed partial class frmZalvoNix : Form
                                     + EncryptedStrings.Get(25303772)
                                     + text;
             }
-            else if (executionStatus == IPCData.ExecutionStates.WaitingToProcess && !ProcessingMonitor2.Instance.GetStatusMessage().Contains(LocalizedStrings.GetPausedText()))
+            else if (executionStatus == IPCData.ExecutionStates.StartProcessor && !ProcessingMonitor2.Instance.GetStatusMessage().Contains(LocalizedStrings.GetPausedText()))
             {
                 // With no known total only the position is shown. Otherwise the position is capped
                 // at the total, so current 5 of total 5 reads as 5 of 5, not 6.
@@ -149,13 +149,9 @@ public sealed partial class frmZalvoNix : Form
 
     private void AddProfileMenuItem_Click(object sender, EventArgs e)
     {
-        using FormAddProfile formAddProfile = new FormAddProfile();
-        // Profiles are reloaded only after OK, keeping the current selection; a cancelled dialog
-        // leaves the list unchanged.
-        if (formAddProfile.ShowDialog() == DialogResult.OK)
-        {
-            OnAfterProfileSaved(GetSelectedProfile());
-        }
+        // The profile dialog adds the profile and reloads the list only after OK; a cancelled
+        // dialog leaves the list unchanged.
+        AddEditProfile(EditMode.Add);
     }
 
     private void ExportAllProfiles_Click(object sender, EventArgs e)
@@ -197,12 +193,12 @@ public sealed partial class frmZalvoNix : Form
 
     private void DisableProfiles_Click(object sender, EventArgs e)
     {
-        ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.ExternalAction.Disable);
+        ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.Command.Disable);
     }
 
     private void MakeSelected_Click(object sender, EventArgs e)
     {
-        ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.ExternalAction.MakeSelected);
+        ProcessingMonitor2.Instance.HandleCommand(ProcessingMonitor2.Command.MakeSelected);
     }
 
     private void DeferredProcessing_Click(object sender, EventArgs e)

@@ -40,7 +40,7 @@ public sealed partial class frmZalvoNix : Form
 
 	private string BuildProfileSummary()
 	{
-		return ProfileReportBuilder.Build(ProfileManager.Instance.UserProfiles.List, isFiltering);
+		return ProfileReportBuilder.CreatePreview(ProfileManager.Instance.UserProfiles.List, isFiltering);
 	}
 
 	private void RefreshBackupList()
@@ -273,6 +273,30 @@ public sealed partial class frmZalvoNix : Form
 		internal string ResolveDisplayName()
 		{
 			return frmZalvoNix.ResolveServiceDisplayName(SourcePath);
+		}
+	}
+
+	/// <summary>
+	/// The display name of the processor service installed for the given processor path, or null.
+	/// </summary>
+	private static string ResolveServiceDisplayName(string processorPath)
+	{
+		return PDFShared.ProcessorServiceLocator.Find(processorPath)?.ServiceName;
+	}
+
+	private sealed class CentralFileStatusReader
+	{
+		public bool RequireReadable;
+
+		/// <summary>
+		/// Whether the central profile file is there (after a failed read: readable again) and its
+		/// last write time, in the form lastCheckTime keeps it.
+		/// </summary>
+		internal (bool, DateTime) GetCentralFileStatus()
+		{
+			bool exists = File.Exists(PDFShared.Classes._Options.Options.Instance.General.CentrallyManagedProfileFile)
+				&& (!RequireReadable || Profiles.GetIsCentralFileReadable());
+			return (exists, Profiles.GetLastWriteTimeOfCentrallyManagedProfileFile());
 		}
 	}
 

@@ -93,4 +93,6 @@ public sealed partial class frmZalvoNix : Form
             checkingCentralFile = false;
         }
     }
+
+    private static bool IsProfilesEditorForm(Form form) => form is ZalvoNix.Settings.Forms.Profiles.ProfileSettingsForm;
 }

@@ -16,6 +16,10 @@ public sealed partial class ProcessingMonitor2
         Start,
         // HandleCommand's CancelBackup case marks a backup as due (backupThrottle.Block, which
         // CheckAutoBackup then runs); that is what the profile save asks for under this name.
-        CreateBackup = CancelBackup
+        CreateBackup = CancelBackup,
+
+        // Another version's main window (frmZalvoNix) sends these; HandleCommand has no case for them.
+        Disable,
+        MakeSelected
     }
 }

@@ -57,7 +57,7 @@ public sealed partial class frmZalvoNix : Form
                 this.licenseBannerPanel.Visible = true;
                 break;
 
-            case LicenseExpiryHint.Kinds.Expired:
+            case LicenseExpiryHint.Kinds.GracePeriod:
                 this.countLabel.Text = string.Format(LocalizedStrings.LocalizedText11(), hint.ExpirationDate.ToString(ResourceStrings.Get(25301464), AppData.OriginalCulture));
                 this.licenseBannerPanel.BackColor = Color.FromArgb(192, 0, 0);
                 FitPanelToLabel(this.licenseBannerPanel, this.countLabel);
@@ -320,7 +320,7 @@ public sealed partial class frmZalvoNix : Form
                 break;
         }
 
-        Color color = isClickable ? ProfileBannerClickableHoverColor : defaultColor;
+        Color color = isClickable ? warningColor : defaultColor;
         Cursor cursor = isClickable ? Cursors.Hand : Cursors.Default;
 
         // States other than Installing, Queued and Failed leave the text null, which hides the

@@ -70,9 +70,9 @@ public sealed partial class frmZalvoNix : Form
         // The log panel is released when the form is disposed, not when it is hidden to the tray,
         // so it keeps working while minimized.
         this.Disposed += this.DisposeWatcher;
-        // The search controls and match options are pinned before the first layout pass, so
-        // UpdateToolbarLayout already treats them as fixed.
-        ToolStripItemFitter.PinItems(
+        // The search controls and match options are placed first on the toolbar before the first
+        // layout pass, so UpdateToolbarLayout already treats them as fixed.
+        ToolStripItemFitter.ReorderItems(
             this.toolHelper,
             [
                 this.selectMatchesOption,
@@ -84,7 +84,7 @@ public sealed partial class frmZalvoNix : Form
         // Layout is computed once here. The DpiChangedAfterParent hook below redoes it when a DPI
         // change alters item sizes.
         this.UpdateToolbarLayout();
-        this.toolHelper.DpiChangedAfterParent += this.OnToolbarDpiChanged;
+        typeof(Control).GetEvent("DpiChangedAfterParent")?.AddEventHandler(this.toolHelper, new EventHandler(this.OnToolbarDpiChanged)); // Mono's WinForms lacks the event
         // These view and log buttons on toolHelper form one group that the fitter manages
         // together.
         this.viewToolGroup = new(
@@ -118,6 +118,7 @@ public sealed partial class frmZalvoNix : Form
     }
 
     private FileSystemWatcher? configWatcher = null;
+    private bool checkingCentralFile = false;
     private bool mouseDownOnList = false;
     private bool checkPending = false;
     private bool enterKeyHandled = false;
@@ -272,4 +273,211 @@ public sealed partial class frmZalvoNix : Form
     private ToolStripMenuItem zoomMenuItem;
     private ToolStripButton draftsButton;
     private DateTime lastNoticeCheck = DateTime.MinValue;
+
+    private void OnFormLoad(object sender, EventArgs e)
+    {
+        if (this.DesignMode)
+        {
+            return;
+        }
+        // The list is filled as code, not as user changes; then its sort marks, the toolbar, the
+        // licence banner, the saved layout and the four-hourly refresh follow.
+        this.autoSaveEnabled = true;
+        this.UpdateListViewItems();
+        this.autoSaveEnabled = false;
+        this.UpdateSortIndicators();
+        this.UpdateToolbarAndContextMenuState();
+        this.UpdateLicenseBanner();
+        this.RestoreWindowLayout();
+        this.StartRefreshTimer();
+    }
+
+    private void OnProfileSelectedIndexChanged(object sender, EventArgs e) => this.UpdateToolbarAndContextMenuState();
+
+    private void OnHelpItemClick(object sender, EventArgs e) => this.ExportCurrentProfile_Click(sender, e);
+
+    private void OnSupportClick(object sender, EventArgs e) => this.ExportEnabledProfiles_Click(sender, e);
+
+    private void OnDonateClick(object sender, EventArgs e) => this.ExportSelectedProfiles_Click(sender, e);
+
+    private void OnLogFilterClick(object sender, EventArgs e) => this.RunCatchUp(CatchUpSettingsForm.SettingsHost.AllProfiles);
+
+    private void OnFindPrevClick(object sender, EventArgs e)
+    {
+        if (MessageBox.Show(LocalizedStrings.DeleteConfirmText(), LocalizedStrings.DeleteConfirmCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            return;
+
+        this.DeleteSelectedProfiles();
+    }
+
+    /// <summary>
+    /// Imports a package (profiles, data and options) that the user picks.
+    /// </summary>
+    private void OnCheckUpdateClick(object sender, EventArgs e)
+    {
+        if (this.openFileDialog.ShowDialog(this) == DialogResult.OK)
+        {
+            this.ImportPackage(this.openFileDialog.FileName);
+        }
+    }
+
+    /// <summary>
+    /// Asks the processor to check the monitored folders now.
+    /// </summary>
+    private void OnActionButtonClick(object sender, EventArgs e)
+    {
+        PDFShared.Classes.IPCData.PendingUserAction = PDFShared.Classes.IPCData.UserActions.RequestImmediateCheck;
+    }
+
+    private void OnFileMenuClick(object sender, EventArgs e)
+    {
+        using (var optionsForm = new OptionsForm())
+        {
+            optionsForm.ShowDialog(this);
+        }
+        // The options may switch the central profile file, so the list is read again.
+        this.ReloadProfiles();
+    }
+
+    private void OnViewMenuClick(object sender, EventArgs e)
+    {
+        using (var aboutForm = new AboutForm())
+        {
+            aboutForm.ShowDialog(this);
+        }
+    }
+
+    /// <summary>
+    /// Saves a backup archive of the data that the user names, with this PC's data kept.
+    /// </summary>
+    private async void OnFirstActionAsync(object sender, EventArgs e)
+    {
+        this.saveFileDialog.InitialDirectory = ProfileManager.Instance.GetSettings().LastBackupDirectory;
+        this.saveFileDialog.Filter = LocalizedStrings.BackupFileFilter();
+        if (this.saveFileDialog.ShowDialog(this) != DialogResult.OK)
+            return;
+
+        ProfileManager.Instance.GetSettings().LastBackupDirectory = Directory.GetParent(this.saveFileDialog.FileName).FullName;
+        var fileName = this.saveFileDialog.FileName;
+        this.UseWaitCursor = true;
+        try
+        {
+            await Task.Run(() => AutoBackupScheduler.Instance.CreateBackupArchive(fileName, false, true));
+        }
+        finally
+        {
+            this.UseWaitCursor = false;
+        }
+    }
+
+    /// <summary>
+    /// Restores a backup the user picks (RestoreBackup) and reads the profiles again, or shows why
+    /// it could not.
+    /// </summary>
+    private async void OnSecondActionAsync(object sender, EventArgs e)
+    {
+        this.openFileDialog.InitialDirectory = ProfileManager.Instance.GetSettings().LastBackupDirectory;
+        this.openFileDialog.Filter = LocalizedStrings.BackupFileFilter();
+        if (this.openFileDialog.ShowDialog(this) != DialogResult.OK)
+            return;
+
+        var fileName = this.openFileDialog.FileName;
+        string message;
+        this.UseWaitCursor = true;
+        try
+        {
+            message = await Task.Run(() => RestoreBackup(fileName));
+        }
+        finally
+        {
+            this.UseWaitCursor = false;
+        }
+
+        if (message != null)
+            MessageBox.Show(this, message, LocalizedStrings.Warning(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        else
+            this.ReloadProfiles();
+    }
+
+    /// <summary>
+    /// The search box's width follows the toolbar's DPI; the fitter then fits the toolbar again.
+    /// </summary>
+    private void UpdateToolbarLayout()
+    {
+        this.ResizeSearchTextBox();
+        this.viewToolGroup?.RequestRefit();
+    }
+
+    private void OnToolbarDpiChanged(object sender, EventArgs e) => this.UpdateToolbarLayout();
+
+    /// <summary>
+    /// Switches the Active flag of the given items' profiles, saves once and fills the list again;
+    /// the check changes are made as code (autoSaveEnabled), not taken for user clicks.
+    /// </summary>
+    private void SetProfilesActive(IEnumerable<ListViewItem> items, bool active)
+    {
+        this.autoSaveEnabled = true;
+        try
+        {
+            var now = DateTime.Now;
+            foreach (var item in items.ToList())
+            {
+                if (item.Tag is PDFShared.Classes.Profile profile && profile.General.Active != active)
+                {
+                    profile.General.Active = active;
+                    if (!active)
+                        profile.General.DeactivatedSince = now;
+                    profile.General.ModifiedTime = now;
+                    item.Checked = active;
+                }
+            }
+            ProfileManager.Instance.SaveProfiles(true);
+            this.UpdateListViewItems();
+        }
+        finally
+        {
+            this.autoSaveEnabled = false;
+        }
+        this.UpdateToolbarAndContextMenuState();
+    }
+
+    private void DeleteSelectedProfiles()
+    {
+        try
+        {
+            this.profileList.BeginUpdate();
+            // From the last selected item backwards, since each removal shrinks SelectedItems.
+            for (var index = this.profileList.SelectedItems.Count - 1; index >= 0; index--)
+            {
+                ProfileManager.Instance.UserProfiles.Delete((PDFShared.Classes.Profile)this.profileList.SelectedItems[index].Tag);
+                this.profileList.Items.Remove(this.profileList.SelectedItems[index]);
+            }
+            this.profileList.EndUpdate();
+        }
+        catch (Exception ex)
+        {
+            PDFShared.ErrorLog.Instance.Add(new PDFShared.Classes.ErrorLogItem(ex, string.Empty));
+        }
+        // Saved even after a failure part way, so the profiles deleted before it stay deleted.
+        ProfileManager.Instance.SaveProfiles(true);
+        this.RefreshSummary();
+        this.UpdateToolbarAndContextMenuState();
+    }
+
+    private List<int> CaptureSelection()
+    {
+        return this.profileList.SelectedItems.Cast<ListViewItem>().Select(item => ((PDFShared.Classes.Profile)item.Tag).General.Id).ToList();
+    }
+
+    /// <summary>
+    /// Fills the list again and selects the profiles with the given ids that are still there.
+    /// </summary>
+    private void RestoreSelection(List<int> profileIds)
+    {
+        this.ReloadProfiles();
+        foreach (ListViewItem item in this.profileList.Items)
+        {
+            item.Selected = item.Tag is PDFShared.Classes.Profile profile && profileIds.Contains(profile.General.Id);
+        }
+    }
 }

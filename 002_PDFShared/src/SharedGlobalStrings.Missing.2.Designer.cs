@@ -22,5 +22,12 @@ namespace PDFShared {
         public static string LinkProtokollOeffnenNeueLogPath { get { return ResourceManager.GetString("LinkProtokollOeffnenNeueLogPath", resourceCulture); } }
         public static string DownloadLogFileEndung { get { return ResourceManager.GetString("DownloadLogFileEndung", resourceCulture); } }
         public static string TASK_MANAGER_FULLPATH { get { return ResourceManager.GetString("TASK_MANAGER_FULLPATH", resourceCulture); } }
+        public static string HhMmSspeicherzeit { get { return ResourceManager.GetString("HhMmSspeicherzeit", resourceCulture); } }
+        public static string JJJJMMTTTHhMmSsSpeicherzeit { get { return ResourceManager.GetString("JJJJMMTTTHhMmSsSpeicherzeit", resourceCulture); } }
+        public static string KlammerAuf { get { return ResourceManager.GetString("KlammerAuf", resourceCulture); } }
+        public static string KlammerZu { get { return ResourceManager.GetString("KlammerZu", resourceCulture); } }
+        public static string Trennzeichen { get { return ResourceManager.GetString("Trennzeichen", resourceCulture); } }
+        public static string TrennzeichenMitTrenner { get { return ResourceManager.GetString("TrennzeichenMitTrenner", resourceCulture); } }
+        public static string Unbekannt { get { return ResourceManager.GetString("Unbekannt", resourceCulture); } }
     }
 }

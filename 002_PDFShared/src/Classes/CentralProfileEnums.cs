@@ -29,5 +29,8 @@ namespace PDFShared.Classes
         /// </summary>
         Unreachable,
         Postponed,
+
+        // Another version's main window (frmZalvoNix) tells the user when a sync returns this.
+        CondemnedWarning,
     }
 }

@@ -57,7 +57,10 @@ namespace PDFShared.Classes
             CheckingForNewFilesNow,
             GeneratingResult,
             PDFPreviewGeneration,
-            ExecutionError
+            ExecutionError,
+
+            // Another version's main window (frmZalvoNix) shows the monitor's message in this state.
+            WaitingForEventsTimeOut
         }
 
         /// <summary>

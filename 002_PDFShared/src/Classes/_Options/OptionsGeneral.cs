@@ -120,6 +120,13 @@ namespace PDFShared.Classes._Options
         }
 
         /// <summary>
+        /// Another version's main window (frmZalvoNix) keeps the id of its selected central profile here while it
+        /// refreshes its list; it is not saved.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string CentrallyManagedProfileId { get; set; }
+
+        /// <summary>
         /// If a centrally managed profile file is configured, setting this to true allows to edit the central file.
         /// </summary>
         public bool AllowEditingOfCentrallyManagedProfileFile
