@@ -14,12 +14,11 @@ public sealed partial class ProcessingMonitor2
         ClearLog,
         ReloadProfiles,
         Start,
-        // HandleCommand's CancelBackup case marks a backup as due (backupThrottle.Block, which
-        // CheckAutoBackup then runs); that is what the profile save asks for under this name.
-        CreateBackup = CancelBackup,
-
         // Another version's main window (frmZalvoNix) sends these; HandleCommand has no case for them.
         Disable,
-        MakeSelected
+        MakeSelected,
+        // HandleCommand's CancelBackup case marks a backup as due (backupThrottle.Block, which
+        // CheckAutoBackup then runs); that is what the profile save asks for under this name.
+        CreateBackup = CancelBackup
     }
 }
