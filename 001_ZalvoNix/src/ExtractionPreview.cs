@@ -15,7 +15,7 @@ using System.Windows.Forms;
 /// the rule's area on it, lets the user draw a new area (DetermineCoordinates) and reports the text
 /// the rule reads there. The area is kept in image pixels at 120 dpi, as DataReader reads it.
 /// </summary>
-public class ExtractionPreview : UserControl
+public partial class ExtractionPreview : UserControl
 {
     private const float Dpi = 120f;
     private readonly Panel scrollPanel = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
@@ -70,6 +70,11 @@ public class ExtractionPreview : UserControl
     /// </summary>
     protected bool LastRunSucceeded { get; private set; }
 
+    /// <summary>
+    /// Whether the last run found the page that the page determination asks for.
+    /// </summary>
+    public bool HasValidPageDetermination { get; private set; }
+
     public void SetZoomBar(ZoomBar bar)
     {
         zoomBar?.RemoveZoomChangedHandler(ZoomBar_ZoomChanged);
@@ -94,6 +99,7 @@ public class ExtractionPreview : UserControl
     {
         rule = dataExtractionRule;
         LastRunSucceeded = false;
+        HasValidPageDetermination = false;
         if (string.IsNullOrWhiteSpace(PathTemplateFile) || !File.Exists(PathTemplateFile))
         {
             SetImage(null);
@@ -129,7 +135,8 @@ public class ExtractionPreview : UserControl
         using (var document = PdfDocument.Load(PathTemplateFile))
         {
             var pageIndex = 0;
-            if (new DataPageLocator().TryGetPageNumber(PathTemplateFile, rule, PageDetermination.PageDetermination, document, out var location))
+            HasValidPageDetermination = new DataPageLocator().TryGetPageNumber(PathTemplateFile, rule, PageDetermination.PageDetermination, document, out var location);
+            if (HasValidPageDetermination)
             {
                 pageIndex = location.PageIndex;
             }
@@ -224,7 +231,7 @@ public class ExtractionPreview : UserControl
         PageDetermination.AreaDetermination.Rect = new Rectangle((int)left, (int)top, (int)(Math.Abs(a.X - b.X) / zoom), (int)(Math.Abs(a.Y - b.Y) / zoom));
     }
 
-    public sealed class ExtractionEventArgs : EventArgs
+    public sealed partial class ExtractionEventArgs : EventArgs
     {
         private string text;
         public string GetText() => text;

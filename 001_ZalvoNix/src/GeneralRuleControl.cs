@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// The general tab of the rule editor: the rule's name, where its data comes from
 /// (DataDeterminationEditor) and its data type with the example file (DataTypeEditor).
 /// </summary>
-public class GeneralRuleControl : UserControl, IExtractionRuleStore
+public partial class GeneralRuleControl : UserControl, IExtractionRuleStore
 {
     private readonly TableLayoutPanel layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, AutoScroll = true };
     private readonly TextBox nameTextBox = new TextBox { Dock = DockStyle.Top };
@@ -45,7 +45,7 @@ public class GeneralRuleControl : UserControl, IExtractionRuleStore
             determinationEditor.SetDataType(dataTypeEditor.GetData());
             Raise(DataTypeChanged);
         });
-        dataTypeEditor.SetQueryChangedHandler((s, e) => Raise(null));
+        dataTypeEditor.SetQueryChangedHandler((s, e) => Raise(QueryChanged));
         dataTypeEditor.SetListChangedHandler((s, e) => Raise(ExampleFilesChanged));
         dataTypeEditor.SetExampleFileSelectedHandler((s, e) => ExampleFileChanged?.Invoke(this, e));
     }
@@ -54,6 +54,7 @@ public class GeneralRuleControl : UserControl, IExtractionRuleStore
     public EventHandler DataDeterminationChanged { get; set; }
     public EventHandler DeterminationChanged { get; set; }
     public EventHandler DataTypeChanged { get; set; }
+    public EventHandler QueryChanged { get; set; }
     public EventHandler<MultipleFormFieldsSelectionEventArgs> FormFieldsSelected { get; set; }
     public EventHandler<StringEventArgs> ExampleFileChanged { get; set; }
     public EventHandler ExampleFilesChanged { get; set; }

@@ -675,7 +675,7 @@ public sealed partial class PdfPreviewControl : UserControl
     #region "Event arguments"
 
     [System.ComponentModel.Browsable(false)]
-    public sealed class ExtractedTextEventArgs : EventArgs
+    public sealed partial class ExtractedTextEventArgs : EventArgs
     {
         private string foundString;
 

@@ -225,6 +225,16 @@ namespace PDFShared.Classes._Data
             return TryGetPDFPropertyValue(SelectedExampleFile, pdfProperty, out exceptionMsg, out propertyValue);
         }
 
+        /// <summary>
+        /// The same, with the profile's password manager for a protected example file.
+        /// </summary>
+        public bool TryGetPDFPropertyValue(PasswordManager passwordManager, out string exceptionMsg, out string propertyValue)
+        {
+            if (passwordManager != null)
+                PDFPasswordProvider.Instance.AddProfilePasswordManager(passwordManager);
+            return TryGetPDFPropertyValue(out exceptionMsg, out propertyValue);
+        }
+
         public static bool TryGetFilePropertyValue(string path, FileProperties fileProperty, out string exceptionMsg, out string propertyValue)
         {
             exceptionMsg = string.Empty;

@@ -43,6 +43,10 @@ namespace PDFShared.Classes._Data
 
         // The example file the rule editors' position previews show.
         public string ExampleFilePath { get; set; }
+
+        // The password manager with which the rule editors' position previews open that file.
+        [Newtonsoft.Json.JsonIgnore]
+        public PasswordManager PasswordManager { get; set; }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -67,6 +71,10 @@ namespace PDFShared.Classes._Data
 
         // The example file the rule editors' keyword previews show.
         public string ExampleFilePath { get; set; }
+
+        // The password manager with which the rule editors' keyword previews open that file.
+        [Newtonsoft.Json.JsonIgnore]
+        public PasswordManager PasswordManager { get; set; }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]

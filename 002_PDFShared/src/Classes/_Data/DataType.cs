@@ -23,7 +23,10 @@ public class DataType
 			StringSearch, SpecialDateTimeRegEx, TimeSpanRegEx, HTMLTable, CSVTable,
 
 			// The main program's screenshot captures name these.
-			Binary
+			Binary,
+
+			// The older rule settings control (ucRuleSettings) names this.
+			ZugferdQuery
 		}
 
 		/// <summary>

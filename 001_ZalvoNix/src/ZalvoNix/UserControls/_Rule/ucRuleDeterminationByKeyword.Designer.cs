@@ -33,7 +33,7 @@ namespace ZalvoNix.UserControls._Rule
             this.vwAreaExtension2 = new ZalvoNix.UserControls._Rule.ucAreaExtensions();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.rtfPreview = new System.Windows.Forms.RichTextBox();
-            this.vwPDFViewer = new ZalvoNix.UserControls._Rule.ucRulePDFViewer();
+            this.vwPDFViewer = new ucRulePDFViewer();
             this.tpnlGeneral.SuspendLayout();
             this.tcMain.SuspendLayout();
             this.tpgGeneral.SuspendLayout();
@@ -107,7 +107,7 @@ namespace ZalvoNix.UserControls._Rule
             this.vwPageDetermination.BackColor = System.Drawing.SystemColors.Window;
             this.vwPageDetermination.Name = "vwPageDetermination";
             this.vwPageDetermination.OnChange = null;
-            this.vwPageDetermination.TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.FullText;
+            this.vwPageDetermination.TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.Keyword;
             // 
             // tpgAreaSearch
             // 
@@ -213,7 +213,7 @@ namespace ZalvoNix.UserControls._Rule
         private System.Windows.Forms.TabPage tpgAreaExtension1;
         private System.Windows.Forms.TabPage tpgGeneral;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
-        private ZalvoNix.UserControls._Rule.ucRulePDFViewer vwPDFViewer;
+        private ucRulePDFViewer vwPDFViewer;
         private ZalvoNix.UserControls._Rule.ucAreaExtensions vwAreaExtension1;
         private ZalvoNix.UserControls._Rule.DeterminationByKeyword.ucAreaDeterminationByKeyword vwAreaDetermination;
         private System.Windows.Forms.TabPage tpgPageDetermination;

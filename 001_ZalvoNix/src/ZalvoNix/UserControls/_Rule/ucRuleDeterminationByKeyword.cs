@@ -20,6 +20,7 @@ namespace ZalvoNix.UserControls._Rule
         [Browsable(false)] public PasswordManager PasswordManager { get; set; }
         [Browsable(false)] public EventHandler OnChange { get; set; }
         [Browsable(false)] public EventHandler<StringEventArgs> OnPreviewTextChanged { get; set; }
+        [Browsable(false)] public EventHandler<StringEventArgs> OnSelectedExampleFileChanged { get; set; }
 
         DataType.Types _dataType;
         /// <summary>
@@ -59,7 +60,7 @@ namespace ZalvoNix.UserControls._Rule
                 AreaDeterminationChanged();
             };
             // Any change event this raises is ignored, because _loading is still true.
-            vwPageDetermination.TextDetermination = DataDetermination.TextDeterminations.FullText;            
+            vwPageDetermination.TextDetermination = DataDetermination.TextDeterminations.Keyword;            
             vwAreaExtension1.OnChange += (_, ea) =>
             {
                 AreaExtensionChanged();
@@ -72,10 +73,11 @@ namespace ZalvoNix.UserControls._Rule
             vwExampleFileSelection.ExampleFiles = exampleFiles;
             vwExampleFileSelection.OnSelectedExampleFileChanged += (_, ea) =>
             {
-                OnSelectedExampleFileChanged(ea.Text);
+                SelectedExampleFileChanged(ea.Text);
+                OnSelectedExampleFileChanged?.Invoke(this, ea);
             };
         }
-        void OnSelectedExampleFileChanged(string path)
+        void SelectedExampleFileChanged(string path)
         {
             if (_loading)
                 return;
@@ -209,6 +211,20 @@ namespace ZalvoNix.UserControls._Rule
             // any time.
             _dataType = dataType;
             vwPDFViewer.UpdateViewer(_dataType);
+        }
+
+        public void ForceUpdatePreviewText(DataType dataType)
+        {
+            ForceUpdatePreviewText(dataType.Type);
+        }
+
+        /// <summary>
+        /// Selects the example file that the rule's query was set up with and shows it.
+        /// </summary>
+        public void SetSelectedExampleFileForQuery(string path)
+        {
+            vwExampleFileSelection.SelectedExampleFile = path;
+            SelectedExampleFileChanged(vwExampleFileSelection.SelectedExampleFile);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace ZalvoNix.UserControls._Rule
             this.vwExampleFileSelection = new ZalvoNix.UserControls._Rule._Other.ucExampleFileSelection();
             this.tpgPageDetermination = new System.Windows.Forms.TabPage();
             this.vwPageDetermination = new ZalvoNix.UserControls._Rule._Determination.ucPageDetermination();
-            this.vwPDFSelector = new ZalvoNix.UserControls._Rule.ucRulePDFSelector();
+            this.vwPDFSelector = new ucRulePDFSelector();
             this.tableLayoutPanel2.SuspendLayout();
             this.tabControl1.SuspendLayout();
             this.tpgGeneral.SuspendLayout();
@@ -114,7 +114,7 @@ namespace ZalvoNix.UserControls._Rule
             this.vwPageDetermination.BackColor = System.Drawing.SystemColors.Window;
             this.vwPageDetermination.Name = "vwPageDetermination";
             this.vwPageDetermination.OnChange = null;
-            this.vwPageDetermination.TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.All;
+            this.vwPageDetermination.TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.Keyword;
             // 
             // vwPDFSelector
             // 
@@ -155,7 +155,7 @@ namespace ZalvoNix.UserControls._Rule
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
-        private ZalvoNix.UserControls._Rule.ucRulePDFSelector vwPDFSelector;
+        private ucRulePDFSelector vwPDFSelector;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TabControl tabControl1;

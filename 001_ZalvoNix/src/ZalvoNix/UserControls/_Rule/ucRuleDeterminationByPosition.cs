@@ -107,7 +107,7 @@ namespace ZalvoNix.UserControls._Rule
         public void Initialize(List<string> exampleFiles)
         {
             vwPageDetermination.MoveOccurenceInfoToRight();
-            vwPageDetermination.TextDetermination = TextDeterminations.NoneOrFirst;
+            vwPageDetermination.TextDetermination = TextDeterminations.Position;
 
             vwPDFSelector.OnTextChanged += (_, ea) => UpdatePreviewText(ea.Text);
             vwPageDetermination.OnChange += (_, __) => PageDeterminationChanged();

@@ -19,7 +19,7 @@ namespace ZalvoNix.UserControls._Rule
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucRuleSettings));
             this.tcSettings = new System.Windows.Forms.TabControl();
             this.tpgGeneral = new System.Windows.Forms.TabPage();
-            this.vwGeneral = new ZalvoNix.UserControls._Rule.ucRuleGeneral();
+            this.vwGeneral = new ucRuleGeneral();
             this.tpgDeterminationByPosition = new System.Windows.Forms.TabPage();
             this.vwDeterminationByPosition = new ZalvoNix.UserControls._Rule.ucRuleDeterminationByPosition();
             this.tpgDeterminationByKeyword = new System.Windows.Forms.TabPage();

@@ -110,11 +110,11 @@ namespace ZalvoNix.UserControls._Rule
             // By now LoadRuleSpecificValues has already shown or hidden the tabs for the new rule,
             // so the checks below see the new rule's tab set. Switching between the keyword and
             // position determinations keeps the user on the matching determination tab.
-            if (_lastSelectedPage == Pages.DeterminationByKeyword && _currentRule != null && _currentRule.General.DataDetermination.Source == DataDetermination.Sources.PDF && _currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position)
+            if (_lastSelectedPage == Pages.DeterminationByKeyword && _currentRule != null && _currentRule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText && _currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position)
             {
                 _lastSelectedPage = Pages.DeterminationByPosition;
             }
-            else if (_lastSelectedPage == Pages.DeterminationByPosition && _currentRule != null && _currentRule.General.DataDetermination.Source == DataDetermination.Sources.PDF && _currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
+            else if (_lastSelectedPage == Pages.DeterminationByPosition && _currentRule != null && _currentRule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText && _currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
             {
                 _lastSelectedPage = Pages.DeterminationByKeyword;
             }
@@ -261,7 +261,7 @@ namespace ZalvoNix.UserControls._Rule
         {
             var currentRule = _currentRule ?? new DataExtractionRule();
 
-            if (currentRule.General.DataDetermination.Source == DataDetermination.Sources.PDF && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position)
+            if (currentRule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position)
             {
                 _previewText = previewText;
                 OnPreviewTextChanged();
@@ -272,7 +272,7 @@ namespace ZalvoNix.UserControls._Rule
         {
             var currentRule = _currentRule ?? new DataExtractionRule();
 
-            if (currentRule.General.DataDetermination.Source == DataDetermination.Sources.PDF && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
+            if (currentRule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText && currentRule.General.DataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword)
             {
                 _previewText = previewText;
                 OnPreviewTextChanged();
@@ -288,7 +288,7 @@ namespace ZalvoNix.UserControls._Rule
         {
             var currentRule = _currentRule ?? new DataExtractionRule();
 
-            if (currentRule.General.DataDetermination.Source == DataDetermination.Sources.PDF
+            if (currentRule.General.DataDetermination.Source == DataDetermination.Sources.DocumentText
                 && (currentRule.General.DataType.Type == DataType.Types.Query || currentRule.General.DataType.Type == DataType.Types.ZugferdQuery))
             {
                 _previewText = previewText;
@@ -413,7 +413,7 @@ namespace ZalvoNix.UserControls._Rule
             {
                 // Query data types take precedence. Any determination other than keyword falls
                 // back to the position view.
-                case DataDetermination.Sources.PDF:
+                case DataDetermination.Sources.DocumentText:
                     if (ruleForTemp.General.DataType.Type == DataType.Types.Query || ruleForTemp.General.DataType.Type == DataType.Types.ZugferdQuery)
                     {
                         vwDeterminationByQuery.ForceUpdatePreviewText(ruleForTemp.General.DataType);
@@ -427,7 +427,7 @@ namespace ZalvoNix.UserControls._Rule
                         vwDeterminationByPosition.ForceUpdatePreviewText(ruleForTemp.General.DataType.Type);
                     }
                     break;
-                case DataDetermination.Sources.PropertyValue:
+                case DataDetermination.Sources.PDFProperty:
                     // If reading the value fails, the input text is shown as the preview instead.
                     // Data must be set here.
                     if (dataDetermination.TryGetPDFPropertyValue(Data.PasswordManager, out string inputText, out string outputText))
@@ -435,13 +435,13 @@ namespace ZalvoNix.UserControls._Rule
                     else
                         OnPreviewTextChanged(inputText);
                     break;
-                case DataDetermination.Sources.FileNameProperties:
+                case DataDetermination.Sources.FileProperty:
                     if (dataDetermination.TryGetFilePropertyValue(out inputText, out outputText))
                         OnPreviewTextChanged(outputText);
                     else
                         OnPreviewTextChanged(inputText);
                     break;
-                case DataDetermination.Sources.CustomText:
+                case DataDetermination.Sources.CustomData:
                     OnPreviewTextChanged(dataDetermination.CustomText);
                     break;
             }
@@ -481,9 +481,9 @@ namespace ZalvoNix.UserControls._Rule
             var dataDetermination = ruleForTemp.General.DataDetermination;
             // These are the base slots: General 0, determination 1, clean-up 2, verification 3,
             // format 4. Query verification uses 2 because clean-up is hidden for query types.
-            UpdateTabPageVisibility(tpgDeterminationByPosition, 1, dataDetermination.Source == DataDetermination.Sources.PDF && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.ZugferdQuery);
-            UpdateTabPageVisibility(tpgDeterminationByKeyword, 1, dataDetermination.Source == DataDetermination.Sources.PDF && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.ZugferdQuery);
-            UpdateTabPageVisibility(tpgDeterminationByQuery, 1, dataDetermination.Source == DataDetermination.Sources.PDF && (dataType.Type == DataType.Types.Query || dataType.Type == DataType.Types.ZugferdQuery));
+            UpdateTabPageVisibility(tpgDeterminationByPosition, 1, dataDetermination.Source == DataDetermination.Sources.DocumentText && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Position && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.ZugferdQuery);
+            UpdateTabPageVisibility(tpgDeterminationByKeyword, 1, dataDetermination.Source == DataDetermination.Sources.DocumentText && dataDetermination.TextDetermination == DataDetermination.TextDeterminations.Keyword && dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.ZugferdQuery);
+            UpdateTabPageVisibility(tpgDeterminationByQuery, 1, dataDetermination.Source == DataDetermination.Sources.DocumentText && (dataType.Type == DataType.Types.Query || dataType.Type == DataType.Types.ZugferdQuery));
             UpdateTabPageVisibility(tpgCleanUp, 2, dataType.Type != DataType.Types.Query && dataType.Type != DataType.Types.ZugferdQuery);
             UpdateTabPageVisibility(tpgVerificationForText, 3, dataType.Type == DataType.Types.Text);
             UpdateTabPageVisibility(tpgVerificationForDate, 3, dataType.Type == DataType.Types.Date);
