@@ -244,7 +244,9 @@ namespace PDFShared.Classes
             ValidationScriptingTaskControl,
             VisaChangeCountDetect,
             VisaChangeSmart,
-            WINDOWS_PRINTER
+            WINDOWS_PRINTER,
+            // The older storage page (ucProfileStorage) names this: a copy for which only the file name is set.
+            FileCopying
         }
     }
 }

@@ -25,8 +25,9 @@ namespace ZalvoNix.UserControls._Profile
 
         public void GetControlValues(StorageManager storageManager)
         {
-            storageManager.FixedPath = tbStorageDirectory.Text.Trim();
-            storageManager.Subfolders = tbStorageSubfolders.Text.Trim();
+            // The storage manager keeps one folder pattern: the base folder, then the subfolders.
+            var subfolders = tbStorageSubfolders.Text.Trim();
+            storageManager.FolderPath = subfolders.Length == 0 ? tbStorageDirectory.Text.Trim() : tbStorageDirectory.Text.Trim().TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar + subfolders;
             storageManager.Filename = tbStorageFilename.Text.Trim();
             // Unboxing needs a selected entry. The bound five-item DropDownList supplies one.
             storageManager.ExistsOption = (StorageManager.FileExistsOption) cbFileExistsOptions.SelectedValue;
@@ -40,8 +41,11 @@ namespace ZalvoNix.UserControls._Profile
 		    _data.PasswordManager = Serializer.GetObjectCopy(profile.General.PasswordManager);
 		    _storageManager = storageManager;
             _attachmentName = "";
-            tbStorageDirectory.Text = storageManager.FixedPath;
-            tbStorageSubfolders.Text = DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(storageManager.Subfolders, _data.ExtractionRules.Items);
+            // The base folder is the folder pattern up to the folder that holds its first placeholder.
+            var folderPath = storageManager.FolderPath;
+            var split = folderPath.IndexOf('<') < 0 ? folderPath.Length : folderPath.LastIndexOfAny(new[] { '\\', '/' }, folderPath.IndexOf('<'));
+            tbStorageDirectory.Text = split < 0 ? "" : folderPath.Substring(0, split);
+            tbStorageSubfolders.Text = DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(split < folderPath.Length ? folderPath.Substring(split + 1) : "", _data.ExtractionRules.Items);
             tbStorageFilename.Text = DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(storageManager.Filename, _data.ExtractionRules.Items);
             // Needs the DataSource binding made in the constructor.
             cbFileExistsOptions.SelectedValue = storageManager.ExistsOption;
@@ -308,11 +312,13 @@ namespace ZalvoNix.UserControls._Profile
             // With no example file, or if extraction fails, the preview stays "-".
             if (_data.ExampleFiles.Any())
             {
+                // The readers open a protected file with the passwords the shared provider holds.
+                if (_data.PasswordManager != null)
+                    PDFPasswordProvider.Instance.AddProfilePasswordManager(_data.PasswordManager);
                 if (DataReader.TryGetDocumentData(new DataReaderConfig
                 {
                     Rules = _data.ExtractionRules,
                     Path = _data.ExampleFiles.First(),
-                    PasswordManagers = new[] { _data.PasswordManager },
                     ReadFirstOfGroupOnly = true,
                     AllowFailedExtractions = true
                 }, out var dataExtractionResults, out var errorMsg))
@@ -323,7 +329,7 @@ namespace ZalvoNix.UserControls._Profile
                     GetControlValues(_storageManager);
 
                     // Reuses errorMsg, so any message from TryGetDocumentData is replaced here.
-                    var pdfInfo = new PDFInfo(_data.ExampleFiles.First(), new[] { _data.PasswordManager }, -1, out errorMsg, true);
+                    var pdfInfo = new PDFInfo(_data.ExampleFiles.First(), -1, out errorMsg, true);
                     if (!pdfInfo.HasSuccessfullyRead)
                     {
                         var errorMsgPart = !string.IsNullOrEmpty(errorMsg) ? $" ({errorMsg})" : "";
@@ -350,7 +356,7 @@ namespace ZalvoNix.UserControls._Profile
                     var path = _storageManager.GetTestPath(scm);
                     if (path != null && !string.IsNullOrWhiteSpace(path))
                     {
-                        if (TaskType == TaskSettings.Types.Extract)
+                        if (TaskType == TaskSettings.Types.SaveExtract)
                         {
                             // For extraction, the pattern's extension is swapped for the chosen
                             // output format's extension.

@@ -63,18 +63,18 @@ namespace ZalvoNix.UserControls._Profile
         {
             switch (TaskType)
             {
-                case TaskSettings.Types.TaskRename:
-                    return profile.Tasks.TasksRename[TaskIndex];
-                case TaskSettings.Types.TaskMove:
-                    return profile.Tasks.TasksMove[TaskIndex];
-                case TaskSettings.Types.TaskCopy:
-                    return profile.Tasks.TasksCopy[TaskIndex];
-                case TaskSettings.Types.TaskSaveAttachments:
-                    return profile.Tasks.TasksSaveAttachments[TaskIndex];
-                case TaskSettings.Types.TaskSaveExtractedData:
-                    return profile.Tasks.TasksSaveExtract[TaskIndex];
-                case TaskSettings.Types.TaskSplit:
-                    return profile.Tasks.TasksSplit[TaskIndex];
+                case TaskSettings.Types.Rename:
+                    return profile.Tasks.List.OfType<TaskSettingsRename>().ElementAt(TaskIndex);
+                case TaskSettings.Types.Move:
+                    return profile.Tasks.List.OfType<TaskSettingsMove>().ElementAt(TaskIndex);
+                case TaskSettings.Types.Copy:
+                    return profile.Tasks.List.OfType<TaskSettingsCopy>().ElementAt(TaskIndex);
+                case TaskSettings.Types.SaveAttachments:
+                    return profile.Tasks.List.OfType<TaskSettingsSaveAttachments>().ElementAt(TaskIndex);
+                case TaskSettings.Types.SaveExtract:
+                    return profile.Tasks.List.OfType<TaskSettingsSaveExtract>().ElementAt(TaskIndex);
+                case TaskSettings.Types.Split:
+                    return profile.Tasks.List.OfType<TaskSettingsSplit>().ElementAt(TaskIndex);
                 default:
                     return null;
             }
@@ -97,11 +97,11 @@ namespace ZalvoNix.UserControls._Profile
             }
             // Type-specific managers are written only for the matching task type. Other types have
             // no such member.
-            if (TaskType == TaskSettings.Types.TaskSaveAttachments)
+            if (TaskType == TaskSettings.Types.SaveAttachments)
                 vwAttachments.GetControlValues(((dynamic)GetTaskSettings(profile)).AttachmentManager);
-            else if (TaskType == TaskSettings.Types.TaskSaveExtractedData)
+            else if (TaskType == TaskSettings.Types.SaveExtract)
                 vwExtract.GetControlValues(((dynamic)GetTaskSettings(profile)).ExtractManager);
-            else if (TaskType == TaskSettings.Types.TaskSplit)
+            else if (TaskType == TaskSettings.Types.Split)
                 vwSplit.GetControlValues(((dynamic)GetTaskSettings(profile)).SplittingSettings);
         }
         public void SetControlValues(Profile profile)
@@ -114,12 +114,12 @@ namespace ZalvoNix.UserControls._Profile
             // Each loaded profile starts scrolled to the top.
             this.AutoScrollPosition = new System.Drawing.Point(0, 0);
             vwGeneral.Active = GetTaskSettings(profile).Active;
-            if (TaskType == TaskSettings.Types.TaskCopy || TaskType == TaskSettings.Types.TaskSaveExtractedData || TaskType == TaskSettings.Types.TaskSaveAttachments)
+            if (TaskType == TaskSettings.Types.Copy || TaskType == TaskSettings.Types.SaveExtract || TaskType == TaskSettings.Types.SaveAttachments)
                 vwGeneral.HideLabel();
             vwGeneral.SetTaskText(TaskSettings.GetTaskTypeAsString(TaskType) ?? "");
             vwStoreSettings.TaskType = TaskType;
             vwStoreSettings.SetControlValues(profile, ((dynamic)GetTaskSettings(profile)).StorageManager);
-            if (TaskType == TaskSettings.Types.TaskSaveAttachments)
+            if (TaskType == TaskSettings.Types.SaveAttachments)
             {
                 vwAttachments.Visible = true;
                 vwAttachments.SetControlValues(((dynamic)GetTaskSettings(profile)).AttachmentManager);
@@ -128,14 +128,14 @@ namespace ZalvoNix.UserControls._Profile
                 // without waiting for a user change.
                 OnAttachmentFilterChanged(this, EventArgs.Empty);
             }
-            else if (TaskType == TaskSettings.Types.TaskSaveExtractedData)
+            else if (TaskType == TaskSettings.Types.SaveExtract)
             {
                 vwExtract.Visible = true;
                 vwExtract.SetControlValues(((dynamic)GetTaskSettings(profile)).ExtractManager, profile.ExtractionRules);
                 OnFileFormatChanged(this, EventArgs.Empty);
                 OnCollectiveFileOptionChanged(this, EventArgs.Empty);
             }
-            else if (TaskType == TaskSettings.Types.TaskSplit)
+            else if (TaskType == TaskSettings.Types.Split)
             {
                 vwSplit.Visible = true;
                 vwSplit.SetControlValues(((dynamic)GetTaskSettings(profile)).SplittingSettings);
@@ -144,7 +144,7 @@ namespace ZalvoNix.UserControls._Profile
             vwDate.TaskType = TaskType;
             vwDate.SetControlValues(((dynamic)GetTaskSettings(profile)).DateManager, profile.ExtractionRules);
             vwSubsequent.TaskType = TaskType;
-            vwSubsequent.SetControlValues(((dynamic)GetTaskSettings(profile)).ExecutionManager);
+            vwSubsequent.LoadFromProfile(profile, ((dynamic)GetTaskSettings(profile)).ExecutionManager);
         }
         public bool IsValid(Profile profile)
         {
@@ -165,17 +165,17 @@ namespace ZalvoNix.UserControls._Profile
                 return true;
             switch (TaskType)
             {
-                case TaskSettings.Types.TaskRename:
-                case TaskSettings.Types.TaskMove:
-                case TaskSettings.Types.TaskCopy:
+                case TaskSettings.Types.Rename:
+                case TaskSettings.Types.Move:
+                case TaskSettings.Types.Copy:
                     return GetDefaultViewsAreValid();
-                case TaskSettings.Types.TaskSaveAttachments:
+                case TaskSettings.Types.SaveAttachments:
                     return GetDefaultViewsAreValid() && vwAttachments.IsValid();
-                case TaskSettings.Types.TaskSaveExtractedData:
+                case TaskSettings.Types.SaveExtract:
                     // The checks short-circuit in this order. A failing collective-file check
                     // shows its message and skips vwExtract.IsValid.
                     return GetDefaultViewsAreValid() && GetIsValidCollectiveFileName() && vwExtract.IsValid();
-                case TaskSettings.Types.TaskSplit:
+                case TaskSettings.Types.Split:
                     return GetDefaultViewsAreValid() && vwSplit.IsValid();
                 default:
                     return true;
