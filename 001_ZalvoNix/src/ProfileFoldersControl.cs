@@ -10,7 +10,7 @@ using ZalvoNix.Interfaces;
 
 #endregion
 
-public sealed class ProfileFoldersControl : UserControl, IProfileProcessor
+public sealed partial class ProfileFoldersControl : UserControl, IProfileProcessor
 {
     #region Variables
 

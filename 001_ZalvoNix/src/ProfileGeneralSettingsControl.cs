@@ -61,7 +61,7 @@ public sealed partial class ProfileGeneralSettingsControl : UserControl, IProfil
 
     #region Nested Types
 
-    public sealed class NameChangedEventArgs : EventArgs {
+    public sealed partial class NameChangedEventArgs : EventArgs {
         private string name;
 
         public NameChangedEventArgs() {

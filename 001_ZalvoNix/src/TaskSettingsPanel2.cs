@@ -8,9 +8,9 @@ using System.Windows.Forms;
 /// Hosts three task panels, one per tab page, and keeps tab captions in step with each panel's
 /// permission state.
 /// </summary>
-public sealed class TaskSettingsPanel2 : UserControl, ITaskUserControl
+public sealed partial class TaskSettingsPanel2 : UserControl, ITaskUserControl
 {
-    private TaskSettings.Types TaskType;
+    private TaskSettings.Types taskType;
     private System.ComponentModel.IContainer components;
     private TabControl TaskTabControl;
     private TabPage TaskTabPage1;
@@ -30,11 +30,11 @@ public sealed class TaskSettingsPanel2 : UserControl, ITaskUserControl
 
     public TaskSettings.Types GetTaskType()
     {
-        return TaskType;
+        return taskType;
     }
     public void SetTaskType(TaskSettings.Types taskType)
     {
-        TaskType = taskType;
+        this.taskType = taskType;
     }
 
     private void TaskUserControlBase_Load(object sender, EventArgs e)

@@ -414,7 +414,7 @@ namespace ZalvoNix
 
             // Active rename and move tasks are rejected together. Unlike the checks above, these
             // two messages do not switch pages.
-            if (_tmpProfile.Tasks.TasksRename.Any(t => t.Active) && _tmpProfile.Tasks.TasksMove.Any(t => t.Active))
+            if (_tmpProfile.Tasks.List.OfType<TaskSettingsRename>().Any(t => t.Active) && _tmpProfile.Tasks.List.OfType<TaskSettingsMove>().Any(t => t.Active))
             {
                 MessageBox.Show(GlobalStrings.DieBeidenAufgabenUmbenennenUndVerschieben);
                 return false;
@@ -433,7 +433,7 @@ namespace ZalvoNix
             if (Newtonsoft.Json.JsonConvert.SerializeObject(SelectedProfile, Newtonsoft.Json.Formatting.Indented) != jsonOriginal)
                 SelectedProfile.General.CreationTime = DateTime.Now;
 
-            App.Instance.SaveProfiles();
+            App.Instance.SaveProfiles(true);
             #endregion
 
             return true;
@@ -441,12 +441,7 @@ namespace ZalvoNix
 
         private void UpdateCSVPlaceholders()
         {
-            foreach (var extractManager in new[]
-                                    {
-                                        _tmpProfile.Tasks.SaveExtract1.ExtractManager,
-                                        _tmpProfile.Tasks.SaveExtract2.ExtractManager,
-                                        _tmpProfile.Tasks.SaveExtract3.ExtractManager,
-                                    })
+            foreach (var extractManager in _tmpProfile.Tasks.List.OfType<TaskSettingsSaveExtract>().Select(t => t.ExtractManager))
             {
                 foreach (var ruleInfo in extractManager.CheckedRuleInfos)
                 {
@@ -476,23 +471,14 @@ namespace ZalvoNix
             // when true is returned.
             invalidPage = Pages.Tasks;
 
-            var taskSettingsList = new List<(bool active, StorageManager storageManager, Pages page)>()
-            {
-                GetStorageTaskSettings(_tmpProfile.Tasks.Rename1, Pages.TaskRename),
-                GetStorageTaskSettings(_tmpProfile.Tasks.Move1, Pages.TaskMove),
-                GetStorageTaskSettings(_tmpProfile.Tasks.Copy1, Pages.TaskCopy),
-                GetStorageTaskSettings(_tmpProfile.Tasks.Copy2, Pages.TaskCopy),
-                GetStorageTaskSettings(_tmpProfile.Tasks.Copy3, Pages.TaskCopy),
-                GetStorageTaskSettings(_tmpProfile.Tasks.SaveAttachments1, Pages.TaskSaveAttachment),
-                GetStorageTaskSettings(_tmpProfile.Tasks.SaveAttachments2, Pages.TaskSaveAttachment),
-                GetStorageTaskSettings(_tmpProfile.Tasks.SaveAttachments3, Pages.TaskSaveAttachment),
-                GetStorageTaskSettings(_tmpProfile.Tasks.SaveExtract1, Pages.TaskSaveExtract),
-                GetStorageTaskSettings(_tmpProfile.Tasks.SaveExtract2, Pages.TaskSaveExtract),
-                GetStorageTaskSettings(_tmpProfile.Tasks.SaveExtract3, Pages.TaskSaveExtract),
-                GetStorageTaskSettings(_tmpProfile.Tasks.Split1, Pages.TaskSplit),
-                GetStorageTaskSettings(_tmpProfile.Tasks.Split2, Pages.TaskSplit),
-                GetStorageTaskSettings(_tmpProfile.Tasks.Split3, Pages.TaskSplit),
-            };
+            // The profile keeps its tasks in one list, each type's in list order.
+            var taskSettingsList = StorageTasks<TaskSettingsRename>(Pages.TaskRename)
+                .Concat(StorageTasks<TaskSettingsMove>(Pages.TaskMove))
+                .Concat(StorageTasks<TaskSettingsCopy>(Pages.TaskCopy))
+                .Concat(StorageTasks<TaskSettingsSaveAttachments>(Pages.TaskSaveAttachment))
+                .Concat(StorageTasks<TaskSettingsSaveExtract>(Pages.TaskSaveExtract))
+                .Concat(StorageTasks<TaskSettingsSplit>(Pages.TaskSplit))
+                .ToList();
 
             // FindAll runs the predicate on every entry, so each active task with orphans shows
             // its own message box. Only the first one's page is selected.
@@ -507,6 +493,8 @@ namespace ZalvoNix
 
             return false;
         }
+        private IEnumerable<(bool active, StorageManager storageManager, Pages page)> StorageTasks<T>(Pages page) where T : TaskSettings
+            => _tmpProfile.Tasks.List.OfType<T>().Select(t => GetStorageTaskSettings(t, page));
         internal static (bool active, StorageManager storageManager, Pages page) GetStorageTaskSettings(TaskSettings taskSettings, Pages page)
         {
             // The settings must implement IStorageManager. Otherwise the as-cast yields null and
@@ -537,12 +525,7 @@ namespace ZalvoNix
         {
             invalidPage = Pages.Tasks;
 
-            var taskSettingsList = new List<(bool active, TaskSettingsSendEmail taskSettings, Pages page)>()
-            {
-                GetEmailTaskSettings(_tmpProfile.Tasks.SendEmail1, Pages.TaskSendEmail),
-                GetEmailTaskSettings(_tmpProfile.Tasks.SendEmail2, Pages.TaskSendEmail),
-                GetEmailTaskSettings(_tmpProfile.Tasks.SendEmail3, Pages.TaskSendEmail),
-            };
+            var taskSettingsList = _tmpProfile.Tasks.List.OfType<TaskSettingsSendEmail>().Select(t => GetEmailTaskSettings(t, Pages.TaskSendEmail)).ToList();
 
             var settingsWithOrphanedPlaceholders = taskSettingsList
                 .FindAll(i => !GetEmailManagerHasOrphanedPlaceholders(i.active, i.taskSettings, i.page));
@@ -579,12 +562,7 @@ namespace ZalvoNix
         {
             invalidPage = Pages.Tasks;
 
-            var taskSettingsList = new List<(bool active, ExtractManager extractManager, Pages page)>()
-            {
-                GetExtractTaskSettings(_tmpProfile.Tasks.SaveExtract1, Pages.TaskSaveExtract),
-                GetExtractTaskSettings(_tmpProfile.Tasks.SaveExtract2, Pages.TaskSaveExtract),
-                GetExtractTaskSettings(_tmpProfile.Tasks.SaveExtract3, Pages.TaskSaveExtract),
-            };
+            var taskSettingsList = _tmpProfile.Tasks.List.OfType<TaskSettingsSaveExtract>().Select(t => GetExtractTaskSettings(t, Pages.TaskSaveExtract)).ToList();
 
             var settingsWithOrphanedPlaceholders = taskSettingsList
                 .FindAll(i => !GetExtractManagerHasOrphanedPlaceholders(i.active, i.extractManager, i.page));
@@ -679,9 +657,11 @@ namespace ZalvoNix
             // Clear also removes the designer's pnlViews. The cached view is re-added to a fresh
             // scroll panel each time, and adding it moves it out of its old parent.
             pnlViewsContainer.Controls.Clear();
-            var aspScrollPanel = new AutoScrollPanel { Padding = new Padding(0, 0, 8, 8), Dock = DockStyle.Fill };
+            var aspScrollPanel = new AutoScrollPanel { AutoScroll = true, Padding = new Padding(0, 0, 8, 8), Dock = DockStyle.Fill };
             pnlViewsContainer.Controls.Add(aspScrollPanel);
             aspScrollPanel.Controls.Add((UserControl)currentProfileSettings);
+            // Some pages (the monitored folders, the print tasks) start hidden until their host shows them.
+            ((UserControl)currentProfileSettings).Visible = true;
 
             // The rules view fills the area. The others dock to the top so that tall views scroll.
             if (currentProfileSettings is ucProfileRules)
@@ -795,7 +775,7 @@ namespace ZalvoNix
                     case Pages.TaskRename:
                         // Only active entries count. Two active copy tasks out of three, for
                         // instance, gives the caption followed by " (2)".
-                        count = _selectedProfile.Tasks.TasksRename.Count(t => t.Active);
+                        count = _selectedProfile.Tasks.List.OfType<TaskSettingsRename>().Count(t => t.Active);
                         if (count > 0)
                         {
                             return string.Format(_categoryCaptions[page] + " ({0})", count);
@@ -804,7 +784,7 @@ namespace ZalvoNix
                         return _categoryCaptions[page];
 
                     case Pages.TaskMove:
-                        count = _selectedProfile.Tasks.TasksMove.Count(t => t.Active);
+                        count = _selectedProfile.Tasks.List.OfType<TaskSettingsMove>().Count(t => t.Active);
                         if (count > 0)
                         {
                             return string.Format(_categoryCaptions[page] + " ({0})", count);
@@ -813,7 +793,7 @@ namespace ZalvoNix
                         return _categoryCaptions[page];
 
                     case Pages.TaskCopy:
-                        count = _selectedProfile.Tasks.TasksCopy.Count(t => t.Active);
+                        count = _selectedProfile.Tasks.List.OfType<TaskSettingsCopy>().Count(t => t.Active);
                         if (count > 0)
                         {
                             return string.Format(_categoryCaptions[page] + " ({0})", count);
@@ -822,7 +802,7 @@ namespace ZalvoNix
                         return _categoryCaptions[page];
 
                     case Pages.TaskSaveAttachment:
-                        count = _selectedProfile.Tasks.TasksSaveAttachments.Count(t => t.Active);
+                        count = _selectedProfile.Tasks.List.OfType<TaskSettingsSaveAttachments>().Count(t => t.Active);
                         if (count > 0)
                         {
                             return string.Format(_categoryCaptions[page] + " ({0})", count);
@@ -831,7 +811,7 @@ namespace ZalvoNix
                         return _categoryCaptions[page];
 
                     case Pages.TaskSaveExtract:
-                        count = _selectedProfile.Tasks.TasksSaveExtract.Count(t => t.Active);
+                        count = _selectedProfile.Tasks.List.OfType<TaskSettingsSaveExtract>().Count(t => t.Active);
                         if (count > 0)
                         {
                             return string.Format(_categoryCaptions[page] + " ({0})", count);
@@ -840,7 +820,7 @@ namespace ZalvoNix
                         return _categoryCaptions[page];
 
                     case Pages.TaskSplit:
-                        count = _selectedProfile.Tasks.TasksSplit.Count(t => t.Active);
+                        count = _selectedProfile.Tasks.List.OfType<TaskSettingsSplit>().Count(t => t.Active);
                         if (count > 0)
                         {
                             return string.Format(_categoryCaptions[page] + " ({0})", count);
@@ -849,7 +829,7 @@ namespace ZalvoNix
                         return _categoryCaptions[page];
 
                     case Pages.TaskPrint:
-                        count = _selectedProfile.Tasks.TasksPrint.Count(t => t.Active);
+                        count = _selectedProfile.Tasks.List.OfType<TaskSettingsPrint>().Count(t => t.Active);
                         if (count > 0)
                         {
                             return string.Format(_categoryCaptions[page] + " ({0})", count);
@@ -858,7 +838,7 @@ namespace ZalvoNix
                         return _categoryCaptions[page];
 
                     case Pages.TaskSendEmail:
-                        count = _selectedProfile.Tasks.TasksSendEmail.Count(t => t.Active);
+                        count = _selectedProfile.Tasks.List.OfType<TaskSettingsSendEmail>().Count(t => t.Active);
                         if (count > 0)
                         {
                             return string.Format(_categoryCaptions[page] + " ({0})", count);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using static PDFShared.Classes.AppData;
 using Newtonsoft.Json;
 
@@ -81,6 +82,14 @@ namespace PDFShared.Classes
         public static string GetFileExtension(FileFormats fileFormat)
         {
             return '.' + fileFormat.ToString().ToLower();
+        }
+
+        /// <summary>
+        /// The checked rules (the placeholders of the extracted data) that no rule of the profile matches by ID or name.
+        /// </summary>
+        public List<string> GetOrphanedPlaceHolders(_Data.DataExtractionRules dataExtractionRules)
+        {
+            return CheckedRuleInfos.Where(r => !dataExtractionRules.Items.Any(e => e.General.Id == r.ID || e.General.Name == r.Name)).Select(r => r.Name).ToList();
         }
 
         public System.Text.Encoding GetEncoding()

@@ -41,6 +41,14 @@ public class Tasks
 		return list;
 	}
 
+	/// <summary>
+	/// True when there are active tasks and all of them print.
+	/// </summary>
+	public bool GetHasPrintTaskOnly()
+	{
+		return GetHasActiveTask() && GetTasks().Where((IActiveStatus t) => t.Active).All((IActiveStatus t) => t is TaskSettingsPrint);
+	}
+
 	private int GetActiveTasksCount()
 	{
 		return GetTasks().Count((IActiveStatus t) => t.Active);
