@@ -28,6 +28,8 @@ namespace ZalvoNix.Tests
             ProcessingMonitor2.Instance.Stop();
             foreach (string name in new[] { "_cpTimer", "_trackingTimer" })
                 ((IDisposable)typeof(ProcessingService).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ProcessingService.Instance))?.Dispose();
+            // Commands the main window queued in a start test and its stopped loops never worked off.
+            ((System.Collections.Generic.Queue<ProcessingService.ProcessCommand>)typeof(ProcessingService).GetField("_commandQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ProcessingService.Instance)).Clear();
         }
 
         public void Dispose()
