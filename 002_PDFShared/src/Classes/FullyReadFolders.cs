@@ -73,5 +73,20 @@ namespace PDFShared.Classes
             HashSet<string> stale = Items.Where(f => !monitoredSet.Contains(Normalize(f))).ToHashSet();
             Items.RemoveWhere(stale.Contains);
         }
+
+        /// <summary>
+        /// Removes the entries that none of the given profiles' monitored folders holds (another
+        /// version's processor hands every profile's folders, inactive ones included). Paths are
+        /// compared as in RemoveUnmonitoredFolders.
+        /// </summary>
+        public void Remove(List<(bool active, List<string> paths, bool includingSubFolders)> folderInfos)
+        {
+            string Normalize(string path) => path.ToLowerInvariant().TrimEnd(
+                System.IO.Path.DirectorySeparatorChar,
+                System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+
+            HashSet<string> monitoredSet = folderInfos.SelectMany(f => f.paths).Select(Normalize).ToHashSet();
+            Items.RemoveWhere(f => !monitoredSet.Contains(Normalize(f)));
+        }
     }
 }

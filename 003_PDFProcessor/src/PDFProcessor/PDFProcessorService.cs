@@ -5,6 +5,7 @@ using PDFShared;
 using System.Text;
 using System.Data;
 using Microsoft.Extensions.Hosting;
+using PDFProcessor.Service;
 
 namespace PDFProcessor
 {
@@ -29,7 +30,7 @@ namespace PDFProcessor
             {
                 try
                 {
-                    ErrorLog.Instance.ApplicationName = ErrorLog.ApplicationNames.PDFProcessor;
+                    ErrorLog.Instance.ApplicationName = ErrorLog.ApplicationNames.Processor;
                     if (!Processor.CanStart())
                     {
                         Processor.Log(i18n.GetString(-917008943));

@@ -27,7 +27,7 @@ namespace PDFProcessor
 
             try
             {
-                ErrorLog.Instance.ApplicationName = ErrorLog.ApplicationNames.PDFProcessor;
+                ErrorLog.Instance.ApplicationName = ErrorLog.ApplicationNames.Processor;
 
                 IPCData.ProgressInfo = new ProgressInfo();
 

@@ -29,7 +29,7 @@ namespace PDFProcessor
         {
             IPCData.ResetLastProcessingDate();
             IPCData.ResetLastPauseDate();
-            IPCData.ResetSecondaryFileInfo();
+            IPCData.ResetSecondarySubgroupInfo();
 
             Options.Instance.Reload();
 

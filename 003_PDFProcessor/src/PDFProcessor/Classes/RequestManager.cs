@@ -1,3 +1,4 @@
+using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Options;
 using PDFShared.Classes._Service;
@@ -25,7 +26,7 @@ namespace PDFProcessor.Classes
 
             switch (IPCData.ExecutionStatus)
             {
-                case IPCData.ExecutionStates.CheckForNewest:
+                case IPCData.ExecutionStates.StartCheck:
                     RunWatcher();
                     break;
 
@@ -33,15 +34,15 @@ namespace PDFProcessor.Classes
                     RunProcessor();
                     break;
 
-                case IPCData.ExecutionStates.PostProcessing:
+                case IPCData.ExecutionStates.StartPostProcessor:
                     RunPostProcessor();
                     break;
 
-                case IPCData.ExecutionStates.GeneratingReport:
+                case IPCData.ExecutionStates.StartReportGenerator:
                     RunReportGenerator();
                     break;
 
-                case IPCData.ExecutionStates.UpdatingFullyReadFolders:
+                case IPCData.ExecutionStates.StartFullyReadFoldersUpdate:
                     RunFullyReadFoldersUpdate();
                     break;
             }
@@ -62,7 +63,7 @@ namespace PDFProcessor.Classes
             _simpleFileInfos = _watcher.CheckForNewFiles();
 
             IPCData.LastCheck = DateTime.UtcNow;
-            IPCData.ExecutionStatus = IPCData.ExecutionStates.WatcherIdle;
+            IPCData.ExecutionStatus = IPCData.ExecutionStates.CheckFinished;
         }
 
         private void RunProcessor()
@@ -99,7 +100,7 @@ namespace PDFProcessor.Classes
                         // thread. IsBackground keeps the thread from holding the process open.
                         var thread = new System.Threading.Thread(() =>
                         {
-                            new Processor(new ProcessData(ProcessedItem.ItemProcessType.Processing, _simpleFileInfos)).Execute();
+                            new Processor(new ProcessData(ProcessedItem.ItemProcessType.Regular, ProcessData.ProcessScopes.Primary, null, _simpleFileInfos)).Execute();
                         });
                         thread.SetApartmentState(ApartmentState.STA);
                         thread.IsBackground = true;
@@ -120,7 +121,7 @@ namespace PDFProcessor.Classes
             }
 
             // This is reached after a logged error too, so the status always leaves Processing.
-            IPCData.ExecutionStatus = IPCData.ExecutionStates.ProcessorIdle;
+            IPCData.ExecutionStatus = IPCData.ExecutionStates.ProcessorFinished;
         }
 
         private void RunPostProcessor()
@@ -129,7 +130,7 @@ namespace PDFProcessor.Classes
             {
                 var thread = new System.Threading.Thread(() =>
                 {
-                    new Processor(new ProcessData(ProcessedItem.ItemProcessType.PostProcessing)).Execute();
+                    new Processor(new ProcessData(ProcessedItem.ItemProcessType.Subsequent, ProcessData.ProcessScopes.Primary, null, null)).Execute();
                 });
 
                 thread.SetApartmentState(ApartmentState.STA);
@@ -148,7 +149,7 @@ namespace PDFProcessor.Classes
 
             // LastProcessing is stamped even when post-processing failed.
             IPCData.LastProcessing = DateTime.UtcNow;
-            IPCData.ExecutionStatus = IPCData.ExecutionStates.PostProcessorIdle;
+            IPCData.ExecutionStatus = IPCData.ExecutionStates.PostProcessorFinished;
         }
 
         private void RunReportGenerator()
@@ -162,7 +163,7 @@ namespace PDFProcessor.Classes
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
             }
 
-            IPCData.ExecutionStatus = IPCData.ExecutionStates.ReportGeneratorIdle;
+            IPCData.ExecutionStatus = IPCData.ExecutionStates.ReportGeneratorFinished;
         }
 
         private void RunFullyReadFoldersUpdate()
@@ -187,7 +188,7 @@ namespace PDFProcessor.Classes
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
             }
 
-            IPCData.ExecutionStatus = IPCData.ExecutionStates.FullyReadFoldersUpdatingIdle;
+            IPCData.ExecutionStatus = IPCData.ExecutionStates.FullyReadFoldersUpdateFinished;
         }
 
         private void CheckReportAutoGeneration()

@@ -41,11 +41,77 @@ namespace PDFProcessor.Service
         private static readonly RetryInfoFileCache RetryInfoCache = new();
         private readonly ProcessorLicenseGate LicenseGate = ProcessorLicenseGate.CreateForProcessor();
         private static readonly TimeSpan HeartbeatPollInterval = TimeSpan.FromSeconds(5);
+        private static volatile bool StopRequested;
+        private static ProcessingSingleInstanceLock ProcessingLock;
+
+        /// <summary>
+        /// One processor a data folder: the start is refused while another process holds the
+        /// processing role. The role is held until Run ends.
+        /// </summary>
+        public static bool CanStart()
+        {
+            ProcessingLock = ProcessingSingleInstanceLock.TryAcquire(out bool acquired, out bool _);
+            if (!acquired)
+            {
+                ProcessingLock?.Dispose();
+                ProcessingLock = null;
+            }
+            return acquired;
+        }
+
+        public static void Log(string message)
+        {
+            HealthLogger.Info(message);
+        }
+
+        /// <summary>
+        /// Clears a shutdown signal left by a crashed run and runs the start maintenance, as the
+        /// built start does before its first check.
+        /// </summary>
+        public static void Initialize()
+        {
+            ShutdownWatcher.RemoveShutDownSignal();
+            ProcessorStartupMaintenance.Run(false);
+        }
+
+        /// <summary>
+        /// A valid licence or a running trial.
+        /// </summary>
+        public static bool CheckPrerequisites()
+        {
+            PDFLManager licenseData = new PDFLManager();
+            licenseData.ReadLicenseFiles(AppData.GetAppDataDirectory(), false);
+            return licenseData.GetIsValidOrInTrialPeriod();
+        }
+
+        public static void SetReady(bool ready)
+        {
+            ExecutionStatus = ready ? ExecutionStates.Ready : ExecutionStates.ExecutionError;
+        }
+
+        /// <summary>
+        /// Runs the service loop until the shutdown signal, or, run as a service, until the host
+        /// stops; then gives up the processing role.
+        /// </summary>
+        public static void Run(CancellationToken stoppingToken, bool asService)
+        {
+            StopRequested = false;
+            try
+            {
+                using (asService ? stoppingToken.Register(() => StopRequested = true) : default(CancellationTokenRegistration))
+                    new Processor().OnStart();
+            }
+            finally
+            {
+                ProcessingLock?.Dispose();
+                ProcessingLock = null;
+            }
+        }
         public void OnStart()
         {
             ActivityTracker.OnApplicationStart();
             OutlookAnchor.Instance.SweepOrphans();
-            while (!ShutDownProcesses)
+            while (!ShutDownProcesses && !StopRequested)
             {
                 Stopwatch loopStopwatch = Stopwatch.StartNew();
 
@@ -107,7 +173,7 @@ namespace PDFProcessor.Service
                     if (AllowCheckForFiles(out List<int> profileIds))
                     {
                         WatcherCurrentCount = 0;
-                        ExecutionStatus = ExecutionStates.Checking;
+                        ExecutionStatus = ExecutionStates.StartCheck;
                         LogProcessingTargetsCurrency();
                         CurrentProcessingProfileIds = profileIds;
                         FindFiles(null, profileIds);
@@ -193,7 +259,7 @@ namespace PDFProcessor.Service
             if (DateTime.UtcNow < CheckingSinceUtc.Add(checkInterval))
                 return false;
 
-            if (EnvironmentValidator.GetCanRun(ExecutionStates.Checking))
+            if (EnvironmentValidator.GetCanRun(ExecutionStates.StartCheck))
             {
                 UpdateCheckingProfilesWithOwnScheduleFlag(false);
                 return true;
@@ -259,22 +325,22 @@ namespace PDFProcessor.Service
 
             switch (userAction)
             {
-                case UserActions.GenerateReport:
-                    ExecutionStatus = ExecutionStates.GenerateReport;
+                case UserActions.RequestReport:
+                    ExecutionStatus = ExecutionStates.StartReportGenerator;
                     GenerateRequestedReport();
                     return true;
 
-                case UserActions.CatchUp:
-                    ExecutionStatus = ExecutionStates.CatchUp;
+                case UserActions.RequestPostProcessor:
+                    ExecutionStatus = ExecutionStates.StartPostProcessor;
                     CatchUpFiles();
                     return true;
 
-                case UserActions.CheckMissingSources:
-                    ExecutionStatus = ExecutionStates.CheckMissingSources;
+                case UserActions.RequestFullyReadFoldersUpdate:
+                    ExecutionStatus = ExecutionStates.StartFullyReadFoldersUpdate;
                     PerformMissingSourcesCheck();
                     return true;
 
-                case UserActions.ResetCheckTimer:
+                case UserActions.RequestImmediateCheck:
                     CheckingSinceUtc = DateTime.MinValue;
                     return true;
 
@@ -300,7 +366,7 @@ namespace PDFProcessor.Service
 
             switch (ExecutionStatus)
             {
-                case ExecutionStates.Checking:
+                case ExecutionStates.StartCheck:
                     WatcherCurrentCount = 0;
                     FindFiles(null, null);
                     CheckRetryQueue();
@@ -313,15 +379,15 @@ namespace PDFProcessor.Service
                     ProcessFiles(null, null);
                     break;
 
-                case ExecutionStates.CatchUp:
+                case ExecutionStates.StartPostProcessor:
                     CatchUpFiles();
                     break;
 
-                case ExecutionStates.GenerateReport:
+                case ExecutionStates.StartReportGenerator:
                     GenerateRequestedReport();
                     break;
 
-                case ExecutionStates.CheckMissingSources:
+                case ExecutionStates.StartFullyReadFoldersUpdate:
                     PerformMissingSourcesCheck();
                     break;
             }
@@ -337,7 +403,7 @@ namespace PDFProcessor.Service
             CheckPendingTimeWindowWaits();
 
             IPCData.LastCheck = DateTime.UtcNow;
-            ExecutionStatus = ExecutionStates.CheckingCompleted;
+            ExecutionStatus = ExecutionStates.CheckFinished;
         }
         private void CheckPendingTimeWindowWaits()
         {
@@ -406,8 +472,8 @@ namespace PDFProcessor.Service
 
                     WorkerProcessor.DoProcessing(new WorkerBatchDescriptor
                     {
-                        ProcessType = ProcessedItem.ItemProcessType.RetryProcessing,
-                        Scope = ProcessData.ProcessScopes.ProfileFoldersAndRetries,
+                        ProcessType = ProcessedItem.ItemProcessType.Retry,
+                        Scope = ProcessData.ProcessScopes.Primary,
                         Files = LastFiles,
                         PrimaryProfileName = string.Empty,
                         ProfileNames = null,
@@ -450,8 +516,8 @@ namespace PDFProcessor.Service
 
                         WorkerProcessor.ProcessResult result = WorkerProcessor.DoProcessing(new WorkerBatchDescriptor
                         {
-                            ProcessType = ProcessedItem.ItemProcessType.NewProcessing,
-                            Scope = ProcessData.ProcessScopes.ProfileFoldersAndRetries,
+                            ProcessType = ProcessedItem.ItemProcessType.Regular,
+                            Scope = ProcessData.ProcessScopes.Primary,
                             Files = LastFiles,
                             PrimaryProfileName = string.Empty,
                             ProfileNames = folders,
@@ -493,7 +559,7 @@ namespace PDFProcessor.Service
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
             }
             // The completion state is set whether processing succeeded, failed or was skipped.
-            ExecutionStatus = ExecutionStates.ProcessingCompleted;
+            ExecutionStatus = ExecutionStates.ProcessorFinished;
         }
         private void CatchUpFiles()
         {
@@ -517,8 +583,8 @@ namespace PDFProcessor.Service
                         WorkerProcessor.ProcessResult result = WorkerProcessor.DoProcessing(
                             new WorkerBatchDescriptor
                             {
-                                ProcessType = ProcessedItem.ItemProcessType.OldProcessing,
-                                Scope = ProcessData.ProcessScopes.ProfileFoldersAndRetries,
+                                ProcessType = ProcessedItem.ItemProcessType.Subsequent,
+                                Scope = ProcessData.ProcessScopes.Primary,
                                 Files = [],
                                 PrimaryProfileName = string.Empty,
                                 ForceQueueOnly = forceQueueOnly
@@ -552,7 +618,7 @@ namespace PDFProcessor.Service
             }
 
             LastProcessing = DateTime.UtcNow;
-            ExecutionStatus = ExecutionStates.CatchUpCompleted;
+            ExecutionStatus = ExecutionStates.PostProcessorFinished;
         }
         private void GenerateRequestedReport()
         {
@@ -564,7 +630,7 @@ namespace PDFProcessor.Service
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
             }
-            ExecutionStatus = ExecutionStates.GenerateReportCompleted;
+            ExecutionStatus = ExecutionStates.ReportGeneratorFinished;
         }
         private void PerformMissingSourcesCheck()
         {
@@ -585,7 +651,7 @@ namespace PDFProcessor.Service
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
             }
-            ExecutionStatus = ExecutionStates.CheckMissingSourcesCompleted;
+            ExecutionStatus = ExecutionStates.FullyReadFoldersUpdateFinished;
         }
         public void SendAutoReportsIfNeeded()
         {
@@ -607,7 +673,7 @@ namespace PDFProcessor.Service
                         // state is restored afterwards, but only when generation returns without
                         // throwing.
                         ExecutionStates saveStatus = ExecutionStatus;
-                        ExecutionStatus = ExecutionStates.GenerateReport;
+                        ExecutionStatus = ExecutionStates.StartReportGenerator;
 
                         bool allSucceeded = true;
                         foreach (ReportSettings reportRequest in reportsToSend)
