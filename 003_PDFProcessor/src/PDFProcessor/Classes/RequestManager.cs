@@ -30,7 +30,7 @@ namespace PDFProcessor.Classes
                     RunWatcher();
                     break;
 
-                case IPCData.ExecutionStates.Processing:
+                case IPCData.ExecutionStates.StartProcessor:
                     RunProcessor();
                     break;
 

@@ -199,7 +199,7 @@ namespace PDFProcessor.Service
                         // reports a newer LastNewFilesFound, so the same LastFiles list is not
                         // processed twice.
                         LastAnyProcessingRunUtc = LastNewFilesFound;
-                        ExecutionStatus = ExecutionStates.Processing;
+                        ExecutionStatus = ExecutionStates.StartProcessor;
                         LogProcessingTargetsCurrency();
                         ProcessFiles(null, CurrentProcessingProfileIds);
                     }
@@ -305,7 +305,7 @@ namespace PDFProcessor.Service
             if (!LastFiles.Any() || LastAnyProcessingRunUtc == LastNewFilesFound)
                 return false;
 
-            if (EnvironmentValidator.GetCanRun(ExecutionStates.Processing))
+            if (EnvironmentValidator.GetCanRun(ExecutionStates.StartProcessor))
                 return true;
 
             // Outside the global processing window, processing is still allowed when the last
@@ -372,7 +372,7 @@ namespace PDFProcessor.Service
                     CheckRetryQueue();
                     break;
 
-                case ExecutionStates.Processing:
+                case ExecutionStates.StartProcessor:
                     ProcessorCurrentCount = 0;
                     ProcessorTotalCount = 0;
                     ResetCurrentProcessingFile();
