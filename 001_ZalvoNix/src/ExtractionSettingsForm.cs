@@ -27,7 +27,7 @@ public sealed partial class ExtractionSettingsForm : Form {
     private void m_btnSearchForBookmark_Click(object sender, EventArgs e) {
         using (OpenFileDialog ofd = new OpenFileDialog()) {
             ofd.Title = LocalizedStrings.SearchForFileToUse();
-            ofd.Filter = LocalizedStrings.FileFilterForFileDialog() + StringTable.Get(25405964);
+            ofd.Filter = LocalizedStrings.FileFilterForFileDialog() + "|*.*";
             if (!string.IsNullOrWhiteSpace(m_txtBookmarkPath.Text)) {
                 // Any failure while deriving the start folder is ignored, so the picker still
                 // opens at its default location.

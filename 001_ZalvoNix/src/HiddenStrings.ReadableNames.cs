@@ -16,7 +16,7 @@ internal static class ResourceStrings
     internal static string BackupFileFilter() => "BackupFileFilter|*.*";
     internal static string BackupRestored() => "BackupRestored";
     internal static string BaseFolder() => "BaseFolder";
-    internal static string CSVFileFilter() => "CSVFileFilter";
+    internal static string CSVFileFilter() => "CSVFileFilter|*.*";
     internal static string CacheFolder() => "CacheFolder";
     internal static string CannotSaveSettings() => "CannotSaveSettings";
     internal static string ChooseADirectory() => "ChooseADirectory";
@@ -271,7 +271,7 @@ internal static class ResourceStrings
     internal static string T_ReplaceProps() => "T_ReplaceProps";
     internal static string T_SourceProps() => "T_SourceProps";
     internal static string Tasks() => "Tasks";
-    internal static string TemplateFileFilter() => "TemplateFileFilter";
+    internal static string TemplateFileFilter() => "TemplateFileFilter|*.*";
     internal static string TemplateFileMissingMessage() => "TemplateFileMissingMessage";
     internal static string TestEmailPrompt() => "TestEmailPrompt";
     internal static string TestEmailSent() => "TestEmailSent";

@@ -385,7 +385,7 @@ public sealed class ReplacementDialog : Form
         using (var dialog = new OpenFileDialog())
         {
             dialog.Title = LocalizedStrings.SelectRandomListFileTitle();
-            dialog.Filter = LocalizedStrings.TextFilesFilter() + StringTable.Get(25185287) + LocalizedStrings.AllFilesFilter() + StringTable.Get(25405964);
+            dialog.Filter = LocalizedStrings.TextFilesFilter() + "|*.*|" + LocalizedStrings.AllFilesFilter() + "|*.*";
 
             // The dialog starts in the folder of the current path when that folder exists. If the
             // text is not a valid path, the dialog simply opens in its default folder.
