@@ -11,91 +11,11 @@ using Xunit;
 
 namespace ZalvoNix.Tests
 {
-    // The main window's tools (export and import, backup and restore, licence key, about box), set up as
-    // MainWindowTests does: a data folder of the test's own, the window opened on it, its handlers called,
-    // the dialogs they open answered by a timer on the UI thread. Where a handler's file dialog stops on
-    // its hidden filter text, the test calls the code under the dialog.
-    public class ToolsTests : IDisposable
+    // The main window's tools (export and import, backup and restore, licence key, about box), driven as
+    // MainWindowTests drives the window. Where a handler's save dialog would wait for a file name, the test
+    // calls the code under the dialog.
+    public class ToolsTests : MainWindowTestBase
     {
-        private static readonly string DataFolderVariable = HiddenStrings.Get(-839589065);
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "ToolsTests_" + Guid.NewGuid().ToString("N"));
-        private readonly List<Form> _dialogs = new List<Form>();
-        private Func<Form, bool> _onDialog = form => false;
-        private System.Windows.Forms.Timer _answering;
-
-        public ToolsTests()
-        {
-            Directory.CreateDirectory(_folder);
-            Environment.SetEnvironmentVariable(DataFolderVariable, _folder);
-        }
-
-        public void Dispose()
-        {
-            _answering?.Dispose();
-            foreach (var window in Application.OpenForms.OfType<MainForm>().ToList()) window.Dispose();
-            Environment.SetEnvironmentVariable(DataFolderVariable, null);
-            try { Directory.Delete(_folder, true); } catch (IOException) { }
-        }
-
-        private static object Core => typeof(MainForm).Assembly.GetType("ApplicationCore").GetField("Instance").GetValue(null);
-
-        private static object CallCore(string name, params object[] args) => Core.GetType().GetMethod(name, args.Select(a => a.GetType()).ToArray()).Invoke(Core, args);
-
-        private static Profiles Store => (Profiles)Core.GetType().GetField("UserProfiles").GetValue(Core);
-
-        private static void Call(object target, string name, params object[] args) =>
-            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-
-        private static T Field<T>(object target, string name) =>
-            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-
-        private static IEnumerable<Control> AllControls(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(control => new[] { control }.Concat(AllControls(control)));
-
-        private MainForm OpenWindow(params string[] profileNames)
-        {
-            if (Core.GetType().GetMethod("GetPdfManager").Invoke(Core, null) == null)
-            {
-                var service = typeof(MainForm).Assembly.GetType("ProcessingService");
-                service.GetMethod("InitializeTimers").Invoke(service.GetField("Instance").GetValue(null), null);
-                CallCore("Initialize");
-            }
-            CallCore("LoadProfiles");
-            foreach (var name in profileNames)
-            {
-                var profile = new Profile();
-                profile.General.Name = name;
-                profile.General.Active = true;
-                profile.MonitoredFolders.Add(Path.Combine(_folder, "in"));
-                Store.Add(profile);
-            }
-            CallCore("SaveProfiles", false);
-            CallCore("LoadSettings");
-            CallCore("LoadProfiles");
-            // A dialog is answered once the test's own answer (if any) says it is done: Yes to a message
-            // box, OK to any other dialog.
-            _answering = new System.Windows.Forms.Timer { Interval = 150 };
-            _answering.Tick += (sender, e) =>
-            {
-                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form is MainForm || !form.Visible || _dialogs.Contains(form)) continue;
-                    if (_onDialog(form)) { _dialogs.Add(form); continue; }
-                    _dialogs.Add(form);
-                    form.DialogResult = form.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.OK;
-                }
-            };
-            _answering.Start();
-            var window = new MainForm();
-            window.Show();
-            return window;
-        }
-
-        private static void Select(MainForm window, string name)
-        {
-            foreach (ListViewItem item in Field<ListView>(window, "profileListView").Items) item.Selected = ((Profile)item.Tag).General.Name == name;
-        }
-
         [Fact]
         public void ExportedProfileImportsBackEqual()
         {
