@@ -41,6 +41,21 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void WindowOpenedOnSavedSettingsShowsProfileList()
+        {
+            // An earlier start saved its settings (as answering the reprocessing notice does) before any layout was
+            // saved; this start loads them, so the window restores that layout.
+            Classes.Settings.Load().Save();
+            var window = OpenWindow("Invoices");
+            bool shown = List(window).Visible;
+            int height = List(window).Height;
+            window.Close();
+
+            Assert.True(shown);
+            Assert.True(height >= 100, "profile list height " + height);
+        }
+
+        [Fact]
         public void CreateStopsAtTwoProfilesWithoutLicence()
         {
             var window = OpenWindow();

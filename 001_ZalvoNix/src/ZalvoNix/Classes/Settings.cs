@@ -25,7 +25,7 @@ namespace ZalvoNix.Classes
         public int MainFormWidth { get; set; } = 1100;
         public int MainFormHeight { get; set; } = 750;
         public bool MainFormMaximized { get; set; }
-        public int ProfileAreaHeight { get; set; }
+        public int ProfileAreaHeight { get; set; } = 330;
         public int ProfileSettingsFormWidth { get; set; } = 1000;
         public int ProfileSettingsFormHeight { get; set; } = 720;
         public int RuleSettingsFormWidth { get; set; } = 900;
