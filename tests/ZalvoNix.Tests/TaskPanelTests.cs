@@ -106,6 +106,9 @@ namespace ZalvoNix.Tests
         [Fact]
         public void AutoRotatePanelWritesAChangedFlagBack()
         {
+            // The OCR data folder that the helper makes on its first use in a start; without it the panel shows an error box.
+            using var files = new TestFiles();
+            System.IO.Directory.CreateDirectory(OCRLanguageHelper.GetOcrDataPath());
             var task = new TaskSettingsAutoRotatePages { Active = true, UseOcrForNonSearchablePages = true };
             using var panel = new AutoRotatePagesPanel();
             panel.SetTaskType(TaskSettings.Types.AutoRotatePages);

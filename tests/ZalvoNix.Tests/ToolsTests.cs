@@ -72,6 +72,8 @@ namespace ZalvoNix.Tests
             // The file chosen in the restore's open dialog is no backup archive, so the restore fails and reports it.
             string notAnArchive = Path.Combine(_folder, "backup.zip");
             File.WriteAllText(notAnArchive, "no archive");
+            // Mono's open dialog starts on the desktop when it remembers no folder, and refuses every choice while that folder is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             _onDialog = form =>
             {
                 if (form.GetType().Name != "DialogForm") return false;
