@@ -77,12 +77,13 @@ public sealed partial class AutoBackupScheduler
             {
                 using (ZipArchive zip = ZipFile.Open(backupFile, ZipArchiveMode.Update))
                 {
-                    var entry = zip.GetEntry($"{AppNamePlusVersion}.exe.config");
+                    var baseName = new DirectoryInfo(PDFShared.Classes.AppData.GetAppDataDirectory()).Name;
+                    var entry = zip.GetEntry($"{baseName}/{AppNamePlusVersion}.exe.config");
 
                     if (entry != null)
                         entry.Delete();
 
-                    entry = zip.GetEntry($"{AppNamePlusVersion}.exe.config.deploy");
+                    entry = zip.GetEntry($"{baseName}/{AppNamePlusVersion}.exe.config.deploy");
 
                     if (entry != null)
                         entry.Delete();
@@ -135,9 +136,9 @@ public sealed partial class AutoBackupScheduler
                 {
                     var format = "yyyyMMdd.HHmmss";
 
-                    // The date is read from just after the last dot, so a name whose final dot is
-                    // the ".zip" one fails to parse and that file is never deleted.
-                    if (DateTime.TryParseExact(file.Substring(file.LastIndexOf(".") + 1, format.Length), format, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime removeTime))
+                    // The date is read from the end of the file name, just before the ".zip" extension.
+                    var name = Path.GetFileNameWithoutExtension(file);
+                    if (name.Length >= format.Length && DateTime.TryParseExact(name.Substring(name.Length - format.Length), format, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime removeTime))
                         backupsToDelete.Add((removeTime, file));
                 }
             }
