@@ -270,10 +270,13 @@ public sealed class BackgroundMonitor
       {
         _TimeScheduledUpdateFirstEncountered = null;
         // One dequeue per refresh, so each queued request costs one refresh pass. Requests from
-        // EnqueueRequest take the lock, but this read and dequeue on the timer thread do not.
-        if (_ReportEventsQueue.Any())
+        // EnqueueRequest and this read and dequeue on the timer thread both take the lock.
+        lock (_Lock)
         {
-          _ReportEventsQueue.Dequeue();
+          if (_ReportEventsQueue.Any())
+          {
+            _ReportEventsQueue.Dequeue();
+          }
         }
 
         bool anyRequestedBeforeRefresh = ProcessingHistoryStore.Instance.GetHasMoreTransfers();
