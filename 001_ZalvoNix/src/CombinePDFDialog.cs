@@ -102,7 +102,7 @@ public sealed partial class CombinePDFDialog : Form
     /// </summary>
     private void _backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        var errorMessage = e.Result as string;
+        var errorMessage = e.Error != null ? e.Error.Message : e.Result as string;
         if (errorMessage != null && !string.IsNullOrEmpty(errorMessage))
         {
             MessageBox.Show(LocalizedStrings.LocalizedText082() + StringTable.Get(25305035) + errorMessage);
