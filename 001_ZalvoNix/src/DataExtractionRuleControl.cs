@@ -149,7 +149,7 @@ public sealed partial class DataExtractionRuleControl : System.Windows.Forms.Use
                 : ResourceStrings.QueryValueValid();
             statusLabel.ForeColor = System.Drawing.SystemColors.ControlText;
 
-            text = queryResult.Value;
+            text = queryResult.Value ?? string.Empty;
             // CRLF and lone CR are turned into LF so each line break counts once. "a\r\nb" gives 2
             // lines. An empty or null value still gives 1, because Split returns one element.
             var lineCount = (text ?? string.Empty)
