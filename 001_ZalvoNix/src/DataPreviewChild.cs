@@ -302,7 +302,8 @@ public sealed class DataPreviewChild : UserControl
                     // The flag marks that the PictureBox image is being replaced; the SizeChanged
                     // handler checks it to choose between re-highlighting and only recentering.
                     this.isLoadingImage = true;
-                    this.picture.Image = Image.FromStream((Stream)memoryStream);
+                    using (Image image = Image.FromStream((Stream)memoryStream))
+                        this.picture.Image = (Image)new Bitmap(image);
                     this.isLoadingImage = false;
                 }
             }
