@@ -98,7 +98,7 @@ public sealed partial class DateFormatEditor : UserControl, IExtractionRuleStore
             // Menüeintrag für jedes Datumsteil erstellen.
             var menuItem = new ToolStripMenuItem($"{DataPlaceHolderHelper.GetDatePartDescription(datePart)} ({"{"}{placehold}{"}"})")
             {
-                Tag = placehold
+                Tag = "{" + placehold + "}"
             };
             menuItem.Click += mnuFormat_Placehold_Click;
 
