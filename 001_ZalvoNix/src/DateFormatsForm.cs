@@ -178,7 +178,7 @@ public sealed partial class DateFormatsForm : Form
     /// </summary>
     private void DeleteButton_Click(object _sender, EventArgs _e)
     {
-        int _index = _listLayoutControl.SelectedItems[0].Index;
+        int _index = _listLayoutControl.SelectedItems.Count > 0 ? _listLayoutControl.SelectedItems[0].Index : -1;
         if (_listLayoutControl.SelectedItems.Count > 0)
         {
             _listLayoutControl.SelectedItems[0].Remove();
