@@ -57,6 +57,7 @@ public sealed class DocumentNavigatorControl : UserControl
     {
         suppressEvents = true;
         documents = value;
+        selectedDocument = string.Empty;
         BindDocuments();
         SetSelectedDocument(documents.FirstOrDefault());
         suppressEvents = false;
