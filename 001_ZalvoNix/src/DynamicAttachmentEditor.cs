@@ -110,11 +110,12 @@ public sealed class DynamicAttachmentEditor : UserControl
         _tmpData.ExtractionRules = Serializer.GetObjectCopy(profile.ExtractionRules);
 
         _ctlNameTextBox.Text = dynamicAttachment.Name;
-        // Only the source folder has its placeholders refreshed against the current rules. The
-        // filename is shown exactly as stored.
+        // The source folder and the filename have their placeholders refreshed against the
+        // current rules.
         _ctlSourceFolderTextBox.Text =
             DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(dynamicAttachment.SourceFolder, _tmpData.ExtractionRules.Items);
-        _ctlFilenameTextBox.Text = dynamicAttachment.Filename;
+        _ctlFilenameTextBox.Text =
+            DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(dynamicAttachment.Filename, _tmpData.ExtractionRules.Items);
         _ctlComparisonOperatorComboBox.SelectedValue = dynamicAttachment.ComparisonOperator;
         _ctlExistenceTypeComboBox.SelectedValue = dynamicAttachment.ExistenceType;
         // NumericUpDown throws ArgumentOutOfRangeException for a stored value outside
