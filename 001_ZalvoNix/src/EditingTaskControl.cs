@@ -194,9 +194,15 @@ public sealed partial class EditingTaskControl : UserControl {
 	/// Calling it again with the same source keeps what the user picked.
 	/// </summary>
 	private void SetSecondaryPartSource (SecondaryPartSource source) {
+		SecondaryPartSource previousSource = currentSecondaryPartSource;
+
+		// Recorded before rebinding, and even for sources not handled below, so that a later call
+		// compares against the latest request.
+		currentSecondaryPartSource = source;
+
 		switch (source) {
 			case SecondaryPartSource.Replace:
-				if (currentSecondaryPartSource != SecondaryPartSource.Replace)
+				if (previousSource != SecondaryPartSource.Replace)
 					secondaryPartComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForReplace ()
 						.Select (part => new {
 							Id				= part,
@@ -205,7 +211,7 @@ public sealed partial class EditingTaskControl : UserControl {
 						.ToList ();
 				break;
 			case SecondaryPartSource.Insert:
-				if (currentSecondaryPartSource != SecondaryPartSource.Insert)
+				if (previousSource != SecondaryPartSource.Insert)
 					secondaryPartComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForInsert ()
 						.Select (part => new {
 							Id				= part,
@@ -214,7 +220,7 @@ public sealed partial class EditingTaskControl : UserControl {
 						.ToList ();
 				break;
 			case SecondaryPartSource.Move:
-				if (currentSecondaryPartSource != SecondaryPartSource.Move)
+				if (previousSource != SecondaryPartSource.Move)
 					secondaryPartComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForMove ()
 						.Select (part => new {
 							Id				= part,
@@ -223,10 +229,6 @@ public sealed partial class EditingTaskControl : UserControl {
 						.ToList ();
 				break;
 		}
-
-		// Recorded even for sources not handled above, so that a later call compares against the
-		// latest request.
-		currentSecondaryPartSource = source;
 	}
 
 	/// <summary>
