@@ -210,6 +210,7 @@ public sealed partial class EditingTaskEditor : UserControl
         // on every call would lose the user's secondary choice and recurse.
         if (lastReloadMode != SecondaryReloadMode.FromRegexReplace)
         {
+          lastReloadMode = mode;
           secondaryComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForReplace().Select(part => new IdLabelPair<EditingTask.SecondaryTaskParts, string>(part, EditingTask.GetSecondaryTaskPartsDescription(part))).ToList();
         }
         break;
@@ -217,6 +218,7 @@ public sealed partial class EditingTaskEditor : UserControl
       case SecondaryReloadMode.FromRegexInsert:
         if (lastReloadMode != SecondaryReloadMode.FromRegexInsert)
         {
+          lastReloadMode = mode;
           secondaryComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForInsert().Select(part => new IdLabelPair<EditingTask.SecondaryTaskParts, string>(part, EditingTask.GetSecondaryTaskPartsDescription(part))).ToList();
         }
         break;
@@ -224,6 +226,7 @@ public sealed partial class EditingTaskEditor : UserControl
       case SecondaryReloadMode.FromRegexMove:
         if (lastReloadMode != SecondaryReloadMode.FromRegexMove)
         {
+          lastReloadMode = mode;
           secondaryComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForMove().Select(part => new IdLabelPair<EditingTask.SecondaryTaskParts, string>(part, EditingTask.GetSecondaryTaskPartsDescription(part))).ToList();
         }
         break;
