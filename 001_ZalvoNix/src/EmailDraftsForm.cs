@@ -209,8 +209,8 @@ public sealed class EmailDraftsForm : Form
     {
         try
         {
-            CurrentDraftMeta    = meta;
             CurrentDraftMessage = EmailDraftManager.Instance.LoadMessage(meta);
+            CurrentDraftMeta    = meta;
 
             ToAddresses  = CurrentDraftMessage.To.ToString();
             CcAddresses  = CurrentDraftMessage.Cc.ToString();
@@ -614,17 +614,17 @@ public sealed class EmailDraftsForm : Form
             // Addresses may be separated by commas or semicolons, and blank entries are skipped.
             // An address MailboxAddress.Parse rejects throws, which ends in the message box before
             // SaveMessage runs.
-            foreach (var addr in txtTo.Text.Split(',', ';').Where(a => a.Trim().Length > 0))
+            foreach (var addr in SplitAddresses(txtTo.Text).Where(a => a.Trim().Length > 0))
                 CurrentDraftMessage.To.Add(MailboxAddress.Parse(addr.Trim()));
 
             CurrentDraftMessage.Cc.Clear();
             if (!string.IsNullOrWhiteSpace(txtCC.Text))
-                foreach (var addr in txtCC.Text.Split(',', ';').Where(a => a.Trim().Length > 0))
+                foreach (var addr in SplitAddresses(txtCC.Text).Where(a => a.Trim().Length > 0))
                     CurrentDraftMessage.Cc.Add(MailboxAddress.Parse(addr.Trim()));
 
             CurrentDraftMessage.Bcc.Clear();
             if (!string.IsNullOrWhiteSpace(txtBCC.Text))
-                foreach (var addr in txtBCC.Text.Split(',', ';').Where(a => a.Trim().Length > 0))
+                foreach (var addr in SplitAddresses(txtBCC.Text).Where(a => a.Trim().Length > 0))
                     CurrentDraftMessage.Bcc.Add(MailboxAddress.Parse(addr.Trim()));
 
             CurrentDraftMessage.Subject = txtSubject.Text;
@@ -640,6 +640,34 @@ public sealed class EmailDraftsForm : Form
         {
             MessageBox.Show(ex.Message, LocalizedStrings.Error(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+    }
+
+    private static List<string> SplitAddresses(string text)
+    {
+        // Splits on commas or semicolons that are not inside a quoted display name.
+        var parts = new List<string>();
+        var sb = new System.Text.StringBuilder();
+        bool inQuotes = false;
+        for (int i = 0; i < text.Length; i++)
+        {
+            char c = text[i];
+            if (c == '\\' && inQuotes && i + 1 < text.Length)
+            {
+                sb.Append(c).Append(text[++i]);
+                continue;
+            }
+            if (c == '"')
+                inQuotes = !inQuotes;
+            if (!inQuotes && (c == ',' || c == ';'))
+            {
+                parts.Add(sb.ToString());
+                sb.Clear();
+                continue;
+            }
+            sb.Append(c);
+        }
+        parts.Add(sb.ToString());
+        return parts;
     }
 
     private void OnOpenAttachment(object? sender, EventArgs e)
