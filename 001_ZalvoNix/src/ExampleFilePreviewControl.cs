@@ -145,10 +145,9 @@ public sealed class ExampleFilePreviewControl : UserControl
             }
         }
 
-        mToolStripButtonPrevious.Enabled = false;
-        // Previous stays off after a load because the display starts at the first index or is not
-        // yet set; Next needs at least two samples.
-        mToolStripButtonNext.Enabled = mData.ExampleFiles.Count > 1;
+        mToolStripButtonPrevious.Enabled = mDisplayedExampleFileIndex > 0 && mDisplayedExampleFileIndex < mData.ExampleFiles.Count;
+        // Previous and Next follow the displayed index; Next needs a sample after it.
+        mToolStripButtonNext.Enabled = mDisplayedExampleFileIndex < mData.ExampleFiles.Count - 1;
         mToolStripButtonOpenFile.Enabled = mData.ExampleFiles.Any();
     }
 
@@ -193,8 +192,8 @@ public sealed class ExampleFilePreviewControl : UserControl
             Dock = DockStyle.Top
         };
 
-        // mColumnIndex is 6 here after the six cells; the span of 6 sets the separator's width.
-        mainLayout.Controls.Add(mLineSeparator, mColumnIndex, mAddRowIndex);
+        // The separator starts at column 0; the span of 6 sets the separator's width.
+        mainLayout.Controls.Add(mLineSeparator, 0, mAddRowIndex);
         mainLayout.SetColumnSpan(mLineSeparator, 6);
         mainLayout.RowStyles.Add(new RowStyle() { SizeType = SizeType.AutoSize });
     }
@@ -426,10 +425,10 @@ public sealed class ExampleFilePreviewControl : UserControl
     private string GetSelectedExampleFile()
     {
         // -1 means no file has been shown yet since the control was created.
-        if (!mData.ExampleFiles.Any() || mDisplayedExampleFileIndex == -1)
+        if (!PreviewExampleFileAt(mDisplayedExampleFileIndex, out string mExampleFile))
             return string.Empty;
 
-        return mData.ExampleFiles[mDisplayedExampleFileIndex];
+        return mExampleFile;
     }
 
     private void mToolStripDropDownButtonHidebackground_ButtonClick(object mSender, EventArgs mEventArgs)
