@@ -146,6 +146,7 @@ partial class ExtractionResultsView : System.Windows.Forms.UserControl {
                 var ctl = layoutPanelData.GetControlFromPosition(col, row);
                 if (ctl != null) {
                     layoutPanelData.Controls.Remove(ctl);
+                    ctl.Dispose();
                 }
             }
         }
