@@ -222,6 +222,7 @@ public sealed class ExtractionRuleEditor : UserControl, IExtractionRuleStore
     public void RefreshRule(PDFShared.Classes._Data.DataExtractionRule extractionRule)
     {
         rule = extractionRule;
+        pdfPreview.TextRuleDetermination = rule.DeterminationByTextOfPages;
         pdfPreview.DocumentPath = ResolveDocumentPath(pageSelector.SelectedPage);
         pdfPreview.BeginExtraction(rule);
     }
