@@ -829,7 +829,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 			SequentialCounter sequentialCounter = dataDetermination.SequentialCounterId > 0 ? SequentialCounterStore.Instance.GetById(dataDetermination.SequentialCounterId) : null;
 			long? seqNext = sequentialCounter != null
 				? SequentialNumberManager.Instance.GetCurrentValueForCounter(sequentialCounter.Id)
-				: SequentialNumberManager.Instance.GetCurrentValue(DocumentData.ProfileId, -dataExtractionRule.General.Id);
+				: SequentialNumberManager.Instance.GetCurrentValue(DocumentData.ProfileId, -(currentRule ?? dataExtractionRule).General.Id);
 			string format = sequentialCounter != null ? sequentialCounter.Format : dataDetermination.SequentialFormat;
 			// The shown number is the counter's current value if there is one, otherwise the
 			// counter's start value, otherwise the rule's own start value.
