@@ -113,8 +113,13 @@ public sealed class FileGroupControl : UserControl
     /// </summary>
     void RefreshConcatenation()
     {
-        // Clearing removes the old rows without disposing them.
+        // Clearing removes the old rows; they are disposed once removed.
+        List<Control> oldRows = this.pnlFileGroup.Controls.Cast<Control>().ToList();
         this.pnlFileGroup.Controls.Clear();
+        foreach (Control oldRow in oldRows)
+        {
+            oldRow.Dispose();
+        }
         List<FileGroupValidation> items = new List<FileGroupValidation>(_originalFileGroupValidations.Items);
         items.Reverse();
         // Layout is suspended so the panel lays out once, after all rows are added.
