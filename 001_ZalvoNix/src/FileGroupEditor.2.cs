@@ -67,7 +67,9 @@ public sealed class FileGroupEditor : UserControl {
     }
 
     private void BuildRows() {
+        var oldRows = rowsPanel.Controls.Cast<Control>().ToList();
         rowsPanel.Controls.Clear();
+        oldRows.ForEach(oldRow => oldRow.Dispose());
         // Reversed because each row docked to the top pushes earlier ones down, so display order
         // matches item order.
         var items = new List<FileGroupValidation>(validations.Items);
