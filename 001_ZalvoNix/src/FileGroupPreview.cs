@@ -7,6 +7,7 @@ public sealed class FileGroupPreview : UserControl
   private Profile profile;
   private List<string> currentExampleFiles = [];
   private bool isInitializing = true;
+  private bool previewPending;
 
   private IContainer components;
   private Label statusLabel;
@@ -50,6 +51,7 @@ public sealed class FileGroupPreview : UserControl
   private void ExampleFilesDropDownCombobox_SelectedIndexChanged(object sender, EventArgs e)
   {
     if (isInitializing || exampleFilesComboBox.SelectedIndex == -1) { return; }
+    if (this.previewWorker.IsBusy) { previewPending = true; return; }
 
     this.statusLabel.Visible = false;
     this.filesListView.Items.Clear();
@@ -96,6 +98,12 @@ public sealed class FileGroupPreview : UserControl
     // The progress bar is hidden in every branch, whether the run failed, returned an unexpected
     // result or succeeded.
     this.progressBar.Visible = false;
+
+    if (previewPending)
+    {
+      previewPending = false;
+      ExampleFilesDropDownCombobox_SelectedIndexChanged(this, EventArgs.Empty);
+    }
   }
 
   private void ShowPreview(bool success, string selectedExampleFile,
