@@ -108,7 +108,10 @@ public sealed partial class FilterResultsPreviewControl : UserControl
 
     private void _backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        ((List<FilterResult>)e.Result!).ForEach(AddFilterResultRow);
+        if (e.Error == null && !e.Cancelled)
+        {
+            ((List<FilterResult>)e.Result!).ForEach(AddFilterResultRow);
+        }
         _ocrProgressBar.Visible = false;
         _ocrStatusLabel.Visible = false;
 
