@@ -59,7 +59,7 @@ partial class FilterResultsView {
 	}
 
 	private void FilterWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-		((List<PDFShared.Classes.FilterResult>) e.Result).ForEach(filterResult => {
+		if (e.Error == null) ((List<PDFShared.Classes.FilterResult>) e.Result).ForEach(filterResult => {
 			this.AddRow(filterResult);
 		});
 		this.progressBar.Visible = false;
@@ -110,7 +110,7 @@ partial class FilterResultsView {
 			BackColor = Color.Gainsboro,
 			Dock = DockStyle.Top
 		};
-		this.resultsTable.Controls.Add(separator, column++, row);
+		this.resultsTable.Controls.Add(separator, 0, row);
 		this.resultsTable.SetColumnSpan(separator, 2);
 		this.resultsTable.RowStyles.Add(new RowStyle() {
 			SizeType = SizeType.AutoSize
