@@ -11,10 +11,10 @@ internal sealed partial class InputDialog
         // the form, or Cancel when closed by the title bar.
         var prevResult = DialogResult.Cancel;
 
-        // Base layout is 400 by 80 units; every offset below goes through the same scaler so
+        // Base layout is 400 by 100 units; every offset below goes through the same scaler so
         // controls stay aligned at any DPI.
         var size = new Size(
-            DpiScaler.ScaleForDpi(appHandle, 400), DpiScaler.ScaleForDpi(appHandle, 80));
+            DpiScaler.ScaleForDpi(appHandle, 400), DpiScaler.ScaleForDpi(appHandle, 100));
 
         using (var form = new Form())
         {
