@@ -61,7 +61,7 @@ public sealed class LanguagePackForm : Form
     {
         try
         {
-            return Directory.GetFiles(ocrDataPath, "*.traineddata").Select(file => Path.GetFileName(file).Replace(".tessdata", string.Empty)).ToList();
+            return Directory.GetFiles(ocrDataPath, "*.traineddata").Select(file => Path.GetFileName(file).Replace(".traineddata", string.Empty)).ToList();
         }
         catch (Exception ex)
         {
