@@ -216,6 +216,11 @@ public sealed class OcrPreviewForm: Form
 		// went on.
 		if (!IsCancelled() && !IsDisposed)
 		{
+			if (e.Error != null)
+			{
+				Close();
+				return;
+			}
 			(bool item, string item2, string item3) = ((bool, string, string))e.Result;
 			SetSearchable(item);
 			SetSearchablePath(item2);
