@@ -213,8 +213,15 @@ public sealed class OcrSettingsControl : UserControl
             if (languageForm.ShowDialog() == DialogResult.OK)
             {
                 // Rebuild the lists only when the dialog reports OK, so newly installed languages
-                // appear.
+                // appear. The current selections are kept across the rebind.
+                var previousSelections = new[] { primaryLanguageComboBox, secondaryLanguageComboBox, handlingComboBox, maxDpiComboBox, characterRestrictionComboBox }.Select(comboBox => (Box: comboBox, Value: comboBox.SelectedValue)).ToList();
+
                 InitializeDataSources();
+
+                foreach (var selection in previousSelections.Where(selection => selection.Value != null))
+                {
+                    selection.Box.SelectedValue = selection.Value;
+                }
             }
         }
     }
