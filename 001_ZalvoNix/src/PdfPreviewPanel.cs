@@ -321,6 +321,7 @@ public sealed class PdfPreviewPanel : UserControl
                 {
                 }
 
+                _PdfDocument = null;
                 _PdfDocument = PDFDataProvider.Instance.GetDocument(_FilePath, out _);
 
                 _CachedCorrectlyRotatedPage = null;
