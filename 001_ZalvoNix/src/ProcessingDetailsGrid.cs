@@ -470,6 +470,10 @@ public sealed class ProcessingDetailsGrid : System.Windows.Forms.UserControl
 
     protected override void Dispose(bool disposing)
     {
+        if (disposing)
+        {
+            System.Windows.Forms.Application.Idle -= Application_Idle;
+        }
         if (disposing && (this.components != null))
         {
             this.components.Dispose();
