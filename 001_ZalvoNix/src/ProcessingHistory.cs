@@ -211,9 +211,9 @@ public sealed class ProcessingHistory
     /// </summary>
     public static string ReadStoredJson()
     {
-        // The path has no hive prefix; Registry.GetValue expects a full key name starting with a
-        // root key.
-        string productKey = @"SOFTWARE\" + AppNamePlusVersion;
+        // The path starts with the current-user hive; Registry.GetValue expects a full key name
+        // starting with a root key.
+        string productKey = @"HKEY_CURRENT_USER\SOFTWARE\" + AppNamePlusVersion;
         string keyName = @"ProcessingDetails";
         string value = string.Empty;
 
