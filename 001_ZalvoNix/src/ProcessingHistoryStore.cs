@@ -82,6 +82,7 @@ public sealed partial class ProcessingHistoryStore : IProcessingHistory
             try
             {
                 _database_?.Dispose();
+                _database_ = null;
 
                 // The database is replaced while holding the lock, and _maxId_ is taken from the
                 // new file. Background tasks bound to the old instance stop at their next
@@ -626,12 +627,12 @@ public sealed partial class ProcessingHistoryStore : IProcessingHistory
             if (_database_ is not null)
             {
                 // The database maximum is re-read because other writers may have added higher IDs.
-                // The increment itself happens outside the lock through Interlocked.
+                // The increment itself also happens under the lock.
                 var maxId = _database_.GetMaxId();
                 if (maxId > _maxId_) _maxId_ = maxId;
             }
+            return System.Threading.Interlocked.Increment(ref _maxId_);
         }
-        return System.Threading.Interlocked.Increment(ref _maxId_);
     }
     #endregion
 
