@@ -124,9 +124,9 @@ public sealed partial class ProfileFoldersControl : UserControl, IProfileProcess
     {
         for (int i = this.lvFolder.SelectedItems.Count - 1; i >= 0; i--)
         {
-            // The row index is used directly as an index into Paths, so the list rows must mirror
-            // Paths one for one and in the same order.
-            this.profile.MonitoredFolders.Paths.RemoveAt(this.lvFolder.SelectedItems[i].Index);
+            // The path is taken from the row's Tag, so blank entries hidden from the list do not
+            // shift which folder is removed from Paths.
+            this.profile.MonitoredFolders.Paths.Remove((string)this.lvFolder.SelectedItems[i].Tag);
             this.lvFolder.Items.Remove(this.lvFolder.SelectedItems[i]);
         }
     }
