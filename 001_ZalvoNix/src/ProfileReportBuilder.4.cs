@@ -158,9 +158,9 @@ public static partial class ProfileReportBuilder
             && text.EndsWith("|]"))
         {
             // Strips the "<noText>[|" prefix (noText.Length + 2 chars) and the trailing "|]" (2
-            // chars), hence length minus noText.Length minus 3 minus 1 more... keeps text between
-            // the markers; e.g. noText "Nein", "Nein[|abc|]" gives "abc".
-            return text.Substring(noText.Length + 2, text.Length - noText.Length - 3).Trim();
+            // chars), hence length minus noText.Length minus 4 keeps the text between the markers;
+            // e.g. noText "Nein", "Nein[|abc|]" gives "abc".
+            return text.Substring(noText.Length + 2, text.Length - noText.Length - 4).Trim();
         }
 
         // A bare "no" value, compared case-insensitively, is shown as the localized not-found
