@@ -244,6 +244,6 @@ public static partial class ProfileReportBuilder
         }
 
         if (isPreviewed && !group.GetIsGroupFailed() && group.GetGroupError() == null)
-            AddErrorLine(entries, 1, LocalizedStrings.GroupSummaryText());
+            AddDetailLine(entries, 1, LocalizedStrings.GroupSummaryText());
     }
 }
