@@ -196,6 +196,9 @@ public sealed partial class ProfileSettingsForm : Form, IProfileProvider
     /// </summary>
     protected override void Dispose(bool disposing)
     {
+        if (disposing)
+            PDFBarcodeProvider.Instance.OnBeforeReadingFile -= LoadExample_BarcodeReader_BeforeRead;
+
         foreach (UserControl item in m_UserControls.Values.Where((controol) => controol != null))
             item.Dispose();
 
@@ -297,6 +300,10 @@ public sealed partial class ProfileSettingsForm : Form, IProfileProvider
         // and the page of the first one is selected.
         if (HasOrphanedStoragePlaceholders(out SettingsPage invalidProfileSetting) || HasOrphanedSendEmailPlaceholders(out invalidProfileSetting) || HasUnknownExtractRules(out invalidProfileSetting) || HasUnknownFileGroupRules(out invalidProfileSetting))
         {
+            // In format-rule mode the FileGroup page has no label to switch to.
+            if (m_FormatRuleOnSelect && invalidProfileSetting == SettingsPage.FileGroup)
+                return false;
+
             var label = GetLabel(invalidProfileSetting);
 
             SwitchUserControl(label, (SettingsPage)label.Tag);
