@@ -109,9 +109,9 @@ internal static class ApplicationStartup
          var newRegistryKeyName = AppData.RegistryKeyName;
 
          // The old registry key is copied only when the version lock succeeded and the new key
-         // already existed.
+         // was just created.
          bool ok = RegistryHelper.TryLockVersion4(newRegistryKeyName, out bool createdNew, out string logValue);
-         if (ok && !createdNew)
+         if (ok && createdNew)
          {
             RegistryHelper.CopyRegistryKey(oldRegistryKeyName, newRegistryKeyName, false);
          }
