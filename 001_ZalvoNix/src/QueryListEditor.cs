@@ -176,7 +176,11 @@ public sealed class QueryListEditor : UserControl
 
             if (dynamicQueryListForm.ShowDialog() == DialogResult.OK)
             {
+                String selectedName = cboDynamicQueryFile.ComboBox.SelectedValue is DynamicQueryList selectedList ? selectedList.Name : String.Empty;
                 updateComboBoxDynamicQueryFile();
+                Int32 selectedIndex = String.IsNullOrEmpty(selectedName) ? -1 : cboDynamicQueryFile.ComboBox.FindStringExact(selectedName);
+                if (selectedIndex >= 0)
+                    cboDynamicQueryFile.ComboBox.SelectedIndex = selectedIndex;
                 fireUpdated();
             }
         }
