@@ -157,7 +157,7 @@ public static class RegistryHelper
             {
                 foreach (var valueName in source.GetValueNames())
                 {
-                    object value = source.GetValue(valueName);
+                    object value = source.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
                     // The kind is passed on so the copy keeps the source value type rather than
                     // one inferred from the .NET object, such as a DWord staying a DWord.
                     RegistryValueKind kind = source.GetValueKind(valueName);
