@@ -175,6 +175,8 @@ public sealed partial class RuleEditorControl : UserControl
         if (!CheckDataExtractionRuleTabs(_userControlDataExtractionRuleGeneralTab, _tabPageGeneral)
             || !CheckDataExtractionRuleTabs(_userControlDataExtractionRuleDeterminationByPositionStepAbstract, _tabPageDeterminationByPosition)
             || !CheckDataExtractionRuleTabs(_userControlDataExtractionRuleDeterminationByKeywordStepAbstract, _tabPageDeterminationByKeyword)
+            || !CheckDataExtractionRuleTabs(_userControlDataExtractionRuleDeterminationByQueryStepAbstract, _tabPageDeterminationByQuery)
+            || !CheckDataExtractionRuleTabs(_userControlDataExtractionRuleDeterminationByFormFieldStepAbstract, _tabPageDeterminationByFormField)
             || !CheckDataExtractionRuleTabs(_userControlDataExtractionRuleLastStepAbstract, _tabPageCleanUp)
             || !CheckDataExtractionRuleTabs(_userControlDataExtractionRuleVerificationForTextTabPageAbstract, _tabPageVerificationForText)
             || !CheckDataExtractionRuleTabs(_userControlDataExtractionRuleVerificationForDateTabPage, _tabPageVerificationForDate)
@@ -546,12 +548,14 @@ public sealed partial class RuleEditorControl : UserControl
                     string message;
                     if (DataReader.TryGetDocumentData(new DataReaderConfig { Rules = _data.ExtractionRules, Path = _data.ExampleFiles.First(), ReadFirstOfGroupOnly = false, AllowFailedExtractions = false }, out dataExtractionResults, out message))
                     {
-                        // Expects a result whose rule Id matches the edited rule. Tables preview
+                        // Uses the result whose rule Id matches the edited rule, if any. Tables preview
                         // the text the query runs on rather than the final value.
-                        var value = dataExtractionResults.First(g => g.Rule.General.Id == _dataExtractionRule.General.Id).Value;
+                        var match = _dataExtractionRule == null ? null : dataExtractionResults.FirstOrDefault(g => g.Rule.General.Id == _dataExtractionRule.General.Id);
+                        if (match == null) { break; }
+                        var value = match.Value;
                         if (_dataExtractionRule.General.DataType.Type == DataType.Types.HTMLTable || _dataExtractionRule.General.DataType.Type == DataType.Types.CSVTable)
                         {
-                            var td = dataExtractionResults.First(g => g.Rule.General.Id == _dataExtractionRule.General.Id).TextForQueryEvaluation;
+                            var td = match.TextForQueryEvaluation;
                             DetectionTextChanged(td);
                         }
                         else
