@@ -121,7 +121,7 @@ sealed partial class RuleSettingsForm
         resources.ApplyResources(this.buttonOk, "buttonOk");
         this.buttonOk.Name = "buttonOk";
         this.buttonOk.UseVisualStyleBackColor = true;
-        this.buttonOk.Click += new System.EventHandler(this.buttonApply_Click);
+        this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
         // 
         // buttonCancel
         // 
@@ -135,7 +135,7 @@ sealed partial class RuleSettingsForm
         resources.ApplyResources(this.buttonApply, "buttonApply");
         this.buttonApply.Name = "buttonApply";
         this.buttonApply.UseVisualStyleBackColor = true;
-        this.buttonApply.Click += new System.EventHandler(this.buttonOk_Click);
+        this.buttonApply.Click += new System.EventHandler(this.buttonApply_Click);
         // 
         // selectFormFieldsGroupBox
         // 
