@@ -185,6 +185,10 @@ public static class RuleValidator
             {
                 foreach (string etOtherFolder in etOtherProfile.MonitoredFolders?.Paths ?? new List<string>())
                 {
+                    if (string.IsNullOrWhiteSpace(etOtherFolder))
+                    {
+                        continue;
+                    }
                     if (!etOwnersByFolder.TryGetValue(etOtherFolder, out HashSet<string> etOwners))
                     {
                         etOwnersByFolder[etOtherFolder] = etOwners = new HashSet<string>();
@@ -197,7 +201,7 @@ public static class RuleValidator
 
             // Only the first of this profile's folders that has more than one owner is reported.
             // This profile does not have to be among the owners.
-            string etFolderWithOverlap = (profile.MonitoredFolders?.Paths ?? new List<string>()).FirstOrDefault(folder => etOwnersByFolder.TryGetValue(folder, out HashSet<string> etOwnerNames) && etOwnerNames.Count > 1);
+            string etFolderWithOverlap = (profile.MonitoredFolders?.Paths ?? new List<string>()).FirstOrDefault(folder => !string.IsNullOrWhiteSpace(folder) && etOwnersByFolder.TryGetValue(folder, out HashSet<string> etOwnerNames) && etOwnerNames.Count > 1);
             if (etFolderWithOverlap != null)
             {
                 // Owner names are sorted so the message is the same from run to run.
