@@ -263,7 +263,7 @@ public static partial class ScreenshotCapture
         {
             CaptureProfileScreenshot(
                 manager,
-                CloneWithTaskFilter(sourceProfile),
+                profile,
                 dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25312072)
             );
         }
