@@ -21,7 +21,7 @@ public sealed partial class SearchPanel
 		// TableLayoutPanelSearch
 		// 
 		resources.ApplyResources(TableLayoutPanelSearch, "TableLayoutPanelSearch");
-		TableLayoutPanelSearch.Controls.Add(CheckBoxCaseSensitive, 0, 0);
+		TableLayoutPanelSearch.Controls.Add(CheckBoxCaseSensitive, 1, 0);
 		TableLayoutPanelSearch.Controls.Add(TextBoxPhrase, 0, 0);
 		TableLayoutPanelSearch.Controls.Add(_OCROutputSearchOccurrenceUserControl, 2, 0);
 		TableLayoutPanelSearch.Name = "TableLayoutPanelSearch";
