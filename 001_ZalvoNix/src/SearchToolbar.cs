@@ -74,6 +74,7 @@ public sealed class SearchToolbar : System.IDisposable {
             Alignment = ToolStripItemAlignment.Right,
             DisplayStyle = ToolStripItemDisplayStyle.Text,
             Text = "\uE711",
+            Font = symbolBoldFont,
             ToolTipText = LocalizedStrings.ClearSearchToolTip(),
             AutoToolTip = false,
             Available = false
@@ -115,6 +116,7 @@ public sealed class SearchToolbar : System.IDisposable {
             Alignment = ToolStripItemAlignment.Right,
             DisplayStyle = ToolStripItemDisplayStyle.Text,
             Text = "\uE71C",
+            Font = symbolBoldFont,
             ToolTipText = LocalizedStrings.SearchHelpToolTip(),
             AutoToolTip = false,
             ShowDropDownArrow = false,
@@ -332,6 +334,11 @@ public sealed class SearchToolbar : System.IDisposable {
         // The drop-down is created by this class, so it is disposed here together with the fonts
         // it uses.
         GetHelpButton().DropDown?.Dispose();
+        // The items may stay in the host strip, so they fall back to the strip's font first.
+        GetCountLabel().ResetFont();
+        GetWholeWordButton().ResetFont();
+        GetClearButton().ResetFont();
+        GetHelpButton().ResetFont();
         italicFont.Dispose();
         symbolBoldFont.Dispose();
         // The help fonts are assigned in CreateHelpDropDown, not at declaration, which is why they
