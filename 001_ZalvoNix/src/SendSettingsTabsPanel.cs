@@ -43,7 +43,7 @@ public sealed class SendSettingsTabsPanel : UserControl, IOptionsPage
     public bool IsValid() => true;
 
     /// <summary>
-    /// Only Fax changes the selection; any other purpose leaves the current tab as it is.
+    /// Fax and e-mail select their own tab; any other purpose leaves the current tab as it is.
     /// </summary>
     public void SelectPurposeTab(PDFShared.Classes._Options.SendSettings.Purposes purpose)
     {
@@ -51,6 +51,10 @@ public sealed class SendSettingsTabsPanel : UserControl, IOptionsPage
         if (purpose == PDFShared.Classes._Options.SendSettings.Purposes.Transmission)
         {
             purposeTabControl.SelectedTab = faxTabPage;
+        }
+        else if (purpose == PDFShared.Classes._Options.SendSettings.Purposes.Notification)
+        {
+            purposeTabControl.SelectedTab = emailTabPage;
         }
     }
 
