@@ -202,7 +202,8 @@ public sealed partial class frmZalvoNix : Form
                             if (Directory.Exists(mediaProfile.Output.OutputFolder))
                                 continue;
 
-                            string outputFolderPath = Path.Combine(Directory.GetCurrentDirectory(), "OutputFolders", mediaProfile.Output.OutputFolder);
+                            string relativeOutputFolder = Path.IsPathRooted(mediaProfile.Output.OutputFolder) ? mediaProfile.Output.OutputFolder.Substring(Path.GetPathRoot(mediaProfile.Output.OutputFolder).Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) : mediaProfile.Output.OutputFolder;
+                            string outputFolderPath = Path.Combine(Directory.GetCurrentDirectory(), "OutputFolders", relativeOutputFolder);
                             Directory.CreateDirectory(outputFolderPath);
 
                             mediaProfile.Output.OutputFolder = outputFolderPath;
