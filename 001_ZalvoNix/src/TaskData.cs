@@ -100,7 +100,7 @@ public sealed class RefreshSource
             // Loaded last-retry items carry a null RetryInfo and active retries carry one, so
             // sorting descending on !IsLastRetry puts active retries first, then newest first
             // within each group.
-            retryItems = retryItems.OrderByDescending(i => !i.Item2.IsLastRetry).ThenByDescending(i => TrimMilliseconds(i.Item2.ProcessedDate)).ToList();
+            retryItems = retryItems.OrderByDescending(i => i.Item2 == null || !i.Item2.IsLastRetry).ThenByDescending(i => i.Item2 == null ? DateTime.MinValue : TrimMilliseconds(i.Item2.ProcessedDate)).ToList();
 
             SetSuccessCount(okItems.Count);
             SetErrorCount(errorItems.Count);
@@ -115,7 +115,7 @@ public sealed class RefreshSource
             SetErrorTodayCount(errorItems.Count(e => IsProcessedToday(e)));
             SetNoMatchTodayCount(noMatchItems.Count(e => IsProcessedToday(e)));
             SetNoTextTodayCount(noTextItems.Count(e => IsProcessedToday(e)));
-            SetRetryTodayCount(retryItems.Count(e => IsProcessedToday(e.Item2)));
+            SetRetryTodayCount(retryItems.Count(e => e.Item2 != null && IsProcessedToday(e.Item2)));
 
             // The lists are built locally and swapped in under the lock, so TryGetItem never sees
             // a list that is half filled. The counters are set outside the lock and can briefly
