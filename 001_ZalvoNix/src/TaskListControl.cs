@@ -176,6 +176,8 @@ public sealed class TaskListControl : UserControl
             selectedLabel.ForeColor = SystemColors.ControlText;
 
             selectedLabel = null;
+
+            GetSelectionChanged()?.Invoke(this, EventArgs.Empty);
         }
     }
     public void SetEditorPanel(Panel panel)
@@ -253,7 +255,7 @@ public sealed class TaskListControl : UserControl
             // GetLabelOf searched for.
             SelectTask(label, (ITaskSettingsProvider)label.Tag);
 
-            return false;
+            return true;
         }
 
         return result;
