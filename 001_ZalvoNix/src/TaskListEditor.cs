@@ -131,6 +131,7 @@ public sealed class TaskListEditor : System.Windows.Forms.UserControl
         tasks = Tasks;
         tasks.Remove(tasks.Items[taskIndex]);
         taskPanel.Controls.Remove(editor);
+        UpdateMoveButtons();
         SyncTasks();
     }
 
