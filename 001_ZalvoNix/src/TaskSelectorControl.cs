@@ -150,9 +150,12 @@ public sealed class TaskSelectorControl : UserControl
 	{
 		Tasks task = (Tasks)((ToolStripItem)sender).Tag;
 		
-		// Each title label docks to the top, so labels added later stack in z-order against the
-		// toolbar and border panels.
-		Controls.Add(CreateControl(task));
+		// Each title label docks to the top. Top-docked controls are laid out from the highest child
+		// index down, so child index 0 docks last and the new label appears below the top border,
+		// the toolbar and the labels added before it.
+		Label lblNew = CreateControl(task);
+		Controls.Add(lblNew);
+		Controls.SetChildIndex(lblNew, 0);
 		
         // Adding a task raises the selection-changed event even though no title is selected by
         // this step.
@@ -194,17 +197,17 @@ public sealed class TaskSelectorControl : UserControl
 	{
 		if(mSelectedControlLabel != null)
 		{
-			// The change event fires only when a previous label was selected, so the very first
-			// selection raises nothing. mSelectedTaskControl is not updated here.
-			GetOnSelectedTaskControlChanged()?.Invoke(this, EventArgs.Empty);
 			mSelectedControlLabel.BackColor = SystemColors.Window;
 			mSelectedControlLabel.ForeColor = SystemColors.ControlText;
 		}
 		// Only one title is highlighted at a time: the old label is reset to window colors before
 		// the new one takes the highlight.
 		mSelectedControlLabel = pLabel;
+		mSelectedTaskControl = pControl;
 		pLabel.BackColor = SystemColors.Highlight;
 		pLabel.ForeColor = SystemColors.HighlightText;
+		// The change event fires after the new selection is stored, for every selection.
+		GetOnSelectedTaskControlChanged()?.Invoke(this, EventArgs.Empty);
 	}
 
     /// <summary>
