@@ -73,9 +73,10 @@ public partial class TaskSettingsPanel : UserControl, ITaskSettingsControl
         })));
         sourceFilesMethodControl.SetChangedSourceFilesMethod((EventHandler)Delegate.Combine(sourceFilesMethodControl.GetChangedSourceFilesMethod(), new EventHandler(delegate
         {
-            // Changing the source-files method removes the shared-files tab, so the next save
-            // clears OtherFilesFromSourceFolder.
-            tabControl1.TabPages.Remove(tabPageSharedFiles);
+            // Changing the source-files method keeps the shared-files tab in tabControl1, so the
+            // next save stores the chosen method.
+            if (tabPageSharedFiles != null && !tabControl1.TabPages.Contains(tabPageSharedFiles))
+                tabControl1.TabPages.Add(tabPageSharedFiles);
         })));
     }
 
