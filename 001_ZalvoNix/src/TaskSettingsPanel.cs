@@ -69,7 +69,6 @@ public sealed class TaskSettingsPanel : UserControl, ITaskSettingsProvider
         // This adds to the header's existing handler rather than replacing it. It re-raises header
         // changes with this panel as the sender, passing the Load event's args.
         this.taskTypeHeader.SetChangedHandler(this.taskTypeHeader.GetChangedHandler() + (EventHandler)((headerSender, headerArgs) => this.GetChangedHandler()?.Invoke(this, e)));
-        this.sourceFolderAttachmentsControl.SetChangedHandler(this.sourceFolderAttachmentsControl.GetChangedHandler() + new EventHandler(this.SourceFolderAttachments_Changed));
         this.emailTemplateSelector.SettingsChanged += new EventHandler(this.EmailTemplateSelector_SettingsChanged);
     }
 
@@ -81,13 +80,6 @@ public sealed class TaskSettingsPanel : UserControl, ITaskSettingsProvider
         this.emailTemplateSelector.ApplySettings(setEmailSetting);
         PDFShared.Classes._Options.OptionsTransmissions transmissions = setEmailSetting.UseCustomSendSettings ? setEmailSetting.CustomSendSettings : PDFShared.Classes._Options.Options.Instance.Transmissions;
         this.moreEmailsControl.UpdateDraftOptionsVisibility(transmissions);
-    }
-
-    private void SourceFolderAttachments_Changed(object sender, EventArgs e)
-    {
-        // Any change reported by the source-folder control removes its tab. From then on, saving
-        // goes through the clearing branch in GetTaskSettings.
-        this.attachmentsTabControl.TabPages.Remove(this.sourceFolderTabPage);
     }
 
     public TaskSettings GetTaskSettings()
