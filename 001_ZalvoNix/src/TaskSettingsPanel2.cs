@@ -73,9 +73,9 @@ public sealed partial class TaskSettingsPanel2 : UserControl, ITaskUserControl
     private void UpdateTaskControlSize()
     {
         TaskLabel.Height = DpiScaler.ScaleLength(Handle, 27);
-        // Keeps the tab strip and border overhead (control height minus page height) and doubles
-        // it, then adds the first panel's height, so page 1 sizes all three tabs.
-        TaskTabControl.Height = (TaskTabControl.Height - TaskTabPage1.Height) * 2 + RetrieveMessage.Height;
+        // Keeps the tab strip and border overhead (control height minus page height) once, then
+        // adds the page's padding and the first panel's height, so page 1 sizes all three tabs.
+        TaskTabControl.Height = (TaskTabControl.Height - TaskTabPage1.Height) + TaskTabPage1.Padding.Vertical + RetrieveMessage.Height;
         // Outer height follows the docked stack: label, spacer, then tabs.
         Height = TaskLabel.Height + ControlSpacing.Height + TaskTabControl.Height;
     }
