@@ -255,7 +255,7 @@ partial class TextRuleEditor
 		// text1LayoutPanel
 		// 
 		resources.ApplyResources(this.text1LayoutPanel, "text1LayoutPanel");
-		this.text1LayoutPanel.Controls.Add(this.text1RichTextBox, 0, 0);
+		this.text1LayoutPanel.Controls.Add(this.text1RichTextBox, 1, 0);
 		this.text1LayoutPanel.Controls.Add(this.verificationResultNameLabel, 0, 0);
 		this.text1LayoutPanel.Controls.Add(this.extractedTextNameLabel, 0, 1);
 		this.text1LayoutPanel.Controls.Add(this.text1VerificationResultLabel, 1, 1);
