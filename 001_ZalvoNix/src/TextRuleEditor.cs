@@ -162,6 +162,7 @@ public sealed partial class TextRuleEditor : UserControl, IDataExtractionRuleEdi
 	public void VerifyText(string text, DataExtractionRule rule)
 	{
 		this.rule = rule;
+		text = text ?? string.Empty;
 
 		int lineHeight = 15;
 
