@@ -52,6 +52,12 @@ public sealed class UniqueCriteriaCheckControl : UserControl {
     }
 
     private void CheckWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+        if (e.Error != null) {
+            resultTextBox.Text = e.Error.Message;
+            progressBar.Visible = false;
+            return;
+        }
+
         string report = (dynamic) e.Result;
 
         // A null or empty report means the verifier found no conflicts.
