@@ -39,10 +39,17 @@ public sealed partial class UniqueCriteriaControl : UserControl
 
     private void criteriaWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
     {
-        // A null or empty result means the verifier reported nothing, which shows the standard
-        // message instead.
+        if (e.Error != null)
+        {
+            criteriaTextBox.Text = e.Error.Message;
+            progressBar.Visible = false;
+            return;
+        }
+
         string result = (dynamic)e.Result;
 
+        // A null or empty result means the verifier reported nothing, which shows the standard
+        // message instead.
         if (string.IsNullOrEmpty(result))
         {
             criteriaTextBox.Text = LocalizedStrings.GetResourceString25373470();
