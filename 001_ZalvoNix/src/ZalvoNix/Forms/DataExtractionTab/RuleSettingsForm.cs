@@ -206,15 +206,14 @@ namespace ZalvoNix.Forms.DataExtractionTab
                 // BeginInvoke.
                 _ = Task.Run(() =>
                 {
-                    // The warning is shown only when none of the listed files exists; one existing
-                    // file is enough to suppress it.
-                    bool isExampleFileMissing = exampleFiles.Any(File.Exists);
+                    // The warning is shown when at least one of the listed files does not exist.
+                    bool isExampleFileMissing = !exampleFiles.All(File.Exists);
 
                     // The form may close while the check runs; a disposed or handle-less form
                     // makes BeginInvoke throw, and those exceptions are ignored.
                     try
                     {
-                        if (!isExampleFileMissing && IsHandleCreated && !IsDisposed)
+                        if (isExampleFileMissing && IsHandleCreated && !IsDisposed)
                         {
                             _ = BeginInvoke(() =>
                             {
