@@ -80,6 +80,7 @@ namespace ZalvoNix
             CancelButton = buttonCancel;
 
             Shown += OnShown;
+            FormClosing += (s, e) => { if (DialogResult != DialogResult.OK) SetCanceled(true); };
         }
 
         public bool WasCancelled()
@@ -253,6 +254,7 @@ namespace ZalvoNix
                         }
 
                         SetResult(task.Result);
+                        DialogResult = DialogResult.OK;
                         Close();
                     }));
                 }
