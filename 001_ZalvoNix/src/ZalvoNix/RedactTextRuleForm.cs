@@ -106,12 +106,13 @@ namespace ZalvoNix
             ruleComboBox.Items.Clear();
             if (profile?.ExtractionRules?.Items == null) return;
 
-            // Rules are grouped by display name, and only the first rule of each name is listed. A
-            // later rule that repeats a name never appears, so its Id cannot be selected here.
+            // Rules are grouped by display name, and one rule of each name is listed: the rule the
+            // edited item refers to, else the first rule of that name. So an item whose rule repeats
+            // an earlier rule's name still finds its own Id here.
             foreach (DataExtractionRule ruleData in
                 profile.ExtractionRules.Items
                     .GroupBy(x => x.General.Name)
-                    .Select(x => x.First())
+                    .Select(x => x.FirstOrDefault(r => r.General.Id == editedItem?.RuleId) ?? x.First())
                     .ToList())
             {
                 ruleComboBox.Items.Add(new LabeledValue<int>(ruleData.General.Id, ruleData.General.Name));
