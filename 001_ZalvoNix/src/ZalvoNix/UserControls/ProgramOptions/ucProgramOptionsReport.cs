@@ -123,9 +123,9 @@ namespace ZalvoNix.UserControls.ProgramOptions
             // SelectedValue returns its Value.
             cb.DisplayMember = "Key";
             cb.ValueMember = "Value";
-            // The combo is bound to its own Items, so SelectedValue yields the enum or int of the
+            // The combo is bound to the entries list, so SelectedValue yields the enum or int of the
             // chosen KeyValuePair.
-            cb.DataSource = cb.Items;
+            cb.DataSource = entries;
         }
         #endregion
 
