@@ -160,7 +160,7 @@ namespace ZalvoNix.UserControls._Profile
       // Separater
       row = tpnlFilterResults.RowCount++;
       var pnl = new Panel { Height = 1, BackColor = Color.Gainsboro, Dock = DockStyle.Top };
-      tpnlFilterResults.Controls.Add(pnl, col++, row);
+      tpnlFilterResults.Controls.Add(pnl, 0, row);
       tpnlFilterResults.SetColumnSpan(pnl, 2);
       tpnlFilterResults.RowStyles.Add(new RowStyle { SizeType = SizeType.AutoSize });
     }
