@@ -34,16 +34,17 @@ namespace ZalvoNix.UserControls._Profile
 
 		private void FillCbSplittingTypes()
 		{
+			List<KeyValuePair<string, SplittingSettings.SplittingTypes>> splittingTypes = new List<KeyValuePair<string, SplittingSettings.SplittingTypes>>();
 			foreach (SplittingSettings.SplittingTypes splittingType in Enum.GetValues(typeof(SplittingSettings.SplittingTypes)))
 			{
-				this.cbSplittingTypes.Items.Add(new KeyValuePair<string, SplittingSettings.SplittingTypes>(SplittingSettings.GetDescription(splittingType), splittingType));
+				splittingTypes.Add(new KeyValuePair<string, SplittingSettings.SplittingTypes>(SplittingSettings.GetDescription(splittingType), splittingType));
 			}
 
 			// Members are set before DataSource so SelectedValue yields the enum value. The casts
 			// in the handler, GetControlValues and SetControlValues rely on this.
 			this.cbSplittingTypes.DisplayMember = "Key";
 			this.cbSplittingTypes.ValueMember = "Value";
-			this.cbSplittingTypes.DataSource = this.cbSplittingTypes.Items;
+			this.cbSplittingTypes.DataSource = splittingTypes;
 		}
 
 		private void cbSplittingTypes_SelectedIndexChanged(object sender, EventArgs e)
