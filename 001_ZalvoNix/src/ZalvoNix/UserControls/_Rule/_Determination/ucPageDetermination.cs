@@ -49,7 +49,7 @@ namespace ZalvoNix.UserControls._Rule._Determination
 
                 return new DataPageDetermination
                 {
-                    Type = (DataPageDetermination.Types)cbTypes.SelectedValue,
+                    Type = cbTypes.SelectedValue as DataPageDetermination.Types? ?? default(DataPageDetermination.Types),
                     Index = vwPageIndex.Index,
                     Search = vwPageSearch.Search
                 };
@@ -137,7 +137,7 @@ namespace ZalvoNix.UserControls._Rule._Determination
 
         private void UpdateControlVisibility()
         {
-            var type = (DataPageDetermination.Types)cbTypes.SelectedValue;
+            var type = cbTypes.SelectedValue as DataPageDetermination.Types? ?? default(DataPageDetermination.Types);
             // Only ByIndex and ByKeyword have an editor; any other type hides both.
             vwPageIndex.Visible = type == DataPageDetermination.Types.Index;
             vwPageSearch.Visible = type == DataPageDetermination.Types.Keyword;
