@@ -128,6 +128,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
         case SecondaryTaskTypes.Replace:
           if (_secondaryTaskType != SecondaryTaskTypes.Replace)
           {
+            _secondaryTaskType = secondaryTask;
             cbSecondaryTasks.DataSource = GetTaskPartsForReplace()
             .Select(p => new { Id = p, Label = GetSecondaryTaskPartsDescription(p) })
             .ToList();
@@ -137,6 +138,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
         case SecondaryTaskTypes.Insert:
           if (_secondaryTaskType != SecondaryTaskTypes.Insert)
           {
+            _secondaryTaskType = secondaryTask;
             cbSecondaryTasks.DataSource = GetTaskPartsForInsert()
             .Select(p => new { Id = p, Label = GetSecondaryTaskPartsDescription(p) })
             .ToList();
@@ -146,6 +148,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
         case SecondaryTaskTypes.Move:
           if (_secondaryTaskType != SecondaryTaskTypes.Move)
           {
+            _secondaryTaskType = secondaryTask;
             cbSecondaryTasks.DataSource = GetTaskPartsForMove()
             .Select(p => new { Id = p, Label = GetSecondaryTaskPartsDescription(p) })
             .ToList();
