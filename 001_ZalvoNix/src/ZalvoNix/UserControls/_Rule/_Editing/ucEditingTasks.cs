@@ -119,6 +119,9 @@ namespace ZalvoNix.UserControls._Rule._Editing
             pnlContainer.Controls.SetChildIndex(pnlContainer.Controls[pnlContainer.Controls.Count - 1], 0); 
 
             pnlContainer.ResumeLayout();
+
+            // There has been a change
+            ValueChanged();
         }
 
         private void OnRemoveClicked(ucEditingTask vw)
@@ -132,6 +135,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
             _editingTasks = EditingTasks;
             _editingTasks.Remove(_editingTasks.Items[editingTasks]);
             pnlContainer.Controls.Remove(vw);
+            UpdateMoveFlags();
 
             // There has been a change
             ValueChanged();
@@ -151,6 +155,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
             // The highest child index is the topmost control and index 0 the bottom one.
             vw.CanMoveUp = controlIndex != pnlContainer.Controls.Count - 1;
             vw.CanMoveDown = controlIndex != 0;
+            UpdateMoveFlags();
 
             // There has been a change
             ValueChanged();
@@ -169,9 +174,21 @@ namespace ZalvoNix.UserControls._Rule._Editing
 
             vw.CanMoveUp = controlIndex != pnlContainer.Controls.Count - 1;
             vw.CanMoveDown = controlIndex != 0;
+            UpdateMoveFlags();
 
             // There has been a change
             ValueChanged();
+        }
+
+        private void UpdateMoveFlags()
+        {
+            var count = pnlContainer.Controls.Count;
+            foreach (ucEditingTask control in pnlContainer.Controls)
+            {
+                var index = pnlContainer.Controls.GetChildIndex(control);
+                control.CanMoveUp = index != count - 1;
+                control.CanMoveDown = index != 0;
+            }
         }
 
         private void ValueChanged()
