@@ -119,9 +119,9 @@ namespace ZalvoNix.UserControls._Rule._Other
         public void SetSelectedExampleFile(string path)
         {
             _loading = true;
-            // Skips the list check and neither updates _selectedExampleFile nor raises
-            // OnSelectedExampleFileChanged.
+            // Skips the list check and does not raise OnSelectedExampleFileChanged.
             cbFiles.SelectedValue = path;
+            _selectedExampleFile = cbFiles.SelectedValue as string ?? _selectedExampleFile;
             _loading = false;
         }
 
