@@ -113,7 +113,7 @@ namespace ZalvoNix.UserControls._Rule
             rtfOriginal.Height = (Math.Max(1, lines) * height) + SystemInformation.HorizontalScrollBarHeight + 3;
             // Selecting, shading and then collapsing the selection tints the text background
             // without leaving it selected.
-            rtfOriginal.Select(0, originalText.Length);
+            rtfOriginal.Select(0, (originalText ?? "").Length);
             rtfOriginal.SelectionBackColor = Color.FromArgb(232, 232, 232);
             rtfOriginal.Select(0, 0);
 
@@ -142,11 +142,11 @@ namespace ZalvoNix.UserControls._Rule
             }
             else
             {
-                lines = cleanedUpText.Split(new string[] { "\r" }, StringSplitOptions.None).Length;
+                lines = (cleanedUpText ?? "").Split(new string[] { "\r" }, StringSplitOptions.None).Length;
                 rtfCleanedUp.Text = cleanedUpText;
                 scPreview.Height = Math.Max(scPreview.Height, (lines + 2) * 15);
                 rtfCleanedUp.Height = (Math.Max(1, lines) * 15) + SystemInformation.HorizontalScrollBarHeight + 3;
-                rtfCleanedUp.Select(0, cleanedUpText.Length);
+                rtfCleanedUp.Select(0, (cleanedUpText ?? "").Length);
                 rtfCleanedUp.SelectionBackColor = Color.FromArgb(232, 232, 232);
                 rtfCleanedUp.Select(0, 0);
             }
