@@ -174,9 +174,10 @@ namespace ZalvoNix.UserControls._Rule
             Dictionary<int, string> pageDictionary = new Dictionary<int, string>();
             for (var i = 0; i < _pdfDocument.Pages.Count; i++)
             {
-                // Each page is disposed right after its text is read. Only the text is kept, keyed
-                // by zero-based page index.
-                using (var pdfPage = _pdfDocument.Pages[i])
+                // Each page, except the one cached in _pdfPage, is disposed right after its text is
+                // read. Only the text is kept, keyed by zero-based page index.
+                var pdfPage = _pdfDocument.Pages[i];
+                using (i == _lastPageNumber ? null : pdfPage)
                 {
                     if (PDFDataProvider.TryGetPageText(pdfPage, out var pageText, out var _))
                     {
@@ -336,6 +337,7 @@ namespace ZalvoNix.UserControls._Rule
                 if (_pdfDocument == null || _exampleFilePath != _lastPath)
                 {
                     _pdfDocument?.Dispose();
+                    _pdfDocument = null;
                     
                     _pdfDocument = PDFDataProvider.Instance.GetDocument(_exampleFilePath, new[] { _passwordManager }, out var _);
                     
