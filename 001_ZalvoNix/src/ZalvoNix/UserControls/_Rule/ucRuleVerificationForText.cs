@@ -148,7 +148,7 @@ namespace ZalvoNix.UserControls._Rule
                 this.lblStatus.ForeColor = System.Drawing.Color.Green;
                 // Set only on success and cleared on failure, so the caption never shows text from
                 // an earlier passing check.
-                _text = previewText;
+                _text = previewText ?? "";
                 _valid = true;
                 return;
             }
