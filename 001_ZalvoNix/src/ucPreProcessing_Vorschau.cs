@@ -327,6 +327,8 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
         // running discard its result.
         this._NeedsLoad = false;
         this._PreviewLoadId++;
+        this._PreviewInProgress = false;
+        this.btn_Preview_BYK4_8b0bd.Enabled = this._ExamplePaths.Count > 0;
 
         var strPath = this.GetSelectedExamplePath();
 
