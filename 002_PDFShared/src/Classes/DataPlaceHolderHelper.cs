@@ -111,7 +111,7 @@ namespace PDFShared.Classes
 
                         // Because the result goes through this cleanup, characters invalid in
                         // paths never reach the output, even when the text is not a path.
-                        result = result.Replace(fullStringToReplace, GetValueWithInvalidPathCharsReplaced(value, dataExtractionResult.KeepOuterWhitespace));
+                        result = result.Replace(fullStringToReplace, GetValueWithInvalidPathCharsReplaced(value ?? string.Empty, dataExtractionResult.KeepOuterWhitespace));
                     }
                 }
             }
