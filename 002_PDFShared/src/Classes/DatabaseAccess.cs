@@ -113,7 +113,7 @@ namespace PDFShared.Classes
             foreach (DataRow row in schema.Rows)
             {
                 string type = (GetValue(row, "TABLE_TYPE") ?? string.Empty).ToUpperInvariant();
-                if (type.Contains("SYS") || !(string.IsNullOrEmpty(type) || type == "VIEW" || type == "INTERNAL"))
+                if (type.Contains("SYS") || !(string.IsNullOrEmpty(type) || type == "TABLE" || type == "VIEW" || type == "INTERNAL"))
                 {
                     continue;
                 }
