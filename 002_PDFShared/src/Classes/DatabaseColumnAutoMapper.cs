@@ -16,8 +16,8 @@ namespace PDFShared.Classes
         private static readonly Dictionary<string, string> SequenceFallbacks =
             new Dictionary<string, string>(StringComparer.Ordinal)
             {
-                { "dateityp nr", "@@Seq(1,1)@@" },
-                { "prufid nr", "@@Seq(1,1)@@" }
+                { "dateitypnr", "@@Seq(1,1)@@" },
+                { "prufidnr", "@@Seq(1,1)@@" }
             };
 
         /// <summary>
