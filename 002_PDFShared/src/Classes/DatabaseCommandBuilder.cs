@@ -537,7 +537,7 @@ namespace PDFShared.Classes
 
             if (tempMatch.Success)
             {
-                parameter = EvaluateRulePlaceholder(placeholder, tempMatch.Groups[2].Value, tempMatch.Groups[3].Success);
+                parameter = EvaluateRulePlaceholder(placeholder, tempMatch.Groups[1].Value, tempMatch.Groups[2].Success);
 
                 return true;
             }
