@@ -57,7 +57,7 @@ namespace PDFShared.Classes
           {
             // These characters carry meaning in .NET custom date formats, so a backslash makes
             // them print literally. Other literal letters pass through unescaped.
-            if ("\"\\'.:;%".IndexOf(c) >= 0)
+            if ("\"\\'.:;%/".IndexOf(c) >= 0)
               sb.Append('\\');
             sb.Append(c);
           }
