@@ -73,8 +73,7 @@ namespace PDFShared.Classes
 
         /// <summary>
         /// Builds a preview string for a format. The day, month and year tokens are filled from
-        /// today's date in the current culture, and some placeholders are filled from a fixed
-        /// sample of 1 Jan 2000 at 14:35:47.
+        /// today's date in the current culture.
         /// </summary>
         public string GetDateRegexForPreview(string format)
         {
@@ -103,8 +102,7 @@ namespace PDFShared.Classes
             format = Regex.Replace(format, @"(?<![d|m|y])y", "YE");
 
             var d = DateTime.Now.Date;
-            var m = new DateTime(2000, 1, 1, 14, 35, 47);
-            format = format.Replace("EEE", m.ToString("ddd")).Replace("dddd", m.ToString("dddd")).Replace("dddd 'de'", m.ToString("dddd" + " 'de'")).Replace("MM.", m.ToString("MM.")).Replace("YYYY", m.ToString("yyyy")).Replace("MM.", m.ToString("mm")).Replace("MM", m.ToString("ss")).Replace("DD", m.ToString("tt")).Replace("/", ".");
+            format = format.Replace("/", ".");
 
             format = format.Replace("dddd", DateTimeFormatInfo.CurrentInfo.GetDayName(d.DayOfWeek)).Replace("EEE", DateTimeFormatInfo.CurrentInfo.GetAbbreviatedDayName(d.DayOfWeek));
 
