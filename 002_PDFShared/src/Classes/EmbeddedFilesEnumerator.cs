@@ -34,36 +34,16 @@ namespace PDFShared.Classes
             if (rootNameDict == null)
                 return embeddedFiles;
 
-            PdfTypeDictionary namesTree = null;
-
             // >>>>> Eine einfache Liste? < - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - -
 
-            if (rootNameDict.ContainsKey(SharedGlobalStrings.Names))
-            {
-                namesTree = rootNameDict;
-            }
-            else if (rootNameDict.ContainsKey(SharedGlobalStrings.Kids))
-            {
-                // Only the first kid of the name tree is read, so entries held in later kids or
-                // deeper levels are not returned.
-                PdfTypeArray firstKid = rootNameDict[SharedGlobalStrings.Kids].As<PdfTypeArray>(true);
-                if (firstKid != null && firstKid.Any())
-                    namesTree = firstKid.First().As<PdfTypeDictionary>(true);
-            }
+            // All leaves of the name tree are read, through Kids at every depth.
+            List<(PdfTypeBase Key, PdfTypeBase Value)> namePairs = [];
+            CollectNamePairs(rootNameDict, namePairs);
 
-            if (namesTree == null || !namesTree.ContainsKey(SharedGlobalStrings.Names))
-                return embeddedFiles;
-
-            PdfTypeArray namesArray = namesTree[SharedGlobalStrings.Names].As<PdfTypeArray>(true);
-            if (namesArray == null)
-                return embeddedFiles;
-
-            // Names is a flat array of key/value pairs; the i + 1 bound drops a trailing key with
-            // no value, so 5 items give 2 entries.
-            for (int i = 0; i + 1 < namesArray.Count; i += 2)
+            foreach ((PdfTypeBase key, PdfTypeBase value) in namePairs)
             {
-                PdfTypeString nameItem = namesArray[i].As<PdfTypeString>(true);
-                PdfTypeDictionary fileDict = namesArray[i + 1].As<PdfTypeDictionary>(true);
+                PdfTypeString nameItem = key.As<PdfTypeString>(true);
+                PdfTypeDictionary fileDict = value.As<PdfTypeDictionary>(true);
                 if (fileDict == null) continue;
 
                 // The tree key is the last fallback name; it stays empty when the key is not a
@@ -118,6 +98,29 @@ namespace PDFShared.Classes
             }
 
             return embeddedFiles;
+        }
+
+        private static void CollectNamePairs(PdfTypeDictionary node, List<(PdfTypeBase Key, PdfTypeBase Value)> pairs)
+        {
+            if (node == null)
+                return;
+
+            if (node.ContainsKey(SharedGlobalStrings.Names))
+            {
+                // Names is a flat array of key/value pairs; the i + 1 bound drops a trailing key with
+                // no value, so 5 items give 2 entries.
+                PdfTypeArray names = node[SharedGlobalStrings.Names].As<PdfTypeArray>(true);
+                if (names != null)
+                    for (int i = 0; i + 1 < names.Count; i += 2)
+                        pairs.Add((names[i], names[i + 1]));
+            }
+            else if (node.ContainsKey(SharedGlobalStrings.Kids))
+            {
+                PdfTypeArray kids = node[SharedGlobalStrings.Kids].As<PdfTypeArray>(true);
+                if (kids != null)
+                    foreach (PdfTypeBase kid in kids)
+                        CollectNamePairs(kid?.As<PdfTypeDictionary>(true), pairs);
+            }
         }
 
         /// <summary>
