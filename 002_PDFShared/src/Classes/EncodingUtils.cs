@@ -129,7 +129,9 @@ namespace PDFShared.Classes
                 EncodingTypes.UTF16BE => System.Text.Encoding.GetEncoding(1201),                      // Big-endian Unicode
                 EncodingTypes.UTF32LE => System.Text.Encoding.GetEncoding(12000),                     // UTF-32 LE
                 EncodingTypes.UTF32BE => System.Text.Encoding.GetEncoding(12001),                     // UTF-32 BE
-                EncodingTypes.UTF7 => System.Text.Encoding.GetEncoding(65000),                        // UTF7
+#pragma warning disable SYSLIB0001
+                EncodingTypes.UTF7 => new System.Text.UTF7Encoding(),                                 // UTF7
+#pragma warning restore SYSLIB0001
                 EncodingTypes.OTHER => System.Text.Encoding.GetEncoding(codePage),                    // beliebiger Codepage
                 _ => GetAnsiEncoding(),
             };
