@@ -7,7 +7,7 @@ namespace PDFShared.Classes
 {
     public class EnvironmentVariablesHelper
     {
-        private const string RegistryEnvironmentKey = @"Environment";
+        private const string RegistryEnvironmentKey = @"Volatile Environment";
 
         public EnvironmentVariablesHelper() { }
 
