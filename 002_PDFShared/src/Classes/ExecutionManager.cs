@@ -112,9 +112,7 @@ namespace PDFShared.Classes
                 destinationFileName = string.Format("\"{0}\"", destinationFileName);
             }
 
-            arguments = argumentInput.Replace(cPlaceholderFullPath, destinationPath)
-                                     .Replace(cPlaceholderParentDirectory, destinationDirectoryPath)
-                                     .Replace(cPlaceholderFilename, destinationFileName);
+            arguments = argumentInput;
 
             arguments = DataPlaceHolderHelper.GetWithPlaceHoldersReplaced(arguments, extractionResults);
             arguments = PropertyPlaceHolderHelper.GetWithPlaceHoldersReplaced(arguments, pdfInfo, processedDate);
@@ -124,6 +122,10 @@ namespace PDFShared.Classes
             {
                 arguments = arguments.Replace("\"", string.Empty);
             }
+
+            arguments = arguments.Replace(cPlaceholderFullPath, destinationPath)
+                                 .Replace(cPlaceholderParentDirectory, destinationDirectoryPath)
+                                 .Replace(cPlaceholderFilename, destinationFileName);
 
             return arguments;
         }
