@@ -729,10 +729,10 @@ namespace PDFShared.Classes
         {
             FileHashEntry entry = new FileHashEntry();
 
-            // The key and its details are split at the first " - ". A line without one is kept
+            // The key and its details are split at the last " - ". A line without one is kept
             // whole as a key with AddedDate MinValue, so the next RemoveEntriesOlderThan prunes
             // it.
-            int hashEnd = content.IndexOf(" - ");
+            int hashEnd = content.LastIndexOf(" - ");
             if (hashEnd <= 0)
             {
                 lock (hashes)
