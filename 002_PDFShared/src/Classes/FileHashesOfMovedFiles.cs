@@ -128,12 +128,12 @@ namespace PDFShared.Classes
           {
             if (line.EndsWith("'"))
             {
-              string path = line.Substring(7, line.Length - 7 - 5);
+              string path = line.Substring(5, line.Length - 5 - 1);
 
               if (path.LastIndexOf("' dt:'") is int index && index > 0)
               {
                 string key = path.Substring(0, index);
-                if (DateTime.TryParse(path.Substring(index + 3), null, System.Globalization.DateTimeStyles.RoundtripKind, out DateTime dt))
+                if (DateTime.TryParse(path.Substring(index + 6), null, System.Globalization.DateTimeStyles.RoundtripKind, out DateTime dt))
                 {
                   HashesTryingToMove[key] = dt;
                 }
