@@ -607,9 +607,9 @@ namespace PDFShared.Classes
                 if (isValidBarcodeCount)
                 {
                     // Value filters are checked only for MustContainBarcode. The DNC check passes
-                    // if at least one barcode lacks the text, not if all barcodes lack it.
+                    // only if all barcodes lack the text.
                     isValidBarcodeValue = barcodes.Any(x => IsValidProperty(PDF_Barcode.BarcodeValue, x.Text, ComparisonOperators.Contains, PDF_EvaluateLeadingAndTrailingSpaces));
-                    isValidBarcodeValueDNC = barcodes.Any(x => IsValidProperty(PDF_Barcode.BarcodeValueDNC, x.Text, ComparisonOperators.DoesNotContain, PDF_EvaluateLeadingAndTrailingSpaces));
+                    isValidBarcodeValueDNC = barcodes.All(x => IsValidProperty(PDF_Barcode.BarcodeValueDNC, x.Text, ComparisonOperators.DoesNotContain, PDF_EvaluateLeadingAndTrailingSpaces));
                 }
             }
         }
@@ -1189,9 +1189,8 @@ namespace PDFShared.Classes
                     {
                         if (wholeWord)
                         {
-                            // The whole-word check is case-sensitive, unlike the IndexOf before
-                            // it. A case-only match passes IndexOf but then fails here.
-                            var regex = new Regex($@"\b{Regex.Escape(simpleFilterText)}\b");
+                            // The whole-word check ignores case, like the IndexOf before it.
+                            var regex = new Regex($@"\b{Regex.Escape(simpleFilterText)}\b", RegexOptions.IgnoreCase);
                             if (!regex.Match(propertyValue).Success)
                             {
                                 continue;
@@ -1224,7 +1223,7 @@ namespace PDFShared.Classes
                     {
                         if (wholeWord)
                         {
-                            var regex = new Regex($@"\b{Regex.Escape(simpleFilterText)}\b");
+                            var regex = new Regex($@"\b{Regex.Escape(simpleFilterText)}\b", RegexOptions.IgnoreCase);
                             if (!regex.Match(propertyValue).Success)
                             {
                                 continue;
@@ -1304,7 +1303,7 @@ namespace PDFShared.Classes
                     {
                         if (wholeWord)
                         {
-                            var regex = new Regex($@"\b{Regex.Escape(simpleFilterText)}\b");
+                            var regex = new Regex($@"\b{Regex.Escape(simpleFilterText)}\b", RegexOptions.IgnoreCase);
                             if (!regex.Match(propertyValue).Success)
                             {
                                 continue;
@@ -1337,7 +1336,7 @@ namespace PDFShared.Classes
                     {
                         if (wholeWord)
                         {
-                            var regex = new Regex($@"\b{Regex.Escape(simpleFilterText)}\b");
+                            var regex = new Regex($@"\b{Regex.Escape(simpleFilterText)}\b", RegexOptions.IgnoreCase);
                             if (!regex.Match(propertyValue).Success)
                             {
                                 continue;
