@@ -572,14 +572,13 @@ namespace PDFShared.Classes
 				status = SharedGlobalStrings.DokumentEnthältKeinenText;
 			}
 
-			// The pdfInfo argument is dereferenced here without a null check. That holds even
-			// though DoSendMail accepts a nullable pdfInfo and guards it with ?. when it writes
-			// the debug line.
+			// The pdfInfo argument is guarded with ?. here, as DoSendMail accepts a nullable
+			// pdfInfo and guards it the same way when it writes the debug line.
 			body = SharedGlobalStrings.Profil + ": " + (string.IsNullOrEmpty(processedItem.ProfileName) ? SharedGlobalStrings.KeinProfilZugeordnet : processedItem.ProfileName) + Environment.NewLine + Environment.NewLine +
 						 SharedGlobalStrings.PDFDaten + ": " + Environment.NewLine + "---" + Environment.NewLine +
 						 SharedGlobalStrings.Verarbeitet + ": " + processedItem.ProcessedDate.ToString(AppData.OriginalCulture) + Environment.NewLine +
-						 SharedGlobalStrings.UrsprünglicherPfad + ": " + pdfInfo.OriginalPath.GetFullPath() + Environment.NewLine +
-						 SharedGlobalStrings.AktuellerPfad + ": " + pdfInfo.CurrentPath.GetFullPath() + Environment.NewLine + Environment.NewLine +
+						 SharedGlobalStrings.UrsprünglicherPfad + ": " + (pdfInfo?.OriginalPath?.GetFullPath() ?? string.Empty) + Environment.NewLine +
+						 SharedGlobalStrings.AktuellerPfad + ": " + (pdfInfo?.CurrentPath?.GetFullPath() ?? string.Empty) + Environment.NewLine + Environment.NewLine +
 						 SharedGlobalStrings.Status + ": " + Environment.NewLine + "---" + Environment.NewLine +
 						 status;
 
