@@ -172,11 +172,11 @@ namespace PDFShared.Classes
         private static string EscapeSeparator(string separator)
         {
             separator = separator ?? string.Empty;
-            // An invariant comma or dot as separator becomes the class "[,]", so a culture whose
-            // separator is "." matches only "," in the text.
+            // An invariant comma or dot as separator becomes a class holding only that character,
+            // so a culture whose separator is "." matches "." in the text.
             if (separator == NumberFormatInfo.InvariantInfo.NumberGroupSeparator || separator == NumberFormatInfo.InvariantInfo.NumberDecimalSeparator)
             {
-                return @"[,]";
+                return @"[" + Regex.Escape(separator) + @"]";
             }
             // Cultures that group with a non-breaking or narrow space still match a plain space in
             // the text.
@@ -221,10 +221,10 @@ namespace PDFShared.Classes
         private static string SeparatorPattern(string separator)
         {
             // This mirrors EscapeSeparator so that the characters removed match the class the
-            // regex accepted; an invariant "," or "." maps to ",".
+            // regex accepted; an invariant "," or "." maps to itself.
             if (separator == NumberFormatInfo.InvariantInfo.NumberGroupSeparator || separator == NumberFormatInfo.InvariantInfo.NumberDecimalSeparator)
             {
-                return ",";
+                return separator;
             }
             if (!string.IsNullOrEmpty(separator) && char.IsWhiteSpace(separator[0]))
             {
@@ -247,7 +247,7 @@ namespace PDFShared.Classes
             {
                 //	In de-CH and similar loose search, apostrophe and spaces are thousand separators.
                 //	The remaining . or , is decimal or continental decimal separator.
-                groupSeparator = hasApostropheSeparator ? "’" : " ";
+                groupSeparator = hasApostropheSeparator ? "'’" : " ";
                 if (lastDot >= 0)
                 {
                     decimalSeparator = ".";
