@@ -644,7 +644,7 @@ namespace PDFShared.Classes
                 , (OcrLanguage.DevanagariAlphabetBest, "deva", "Devanagari.best.traineddata")
                 , (OcrLanguage.EthiopicAlphabetBest, "ethi", "Ethiopic.best.traineddata")
                 , (OcrLanguage.FrenchMiddleBest, "frm", "frm.best.traineddata")
-                , (OcrLanguage.GeorgianOldBest, "khm", "kat_old.best.traineddata")
+                , (OcrLanguage.GeorgianOldBest, "kat", "kat_old.best.traineddata")
                 , (OcrLanguage.DzongkhaBest, "dzo", "dzo.best.traineddata")
                 , (OcrLanguage.GujaratiAlphabetBest, "guj", "Gujarati.best.traineddata")
                 , (OcrLanguage.GurmukhiAlphabetBest, "guru", "Gurmukhi.best.traineddata")
