@@ -135,7 +135,7 @@ public static class OutlookHelper
     public static bool TryAssignSendAccountOrLog(object mailItem, OutlookSettings outlookSettings, string context)
     {
         if (!GetIsEmailAccountNeeded(outlookSettings))
-            return true;
+            return outlookSettings.Account != OutlookSettings.Accounts.Custom;
 
         // When an account is needed but cannot be resolved, SendUsingAccount stays unset and false
         // is returned.
@@ -355,12 +355,11 @@ public static class OutlookHelper
                     }
                 }
 
-                // Any "SMTP" or "smtp" text is removed from the result and the surrounding
-                // whitespace is trimmed.
+                // A leading "SMTP:" prefix in any casing is removed from the result and the
+                // surrounding whitespace is trimmed.
                 if (!string.IsNullOrEmpty(smtpAddress))
                 {
-                    smtpAddress = smtpAddress.Replace(@"SMTP", string.Empty)
-                                             .Replace(@"smtp", string.Empty)
+                    smtpAddress = Regex.Replace(smtpAddress, @"^\s*smtp:", string.Empty, RegexOptions.IgnoreCase)
                                              .Trim();
                 }
             }
