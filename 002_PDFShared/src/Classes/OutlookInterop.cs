@@ -177,14 +177,13 @@ namespace PDFShared.Classes
             }
             else
             {
-                // An unquoted value is cut just after OUTLOOK; the + 4 keeps only ".EXE" past the
-                // match start, which is 7 characters for OUTLOOK.EXE, so the result ends at
-                // "OUTLOOK".
+                // An unquoted value is cut just after OUTLOOK.EXE, so the result ends at the
+                // executable name.
                 int exe = path.IndexOf(OutlookExeName, StringComparison.OrdinalIgnoreCase);
                 // A match at index 0 or no match leaves the trimmed value unchanged.
                 if (exe > 0)
                 {
-                    path = path.Substring(0, exe + 4);
+                    path = path.Substring(0, exe + OutlookExeName.Length);
                 }
             }
 
