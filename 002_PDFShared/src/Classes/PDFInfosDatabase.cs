@@ -121,6 +121,7 @@ namespace PDFShared.Classes
                 using (SqliteTransaction transaction = _connection.BeginTransaction())
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
+                    cmd.Transaction = transaction;
                     // This overload always uses the statement without range columns, whatever the
                     // migration state.
                     cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611374);
@@ -530,6 +531,7 @@ namespace PDFShared.Classes
                 using (SqliteTransaction transaction = _connection.BeginTransaction())
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
+                    cmd.Transaction = transaction;
                     cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609968);
                     SqliteParameter pId = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), SqliteType.Integer);
                     SqliteParameter pFirst = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611381), SqliteType.Integer);
@@ -607,6 +609,7 @@ namespace PDFShared.Classes
                 using (SqliteTransaction transaction = _connection.BeginTransaction())
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
+                    cmd.Transaction = transaction;
                     cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610170);
                     SqliteParameter pId = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), SqliteType.Integer);
 
