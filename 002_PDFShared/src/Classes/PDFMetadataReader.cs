@@ -131,7 +131,7 @@ public class PDFMetadataReader
         }
 
         dt = dt.Replace("D:", string.Empty);
-        var datepattern = new Regex("(.*)(\\d{2}'\\d{2}')?");
+        var datepattern = new Regex("^([^Z+\\-]*)");
 
         string dtNoTimeZone;
         var match = datepattern.Match(dt);
@@ -144,12 +144,12 @@ public class PDFMetadataReader
         }
 
         // The date part is normalised to 14 digits. Shorter text is padded with zeros, so "D:2023"
-        // becomes 20230000000000 and then fails parsing. Longer text keeps only the characters
-        // after the excess.
+        // becomes 20230000000000 and then fails parsing. Longer text keeps only the first 14
+        // characters.
         int offChars = dtNoTimeZone.Length - 14;
         if (offChars > 0)
         {
-            var fixedDt = "D:" + dtNoTimeZone.Substring(offChars + 2);
+            var fixedDt = dtNoTimeZone.Substring(0, 14);
             dt = dt.Replace(dtNoTimeZone, fixedDt);
             dtNoTimeZone = fixedDt;
         }
@@ -165,7 +165,7 @@ public class PDFMetadataReader
         }
             
 
-        if (!DateTime.TryParseExact(dtNoTimeZone, "\"D:\"yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var parsedDt))
+        if (!DateTime.TryParseExact(dtNoTimeZone, "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var parsedDt))
         {
             return  DateTime.MinValue;
         }
