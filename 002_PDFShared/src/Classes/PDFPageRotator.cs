@@ -173,9 +173,8 @@ namespace PDFShared.Classes
                 {
                     var words = splittedLines[i].Split(' ');
                     Array.Reverse(words);
-                    // Words of a line are rejoined with newlines, not spaces, so each word ends up
-                    // on its own line.
-                    splittedLines[i] = string.Join(Environment.NewLine, words);
+                    // Words of a line are rejoined with spaces, so each line stays whole.
+                    splittedLines[i] = string.Join(" ", words);
                 }
 
                 result = string.Join(Environment.NewLine, splittedLines);
