@@ -95,7 +95,7 @@ namespace PDFShared.Classes
                 var range = part.Trim().ToLowerInvariant();
                 // The localized word for the final page is replaced by the page count before
                 // parsing, so it works at either end of a range.
-                range = range.Replace(Loc.Tx(1, 1, SharedGlobalStrings.Seite), totalPages.ToString());
+                range = range.Replace(Loc.Tx(1, 1, SharedGlobalStrings.Seite).ToLowerInvariant(), totalPages.ToString());
 
                 if (range.Contains('-'))
                 {
