@@ -82,10 +82,17 @@ namespace PDFShared.Classes
 
                 if (!string.IsNullOrEmpty(plainPassword))
                 {
-                    CredentialManagerHelper.SaveCredential(credentialTarget, plainPassword, null);
-                    // Password keeps a marker rather than the secret, so the serialized config
-                    // never holds the plain or encrypted value in this mode.
-                    Password = AppConstants.PASSWORD_STORED_IN_CRED_MGR;
+                    if (CredentialManagerHelper.SaveCredential(credentialTarget, plainPassword, null))
+                    {
+                        // Password keeps a marker rather than the secret, so the serialized config
+                        // never holds the plain or encrypted value in this mode.
+                        Password = AppConstants.PASSWORD_STORED_IN_CRED_MGR;
+                    }
+                    else
+                    {
+                        Password = GetPasswordEncrypted(plainPassword);
+                        CredentialTarget = null;
+                    }
                 }
                 else
                 {
