@@ -118,6 +118,7 @@ namespace PDFShared.Classes
                 }
 
                 int newId = localCounters.Any(c => c.Id == incoming.Id) ? nextId++ : incoming.Id;
+                nextId = Math.Max(nextId, newId + 1);
 
                 localCounters.Add(new SequentialCounter
                 {
