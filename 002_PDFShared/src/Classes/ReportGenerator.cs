@@ -152,7 +152,7 @@ namespace PDFShared.Classes
                     if (reportSettings.AddDateToFileName)
                     {
                         if (reportSettings.Period == Periods.Unrestricted)
-                            filename += $" {DateTime.Now.ToString("R")} ({SharedGlobalStrings.unbegrenzt})";
+                            filename += $" {DateTime.Now.ToString("R").Replace(':', '-')} ({SharedGlobalStrings.unbegrenzt})";
                         else
                         {
                             // "D" is the long date pattern of the current culture. The period
@@ -160,7 +160,7 @@ namespace PDFShared.Classes
                             // built.
                             var timePeriod = _startDate.ToString("D") + " bis " + _endDate.ToString("D");
                             
-                            filename += $" {DateTime.Now.ToString("R")} ({SharedGlobalStrings.Zeitraum}{timePeriod})";
+                            filename += $" {DateTime.Now.ToString("R").Replace(':', '-')} ({SharedGlobalStrings.Zeitraum}{timePeriod})";
                         }
                     }
 
@@ -179,7 +179,7 @@ namespace PDFShared.Classes
                     // of AddDateToFileName and even for the Unrestricted period.
                     var timePeriod = _startDate.ToString("D") + " bis " + _endDate.ToString("D");
 
-                    var filename = $"{SharedGlobalStrings.Bericht} {DateTime.Now.ToString("R")} ({SharedGlobalStrings.Zeitraum}{timePeriod})";
+                    var filename = $"{SharedGlobalStrings.Bericht} {DateTime.Now.ToString("R").Replace(':', '-')} ({SharedGlobalStrings.Zeitraum}{timePeriod})";
 
                     var storeSucceeded = true;
                     
