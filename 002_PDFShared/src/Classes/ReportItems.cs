@@ -32,9 +32,8 @@ namespace PDFShared.Classes
 				var pdfInfos = PDFInfos.Instance.GetPDFInfosEnumerated(startDate, endDate);
 
 				// Items come out newest first, keyed on the first processed entry's date; a PDF
-				// with no processed items makes First throw, and the catch below then ends the
-				// whole retrieval with the items found so far.
-				foreach (var pdfInfo in pdfInfos.OrderByDescending(x => x.ProcessedItems.First().ProcessedDate))
+				// with no processed items sorts last and contributes nothing.
+				foreach (var pdfInfo in pdfInfos.OrderByDescending(x => x.ProcessedItems.Select(p => p.ProcessedDate).DefaultIfEmpty(DateTime.MinValue).First()))
 				{
 					foreach (var processedItem in pdfInfo.ProcessedItems)
 					{
