@@ -97,12 +97,21 @@ namespace PDFShared.Classes
             {
                 // A null argument clears the store. Each entry is copied, so later changes to the
                 // caller's objects do not reach the stored list.
+                List<SequentialCounter> previous = _counters;
                 _counters = (counters ?? Enumerable.Empty<SequentialCounter>())
                     .Select(counter => Clone(counter))
                     .ToList();
                 // The stored list is replaced in memory before the save. If writing fails, the
-                // error is swallowed and memory and file no longer match.
-                Save();
+                // previous list is restored and the error is passed to the caller.
+                try
+                {
+                    Save();
+                }
+                catch
+                {
+                    _counters = previous;
+                    throw;
+                }
             }
         }
 
@@ -129,7 +138,7 @@ namespace PDFShared.Classes
             {
                 // _lastWriteTimeUtc is left unchanged here, so the same faulty file is read again
                 // on every access until its timestamp changes.
-                _counters = new List<SequentialCounter>();
+                _counters = _counters ?? new List<SequentialCounter>();
             }
         }
 
@@ -179,6 +188,7 @@ namespace PDFShared.Classes
             }
             catch
             {
+                throw;
             }
         }
 
