@@ -120,6 +120,7 @@ namespace PDFShared.Classes
         {
             lock (_lockObject)
             {
+                EnsureCurrentFile();
                 var key = GetCounterKey(counterId);
                 if (_numbers.Remove(key))
                 {
@@ -239,6 +240,7 @@ namespace PDFShared.Classes
         {
             lock (_lockObject)
             {
+                EnsureCurrentFile();
                 var key = GetKey(profileId, ruleId);
                 
                 if (!_numbers.TryGetValue(key, out var entry))
@@ -267,6 +269,7 @@ namespace PDFShared.Classes
         {
             lock (_lockObject)
             {
+                EnsureCurrentFile();
                 var key = GetKey(profileId, ruleId);
                 if (_numbers.Remove(key))
                 {
@@ -283,6 +286,7 @@ namespace PDFShared.Classes
         {
             lock (_lockObject)
             {
+                EnsureCurrentFile();
                 var keysToRemove = new List<string>();
                 var prefix = $"{profileId}:";
                 
@@ -314,6 +318,7 @@ namespace PDFShared.Classes
         {
             lock (_lockObject)
             {
+                EnsureCurrentFile();
                 var keysToRemove = new List<string>();
                 var now = DateTime.UtcNow;
                 
@@ -357,8 +362,8 @@ namespace PDFShared.Classes
             }
             catch
             {
-                // Bei Fehler starte mit leerem Dictionary
-                _numbers = new Dictionary<string, SequentialNumberEntry>();
+                // Bei Fehler bisherigen Stand behalten (initial leeres Dictionary)
+                _numbers = _numbers ?? new Dictionary<string, SequentialNumberEntry>();
             }
         }
 
