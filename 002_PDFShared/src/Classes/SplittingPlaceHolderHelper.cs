@@ -24,9 +24,9 @@ namespace PDFShared.Classes
                     { PropertyReader.FileProperty.SplittingValue }
             }.ForEach(eachProperty =>
             {
-                // Patterns are anchored with ^, so a placeholder is only replaced at the very
-                // start of the text.
-                placeHolders.Add((eachProperty, @"^<" + eachProperty.ToString() + @">"));
+                // Patterns are not anchored, so a placeholder is replaced wherever it appears
+                // in the text.
+                placeHolders.Add((eachProperty, @"<" + eachProperty.ToString() + @">"));
             }
             );
 
@@ -35,7 +35,7 @@ namespace PDFShared.Classes
             }.ForEach(eachProperty =>
             {
                 // Only one digit is captured, so widths run from 0 to 9.
-                placeHolders.Add((eachProperty, @"^<" + eachProperty.ToString() + @"([0-9]{1})>"));
+                placeHolders.Add((eachProperty, @"<" + eachProperty.ToString() + @"([0-9]{1})>"));
             }
             );
 
@@ -61,12 +61,10 @@ namespace PDFShared.Classes
                                 break;
                             case PropertyReader.FileProperty.SplittingNumberWithLeadingZeros:
                                 int leadingZeros = 1;//default;
-                                // The pattern has a single capture group, so Groups.Count is 2 and
-                                // this branch is never entered; leadingZeros stays 1 and padding
-                                // has no effect.
-                                if (match.Groups.Count > 2 && match.Groups[2] != null)
+                                // The pattern has a single capture group, which holds the width.
+                                if (match.Groups.Count > 1 && match.Groups[1] != null)
                                 {
-                                    int.TryParse(match.Groups[2].ToString(), out leadingZeros);
+                                    int.TryParse(match.Groups[1].ToString(), out leadingZeros);
                                 }
                                 placeHolderValue = (batchIndex + 1).ToString().PadLeft(leadingZeros, '0');
                                 break;
@@ -84,12 +82,12 @@ namespace PDFShared.Classes
                                 break;
                         }
 
-                        // Replace swaps every occurrence of the matched text, including any later
-                        // in the string, not just the anchored one.
+                        // Replace swaps every occurrence of the matched text, not just the first
+                        // match.
                         result = result.Replace(matchValue, placeHolderValue);
 
-                        // The loop matches again until the start no longer matches; if the
-                        // substituted value itself begins with the same placeholder it never ends.
+                        // The loop matches again until the text no longer matches; if the
+                        // substituted value itself contains the same placeholder it never ends.
                         takeAnotherShot = true;
                     }
 
