@@ -227,9 +227,9 @@ namespace PDFShared.Classes
                 }
                 //-----------------------------------
                 DateTime threshold = DateTime.Now.AddDays(-7);
-                List<ErrorLogItem> recent = entries.Where(e => e != null && e.OccurrenceTime >= threshold).ToList();
+                List<ErrorLogItem> recent = entries.Where(e => e != null && LastOccurrenceOf(e) >= threshold).ToList();
                 if (recent.Count > 0)
-                    d.NewestErrorTime = recent.Max(e => e.OccurrenceTime);
+                    d.NewestErrorTime = recent.Max(e => LastOccurrenceOf(e));
                 // Entries are grouped by the first line of their message. Count adds up
                 // OccurrenceCount with a floor of 1, so an entry of 0 or less still counts once.
                 // Example: counts 3, 0 and 2 give 6.
