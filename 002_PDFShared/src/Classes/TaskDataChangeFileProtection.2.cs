@@ -59,11 +59,11 @@ namespace PDFShared.Classes
                     oldPermission = document.Permission;
 
                     // Removing the password runs before any new encryption. When both are
-                    // configured, the later full save writes over this incremental one.
+                    // configured, the later full save writes over this one.
                     if (fileProtectionManager.RemovePassword)
                     {
                         // Strip the encryption and save.
-                        PdfLibraryMark.SaveWithoutLibraryMark(document, fullPath, SaveFlags.RemoveSecurity | SaveFlags.Incremental);
+                        PdfLibraryMark.SaveWithoutLibraryMark(document, fullPath, SaveFlags.RemoveSecurity | SaveFlags.NoIncremental);
                         aTaskData.RemovedPassword = true;
                     }
 
