@@ -32,6 +32,7 @@ namespace IronBarCode
         DataMatrix = 1 << 18,
         MaxiCode = 1 << 19,
         USPSIntelligentMail = 1 << 20,
+        PharmaCode = 1 << 21,
     }
 
     public enum ReadingSpeed
@@ -133,6 +134,7 @@ namespace IronBarCode
                 case BarcodeEncoding.DataMatrix: return new[] { BarcodeFormat.DATA_MATRIX };
                 case BarcodeEncoding.MaxiCode: return new[] { BarcodeFormat.MAXICODE };
                 case BarcodeEncoding.USPSIntelligentMail: return new[] { BarcodeFormat.IMB };
+                case BarcodeEncoding.PharmaCode: return new[] { BarcodeFormat.PHARMA_CODE };
                 default: return new[] { BarcodeFormat.QR_CODE };
             }
         }

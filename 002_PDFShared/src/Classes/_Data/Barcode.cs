@@ -59,8 +59,7 @@ namespace PDFShared.Classes._Data
         }
 
         /// <summary>
-        /// PharmaCode has no case here, so it and any unknown value fall to the default and come
-        /// back as QRCode.
+        /// Any unknown value falls to the default and comes back as QRCode.
         /// </summary>
         public static BarcodeEncoding GetBarcodeEncodingFromFormat(Formats format)
         {
@@ -106,6 +105,8 @@ namespace PDFShared.Classes._Data
                     return BarcodeEncoding.USPSIntelligentMail;
                 case Formats.Code128GS1:
                     return BarcodeEncoding.GS1Code128;
+                case Formats.PharmaCode:
+                    return BarcodeEncoding.PharmaCode;
                 default:
                     // Falling back to QRCode means an unmatched format is read or written as
                     // QRCode without any error.
@@ -162,14 +163,15 @@ namespace PDFShared.Classes._Data
                     return Formats.IntelligentMail;
                 case BarcodeEncoding.GS1Code128:
                     return Formats.Code128GS1;
+                case BarcodeEncoding.PharmaCode:
+                    return Formats.PharmaCode;
                 default:
                     return Formats.QRCode;
             }
         }
 
         /// <summary>
-        /// Unlike the encoding mapping, this one covers PharmaCode, so it can show a label for a
-        /// format that has no encoding case.
+        /// Gives a display label for each format, including PharmaCode.
         /// </summary>
         public static string GetFormatDescription(Formats format)
         {
