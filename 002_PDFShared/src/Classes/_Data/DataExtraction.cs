@@ -30,9 +30,9 @@ namespace PDFShared.Classes._Data
             }
 
             float left = keywordAreas.Min(x => x.left);
-            float top = keywordAreas.Min(x => x.top);
+            float top = keywordAreas.Max(x => x.top);
             float right = keywordAreas.Max(x => x.right);
-            float bottom = keywordAreas.Max(x => x.bottom);
+            float bottom = keywordAreas.Min(x => x.bottom);
 
             return new FS_RECTF(left, top, right, bottom);
         }
