@@ -507,6 +507,7 @@ public class DataPageLocator
                             _pageLocations.Add( newPageLocation );
 
                             position = charIndex + m.Value.Length;
+                            break;
                         }
                     }
                 }
@@ -599,6 +600,7 @@ public class DataPageLocator
                                     };
                                     _pageLocations.Add( pageLocation );
                                     position = charIndex + m.Value.Length;
+                                    break;
                                 }
                             }
                         }
