@@ -284,6 +284,7 @@ namespace PDFShared.Classes._Data
                 PDFDataProvider.Instance.TryGetDocumentText(dataPath, out string fullText, out string documentReadError);
                 textForQueryEvaluation = fullText;
                 innerErrorMsg = documentReadError;
+                innerErrorMsgIndicatesInfrastructureError = !string.IsNullOrEmpty(innerErrorMsg);
               }
               else
               {
