@@ -128,10 +128,10 @@ namespace PDFShared.Classes._Data {
             // again on later inputs.
             var taskCopy = Serializer.GetObjectCopy<EditingTask>(task);
 
-            // This only applies when the enum name begins with that prefix. In that case Text2 is
+            // This only applies when the enum name begins with Remove. In that case Text2 is
             // cleared on the copy so the replacement becomes empty, and the caller's task is left
             // unchanged.
-            if (taskCopy.PrimaryTaskPart.ToString().StartsWith(Constants.AMP + Constants.DOLLAR)) {
+            if (taskCopy.PrimaryTaskPart.ToString().StartsWith("Remove", StringComparison.Ordinal)) {
                 taskCopy.Text2 = String.Empty;
             }
 
@@ -230,10 +230,11 @@ namespace PDFShared.Classes._Data {
                     if (!containsText) {
                         return input;
                     }
-                    // Without an occurrence, every match is replaced. String.Replace is ordinal
-                    // and case sensitive here, whatever CaseSensitive says.
+                    // Without an occurrence, every match is replaced, honouring CaseSensitive.
                     if (!taskCopy.Occurrence1.UseOccurrence) {
-                        return input.Replace(taskCopy.Text1, replacement);
+                        return taskCopy.CaseSensitive
+                            ? input.Replace(taskCopy.Text1, replacement)
+                            : Regex.Replace(input, Regex.Escape(taskCopy.Text1), replacement.Replace("$", "$$"), RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
                     }
                     if (ConvertToLocalIndex(taskCopy.Occurrence1, parts.Count, out index)) {
                         // Cuts the match off the end of the chosen piece and appends the
