@@ -93,9 +93,8 @@ namespace PDFShared.Classes._Data
             if (string.IsNullOrWhiteSpace(resultText))
                 return list;
 
-            // Splitting uses Environment.NewLine, so on Windows a file with bare \n line endings
-            // stays one long line here.
-            list = resultText.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            // Splitting accepts \r\n, \n and \r as line breaks, whatever the platform.
+            list = GetTextAsStringList(resultText);
 
             // The file is only parsed as columns when some line actually contains the separator.
             // Otherwise each non-empty line is returned whole, which allows one-column lists.
@@ -127,7 +126,7 @@ namespace PDFShared.Classes._Data
             if (string.IsNullOrWhiteSpace(resultText))
                 return list;
 
-            list = resultText.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            list = GetTextAsStringList(resultText);
 
             if (!string.IsNullOrEmpty(queryList.ListSeparator) && list.Any(x => x.Contains(queryList.ListSeparator)))
             {
@@ -291,6 +290,9 @@ namespace PDFShared.Classes._Data
 
                     try
                     {
+                        // Manual reading does not skip the header row by itself.
+                        if (queryList.HasHeader && csv.Read())
+                            csv.ReadHeader();
                         while (csv.Read())
                         {
                             // The column indexes in the configuration are 1-based. An index of 2
