@@ -677,6 +677,11 @@ namespace PDFShared.Classes._Data
             // any periods become commas when a comma is also present, and apostrophes then become
             // periods. The result is tried against every known culture, and the first one that
             // parses wins.
+            if (this.text == null)
+            {
+                d = default;
+                return false;
+            }
             this.text = this.text.Replace('·', '.').Replace(' ', '\'');
             if (this.text.Contains("."))
             {
@@ -736,8 +741,8 @@ namespace PDFShared.Classes._Data
         /// </summary>
         internal static List<string> GetSplittedText(string text, bool keepEmptyEntries)
         {
-            text = (text ?? string.Empty).Replace(@"\n", @"\r").Replace('\n', '\r');
-            var textSplitted = new List<string>(text.Split(new string[] { @"\r" }, StringSplitOptions.None));
+            text = (text ?? string.Empty).Replace("\r\n", "\n").Replace(@"\n", @"\r").Replace('\n', '\r');
+            var textSplitted = new List<string>(text.Split(new string[] { @"\r", "\r" }, StringSplitOptions.None));
             if (!keepEmptyEntries)
             {
                 textSplitted.RemoveAll(string.IsNullOrEmpty);
