@@ -284,7 +284,13 @@ namespace PDFShared.Classes._Retry
         public bool GetShouldExecuteTask(List<TaskSettings> taskSettingsList, TaskSettings taskSettings, PDFShared.Classes._Service.ProcessData.ProcessScopes processScope)
         {
             // The decision is based on the most recent error of the current retry.
-            return GetShouldExecuteTask(currentRetryInfo.GetLastErrorInfo(), taskSettingsList, taskSettings);
+            RetryInfo.ErrorInfo lastErrorInfo = currentRetryInfo.GetLastErrorInfo();
+
+            if (lastErrorInfo.ProcessScope == PDFShared.Classes._Service.ProcessData.ProcessScopes.Secondary &&
+                processScope != PDFShared.Classes._Service.ProcessData.ProcessScopes.Secondary)
+                return false;
+
+            return GetShouldExecuteTask(lastErrorInfo, taskSettingsList, taskSettings);
         }
 
         public static bool GetShouldExecuteTask(RetryInfo.ErrorInfo errorInfo, List<TaskSettings> taskSettingsList, TaskSettings taskSettings)
