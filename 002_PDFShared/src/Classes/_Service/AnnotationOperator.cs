@@ -436,12 +436,15 @@ namespace PDFShared.Classes._Service {
             float pageHeight = page.Height;
             float spacingX = watermark.TileSpacingX;
             float spacingY = watermark.TileSpacingY;
+            if (spacingX <= 0f || spacingY <= 0f) {
+                DrawWatermarkText(page, watermark, resolvedText, 0f, 0f);
+                return;
+            }
 
             // Walk the grid starting half a spacing in from the lower-left corner;
             // each tile's offset is passed relative to the page centre.
             for (float localY = spacingY / 2f; localY < pageHeight; localY += spacingY) {
-                // A spacing of 0 never advances the loop; a negative spacing walks away from the
-                // page without ending.
+                // A spacing of 0 or below is drawn once above, so both loops always advance.
                 for (float localX = spacingX / 2f; localX < pageWidth; localX += spacingX) {
                     DrawWatermarkText(page, watermark, resolvedText,
                         localX - (pageWidth / 2f), localY - (pageHeight / 2f));
