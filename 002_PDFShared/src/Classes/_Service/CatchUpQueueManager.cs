@@ -4,8 +4,8 @@ namespace PDFShared.Classes._Service;
 /// Persists and drains the Catch Up processing queue. Each <see cref="CatchUpQueueItem"/> is
 /// materialised as its own small JSON file inside a dedicated queue directory. Lowest filename
 /// processes first; the queue is empty when the directory has no queue files. Files are named with a
-/// zero-padded sequence of at least 4 digits so alphabetical sort = processing order; the width grows
-/// when the sequence exceeds 9999.
+/// zero-padded sequence of at least 4 digits; the width grows when the sequence exceeds 9999, so
+/// sorting by name length, then alphabetically, gives processing order.
 /// <see cref="RemoveFirstEntry"/> deletes the lowest file; <see cref="MoveFirstToEnd"/> renames it
 /// past the highest file; <see cref="RemoveFromQueue"/> removes a specific item by <c>FilePath</c>.
 /// <see cref="ClearQueue"/> deletes the queue files and removes the directory when it is then empty.
@@ -365,7 +365,7 @@ public class CatchUpQueueManager
         }
     }
 
-    /// <summary>Returns every queue file path, sorted ordinally ignoring case (oldest first).</summary>
+    /// <summary>Returns every queue file path, shorter names first, then sorted ordinally ignoring case (oldest first).</summary>
     private string[] GetSortedQueueFiles()
     {
         if (!Directory.Exists(_queueDirectory))
@@ -373,9 +373,13 @@ public class CatchUpQueueManager
             return [];
         }
         string[] files = Directory.GetFiles(_queueDirectory, Constants.AVAILABLE_ITEM_FILES);
-        // Ordering is by string, not number, so it matches processing order only while names share
-        // the same width.
-        Array.Sort(files, StringComparer.OrdinalIgnoreCase);
+        // Shorter names sort first, so a wider sequence (e.g. 10000) follows every 4-digit name;
+        // names of equal width sort by string, which matches numeric order.
+        Array.Sort(files, (a, b) =>
+        {
+            int byLength = a.Length.CompareTo(b.Length);
+            return byLength != 0 ? byLength : StringComparer.OrdinalIgnoreCase.Compare(a, b);
+        });
         return files;
     }
 
