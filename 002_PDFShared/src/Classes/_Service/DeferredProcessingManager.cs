@@ -9,6 +9,9 @@ namespace PDFShared.Classes._Service
     {
         private readonly List<Profile> _profiles;
 
+        // True when _profiles holds every profile, so a missing id means the profile is gone.
+        private readonly bool _hasAllProfiles;
+
         /// <summary>
         /// Records are keyed by OriginalPath and the file hash; MergeProfileEntries is the merge
         /// given to the store for combining two records of the same file.
@@ -25,6 +28,7 @@ namespace PDFShared.Classes._Service
         public DeferredProcessingManager()
         {
             _profiles = Profiles.Load().List;
+            _hasAllProfiles = true;
         }
 
         /// <summary>
@@ -72,8 +76,9 @@ namespace PDFShared.Classes._Service
 
         /// <summary>
         /// Removes profiles from the info that are no longer deferring it. A profile must be
-        /// present in the profile list, have Deferred Processing enabled, and have been created
-        /// before this entry was first recorded, to be considered still-interested.
+        /// present in the profile list (checked only when the list holds every profile), have
+        /// Deferred Processing enabled, and have been created before this entry was last claimed,
+        /// to be considered still-interested.
         /// </summary>
         private void RemoveInactiveProfiles(DeferredProcessingInfo info)
         {
@@ -85,7 +90,8 @@ namespace PDFShared.Classes._Service
 
                 if (profile == null)
                 {
-                    info.EarliestUtcByProfileId.Remove(profileId);
+                    if (_hasAllProfiles)
+                        info.EarliestUtcByProfileId.Remove(profileId);
                     continue;
                 }
 
@@ -129,9 +135,14 @@ namespace PDFShared.Classes._Service
         {
             if (s_store.TryLoad(fileInfo.Path, fileInfo.GetFileHash(), out var existing))
             {
+                // Claims that are no longer active under the record's old time are dropped first,
+                // as GetAll would drop them.
+                RemoveInactiveProfiles(existing);
                 // Setting by key replaces this profile's earlier time and leaves other profiles'
                 // claims as they are.
                 existing.EarliestUtcByProfileId[profileId] = earliestUtc;
+                // The claim is made now, so the record counts as made now for the profile check.
+                existing.CreatedDateUTC = DateTime.UtcNow;
                 // The lookup uses fileInfo.Path as the original path, so CurrentPath is reset to
                 // that same path here.
                 existing.CurrentPath = fileInfo.Path;
