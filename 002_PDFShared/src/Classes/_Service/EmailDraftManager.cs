@@ -237,8 +237,8 @@ namespace PDFShared.Classes._Service
                 // can pick up and delete its own copy.
                 string baseName = Guid.NewGuid().ToString();
                 string json = JsonConvert.SerializeObject(notification, Formatting.Indented);
-                File.WriteAllText(Path.Combine(dir, baseName + ".receive"), json);
-                File.WriteAllText(Path.Combine(dir, baseName + ".send"), json);
+                File.WriteAllText(Path.Combine(dir, baseName + ".receive.json"), json);
+                File.WriteAllText(Path.Combine(dir, baseName + ".send.json"), json);
             }
             catch (Exception ex)
             {
