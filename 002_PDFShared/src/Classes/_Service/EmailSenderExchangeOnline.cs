@@ -443,7 +443,7 @@ namespace PDFShared.Classes._Service
                 {
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("filename", out Parameter param))
+                    if (attachment.ContentDisposition.Parameters.TryGetValue("filename", out Parameter param))
                     {
                         param.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                     }
@@ -540,7 +540,7 @@ namespace PDFShared.Classes._Service
                 {
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("filename", out Parameter param))
+                    if (attachment.ContentDisposition.Parameters.TryGetValue("filename", out Parameter param))
                     {
                         param.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                     }
@@ -551,9 +551,13 @@ namespace PDFShared.Classes._Service
 
             var (isSuccess, smtpResponse, errorMessage) = await SendExistingMessageAsync(sendSettings, message);
 
+            if (!isSuccess && !string.IsNullOrEmpty(errorMessage))
+            {
+                throw new Exception(errorMessage);
+            }
+
             // The caller gets the friendly success text or the raw server reply. Failures reported
-            // as a tuple (such as a cancelled sign-in) surface here as empty or raw text, not as
-            // an exception.
+            // with an error text (such as a cancelled sign-in) are raised as an exception.
             return GetResponseFormatted(smtpResponse);
         }
 
@@ -741,8 +745,7 @@ namespace PDFShared.Classes._Service
 
         public static void SendHTMLMessage(List<string> recipients, string subject, string body, SendSettings sendSettings, string attachmentPath = null)
         {
-            // Errors are only logged. Callers of SendHTMLMessage get no indication of failure, and
-            // the send result itself is discarded.
+            // Errors are only logged. Callers of SendHTMLMessage get no indication of failure.
             async Task SendLoggingErrorAsync()
             {
                 try
@@ -784,7 +787,7 @@ namespace PDFShared.Classes._Service
                 {
                     attachment.ContentDisposition.FileName = attachment.ContentType.Name;
 
-                    if (attachment.ContentType.Parameters.TryGetValue("filename", out Parameter param))
+                    if (attachment.ContentDisposition.Parameters.TryGetValue("filename", out Parameter param))
                     {
                         param.EncodingMethod = ParameterEncodingMethod.Rfc2047;
                     }
@@ -793,9 +796,14 @@ namespace PDFShared.Classes._Service
 
             message.Body = bodyBuilder.ToMessageBody();
 
-            // The tuple result is ignored, so failures that are not thrown, such as a cancelled
-            // sign-in, pass unnoticed.
-            await SendExistingMessageAsync(sendSettings, message);
+            // Failures reported in the tuple result with an error text, such as a cancelled
+            // sign-in, are raised here so they get logged.
+            var (isSuccess, _, errorMessage) = await SendExistingMessageAsync(sendSettings, message);
+
+            if (!isSuccess && !string.IsNullOrEmpty(errorMessage))
+            {
+                throw new Exception(errorMessage);
+            }
         }
     }
 }
