@@ -160,6 +160,7 @@ public class FileGroupManager
         startTime = DateTime.MinValue;
         if (!string.IsNullOrEmpty(errorMsg))
         {
+          result = GroupingStatus.Failure;
           ApplyGroupError(processData, pdfInfo, errorMsg, errorProfile);
         }
         else
@@ -269,6 +270,7 @@ public class FileGroupManager
   public static bool TryApplyProfilesWithAFileGroupBlocking(ProcessData processData, PDFInfo pdfInfo, DateTime startTime, out string errorMsg, bool completionAlreadyVerified = false)
   {
     errorMsg = string.Empty;
+    string firstErrorMsg = string.Empty;
     foreach (var profile in processData.GetProfilesWithAFileGroup())
     {
       IEnumerable<string> profilePaths = processData.ProfilePaths[profile.General.Id];
@@ -374,7 +376,7 @@ public class FileGroupManager
         {
           // Errors after cancellation are not logged or reported, because they result from the
           // shutdown.
-          if (fileGroupManager is not null && !fileGroupManager.Cancelled)
+          if (fileGroupManager is null || !fileGroupManager.Cancelled)
           {
             errorMsg = (ex.InnerException ?? ex).Message;
             ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
@@ -386,13 +388,18 @@ public class FileGroupManager
           IPCData.ResetSecondarySubgroupInfo();
           processData.SubgroupInfos.Clear();
 
-          if (fileGroupManager is not null && !fileGroupManager.Cancelled && !string.IsNullOrEmpty(errorMsg))
+          if ((fileGroupManager is null || !fileGroupManager.Cancelled) && !string.IsNullOrEmpty(errorMsg))
           {
             ApplyGroupError(processData, pdfInfo, errorMsg, profile);
           }
         }
+        if (string.IsNullOrEmpty(firstErrorMsg))
+        {
+          firstErrorMsg = errorMsg;
+        }
       }
     }
+    errorMsg = firstErrorMsg;
     return string.IsNullOrEmpty(errorMsg);
   }
 
