@@ -114,24 +114,29 @@ namespace PDFShared.Classes._Service
                             taskData.TotalPageCount = dt_t_pdfDoc.Pages.Count;
                             taskData.InsertedPageCount = dt_t_pageIndices.Count;
 
-                            // Label-Text vorbereiten
-                            string dt_t_labelText = null;
-                            if (settings.ShowLabel)
-                            {
-                                // An empty label text falls back to the already resolved barcode
-                                // content.
-                                dt_t_labelText = string.IsNullOrEmpty(settings.LabelText)
-                                    ? dt_t_content
-                                    : ReplacePlaceholders(settings.LabelText, taskObjects, 0);
-                            }
-
                             foreach (int dt_t_pageIdx in dt_t_pageIndices)
                             {
                                 ProcessingHeartbeat.Tick();
                                 var dt_t_page = dt_t_pdfDoc.Pages[dt_t_pageIdx];
                                 try
                                 {
-                                    PlaceBarcodeOnPdfPage(dt_t_pdfDoc, dt_t_page, settings, dt_t_barcodeImageData, dt_t_labelText);
+                                    string dt_t_pageContent = ReplacePlaceholders(settings.Content, taskObjects, dt_t_pageIdx);
+                                    byte[] dt_t_pageImageData = dt_t_pageContent == dt_t_content
+                                        ? dt_t_barcodeImageData
+                                        : GenerateBarcodeImage(settings, dt_t_pageContent);
+                                    if (dt_t_pageImageData == null || dt_t_pageImageData.Length == 0)
+                                    {
+                                        taskData.ErrorMessage = SharedGlobalStrings.BarcodeKonnteNichtErstelltWerden;
+                                        return false;
+                                    }
+                                    // Label-Text vorbereiten: an empty label text falls back to
+                                    // the page's resolved barcode content.
+                                    string dt_t_pageLabelText = !settings.ShowLabel
+                                        ? null
+                                        : string.IsNullOrEmpty(settings.LabelText)
+                                            ? dt_t_pageContent
+                                            : ReplacePlaceholders(settings.LabelText, taskObjects, dt_t_pageIdx);
+                                    PlaceBarcodeOnPdfPage(dt_t_pdfDoc, dt_t_page, settings, dt_t_pageImageData, dt_t_pageLabelText);
                                 }
                                 finally
                                 {
