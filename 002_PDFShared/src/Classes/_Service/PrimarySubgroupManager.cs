@@ -310,14 +310,15 @@ public class PrimarySubgroupManager
                         {
                             DataExtractionResult? dataExtractionResult = fileGroupCandidateCacheEntry.ExtractionResults.FirstOrDefault(dar => dar.Rule.General.Id == ruleInfo.ID || dar.Rule.General.Name == ruleInfo.Name);
 
-                            if (dataExtractionResult != null)
+                            if (dataExtractionResult == null || !_primaryRuleValues.TryGetValue(ruleInfo, out string? primaryValue))
                             {
-                                // Only rules the candidate actually returned are compared, so a
-                                // rule missing from the candidate does not block a match. A rule
-                                // missing from the primary file's results throws
-                                // KeyNotFoundException here, which the outer catch wraps into a
-                                // FileGroupException.
-                                allDataEqual &= _primaryRuleValues[ruleInfo] == dataExtractionResult.Value;
+                                // A rule missing from the candidate or from the primary file's
+                                // results means the file does not match.
+                                allDataEqual = false;
+                            }
+                            else
+                            {
+                                allDataEqual &= primaryValue == dataExtractionResult.Value;
                             }
                         }
 
