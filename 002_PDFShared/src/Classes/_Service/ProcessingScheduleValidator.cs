@@ -353,7 +353,7 @@ public static class ProcessingScheduleValidator
 				var lastOfThisMonth = firstOfMonth.AddDays(-1);
 				
 				// Finde das letzte Vorkommen dieses Wochentags im Monat
-				for (var test = dateTime.AddDays(1); test <= lastOfThisMonth; test = test.AddDays(1))
+				for (var test = dateTime.Date.AddDays(1); test <= lastOfThisMonth; test = test.AddDays(1))
 				{
 					if (test.DayOfWeek == dateTime.DayOfWeek)
 						return false; // Nicht der letzte
@@ -364,7 +364,7 @@ public static class ProcessingScheduleValidator
 				// Muss der letzte Montag des Jahres sein
 				var lastOfYear = new DateTime(dateTime.Year, 12, 31);
 				
-				for (var test = dateTime.AddDays(1); test <= lastOfYear; test = test.AddDays(1))
+				for (var test = dateTime.Date.AddDays(1); test <= lastOfYear; test = test.AddDays(1))
 				{
 					if (test.DayOfWeek == dateTime.DayOfWeek)
 						return false;
@@ -419,7 +419,7 @@ public static class ProcessingScheduleValidator
 				var lastOfMonth = firstOfMonth.AddDays(-1);
 				
 				int weeksUntilEnd = 0;
-				for (var test = dateTime.AddDays(1); test <= lastOfMonth; test = test.AddDays(1))
+				for (var test = dateTime.Date.AddDays(1); test <= lastOfMonth; test = test.AddDays(1))
 				{
 					if (test.DayOfWeek == dateTime.DayOfWeek)
 						weeksUntilEnd++;
@@ -432,7 +432,7 @@ public static class ProcessingScheduleValidator
 				var lastOfYear = new DateTime(dateTime.Year, 12, 31);
 				
 				weeksUntilEnd = 0;
-				for (var test = dateTime.AddDays(1); test <= lastOfYear; test = test.AddDays(1))
+				for (var test = dateTime.Date.AddDays(1); test <= lastOfYear; test = test.AddDays(1))
 				{
 					if (test.DayOfWeek == dateTime.DayOfWeek)
 						weeksUntilEnd++;
