@@ -21,17 +21,23 @@ public static class ProcessingTimeDiagnostics
         // calendar days are tried. If none gives a time, the result is null.
         for (var day = from.Date; day <= from.AddDays(maxDays); day = day.AddDays(1))
         {
+            DateTime? earliest = null;
             foreach (var slot in slots)
             {
                 // Only on the first day is the search clamped to 'from'. Later days start at
                 // midnight, so each slot's window start on that day can be returned.
                 var candidate = GetCandidateForDay(slot, day == from.Date ? from : day, day);
-                // Slots are tried in list order, and the first match is returned, not the earliest
-                // one. With slots A 14:00 and B 09:00 on the same day, A's 14:00 wins.
-                if (candidate.HasValue && candidate.Value >= from)
+                // All slots are tried for the day, and the earliest match among them is returned.
+                // With slots A 14:00 and B 09:00 on the same day, B's 09:00 wins.
+                if (candidate.HasValue && candidate.Value >= from && (earliest == null || candidate.Value < earliest.Value))
                 {
-                    return candidate;
+                    earliest = candidate;
                 }
+            }
+
+            if (earliest.HasValue)
+            {
+                return earliest;
             }
         }
 
