@@ -23,7 +23,7 @@ namespace PDFShared.Classes._Service
         private bool _initialized;
         private HashSet<int> _activeProfileIds;
 
-        public ProfileDeactivationMonitor() : this(AppData.GetAppDataPath(Resources.Strings.IntervallZeitDatenDatei), TimeSpan.FromSeconds(2))
+        public ProfileDeactivationMonitor() : this(AppData.GetAppDataPath(Profiles.cFileName), TimeSpan.FromSeconds(2))
         {
         }
 
