@@ -410,8 +410,8 @@ namespace PDFShared.Classes._Service
         {
             _taskObjects.SubgroupInfos = _processData.SubgroupInfos;
             _taskObjects.ProcessType = _processData.ProcessType;
-            // Checked once up front; the per-profile loop does not re-check file existence except
-            // through ApplyDelayBeforeProcessing.
+            // Checked up front and again before every profile, because an earlier profile's tasks
+            // may have moved or deleted the file.
             if (_processData.GetPostProcessingWasCancelled() || !File.Exists(_taskObjects.PDFInfo.CurrentPath.GetFullPath()))
                 return;
 
@@ -422,6 +422,9 @@ namespace PDFShared.Classes._Service
                          .Where(profile => alreadyProcessedProfileIds == null || !alreadyProcessedProfileIds.Contains(profile.General.Id))
                          .OrderBy(profile => profile.General.Name))
             {
+                if (_processData.GetPostProcessingWasCancelled() || !File.Exists(_taskObjects.PDFInfo.CurrentPath.GetFullPath()))
+                    return;
+
                 bool isRetryRun = _processData.ProcessType == ProcessedItem.ItemProcessType.Retry;
                 // A retry run processes the profiles in scope directly, without folder matching or filter evaluation.
                 bool anyCriterionMatchesFolder = isRetryRun
