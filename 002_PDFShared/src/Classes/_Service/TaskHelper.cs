@@ -531,17 +531,19 @@ namespace PDFShared.Classes._Service
                         // out conformance restoration.
                         merger.AllSourcesArePdfA = false;
 
-                        // GetTempFileName creates an empty file at its own path; that file is left
-                        // in place, and only the ".pdf" sibling is deleted after appending.
-                        var convertedFilePath = Path.GetTempFileName() + ".pdf";
-                        PDFImageConverter.ConvertImage(imageFilePath, convertedFilePath, false);
+                        // GetTempFileName creates an empty file at its own path; that file and the
+                        // ".pdf" sibling are both deleted after appending.
+                        var tempFilePath = Path.GetTempFileName();
+                        var convertedFilePath = tempFilePath + ".pdf";
                         try
                         {
+                            PDFImageConverter.ConvertImage(imageFilePath, convertedFilePath, false);
                             merger.AppendDocument(convertedFilePath);
                         }
                         finally
                         {
                             FileHelper.TryDeleteFile(convertedFilePath);
+                            FileHelper.TryDeleteFile(tempFilePath);
                         }
                     }
                 }
@@ -672,15 +674,16 @@ namespace PDFShared.Classes._Service
                                 {
                                     if (em.CheckedRuleInfos[i].ID == em.MultiLineExpansionRuleID)
                                     {
-                                        multiLineRuleIndex = i;
+                                        var expansionRuleName = em.CheckedRuleInfos[i].Name;
+                                        multiLineRuleIndex = dataForWriting.FindIndex(x => x.RuleName == expansionRuleName);
                                         break;
                                     }
                                 }
                             }
 
-                            // The expansion index is looked up in the checked-rule list but used
-                            // on dataForWriting, so it is applied only while it stays within
-                            // range; rules without results shift the positions.
+                            // The expansion index is the position of the expansion rule's name
+                            // in dataForWriting, and it is applied only while it stays within
+                            // range.
                             if (multiLineRuleIndex >= 0 && multiLineRuleIndex < dataForWriting.Count)
                             {
                                 var listValues = (dataForWriting[multiLineRuleIndex].Value ?? string.Empty)
