@@ -31,6 +31,11 @@ internal static class PdfJavaScriptRemoverService
             {
                 pageObjectNumbers.Add(pageObjectNumber);
             }
+
+            foreach (var contentStream in GetPageContentStreams(pageDictionary))
+            {
+                pageObjectNumbers.Add(contentStream.ObjectNumber);
+            }
         }
 
         if (matches.Count == 0)
@@ -42,7 +47,8 @@ internal static class PdfJavaScriptRemoverService
         // links to without matching would see its scale change under that page. A form matched
         // with two different scales can only take one. A content stream shared by matches that
         // disagree on form, scale, offset or name can only take one rewrite.
-        if (matches.Any(match => pageObjectNumbers.Contains(match.Resource.ObjectNumber)) ||
+        if (matches.Any(match => pageObjectNumbers.Contains(match.Resource.ObjectNumber) ||
+                match.NestedXObjectChain.Any(stream => pageObjectNumbers.Contains(stream.ObjectNumber))) ||
             matches.GroupBy(match => match.Resource.ObjectNumber)
                 .Any(group => group.Select(match =>
                         match.WidthText + ZStringGlobalVariables.Global1 + match.HeightText)
