@@ -74,7 +74,7 @@ namespace PDFShared
                 // Accepts English frames ("   at ", trimmed here to "at ") and frames starting
                 // with "à". The offset removes the prefix, and the Trim below takes off the
                 // remaining space.
-                int prefixEnd = frame.StartsWith("   at ") ? 3 : frame.StartsWith("à") ? 4 : -1;
+                int prefixEnd = frame.StartsWith("at ") ? 3 : frame.StartsWith("à") ? 4 : -1;
                 if (prefixEnd < 0)
                 {
                     continue;
