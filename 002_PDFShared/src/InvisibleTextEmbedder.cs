@@ -68,7 +68,7 @@ internal sealed class InvisibleTextEmbedder
         string fontName = EnsureFontResource(page);
 
         var content = new StringBuilder();
-        content.Append(existingContents.Count > 0 ? "q 0 0 1 rg\n" : string.Empty);
+        content.Append(existingContents.Count > 0 ? "Q Q 0 0 1 rg\n" : string.Empty);
         // Render mode 3 neither fills nor strokes the glyphs, so the text is searchable but never
         // visible.
         content.Append("BT\n3 Tr\n");
