@@ -324,7 +324,7 @@ internal static partial class OCRProcess
 	/// </summary>
 	private static string GetTesseractCacheKey(OCRSettings settings)
 	{
-		return $"{settings.PrimaryLanguage}|{settings.Multithreaded}|{settings.RestrictCharacters}|{settings.RestrictedCharacters}|{settings.UseSecondaryLanguage}|{settings.SecondaryLanguage}";
+		return $"{settings.PrimaryLanguage}|{settings.Multithreaded}|{settings.RestrictCharacters}|{settings.CharacterRestriction}|{settings.RestrictedCharacters}|{settings.UseSecondaryLanguage}|{settings.SecondaryLanguage}";
 	}
 
 	private static IronOCR.IronTesseract CreateTesseract(OCRSettings ocrSettings)
