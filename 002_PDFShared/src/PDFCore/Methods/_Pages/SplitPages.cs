@@ -23,6 +23,7 @@ namespace PDFCore.Methods._Pages
         private readonly TaskObjects taskObjects;
         private readonly List<DataExtractionRule> rulesList;
         private string DocumentDataExtractionResult;
+        private bool extractionFailed;
 
         /// <summary>
         /// Values are read from modificationDocument when it is given; inputDocument only sets the
@@ -61,6 +62,12 @@ namespace PDFCore.Methods._Pages
             splitPagesList = [];
             // Reset so each call starts without a current value.
             DocumentDataExtractionResult = null;
+            extractionFailed = false;
+            pagesToProcess.Clear();
+            foreach (int pageIndex in Enumerable.Range(0, testInputDocument.Pages.Count))
+            {
+                pagesToProcess.Enqueue(pageIndex);
+            }
 
             using PdfDocument tempDocument = PdfDocument.CreateNew(null);
 
@@ -70,6 +77,8 @@ namespace PDFCore.Methods._Pages
                 // 1. The first step is to skip all pages until the placeholder value can be found on that page
                 while (pagesToProcess.Any() && !TryGetPlaceholderValueForPage(pagesToProcess.Peek(), tempDocument, out message))
                 {
+                    if (extractionFailed)
+                        return false;
                     pagesToProcess.Dequeue();
                 }
             }
@@ -85,6 +94,8 @@ namespace PDFCore.Methods._Pages
                 // rejected.
                 List<int> nextDocumentPages = new(currentDocumentPages);
                 bool createSplitDocument = TryGetPlaceholderValueForCurrentDocument(currentDocumentPages, tempDocument, out message);
+                if (extractionFailed)
+                    return false;
 
                 // Add pages to current document while there's no next document starting
                 while (createSplitDocument && pagesToProcess.Any())
@@ -94,6 +105,8 @@ namespace PDFCore.Methods._Pages
                     nextDocumentPages.Add(nextPageNumber);
 
                     createSplitDocument = TryGetPlaceholderValueForCurrentDocument(nextDocumentPages, tempDocument, out message);
+                    if (extractionFailed)
+                        return false;
 
                     if (createSplitDocument)
                     {
@@ -118,7 +131,11 @@ namespace PDFCore.Methods._Pages
             tempDocument.Pages.ImportPages(originalInputDocument, $"{pageNumber + 1}", tempDocument.Pages.Count);
 
             if (!taskObjects.DataExtractionManager.TryGetDataExtractionResults(profile, taskObjects.PDFInfo, tempDocument, rulesList, out List<DataExtractionResult> dataResults, out message))
+            {
+                // As for a run's page: only a failure without any result ends the split.
+                extractionFailed = dataResults == null || !dataResults.Any();
                 return false;
+            }
 
             return dataResults.Any();
         }
@@ -152,8 +169,15 @@ namespace PDFCore.Methods._Pages
             }
             tempDocument.Pages.ImportPages(originalInputDocument, $"{currentDocumentPages.Last() + 1}", tempDocument.Pages.Count);
 
-            bool hasPlaceholder = taskObjects.DataExtractionManager.TryGetDataExtractionResults(profile, tempDocument, rulesList, out List<DataExtractionResult> dataResults, out message)
-                && dataResults.Any();
+            bool extracted = taskObjects.DataExtractionManager.TryGetDataExtractionResults(profile, tempDocument, rulesList, out List<DataExtractionResult> dataResults, out message);
+            // A page without a value still returns the rule's failed result and joins the run; a
+            // failure that returns no result at all (a cancelled run, for one) ends the split.
+            if (!extracted && (dataResults == null || !dataResults.Any()))
+            {
+                extractionFailed = true;
+                return false;
+            }
+            bool hasPlaceholder = extracted && dataResults.Any();
 
             if (hasPlaceholder)
             {
