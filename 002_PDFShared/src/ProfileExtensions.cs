@@ -60,6 +60,7 @@ internal static partial class ProfileExtensions
         HashSet<Profile> localAddedProfiles = new HashSet<Profile>();
         foreach (var profile in localState ?? new List<Profile>())
         {
+            if (profile?.General == null) continue;
             profileId = profile.General.Id;
             // Only the first profile per id is in the dictionaries, so later duplicates fail the
             // reference check and are ignored.
@@ -161,6 +162,7 @@ internal static partial class ProfileExtensions
         (Profile Profile, Newtonsoft.Json.Linq.JObject JsonProfile) newRemoteDictItem;
         foreach (var profile in remoteState ?? new List<Profile>())
         {
+            if (profile?.General == null) continue;
             profileId = profile.General.Id;
             if (remoteDict.TryGetValue(profileId, out remoteTuple) && ReferenceEquals(remoteTuple.Profile, profile))
             {
@@ -182,7 +184,7 @@ internal static partial class ProfileExtensions
         foreach (var newProfile in remoteState ?? new List<Profile>())
         {
             remoteProfile = newProfile;
-            if (remoteDict.TryGetValue(remoteProfile.General.Id, out newRemoteDictItem) && ReferenceEquals(newRemoteDictItem.Profile, remoteProfile))
+            if (remoteProfile?.General != null && remoteDict.TryGetValue(remoteProfile.General.Id, out newRemoteDictItem) && ReferenceEquals(newRemoteDictItem.Profile, remoteProfile))
             {
                 // Every first-per-id remote profile is pushed with the local activation state,
                 // unless its local twin is about to be renumbered. This mutates the remote Profile
