@@ -38,6 +38,8 @@ namespace PDFShared._ProcessingTasks
       while (allPageIndexes.Any())
       {
         var pageIndexes = new List<int> { allPageIndexes.Dequeue() };
+        if (separationPageIndexes.Any() && !Comparing(pageIndexes))
+          continue;
         var lastPageIndexes = new List<int>(pageIndexes);
 
         var matchingFound = true;
