@@ -55,11 +55,12 @@ public sealed partial class HiddenMonitorForm : Form
 		// The timer is stopped while a tick runs so a slow reload, dispatch or report cannot
 		// overlap the next tick; the finally block restarts it.
 		checkTimer.Stop();
-		// Application.Exit does not return early here, so the rest of this tick still runs once
-		// before the message loop ends.
+		// Application.Exit does not end this tick by itself, so the tick returns after requesting
+		// exit and leaves the timer stopped.
 		if (IsShutdownRequested() || !ShouldKeepRunning())
 		{
 			ExitApplication();
+			return;
 		}
 		try
 		{
