@@ -50,11 +50,12 @@ namespace PDFProcessor
             // one finishes. The finally block restarts it only when no shutdown is signalled.
             tmrMain.Stop();
 
-            // Application.Exit returns to this handler, so the steps below still run once for this
-            // tick.
+            // Application.Exit returns to this handler, so the handler returns right after it and
+            // the timer stays stopped.
             if (GetIsShuttingDown() || !GetIsValidMainAppRunningStatus())
             {
                 ExitApplication();
+                return;
             }
 
             try
