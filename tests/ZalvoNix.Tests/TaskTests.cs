@@ -664,5 +664,21 @@ namespace ZalvoNix.Tests
             Assert.True(moved);
             Assert.True(File.Exists(Path.Combine(noMatchFolder, "in.pdf")));
         }
+
+        [Fact]
+        public void SplitPartsAreNamedWithTheirNumberPaddedWithZeros()
+        {
+            string path = MakePdf("in.pdf", 3);
+            var split = new TaskSettingsSplit();
+            split.SplittingSettings.SplittingType = SplittingSettings.SplittingTypes.NumberOfPages;
+            split.SplittingSettings.NumberOfPages = 1;
+            split.StorageManager.FolderPath = Path.Combine(_folder, "parts");
+            split.StorageManager.Filename = "part_<SplittingNumberWithLeadingZeros3>";
+
+            Run(split, path);
+
+            var names = Directory.GetFiles(Path.Combine(_folder, "parts"), "*.pdf").Select(Path.GetFileName).OrderBy(name => name);
+            Assert.Equal(["part_001.pdf", "part_002.pdf", "part_003.pdf"], names);
+        }
     }
 }
