@@ -102,5 +102,15 @@ namespace ZalvoNix.Tests
             Assert.True(counts.Count > 10);
             Assert.All(counts, count => Assert.Equal("0", count));
         }
+
+        [Fact]
+        public void CsvListWithAHeaderIsReadForQueriesWithoutItsHeader()
+        {
+            string path = _files.PathOf("customers.csv");
+            File.WriteAllText(path, "Number;Name\r\n4711;Miller\r\n0815;Smith\r\n");
+            var list = new DynamicQueryList { Path = path, HasHeader = true, ListSeparator = ";", SearchValueColumnIndex = 1, ResultColumnIndex = 2 };
+
+            Assert.Equal([("4711", "Miller"), ("0815", "Smith")], ListReader.GetListEntriesForQuery(list));
+        }
     }
 }
