@@ -120,5 +120,24 @@ namespace ZalvoNix.Tests
 
             Assert.Empty(watcher.CheckForNewFiles());
         }
+
+        [Fact]
+        public void CounterResetKeepsTheNumbersAnotherProgramIssuedMeanwhile()
+        {
+            var numbers = SequentialNumberManager.Instance;
+            numbers.SetValueForCounter(9101, 10);
+            numbers.SetValueForCounter(9102, 5);
+            // The processor issues numbers 11 to 15 of the first counter and writes the shared file.
+            string file = AppData.GetAppDataPath("sequential_numbers.json");
+            DateTime written = File.GetLastWriteTimeUtc(file);
+            var stored = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, SequentialNumberEntry>>(File.ReadAllText(file));
+            stored["counter:9101"].CurrentValue = 15;
+            File.WriteAllText(file, Newtonsoft.Json.JsonConvert.SerializeObject(stored));
+            File.SetLastWriteTimeUtc(file, written.AddSeconds(2));
+
+            numbers.ResetCounter(9102);
+
+            Assert.Equal(16, numbers.GetNextValueForCounter(9101));
+        }
     }
 }
