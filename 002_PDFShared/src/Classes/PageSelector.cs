@@ -83,7 +83,7 @@ namespace PDFShared.Classes
             foreach (var part in rangeParts)
             {
                 var range = part.Trim().ToLowerInvariant();
-                range = range.Replace(Loc.Tx(1, 1, SharedGlobalStrings.Seite), totalPages.ToString());
+                range = range.Replace(Loc.Tx(1, 1, SharedGlobalStrings.Seite).ToLowerInvariant(), totalPages.ToString());
 
                 if (range.Contains('-'))
                 {
