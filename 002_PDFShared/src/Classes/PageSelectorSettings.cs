@@ -63,7 +63,7 @@ namespace PDFShared.Classes
             {
                 var trimmed = part.Trim().ToLowerInvariant();
                 // The localized last-page word becomes maxPages before the range is read.
-                trimmed = trimmed.Replace(Loc.Tx(1, 1, SharedGlobalStrings.Seite), maxPages.ToString());
+                trimmed = trimmed.Replace(Loc.Tx(1, 1, SharedGlobalStrings.Seite).ToLowerInvariant(), maxPages.ToString());
 
                 if (trimmed.Contains('-'))
                 {
