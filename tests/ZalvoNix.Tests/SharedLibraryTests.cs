@@ -139,5 +139,18 @@ namespace ZalvoNix.Tests
 
             Assert.Equal(16, numbers.GetNextValueForCounter(9101));
         }
+
+        [Fact]
+        public void KnownFileWhoseNameHoldsASpacedDashIsStillKnownAfterReloading()
+        {
+            string path = _files.PathOf("Invoice - March.pdf");
+            var modified = new DateTime(2024, 3, 1, 8, 0, 0, DateTimeKind.Utc);
+            FileHashes.Instance.AddHash(FileHashes.GetHash(path, 1024, modified), 7);
+
+            // The next start reads the entries back from the file.
+            FileHashes.Instance.ReloadFromDisk();
+
+            Assert.Equal([7], FileHashes.Instance.GetProcessedProfileIds(path, 1024, modified));
+        }
     }
 }
