@@ -96,5 +96,24 @@ namespace ZalvoNix.Tests
             using var document = PDFDataProvider.Instance.GetDocument(path, [wrong, right], out error);
             Assert.Equal(1, document.Pages.Count);
         }
+
+        [Fact]
+        public void NumberWithDotGroupingAndCommaDecimalIsReadAsItsValue()
+        {
+            string path = _files.MakePdf("total.pdf", ["Total 1.234,56 EUR"]);
+            var rule = new DataExtractionRule();
+            rule.General.Name = "Total";
+            rule.General.DataDetermination.Source = DataDetermination.Sources.DocumentText;
+            rule.General.DataDetermination.TextDetermination = DataDetermination.TextDeterminations.Position;
+            rule.DeterminationByPosition.AreaDetermination.Rect = new Rectangle(100, 110, 500, 90);
+            rule.General.DataType.Type = DataType.Types.Number;
+            rule.General.DataType.NumberData.SearchNumber = true;
+            rule.General.DataType.NumberData.SearchMode = NumberData.SearchModes.AnyFormat;
+            var config = new DataReaderConfig { Path = path, Rules = new DataExtractionRules() };
+            config.Rules.Items.Add(rule);
+
+            Assert.True(DataReader.TryGetDocumentData(config, out var results, out string error), error);
+            Assert.Equal(1234.56m.ToString(AppData.OriginalCulture), results.Single().Value);
+        }
     }
 }
