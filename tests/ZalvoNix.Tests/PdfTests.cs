@@ -115,5 +115,18 @@ namespace ZalvoNix.Tests
             Assert.True(DataReader.TryGetDocumentData(config, out var results, out string error), error);
             Assert.Equal(1234.56m.ToString(AppData.OriginalCulture), results.Single().Value);
         }
+
+        [Fact]
+        public void CreationDateIsReadFromTheMetadataOfThePdf()
+        {
+            // PDFsharp writes the time of making, to the second and with its time zone.
+            DateTime before = DateTime.Now.AddSeconds(-2);
+            string path = _files.MakePdf("dated.pdf", ["Dated"]);
+
+            var pdfInfo = new PDFInfo(path, 1, out string error);
+
+            Assert.Equal(string.Empty, error);
+            Assert.InRange(pdfInfo.Metadata.CreationDate, before, DateTime.Now);
+        }
     }
 }
