@@ -612,7 +612,8 @@ public sealed partial class PdfPreviewControl : UserControl
                     // again on the fresh image.
                     _isAlreadyRendering = true;
 
-                    this.ImageBox.Image = Image.FromStream(memoryStream);
+                    using (Image image = Image.FromStream(memoryStream))
+                        this.ImageBox.Image = new Bitmap(image);
 
                     _isAlreadyRendering = false;
                 }
