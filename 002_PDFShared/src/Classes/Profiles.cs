@@ -1445,6 +1445,7 @@ namespace PDFShared.Classes
                         foreach (var dynamicAttachment in taskSettings.DynamicAttachments)
                         {
                             dynamicAttachment.SourceFolder = DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(dynamicAttachment.SourceFolder, dataRules);
+                            dynamicAttachment.Filename = DataPlaceHolderHelper.GetWithPlaceHoldersUpdated(dynamicAttachment.Filename, dataRules);
                         }
                     }
                 }
