@@ -56,5 +56,28 @@ namespace ZalvoNix.Tests
 
         private static List<string> Texts(Control control) =>
             control.Controls.Cast<Control>().SelectMany(child => Texts(child).Prepend(child.Text)).ToList();
+
+        [Fact]
+        public void ReplaceEditingStepLoadsAndGivesItsPartsBack()
+        {
+            // A rule's "replace" editing step as the rule dialog's list of editing steps loads it.
+            var task = new PDFShared.Classes._Data._Editing.EditingTask
+            {
+                PrimaryTaskPart = PDFShared.Classes._Data._Editing.EditingTask.PrimaryTaskParts.Replace,
+                SecondaryTaskPart = PDFShared.Classes._Data._Editing.EditingTask.SecondaryTaskParts.ReplaceWithTheRegexResult,
+                Text1 = "Invoice",
+                Text2 = "Bill"
+            };
+            using var host = new Form();
+            var step = new EditingTaskControl();
+            host.Controls.Add(step);
+            host.Show();
+            step.SetTask(task);
+
+            var loaded = step.GetTask();
+            Assert.Equal(task.PrimaryTaskPart, loaded.PrimaryTaskPart);
+            Assert.Equal(task.SecondaryTaskPart, loaded.SecondaryTaskPart);
+            Assert.Equal("Bill", loaded.Text2);
+        }
     }
 }
