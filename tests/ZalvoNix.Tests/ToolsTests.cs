@@ -131,5 +131,36 @@ namespace ZalvoNix.Tests
             Assert.True(Assert.Single(_dialogs, form => form is AboutForm).IsDisposed);
             Assert.Contains(AppData.AppNamePlusVersion, text);
         }
+
+        [Fact]
+        public void AutomaticBackupRemovesTheOldestArchivesOverTheLimit()
+        {
+            OpenWindow().Close();
+            var options = PDFShared.Classes._Options.Options.Instance.Backup;
+            string directory = options.BackupDirectory;
+            int max = options.MaxNumberOfBackups;
+            string backups = _folder + "_backups";
+            Directory.CreateDirectory(backups);
+            // Three archives of earlier automatic backups, named as the scheduler names them.
+            foreach (string stamp in new[] { "20240101.120000", "20240102.120000", "20240103.120000" })
+                File.WriteAllText(Path.Combine(backups, AppData.AppNamePlusVersion + "." + stamp + ".zip"), "archive");
+            options.BackupDirectory = backups;
+            options.MaxNumberOfBackups = 2;
+            try
+            {
+                Assert.True(AutoBackupScheduler.Instance.CreateBackup());
+
+                // The newest earlier archive and the new one stay.
+                var left = Directory.GetFiles(backups).Select(Path.GetFileName).ToList();
+                Assert.Equal(2, left.Count);
+                Assert.Contains(AppData.AppNamePlusVersion + ".20240103.120000.zip", left);
+            }
+            finally
+            {
+                options.BackupDirectory = directory;
+                options.MaxNumberOfBackups = max;
+                Directory.Delete(backups, true);
+            }
+        }
     }
 }
