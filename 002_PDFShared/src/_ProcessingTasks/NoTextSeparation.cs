@@ -31,10 +31,12 @@ namespace PDFShared._ProcessingTasks
       separationPageIndexes = [];
 
       // Page 0 always starts a group, even when blank. For pages [text, blank, blank, text] the
-      // groups are [0] and [2,3].
+      // groups are [0] and [3].
       while (allPageIndexes.Any())
       {
         var pageIndexes = new List<int> { allPageIndexes.Dequeue() };
+        if (separationPageIndexes.Any() && !Comparing(pageIndexes))
+          continue;
         var lastPageIndexes = new List<int>(pageIndexes);
 
         var matchingFound = true;
