@@ -262,5 +262,26 @@ namespace ZalvoNix.Tests
             Tick(dispatcher);
             Assert.Equal(IPCData.ExecutionStates.CheckFinished, IPCData.ExecutionStatus);
         }
+
+        // The processor stores a file's deferrals through a manager that knows only the profiles of its
+        // run; reading them there keeps the deferral that a profile outside the run holds on the file.
+        [Fact]
+        public void DeferralOfAProfileOutsideTheRunIsKept()
+        {
+            Profile inRun = new Profile(), other = new Profile();
+            inRun.General.Id = 1;
+            other.General.Id = 2;
+            inRun.General.Postponement.PostponeProcessing = other.General.Postponement.PostponeProcessing = true;
+            var file = new SimpleFileInfo { Path = DropPdf(), FileSize = 1, ModifiedDateUTC = DateTime.UtcNow, DetectedDate = DateTime.Now };
+            var both = new DeferredProcessingManager([inRun, other]);
+            both.SaveOrUpdate(file, 1, DateTime.UtcNow.AddHours(1));
+            both.SaveOrUpdate(file, 2, DateTime.UtcNow.AddHours(1));
+
+            new DeferredProcessingManager([inRun]).GetAll();
+
+            var deferrals = both.GetAll();
+            Assert.Single(deferrals);
+            Assert.True(deferrals[0].EarliestUtcByProfileId.ContainsKey(2));
+        }
     }
 }
