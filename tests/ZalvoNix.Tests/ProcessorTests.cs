@@ -283,5 +283,25 @@ namespace ZalvoNix.Tests
             Assert.Single(deferrals);
             Assert.True(deferrals[0].EarliestUtcByProfileId.ContainsKey(2));
         }
+
+        // A profile's slot "every last Friday of the month at 10:00", checked by a run that looks for a
+        // missed time since the previous run: 31 July 2026 is a Friday, so the Friday before is not the
+        // last one.
+        [Fact]
+        public void LastFridayOfTheMonthIsNotTakenForAMissedRunAWeekEarly()
+        {
+            var slot = new PDFShared.Classes._Profile.ProcessingTimeSlot
+            {
+                RepeatType = PDFShared.Classes._Profile.ProcessingTimeSlot.RepeatTypes.EveryLast,
+                PeriodType = PDFShared.Classes._Profile.ProcessingTimeSlot.PeriodTypes.OfMonth,
+                Weekdays = new System.Collections.Generic.HashSet<DayOfWeek> { DayOfWeek.Friday },
+                TimeType = PDFShared.Classes._Profile.ProcessingTimeSlot.TimeTypes.At,
+                TimeFrom = new DateTime(2026, 1, 1, 10, 0, 0),
+            };
+            ScheduleRunContext RunAt(int day) => new ScheduleRunContext { RunStart = new DateTime(2026, 7, day, 12, 0, 0), PreviousRunStart = new DateTime(2026, 7, day, 9, 0, 0) };
+
+            Assert.False(ProcessingScheduleValidator.IsTimeValid([slot], RunAt(24).RunStart, RunAt(24)));
+            Assert.True(ProcessingScheduleValidator.IsTimeValid([slot], RunAt(31).RunStart, RunAt(31)));
+        }
     }
 }
