@@ -113,7 +113,7 @@ namespace ZalvoNix.UserControls.ProgramOptions {
             cb.DisplayMember = "Key";
             cb.ValueMember = "Value";
             // Binding is set last so that the display and value members apply to the bound items.
-            cb.DataSource = cb.Items;
+            cb.DataSource = entries;
         }
 
         private void cbIntervals_SelectedIndexChanged(object sender, EventArgs e) {
