@@ -158,9 +158,9 @@ namespace ZalvoNix.UserControls._Profile
             cbFileExistsOptions.Items.Add(new KeyValuePair<string, StorageManager.FileExistsOption>(GlobalStrings.VorgangAbbrechen, StorageManager.FileExistsOption.Cancel));
             cbFileExistsOptions.DisplayMember = "Key";
             cbFileExistsOptions.ValueMember = "Value";
-            // ValueMember and SelectedValue only work with a DataSource, so the list is bound to
-            // its own items. After this the Items collection cannot be changed directly.
-            cbFileExistsOptions.DataSource = cbFileExistsOptions.Items;
+            // ValueMember and SelectedValue only work with a DataSource, so the combo is bound to a
+            // list of its own items. After this the Items collection cannot be changed directly.
+            cbFileExistsOptions.DataSource = cbFileExistsOptions.Items.Cast<object>().ToList();
         }
 
         private enum InsertionTarget
