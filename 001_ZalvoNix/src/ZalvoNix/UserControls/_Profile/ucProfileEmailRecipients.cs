@@ -152,7 +152,7 @@ namespace ZalvoNix.UserControls._Profile
             cbRecipientTypes.ValueMember = "Value";
             // DisplayMember and ValueMember are set before DataSource, so the items show their Key
             // and SelectedValue returns their Value.
-            cbRecipientTypes.DataSource = cbRecipientTypes.Items;
+            cbRecipientTypes.DataSource = cbRecipientTypes.Items.Cast<object>().ToList();
         }
 
         private void lblPlaceholders_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
