@@ -231,11 +231,10 @@ namespace ZalvoNix.UserControls._Rule._Other
 
 			tpnlMain.RowStyles.Add(new RowStyle {SizeType = SizeType.AutoSize});
 
-			// Here col is 6. The clearing loop in OnSelectedExampleFileChanged checks columns 0 to
-			// 6, which includes this cell.
+			// The separator starts in column 0 and spans the six columns of the row above.
 			row = tpnlMain.RowCount++;
 			Panel hr = new Panel {Height = 1, BackColor = Color.Gainsboro, Dock = DockStyle.Top};
-			tpnlMain.Controls.Add(hr, col++, row);
+			tpnlMain.Controls.Add(hr, 0, row);
 			tpnlMain.SetColumnSpan(hr, 6);
 
 			tpnlMain.RowStyles.Add(new RowStyle {SizeType = SizeType.AutoSize});
