@@ -146,6 +146,7 @@ public sealed class EditingTaskListControl : UserControl
         panelTasks.Controls.SetChildIndex(panelTasks.Controls[panelTasks.Controls.Count - 1], 0);
         RefreshMoveButtons();
         panelTasks.ResumeLayout();
+        OnChanged();
     }
 
     private void TaskControlDelete(EditingTaskControl taskControl)
