@@ -78,7 +78,7 @@ public sealed partial class RuleEditorPanel : UserControl, IRuleEditor {
          Math.Max(1, lineCount) * lineHeight +
          SystemInformation.HorizontalScrollBarHeight + 3;
 
-        inputTextBox.Select(0, text.Length);
+        inputTextBox.Select(0, (text ?? string.Empty).Length);
         inputTextBox.SelectionBackColor = Color.FromArgb(232, 232, 232);
         inputTextBox.Select(0, 0);
 
@@ -106,7 +106,7 @@ public sealed partial class RuleEditorPanel : UserControl, IRuleEditor {
             return;
         }
 
-        lineCount = adjustedText.Split(
+        lineCount = (adjustedText ?? string.Empty).Split(
          new[] {ResourceStrings2.Lookup(-734826434)}, StringSplitOptions.None).Length;
         outputTextBox.Text = adjustedText;
         splitContainer.Height = Math.Max(splitContainer.Height,
@@ -117,7 +117,7 @@ public sealed partial class RuleEditorPanel : UserControl, IRuleEditor {
         outputTextBox.Height =
          Math.Max(outputTextBox.Height, inputTextBox.Height);
 
-        outputTextBox.Select(0, adjustedText.Length);
+        outputTextBox.Select(0, (adjustedText ?? string.Empty).Length);
         outputTextBox.SelectionBackColor = Color.FromArgb(232, 232, 232);
         outputTextBox.Select(0, 0);
     }
