@@ -260,5 +260,24 @@ namespace ZalvoNix.Tests
 
         private static T Find<T>(Control parent) where T : Control =>
             parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
+
+        // The redact task's rule dialog, opened on an item whose rule repeats an earlier rule's
+        // name: confirmed unchanged, it hands back the item's own rule.
+        [Fact]
+        public void RedactRuleDialogKeepsTheRuleOfARepeatedName()
+        {
+            var profile = new Profile();
+            profile.ExtractionRules.Items.Add(new PDFShared.Classes._Data.DataExtractionRule { General = { Id = 1, Name = "Customer" } });
+            profile.ExtractionRules.Items.Add(new PDFShared.Classes._Data.DataExtractionRule { General = { Id = 2, Name = "IBAN" } });
+            profile.ExtractionRules.Items.Add(new PDFShared.Classes._Data.DataExtractionRule { General = { Id = 3, Name = "IBAN" } });
+            using var form = new RedactTextRuleForm();
+            form.SetProfile(profile);
+            form.SetSelectedRule(new PDFShared.Classes._TaskSettings.RedactTextItem(3));
+            form.Show();
+
+            Field<Button>(form, "okButton").PerformClick();
+
+            Assert.Equal(3, form.GetSelectedRule().RuleId);
+        }
     }
 }
