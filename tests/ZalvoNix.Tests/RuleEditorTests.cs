@@ -79,5 +79,31 @@ namespace ZalvoNix.Tests
             Assert.Equal(task.SecondaryTaskPart, loaded.SecondaryTaskPart);
             Assert.Equal("Bill", loaded.Text2);
         }
+
+        // The wait dialog of the rule list's form-field check, closed by the user while the check
+        // still runs, reports the check as cancelled.
+        [Fact]
+        public void ClosingTheWaitDialogReportsACancel()
+        {
+            using var owner = new Form();
+            owner.Show();
+            using var closer = new System.Windows.Forms.Timer { Interval = 500 };
+            closer.Tick += (sender, e) =>
+            {
+                closer.Stop();
+                foreach (var dialog in Application.OpenForms.OfType<ProgressDialog>().ToList())
+                    dialog.Close();
+            };
+            closer.Start();
+
+            bool completed = ProgressDialog.RunWithProgress(owner, "Form fields", "Checking", () =>
+            {
+                Thread.Sleep(3000);
+                return true;
+            }, out object result);
+
+            Assert.False(completed);
+            Assert.Null(result);
+        }
     }
 }
