@@ -105,5 +105,17 @@ namespace ZalvoNix.Tests
             Assert.False(completed);
             Assert.Null(result);
         }
+
+        // The older rule settings' clean-up page previews a text that was not found (null).
+        [Fact]
+        public void CleanUpPreviewOfAMissingTextShowsNothing()
+        {
+            using var page = new ZalvoNix.UserControls._Rule.ucRuleEditing();
+            page.SetControlValues(new DataExtractionRule());
+
+            page.UpdatePreviewText(null, out string cleanedUp);
+
+            Assert.Null(cleanedUp);
+        }
     }
 }
