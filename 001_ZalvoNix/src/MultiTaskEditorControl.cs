@@ -73,14 +73,15 @@ public sealed partial class MultiTaskEditorControl : System.Windows.Forms.UserCo
         headerLabel.Height = DpiScaler.ScaleLength(this.Handle, 27);
 
         // The difference between the tab control and page heights is the tab strip and border;
-        // doubling it and adding the panel height sizes the control to the selected editor. With
-        // 300 control, 270 page and 200 panel, that gives (300-270)*2+200 = 260.
+        // adding it once with the page's padding and the panel height sizes the control to the
+        // selected editor. With 300 control, 270 page, no padding and 200 panel, that gives
+        // (300-270)+0+200 = 230.
         if (taskTabs.SelectedTab == firstTabPage)
-            taskTabs.Height = (taskTabs.Height - firstTabPage.Height) * 2 + firstTaskPanel.Height;
+            taskTabs.Height = (taskTabs.Height - firstTabPage.Height) + firstTabPage.Padding.Vertical + firstTaskPanel.Height;
         else if (taskTabs.SelectedTab == secondTabPage)
-            taskTabs.Height = (taskTabs.Height - secondTabPage.Height) * 2 + secondTaskPanel.Height;
+            taskTabs.Height = (taskTabs.Height - secondTabPage.Height) + secondTabPage.Padding.Vertical + secondTaskPanel.Height;
         else if (taskTabs.SelectedTab == thirdTabPage)
-            taskTabs.Height = (taskTabs.Height - thirdTabPage.Height) * 2 + thirdTaskPanel.Height;
+            taskTabs.Height = (taskTabs.Height - thirdTabPage.Height) + thirdTabPage.Padding.Vertical + thirdTaskPanel.Height;
 
         this.Height = headerLabel.Height + spacerPanel.Height + taskTabs.Height;
     }
