@@ -93,16 +93,17 @@ namespace ZalvoNix.UserControls._Profile
             if (tcTasks.SelectedTab == tabPage1)
             {
                 // The difference between the tab control and its page is the header and border.
-                // With the designer sizes, 840 - 812 = 28, doubled to 56, plus 806 gives 862.
-                tcTasks.Height = (tcTasks.Height - tabPage1.Height) * 2 + vwTaskStore1.Height;
+                // With the designer sizes, 840 - 812 = 28, plus the page's padding of 6 and 806
+                // gives 840.
+                tcTasks.Height = (tcTasks.Height - tabPage1.Height) + tabPage1.Padding.Vertical + vwTaskStore1.Height;
             }
             else if (tcTasks.SelectedTab == tabPage2)
             {
-                tcTasks.Height = (tcTasks.Height - tabPage2.Height) * 2 + vwTaskStore2.Height;
+                tcTasks.Height = (tcTasks.Height - tabPage2.Height) + tabPage2.Padding.Vertical + vwTaskStore2.Height;
             }
             else if (tcTasks.SelectedTab == tabPage3)
             {
-                tcTasks.Height = (tcTasks.Height - tabPage3.Height) * 2 + vwTaskStore3.Height;
+                tcTasks.Height = (tcTasks.Height - tabPage3.Height) + tabPage3.Padding.Vertical + vwTaskStore3.Height;
             }
 
             // The label, divider and tab control are all docked to the top, so their heights add
