@@ -69,9 +69,10 @@ namespace ZalvoNix.UserControls._Profile
 
 		private void UpdateSize()
 		{
-			// The tab header height is doubled and added to the first task view. With the designer
-			// sizes: (689 - 661) * 2 + 705 = 761, then 27 + 10 + 761 = 798 for the whole control.
-			this.tcTasks.Height = (this.tcTasks.Height - this.tabPage1.Height) * 2 + this.vwTaskSendEmail1.Height;
+			// The tab header height and the page's padding are added to the first task view. With
+			// the designer sizes: (689 - 661) + 6 + 705 = 739, then 27 + 10 + 739 = 776 for the whole
+			// control.
+			this.tcTasks.Height = (this.tcTasks.Height - this.tabPage1.Height) + this.tabPage1.Padding.Vertical + this.vwTaskSendEmail1.Height;
 			this.Height = this.lblTaskType.Height + this.pnlLine.Height + this.tcTasks.Height;
 		}
 
