@@ -43,13 +43,17 @@ public  sealed partial class PurposeSettingsControl : UserControl, IOptionsColle
     }
 
     /// <summary>
-    /// Only Notes changes the selection; any other purpose leaves the current tab as it is.
+    /// Notes and Edit select their own tab; any other purpose leaves the current tab as it is.
     /// </summary>
     public  void SelectPurposeTab(SendSettings.Purposes purpose)
     {
         if (purpose == SendSettings.Purposes.Transmission)
         {
             purposeTabControl.SelectedTab = notesTabPage;
+        }
+        else if (purpose == SendSettings.Purposes.Notification)
+        {
+            purposeTabControl.SelectedTab = editTabPage;
         }
     }
 
