@@ -247,7 +247,7 @@ namespace ZalvoNix.UserControls._Rule
             // tpnlStatus
             // 
             resources.ApplyResources(this.tpnlStatus, "tpnlStatus");
-            this.tpnlStatus.Controls.Add(this.rtfPreview, 0, 0);
+            this.tpnlStatus.Controls.Add(this.rtfPreview, 1, 0);
             this.tpnlStatus.Controls.Add(this.label3, 0, 0);
             this.tpnlStatus.Controls.Add(this.label4, 0, 1);
             this.tpnlStatus.Controls.Add(this.lblStatus, 1, 1);
