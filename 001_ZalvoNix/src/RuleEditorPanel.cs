@@ -61,6 +61,7 @@ public sealed partial class RuleEditorPanel : UserControl, IRuleEditor {
     public string Translate(string value) { return value; }
 
     public void LayoutText(string text, out string adjustedText) {
+        text = text ?? string.Empty;
         int lineHeight = 15;
         using (var graphics = CreateGraphics())
             lineHeight = Convert.ToInt32(graphics.MeasureString(ResourceStrings2.Lookup(-734827464), Font).Height);
