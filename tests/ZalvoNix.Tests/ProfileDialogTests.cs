@@ -94,5 +94,32 @@ namespace ZalvoNix.Tests
             Assert.True(saved.CopyAdditionalFilesSettings.CopyRemainingFiles);
             Assert.Equal(12, saved.CopyAdditionalFilesSettings.WaitingTimeInSeconds);
         }
+
+        [Fact]
+        public void MoveButtonPressedAfterASectionIsOpenedKeepsTheTaskOrder()
+        {
+            var profile = new Profile();
+            foreach (string name in new[] { "first.pdf", "second.pdf" })
+            {
+                var rename = new TaskSettingsRename { Active = true, Id = Guid.NewGuid() };
+                rename.StorageManager.FolderPath = _files.PathOf("Out");
+                rename.StorageManager.Filename = name;
+                profile.Tasks.List.Add(rename);
+            }
+
+            var saved = SaveThroughDialog(profile, _files.PathOf("In"), form =>
+            {
+                // The second task is selected, then the General section is opened, which clears the
+                // task selection; the user presses the task list's move-up button if it is on.
+                Assert.True(form.SelectTask(1));
+                form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.General);
+                var taskList = (TaskListControl)typeof(ProfileSettingsForm).GetField("taskListControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var moveUp = (ToolStripButton)typeof(TaskListControl).GetField("moveUpButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(taskList);
+                if (moveUp.Enabled)
+                    moveUp.PerformClick();
+            });
+
+            Assert.Equal(new[] { "first.pdf", "second.pdf" }, saved.Tasks.List.Select(task => ((TaskSettingsRename)task).StorageManager.Filename));
+        }
     }
 }
