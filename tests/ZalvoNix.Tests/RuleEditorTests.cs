@@ -117,5 +117,21 @@ namespace ZalvoNix.Tests
 
             Assert.Null(cleanedUp);
         }
+
+        [Fact]
+        public void TextVerificationTabTakesAMissingSampleAndLaterChanges()
+        {
+            var rule = new DataExtractionRule();
+            using var tab = new TextRuleEditor();
+            tab.AddRule(rule);
+
+            // The rule dialog hands the tab no sample text; the user then types a pattern, which
+            // checks the sample again.
+            tab.SetSampleText(null, rule);
+            ((TextBox)Field(tab, "regEx2Box")).Text = "^A";
+            tab.SaveRule(rule);
+
+            Assert.Equal("^A", rule.Verifications.TextVerification.TextDoesMatchRegex.Text);
+        }
     }
 }
