@@ -335,7 +335,7 @@ public sealed partial class ProfileSettingsForm : Form, IProfileProvider
         // path twice still counts once.
         Enumerable.ToList(Enumerable.Where(_profiles, (profile) => profile.General.Active && profile.Filter.GetTotalFilterCount() == 0 && Enumerable.Any(profile.ExtractionRules.Items))).ForEach((profile) =>
         {
-            profile.MonitoredFolders.Paths.ForEach((folder) =>
+            profile.MonitoredFolders.Paths.Where((folder) => !String.IsNullOrWhiteSpace(folder)).ToList().ForEach((folder) =>
             {
                 if (foundDuplicatedFolders.ContainsKey(folder))
                 {
@@ -352,7 +352,7 @@ public sealed partial class ProfileSettingsForm : Form, IProfileProvider
         {
             // Only paths of the profile being saved are checked. Overlaps between two other
             // profiles do not block it.
-            var _overlappedFolder = Enumerable.FirstOrDefault(m_ChangedProfile.MonitoredFolders.Paths, (folder) => foundDuplicatedFolders.ContainsKey(folder) && foundDuplicatedFolders[folder].Count > 1);
+            var _overlappedFolder = Enumerable.FirstOrDefault(m_ChangedProfile.MonitoredFolders.Paths, (folder) => !String.IsNullOrWhiteSpace(folder) && foundDuplicatedFolders.ContainsKey(folder) && foundDuplicatedFolders[folder].Count > 1);
 
             if (_overlappedFolder != null)
             {
