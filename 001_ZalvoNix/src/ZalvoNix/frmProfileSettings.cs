@@ -375,7 +375,7 @@ namespace ZalvoNix
             var profileNamesByPath = new Dictionary<string, HashSet<string>>();
             // Only active profiles with no filter and at least one extraction rule take part.
             // Paths are compared as exact strings via the dictionary's default comparer.
-            profiles.Where(p => p.General.Active && p.Filter.GetTotalFilterCount() == 0 && p.ExtractionRules.Items.Any()).ToList().ForEach(pr => pr.MonitoredFolders.Paths.ForEach(pa =>
+            profiles.Where(p => p.General.Active && p.Filter.GetTotalFilterCount() == 0 && p.ExtractionRules.Items.Any()).ToList().ForEach(pr => pr.MonitoredFolders.Paths.Where(pa => !string.IsNullOrWhiteSpace(pa)).ToList().ForEach(pa =>
             {
                 // The names go into a HashSet, so two profiles with the same name, or one profile
                 // listing a path twice, count only once.
@@ -390,7 +390,7 @@ namespace ZalvoNix
             #region Warning if an Folder is monitored more than once
 
             // Only this profile's folders are checked, and only the first shared path is reported.
-            string matchingPath = _tmpProfile.MonitoredFolders.Paths.FirstOrDefault(p => profileNamesByPath.ContainsKey(p) && profileNamesByPath[p].Count > 1);
+            string matchingPath = _tmpProfile.MonitoredFolders.Paths.FirstOrDefault(p => !string.IsNullOrWhiteSpace(p) && profileNamesByPath.ContainsKey(p) && profileNamesByPath[p].Count > 1);
             if (matchingPath != null)
             {
                 string involvedProfiles = string.Join(", ", profileNamesByPath[matchingPath].OrderBy(n => n));
