@@ -178,8 +178,10 @@ public sealed partial class ProfileFoldersControl : UserControl, IProfileProcess
         if (this.lvFolder.SelectedItems.Count == 0)
             return;
 
-        // Only the first selected row is edited, even when several are selected.
-        var selectedIndex = this.lvFolder.SelectedItems[0].Index;
+        // Only the first selected row is edited, even when several are selected. Its path is
+        // looked up in Paths by the row's Tag, since blank entries hidden from the list shift the
+        // row index.
+        var selectedIndex = this.profile.MonitoredFolders.Paths.IndexOf((string)this.lvFolder.SelectedItems[0].Tag);
         var f = this.profile.MonitoredFolders.Paths[selectedIndex];
         var fbd = new PathPickerForm();
         fbd.SetPath(f);
