@@ -256,8 +256,13 @@ namespace ZalvoNix._Controls
                 // dialog leaves the stored lists as they were.
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
+                    var selectedName = (cmbQueryList.ComboBox.SelectedValue as DynamicQueryList)?.Name;
                     // Refreshes editor to account for any changes.
                     LoadQueryLists();
+                    // The list selected before is selected again if it still exists.
+                    var selectedIndex = string.IsNullOrEmpty(selectedName) ? -1 : cmbQueryList.ComboBox.FindStringExact(selectedName);
+                    if (selectedIndex >= 0)
+                        cmbQueryList.ComboBox.SelectedIndex = selectedIndex;
                     OnQueryChanged();
                 }
             }
