@@ -439,7 +439,10 @@ public sealed class DataDeterminationEditor : UserControl
 				AllowFailedExtractions = false
 			}, out var results, out var error))
 			{
-				var value = results.First(r => r.Rule.General.Id == this.GetSelectedRule().General.Id).Value;
+				var match = results.FirstOrDefault(r => r.Rule.General.Id == this.GetSelectedRule()?.General.Id);
+				if (match == null)
+					return;
+				var value = match.Value;
 
 				var fontHeight = 15;
 
