@@ -121,5 +121,27 @@ namespace ZalvoNix.Tests
 
             Assert.Equal(new[] { "first.pdf", "second.pdf" }, saved.Tasks.List.Select(task => ((TaskSettingsRename)task).StorageManager.Filename));
         }
+
+        [Fact]
+        public void RemovingAFolderBehindABlankEntryRemovesThatFolderFromTheProfile()
+        {
+            // The dialog's monitored-folders section, for a profile holding a blank entry before its folders,
+            // which the section's list does not show.
+            var profile = new Profile();
+            profile.MonitoredFolders.Paths = new System.Collections.Generic.List<string> { "", _files.PathOf("In"), _files.PathOf("Archive") };
+            using var form = new Form();
+            using var folders = new ProfileFoldersControl { Visible = true };
+            form.Controls.Add(folders);
+            folders.ApplyProfile(profile);
+            form.Show();
+            Application.DoEvents();
+
+            var list = (ListView)typeof(ProfileFoldersControl).GetField("lvFolder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(folders);
+            list.Items.Cast<ListViewItem>().Single(item => item.Text == _files.PathOf("Archive")).Selected = true;
+            Application.DoEvents();
+            ((ToolStripButton)typeof(ProfileFoldersControl).GetField("btnRemove", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(folders)).PerformClick();
+
+            Assert.Equal(new[] { "", _files.PathOf("In") }, profile.MonitoredFolders.Paths);
+        }
     }
 }
