@@ -143,5 +143,36 @@ namespace ZalvoNix.Tests
 
             Assert.Equal(new[] { "", _files.PathOf("In") }, profile.MonitoredFolders.Paths);
         }
+
+        [Fact]
+        public void BlankFolderEntriesOfTwoProfilesAreNoSharedMonitoredFolder()
+        {
+            // Two active profiles with an extraction rule and no filter, each holding a blank entry besides
+            // its own folder; the save's check for folders that several profiles monitor is on.
+            Profile WithFolder(int id, string name, string folder)
+            {
+                var profile = new Profile();
+                profile.General.Id = id;
+                profile.General.Name = name;
+                profile.General.Active = true;
+                profile.ExtractionRules.Items.Add(new PDFShared.Classes._Data.DataExtractionRule());
+                profile.MonitoredFolders.Paths = new System.Collections.Generic.List<string> { folder, "" };
+                return profile;
+            }
+            var invoices = WithFolder(1, "Invoices", _files.PathOf("Invoices"));
+            var orders = WithFolder(2, "Orders", _files.PathOf("Orders"));
+            var other = PDFShared.Classes._Options.Options.Instance.Other;
+            other.CheckMonitoredFoldersForOverlappingWhenSaving = true;
+            try
+            {
+                var findings = RuleValidator.Validate(invoices, new[] { orders, invoices }, false);
+
+                Assert.DoesNotContain(findings, finding => finding.GetWarningCode() == ProfileWarningCode.FolderMonitoredBySeveralProfiles);
+            }
+            finally
+            {
+                other.CheckMonitoredFoldersForOverlappingWhenSaving = false;
+            }
+        }
     }
 }
