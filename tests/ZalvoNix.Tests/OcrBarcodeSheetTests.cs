@@ -112,5 +112,21 @@ namespace ZalvoNix.Tests
 
             Assert.Equal([("4711", "Miller"), ("0815", "Smith")], ListReader.GetListEntriesForQuery(list));
         }
+
+        [Fact]
+        public void LanguagePackDownloadDoesNotOfferAnInstalledPack()
+        {
+            // A language pack that is already in the OCR data folder.
+            Directory.CreateDirectory(OCRLanguageHelper.GetOcrDataPath());
+            File.WriteAllText(Path.Combine(OCRLanguageHelper.GetOcrDataPath(), "chr.traineddata"), string.Empty);
+            using var form = new LanguagePackForm();
+            form.Show();
+            System.Windows.Forms.Application.DoEvents();
+
+            var languages = (System.Windows.Forms.ComboBox)typeof(LanguagePackForm).GetField("languageComboBox", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+            var offered = languages.Items.Cast<object>().Select(languages.GetItemText).ToList();
+            Assert.Contains("lij", offered);
+            Assert.DoesNotContain("chr", offered);
+        }
     }
 }
