@@ -766,14 +766,17 @@ public sealed class ExtractionRuleTabsControl : UserControl
 				};
 				if (DataReader.TryGetDocumentData(config, out var dataExtractionResults, out var failedReason))
 				{
-					// A result carrying the current rule's Id is expected here. That result's
-					// Value is used, or its TextForQueryEvaluation for query types.
-					string text21 = dataExtractionResults.First((DataExtractionResult result) => result.Rule.General.Id == currentRule.General.Id).Value;
+					// The result carrying the current rule's Id, if any, gives the example text: its
+					// Value, or its TextForQueryEvaluation for query types.
+					DataExtractionResult match = dataExtractionResults.FirstOrDefault((DataExtractionResult result) => result.Rule.General.Id == currentRule.General.Id);
+					if (match == null)
+					{
+						break;
+					}
+					string text21 = match.Value;
 					if (currentRule.General.DataType.Type == DataType.Types.Query || currentRule.General.DataType.Type == DataType.Types.QueryWithList)
 					{
-						string text22 = (from result in dataExtractionResults
-							where result.Rule.General.Id == currentRule.General.Id
-							select result).First().TextForQueryEvaluation;
+						string text22 = match.TextForQueryEvaluation;
 						SetExampleText(text22);
 					}
 					else
