@@ -74,6 +74,11 @@ namespace ZalvoNix.UserControls._Profile
 
     private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+      if (e.Error != null || e.Cancelled)
+      {
+        progressBar.Visible = false;
+        return;
+      }
       (List<FilterResult> results, string errorMessage) = ((List<FilterResult>, string))e.Result;
 
       // Auf Grid anwenden
