@@ -423,9 +423,10 @@ public sealed class PdfPreviewPanel : UserControl
                     // The flag must be set before the Image assignment, because the AutoSize
                     // picture box raises SizeChanged during it and the handler reads the flag.
                     _IsMethodUpdatingThisImage = true;
-                    // The PNG round trip gives the picture box an image that stays valid after the
-                    // PdfBitmap is disposed at the end of the using block.
-                    _pictureBox_Preview.Image = Image.FromStream(stream);
+                    // The PNG round trip, copied into a bitmap of its own, gives the picture box an
+                    // image that stays valid after the PdfBitmap and the stream are disposed.
+                    using (Image image = Image.FromStream(stream))
+                        _pictureBox_Preview.Image = new Bitmap(image);
                     _IsMethodUpdatingThisImage = false;
                 }
             }

@@ -430,7 +430,8 @@ namespace ZalvoNix.UserControls._Rule
                         // The flag tells the SizeChanged handler that the size change comes from a
                         // new image. The handler then re-runs HighlightText.
                         _isLoading = true;
-                        pictureBox1.Image = Image.FromStream(memoryStream);
+                        using (Image image = Image.FromStream(memoryStream))
+                            pictureBox1.Image = new Bitmap(image);
                         _isLoading = false;
                     }
                 }
