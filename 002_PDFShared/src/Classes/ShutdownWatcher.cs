@@ -5,7 +5,7 @@ using Microsoft.Win32;
 namespace PDFShared.Classes
 {
     /// <summary>
-    /// ISSUE-164 (main app): Detects when Windows is shutting down, e.g.
+    /// Detects when Windows is shutting down, e.g.
     /// after an update that triggers a reboot or force-restart.
     /// When the signal is set, the main app should:
     ///  - not start new file processing
@@ -88,7 +88,7 @@ namespace PDFShared.Classes
             // The flag is set before the save and the callback, so anything that checks
             // IsShuttingDown during them already sees true.
             this.SetIsShuttingDown(true);
-            // ISSUE-175: Flush dirty hash state now if we got here before AppEnv's own
+            // Flush dirty hash state now if we got here before AppEnv's own
             // save-on-shutdown runs (best-effort; SessionEnding is not a guaranteed signal).
             FileHashes.SaveAllIfDirty();
             // This is raised on the SystemEvents notification thread, not on the caller's thread.
@@ -109,7 +109,7 @@ namespace PDFShared.Classes
 
 
         /// <summary>
-        /// ISSUE-209: called from the Redirector when WM_QUERYENDSESSION / shutdown is detected.
+        /// Called from the Redirector when WM_QUERYENDSESSION / shutdown is detected.
         /// Writes only this session's value. Older main apps read the legacy value and must not see
         /// an interactive logoff; session 0 still reaches the legacy reader.
         /// </summary>
@@ -162,7 +162,7 @@ namespace PDFShared.Classes
             // Unlike HandleShutdownSignal this has no repeat guard, so each call saves and invokes
             // the callback again.
             this.SetIsShuttingDown(true);
-            // ISSUE-175: see HandleShutdownSignal.
+            // See HandleShutdownSignal.
             FileHashes.SaveAllIfDirty();
             this._OnShuttingDown?.Invoke(this, EventArgs.Empty);
         }
@@ -369,7 +369,7 @@ namespace PDFShared.Classes
     }
 
     /// <summary>
-    /// Issue 32 part 3: classifying a per-event file handle / shell operation that took at
+    /// Classifying a per-event file handle / shell operation that took at
     /// least <see cref="cThresholdMilliseconds"/> (Trend Micro / Windows Defender scanning
     /// the newly created PDF). Pure detection + threshold classification lives here so the
     /// redirector's hot paths only record a raw duration and the retained classification
@@ -377,7 +377,7 @@ namespace PDFShared.Classes
     /// </summary>
     public static class SlowFileAccessReporter
     {
-        /// <summary>ADR-006: 2000 ms reported.</summary>
+        /// <summary>2000 ms reported.</summary>
         public const int cThresholdMilliseconds = 2000;
 
         /// <summary>

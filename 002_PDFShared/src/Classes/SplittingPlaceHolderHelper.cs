@@ -72,7 +72,7 @@ namespace PDFShared.Classes
                                 placeHolderValue = bookmarkTitle ?? string.Empty;
                                 break;
                             case PropertyReader.FileProperty.SplittingValue:
-                                // ISSUE-135: a plain substring value has no delimiters now, but keep
+                                // A plain substring value has no delimiters now, but keep
                                 // sanitising existing saved templates which still contain < and >.
                                 placeHolderValue = (splittingValue ?? string.Empty)
                                     .Replace(Classes.FileHandling.cDelimiterBegin, string.Empty)

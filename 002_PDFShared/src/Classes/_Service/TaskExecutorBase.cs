@@ -146,7 +146,7 @@ internal abstract class TaskExecutorBase
             TaskData newTaskData = (TaskData)pTaskData.GetCopy();
             var pmNewTaskDataServices = TaskProcessing.PdfModificationContext.Capture(ProfileTaskType, pTaskObjects);
 
-            //#596 nicht bearbeiten, nicht linearisieren und nicht Rename signierter Dateien
+            // nicht bearbeiten, nicht linearisieren und nicht Rename signierter Dateien
             if (pmNewTaskDataServices.KeepSignedUnchanged())
             {
               newTaskData.ProcessStatus = TaskData.TaskProcessStatus.NoMatch;
@@ -266,7 +266,7 @@ internal abstract class TaskExecutorBase
         var changeFileProtectionTaskData = pTaskData as TaskDataChangeFileProtection;
         var pmChangeFileProtectionTaskDataServices = TaskProcessing.PdfModificationContext.Capture(ProfileTaskType, pTaskObjects);
 
-        //#596 nicht bearbeiten
+        // nicht bearbeiten
         if (pmChangeFileProtectionTaskDataServices.KeepSignedUnchanged())
         {
           changeFileProtectionTaskData.ProcessStatus = TaskData.TaskProcessStatus.NoMatch;
