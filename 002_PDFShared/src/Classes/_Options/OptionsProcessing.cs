@@ -55,10 +55,9 @@ namespace PDFShared.Classes._Options
         /// </summary>
         private int mWorkerNoProgressTimeoutMinutes = 10; // Default: 10 Minuten
         private int mMaxCrashRetriesPerFile = 3; // Default: 3 Versuche
-        private int mPDFInfoReaderTimeoutSeconds = 60; // Default: 60 Sekunden
+        private int mPDFInfoReaderTimeoutSeconds = cDefaultPDFInfoReaderTimeoutSeconds; // Default: 60 Sekunden
         /// <summary>
-        /// Same value as the field default of mPDFInfoReaderTimeoutSeconds; keep the two in step
-        /// when changing either.
+        /// Field default of mPDFInfoReaderTimeoutSeconds.
         /// </summary>
         public const int cDefaultPDFInfoReaderTimeoutSeconds = 60;
 
