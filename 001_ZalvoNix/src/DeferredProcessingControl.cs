@@ -42,7 +42,7 @@ public sealed partial class DeferredProcessingControl : UserControl, IProfilePro
     public DeferredProcessingControl()
     {
         InitializeComponent();
-        ((ToolStripItem)configureButton).Visible = false;
+        configureButton.Visible = false;
         listView.ColumnWidthChanged += listView_ColumnWidthChanged;
     }
 
@@ -58,12 +58,12 @@ public sealed partial class DeferredProcessingControl : UserControl, IProfilePro
 
 	public bool GetConfigureVisible()
 	{
-		return ((ToolStripItem)configureButton).Visible;
+		return configureButton.Visible;
 	}
 
 	public void SetConfigureVisible(bool value)
 	{
-		((ToolStripItem)configureButton).Visible = value;
+		configureButton.Visible = value;
 	}
 
 	public EventHandler GetChangedHandler()
@@ -353,9 +353,9 @@ public sealed partial class DeferredProcessingControl : UserControl, IProfilePro
 
 	private void UpdateButtons()
 	{
-		((ToolStripItem)removeButton).Enabled = listView.SelectedItems.Count > 0;
-		((ToolStripItem)removeAllButton).Enabled = listView.Items.Count > 0;
-		((ToolStripItem)configureButton).Enabled = listView.Items.Count > 0;
+		removeButton.Enabled = listView.SelectedItems.Count > 0;
+		removeAllButton.Enabled = listView.Items.Count > 0;
+		configureButton.Enabled = listView.Items.Count > 0;
 	}
 
 	public void ApplyProfile(Profile profile)
@@ -414,46 +414,46 @@ public sealed partial class DeferredProcessingControl : UserControl, IProfilePro
 		removeAllButton = new ToolStripButton();
 		separator2 = new ToolStripSeparator();
 		configureButton = new ToolStripButton();
-		((Control)toolStrip).SuspendLayout();
+		toolStrip.SuspendLayout();
 		SuspendLayout();
-		((Control)listView).Dock = DockStyle.Fill;
+		listView.Dock = DockStyle.Fill;
 		listView.FullRowSelect = true;
 		listView.HideSelection = false;
-		((Control)listView).Location = new Point(0, 25);
-		((Control)listView).Name = EncryptedStrings.Get(25178621);
-		((Control)listView).Size = new Size(700, 375);
-		((Control)listView).TabIndex = 1;
+		listView.Location = new Point(0, 25);
+		listView.Name = EncryptedStrings.Get(25178621);
+		listView.Size = new Size(700, 375);
+		listView.TabIndex = 1;
 		listView.UseCompatibleStateImageBehavior = false;
 		listView.View = View.Details;
 		listView.SelectedIndexChanged += listView_SelectedIndexChanged;
-		((Control)listView).KeyUp += listView_KeyUp;
+		listView.KeyUp += listView_KeyUp;
 		toolStrip.GripStyle = ToolStripGripStyle.Hidden;
 		toolStrip.Items.AddRange(new ToolStripItem[5] { removeButton, separator1, removeAllButton, separator2, configureButton });
-		((Control)toolStrip).Location = new Point(0, 0);
-		((Control)toolStrip).Name = EncryptedStrings.Get(25178604);
-		((Control)toolStrip).Size = new Size(700, 25);
-		((Control)toolStrip).TabIndex = 0;
-		((ToolStripItem)removeButton).DisplayStyle = ToolStripItemDisplayStyle.Image;
-		((ToolStripItem)removeButton).Name = EncryptedStrings.Get(25178588);
+		toolStrip.Location = new Point(0, 0);
+		toolStrip.Name = EncryptedStrings.Get(25178604);
+		toolStrip.Size = new Size(700, 25);
+		toolStrip.TabIndex = 0;
+		removeButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		removeButton.Name = EncryptedStrings.Get(25178588);
 		componentResourceManager.ApplyResources(removeButton, EncryptedStrings.Get(25178588));
-		((ToolStripItem)removeButton).Click += removeButton_Click;
-		((ToolStripItem)separator1).Name = EncryptedStrings.Get(25178564);
-		((ToolStripItem)removeAllButton).DisplayStyle = ToolStripItemDisplayStyle.Image;
-		((ToolStripItem)removeAllButton).Name = EncryptedStrings.Get(25178417);
+		removeButton.Click += removeButton_Click;
+		separator1.Name = EncryptedStrings.Get(25178564);
+		removeAllButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		removeAllButton.Name = EncryptedStrings.Get(25178417);
 		componentResourceManager.ApplyResources(removeAllButton, EncryptedStrings.Get(25178417));
-		((ToolStripItem)removeAllButton).Click += removeAllButton_Click;
-		((ToolStripItem)separator2).Name = EncryptedStrings.Get(25178398);
-		((ToolStripItem)configureButton).DisplayStyle = ToolStripItemDisplayStyle.Image;
-		((ToolStripItem)configureButton).Name = EncryptedStrings.Get(25178379);
+		removeAllButton.Click += removeAllButton_Click;
+		separator2.Name = EncryptedStrings.Get(25178398);
+		configureButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		configureButton.Name = EncryptedStrings.Get(25178379);
 		componentResourceManager.ApplyResources(configureButton, EncryptedStrings.Get(25178379));
-		((ToolStripItem)configureButton).Click += configureButton_Click;
+		configureButton.Click += configureButton_Click;
 		base.AutoScaleMode = AutoScaleMode.Dpi;
 		base.Controls.Add(listView);
 		base.Controls.Add(toolStrip);
 		base.Name = EncryptedStrings.Get(25178485);
 		base.Size = new Size(700, 400);
-		((Control)toolStrip).ResumeLayout(false);
-		((Control)toolStrip).PerformLayout();
+		toolStrip.ResumeLayout(false);
+		toolStrip.PerformLayout();
 		ResumeLayout(false);
 		PerformLayout();
 	}

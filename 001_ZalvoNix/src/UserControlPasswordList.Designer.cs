@@ -24,14 +24,14 @@ public sealed class UserControlPasswordList : UserControl, IOptionsPage
 	public void Save(PDFShared.Classes._Options.Options options)
 	{
 		PDFShared.Classes.PasswordManager passwordManager = options.PasswordList.PasswordManager;
-		if (passwordField.KeepsReference(((Control)passwordTextBox).Text))
+		if (passwordField.KeepsReference(passwordTextBox.Text))
 		{
 			passwordManager.Password = passwordField.Stored;
 			passwordManager.CredentialTarget = passwordField.Target;
 		}
 		else
 		{
-			passwordManager.Password = PDFShared.Classes.PasswordManager.GetPasswordEncrypted(((Control)passwordTextBox).Text);
+			passwordManager.Password = PDFShared.Classes.PasswordManager.GetPasswordEncrypted(passwordTextBox.Text);
 		}
 	}
 
@@ -43,7 +43,7 @@ public sealed class UserControlPasswordList : UserControl, IOptionsPage
 	public void Load(PDFShared.Classes._Options.Options options)
 	{
 		passwordField = PDFShared.Classes.PasswordMigrationHelper.PasswordField.ForPasswordList(options.PasswordList.PasswordManager);
-		((Control)passwordTextBox).Text = passwordField.Text;
+		passwordTextBox.Text = passwordField.Text;
 		passwordTextBox.PlaceholderText = (passwordField.IsMissing ? LocalizedStrings.GetPasswordMissingHint() : string.Empty);
 	}
 
@@ -63,28 +63,28 @@ public sealed class UserControlPasswordList : UserControl, IOptionsPage
 		passwordLabel = new Label();
 		passwordTextBox = new TextBox();
 		infoLabel = new Label();
-		((Control)tableLayoutPanel).SuspendLayout();
-		((Control)this).SuspendLayout();
+		tableLayoutPanel.SuspendLayout();
+		SuspendLayout();
 		componentResourceManager.ApplyResources(tableLayoutPanel, StringTable.Get(25368598));
-		tableLayoutPanel.Controls.Add((Control)(object)passwordLabel, 0, 0);
-		tableLayoutPanel.Controls.Add((Control)(object)passwordTextBox, 0, 1);
-		((Control)tableLayoutPanel).Name = StringTable.Get(25368598);
+		tableLayoutPanel.Controls.Add(passwordLabel, 0, 0);
+		tableLayoutPanel.Controls.Add(passwordTextBox, 0, 1);
+		tableLayoutPanel.Name = StringTable.Get(25368598);
 		componentResourceManager.ApplyResources(passwordLabel, StringTable.Get(25356110));
-		((Control)passwordLabel).Name = StringTable.Get(25356110);
+		passwordLabel.Name = StringTable.Get(25356110);
 		componentResourceManager.ApplyResources(passwordTextBox, StringTable.Get(25407623));
-		((Control)passwordTextBox).Name = StringTable.Get(25407623);
-		((Control)infoLabel).BackColor = Color.FromArgb(240, 240, 240);
+		passwordTextBox.Name = StringTable.Get(25407623);
+		infoLabel.BackColor = Color.FromArgb(240, 240, 240);
 		componentResourceManager.ApplyResources(infoLabel, StringTable.Get(25409820));
-		((Control)infoLabel).ForeColor = Color.DimGray;
-		((Control)infoLabel).Name = StringTable.Get(25409820);
+		infoLabel.ForeColor = Color.DimGray;
+		infoLabel.Name = StringTable.Get(25409820);
 		componentResourceManager.ApplyResources(this, StringTable.Get(25354493));
-		((UserControl)this).AutoScaleMode = AutoScaleMode.Font;
-		((Control)this).BackColor = SystemColors.Window;
-		((Control)this).Controls.Add((Control)(object)infoLabel);
-		((Control)this).Controls.Add((Control)(object)tableLayoutPanel);
-		((Control)this).Name = StringTable.Get(25407730);
-		((Control)tableLayoutPanel).ResumeLayout(false);
-		((Control)tableLayoutPanel).PerformLayout();
-		((Control)this).ResumeLayout(false);
+		AutoScaleMode = AutoScaleMode.Font;
+		BackColor = SystemColors.Window;
+		Controls.Add(infoLabel);
+		Controls.Add(tableLayoutPanel);
+		Name = StringTable.Get(25407730);
+		tableLayoutPanel.ResumeLayout(false);
+		tableLayoutPanel.PerformLayout();
+		ResumeLayout(false);
 	}
 }
