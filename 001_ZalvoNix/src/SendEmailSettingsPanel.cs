@@ -29,7 +29,7 @@ public sealed class SendEmailSettingsPanel : System.Windows.Forms.UserControl
         // Visibility is set here before any settings are loaded, from the global transmission
         // options; LoadSettings recomputes it from the task's own send settings, which may differ
         // when custom send settings are used.
-        CheckBox_OpenAfterCreating.Visible = Classes._Options.Options.Instance.Transmissions.AccountType == Classes._Options.SendSettings.AccountTypes.Outlook ? true : false;
+        CheckBox_OpenAfterCreating.Visible = Classes._Options.Options.Instance.Transmissions.AccountType == Classes._Options.SendSettings.AccountTypes.Outlook;
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ public sealed class SendEmailSettingsPanel : System.Windows.Forms.UserControl
         // Open-after-creating only applies to Outlook accounts, so the box is hidden for every
         // other account type. A hidden box keeps its Checked state, and ApplyToTaskSettings still
         // copies it into OpenDraft.
-        CheckBox_OpenAfterCreating.Visible = SendSettings.AccountType == Classes._Options.SendSettings.AccountTypes.Outlook ? true : false;
+        CheckBox_OpenAfterCreating.Visible = SendSettings.AccountType == Classes._Options.SendSettings.AccountTypes.Outlook;
     }
 
     /// <summary>
