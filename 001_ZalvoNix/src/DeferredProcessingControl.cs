@@ -428,7 +428,7 @@ public sealed partial class DeferredProcessingControl : UserControl, IProfilePro
 		listView.SelectedIndexChanged += listView_SelectedIndexChanged;
 		listView.KeyUp += listView_KeyUp;
 		toolStrip.GripStyle = ToolStripGripStyle.Hidden;
-		toolStrip.Items.AddRange(new ToolStripItem[5] { removeButton, separator1, removeAllButton, separator2, configureButton });
+		toolStrip.Items.AddRange(new ToolStripItem[] { removeButton, separator1, removeAllButton, separator2, configureButton });
 		toolStrip.Location = new Point(0, 0);
 		toolStrip.Name = EncryptedStrings.Get(25178604);
 		toolStrip.Size = new Size(700, 25);

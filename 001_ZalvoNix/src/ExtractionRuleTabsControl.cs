@@ -290,7 +290,7 @@ public sealed class ExtractionRuleTabsControl : UserControl
 				// The loop does not stop at the first match, so the last page in this list that is
 				// currently shown wins. UpdateTabs shows at most one verification page per data
 				// type, so in practice only one matches.
-				TabPage[] array = new TabPage[4] { tabVerificationDate, tabVerificationNumber, tabVerificationQuery, tabVerificationText };
+				TabPage[] array = new TabPage[] { tabVerificationDate, tabVerificationNumber, tabVerificationQuery, tabVerificationText };
 				foreach (TabPage tabPage in array)
 				{
 					if (tabControl.TabPages.Contains(tabPage))

@@ -172,7 +172,7 @@ public sealed class FilterPairControl : UserControl
 		}
 		// Both filters are searched for these entries with a plain substring match, so any text
 		// that contains one of them triggers the warning.
-		string[] source = new string[1] { "%file_ext%" };
+		string[] source = new string[] { "%file_ext%" };
 		// The unsupported-placeholder warning appears only once per settings store: the flag is
 		// read here and then set and saved below.
 		if (!ProfileStore.Instance.GetSettings().MessageDisplayedPlaceholdersNotSupported && (source.Any((string p) => PrimaryFilter.Contains(p)) || source.Any((string p) => SecondaryFilter.Contains(p))))

@@ -124,7 +124,7 @@ public sealed partial class ProcessedItemsView
 		{
 			// The summary and deferred tabs have their own views and are not in this list; the
 			// details grid is reloaded separately below.
-			DataGridView[] array = new DataGridView[6] {
+			DataGridView[] array = new DataGridView[] {
 				successGrid,
 				errorGrid,
 				noMatchGrid,
@@ -175,7 +175,7 @@ public sealed partial class ProcessedItemsView
 		summaryTab.Tag = ProcessedLogCache.CellType.None;
 		// The order here sets the order the tabs are listed in; the deferred tab is not tagged
 		// with a category and is shown or hidden separately.
-		allTabs = new TabPage[8] { successTab, errorTab, noMatchTab, noTextTab, lockedFilesTab, retryTab, deferredTab, summaryTab };
+		allTabs = new TabPage[] { successTab, errorTab, noMatchTab, noTextTab, lockedFilesTab, retryTab, deferredTab, summaryTab };
 		// These handlers are added on Load and not removed anywhere in this class, so the monitor
 		// keeps a reference to this control after it is disposed.
 		BackgroundMonitor.Instance.AddDataChanged((EventHandler)OnDataChanged);

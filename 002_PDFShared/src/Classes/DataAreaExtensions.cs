@@ -281,7 +281,7 @@ namespace PDFShared.Classes
 			public bool GetIsActive()
 			{
 				// True if any of the four directions would change the area.
-				return (new DataAreaExtension[4] { Left, Upwards, Right, Downwards }).Any((DataAreaExtension dataAreaExtension) => dataAreaExtension.GetIsActive());
+				return (new DataAreaExtension[] { Left, Upwards, Right, Downwards }).Any((DataAreaExtension dataAreaExtension) => dataAreaExtension.GetIsActive());
 			}
 		}
 	}

@@ -92,7 +92,7 @@ namespace PDFShared.Classes
 				t1 = string.Empty;
 			// The trim works on characters, not the whole separator, so dashes or spaces at the
 			// ends of the real values are removed as well.
-			return t1.Trim(new char[2] { '-', ' ' });
+			return t1.Trim(new char[] { '-', ' ' });
 		}
 
 		/// <summary>
@@ -165,7 +165,7 @@ namespace PDFShared.Classes
 			// spaces trimmed off.
 			if (taskData.ProcessStatus == TaskData.TaskProcessStatus.Success && !string.IsNullOrWhiteSpace(taskData.ErrorMessage))
 			{
-				string str = taskData.ErrorMessage.Trim(new char[2] { '|', ' ' });
+				string str = taskData.ErrorMessage.Trim(new char[] { '|', ' ' });
 				destination = destination + taskData.GetReportDataProcessStatusPrefix() + SG.Get(-839587830) + (string.IsNullOrWhiteSpace(calculatedResultString) ? str : calculatedResultString + SG.Get(-839584336) + str);
 			}
 			else

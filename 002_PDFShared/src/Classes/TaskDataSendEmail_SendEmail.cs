@@ -109,7 +109,7 @@ internal sealed class TaskDataSendEmail_SendEmail
 
 	internal static string CleanUpRecipients(string recipients)
 	{
-		List<string> list = (from s in (recipients ?? string.Empty).Split(new char[2] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select((string s) => s.Trim())
+		List<string> list = (from s in (recipients ?? string.Empty).Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select((string s) => s.Trim())
 			where s.Length > 0
 			select s).ToList();
 		if (!list.Any())

@@ -82,7 +82,7 @@ namespace PDFShared.CustomControls
             obj.ApplyResources(this.lblCopyAdditionalFilesWaitingTime, "lblCopyAdditionalFilesWaitingTime");
             this.lblCopyAdditionalFilesWaitingTime.Name = "lblCopyAdditionalFilesWaitingTime";
             obj.ApplyResources(this.numericUpDownCopyAdditionalFilesWaitingtimeInSeconds, "numericUpDownCopyAdditionalFilesWaitingtimeInSeconds");
-            this.numericUpDownCopyAdditionalFilesWaitingtimeInSeconds.Maximum = new decimal(new int[4] { 100000, 0, 0, 0 });
+            this.numericUpDownCopyAdditionalFilesWaitingtimeInSeconds.Maximum = new decimal(new int[] { 100000, 0, 0, 0 });
             this.numericUpDownCopyAdditionalFilesWaitingtimeInSeconds.Name = "numericUpDownCopyAdditionalFilesWaitingtimeInSeconds";
             obj.ApplyResources(this.lblCopyAdditionFilesSeconds, "lblCopyAdditionFilesSeconds");
             this.lblCopyAdditionFilesSeconds.Name = "lblCopyAdditionFilesSeconds";
