@@ -11,9 +11,7 @@ using System.Windows.Forms;
 
     public LogFilterForm() {
       this.InitializeComponent();
-      System.ValueTuple<Int32, Int32> formDimension = Settings.GetFormDimension(ProfileStore.Instance.GetSettings().LogFilterFormWidth, ProfileStore.Instance.GetSettings().LogFilterFormHeight, (Control)this);
-      Int32 width = formDimension.Item1;
-      Int32 height = formDimension.Item2;
+      var (width, height) = Settings.GetFormDimension(ProfileStore.Instance.GetSettings().LogFilterFormWidth, ProfileStore.Instance.GetSettings().LogFilterFormHeight, this);
       base.Width = width;
       base.Height = height;
     }
