@@ -303,7 +303,7 @@ public sealed class DataPreviewChild : UserControl
                     // handler checks it to choose between re-highlighting and only recentering.
                     this.isLoadingImage = true;
                     using (Image image = Image.FromStream((Stream)memoryStream))
-                        this.picture.Image = (Image)new Bitmap(image);
+                        this.picture.Image = new Bitmap(image);
                     this.isLoadingImage = false;
                 }
             }
@@ -408,7 +408,7 @@ public sealed class DataPreviewChild : UserControl
         this.AutoScroll = true;
         this.AutoSize = true;
         this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        this.Controls.Add((Control)this.picture);
+        this.Controls.Add(this.picture);
         this.DoubleBuffered = true;
         this.Font = new Font("Calibri", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         this.Name = "DataPreviewChild";
