@@ -11,27 +11,25 @@ namespace PDFShared.Classes
 {
 	public class Notification
 	{
-		// ReSharper disable InconsistentNaming
-		private bool dje_z2FDDTYA5HE63TVSJHC9PUBW3C4HA_ejd = false;
-		private bool dje_zEJPM6PN3BMYTZNW4AJXWGW795EKA_ejd = false;
-		private bool dje_zUKUD8749YR98S8PGLK4PB2X4PL3Q_ejd = false;
-		private bool dje_z5Y6ZGHKPLCUTTBQMMX36R65ZBM5YPS7G3RG33ZKR_ejd = false;
-		private bool dje_z6HAMMM9LKX9587GDBVPME2B6DNZA_ejd = false;
-		private bool dje_zQK93YQW7PPCVB76N3K4GMWRLL37A_ejd = false;
-		private InactivityModes dje_zDV7ET2CV4DSL45RAUBDFYFS6NBA2ENMK8Y2AJTVY_ejd = InactivityModes.Default;
-		private bool dje_zESEMN3HFRF5EZTRZKE763ZNJZWS4VTPVYCMSRDZR_ejd = false;
-		private string dje_zUVHK4WTPQCVPUAG7CGF42UENKWPAT9NC2SJ2V6N5_ejd = string.Empty;
-		private string dje_zFD3K3GRSQ5AQWCHRQP6UJ2UBD5QZL7SZPNHC6BE4_ejd = string.Empty;
-		private string dje_zS8BWTRF853JT5ELDAW22VJAD7HQ23HKSSKBBTUXF_ejd = string.Empty;
-		private string dje_zJJV4NS2YWXXPGUJ6GWSEYV3KDWUJNE6Q972KE8Y43FUWJ536SY6F5_ejd = string.Empty;
-		private string dje_zC5GTLQXCRF9HHU246T2C89SBNQFE6LS6CATLNUDQ_ejd = string.Empty;
-		private string dje_zF8HADJKVV9XBWVAK4B5A9GKD7C2A_ejd = string.Empty;
+		private bool _notifyOnSuccess = false;
+		private bool _notifyOnError = false;
+		private bool _notifyOnNoMatch = false;
+		private bool _notifyOnNoFurtherRetries = false;
+		private bool _notifyOnPartialProcessing = false;
+		private bool _playSound = false;
+		private InactivityModes _inactivityMode = InactivityModes.Default;
+		private bool _notifyOnInactivity = false;
+		private string _recipientsOnSuccess = string.Empty;
+		private string _recipientsOnError = string.Empty;
+		private string _recipientsOnNoMatch = string.Empty;
+		private string _recipientsOnNoFurtherRetries = string.Empty;
+		private string _recipientsOnPartialProcessing = string.Empty;
+		private string _soundFilename = string.Empty;
 		/// <summary>
 		/// This is the default number of days for InactivityDays.
 		/// </summary>
-		private int dje_zSK44DLR4UXUN9CNPFW5DC8NRKFL76VRAU8M87R23_ejd = 45;
-		private string dje_zZNNFUQAUM9SS5FVVDQWWXPE6SKRWW4DN4RK22TFKSSH7NE8HKNJRR_ejd = string.Empty;
-		// ReSharper enable InconsistentNaming
+		private int _inactivityDays = 45;
+		private string _recipientsOnInactivity = string.Empty;
 
 		public Notification()
 		{
@@ -41,103 +39,103 @@ namespace PDFShared.Classes
 		// Send notification when the file could be processed successfully?
 		public bool NotifyOnSuccess
 		{
-			get { return dje_z2FDDTYA5HE63TVSJHC9PUBW3C4HA_ejd; }
-			set { dje_z2FDDTYA5HE63TVSJHC9PUBW3C4HA_ejd = value; }
+			get { return _notifyOnSuccess; }
+			set { _notifyOnSuccess = value; }
 		}
 
 		// Send notification when the file could not be processed?
 		public bool NotifyOnError
 		{
-			get { return dje_zEJPM6PN3BMYTZNW4AJXWGW795EKA_ejd; }
-			set { dje_zEJPM6PN3BMYTZNW4AJXWGW795EKA_ejd = value; }
+			get { return _notifyOnError; }
+			set { _notifyOnError = value; }
 		}
 
 		// Send notification when the file does not meet the selection criteria?
 		public bool NotifyOnNoMatch
 		{
-			get { return dje_zUKUD8749YR98S8PGLK4PB2X4PL3Q_ejd; }
-			set { dje_zUKUD8749YR98S8PGLK4PB2X4PL3Q_ejd = value; }
+			get { return _notifyOnNoMatch; }
+			set { _notifyOnNoMatch = value; }
 		}
 
 		// Send notification when further retries are not done?
 		public bool NotifyOnNoFurtherRetries
 		{
-			get { return dje_z5Y6ZGHKPLCUTTBQMMX36R65ZBM5YPS7G3RG33ZKR_ejd; }
-			set { dje_z5Y6ZGHKPLCUTTBQMMX36R65ZBM5YPS7G3RG33ZKR_ejd = value; }
+			get { return _notifyOnNoFurtherRetries; }
+			set { _notifyOnNoFurtherRetries = value; }
 		}
 
 		public bool NotifyOnPartialProcessing
 		{
-			get { return dje_z6HAMMM9LKX9587GDBVPME2B6DNZA_ejd; }
-			set { dje_z6HAMMM9LKX9587GDBVPME2B6DNZA_ejd = value; }
+			get { return _notifyOnPartialProcessing; }
+			set { _notifyOnPartialProcessing = value; }
 		}
 
 		public string RecipientsOnSuccess
 		{
-			get { return dje_zUVHK4WTPQCVPUAG7CGF42UENKWPAT9NC2SJ2V6N5_ejd; }
-			set { dje_zUVHK4WTPQCVPUAG7CGF42UENKWPAT9NC2SJ2V6N5_ejd = value; }
+			get { return _recipientsOnSuccess; }
+			set { _recipientsOnSuccess = value; }
 		}
 
 		public string RecipientsOnError
 		{
-			get { return dje_zFD3K3GRSQ5AQWCHRQP6UJ2UBD5QZL7SZPNHC6BE4_ejd; }
-			set { dje_zFD3K3GRSQ5AQWCHRQP6UJ2UBD5QZL7SZPNHC6BE4_ejd = value; }
+			get { return _recipientsOnError; }
+			set { _recipientsOnError = value; }
 		}
 
 		public string RecipientsOnNoMatch
 		{
-			get { return dje_zS8BWTRF853JT5ELDAW22VJAD7HQ23HKSSKBBTUXF_ejd; }
-			set { dje_zS8BWTRF853JT5ELDAW22VJAD7HQ23HKSSKBBTUXF_ejd = value; }
+			get { return _recipientsOnNoMatch; }
+			set { _recipientsOnNoMatch = value; }
 		}
 
 		public string RecipientsOnNoFurtherRetries
 		{
-			get { return dje_zJJV4NS2YWXXPGUJ6GWSEYV3KDWUJNE6Q972KE8Y43FUWJ536SY6F5_ejd; }
-			set { dje_zJJV4NS2YWXXPGUJ6GWSEYV3KDWUJNE6Q972KE8Y43FUWJ536SY6F5_ejd = value; }
+			get { return _recipientsOnNoFurtherRetries; }
+			set { _recipientsOnNoFurtherRetries = value; }
 		}
 
 		public string RecipientsOnPartialProcessing
 		{
-			get { return dje_zC5GTLQXCRF9HHU246T2C89SBNQFE6LS6CATLNUDQ_ejd; }
-			set { dje_zC5GTLQXCRF9HHU246T2C89SBNQFE6LS6CATLNUDQ_ejd = value; }
+			get { return _recipientsOnPartialProcessing; }
+			set { _recipientsOnPartialProcessing = value; }
 		}
 
 		// Play a sound when a document is processed?
 		public bool PlaySound
 		{
-			get { return dje_zQK93YQW7PPCVB76N3K4GMWRLL37A_ejd; }
-			set { dje_zQK93YQW7PPCVB76N3K4GMWRLL37A_ejd = value; }
+			get { return _playSound; }
+			set { _playSound = value; }
 		}
 
 		// The sound file to play
 		public string SoundFilename
 		{
-			get { return dje_zF8HADJKVV9XBWVAK4B5A9GKD7C2A_ejd; }
-			set { dje_zF8HADJKVV9XBWVAK4B5A9GKD7C2A_ejd = value; }
+			get { return _soundFilename; }
+			set { _soundFilename = value; }
 		}
 
 		public InactivityModes InactivityMode
 		{
-			get { return dje_zDV7ET2CV4DSL45RAUBDFYFS6NBA2ENMK8Y2AJTVY_ejd; }
-			set { dje_zDV7ET2CV4DSL45RAUBDFYFS6NBA2ENMK8Y2AJTVY_ejd = value; }
+			get { return _inactivityMode; }
+			set { _inactivityMode = value; }
 		}
 
 		public int InactivityDays
 		{
-			get { return dje_zSK44DLR4UXUN9CNPFW5DC8NRKFL76VRAU8M87R23_ejd; }
-			set { dje_zSK44DLR4UXUN9CNPFW5DC8NRKFL76VRAU8M87R23_ejd = value; }
+			get { return _inactivityDays; }
+			set { _inactivityDays = value; }
 		}
 
 		public bool NotifyOnInactivity
 		{
-			get { return dje_zESEMN3HFRF5EZTRZKE763ZNJZWS4VTPVYCMSRDZR_ejd; }
-			set { dje_zESEMN3HFRF5EZTRZKE763ZNJZWS4VTPVYCMSRDZR_ejd = value; }
+			get { return _notifyOnInactivity; }
+			set { _notifyOnInactivity = value; }
 		}
 
 		public string RecipientsOnInactivity
 		{
-			get { return dje_zZNNFUQAUM9SS5FVVDQWWXPE6SKRWW4DN4RK22TFKSSH7NE8HKNJRR_ejd; }
-			set { dje_zZNNFUQAUM9SS5FVVDQWWXPE6SKRWW4DN4RK22TFKSSH7NE8HKNJRR_ejd = value; }
+			get { return _recipientsOnInactivity; }
+			set { _recipientsOnInactivity = value; }
 		}
 
 		public enum InactivityModes
