@@ -10,32 +10,32 @@ namespace PDFShared.Classes._Data;
 /// </summary>
 public class DataReaderConfig
 {
-    private DataExtractionRules dje_zPMB67JW8R5MWJWZH6AUJ5_ejd;
-    private string dje_zW8KDYGZQ9W9TZJDKWWMCC_ejd;
-    private string dje_z62VPJK3GS7WAVP96P3ADF_ejd;
-    private bool dje_z6XN52SWKNPXKFYBYU67FQ36ZPTDA_ejd;
-    private bool dje_zHJRAQVPML7T484SVULC9XKN4EF6M6LGS7NHF568N_ejd;
-    private PdfDocument dje_zS7DF96AB3PRCGS3GHDUHELPKS94Q_ejd;
-    private int dje_zYWZ4JE8FZQGVVADHZZET4_ejd;
-    private bool dje_z77PH7H85S2XL3BASZERZA_ejd;
+    private DataExtractionRules _rules;
+    private string _path;
+    private string _contentPath;
+    private bool _readFirstOfGroupOnly;
+    private bool _allowFailedExtractions;
+    private PdfDocument _pdfDocument;
+    private int _profileId;
+    private bool _isPreview;
 
-    private Dictionary<(int GroupId, int ExtractionRuleId), string> dje_zJTEVJ2N6SSSQG88YY5F33E3SKHQQ_ejd;
+    private Dictionary<(int GroupId, int ExtractionRuleId), string> _cachedSequentialValues;
 
     /// <summary>
     /// Defaults to CancellationToken.None, so a config built without a token can never be
     /// cancelled.
     /// </summary>
-    private CancellationToken dje_zGENR8YN66NT2SBL3UBZNR_ejd = CancellationToken.None;
+    private CancellationToken _cancellationToken = CancellationToken.None;
 
     public DataExtractionRules Rules
     {
         get
         {
-            return dje_zPMB67JW8R5MWJWZH6AUJ5_ejd;
+            return _rules;
         }
         set
         {
-            dje_zPMB67JW8R5MWJWZH6AUJ5_ejd = value;
+            _rules = value;
         }
     }
 
@@ -43,11 +43,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_zW8KDYGZQ9W9TZJDKWWMCC_ejd;
+            return _path;
         }
         set
         {
-            dje_zW8KDYGZQ9W9TZJDKWWMCC_ejd = value;
+            _path = value;
         }
     }
 
@@ -55,11 +55,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_z62VPJK3GS7WAVP96P3ADF_ejd;
+            return _contentPath;
         }
         set
         {
-            dje_z62VPJK3GS7WAVP96P3ADF_ejd = value;
+            _contentPath = value;
         }
     }
 
@@ -81,11 +81,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_z6XN52SWKNPXKFYBYU67FQ36ZPTDA_ejd;
+            return _readFirstOfGroupOnly;
         }
         set
         {
-            dje_z6XN52SWKNPXKFYBYU67FQ36ZPTDA_ejd = value;
+            _readFirstOfGroupOnly = value;
         }
     }
 
@@ -93,11 +93,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_zHJRAQVPML7T484SVULC9XKN4EF6M6LGS7NHF568N_ejd;
+            return _allowFailedExtractions;
         }
         set
         {
-            dje_zHJRAQVPML7T484SVULC9XKN4EF6M6LGS7NHF568N_ejd = value;
+            _allowFailedExtractions = value;
         }
     }
 
@@ -105,11 +105,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_zS7DF96AB3PRCGS3GHDUHELPKS94Q_ejd;
+            return _pdfDocument;
         }
         set
         {
-            dje_zS7DF96AB3PRCGS3GHDUHELPKS94Q_ejd = value;
+            _pdfDocument = value;
         }
     }
 
@@ -117,11 +117,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_zYWZ4JE8FZQGVVADHZZET4_ejd;
+            return _profileId;
         }
         set
         {
-            dje_zYWZ4JE8FZQGVVADHZZET4_ejd = value;
+            _profileId = value;
         }
     }
 
@@ -129,11 +129,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_z77PH7H85S2XL3BASZERZA_ejd;
+            return _isPreview;
         }
         set
         {
-            dje_z77PH7H85S2XL3BASZERZA_ejd = value;
+            _isPreview = value;
         }
     }
 
@@ -145,11 +145,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_zJTEVJ2N6SSSQG88YY5F33E3SKHQQ_ejd;
+            return _cachedSequentialValues;
         }
         set
         {
-            dje_zJTEVJ2N6SSSQG88YY5F33E3SKHQQ_ejd = value;
+            _cachedSequentialValues = value;
         }
     }
 
@@ -157,11 +157,11 @@ public class DataReaderConfig
     {
         get
         {
-            return dje_zGENR8YN66NT2SBL3UBZNR_ejd;
+            return _cancellationToken;
         }
         set
         {
-            dje_zGENR8YN66NT2SBL3UBZNR_ejd = value;
+            _cancellationToken = value;
         }
     }
 }
