@@ -12,21 +12,21 @@ public class DataSearch
 		/// <summary>
 		/// Page annotations are not searched by default, while page text is.
 		/// </summary>
-		private bool dje_zQUR3FKC4M56ZTVH736A2EZDBXJRQ_ejd;
+		private bool _searchInPageAnnotations;
 
-		private string dje_zYTJ2AW74WXWDD8CP9DFXC_ejd = string.Empty;
+		private string _phrase = string.Empty;
 
 		/// <summary>
 		/// Searches are case sensitive unless this is switched off.
 		/// </summary>
-		private bool dje_zKM46XW2ZVH9L9EHP66VKRWDXBTYQ_ejd = true;
+		private bool _caseSensitive = true;
 
 		/// <summary>
 		/// Starts with a fresh DataIndex, so Occurrence is never null unless a caller assigns null.
 		/// </summary>
-		private DataIndex dje_zHJ8HJW7PJYJXAASQ8HDB4_ejd = new DataIndex();
+		private DataIndex _occurrence = new DataIndex();
 
-		private bool dje_zQ5RJSXYYMGFL77TH4EMR9HBEC9BA_ejd = true;
+		private bool _searchInPageText = true;
 
 		/// <summary>
 		/// Gets or sets the search phrase
@@ -35,11 +35,11 @@ public class DataSearch
 		{
 			get
 			{
-				return dje_zYTJ2AW74WXWDD8CP9DFXC_ejd;
+				return _phrase;
 			}
 			set
 			{
-				dje_zYTJ2AW74WXWDD8CP9DFXC_ejd = value;
+				_phrase = value;
 			}
 		}
 
@@ -50,11 +50,11 @@ public class DataSearch
 		{
 			get
 			{
-				return dje_zKM46XW2ZVH9L9EHP66VKRWDXBTYQ_ejd;
+				return _caseSensitive;
 			}
 			set
 			{
-				dje_zKM46XW2ZVH9L9EHP66VKRWDXBTYQ_ejd = value;
+				_caseSensitive = value;
 			}
 		}
 
@@ -65,11 +65,11 @@ public class DataSearch
 		{
 			get
 			{
-				return dje_zHJ8HJW7PJYJXAASQ8HDB4_ejd;
+				return _occurrence;
 			}
 			set
 			{
-				dje_zHJ8HJW7PJYJXAASQ8HDB4_ejd = value;
+				_occurrence = value;
 			}
 		}
 
@@ -80,11 +80,11 @@ public class DataSearch
 		{
 			get
 			{
-				return dje_zQ5RJSXYYMGFL77TH4EMR9HBEC9BA_ejd;
+				return _searchInPageText;
 			}
 			set
 			{
-				dje_zQ5RJSXYYMGFL77TH4EMR9HBEC9BA_ejd = value;
+				_searchInPageText = value;
 			}
 		}
 
@@ -95,11 +95,11 @@ public class DataSearch
 		{
 			get
 			{
-				return dje_zQUR3FKC4M56ZTVH736A2EZDBXJRQ_ejd;
+				return _searchInPageAnnotations;
 			}
 			set
 			{
-				dje_zQUR3FKC4M56ZTVH736A2EZDBXJRQ_ejd = value;
+				_searchInPageAnnotations = value;
 			}
 		}
 	}
