@@ -32,21 +32,21 @@ public class DataType
 		/// <summary>
 		/// Default is Text, the first enum member.
 		/// </summary>
-		private Types dje_zCART54Q8QCW9QK4CGHET4_ejd;
+		private Types _type;
 
 		/// <summary>
 		/// Every sub-configuration is created up front, so each stays usable even while Type
 		/// selects another one.
 		/// </summary>
-		private DateData dje_zRN2VRVJG6VN7PLH4YDDS2_ejd = new DateData();
+		private DateData _dateData = new DateData();
 
-		private NumberData dje_zJH3BVS4WSGWEZ3MTCALWE_ejd = new NumberData();
+		private NumberData _numberData = new NumberData();
 
-		private QueryData dje_z87SUVKU87PUZSM3CG228R_ejd = new QueryData();
+		private QueryData _queryData = new QueryData();
 
-		private QueryListData dje_zXHGCZJNAJPXFC9VJSNN3C_ejd = new QueryListData();
+		private QueryListData _queryListData = new QueryListData();
 
-		private string dje_zYAW2NZQR62EWGE9TNJCL7DPWLSBA_ejd = string.Empty;
+		private string _selectedExampleFile = string.Empty;
 
 		/// <summary>
 		/// Gets or sets the data type
@@ -55,11 +55,11 @@ public class DataType
 		{
 			get
 			{
-				return dje_zCART54Q8QCW9QK4CGHET4_ejd;
+				return _type;
 			}
 			set
 			{
-				dje_zCART54Q8QCW9QK4CGHET4_ejd = value;
+				_type = value;
 			}
 		}
 
@@ -70,11 +70,11 @@ public class DataType
 		{
 			get
 			{
-				return dje_zRN2VRVJG6VN7PLH4YDDS2_ejd;
+				return _dateData;
 			}
 			set
 			{
-				dje_zRN2VRVJG6VN7PLH4YDDS2_ejd = value;
+				_dateData = value;
 			}
 		}
 
@@ -85,11 +85,11 @@ public class DataType
 		{
 			get
 			{
-				return dje_zJH3BVS4WSGWEZ3MTCALWE_ejd;
+				return _numberData;
 			}
 			set
 			{
-				dje_zJH3BVS4WSGWEZ3MTCALWE_ejd = value;
+				_numberData = value;
 			}
 		}
 
@@ -100,11 +100,11 @@ public class DataType
 		{
 			get
 			{
-				return dje_z87SUVKU87PUZSM3CG228R_ejd;
+				return _queryData;
 			}
 			set
 			{
-				dje_z87SUVKU87PUZSM3CG228R_ejd = value;
+				_queryData = value;
 			}
 		}
 
@@ -115,11 +115,11 @@ public class DataType
 		{
 			get
 			{
-				return dje_zXHGCZJNAJPXFC9VJSNN3C_ejd;
+				return _queryListData;
 			}
 			set
 			{
-				dje_zXHGCZJNAJPXFC9VJSNN3C_ejd = value;
+				_queryListData = value;
 			}
 		}
 
@@ -131,11 +131,11 @@ public class DataType
 		{
 			get
 			{
-				return dje_zYAW2NZQR62EWGE9TNJCL7DPWLSBA_ejd;
+				return _selectedExampleFile;
 			}
 			set
 			{
-				dje_zYAW2NZQR62EWGE9TNJCL7DPWLSBA_ejd = value;
+				_selectedExampleFile = value;
 			}
 		}
 
