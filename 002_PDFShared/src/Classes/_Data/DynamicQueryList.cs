@@ -20,27 +20,27 @@ public class DynamicQueryList
 		/// <summary>
 		/// Codepage starts at 0 and is held apart from EncodingType.
 		/// </summary>
-		private int dje_z4TZB9KY3EFND35HUGHTQ5GUP26P8FJRE3Q_ejd;
+		private int _codepage;
 
-		private bool dje_zMYT3TWWX3DZHEUBCYHRN3_ejd;
+		private bool _hasHeader;
 
-		private string dje_zKWQRMJGJ7U68LRQ6MN8CQ_ejd = string.Empty;
+		private string _name = string.Empty;
 
-		private string dje_zW8KDYGZQ9W9TZJDKWWMCC_ejd = string.Empty;
+		private string _path = string.Empty;
 
-		private string dje_zQ82M2QWYKTH7MB8YJ5HBA_ejd = string.Empty;
+		private string _listSeparator = string.Empty;
 
 		/// <summary>
 		/// Search and result columns default to 1 and 2.
 		/// </summary>
-		private int dje_zQPCAEJ66QALET8S3DSRE6P5YHVYA_ejd = 1;
+		private int _searchValueColumnIndex = 1;
 
-		private int dje_zLU95VFC2B6QD57358Q6L5_ejd = 2;
+		private int _resultColumnIndex = 2;
 
 		/// <summary>
 		/// UTF8 is the default encoding type.
 		/// </summary>
-		private EncodingUtils.EncodingTypes dje_z84FT22TCGM625PX5URPHE_ejd = EncodingUtils.EncodingTypes.UTF8;
+		private EncodingUtils.EncodingTypes _encodingType = EncodingUtils.EncodingTypes.UTF8;
 
 		/// <summary>
 		/// Gets or sets the query list name
@@ -49,11 +49,11 @@ public class DynamicQueryList
 		{
 			get
 			{
-				return dje_zKWQRMJGJ7U68LRQ6MN8CQ_ejd;
+				return _name;
 			}
 			set
 			{
-				dje_zKWQRMJGJ7U68LRQ6MN8CQ_ejd = value;
+				_name = value;
 			}
 		}
 
@@ -64,11 +64,11 @@ public class DynamicQueryList
 		{
 			get
 			{
-				return dje_zW8KDYGZQ9W9TZJDKWWMCC_ejd;
+				return _path;
 			}
 			set
 			{
-				dje_zW8KDYGZQ9W9TZJDKWWMCC_ejd = value;
+				_path = value;
 			}
 		}
 
@@ -79,11 +79,11 @@ public class DynamicQueryList
 		{
 			get
 			{
-				return dje_zQ82M2QWYKTH7MB8YJ5HBA_ejd;
+				return _listSeparator;
 			}
 			set
 			{
-				dje_zQ82M2QWYKTH7MB8YJ5HBA_ejd = value;
+				_listSeparator = value;
 			}
 		}
 
@@ -94,11 +94,11 @@ public class DynamicQueryList
 		{
 			get
 			{
-				return dje_zQPCAEJ66QALET8S3DSRE6P5YHVYA_ejd;
+				return _searchValueColumnIndex;
 			}
 			set
 			{
-				dje_zQPCAEJ66QALET8S3DSRE6P5YHVYA_ejd = value;
+				_searchValueColumnIndex = value;
 			}
 		}
 
@@ -109,11 +109,11 @@ public class DynamicQueryList
 		{
 			get
 			{
-				return dje_zLU95VFC2B6QD57358Q6L5_ejd;
+				return _resultColumnIndex;
 			}
 			set
 			{
-				dje_zLU95VFC2B6QD57358Q6L5_ejd = value;
+				_resultColumnIndex = value;
 			}
 		}
 
@@ -124,11 +124,11 @@ public class DynamicQueryList
 		{
 			get
 			{
-				return dje_z84FT22TCGM625PX5URPHE_ejd;
+				return _encodingType;
 			}
 			set
 			{
-				dje_z84FT22TCGM625PX5URPHE_ejd = value;
+				_encodingType = value;
 			}
 		}
 
@@ -139,11 +139,11 @@ public class DynamicQueryList
 		{
 			get
 			{
-				return dje_z4TZB9KY3EFND35HUGHTQ5GUP26P8FJRE3Q_ejd;
+				return _codepage;
 			}
 			set
 			{
-				dje_z4TZB9KY3EFND35HUGHTQ5GUP26P8FJRE3Q_ejd = value;
+				_codepage = value;
 			}
 		}
 
@@ -154,11 +154,11 @@ public class DynamicQueryList
 		{
 			get
 			{
-				return dje_zMYT3TWWX3DZHEUBCYHRN3_ejd;
+				return _hasHeader;
 			}
 			set
 			{
-				dje_zMYT3TWWX3DZHEUBCYHRN3_ejd = value;
+				_hasHeader = value;
 			}
 		}
 	}
