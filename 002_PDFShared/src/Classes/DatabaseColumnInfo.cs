@@ -9,13 +9,13 @@ namespace PDFShared.Classes
     public class DatabaseColumnInfo
     {
 
-        private string dje_zKWQRMJGJ7U68LRQ6MN8CQ_ejd = string.Empty;
-        private string dje_z2E7PSQPQLCZSFDFDVAA4W_ejd = string.Empty;
+        private string _name = string.Empty;
+        private string _typeName = string.Empty;
         /// <summary>
         /// A new column is nullable until told otherwise.
         /// </summary>
-        private bool dje_zY66SE68HAKSDJMNPGTQKZ_ejd = true;
-        private int dje_zZGVYFJGB4UWPQM4XGWX25_ejd;
+        private bool _isNullable = true;
+        private int _ordinal;
 
         public DatabaseColumnInfo()
         {
@@ -24,25 +24,25 @@ namespace PDFShared.Classes
         /// <summary>Database column name.</summary>
         public string Name
         {
-            get => dje_zKWQRMJGJ7U68LRQ6MN8CQ_ejd;
-            set => dje_zKWQRMJGJ7U68LRQ6MN8CQ_ejd = value;
+            get => _name;
+            set => _name = value;
         }
 
         /// <summary>Database type name of the column.</summary>
         public string TypeName
         {
-            get => dje_z2E7PSQPQLCZSFDFDVAA4W_ejd;
-            set => dje_z2E7PSQPQLCZSFDFDVAA4W_ejd = value;
+            get => _typeName;
+            set => _typeName = value;
         }
 
         /// <summary>Whether NULL values are allowed. Defaults to true.</summary>
-        public bool IsNullable { get => dje_zY66SE68HAKSDJMNPGTQKZ_ejd; set => dje_zY66SE68HAKSDJMNPGTQKZ_ejd = value; }
+        public bool IsNullable { get => _isNullable; set => _isNullable = value; }
 
         /// <summary>Column ordinal.</summary>
         public int Ordinal
         {
-            get => dje_zZGVYFJGB4UWPQM4XGWX25_ejd;
-            set => dje_zZGVYFJGB4UWPQM4XGWX25_ejd = value;
+            get => _ordinal;
+            set => _ordinal = value;
         }
 
         /// <summary>Returns true for identity/auto-increment/rowpointer columns that should not be manually mapped.</summary>
