@@ -100,11 +100,11 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
         {
             this.ReprocessMenuItem.Enabled = true;
 
-            this.dje_z9TZPV7UEBESRS62_ejd.Enabled = this.ShowInFolderMenuItem.Enabled = true;
+            this.openFileMenuItem.Enabled = this.ShowInFolderMenuItem.Enabled = true;
         }
         else
         {
-            this.ReprocessMenuItem.Enabled = this.dje_z9TZPV7UEBESRS62_ejd.Enabled = this.ShowInFolderMenuItem.Enabled = false;
+            this.ReprocessMenuItem.Enabled = this.openFileMenuItem.Enabled = this.ShowInFolderMenuItem.Enabled = false;
         }
     }
 
@@ -120,7 +120,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             // The selected tab's Tag holds its TabPageType, and this decides which list the
             // current row index is looked up in.
-            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.resultsTabControl.SelectedTab.Tag;
 
             // Locked files have no processing record, so they are opened directly by path and only
             // if the file still exists.
@@ -162,7 +162,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
                 return;
             }
 
-            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.resultsTabControl.SelectedTab.Tag;
 
             if(tabPageType == ProcessedLogCache.CellType.LockedFiles && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, this.ResultsGrid.CurrentRow.Index, out PDFShared.Classes.LockedFileInfo lockedFile))
             {
@@ -203,7 +203,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             PDFShared.Classes.ProcessedItem processedItem = null;
 
-            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.resultsTabControl.SelectedTab.Tag;
 
             if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
@@ -265,7 +265,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
 
             PDFShared.Classes.ProcessedItem processedItem = null;
 
-            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.resultsTabControl.SelectedTab.Tag;
 
             if(tabPageType == ProcessedLogCache.CellType.Retry && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, this.ResultsGrid.CurrentRow.Index, out (PDFShared.Classes._Retry.RetryInfo, PDFShared.Classes.ProcessedItem) retryEntry))
             {
@@ -353,7 +353,7 @@ public sealed partial class ProcessedItemsView : global::System.Windows.Forms.Us
                 return;
             }
 
-            var tabPageType = (ProcessedLogCache.CellType)this.dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+            var tabPageType = (ProcessedLogCache.CellType)this.resultsTabControl.SelectedTab.Tag;
 
             // For locked files the summary is just the path, as there is no processed record to
             // report on.

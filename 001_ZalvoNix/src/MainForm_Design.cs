@@ -69,12 +69,6 @@ public sealed partial class ProcessedItemsView : UserControl
     private TabPage noneTab;
     private Panel nonePanel;
     private ProcessingDetailsGrid processingDetailsGrid;
-    // The code-behind pieces call the tab control, the details grid and three menu items by other names.
-    private TabControl dje_zYNYQ2SW64BBAE4Q_ejd => resultsTabControl;
-    private ProcessingDetailsGrid dje_zX3KWESNSEX6W7VQ_ejd => processingDetailsGrid;
-    private ToolStripMenuItem dje_z9TZPV7UEBESRS62_ejd => openFileMenuItem;
-    private ToolStripSeparator dje_z5K5A6JDUGG4V98Z_ejd => menuSeparator1;
-    private ToolStripMenuItem dje_zC37AWM6AWFUN8M6F4T74Z_ejd => retryMenuItem;
     /// <summary>
     /// Grids run in virtual mode, so cell values come from CellValueNeeded handlers.
     /// </summary>

@@ -60,9 +60,9 @@ public sealed partial class ProcessedItemsView : UserControl
       {
          // The selection is only assigned when it differs, so SelectedIndexChanged handlers do not
          // fire without need.
-         if (dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab != visibleTabs[0])
+         if (resultsTabControl.SelectedTab != visibleTabs[0])
          {
-            dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab = visibleTabs[0];
+            resultsTabControl.SelectedTab = visibleTabs[0];
          }
       }
    }
@@ -100,7 +100,7 @@ public sealed partial class ProcessedItemsView : UserControl
          // Item1 of the signature decides visibility. The tab is hidden when it is 0.
          SetTabVisible(deferredTab, signature.Item1 > 0);
 
-         if (dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab == deferredTab)
+         if (resultsTabControl.SelectedTab == deferredTab)
          {
             gridRefresher.LoadSummary();
          }
@@ -126,7 +126,7 @@ public sealed partial class ProcessedItemsView : UserControl
       // hidden.
       if (allTabPages == null) { return; }
 
-      var isShown = dje_zYNYQ2SW64BBAE4Q_ejd.TabPages.Contains(tabPage);
+      var isShown = resultsTabControl.TabPages.Contains(tabPage);
 
       if (visible == isShown) { return; }
 
@@ -140,14 +140,14 @@ public sealed partial class ProcessedItemsView : UserControl
          foreach (var page in allTabPages)
          {
             if (page == tabPage) { break; }
-            if (dje_zYNYQ2SW64BBAE4Q_ejd.TabPages.Contains(page)) { insertIndex++; }
+            if (resultsTabControl.TabPages.Contains(page)) { insertIndex++; }
          }
 
-         dje_zYNYQ2SW64BBAE4Q_ejd.TabPages.Insert(insertIndex, tabPage);
+         resultsTabControl.TabPages.Insert(insertIndex, tabPage);
       }
       else
       {
-         dje_zYNYQ2SW64BBAE4Q_ejd.TabPages.Remove(tabPage);
+         resultsTabControl.TabPages.Remove(tabPage);
       }
    }
 

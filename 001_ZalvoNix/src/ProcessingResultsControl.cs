@@ -18,7 +18,7 @@ public sealed partial class ProcessedItemsView : UserControl {
             // On the Retry tab the entry is a tuple of retry info and item, so it is looked up by
             // kind Retry and only the item is kept; any other tab, or a failed Retry lookup, falls
             // back to a plain item lookup for the active view.
-            if ((ProcessedLogCache.CellType)dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag == ProcessedLogCache.CellType.Retry
+            if ((ProcessedLogCache.CellType)resultsTabControl.SelectedTab.Tag == ProcessedLogCache.CellType.Retry
                 && BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.Retry, ResultsGrid.CurrentRow.Index, out ValueTuple<PDFShared.Classes._Retry.RetryInfo, ProcessedItem> dataErrorRetry)) {
                 context.CurrentItem = dataErrorRetry.Item2;
             }
@@ -59,16 +59,16 @@ public sealed partial class ProcessedItemsView : UserControl {
     private void OnTabSelectedIndexChanged(object sender, EventArgs e) {
         // The none tab only returns, so activeView, ResultsGrid and the menu items stay as they
         // were for the tab before.
-        if (dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab == noneTab) {
+        if (resultsTabControl.SelectedTab == noneTab) {
             return;
         }
         // The deferred tab reloads through its own refresher and leaves activeView unchanged, so
         // an add-example click there still reads the tab shown before it.
-        if (dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab == deferredTab) {
+        if (resultsTabControl.SelectedTab == deferredTab) {
             gridRefresher.LoadSummary();
             return;
         }
-        activeView = (ProcessedLogCache.CellType)dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab.Tag;
+        activeView = (ProcessedLogCache.CellType)resultsTabControl.SelectedTab.Tag;
         // A Tag that is not listed keeps the previous grid, so ResultsGrid is never set to null
         // here.
         ResultsGrid = activeView switch {
@@ -82,8 +82,8 @@ public sealed partial class ProcessedItemsView : UserControl {
         };
         bool hasLockedFiles = activeView == ProcessedLogCache.CellType.LockedFiles;
         removeItem.Visible = !hasLockedFiles;
-        dje_z5K5A6JDUGG4V98Z_ejd.Visible = !hasLockedFiles;
-        dje_zC37AWM6AWFUN8M6F4T74Z_ejd.Visible = activeView == ProcessedLogCache.CellType.Error
+        menuSeparator1.Visible = !hasLockedFiles;
+        retryMenuItem.Visible = activeView == ProcessedLogCache.CellType.Error
                                         || activeView == ProcessedLogCache.CellType.Retry;
         // Only error, no match and retry results can be ignored; the other tabs hide that item.
         bool containsExampleFile = activeView == ProcessedLogCache.CellType.Error
@@ -121,18 +121,18 @@ public sealed partial class ProcessedItemsView : UserControl {
         }
         // All tab-dependent items are hidden here, so while this handler runs the menu shows only
         // the reprocess and file items.
-        removeItem.Visible = dje_z5K5A6JDUGG4V98Z_ejd.Visible = false;
-        dje_zC37AWM6AWFUN8M6F4T74Z_ejd.Visible = false;
+        removeItem.Visible = menuSeparator1.Visible = false;
+        retryMenuItem.Visible = false;
         ignoreItem.Visible = false;
         if (BackgroundMonitor.Instance.GetChangeNotifier().TryGetSnapshotItem(ProcessedLogCache.CellType.LockedFiles, e.RowIndex, out LockedFileInfo file)) {
             ReprocessMenuItem.Enabled = true;
             // Opening and showing in folder need the file on disk; reprocess stays enabled even
             // when it is gone.
-            dje_z9TZPV7UEBESRS62_ejd.Enabled = File.Exists(file.Path);
+            openFileMenuItem.Enabled = File.Exists(file.Path);
             ShowInFolderMenuItem.Enabled = File.Exists(file.Path);
         }
         else {
-            ReprocessMenuItem.Enabled = dje_z9TZPV7UEBESRS62_ejd.Enabled = ShowInFolderMenuItem.Enabled = false;
+            ReprocessMenuItem.Enabled = openFileMenuItem.Enabled = ShowInFolderMenuItem.Enabled = false;
         }
     }
     private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e) {

@@ -19,26 +19,26 @@ public sealed partial class ProcessedItemsView : UserControl
     {
         // The format string comes from the string table; it takes four arguments in order, so its
         // placeholders must follow this argument order.
-        noneTab.Text = string.Format(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25178974), LocalizedStrings.dje_zR986ZGZF5QYZXHZTNNK726G552EYCWS77X93FG4Q_ejd(), dje_zX3KWESNSEX6W7VQ_ejd.GetThreadCount(), dje_zX3KWESNSEX6W7VQ_ejd.GetMaxThreadCount(), LocalizedStrings.LocalizedText662());
+        noneTab.Text = string.Format(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25178974), LocalizedStrings.dje_zR986ZGZF5QYZXHZTNNK726G552EYCWS77X93FG4Q_ejd(), processingDetailsGrid.GetThreadCount(), processingDetailsGrid.GetMaxThreadCount(), LocalizedStrings.LocalizedText662());
     }
 
     private void ShowSummaryTab(object? sender, EventArgs e)
     {
-        dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab = noneTab;
+        resultsTabControl.SelectedTab = noneTab;
     }
 
     private bool HasVisibleTab((TabPage Page, int Count) entry)
     {
         // A tab counts only if it has at least one entry and is still attached to the tab control;
         // pages removed from the control are skipped even with a positive count.
-        return entry.Count > 0 && dje_zYNYQ2SW64BBAE4Q_ejd.TabPages.Contains(entry.Page);
+        return entry.Count > 0 && resultsTabControl.TabPages.Contains(entry.Page);
     }
 
     private bool IsSelectedTab((TabPage Page, int Count) entry)
     {
         // Compares by reference, so only the very page object currently selected matches, not an
         // equal one.
-        return ReferenceEquals(entry.Page, dje_zYNYQ2SW64BBAE4Q_ejd.SelectedTab);
+        return ReferenceEquals(entry.Page, resultsTabControl.SelectedTab);
     }
 
     /// <summary>
