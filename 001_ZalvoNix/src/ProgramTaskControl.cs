@@ -152,8 +152,8 @@ public sealed partial class ProgramTaskControl : UserControl
     private void InitializeSplittingOptions()
     {
         // The combo box shows each option's description and binds its value to the enum member.
-        comboBoxSplittingOption.DisplayMember = nameof(DisplayItem<ExecutionManager.SplittingOptions, string>.dje_zDK8SN8CU_ejd);
-        comboBoxSplittingOption.ValueMember = nameof(DisplayItem<ExecutionManager.SplittingOptions, string>.dje_z246YQMJU6YGSVCM_ejd);
+        comboBoxSplittingOption.DisplayMember = nameof(DisplayItem<ExecutionManager.SplittingOptions, string>.Text);
+        comboBoxSplittingOption.ValueMember = nameof(DisplayItem<ExecutionManager.SplittingOptions, string>.Value);
         comboBoxSplittingOption.DataSource = typeof(ExecutionManager.SplittingOptions).GetEnumValues().Cast<ExecutionManager.SplittingOptions>().Select(DelegateCache.OptionItemFactory ?? (DelegateCache.OptionItemFactory = new Func<ExecutionManager.SplittingOptions, DisplayItem<ExecutionManager.SplittingOptions, string>>(DelegateCache.Instance.CreateOptionItem))).ToList();
     }
 
