@@ -20,7 +20,7 @@ public sealed class ProfileStatistics
     /// <summary>
     /// The deferred-processing counts the summary tab shows: all entries, and those detected today.
     /// </summary>
-    public int dje_zRP6AX2FDMHMALMQ_ejd() => new DeferredProcessingManager().GetDeferredCounts().Processed;
+    public int GetDeferredProcessedCount() => new DeferredProcessingManager().GetDeferredCounts().Processed;
 
-    public int dje_zA8CHGQBCEB3DD5T23NZW2_ejd() => new DeferredProcessingManager().GetDeferredCounts().Pending;
+    public int GetDeferredPendingCount() => new DeferredProcessingManager().GetDeferredCounts().Pending;
 }

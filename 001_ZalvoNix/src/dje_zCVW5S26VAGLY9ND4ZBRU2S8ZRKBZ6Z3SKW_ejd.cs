@@ -10,7 +10,7 @@ public sealed partial class ReportViewer : UserControl
 {
     private void UpdateSummaryText(object sender, EventArgs e)
     {
-        noneTab.Text = string.Format(ResourceStrings2.Lookup(-734828886), ResourceStrings.dje_z7FPNQ6T9GRG4NFNZZD6PUL9X3ZXFEFJVGJTZF84G_ejd(), resultSource.dje_zRP6AX2FDMHMALMQ_ejd(), resultSource.dje_zA8CHGQBCEB3DD5T23NZW2_ejd(), ResourceStrings.dje_zRDSND69R4NE577Z_ejd());
+        noneTab.Text = string.Format(ResourceStrings2.Lookup(-734828886), ResourceStrings.dje_z7FPNQ6T9GRG4NFNZZD6PUL9X3ZXFEFJVGJTZF84G_ejd(), resultSource.GetDeferredProcessedCount(), resultSource.GetDeferredPendingCount(), ResourceStrings.dje_zRDSND69R4NE577Z_ejd());
     }
 
     /// <summary>
