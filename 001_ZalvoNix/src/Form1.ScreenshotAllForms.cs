@@ -142,37 +142,37 @@ public static partial class ScreenshotCapture
                 CapturePageRangeScreenshot(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345306)))
-                dje_zBCLKP9W8JXA7SP8KUWHGVL9XG6VHP8HDCZ_ejd(manager);
+                CaptureOptionsForm(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345289)))
-                dje_zJD2GFFDXLEGK9S8JLJU4THYQG88BDJKWDTTNY3MU_ejd(manager);
+                CaptureLogFilterForm(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345398)))
-                dje_z9RLJXGASPB8UWXMHUMM4AZNAKJDAJPF9S3MMMAB8_ejd(manager);
+                CaptureAuxiliaryForm(manager);
 
             if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345373)))
-                dje_z2FBY9WDNQUX89HXNHYMPVTR6A9VQ3U8C2FGVN8RLPSTNDAZ_ejd(manager);
+                CaptureOcrPreviewForm(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345345)))
-                dje_zRDRG848TBPUNW6YJUSASH3N8MZZDQ2EYPYPCSVVSBV4ABB2CJRCQKZZYRE7A_ejd(manager);
+                CaptureDeferredProcessingForm(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345694)))
-                dje_zTCSY2GR7L7UWRXE4D96NVB5U2QFBD3X2ZA_ejd(manager);
+                CaptureDeferredProcessingView(manager);
 
             if (manager.HasAnyScreenshotFor("TaskStep_Registry_Add"))
-                dje_zCWYR9SC772VUA8MBA8FNA9UXQWKSVDGRFA_ejd(manager);
+                CaptureLicenseDialog(manager);
 
             if (manager.HasAnyScreenshotFor("TaskStep_Registry_Settings"))
-                dje_z9Q7KND8ZCP83LVRCKLCSYRZBZ38PBYSS9FKZ58AE_ejd(manager);
+                CaptureReportSettingsForm(manager);
 
             if (manager.HasAnyScreenshotFor("ProcessUpdateService"))
-                dje_zP3PAKUTDQJ2AGF3443J9PHVBWHZVA2DUR6P5TQZR_ejd(manager);
+                CaptureLanguagePackForm(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345736)))
-                dje_zZSDCKRFPVFCE62AET5PWRXLKZWSKFNTEYUUCLYFX_ejd(manager);
+                CaptureScheduleEditorForm(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345580)))
-                dje_zLX2H8Z5WZDMF6NEH9QJ8DKFU23M2XXLGQPXZRFDW_ejd(manager);
+                CaptureSettingsForm(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345545)))
                 dje_zN9BUK9VLM3WSLDALU5A2J7YU3TQCMF4QX854BK6AGTDVLLQ_ejd(manager);
@@ -217,7 +217,7 @@ public static partial class ScreenshotCapture
     {
         // Task details are written to the console before the settings form opens; a null task list
         // logs a count of 0 and skips the loop.
-        PDFShared.Classes.Profile profile = dje_z4PSRVEJ36AXX2AZ_ejd();
+        PDFShared.Classes.Profile profile = GetDemoProfile();
         Console.WriteLine(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25346047) + (profile.Tasks?.List?.Count ?? 0) + dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25346017));
         if (profile.Tasks?.List != null)
         {

@@ -11,22 +11,7 @@ using PDFShared.Classes._Screenshot;
 
 public static partial class ScreenshotCapture
 {
-    // RunScreenshotTasks' groups, in its order: the capture whose own key is the group's (log filter, auxiliary,
-    // deferred processing, its view, schedule), whose form carries the key as its name (the auxiliary form, the
-    // settings form), or that stands between those in ScreenshotCapture.6.cs's order.
-    private static void dje_zBCLKP9W8JXA7SP8KUWHGVL9XG6VHP8HDCZ_ejd(ScreenshotManager manager) => CaptureOptionsForm(manager);
-    private static void dje_zJD2GFFDXLEGK9S8JLJU4THYQG88BDJKWDTTNY3MU_ejd(ScreenshotManager manager) => CaptureLogFilterForm(manager);
-    private static void dje_z9RLJXGASPB8UWXMHUMM4AZNAKJDAJPF9S3MMMAB8_ejd(ScreenshotManager manager) => CaptureAuxiliaryForm(manager);
-    private static void dje_z2FBY9WDNQUX89HXNHYMPVTR6A9VQ3U8C2FGVN8RLPSTNDAZ_ejd(ScreenshotManager manager) => CaptureOcrPreviewForm(manager);
-    private static void dje_zRDRG848TBPUNW6YJUSASH3N8MZZDQ2EYPYPCSVVSBV4ABB2CJRCQKZZYRE7A_ejd(ScreenshotManager manager) => CaptureDeferredProcessingForm(manager);
-    private static void dje_zTCSY2GR7L7UWRXE4D96NVB5U2QFBD3X2ZA_ejd(ScreenshotManager manager) => CaptureDeferredProcessingView(manager);
-    private static void dje_zCWYR9SC772VUA8MBA8FNA9UXQWKSVDGRFA_ejd(ScreenshotManager manager) => CaptureLicenseDialog(manager);
-    private static void dje_z9Q7KND8ZCP83LVRCKLCSYRZBZ38PBYSS9FKZ58AE_ejd(ScreenshotManager manager) => CaptureReportSettingsForm(manager);
-    private static void dje_zP3PAKUTDQJ2AGF3443J9PHVBWHZVA2DUR6P5TQZR_ejd(ScreenshotManager manager) => CaptureLanguagePackForm(manager);
-    private static void dje_zZSDCKRFPVFCE62AET5PWRXLKZWSKFNTEYUUCLYFX_ejd(ScreenshotManager manager) => CaptureScheduleEditorForm(manager);
-    private static void dje_zLX2H8Z5WZDMF6NEH9QJ8DKFU23M2XXLGQPXZRFDW_ejd(ScreenshotManager manager) => CaptureSettingsForm(manager);
-
-    // The two groups after them: the task-type sections of ScreenshotCapture.11.cs and the sample-profile task
+    // Two of RunScreenshotTasks' groups: the task-type sections of ScreenshotCapture.11.cs and the sample-profile task
     // sections of ScreenshotCapture.12.cs, which nothing else calls.
     private static void dje_zN9BUK9VLM3WSLDALU5A2J7YU3TQCMF4QX854BK6AGTDVLLQ_ejd(ScreenshotManager manager)
     {
@@ -64,7 +49,6 @@ public static partial class ScreenshotCapture
     private static void CaptureScreenshotSet16(ScreenshotManager manager) => CaptureS1EditCopyProfileTaskForm(manager);
 
     // Helpers under their callers' names.
-    private static Profile dje_z4PSRVEJ36AXX2AZ_ejd() => GetDemoProfile();
     private static GroupBox? FindGroupBoxByTaskSetting(ProfileSettingsForm form, TaskSettings.Types settingsType, string name) => FindGroupBox(form, settingsType, name);
     private static string GetCaptureSiteName(string name) => TranslateName(name);
     private static string SanctionizedConstrolName(string controlName) => TranslateName(controlName);
