@@ -175,10 +175,10 @@ public static partial class ScreenshotCapture
                 CaptureSettingsForm(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345545)))
-                dje_zN9BUK9VLM3WSLDALU5A2J7YU3TQCMF4QX854BK6AGTDVLLQ_ejd(manager);
+                CaptureTaskTypeSections(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345635)))
-                dje_zG22EMPTX2E4DBULMX4EHKNVWDA8NAQ3W4HRJUJQR_ejd(manager);
+                CaptureSampleProfileSections(manager);
 
             if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345620)))
                 CaptureAll(manager);

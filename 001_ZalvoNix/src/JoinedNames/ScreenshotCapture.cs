@@ -13,7 +13,7 @@ public static partial class ScreenshotCapture
 {
     // Two of RunScreenshotTasks' groups: the task-type sections of ScreenshotCapture.11.cs and the sample-profile task
     // sections of ScreenshotCapture.12.cs, which nothing else calls.
-    private static void dje_zN9BUK9VLM3WSLDALU5A2J7YU3TQCMF4QX854BK6AGTDVLLQ_ejd(ScreenshotManager manager)
+    private static void CaptureTaskTypeSections(ScreenshotManager manager)
     {
         CaptureSectionsForTaskType2(manager);
         CaptureSectionsForTaskType1(manager);
@@ -21,7 +21,7 @@ public static partial class ScreenshotCapture
         CaptureSectionsForTaskType8(manager);
     }
 
-    private static void dje_zG22EMPTX2E4DBULMX4EHKNVWDA8NAQ3W4HRJUJQR_ejd(ScreenshotManager manager)
+    private static void CaptureSampleProfileSections(ScreenshotManager manager)
     {
         CaptureNotDeletingScreenshots(manager);
         CaptureIgnorePagesScreenshots(manager);
