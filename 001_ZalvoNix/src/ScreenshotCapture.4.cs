@@ -80,7 +80,7 @@ public static partial class ScreenshotCapture
                     var control = FindControl(form, type, settingsName);
                     if (control != null)
                     {
-                        string sanctionizedControlName = SanctionizedConstrolName(controlName);
+                        string sanctionizedControlName = TranslateName(controlName);
 
                         // Group boxes go through the section capture, which takes the fixed width
                         // and height; any other control is captured as it is, without that size.
@@ -162,7 +162,7 @@ public static partial class ScreenshotCapture
                     controls.TryGetValue("Watermark", out var generalControl) &&
                     generalControl is GroupBox settingsGroupBox)
                 {
-                    string sanctionizedControlName = SanctionizedConstrolName(controlName);
+                    string sanctionizedControlName = TranslateName(controlName);
                     screenshotManager.CaptureSectionScreenshot(settingsGroupBox, sanctionizedControlName, width, height);
                 }
             }

@@ -51,7 +51,6 @@ public static partial class ScreenshotCapture
     // Helpers under their callers' names.
     private static GroupBox? FindGroupBoxByTaskSetting(ProfileSettingsForm form, TaskSettings.Types settingsType, string name) => FindGroupBox(form, settingsType, name);
     private static string GetCaptureSiteName(string name) => TranslateName(name);
-    private static string SanctionizedConstrolName(string controlName) => TranslateName(controlName);
     private static void CaptureRemainingTaskScreenshots(ScreenshotManager manager, ProfileSettingsForm form, int width, int height) => CaptureMainSections(manager, form, width, height);
     private static void CaptureSettingsScreenshots(ScreenshotManager manager, ProfileSettingsForm form) => CaptureTaskSettingsScreenshots(manager, form);
     private static Profile GetProfile(string profileName, TaskSettings.Types taskType) => CreateSampleProfile(profileName, taskType);
