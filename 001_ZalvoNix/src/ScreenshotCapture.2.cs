@@ -221,7 +221,7 @@ public static partial class ScreenshotCapture
     {
         // Null when there is no instance or no user profiles; both cases end in the early return
         // below.
-        var profileToUse = dje_zJCFZJDK23ACKAN7M8HPE7U527TNQ_ejd.Instance?.UserProfiles;
+        var profileToUse = ApplicationCore.Instance?.UserProfiles;
         // Without a user profile list there is nowhere to register the temporary profile, so no
         // screenshot is taken.
         if (profileToUse?.List == null)
