@@ -117,7 +117,7 @@ public static partial class ScreenshotCapture
             PDFShared.Classes._Screenshot.ScreenshotManager.Instance;
         // mainForm is null when the passed form is not that type; CaptureFormScreenshot then
         // receives null.
-        dje_zDAMDY9SP6PDB6ALPWXQSDN265MYQ_ejd? mainForm = form as dje_zDAMDY9SP6PDB6ALPWXQSDN265MYQ_ejd;
+        MainForm? mainForm = form as MainForm;
 
         try
         {
@@ -200,7 +200,7 @@ public static partial class ScreenshotCapture
 
     private static void CaptureFormScreenshot(
         PDFShared.Classes._Screenshot.ScreenshotManager manager,
-        dje_zDAMDY9SP6PDB6ALPWXQSDN265MYQ_ejd mainForm
+        MainForm mainForm
     )
     {
         // The outer check only asks whether any screenshot in the group is needed; this checks the
