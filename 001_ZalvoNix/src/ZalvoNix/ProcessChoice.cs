@@ -5,18 +5,18 @@ using System.Linq;
 
 namespace ZalvoNix {
     public sealed class ProcessChoice {
-        private dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes processType;
+        private RefreshSource.ProcessTypes processType;
         private string label;
 
         public ProcessChoice() {
 
         }
-        public dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes GetProcessType() {
+        public RefreshSource.ProcessTypes GetProcessType() {
             return processType;
         }
 
 
-        public void SetProcessType(dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes value) {
+        public void SetProcessType(RefreshSource.ProcessTypes value) {
             processType = value;
         }
 
@@ -37,7 +37,7 @@ namespace ZalvoNix {
         public static List<ProcessChoice> CreateAllChoices() {
             List<ProcessChoice> choices = new List<ProcessChoice>();
 
-            foreach (dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes value in Enum.GetValues(typeof(dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes))) {
+            foreach (RefreshSource.ProcessTypes value in Enum.GetValues(typeof(RefreshSource.ProcessTypes))) {
                 if(!string.IsNullOrWhiteSpace(GetLabelFor(value)))
                     choices.Add(new ProcessChoice() { 
                         processType = value, 
@@ -51,19 +51,19 @@ namespace ZalvoNix {
         /// Get the name of a process from the type.
         /// </summary>
         /// <param name="type"></param>
-        public static string GetLabelFor(dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes type) {
+        public static string GetLabelFor(RefreshSource.ProcessTypes type) {
             string result = string.Empty;
             switch (type) {
-                case dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes.Both:
+                case RefreshSource.ProcessTypes.Both:
                     result = ResourceStrings.dje_zV9DQXLMQPQBDG7A_ejd();
                     break;
-                case dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes.Regular:
+                case RefreshSource.ProcessTypes.Regular:
                     result = ResourceStrings.dje_zRL8MJ53SJH77BWSJ326UQY6KA8VQP84L6BPJFC34_ejd();
                     break;
-                case dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes.Retry:
+                case RefreshSource.ProcessTypes.Retry:
                     result = ResourceStrings.dje_zDBZHFMHQFH74G7ASYN6APGFCQX34RD5VXFVKCCA5_ejd();
                     break;
-                case dje_z4DB3KLFWR7NN4B7FWG3G8ACHE35A_ejd.ProcessTypes.Subsequent:
+                case RefreshSource.ProcessTypes.Subsequent:
                     result = ResourceStrings.dje_zRSWYHBBBG3DPJLZ436YTZJAVMGMA_ejd();
                     break;
             }
