@@ -48,7 +48,7 @@ public sealed class MergeOptionsPanel : UserControl, IGroupBoxSource
         ComponentResourceManager d = new ComponentResourceManager(typeof(MergeOptionsPanel));
         mergeGroupBox = new GroupBox();
         mainLayout = new TableLayoutPanel();
-        itemsList = new dje_zW86VX8FWFS7FF6L3E5V7ZGH6VSJC4JRAERMERKL7X8EMVP5QHCYWSTFBHGWA_ejd();
+        itemsList = new SubgroupListEditor();
         addAllPdfsCheckBox = new CheckBox();
         addAllImagesCheckBox = new CheckBox();
         mergeGroupBox.SuspendLayout();
@@ -110,7 +110,7 @@ public sealed class MergeOptionsPanel : UserControl, IGroupBoxSource
 
     private GroupBox mergeGroupBox;
     private TableLayoutPanel mainLayout;
-    private dje_zW86VX8FWFS7FF6L3E5V7ZGH6VSJC4JRAERMERKL7X8EMVP5QHCYWSTFBHGWA_ejd itemsList;
+    private SubgroupListEditor itemsList;
     private CheckBox addAllPdfsCheckBox;
     private CheckBox addAllImagesCheckBox;
     #endregion
