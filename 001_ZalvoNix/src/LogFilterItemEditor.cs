@@ -151,7 +151,7 @@ public sealed class LogFilterItemEditor : UserControl, ILogFilterEditor
                 case LogFilterItem.FilterCriterion.OriginalFileName:
                 case LogFilterItem.FilterCriterion.CurrentFileName:
                 case LogFilterItem.FilterCriterion.ProfileName: editorPanel.Controls.Add(new LogFilterControl(itemProcessor, this)); break;
-                case LogFilterItem.FilterCriterion.ProcessingType: editorPanel.Controls.Add(new dje_zABRXNLRV2PT7FMJVR6TTLQM5VZKEPLVHAC59M372FFYM482_ejd(itemProcessor, this)); break;
+                case LogFilterItem.FilterCriterion.ProcessingType: editorPanel.Controls.Add(new LogLevelFilter(itemProcessor, this)); break;
             }
         }
 
