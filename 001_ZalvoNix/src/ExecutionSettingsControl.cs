@@ -128,12 +128,12 @@ public sealed partial class ExecutionSettingsControl : UserControl, IGroupBoxSou
 	}
 	private void InitializeSplittingOptions()
 	{
-		splittingOptionComboBox.DisplayMember = "dje_zV9ZBBBJE";
-		splittingOptionComboBox.ValueMember = "dje_z0UFUZV3W";
+		splittingOptionComboBox.DisplayMember = "Text";
+		splittingOptionComboBox.ValueMember = "Value";
 		splittingOptionComboBox.DataSource = Enum.GetValues( typeof( ExecutionManager.SplittingOptions ) ).Cast< ExecutionManager.SplittingOptions >().Select( option => new
 		{
-			dje_z0UFUZV3W = option ,
-			dje_zV9ZBBBJE = ExecutionManager.GetSplittingOptionDescription( option )
+			Value = option ,
+			Text = ExecutionManager.GetSplittingOptionDescription( option )
 		} ).ToList();
 	}
 	public GroupBox GetGroupBox()
