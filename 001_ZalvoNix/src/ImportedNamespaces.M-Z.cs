@@ -40,7 +40,6 @@ namespace ZalvoNix.Helpers { }
 namespace ZalvoNix.Settings.UserControls.Profiles { }
 namespace ZalvoNix.UserControls.LogFilter { }
 namespace ZalvoNix.UserControls._DataExtraction { }
-namespace ZalvoNix.dje_z8E2JZT4CKR4PKV533ND6CKAAR3JHF_ejd { }
 namespace PDFShared.Controls { }
 namespace ZalvoNix.Controls { }
 namespace ZalvoNix.Controls._Extensions { }

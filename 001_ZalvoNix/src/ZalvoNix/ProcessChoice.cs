@@ -1,4 +1,3 @@
-using ZalvoNix.dje_z8E2JZT4CKR4PKV533ND6CKAAR3JHF_ejd;
 using System;
 using System.Collections.Generic;
 using System.Linq;
