@@ -31,13 +31,13 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     private static readonly System.Drawing.Color _BorderColor
         = System.Drawing.Color.FromArgb(217, 217, 217);
 
-    private readonly PreViewRichEdit cre_PreProcessingOutcomePreView_Once_c0b9;
+    private readonly PreViewRichEdit cre_PreProcessingOutcomePreView;
     private readonly Panel pnlBorder;
-    private readonly Label lbl_Beispieldokument_7QM1_b7027;
-    private readonly ComboBox cmb_PreViewDocument_BYK4_8b0bd;
-    private readonly Button btn_Preview_BYK4_8b0bd;
-    private readonly Button btn_Copy_cPth_2rtI_b77db;
-    private readonly Label lbl_Klienten_eTRX_157e4;
+    private readonly Label lbl_Beispieldokument;
+    private readonly ComboBox cmb_PreViewDocument;
+    private readonly Button btn_Preview;
+    private readonly Button btn_Copy;
+    private readonly Label lbl_Status;
     private readonly System.Windows.Forms.Timer _RefreshTimer;
 
     private System.Drawing.Font? _FatFont;
@@ -88,64 +88,64 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
             _ = cToolbar.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
         _ = cToolbar.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
 
-        this.lbl_Beispieldokument_7QM1_b7027 = new Label
+        this.lbl_Beispieldokument = new Label
         {
-            Name = "lbl_Beispieldokument_7QM1_b7027",
+            Name = "lbl_Beispieldokument",
             Text = LocalizedStrings.LocalizedString50() + ":",
             AutoSize = true,
             Anchor = AnchorStyles.Left,
             TextAlign = ContentAlignment.MiddleLeft,
             Margin = new Padding(0, 0, 6, 0),
         };
-        this.cmb_PreViewDocument_BYK4_8b0bd = new ComboBox
+        this.cmb_PreViewDocument = new ComboBox
         {
-            Name = "cmb_PreViewDocument_BYK4_8b0bd",
+            Name = "cmb_PreViewDocument",
             DropDownStyle = ComboBoxStyle.DropDownList,
             Anchor = AnchorStyles.Left,
             Width = DpiScaling.LogicalToDeviceUnits(this, 260),
             Margin = new Padding(0, 0, 8, 0),
         };
-        this.cmb_PreViewDocument_BYK4_8b0bd.SelectedIndexChanged += Pcmb_PreViewDocument_BYK4_8b0bd_SelectedIndexChanged;
+        this.cmb_PreViewDocument.SelectedIndexChanged += Pcmb_PreViewDocument_SelectedIndexChanged;
         var pBtnPreview = new Button
         {
-            Name = "btn_Preview_BYK4_8b0bd",
+            Name = "btn_Preview",
             Text = LocalizedStrings.AnzeigenUndAlsTextSpeichern(),
             AutoSize = true,
             Padding = new Padding(10, 2, 10, 2),
             Margin = new Padding(0, 0, 8, 0),
         };
         pBtnPreview.UseVisualStyleBackColor = true;
-        this.btn_Preview_BYK4_8b0bd = pBtnPreview;
-        this.btn_Preview_BYK4_8b0bd.Click += Pbtn_Preview_BYK4_8b0bd_Click;
+        this.btn_Preview = pBtnPreview;
+        this.btn_Preview.Click += Pbtn_Preview_Click;
         var pBtnCopy = new Button
         {
-            Name = "btn_Copy_cPth_2rtI_b77db",
+            Name = "btn_Copy",
             Text = LocalizedStrings.InAblageKopieren(),
             AutoSize = true,
             Padding = new Padding(10, 2, 10, 2),
             Margin = new Padding(0, 0, 12, 0),
         };
         pBtnCopy.UseVisualStyleBackColor = true;
-        this.btn_Copy_cPth_2rtI_b77db = pBtnCopy;
-        this.btn_Copy_cPth_2rtI_b77db.Click += Pbtn_Copy_cPth_2rtI_b77db_Click;
-        this.lbl_Klienten_eTRX_157e4 = new Label
+        this.btn_Copy = pBtnCopy;
+        this.btn_Copy.Click += Pbtn_Copy_Click;
+        this.lbl_Status = new Label
         {
-            Name = "lbl_Klienten_eTRX_157e4",
+            Name = "lbl_Status",
             AutoSize = true,
             Anchor = AnchorStyles.Left,
             TextAlign = ContentAlignment.MiddleLeft,
             Margin = new Padding(0),
         };
 
-        cToolbar.Controls.Add(this.lbl_Beispieldokument_7QM1_b7027, 0, 0);
-        cToolbar.Controls.Add(this.cmb_PreViewDocument_BYK4_8b0bd, 1, 0);
-        cToolbar.Controls.Add(this.btn_Preview_BYK4_8b0bd, 2, 0);
-        cToolbar.Controls.Add(this.btn_Copy_cPth_2rtI_b77db, 3, 0);
-        cToolbar.Controls.Add(this.lbl_Klienten_eTRX_157e4, 4, 0);
+        cToolbar.Controls.Add(this.lbl_Beispieldokument, 0, 0);
+        cToolbar.Controls.Add(this.cmb_PreViewDocument, 1, 0);
+        cToolbar.Controls.Add(this.btn_Preview, 2, 0);
+        cToolbar.Controls.Add(this.btn_Copy, 3, 0);
+        cToolbar.Controls.Add(this.lbl_Status, 4, 0);
 
-        this.cre_PreProcessingOutcomePreView_Once_c0b9 = new PreViewRichEdit
+        this.cre_PreProcessingOutcomePreView = new PreViewRichEdit
         {
-            Name = "cre_PreProcessingOutcomePreView_Once_c0b9",
+            Name = "cre_PreProcessingOutcomePreView",
             Dock = DockStyle.Fill,
             ReadOnly = true,
             BorderStyle = BorderStyle.None,
@@ -154,12 +154,12 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
             WordWrap = true,
             Margin = new Padding(0),
         };
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.HandleCreated += Pcre_PreProcessingOutcomePreView_Once_c0b9_HandleCreated;
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.Resize += Pcre_PreProcessingOutcomePreView_Once_c0b9_Resize;
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.MouseDown += Pcre_PreProcessingOutcomePreView_Once_c0b9_MouseDown;
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.MouseUp += Pcre_PreProcessingOutcomePreView_Once_c0b9_MouseUp;
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.MouseMove += Pcre_PreProcessingOutcomePreView_Once_c0b9_MouseMove;
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.MouseLeave += Pcre_PreProcessingOutcomePreView_Once_c0b9_MouseLeave;
+        this.cre_PreProcessingOutcomePreView.HandleCreated += Pcre_PreProcessingOutcomePreView_HandleCreated;
+        this.cre_PreProcessingOutcomePreView.Resize += Pcre_PreProcessingOutcomePreView_Resize;
+        this.cre_PreProcessingOutcomePreView.MouseDown += Pcre_PreProcessingOutcomePreView_MouseDown;
+        this.cre_PreProcessingOutcomePreView.MouseUp += Pcre_PreProcessingOutcomePreView_MouseUp;
+        this.cre_PreProcessingOutcomePreView.MouseMove += Pcre_PreProcessingOutcomePreView_MouseMove;
+        this.cre_PreProcessingOutcomePreView.MouseLeave += Pcre_PreProcessingOutcomePreView_MouseLeave;
 
         this.pnlBorder = new Panel
         {
@@ -171,7 +171,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
         };
         this.pnlBorder.Paint += Ppnl_Paint;
         this.pnlBorder.Resize += Ppnl_Resize;
-        this.pnlBorder.Controls.Add(this.cre_PreProcessingOutcomePreView_Once_c0b9);
+        this.pnlBorder.Controls.Add(this.cre_PreProcessingOutcomePreView);
 
         cLayout.Controls.Add(cToolbar, 0, 0);
         cLayout.Controls.Add(this.pnlBorder, 0, 1);
@@ -288,10 +288,10 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     /// <returns>The selected sample path, or null when no sample is available.</returns>
     public string? GetSelectedExamplePath()
     {
-        return this.cmb_PreViewDocument_BYK4_8b0bd.SelectedIndex < 0
-            || this.cmb_PreViewDocument_BYK4_8b0bd.SelectedIndex >= this._ExamplePaths.Count
+        return this.cmb_PreViewDocument.SelectedIndex < 0
+            || this.cmb_PreViewDocument.SelectedIndex >= this._ExamplePaths.Count
             ? null
-            : this._ExamplePaths[this.cmb_PreViewDocument_BYK4_8b0bd.SelectedIndex];
+            : this._ExamplePaths[this.cmb_PreViewDocument.SelectedIndex];
     }
 
     public bool IsRenderingInProgress()
@@ -328,7 +328,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
         this._NeedsLoad = false;
         this._PreviewLoadId++;
         this._PreviewInProgress = false;
-        this.btn_Preview_BYK4_8b0bd.Enabled = this._ExamplePaths.Count > 0;
+        this.btn_Preview.Enabled = this._ExamplePaths.Count > 0;
 
         var strPath = this.GetSelectedExamplePath();
 
@@ -438,19 +438,19 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     private int _LineIndexAt(System.Drawing.Point pobjPoint)
     {
         if (this._LineStartOffsets.Count == 0
-            || this.cre_PreProcessingOutcomePreView_Once_c0b9.TextLength == 0
-            || !this.cre_PreProcessingOutcomePreView_Once_c0b9.IsHandleCreated)
+            || this.cre_PreProcessingOutcomePreView.TextLength == 0
+            || !this.cre_PreProcessingOutcomePreView.IsHandleCreated)
         {
             return -1;
         }
 
-        var intCharIndex = this.cre_PreProcessingOutcomePreView_Once_c0b9.GetCharIndexFromPosition(pobjPoint);
-        var objCharPosition = this.cre_PreProcessingOutcomePreView_Once_c0b9.GetPositionFromCharIndex(intCharIndex);
+        var intCharIndex = this.cre_PreProcessingOutcomePreView.GetCharIndexFromPosition(pobjPoint);
+        var objCharPosition = this.cre_PreProcessingOutcomePreView.GetPositionFromCharIndex(intCharIndex);
 
         // GetCharIndexFromPosition returns the nearest character even below the last line. A point
         // more than 1.5 line heights under that character's top is treated as empty space. For
         // example, with a 16 px font this means more than 24 px below.
-        if (pobjPoint.Y > objCharPosition.Y + this.cre_PreProcessingOutcomePreView_Once_c0b9.Font.Height * 1.5)
+        if (pobjPoint.Y > objCharPosition.Y + this.cre_PreProcessingOutcomePreView.Font.Height * 1.5)
         {
             return -1;
         }
@@ -476,7 +476,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
         // text rather than clicking, so no navigation happens.
         if (Math.Abs(e.X - this._MouseDownLocation.X) > 3
             || Math.Abs(e.Y - this._MouseDownLocation.Y) > 3
-            || this.cre_PreProcessingOutcomePreView_Once_c0b9.SelectionLength > 0)
+            || this.cre_PreProcessingOutcomePreView.SelectionLength > 0)
         {
             return;
         }
@@ -503,14 +503,14 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
         try
         {
             this._ExamplePaths.Clear();
-            this.cmb_PreViewDocument_BYK4_8b0bd.Items.Clear();
+            this.cmb_PreViewDocument.Items.Clear();
 
             var enuExamplePaths = (this._Profile?.ExampleFiles ?? new List<string>()).Where(p => !string.IsNullOrWhiteSpace(p));
 
             foreach (var path in enuExamplePaths)
             {
                 this._ExamplePaths.Add(path);
-                _ = this.cmb_PreViewDocument_BYK4_8b0bd.Items.Add(System.IO.Path.GetFileName(path));
+                _ = this.cmb_PreViewDocument.Items.Add(System.IO.Path.GetFileName(path));
             }
 
             // With no usable sample, a single placeholder item is selected and the combo is
@@ -518,15 +518,15 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
             // of the empty _ExamplePaths.
             if (this._ExamplePaths.Count == 0)
             {
-                _ = this.cmb_PreViewDocument_BYK4_8b0bd.Items.Add(LocalizedStrings.LocalizedString51());
-                this.cmb_PreViewDocument_BYK4_8b0bd.SelectedIndex = 0;
-                this.cmb_PreViewDocument_BYK4_8b0bd.Enabled = false;
-                this.btn_Preview_BYK4_8b0bd.Enabled = false;
+                _ = this.cmb_PreViewDocument.Items.Add(LocalizedStrings.LocalizedString51());
+                this.cmb_PreViewDocument.SelectedIndex = 0;
+                this.cmb_PreViewDocument.Enabled = false;
+                this.btn_Preview.Enabled = false;
                 return;
             }
 
-            this.cmb_PreViewDocument_BYK4_8b0bd.Enabled = true;
-            this.btn_Preview_BYK4_8b0bd.Enabled = true;
+            this.cmb_PreViewDocument.Enabled = true;
+            this.btn_Preview.Enabled = true;
 
             // The previous selection is kept if its path is still present, compared
             // case-insensitively. Otherwise the first file that exists on disk is chosen. If none
@@ -540,7 +540,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
                 intPreferredSampleIndex = Math.Max(0, this._ExamplePaths.FindIndex(path => System.IO.File.Exists(path)));
             }
 
-            this.cmb_PreViewDocument_BYK4_8b0bd.SelectedIndex = intPreferredSampleIndex;
+            this.cmb_PreViewDocument.SelectedIndex = intPreferredSampleIndex;
         }
         finally
         {
@@ -568,8 +568,8 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
         // Dispose also bump the id to discard loads that are still running.
         var intLoadId = ++this._PreviewLoadId;
         this._PreviewInProgress = true;
-        this.btn_Preview_BYK4_8b0bd.Enabled = false;
-        this.lbl_Klienten_eTRX_157e4.Text = LocalizedStrings.VorschauWirdGeladen();
+        this.btn_Preview.Enabled = false;
+        this.lbl_Status.Text = LocalizedStrings.VorschauWirdGeladen();
 
         Profile objProfileCopy;
 
@@ -676,7 +676,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
                     }
 
                     this._PreviewInProgress = false;
-                    this.btn_Preview_BYK4_8b0bd.Enabled = this._ExamplePaths.Count > 0;
+                    this.btn_Preview.Enabled = this._ExamplePaths.Count > 0;
                     this.LoadSections(pobjEntries);
                 }));
             }
@@ -710,11 +710,11 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
 
         if (this._FatFont == null)
         {
-            this._FatFont = new System.Drawing.Font(this.cre_PreProcessingOutcomePreView_Once_c0b9.Font, FontStyle.Bold);
+            this._FatFont = new System.Drawing.Font(this.cre_PreProcessingOutcomePreView.Font, FontStyle.Bold);
         }
 
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.SuspendLayout();
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.Clear();
+        this.cre_PreProcessingOutcomePreView.SuspendLayout();
+        this.cre_PreProcessingOutcomePreView.Clear();
         this._LineStartOffsets.Clear();
 
         var blnFirst = true;
@@ -725,7 +725,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
             // break. No break comes before the first entry.
             if (!blnFirst)
             {
-                this.cre_PreProcessingOutcomePreView_Once_c0b9.AppendText(
+                this.cre_PreProcessingOutcomePreView.AppendText(
                     entry.GetGroup() == EntryKind.Normal
                         ? Environment.NewLine + Environment.NewLine
                         : Environment.NewLine);
@@ -735,11 +735,11 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
 
             // SelectionFont and SelectionColor are set at the end of the text, so they apply to
             // the text appended next.
-            this.cre_PreProcessingOutcomePreView_Once_c0b9.SelectionFont = entry.GetGroup() == EntryKind.Normal
+            this.cre_PreProcessingOutcomePreView.SelectionFont = entry.GetGroup() == EntryKind.Normal
                 ? this._FatFont
-                : this.cre_PreProcessingOutcomePreView_Once_c0b9.Font;
+                : this.cre_PreProcessingOutcomePreView.Font;
 
-            this.cre_PreProcessingOutcomePreView_Once_c0b9.SelectionColor = entry.GetGroup() == EntryKind.Error
+            this.cre_PreProcessingOutcomePreView.SelectionColor = entry.GetGroup() == EntryKind.Error
                 ? _ErrorColor
                 : entry.GetGroup() == EntryKind.DepthNotUsed
                     ? System.Drawing.SystemColors.GrayText
@@ -753,14 +753,14 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
 
             // The offset is recorded after the separator is appended, so it points at the first
             // character of the entry's own text, including the indent.
-            this._LineStartOffsets.Add(this.cre_PreProcessingOutcomePreView_Once_c0b9.TextLength);
-            this.cre_PreProcessingOutcomePreView_Once_c0b9.AppendText(strIndent + strPrefix + entry.GetLabel());
+            this._LineStartOffsets.Add(this.cre_PreProcessingOutcomePreView.TextLength);
+            this.cre_PreProcessingOutcomePreView.AppendText(strIndent + strPrefix + entry.GetLabel());
         }
 
         // Moving the caret to the start leaves SelectionLength at 0, which _NavigateToHeaderAt
         // requires before it will navigate.
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.Select(0, 0);
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.ResumeLayout();
+        this.cre_PreProcessingOutcomePreView.Select(0, 0);
+        this.cre_PreProcessingOutcomePreView.ResumeLayout();
         this._ApplyTextMargins();
         this._UpdateStatusLabel();
     }
@@ -778,7 +778,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
             return;
         }
 
-        this.lbl_Klienten_eTRX_157e4.Text = ProfileReportBuilder.GetLineKindLabel(ProfileReportBuilder.CountLines(this._Entries));
+        this.lbl_Status.Text = ProfileReportBuilder.GetLineKindLabel(ProfileReportBuilder.CountLines(this._Entries));
     }
 
     /// <summary>
@@ -789,18 +789,18 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     {
         // EM_SETRECT needs a native handle. The HandleCreated handler applies the margins once the
         // handle exists.
-        if (!this.cre_PreProcessingOutcomePreView_Once_c0b9.IsHandleCreated)
+        if (!this.cre_PreProcessingOutcomePreView.IsHandleCreated)
         {
             return;
         }
 
-        var intMarginY = DpiScaling.LogicalToDeviceUnits(this.cre_PreProcessingOutcomePreView_Once_c0b9, 12);
-        var intLeft = DpiScaling.LogicalToDeviceUnits(this.cre_PreProcessingOutcomePreView_Once_c0b9, 12);
+        var intMarginY = DpiScaling.LogicalToDeviceUnits(this.cre_PreProcessingOutcomePreView, 12);
+        var intLeft = DpiScaling.LogicalToDeviceUnits(this.cre_PreProcessingOutcomePreView, 12);
 
         // The text rectangle is inset by 12 logical units on each side. Math.Max keeps it at least
         // 1 px wide and high when the box is very small.
-        var objRect = new NativeRect { Left = intLeft, Top = intMarginY, Right = Math.Max(intLeft + 1, this.cre_PreProcessingOutcomePreView_Once_c0b9.ClientSize.Width - intLeft), Bottom = Math.Max(intMarginY + 1, this.cre_PreProcessingOutcomePreView_Once_c0b9.ClientSize.Height - intMarginY) };
-        _ = SendMessage(this.cre_PreProcessingOutcomePreView_Once_c0b9.Handle, EM_SETRECT, IntPtr.Zero, ref objRect);
+        var objRect = new NativeRect { Left = intLeft, Top = intMarginY, Right = Math.Max(intLeft + 1, this.cre_PreProcessingOutcomePreView.ClientSize.Width - intLeft), Bottom = Math.Max(intMarginY + 1, this.cre_PreProcessingOutcomePreView.ClientSize.Height - intMarginY) };
+        _ = SendMessage(this.cre_PreProcessingOutcomePreView.Handle, EM_SETRECT, IntPtr.Zero, ref objRect);
     }
 
     /// <summary>
@@ -812,7 +812,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
         try
         {
             System.Windows.Forms.Clipboard.SetText(this.GetPlainText());
-            this.lbl_Klienten_eTRX_157e4.Text = LocalizedStrings.PfadKopiert();
+            this.lbl_Status.Text = LocalizedStrings.PfadKopiert();
             // Stopping before starting restarts the 2500 ms period, so repeated copies extend how
             // long the copied message stays visible.
             this._RefreshTimer.Stop();
@@ -861,7 +861,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     /// Reloads the preview when a different sample file is selected.
     /// </summary>
     /// <returns>Nothing.</returns>
-    private void Pcmb_PreViewDocument_BYK4_8b0bd_SelectedIndexChanged(object? sender, EventArgs e)
+    private void Pcmb_PreViewDocument_SelectedIndexChanged(object? sender, EventArgs e)
     {
         if (!this._Switching)
         {
@@ -873,7 +873,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     /// Reloads the preview when the refresh button is clicked.
     /// </summary>
     /// <returns>Nothing.</returns>
-    private void Pbtn_Preview_BYK4_8b0bd_Click(object? sender, EventArgs e)
+    private void Pbtn_Preview_Click(object? sender, EventArgs e)
     {
         this._LoadPreview();
     }
@@ -882,7 +882,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     /// Copies the preview text.
     /// </summary>
     /// <returns>Nothing.</returns>
-    private void Pbtn_Copy_cPth_2rtI_b77db_Click(object? sender, EventArgs e)
+    private void Pbtn_Copy_Click(object? sender, EventArgs e)
     {
         this._CopyPreviewText();
     }
@@ -891,7 +891,7 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     /// Applies the text margins once the text box handle exists.
     /// </summary>
     /// <returns>Nothing.</returns>
-    private void Pcre_PreProcessingOutcomePreView_Once_c0b9_HandleCreated(object? sender, EventArgs e)
+    private void Pcre_PreProcessingOutcomePreView_HandleCreated(object? sender, EventArgs e)
     {
         this._ApplyTextMargins();
     }
@@ -900,30 +900,30 @@ public sealed class ucPreProcessing_Vorschau : UserControl, IProfileProcessor
     /// Keeps the text margins matching the text box size.
     /// </summary>
     /// <returns>Nothing.</returns>
-    private void Pcre_PreProcessingOutcomePreView_Once_c0b9_Resize(object? sender, EventArgs e)
+    private void Pcre_PreProcessingOutcomePreView_Resize(object? sender, EventArgs e)
     {
         this._ApplyTextMargins();
     }
 
-    private void Pcre_PreProcessingOutcomePreView_Once_c0b9_MouseDown(object? sender, MouseEventArgs e)
+    private void Pcre_PreProcessingOutcomePreView_MouseDown(object? sender, MouseEventArgs e)
     {
         this._MouseDownLocation = e.Location;
     }
 
-    private void Pcre_PreProcessingOutcomePreView_Once_c0b9_MouseUp(object? sender, MouseEventArgs e)
+    private void Pcre_PreProcessingOutcomePreView_MouseUp(object? sender, MouseEventArgs e)
     {
         this._NavigateToHeaderAt(e);
     }
 
-    private void Pcre_PreProcessingOutcomePreView_Once_c0b9_MouseMove(object? sender, MouseEventArgs e)
+    private void Pcre_PreProcessingOutcomePreView_MouseMove(object? sender, MouseEventArgs e)
     {
         // The hand cursor is shown only over a line whose entry has details.
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.SetHandCursorEnabled(this.GetSectionAt(e.Location) != null);
+        this.cre_PreProcessingOutcomePreView.SetHandCursorEnabled(this.GetSectionAt(e.Location) != null);
     }
 
-    private void Pcre_PreProcessingOutcomePreView_Once_c0b9_MouseLeave(object? sender, EventArgs e)
+    private void Pcre_PreProcessingOutcomePreView_MouseLeave(object? sender, EventArgs e)
     {
-        this.cre_PreProcessingOutcomePreView_Once_c0b9.SetHandCursorEnabled(false);
+        this.cre_PreProcessingOutcomePreView.SetHandCursorEnabled(false);
     }
 
     /// <summary>
