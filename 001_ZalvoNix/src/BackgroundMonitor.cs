@@ -335,7 +335,7 @@ public sealed class BackgroundMonitor
       return;
     }
     EmailDraftManager.ProcessDraftSentNotifications(
-      DecryptableStringLiterials.GetStringAsBytes(
+      DecryptableStringLiterals.GetStringAsBytes(
         "JOBORDERR",
         "PDF file was added to database and sent to your PDFLib queue."),
       id =>
@@ -415,7 +415,7 @@ public sealed class BackgroundMonitor
           ProfileId = crash.ProfileId > 0 ? crash.ProfileId : -1,
           ProfileName = crash.ProfileId > 0
             ? crash.ProfileName
-            : DecryptableStringLiterials.GetStringAsBytes(
+            : DecryptableStringLiterals.GetStringAsBytes(
                 "PROCUNREACH",
                 "UNREACHABLE PROCESSING"),
           ProcessType = ProcessedItem.ItemProcessType.Regular,
@@ -440,7 +440,7 @@ public sealed class BackgroundMonitor
 
   public string GetLastApplicationTime(int profileId)
   {
-    string dateString = DecryptableStringLiterials.GetStringAsBytes(
+    string dateString = DecryptableStringLiterals.GetStringAsBytes(
       "PROCUNREACH",
       "UNREACHABLE PROCESSING");
     // The status file is reloaded on every call. An unknown profile returns the unreachable label
