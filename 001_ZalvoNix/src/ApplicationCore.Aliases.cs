@@ -22,7 +22,7 @@ global using Management = ApplicationCore;
 global using Settings = ZalvoNix.Classes.Settings;
 // The start path's profile import is the import helper's.
 global using LegacyDataImporter = ImportSaveDialogHelper;
-// The processed-items source of the main window (TaskData.cs) under its callers' other names.
+// The processed-items source of the main window (RefreshSource.cs) under its callers' other names.
 global using ProcessingResults = RefreshSource;
 global using ItemSource = RefreshSource;
 // The licence dialog's key-entry page and its link holder.

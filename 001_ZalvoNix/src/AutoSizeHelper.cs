@@ -1,4 +1,4 @@
-// StupidDockFixer.cs
+// AutoSizeHelper.cs
 using System;
 using System.Drawing;
 using System.Windows.Forms;

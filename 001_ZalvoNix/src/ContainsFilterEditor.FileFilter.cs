@@ -1,4 +1,4 @@
-// FilterEditor.cs's contains / does-not-contain editor (ContainsFilterEditor): the file filter panel's
+// The contains / does-not-contain editor ContainsFilterEditor (ContainsFilterEditor.cs): the file filter panel's
 // folder-path editor reaches its two texts and its change handler under these names.
 
 using System;

@@ -1,5 +1,5 @@
-// FilterEditor.cs's contains / does-not-contain editor, built as ContainsFilterEditor beside the
-// text-verification FilterEditor (FilterEditor.2.cs). The metadata filter panel reaches its two
+// The contains / does-not-contain editor, built as ContainsFilterEditor (ContainsFilterEditor.cs) beside the
+// text-verification FilterEditor (FilterEditor.cs). The metadata filter panel reaches its two
 // texts, its change handler and its placeholder check under these names.
 
 using System;

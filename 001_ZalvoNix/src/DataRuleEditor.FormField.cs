@@ -1,4 +1,4 @@
-// The form-field tab of the rule dialog (ExtractionRuleEditor.2.cs with its designer), class DataRuleEditor as
+// The form-field tab of the rule dialog (DataRuleEditor.cs with its designer), class DataRuleEditor as
 // ExtractionRuleTabsControl names it; the text-of-pages tab keeps ExtractionRuleEditor (ExtractionRuleEditor.cs).
 
 using PDFShared.Classes;

@@ -3,7 +3,7 @@
 
 // The search box of the main window's log tool strip (IsCaseSensitiveChecked, GetSearchText, ...).
 global using FolderWatcher = SearchToolbar;
-// What the profile dialog is opened for (Status.cs edits the chosen overdue profile).
+// What the profile dialog is opened for (frmZalvoNix.Status.cs edits the chosen overdue profile).
 global using EditMode = ProfileAction;
 // The rule categories the rule dialog selects.
 global using ExtractionRuleTypes = Enumerations;

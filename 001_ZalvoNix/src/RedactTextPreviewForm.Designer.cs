@@ -264,7 +264,7 @@ public sealed partial class RedactTextPreviewForm : System.Windows.Forms.Form
 }
 
 // 
-// RedactTextPreviewForm.cs
+// RedactTextPreviewForm.Designer.cs
 // RedactTextPreview form: split-screen viewer of original PDF and redacted result.
 // Left panel = original document, right panel = redacted document.
 // 

@@ -83,7 +83,7 @@ namespace ZalvoNix.Tests
         {
             if (Core.GetType().GetMethod("GetPdfManager").Invoke(Core, null) == null)
             {
-                // What the start does before the window (Program.2.cs).
+                // What the start does before the window (ApplicationStartup.cs).
                 var service = typeof(MainForm).Assembly.GetType("ProcessingService");
                 service.GetMethod("InitializeTimers").Invoke(service.GetField("Instance").GetValue(null), null);
                 CallCore("Initialize");

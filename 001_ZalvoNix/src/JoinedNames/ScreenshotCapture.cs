@@ -11,8 +11,8 @@ using PDFShared.Classes._Screenshot;
 
 public static partial class ScreenshotCapture
 {
-    // Two of RunScreenshotTasks' groups: the task-type sections of ScreenshotCapture.11.cs and the sample-profile task
-    // sections of ScreenshotCapture.12.cs, which nothing else calls.
+    // Two of RunScreenshotTasks' groups: the task-type sections of ScreenshotCapture.TaskTypeSections.cs and the
+    // sample-profile task sections of ScreenshotCapture.SampleProfileSections.cs, which nothing else calls.
     private static void CaptureTaskTypeSections(ScreenshotManager manager)
     {
         CaptureSectionsForTaskType2(manager);
