@@ -18,7 +18,7 @@ namespace PDFShared
         public static string CleanText(string value)
         {    //  Reinigt das string um nervige Steuerzeichen.
             if (!string.IsNullOrEmpty(value)) 
-                return value.Replace('\x00A0', ' ').Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839583162), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839583147));
+                return value.Replace('\x00A0', ' ').Replace(StringTable.Get(-839583162), StringTable.Get(-839583147));
             else
                 return string.Empty;
          } // CleanText
@@ -37,7 +37,7 @@ namespace PDFShared
             else if (first.Length == 0)
                 return second;
             else
-                return first + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839583147) + second;
+                return first + StringTable.Get(-839583147) + second;
         }   // AddStrings
 
         public static string CombinePath(string basePath, string relativePath)    //  Path.Combine mit Fehlerbehandlung
@@ -56,7 +56,7 @@ namespace PDFShared
             {
                 // Fallback when Path.Combine throws: trailing slashes are cut so that the joined
                 // path has only one separator.
-                return basePath.TrimEnd('\\', '/') + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588739) + relativePath;
+                return basePath.TrimEnd('\\', '/') + StringTable.Get(-839588739) + relativePath;
             }   // try-catch
         }   // CombinePath
         /// <summary>
@@ -95,7 +95,7 @@ namespace PDFShared
                 builder.Append(' ');
             }
             catch { } //  Um sicherzustellen dass falsches Culture, etc. nicht in eine Exception ausartet.
-            builder.Append(dateTime.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586261), CultureInfo.InvariantCulture));
+            builder.Append(dateTime.ToString(StringTable.Get(-839586261), CultureInfo.InvariantCulture));
         }   // AppendDateTime
 
         public static string ProcessTypeText(ItemProcessType processType)    // ItemProcessType
@@ -103,13 +103,13 @@ namespace PDFShared
             switch (processType)  //  Hier behalten wir die Reihenfolge der Enum-Werte bei, damit wir selbst sehen dass wir die Werte ergänzen müssen wenn die ItemProcessType-Enum um Werte ergänzt wird
             {
                 case ItemProcessType.Regular:
-                    return PDFShared.SharedGlobalStrings.Regulär + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839596713);
+                    return PDFShared.SharedGlobalStrings.Regulär + StringTable.Get(-839596713);
                 case ItemProcessType.Retry:
-                    return PDFShared.SharedGlobalStrings.Wiederholt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839596704);
+                    return PDFShared.SharedGlobalStrings.Wiederholt + StringTable.Get(-839596704);
                 case ItemProcessType.Subsequent:
-                    return PDFShared.SharedGlobalStrings.Nachgeholt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839596781);
+                    return PDFShared.SharedGlobalStrings.Nachgeholt + StringTable.Get(-839596781);
                 case ItemProcessType.Postponed:
-                    return PDFShared.SharedGlobalStrings.VerzoegerteVerarbeitung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839596581);
+                    return PDFShared.SharedGlobalStrings.VerzoegerteVerarbeitung + StringTable.Get(-839596581);
                 // Unknown enum values give an empty label instead of throwing.
                 default: return string.Empty;
             }   //  switch

@@ -69,7 +69,7 @@ internal sealed partial class OutlookLoader
             }
 
             // Make sure the Outlook session of the current instance responds.
-            InvokeComMethod(GetComProperty(outlookInstance.OutlookApplication, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839599856)), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839598976), 6);
+            InvokeComMethod(GetComProperty(outlookInstance.OutlookApplication, StringTable.Get(-839599856)), StringTable.Get(-839598976), 6);
         }
         catch
         {
@@ -130,10 +130,10 @@ internal sealed partial class OutlookLoader
                         break;
                     }
                     object application = outlookInstance.OutlookApplication;
-                    outlookInstance.OutlookNameSpace = application == null ? null : GetComProperty(application, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839599856));
-                    outlookNameSpaceObj = GetComProperty(outlookInstance.OutlookNameSpace, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839614070));
-                    InvokeComMethod(outlookInstance.OutlookNameSpace, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839598976), 6);
-                    _ = GetComProperty(outlookInstance.OutlookNameSpace, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839598793));
+                    outlookInstance.OutlookNameSpace = application == null ? null : GetComProperty(application, StringTable.Get(-839599856));
+                    outlookNameSpaceObj = GetComProperty(outlookInstance.OutlookNameSpace, StringTable.Get(-839614070));
+                    InvokeComMethod(outlookInstance.OutlookNameSpace, StringTable.Get(-839598976), 6);
+                    _ = GetComProperty(outlookInstance.OutlookNameSpace, StringTable.Get(-839598793));
 
                     // Yes - exit the function (success)
                     break;
@@ -144,7 +144,7 @@ internal sealed partial class OutlookLoader
                     OutlookInstantiationDiagnostics.RecordFailure(ex);
 
                     // This known condition is not retried; it is passed on to the caller.
-                    if (ex.Message.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839614055)) || (ex.InnerException ?? ex).Message.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839614055)))
+                    if (ex.Message.Contains(StringTable.Get(-839614055)) || (ex.InnerException ?? ex).Message.Contains(StringTable.Get(-839614055)))
                     {
                         // A bare throw keeps the stack. It leaves the loop and reaches the outer
                         // catch, which logs the error and releases the instance.
@@ -187,7 +187,7 @@ internal sealed partial class OutlookLoader
     /// <summary>True when an Outlook process runs in the current process's session.</summary>
     static bool IsOutlookRunningInSession()
     {
-        Process[] processes = Process.GetProcessesByName(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839598733));
+        Process[] processes = Process.GetProcessesByName(StringTable.Get(-839598733));
         try
         {
             int sessionId = Process.GetCurrentProcess().SessionId;
@@ -230,8 +230,8 @@ internal sealed partial class OutlookLoader
         {
             try
             {
-                AppData.KillProcess(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839598811));
-                throw new Exception(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839614046));
+                AppData.KillProcess(StringTable.Get(-839598811));
+                throw new Exception(StringTable.Get(-839614046));
             }
             catch (Exception exx)
             {
@@ -257,8 +257,8 @@ internal sealed partial class OutlookLoader
             try
             {
                 OutlookInstantiationDiagnostics.RecordTimeout();
-                AppData.KillProcess(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839598811));
-                throw new Exception(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839614046));
+                AppData.KillProcess(StringTable.Get(-839598811));
+                throw new Exception(StringTable.Get(-839614046));
             }
             catch (Exception exx)
             {
@@ -305,14 +305,14 @@ internal sealed partial class OutlookLoader
         if (!OutlookTypeLibSelfHeal.TryRepair(out repairDetails))
         {
             ErrorLog.Instance.Add(new ErrorLogItem(
-                new Exception(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839612863) + repairDetails),
+                new Exception(StringTable.Get(-839612863) + repairDetails),
                 string.Empty));
             return;
         }
 
         // Repair succeeded - record it, then retry once on the same fallback path.
         ErrorLog.Instance.Add(new ErrorLogItem(
-            new Exception(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839612923) + repairDetails),
+            new Exception(StringTable.Get(-839612923) + repairDetails),
             string.Empty));
 
         try
@@ -328,7 +328,7 @@ internal sealed partial class OutlookLoader
             // existing null-application handling to take over.
             ErrorLog.Instance.Add(new ErrorLogItem(
                 exRetry,
-                dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839612718)));
+                StringTable.Get(-839612718)));
         }
     }
 
@@ -430,7 +430,7 @@ internal sealed partial class OutlookLoader
         {
             try
             {
-                InvokeComMethod(GetComProperty(OutlookLoader.outlookInstance.OutlookApplication, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839599856)), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839598976), 6);
+                InvokeComMethod(GetComProperty(OutlookLoader.outlookInstance.OutlookApplication, StringTable.Get(-839599856)), StringTable.Get(-839598976), 6);
                 // The flag is cleared whether the call succeeds or fails, so only a hang leaves it
                 // true. A failed call is then detected again by the caller's own check.
                 IsRunning = false;

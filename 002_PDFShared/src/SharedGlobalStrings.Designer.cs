@@ -28,7 +28,7 @@ namespace PDFShared {
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839527806), typeof(SharedGlobalStrings).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringTable.Get(-839527806), typeof(SharedGlobalStrings).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -51,577 +51,577 @@ namespace PDFShared {
         
         public static string Abbrechen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839524946), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839524946), resourceCulture);
             }
         }
         
         public static string Abfrage {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839524930), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839524930), resourceCulture);
             }
         }
         
         public static string AbfrageEnthältKeinenText {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839524944), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839524944), resourceCulture);
             }
         }
         
         public static string BarcodeKonnteNichtErstelltWerden {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540143), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540143), resourceCulture);
             }
         }
         
         public static string AbfrageergebnisIstLeer {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540214), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540214), resourceCulture);
             }
         }
         
         public static string AbfrageergebnisIstNichtUnterscheidbar {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540179), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540179), resourceCulture);
             }
         }
         
         public static string AbfrageMitListe {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540031), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540031), resourceCulture);
             }
         }
         
         public static string AbfrageMitListeDateiNichtGefunden {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539989), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539989), resourceCulture);
             }
         }
         
         public static string AbfrageMitListeDynamischeListeNichtGefunden {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540093), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540093), resourceCulture);
             }
         }
         
         public static string AbfrageMitListeFehlerBeimLesenDerDatei {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540047), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540047), resourceCulture);
             }
         }
         
         public static string AbfrageMitListeListeIstLeer {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539868), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539868), resourceCulture);
             }
         }
         
         public static string AbfrageMitListeTrennzeichenIstLeer {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539966), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539966), resourceCulture);
             }
         }
         
         public static string AbfrageMitListeUngültigeEinträge {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539911), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539911), resourceCulture);
             }
         }
         
         public static string AbgekürzterFirmenname {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539758), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539758), resourceCulture);
             }
         }
         
         public static string AbsenderadresseNichtKonfiguriert {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539722), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539722), resourceCulture);
             }
         }
         
         public static string Aktiv {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539793), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539793), resourceCulture);
             }
         }
         
         public static string AktiveVerzoegerungenIgnorieren {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539805), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539805), resourceCulture);
             }
         }
         
         public static string AlsAttribut {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540642), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540642), resourceCulture);
             }
         }
         
         public static string AlsElementname {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540628), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540628), resourceCulture);
             }
         }
         
         public static string Aktualisieren {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540617), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540617), resourceCulture);
             }
         }
         
         public static string AktuellerPfad {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540733), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540733), resourceCulture);
             }
         }
         
         public static string AktuellerStatus {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540689), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540689), resourceCulture);
             }
         }
         
         public static string AktuellerTag {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540679), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540679), resourceCulture);
             }
         }
         
         public static string AktuellerWertX {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540538), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540538), resourceCulture);
             }
         }
         
         public static string AktuellesProfil {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540527), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540527), resourceCulture);
             }
         }
         
         public static string AlleDateienExistieren {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540485), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540485), resourceCulture);
             }
         }
         
         public static string AlleEindimensionalen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540577), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540577), resourceCulture);
             }
         }
         
         public static string AlleEreignisseAnzeigen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540572), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540572), resourceCulture);
             }
         }
         
         public static string AllenVorkommenDesBarcodes {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540409), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540409), resourceCulture);
             }
         }
         
         public static string AlleSeiten {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540377), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540377), resourceCulture);
             }
         }
         
         public static string TexterkennungAufDiesemWindowsNichtVerfügbarX {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540362), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540362), resourceCulture);
             }
         }
         
         public static string SeitenbereichNichtAnwendbarX {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540445), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540445), resourceCulture);
             }
         }
         
         public static string AndereFormate {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540288), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540288), resourceCulture);
             }
         }
         
         public static string FormatX {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540244), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540244), resourceCulture);
             }
         }
         
         public static string KeineSeiteImFormatX {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540226), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540226), resourceCulture);
             }
         }
         
         public static string AlleSeitenWurdenEntfernt {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540348), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540348), resourceCulture);
             }
         }
         
         public static string AlleÜberprüfen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540315), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540315), resourceCulture);
             }
         }
         
         public static string AlleZweidimensionalen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540304), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839540304), resourceCulture);
             }
         }
         
         public static string AllgemeinerFehler {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539116), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539116), resourceCulture);
             }
         }
         
         public static string StoerungVerarbeitungStehtBetreff {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539076), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539076), resourceCulture);
             }
         }
         
         public static string StoerungVerarbeitungLaeuftWiederBetreff {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539179), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539179), resourceCulture);
             }
         }
         
         public static string StoerungVerarbeitungStehtMeldung {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539001), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539001), resourceCulture);
             }
         }
         
         public static string StoerungVerarbeitungLaeuftWiederMeldung {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538976), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538976), resourceCulture);
             }
         }
         
         public static string Alphanumerisch {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539054), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539054), resourceCulture);
             }
         }
         
         public static string Andere {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539011), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539011), resourceCulture);
             }
         }
         
         public static string ÄnderungDerBarcodeDaten {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539024), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539024), resourceCulture);
             }
         }
         
         public static string Änderungsdatum {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538862), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538862), resourceCulture);
             }
         }
         
         public static string AnhaengeSpeichern {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538819), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538819), resourceCulture);
             }
         }
         
         public static string Anhang {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538939), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538939), resourceCulture);
             }
         }
         
         public static string Anhänge {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538920), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538920), resourceCulture);
             }
         }
         
         public static string AnhängeEinbetten {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538902), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538902), resourceCulture);
             }
         }
         
         public static string AnhängeEingebettet {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538893), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538893), resourceCulture);
             }
         }
         
         public static string AnhängeErsetzt {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538726), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538726), resourceCulture);
             }
         }
         
         public static string AnhängeGedruckt {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538715), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538715), resourceCulture);
             }
         }
         
         public static string AnhängeGespeichert {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538801), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538801), resourceCulture);
             }
         }
         
         public static string AnhängeSpeichern {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538794), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538794), resourceCulture);
             }
         }
         
         public static string Anhangsanzahl {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538753), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538753), resourceCulture);
             }
         }
         
         public static string AnhangsanzahlUngültig {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539637), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539637), resourceCulture);
             }
         }
         
         public static string Anhangsname {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539601), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539601), resourceCulture);
             }
         }
         
         public static string AnlageErsetzt {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539587), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539587), resourceCulture);
             }
         }
         
         public static string AnlageGedruckt {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539703), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539703), resourceCulture);
             }
         }
         
         public static string AnlageGespeichert {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539692), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539692), resourceCulture);
             }
         }
         
         public static string AnlagenlisteEnthältDopplungen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539652), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539652), resourceCulture);
             }
         }
         
         public static string AnlageWeiterverarbeitet {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539496), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539496), resourceCulture);
             }
         }
         
         public static string AnmeldungZeitlimitUeberschritten {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539462), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539462), resourceCulture);
             }
         }
         
         public static string AnnotationHinzufügen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539565), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539565), resourceCulture);
             }
         }
         
         public static string AnnotationHinzugefügt {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539528), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539528), resourceCulture);
             }
         }
         
         public static string AnnotationSettings_AsAnnotation {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539364), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539364), resourceCulture);
             }
         }
         
         public static string AnnotationSettings_Flattened {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539338), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539338), resourceCulture);
             }
         }
         
         public static string AnnotationSettings_Stamp {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539437), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539437), resourceCulture);
             }
         }
         
         public static string AnnotationSettings_Watermark {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539404), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539404), resourceCulture);
             }
         }
         
         public static string AnnotierteDateien {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539247), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539247), resourceCulture);
             }
         }
         
         public static string Anpassen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539207), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539207), resourceCulture);
             }
         }
         
         public static string anPositionX {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539318), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539318), resourceCulture);
             }
         }
         
         public static string AntwortGesendet {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539304), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539304), resourceCulture);
             }
         }
         
         public static string Anwendung {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539294), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539294), resourceCulture);
             }
         }
         
         public static string Anzahl {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839539278), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839539278), resourceCulture);
             }
         }
         
         public static string AnzahlDerZeichen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538107), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538107), resourceCulture);
             }
         }
         
         public static string AnzahlDerZeilen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538066), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538066), resourceCulture);
             }
         }
         
         public static string APPNachricht {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538056), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538056), resourceCulture);
             }
         }
         
         public static string APPStatus {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538171), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538171), resourceCulture);
             }
         }
         
         public static string AufAlleDateigruppenWarten {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538155), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538155), resourceCulture);
             }
         }
         
         public static string AufAusgewaehlteProfileWarten {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538123), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538123), resourceCulture);
             }
         }
         
         public static string AufDateigruppenWarten {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537966), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537966), resourceCulture);
             }
         }
         
         public static string Aufgabe {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537930), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537930), resourceCulture);
             }
         }
         
         public static string AufgeteilteDokumente {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538040), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538040), resourceCulture);
             }
         }
         
         public static string AusgewähltesProfilLöschen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839538003), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839538003), resourceCulture);
             }
         }
         
         public static string AusschließlichSTARTTLSzulassen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537843), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537843), resourceCulture);
             }
         }
         
         public static string AusserhalbZeitfenster {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537816), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537816), resourceCulture);
             }
         }
         
         public static string AutomatischAushandelnEmpfohlen {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537908), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537908), resourceCulture);
             }
         }
         
         public static string AutomatischeAntwortErfolgreicheVerarbeitung {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537881), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537881), resourceCulture);
             }
         }
         
         public static string AutomatischeAntwortFehlendeAnhänge {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537707), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537707), resourceCulture);
             }
         }
         
         public static string AutomatischGedrehteDateien {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537780), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537780), resourceCulture);
             }
         }
         
         public static string Autor {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537749), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537749), resourceCulture);
             }
         }
         
         public static string Aztec {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537729), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537729), resourceCulture);
             }
         }
         
         public static string Barcode {
             get {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839537741), resourceCulture);
+                return ResourceManager.GetString(StringTable.Get(-839537741), resourceCulture);
             }
         }
     }

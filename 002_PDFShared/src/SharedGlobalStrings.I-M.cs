@@ -17,14 +17,14 @@ namespace PDFShared {
 		public static string InDerDemoVersionWerdenNurDieErsten {
 			get {
 				// The key is not written out as a literal. It is computed by
-				// dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd from the integer
+				// StringTable.Get from the integer
 				// argument. Each property passes its own integer, so copying a getter without
 				// changing the number would return another property's text. The second argument is
 				// passed to ResourceManager.GetString as the culture. When it is null, the current
 				// UI culture of the calling thread decides the language. If no resource matches
 				// the computed key, GetString returns null rather than throwing, so callers get
 				// null instead of a text.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543786), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543786), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -36,7 +36,7 @@ namespace PDFShared {
 				// Nothing is cached here. Every read of this property repeats the key computation
 				// and the resource lookup, so a culture change made between reads is picked up on
 				// the next read.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543603), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543603), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -45,9 +45,9 @@ namespace PDFShared {
 		/// </summary>
 		public static string InfoZuMachineLearningDLLs {
 			get {
-				// The integers passed to dje_z9QL4QFBR_ejd are all negative and differ from one
+				// The integers passed to StringTable.Get are all negative and differ from one
 				// property to the next. Keep that uniqueness when adding a member.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543574), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543574), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -58,7 +58,7 @@ namespace PDFShared {
 			get {
 				// Same lookup pattern as the other properties. Only the integer argument
 				// distinguishes this text from the rest.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543670), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543670), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InhaltAutomatischZentrieren {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543651), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543651), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -76,7 +76,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InhaltErsetzen {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543621), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543621), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -89,7 +89,7 @@ namespace PDFShared {
 				// index, not the position in the text, selects the argument. A caller using
 				// string.Format must pass at least three arguments. Otherwise string.Format throws
 				// FormatException for the highest index.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543482), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543482), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace PDFShared {
 			get {
 				// The summary text ends in an ellipsis. The returned string is used as it stands,
 				// and nothing here appends to it.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543470), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543470), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string inkl {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543426), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543426), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -118,7 +118,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InKürze {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543437), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543437), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -127,7 +127,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InPdfAUmgewandelt {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543547), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543547), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InPdfAUmwandeln {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543507), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543507), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace PDFShared {
 			get {
 				// The summary shows a {0} placeholder. Formatting with string.Format and no
 				// argument throws FormatException, so callers must pass one value.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543497), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543497), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -156,7 +156,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IntelligentMail {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543317), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543317), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -168,7 +168,7 @@ namespace PDFShared {
 				// This text and istNeuerAls start with a lower-case "ist" in the summary, unlike
 				// IstGleich or IstUngleich. Names and casing must stay as they are, because
 				// callers bind to the exact property names.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543307), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543307), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -177,7 +177,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstEinesDerFolgendenZeichen {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543421), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543421), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -186,7 +186,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstGenau {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543391), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543391), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstGleich {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839543374), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543374), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace PDFShared {
 				// The properties in this file are not in strict alphabetical order by name, and
 				// their integers are not sorted either. The numbers carry no ordering meaning that
 				// code may rely on.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542206), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542206), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstKeinesDerFolgendenZeichen {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542161), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542161), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -225,7 +225,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstKleinerAls {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542260), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542260), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -234,7 +234,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string istNeuerAls {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542248), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542248), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -243,7 +243,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstNichtVomTyp {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542234), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542234), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -252,7 +252,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstUngleich {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542223), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542223), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -261,7 +261,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstVomTyp {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542049), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542049), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -270,7 +270,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string ITF {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542033), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542033), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -279,7 +279,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Ja {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542043), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542043), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -290,7 +290,7 @@ namespace PDFShared {
 			get {
 				// Ja and JaAbgekürzt are separate resources. The short form is not derived from
 				// the long one, so each must be translated on its own.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542020), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542020), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -299,7 +299,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Jahr {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542134), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542134), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -310,7 +310,7 @@ namespace PDFShared {
 			get {
 				// Jahr2stellig and Jahr4stellig return display labels only. The number of digits
 				// is not enforced by this code.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542113), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542113), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -319,7 +319,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Jahr4stellig {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542100), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542100), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -328,7 +328,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Jahre {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542087), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542087), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -337,7 +337,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JaMitEmpfangsbestätigung {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541939), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541939), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -346,7 +346,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JaOhneEmpfangsbestätigung {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541906), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541906), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -357,7 +357,7 @@ namespace PDFShared {
 			get {
 				// The summary contains a literal "X" rather than a format placeholder. No
 				// string.Format argument is consumed by this text.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542002), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542002), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -368,7 +368,7 @@ namespace PDFShared {
 			get {
 				// The summary contains an apostrophe followed by "o.". It is returned verbatim,
 				// and no escaping is applied here.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542014), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542014), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -377,7 +377,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JedenLetzten {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542000), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542000), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -386,7 +386,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JedenXLetzten {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541955), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541955), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -395,7 +395,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JedenXten {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541815), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541815), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -404,7 +404,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Keine {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541799), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541799), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -413,7 +413,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineAnhänge {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541779), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541779), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -422,7 +422,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineBestimmungNotwendig {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541766), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541766), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -431,7 +431,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineEinschraenkung {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541861), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541861), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -440,7 +440,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineErsetzungenKonfiguriert {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541855), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541855), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -449,7 +449,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineErsetzungKonnteDurchgefuehrtWerden {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542690), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542690), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -458,7 +458,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineKeywordVorkommenGefunden {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542672), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542672), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -467,7 +467,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinePassendeDatei {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542740), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542740), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -478,7 +478,7 @@ namespace PDFShared {
 			get {
 				// The summary text contains parentheses and a trailing period. Both are part of
 				// the resource value, so callers should not add their own period.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542733), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542733), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -487,7 +487,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineProfileMitEigenenZeiten {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542576), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542576), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -496,7 +496,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinErsetzungsbereichGefunden {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542643), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542643), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -505,7 +505,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineSchwärzungenKonfiguriert {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542615), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542615), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -514,7 +514,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineSeiten {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542459), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542459), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -523,7 +523,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineVerarbeitung {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542445), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542445), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -532,7 +532,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineVerarbeitungszeitenDefiniert {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542405), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542405), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -541,7 +541,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineWartendeDateien {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542509), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542509), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -550,7 +550,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinGueltigesExtrahierungsergebnis {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542472), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542472), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -559,7 +559,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinGueltigesExtrahierungsergebnisFuerSchwaerzung {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542289), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542289), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -568,7 +568,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinText {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542377), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542377), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -577,7 +577,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinTreffer {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542360), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542360), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -588,7 +588,7 @@ namespace PDFShared {
 			get {
 				// This property's name does not follow the alphabetical K-prefix neighbourhood it
 				// sits in. Its position in the file has no effect on lookup.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839542346), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542346), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -597,7 +597,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeywordNichtGefunden {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541137), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541137), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -606,7 +606,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Kleinbuchstabe {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541132), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541132), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -615,7 +615,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Komplett {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541217), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541217), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -624,7 +624,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KomplettOhneDateiendung {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541232), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541232), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -633,7 +633,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KomprimierteDateien {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541198), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541198), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -642,7 +642,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KomprimierungÜbersprungen {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541032), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541032), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -651,7 +651,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Konformitätsstufe {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541000), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541000), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -660,7 +660,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Kopie {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541120), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541120), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -669,7 +669,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KopieAlsAufgabeMarkieren {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541100), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541100), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -678,7 +678,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KopieAlsGelesenMarkieren {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541067), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541067), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -687,7 +687,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KopieBetreffPräfixHinzufügen {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540906), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540906), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -696,7 +696,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Laeuft {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540877), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540877), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -705,7 +705,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LangerFirmenname {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540986), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540986), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -714,7 +714,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Leerseiten {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540945), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540945), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -723,7 +723,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Leerzeichen {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540930), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540930), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -734,7 +734,7 @@ namespace PDFShared {
 			get {
 				// In the summary, "-&gt;" is XML escaping inside the doc comment. The resource
 				// value itself begins with the characters "->".
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540788), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540788), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -743,7 +743,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Lesezeichentitel {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540758), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540758), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -752,7 +752,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LetzteSeite {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540749), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540749), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -761,7 +761,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LetzteSiebenTage {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540863), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540863), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -770,7 +770,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LetzteXTage {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540822), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540822), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -781,7 +781,7 @@ namespace PDFShared {
 			get {
 				// The summary ends in "und" with nothing after it. Callers presumably place a
 				// value after this fragment, so do not trim trailing words when translating.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839540808), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540808), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -790,7 +790,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Links {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541692), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541692), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -799,7 +799,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LinksDaneben {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541672), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541672), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -808,7 +808,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string ListeAusDatei {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541659), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541659), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -817,7 +817,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LizenzNichtMehrGueltig {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541647), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541647), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -826,7 +826,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MaxiCode {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541740), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541740), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -835,7 +835,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MaxMustermann {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541723), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541723), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -844,7 +844,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MaxMustermannDe {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541711), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541711), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -856,7 +856,7 @@ namespace PDFShared {
 				// The summary mentions "X" as plain text, not a {0} placeholder. A count supplied
 				// via string.Format would therefore not appear unless the resource value contains
 				// a placeholder.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541541), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541541), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -865,7 +865,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MeldeEinenFehler {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541535), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541535), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -874,7 +874,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Metadaten {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541622), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541622), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -883,7 +883,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MetadatenDesDokumentsVerwenden {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541606), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541606), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -892,7 +892,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MetadatenLesen {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541579), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541579), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -904,7 +904,7 @@ namespace PDFShared {
 				// Zeitlimit, VerarbeitungAbgebrochen and VerarbeitungAbgebrochenKeinFortschritt
 				// sit outside their alphabetical position. Position does not matter, since each
 				// getter carries its own key.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541440), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541440), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -913,7 +913,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string VerarbeitungAbgebrochen {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541424), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541424), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -922,7 +922,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string VerarbeitungAbgebrochenKeinFortschritt {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541390), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541390), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -931,7 +931,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Mi {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541467), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541467), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -940,7 +940,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Millimeter {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541444), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541444), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -951,7 +951,7 @@ namespace PDFShared {
 			get {
 				// This integer falls far outside the range used by the neighbouring properties. It
 				// is still a valid key input, and only uniqueness across properties matters.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585073), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839585073), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -960,7 +960,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Minuten {
 			get {
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541301), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541301), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 
@@ -971,7 +971,7 @@ namespace PDFShared {
 			get {
 				// Minuten and MinutenProcessingSchedule are distinct resources, so changing one
 				// text leaves the other unchanged.
-				return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839541283), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541283), dje_zMYVJ7YENLVADE3Z_ejd);
 			}
 		}
 	}

@@ -8,7 +8,7 @@ namespace PDFShared
     {
         /// <summary>
         /// Every property in this class works the same way. The key is built by passing an int to
-        /// dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd, and the text is then read
+        /// StringTable.Get, and the text is then read
         /// from ResourceManager under the culture held in dje_zMYVJ7YENLVADE3Z_ejd. The ints are
         /// compared only as keys, so changing one points the property at a different entry without
         /// any compile error.
@@ -19,7 +19,7 @@ namespace PDFShared
             {
                 // GetString returns null when the key has no entry in the chosen culture or in the
                 // fallback chain, so callers get null rather than an exception for a missing text.
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549491), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549491), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -31,7 +31,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549501), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549501), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -43,7 +43,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549480), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549480), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -51,7 +51,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549445), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549445), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -63,7 +63,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549537), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549537), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -71,7 +71,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839549548), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549548), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -81,7 +81,7 @@ namespace PDFShared
             {
                 // Each Compress, EmbedAttachments and InsertBarcode task text is a separate key.
                 // Changing one result message never alters the others.
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564728), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564728), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -89,7 +89,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564673), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564673), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -97,7 +97,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564781), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564781), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -105,7 +105,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564602), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564602), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -113,7 +113,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564554), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564554), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -121,7 +121,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564630), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564630), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -129,7 +129,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564480), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564480), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -137,7 +137,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564440), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564440), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -145,7 +145,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564534), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564534), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -153,7 +153,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564483), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564483), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -165,7 +165,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564325), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564325), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -173,7 +173,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564301), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564301), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -185,7 +185,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564375), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564375), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -193,7 +193,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565234), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565234), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -205,7 +205,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565210), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565210), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -213,7 +213,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565300), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565300), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -221,7 +221,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565293), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565293), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -229,7 +229,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565109), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565109), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -237,7 +237,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565104), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565104), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -245,7 +245,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565065), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565065), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -253,7 +253,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565157), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565157), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -261,7 +261,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565133), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565133), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -274,7 +274,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564984), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564984), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -282,7 +282,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564973), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564973), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -290,7 +290,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564935), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564935), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -298,7 +298,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565047), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565047), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -306,7 +306,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839565038), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565038), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -314,7 +314,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564993), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564993), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -322,7 +322,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564857), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564857), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -330,7 +330,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564843), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564843), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -338,7 +338,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564809), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564809), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -346,7 +346,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564928), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564928), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -354,7 +354,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564885), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564885), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -362,7 +362,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564873), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564873), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -370,7 +370,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563711), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563711), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -382,7 +382,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563678), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563678), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -390,7 +390,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563745), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563745), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -398,7 +398,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563733), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563733), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -406,7 +406,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563573), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563573), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -414,7 +414,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563546), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563546), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -422,7 +422,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563526), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563526), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -430,7 +430,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563639), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563639), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -438,7 +438,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563619), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563619), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -446,7 +446,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563442), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563442), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -454,7 +454,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563435), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563435), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -462,7 +462,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563397), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563397), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -474,7 +474,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563407), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563407), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -482,7 +482,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563501), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563501), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -490,7 +490,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563314), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563314), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -498,7 +498,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563286), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563286), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -506,7 +506,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563280), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563280), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -514,7 +514,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563349), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563349), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -522,7 +522,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563337), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563337), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -530,7 +530,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564217), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564217), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -538,7 +538,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564192), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564192), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -550,7 +550,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564259), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564259), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -558,7 +558,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564268), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564268), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -566,7 +566,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564228), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564228), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -574,7 +574,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564095), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564095), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -586,7 +586,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564073), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564073), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -594,7 +594,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564033), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564033), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -602,7 +602,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564154), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564154), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -614,7 +614,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564141), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564141), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -622,7 +622,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564126), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564126), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -630,7 +630,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563966), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563966), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -638,7 +638,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563934), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563934), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -646,7 +646,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839564022), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564022), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -654,7 +654,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563988), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563988), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -662,7 +662,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563826), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563826), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -674,7 +674,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563810), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563810), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -682,7 +682,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563790), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563790), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -690,7 +690,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563868), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563868), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -698,7 +698,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563846), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563846), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -706,7 +706,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562662), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562662), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -714,7 +714,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562655), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562655), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -722,7 +722,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562638), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562638), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -734,7 +734,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562732), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562732), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -742,7 +742,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562697), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562697), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -750,7 +750,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562543), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562543), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -758,7 +758,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562612), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562612), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -766,7 +766,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562577), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562577), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -774,7 +774,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562569), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562569), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -786,7 +786,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562414), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562414), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -794,7 +794,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562382), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562382), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -807,7 +807,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562453), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562453), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -815,7 +815,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562300), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562300), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -823,7 +823,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562242), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562242), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -831,7 +831,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562343), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562343), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -839,7 +839,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839562307), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562307), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -847,7 +847,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563176), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563176), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -855,7 +855,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563164), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563164), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -863,7 +863,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563148), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563148), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
 
@@ -875,7 +875,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839563236), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563236), dje_zMYVJ7YENLVADE3Z_ejd);
             }
         }
     }

@@ -28,9 +28,9 @@ namespace PDFShared.Classes
         /// </summary>
         static AppData()
         {
-            _appNamePlusVersion = $"{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589204)}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042)}{cVersion}";
-            RegistryKeyName = Registry.CurrentUser.Name + @"\" + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589050) + AppNamePlusVersion;
-            SystemRegistryKeyName = Registry.LocalMachine.Name + @"\" + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589105) + AppNamePlusVersion;
+            _appNamePlusVersion = $"{StringTable.Get(-839589204)}{StringTable.Get(-839589042)}{cVersion}";
+            RegistryKeyName = Registry.CurrentUser.Name + @"\" + StringTable.Get(-839589050) + AppNamePlusVersion;
+            SystemRegistryKeyName = Registry.LocalMachine.Name + @"\" + StringTable.Get(-839589105) + AppNamePlusVersion;
         }
 
         /// <summary>
@@ -64,9 +64,9 @@ namespace PDFShared.Classes
         /// </summary>
         public static string GetRegistryKeyNameV1()
         {
-            var _ = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589050);
+            var _ = StringTable.Get(-839589050);
 
-            return _ + $"{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589204)}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042)}{1}";
+            return _ + $"{StringTable.Get(-839589204)}{StringTable.Get(-839589042)}{1}";
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace PDFShared.Classes
         {
             string appDataPath;
 
-            appDataPath = $"{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589204)}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042)}{1}";
+            appDataPath = $"{StringTable.Get(-839589204)}{StringTable.Get(-839589042)}{1}";
 
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), appDataPath);
         }
@@ -86,7 +86,7 @@ namespace PDFShared.Classes
         {
             // A non-blank override is returned as it stands. It is neither combined with the
             // application name nor created here.
-            var appDataDirOverride = Environment.GetEnvironmentVariable(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589065));
+            var appDataDirOverride = Environment.GetEnvironmentVariable(StringTable.Get(-839589065));
 
             if (!string.IsNullOrWhiteSpace(appDataDirOverride))
             {
@@ -106,41 +106,41 @@ namespace PDFShared.Classes
 
         public static string GetRetryInfoDirectory()
         {
-            return Path.Combine(GetAppDataDirectory(), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588928));
+            return Path.Combine(GetAppDataDirectory(), StringTable.Get(-839588928));
         }
 
         public static string GetReprocessDirectory()
         {
-            return Path.Combine(GetAppDataDirectory(), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588881));
+            return Path.Combine(GetAppDataDirectory(), StringTable.Get(-839588881));
         }
 
         public static string GetTimeWindowWaitDirectory()
         {
-            return Path.Combine(GetAppDataDirectory(), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588865));
+            return Path.Combine(GetAppDataDirectory(), StringTable.Get(-839588865));
         }
         public static string GetDeferredProcessingDirectory()
         {
-            return Path.Combine(GetAppDataDirectory(), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588987));
+            return Path.Combine(GetAppDataDirectory(), StringTable.Get(-839588987));
         }
 
         public static string GetCatchUpQueueDirectory()
         {
-            return Path.Combine(GetAppDataDirectory(), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588948));
+            return Path.Combine(GetAppDataDirectory(), StringTable.Get(-839588948));
         }
 
         public static string GetDraftsDirectory()
         {
-            return Path.Combine(GetAppDataDirectory(), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588935));
+            return Path.Combine(GetAppDataDirectory(), StringTable.Get(-839588935));
         }
 
         public static string GetDraftSentNotificationsDirectory()
         {
-            return Path.Combine(GetAppDataDirectory(), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589812));
+            return Path.Combine(GetAppDataDirectory(), StringTable.Get(-839589812));
         }
 
         private static string GetDefaultTempDirectory()
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589777));
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), StringTable.Get(-839589777));
         }
 
         public static string GetTempDirectory()
@@ -165,8 +165,8 @@ namespace PDFShared.Classes
                         // The warning is throttled because this method runs on every temp-file
                         // request and would otherwise log the same failure repeatedly.
                         HealthLogger.WarnThrottled(
-                            dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589771),
-                            $"{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589863)}{configuredWorkingDir}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589672)}{ex.Message}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589649)}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589660)}");
+                            StringTable.Get(-839589771),
+                            $"{StringTable.Get(-839589863)}{configuredWorkingDir}{StringTable.Get(-839589672)}{ex.Message}{StringTable.Get(-839589649)}{StringTable.Get(-839589660)}");
                     }
                 }
             }
@@ -199,7 +199,7 @@ namespace PDFShared.Classes
         /// </summary>
         public static string GetTempFileName()
         {
-            return Path.Combine(GetTempDirectory(), Guid.NewGuid().ToString() + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589507));
+            return Path.Combine(GetTempDirectory(), Guid.NewGuid().ToString() + StringTable.Get(-839589507));
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace PDFShared.Classes
             var includeOutlook = true;
             try
             {
-                includeOutlook = bool.TryParse((string)Registry.GetValue(RegistryKeyName, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589518), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589631)), out includeOutlook) ? includeOutlook : true;
+                includeOutlook = bool.TryParse((string)Registry.GetValue(RegistryKeyName, StringTable.Get(-839589518), StringTable.Get(-839589631)), out includeOutlook) ? includeOutlook : true;
             }
             catch (Exception ex)
             {
@@ -272,7 +272,7 @@ namespace PDFShared.Classes
                 // error.
                 var e = ex.InnerException ?? ex;
                 ErrorLog.Instance.Add(new ErrorLogItem(e, string.Empty));
-                Notification.ReportGeneralError(SharedGlobalStrings.FehlerBeimZugriffAufDieRegistry + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610) + Environment.NewLine + Environment.NewLine + e.Message, out bool _);
+                Notification.ReportGeneralError(SharedGlobalStrings.FehlerBeimZugriffAufDieRegistry + StringTable.Get(-839589610) + Environment.NewLine + Environment.NewLine + e.Message, out bool _);
                 throw;
             }
             return includeOutlook;

@@ -20,7 +20,7 @@ namespace PDFShared.Classes
 
         public static string GetDefaultBackupDirectory()
         {
-            return AppData.GetAppDataDirectory() + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589586);
+            return AppData.GetAppDataDirectory() + StringTable.Get(-839589586);
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace PDFShared.Classes
         /// </summary>
         public static string GetBackupFileName(DateTime localTime)
         {
-            return $"{AppData.AppNamePlusVersion}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589571)}{localTime.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589429))}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589423)}";
+            return $"{AppData.AppNamePlusVersion}{StringTable.Get(-839589571)}{localTime.ToString(StringTable.Get(-839589429))}{StringTable.Get(-839589423)}";
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace PDFShared.Classes
             {
                 Directory.CreateDirectory(directory);
                 directoryLock = new FileStream(
-                    Path.Combine(directory, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589403)),
+                    Path.Combine(directory, StringTable.Get(-839589403)),
                     FileMode.OpenOrCreate,
                     FileAccess.ReadWrite,
                     FileShare.None,
@@ -93,8 +93,8 @@ namespace PDFShared.Classes
                 var stamp = name.Substring(open, close - open);
                 foreach (var format in new[]
                 {
-                    dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589429),
-                    dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589389),
+                    StringTable.Get(-839589429),
+                    StringTable.Get(-839589389),
                 })
                 {
                     // Tries each format in turn. Parsing uses the invariant culture, so the result

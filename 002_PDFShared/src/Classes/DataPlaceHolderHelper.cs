@@ -35,9 +35,9 @@ namespace PDFShared.Classes
             Quarter, YearMonth, WeekDay, WeekOfYear, WeekDayNum, WeekStartDate, WeekEndDate, Time24h, Time12h, TimeOfDay
         }
   
-        private static readonly Regex PlaceHolderRegex = new Regex(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586959), RegexOptions.Compiled);
+        private static readonly Regex PlaceHolderRegex = new Regex(StringTable.Get(-839586959), RegexOptions.Compiled);
 
-        private static readonly Regex PlaceHolderNameRegex = new Regex(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587011), RegexOptions.Compiled);
+        private static readonly Regex PlaceHolderNameRegex = new Regex(StringTable.Get(-839587011), RegexOptions.Compiled);
 
         public static bool GetContainsPlaceholderSyntax(string text)
         {
@@ -46,7 +46,7 @@ namespace PDFShared.Classes
             var iStart = text.IndexOf('<');
             // True when a '<' is followed later by any '>', or when the extra pattern matches.
             // This is only a cheap check and does not prove a valid placeholder exists.
-            return (iStart < 0 ? false : text.IndexOf('>', iStart + 1) > iStart) || Regex.IsMatch(text, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586853));
+            return (iStart < 0 ? false : text.IndexOf('>', iStart + 1) > iStart) || Regex.IsMatch(text, StringTable.Get(-839586853));
         }
 
         public static string GetWithPlaceHoldersReplaced(string text, List<DataExtractionResult> dataExtractionResults)
@@ -159,7 +159,7 @@ namespace PDFShared.Classes
                                 var newName = dataExtractionRuleWithSameId.General.Name;
                                 // Rewrites only the first name match inside the placeholder and
                                 // keeps its group 1 prefix.
-                                var updatedFullMatch = PlaceHolderNameRegex.Replace(fullStringToReplace, m => m.Groups[1].Value + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586951) + newName + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054), 1);
+                                var updatedFullMatch = PlaceHolderNameRegex.Replace(fullStringToReplace, m => m.Groups[1].Value + StringTable.Get(-839586951) + newName + StringTable.Get(-839588054), 1);
 
                                 // The text is only replaced when the rewrite changed something.
                                 // This avoids a pass over the whole text for no change.
@@ -177,7 +177,7 @@ namespace PDFShared.Classes
                             var dataExtractionRuleWithSameName = dataExtractionRules.FirstOrDefault(_ => _.General.Name.Equals(name));
                             if (dataExtractionRuleWithSameName != null)
                             {
-                                var updatedFullMatch = Regex.Replace(fullStringToReplace, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586835), $"{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586827)}{dataExtractionRuleWithSameName.General.Id}");
+                                var updatedFullMatch = Regex.Replace(fullStringToReplace, StringTable.Get(-839586835), $"{StringTable.Get(-839586827)}{dataExtractionRuleWithSameName.General.Id}");
 
                                 if (fullStringToReplace != updatedFullMatch)
                                 {
@@ -255,7 +255,7 @@ namespace PDFShared.Classes
         private static bool TryParseDatePart(string datePartText, out DateParts datePart, out string customFormat)
         {
             customFormat = null;
-            if (datePartText.StartsWith(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586938), StringComparison.OrdinalIgnoreCase))
+            if (datePartText.StartsWith(StringTable.Get(-839586938), StringComparison.OrdinalIgnoreCase))
             {
                 datePart = DateParts.CustomFormat;
                 // The prefix is taken as 13 characters long; the rest is the .NET custom format
@@ -330,25 +330,25 @@ namespace PDFShared.Classes
                     {
                         adjustedDate = adjustedDate.AddDays(-1);
                     }
-                    return adjustedDate.Month.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586926));
+                    return adjustedDate.Month.ToString(StringTable.Get(-839586926));
                 case DateParts.MonthName:
                     adjustedDate = date;
                     if (usePriorDay)
                     {
                         adjustedDate = adjustedDate.AddDays(-1);
                     }
-                    return adjustedDate.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586903), AppData.OriginalCulture);
+                    return adjustedDate.ToString(StringTable.Get(-839586903), AppData.OriginalCulture);
                 case DateParts.MonthNameAbbreviated:
                     adjustedDate = date;
                     if (usePriorDay)
                     {
                         adjustedDate = adjustedDate.AddDays(-1);
                     }
-                    return adjustedDate.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586882), AppData.OriginalCulture);
+                    return adjustedDate.ToString(StringTable.Get(-839586882), AppData.OriginalCulture);
                 case DateParts.Day:
                     // Day is never shifted, not even when a prior-day placeholder of the same name
                     // exists.
-                    return date.Day.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586926));
+                    return date.Day.ToString(StringTable.Get(-839586926));
                 case DateParts.PriorYear4:
                     // AddYears on 29 February clamps to 28 February.
                     adjustedDate = date.AddYears(-1);
@@ -380,28 +380,28 @@ namespace PDFShared.Classes
                 case DateParts.PriorMonth:
                     // AddMonths clamps to the last day of a shorter month, e.g. 31 March becomes
                     // 29 February in 2024, so the prior month is always the calendar month before.
-                    return date.AddMonths(-1).Month.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586926));
+                    return date.AddMonths(-1).Month.ToString(StringTable.Get(-839586926));
                 case DateParts.PriorMonthName:
-                    return date.AddMonths(-1).ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586903), AppData.OriginalCulture);
+                    return date.AddMonths(-1).ToString(StringTable.Get(-839586903), AppData.OriginalCulture);
                 case DateParts.PriorMonthNameAbbreviated:
-                    return date.AddMonths(-1).ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586882), AppData.OriginalCulture);
+                    return date.AddMonths(-1).ToString(StringTable.Get(-839586882), AppData.OriginalCulture);
                 case DateParts.PriorDay:
-                    return date.AddDays(-1).Day.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586926));
+                    return date.AddDays(-1).Day.ToString(StringTable.Get(-839586926));
                 case DateParts.CustomFormat:
                     // Custom formats use a culture derived from OriginalCulture. The fixed time
                     // parts below use the invariant culture, so their output does not depend on
                     // user settings.
-                    return date.ToString(customFormat ?? dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586892), DateData.GetFormattingCulture(AppData.OriginalCulture));
+                    return date.ToString(customFormat ?? StringTable.Get(-839586892), DateData.GetFormattingCulture(AppData.OriginalCulture));
                 case DateParts.Hour24:
-                    return date.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587773), CultureInfo.InvariantCulture);
+                    return date.ToString(StringTable.Get(-839587773), CultureInfo.InvariantCulture);
                 case DateParts.Hour12:
-                    return date.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587750), CultureInfo.InvariantCulture);
+                    return date.ToString(StringTable.Get(-839587750), CultureInfo.InvariantCulture);
                 case DateParts.Minute:
-                    return date.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587759), CultureInfo.InvariantCulture);
+                    return date.ToString(StringTable.Get(-839587759), CultureInfo.InvariantCulture);
                 case DateParts.Second:
-                    return date.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587736), CultureInfo.InvariantCulture);
+                    return date.ToString(StringTable.Get(-839587736), CultureInfo.InvariantCulture);
                 case DateParts.AmPm:
-                    return date.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587713), CultureInfo.InvariantCulture);
+                    return date.ToString(StringTable.Get(-839587713), CultureInfo.InvariantCulture);
             }
             return string.Empty;
         }

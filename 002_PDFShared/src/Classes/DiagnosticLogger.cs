@@ -104,8 +104,8 @@ namespace PDFShared.Classes
                 {
                     string directory = GetLogDirectory();
                     Directory.CreateDirectory(directory);
-                    string logFilePath = Path.Combine(directory, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584501));
-                    string line = $"{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588689)}{DateTime.Now.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586261))}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584466)}{message}{Environment.NewLine}";
+                    string logFilePath = Path.Combine(directory, StringTable.Get(-839584501));
+                    string line = $"{StringTable.Get(-839588689)}{DateTime.Now.ToString(StringTable.Get(-839586261))}{StringTable.Get(-839584466)}{message}{Environment.NewLine}";
                     // The file length is re-read only on the first write and then every 200th
                     // write; in between the size is tracked in memory.
                     if (_currentFileSize < 0 || ++_writesSinceSizeCheck >= 200)
@@ -117,7 +117,7 @@ namespace PDFShared.Classes
                     {
                         try
                         {
-                            string previousFilePath = Path.Combine(directory, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584475));
+                            string previousFilePath = Path.Combine(directory, StringTable.Get(-839584475));
                             // File.Move fails if the target exists, so the old previous file is
                             // removed first; only one earlier file is kept.
                             if (File.Exists(previousFilePath)) { File.Delete(previousFilePath); }

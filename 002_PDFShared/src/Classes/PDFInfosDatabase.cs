@@ -39,19 +39,19 @@ namespace PDFShared.Classes
 
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610506);
+                    cmd.CommandText = StringTable.Get(-839610506);
                     cmd.ExecuteNonQuery();
                 }
 
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610601);
+                    cmd.CommandText = StringTable.Get(-839610601);
                     cmd.ExecuteNonQuery();
                 }
 
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610569);
+                    cmd.CommandText = StringTable.Get(-839610569);
                     cmd.ExecuteNonQuery();
                 }
 
@@ -95,18 +95,18 @@ namespace PDFShared.Classes
                     // is stored as DBNull so the column stays NULL.
                     if (_hasProcessedRangeColumns)
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610465);
-                        cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611381), (object)firstProcessedTicks ?? DBNull.Value);
-                        cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611362), (object)lastProcessedTicks ?? DBNull.Value);
+                        cmd.CommandText = StringTable.Get(-839610465);
+                        cmd.Parameters.AddWithValue(StringTable.Get(-839611381), (object)firstProcessedTicks ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue(StringTable.Get(-839611362), (object)lastProcessedTicks ?? DBNull.Value);
                     }
                     else
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611374);
+                        cmd.CommandText = StringTable.Get(-839611374);
                     }
                     // The id and json parameters are shared by both statement forms and are bound
                     // after the branch.
-                    cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), id);
-                    cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611166), json);
+                    cmd.Parameters.AddWithValue(StringTable.Get(-839611156), id);
+                    cmd.Parameters.AddWithValue(StringTable.Get(-839611166), json);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -124,9 +124,9 @@ namespace PDFShared.Classes
                     cmd.Transaction = transaction;
                     // This overload always uses the statement without range columns, whatever the
                     // migration state.
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611374);
-                    SqliteParameter pId = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), SqliteType.Integer);
-                    SqliteParameter pJson = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611166), SqliteType.Text);
+                    cmd.CommandText = StringTable.Get(-839611374);
+                    SqliteParameter pId = cmd.Parameters.Add(StringTable.Get(-839611156), SqliteType.Integer);
+                    SqliteParameter pJson = cmd.Parameters.Add(StringTable.Get(-839611166), SqliteType.Text);
 
                     foreach ((int id, string json) in entries)
                     {
@@ -149,8 +149,8 @@ namespace PDFShared.Classes
                 {
                     // The command is bound to the open transaction, so each execute joins it.
                     cmd.Transaction = transaction;
-                    SqliteParameter pId = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), SqliteType.Integer);
-                    SqliteParameter pJson = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611166), SqliteType.Text);
+                    SqliteParameter pId = cmd.Parameters.Add(StringTable.Get(-839611156), SqliteType.Integer);
+                    SqliteParameter pJson = cmd.Parameters.Add(StringTable.Get(-839611166), SqliteType.Text);
                     // These stay null when the columns are missing. That null is also what the
                     // loop tests before setting tick values.
                     SqliteParameter pFirstTicks = null;
@@ -158,13 +158,13 @@ namespace PDFShared.Classes
 
                     if (_hasProcessedRangeColumns)
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610465);
-                        pFirstTicks = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611381), SqliteType.Integer);
-                        pLastTicks = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611362), SqliteType.Integer);
+                        cmd.CommandText = StringTable.Get(-839610465);
+                        pFirstTicks = cmd.Parameters.Add(StringTable.Get(-839611381), SqliteType.Integer);
+                        pLastTicks = cmd.Parameters.Add(StringTable.Get(-839611362), SqliteType.Integer);
                     }
                     else
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611374);
+                        cmd.CommandText = StringTable.Get(-839611374);
                     }
 
                     foreach ((int id, string json, long? firstTicks, long? lastTicks) in entries)
@@ -192,8 +192,8 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611146);
-                    cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), id);
+                    cmd.CommandText = StringTable.Get(-839611146);
+                    cmd.Parameters.AddWithValue(StringTable.Get(-839611156), id);
                     // A missing row or a non-text value yields null, never an exception.
                     return cmd.ExecuteScalar() as string;
                 }
@@ -209,7 +209,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611226);
+                    cmd.CommandText = StringTable.Get(-839611226);
                     using (SqliteDataReader reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
@@ -232,7 +232,7 @@ namespace PDFShared.Classes
                 HashSet<string> existing = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611051);
+                    cmd.CommandText = StringTable.Get(-839611051);
                     using (SqliteDataReader reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
@@ -243,7 +243,7 @@ namespace PDFShared.Classes
                     }
                 }
 
-                string[] columns = new[] { dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611022), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611107) };
+                string[] columns = new[] { StringTable.Get(-839611022), StringTable.Get(-839611107) };
                 foreach (string col in columns)
                 {
                     if (!existing.Contains(col))
@@ -253,7 +253,7 @@ namespace PDFShared.Classes
                             // The column name is concatenated, not bound, because a parameter
                             // cannot stand for an identifier. Only the two fixed names from the
                             // array above reach this point.
-                            cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611095) + col + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610942);
+                            cmd.CommandText = StringTable.Get(-839611095) + col + StringTable.Get(-839610942);
                             cmd.ExecuteNonQuery();
                         }
                     }
@@ -261,7 +261,7 @@ namespace PDFShared.Classes
 
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610899);
+                    cmd.CommandText = StringTable.Get(-839610899);
                     cmd.ExecuteNonQuery();
                 }
 
@@ -322,13 +322,13 @@ namespace PDFShared.Classes
                 {
                     if (_hasProcessedRangeColumns)
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610954);
-                        cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609619), fromTicks);
-                        cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609631), toTicks);
+                        cmd.CommandText = StringTable.Get(-839610954);
+                        cmd.Parameters.AddWithValue(StringTable.Get(-839609619), fromTicks);
+                        cmd.Parameters.AddWithValue(StringTable.Get(-839609631), toTicks);
                     }
                     else
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609609);
+                        cmd.CommandText = StringTable.Get(-839609609);
                     }
 
                     using (SqliteDataReader reader = cmd.ExecuteReader())
@@ -355,14 +355,14 @@ namespace PDFShared.Classes
                 {
                     if (_hasProcessedRangeColumns)
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609693);
-                        cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609568), cutoffTicks);
+                        cmd.CommandText = StringTable.Get(-839609693);
+                        cmd.Parameters.AddWithValue(StringTable.Get(-839609568), cutoffTicks);
                     }
                     else
                     {
                         // The fallback is the same unbounded statement as in GetInRange, so the
                         // cutoff is not applied.
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609609);
+                        cmd.CommandText = StringTable.Get(-839609609);
                     }
 
                     using (SqliteDataReader reader = cmd.ExecuteReader())
@@ -390,18 +390,18 @@ namespace PDFShared.Classes
                     {
                         // Keyset paging: pass the last id of the previous page as afterId to get
                         // the next page. A changing offset is avoided.
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609550);
-                        cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609568), cutoffTicks);
+                        cmd.CommandText = StringTable.Get(-839609550);
+                        cmd.Parameters.AddWithValue(StringTable.Get(-839609568), cutoffTicks);
                     }
                     else
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610287);
+                        cmd.CommandText = StringTable.Get(-839610287);
                     }
 
-                    cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610305), afterId);
+                    cmd.Parameters.AddWithValue(StringTable.Get(-839610305), afterId);
                     // The page size is clamped to at least 1. Example: 0 or -5 becomes 1, so a
                     // page is never requested with a zero or negative limit.
-                    cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610318), Math.Max(1, pageSize));
+                    cmd.Parameters.AddWithValue(StringTable.Get(-839610318), Math.Max(1, pageSize));
 
                     using (SqliteDataReader reader = cmd.ExecuteReader())
                     {
@@ -430,12 +430,12 @@ namespace PDFShared.Classes
                     // delete time. Without them the plain per-id delete is reused and the cutoff
                     // is ignored.
                     cmd.CommandText = _hasProcessedRangeColumns
-                        ? dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610117)
-                        : dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610170);
-                    SqliteParameter idParam = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), SqliteType.Integer);
+                        ? StringTable.Get(-839610117)
+                        : StringTable.Get(-839610170);
+                    SqliteParameter idParam = cmd.Parameters.Add(StringTable.Get(-839611156), SqliteType.Integer);
                     if (_hasProcessedRangeColumns)
                     {
-                        cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609568), cutoffTicks);
+                        cmd.Parameters.AddWithValue(StringTable.Get(-839609568), cutoffTicks);
                     }
 
                     foreach (int id in ids)
@@ -467,14 +467,14 @@ namespace PDFShared.Classes
                 {
                     if (_hasProcessedRangeColumns)
                     {
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610023);
-                        cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609910), limit);
+                        cmd.CommandText = StringTable.Get(-839610023);
+                        cmd.Parameters.AddWithValue(StringTable.Get(-839609910), limit);
                     }
                     else
                     {
                         // Without range columns the full-table statement is used and the limit is
                         // not bound.
-                        cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611226);
+                        cmd.CommandText = StringTable.Get(-839611226);
                     }
                     using (SqliteDataReader reader = cmd.ExecuteReader())
                     {
@@ -504,7 +504,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609891);
+                    cmd.CommandText = StringTable.Get(-839609891);
                     using (SqliteDataReader reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
@@ -532,10 +532,10 @@ namespace PDFShared.Classes
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
                     cmd.Transaction = transaction;
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609968);
-                    SqliteParameter pId = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), SqliteType.Integer);
-                    SqliteParameter pFirst = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611381), SqliteType.Integer);
-                    SqliteParameter pLast = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611362), SqliteType.Integer);
+                    cmd.CommandText = StringTable.Get(-839609968);
+                    SqliteParameter pId = cmd.Parameters.Add(StringTable.Get(-839611156), SqliteType.Integer);
+                    SqliteParameter pFirst = cmd.Parameters.Add(StringTable.Get(-839611381), SqliteType.Integer);
+                    SqliteParameter pLast = cmd.Parameters.Add(StringTable.Get(-839611362), SqliteType.Integer);
                     foreach ((int id, long firstTicks, long lastTicks) in ranges)
                     {
                         pId.Value = id;
@@ -557,8 +557,8 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608803);
-                    cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), id);
+                    cmd.CommandText = StringTable.Get(-839608803);
+                    cmd.Parameters.AddWithValue(StringTable.Get(-839611156), id);
                     using (SqliteDataReader reader = cmd.ExecuteReader())
                     {
                         // No matching row gives (null, null). A row with NULL columns gives nulls
@@ -578,7 +578,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608620);
+                    cmd.CommandText = StringTable.Get(-839608620);
                     object scalar = cmd.ExecuteScalar();
                     // An empty table yields NULL, which is returned as 0.
                     return scalar is DBNull || scalar == null ? 0 : Convert.ToInt32(scalar);
@@ -592,8 +592,8 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610170);
-                    cmd.Parameters.AddWithValue(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), id);
+                    cmd.CommandText = StringTable.Get(-839610170);
+                    cmd.Parameters.AddWithValue(StringTable.Get(-839611156), id);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -610,8 +610,8 @@ namespace PDFShared.Classes
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
                     cmd.Transaction = transaction;
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839610170);
-                    SqliteParameter pId = cmd.Parameters.Add(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839611156), SqliteType.Integer);
+                    cmd.CommandText = StringTable.Get(-839610170);
+                    SqliteParameter pId = cmd.Parameters.Add(StringTable.Get(-839611156), SqliteType.Integer);
 
                     foreach (int id in ids)
                     {
@@ -630,7 +630,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608592);
+                    cmd.CommandText = StringTable.Get(-839608592);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -642,7 +642,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608702);
+                    cmd.CommandText = StringTable.Get(-839608702);
                     object scalar = cmd.ExecuteScalar();
                     return scalar is DBNull || scalar == null ? 0L : Convert.ToInt64(scalar);
                 }
@@ -655,7 +655,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608663);
+                    cmd.CommandText = StringTable.Get(-839608663);
                     object scalar = cmd.ExecuteScalar();
                     return scalar is DBNull || scalar == null ? 0 : Convert.ToInt32(scalar);
                 }
@@ -669,7 +669,7 @@ namespace PDFShared.Classes
                 using SqliteCommand cmd = _connection.CreateCommand();
                 // The version is an int and formatted straight into the text, since this statement
                 // cannot take a bound parameter.
-                cmd.CommandText = $"{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608498)}{version}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585919)}";
+                cmd.CommandText = $"{StringTable.Get(-839608498)}{version}{StringTable.Get(-839585919)}";
                 cmd.ExecuteNonQuery();
             }
         }
@@ -680,7 +680,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608495);
+                    cmd.CommandText = StringTable.Get(-839608495);
                     // Returns the number of rows the statement removed.
                     return cmd.ExecuteNonQuery();
                 }
@@ -693,7 +693,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608536);
+                    cmd.CommandText = StringTable.Get(-839608536);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -705,7 +705,7 @@ namespace PDFShared.Classes
             {
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
-                    cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608383);
+                    cmd.CommandText = StringTable.Get(-839608383);
                     // This assumes the scalar is never NULL. Unlike GetMaxId there is no DBNull
                     // guard.
                     return Convert.ToInt32(cmd.ExecuteScalar());
@@ -725,7 +725,7 @@ namespace PDFShared.Classes
                         // so the connection is still released.
                         using (SqliteCommand cmd = _connection.CreateCommand())
                         {
-                            cmd.CommandText = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839608536);
+                            cmd.CommandText = StringTable.Get(-839608536);
                             cmd.ExecuteNonQuery();
                         }
                     }

@@ -887,10 +887,10 @@ namespace PDFShared.Classes
         /// </summary>
         public static string GetProfileCaption(bool includeProfileName)
         {
-            string textWithName = SharedGlobalStrings.Profil + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610)
+            string textWithName = SharedGlobalStrings.Profil + StringTable.Get(-839589610)
                 + Environment.NewLine
-                + SharedGlobalStrings.Verarbeitung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610);
-            string textWithoutName = SharedGlobalStrings.Verarbeitung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610);
+                + SharedGlobalStrings.Verarbeitung + StringTable.Get(-839589610);
+            string textWithoutName = SharedGlobalStrings.Verarbeitung + StringTable.Get(-839589610);
             return ReplaceWhiteSpace(includeProfileName ? textWithName : textWithoutName);
         }
 
@@ -907,9 +907,9 @@ namespace PDFShared.Classes
 
         public static string GetDateCaption()
         {
-            return ReplaceWhiteSpace(SharedGlobalStrings.PDFÄnderungsdatum + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610)
+            return ReplaceWhiteSpace(SharedGlobalStrings.PDFÄnderungsdatum + StringTable.Get(-839589610)
                 + Environment.NewLine 
-                + SharedGlobalStrings.Dateierstellungsdatum + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                + SharedGlobalStrings.Dateierstellungsdatum + StringTable.Get(-839589610));
         }
 
         /// <summary>
@@ -918,7 +918,7 @@ namespace PDFShared.Classes
         /// </summary>
         public string GetDateValues(PDFInfo pdfInfo, CultureInfo cultureInfo)
         {
-            return ReplaceWhiteSpace((pdfInfo.Metadata.ModificationDate != DateTime.MinValue ? pdfInfo.Metadata.ModificationDate.ToString((IFormatProvider)cultureInfo) : dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588747)).ToString((IFormatProvider)cultureInfo) + Environment.NewLine + pdfInfo.DateCreated.ToString((IFormatProvider)cultureInfo));
+            return ReplaceWhiteSpace((pdfInfo.Metadata.ModificationDate != DateTime.MinValue ? pdfInfo.Metadata.ModificationDate.ToString((IFormatProvider)cultureInfo) : StringTable.Get(-839588747)).ToString((IFormatProvider)cultureInfo) + Environment.NewLine + pdfInfo.DateCreated.ToString((IFormatProvider)cultureInfo));
         }
 
         /// <summary>
@@ -927,14 +927,14 @@ namespace PDFShared.Classes
         /// </summary>
         public static string GetData1Caption(PDFInfo pdfInfo = null)
         {
-            string text = SharedGlobalStrings.Quellordner + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610)
+            string text = SharedGlobalStrings.Quellordner + StringTable.Get(-839589610)
                 + Environment.NewLine 
-                + SharedGlobalStrings.Dateiname + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610);
+                + SharedGlobalStrings.Dateiname + StringTable.Get(-839589610);
             // Reads the shared Options instance, so the captions follow the live setting at call
             // time.
             if (pdfInfo != null && PDFShared.Classes._Options.Options.Instance.Log.ShowCurrentFileName && GetHasChangedFileName(pdfInfo))
             {
-                text = text + Environment.NewLine + SharedGlobalStrings.AktuellerName + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610);
+                text = text + Environment.NewLine + SharedGlobalStrings.AktuellerName + StringTable.Get(-839589610);
             }
 
             return ReplaceWhiteSpace(text);
@@ -958,9 +958,9 @@ namespace PDFShared.Classes
 
         public static string GetData2Caption()
         {
-            return ReplaceWhiteSpace(SharedGlobalStrings.Anhänge + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610) 
+            return ReplaceWhiteSpace(SharedGlobalStrings.Anhänge + StringTable.Get(-839589610) 
                 + Environment.NewLine 
-                + SharedGlobalStrings.GrößeSeiten + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                + SharedGlobalStrings.GrößeSeiten + StringTable.Get(-839589610));
         }
 
         /// <summary>
@@ -979,7 +979,7 @@ namespace PDFShared.Classes
 
         private string GetShortStatusCaption()
         {
-            return ReplaceWhiteSpace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628420));
+            return ReplaceWhiteSpace(StringTable.Get(-839628420));
         }
 
         /// <summary>
@@ -1008,19 +1008,19 @@ namespace PDFShared.Classes
             // Index 0 is a regular run; only a later iteration adds the extra-run caption.
             if (ReprocessIterationIndex > 0)
             {
-                AddToList(SharedGlobalStrings.ZusaetzlicherDurchlauf + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.ZusaetzlicherDurchlauf + StringTable.Get(-839589610));
             }
 
             // Each of the two grouping failures adds its own caption line. The values side adds a
             // single ErrorMsg line for all four failure flags together.
             if (GroupBuildingFailed)
             {
-                AddToList(SharedGlobalStrings.Dateigruppierung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.Dateigruppierung + StringTable.Get(-839589610));
             }
 
             if (GroupDataExtractionFailed)
             {
-                AddToList(SharedGlobalStrings.Dateigruppierung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.Dateigruppierung + StringTable.Get(-839589610));
             }
 
             // Inside the metadata failure, a timeout takes precedence over the error-text match,
@@ -1029,56 +1029,56 @@ namespace PDFShared.Classes
             {
                 if (FileProcessingTimedOut)
                 {
-                    AddToList(SharedGlobalStrings.Zeitlimit + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.Zeitlimit + StringTable.Get(-839589610));
                 }
-                else if (ErrorMsg?.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628530), StringComparison.CurrentCultureIgnoreCase) ?? false)
+                else if (ErrorMsg?.Contains(StringTable.Get(-839628530), StringComparison.CurrentCultureIgnoreCase) ?? false)
                 {
-                    AddToList(SharedGlobalStrings.Fehler + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.Fehler + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.MetadatenLesen + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.MetadatenLesen + StringTable.Get(-839589610));
                 }
             }
 
             if (ReadingDocumentTextFailed)
             {
-                AddToList(SharedGlobalStrings.DokumententextLesen + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.DokumententextLesen + StringTable.Get(-839589610));
             }
 
             if (HasNoText)
             {
-                AddToList(SharedGlobalStrings.DateiÜberprüfen + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.DateiÜberprüfen + StringTable.Get(-839589610));
             }
 
             // A no-match with an empty reason adds no caption. GetLongStatusValues uses the same
             // test, so both sides skip it together.
             if (IsNoMatch && !string.IsNullOrEmpty(NoMatchReason))
             {
-                AddToList(SharedGlobalStrings.KeinTreffer + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.KeinTreffer + StringTable.Get(-839589610));
             }
 
             // One caption per task entry, not per task type. Two change-protection tasks show two
             // lines.
             foreach (TaskDataChangeFileProtection item in DataListChangeFileProtection)
             {
-                AddToList(SharedGlobalStrings.DateischutzGeändert + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.DateischutzGeändert + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataPrint item2 in DataListPrint)
             {
-                AddToList(SharedGlobalStrings.DateiGedruckt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.DateiGedruckt + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataOCR item3 in DataListOCR)
             {
                 if (item3.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
                 {
-                    AddToList(SharedGlobalStrings.NichtÜberschrieben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.NichtÜberschrieben + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.DateiDurchsuchbarGemacht + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.DateiDurchsuchbarGemacht + StringTable.Get(-839589610));
                 }
             }
 
@@ -1086,11 +1086,11 @@ namespace PDFShared.Classes
             {
                 if (item4.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
                 {
-                    AddToList(SharedGlobalStrings.NichtÜberschrieben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.NichtÜberschrieben + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.DateienZusammengefügt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.DateienZusammengefügt + StringTable.Get(-839589610));
                 }
             }
 
@@ -1100,15 +1100,15 @@ namespace PDFShared.Classes
             {
                 if (item5.NoPartDocumentCreated)
                 {
-                    AddToList(SharedGlobalStrings.KeinTeildokumentErzeugtAufteilung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.KeinTeildokumentErzeugtAufteilung + StringTable.Get(-839589610));
                 }
                 else if (item5.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
                 {
-                    AddToList(SharedGlobalStrings.NichtÜberschrieben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.NichtÜberschrieben + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.TeildokumentGespeichertAufteilung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.TeildokumentGespeichertAufteilung + StringTable.Get(-839589610));
                 }
             }
 
@@ -1116,11 +1116,11 @@ namespace PDFShared.Classes
             {
                 if (item6.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
                 {
-                    AddToList(SharedGlobalStrings.NichtÜberschrieben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.NichtÜberschrieben + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.AnlageGespeichert + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.AnlageGespeichert + StringTable.Get(-839589610));
                 }
             }
 
@@ -1128,11 +1128,11 @@ namespace PDFShared.Classes
             {
                 if (item7.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
                 {
-                    AddToList(SharedGlobalStrings.NichtÜberschrieben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.NichtÜberschrieben + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.ExtraktGespeichert + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.ExtraktGespeichert + StringTable.Get(-839589610));
                 }
             }
 
@@ -1140,11 +1140,11 @@ namespace PDFShared.Classes
             {
                 if (item8.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
                 {
-                    AddToList(SharedGlobalStrings.NichtÜberschrieben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.NichtÜberschrieben + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.DateiUmbenanntIn + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.DateiUmbenanntIn + StringTable.Get(-839589610));
                 }
             }
 
@@ -1154,11 +1154,11 @@ namespace PDFShared.Classes
             {
                 if (item9.DestinationIsFile)
                 {
-                    AddToList(SharedGlobalStrings.DateiWeiterverarbeitet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.DateiWeiterverarbeitet + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.OrdnerWeiterverarbeitet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.OrdnerWeiterverarbeitet + StringTable.Get(-839589610));
                 }
             }
 
@@ -1166,11 +1166,11 @@ namespace PDFShared.Classes
             {
                 if (item10.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
                 {
-                    AddToList(SharedGlobalStrings.NichtÜberschrieben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.NichtÜberschrieben + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.DateiVerschoben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.DateiVerschoben + StringTable.Get(-839589610));
                 }
             }
 
@@ -1178,88 +1178,88 @@ namespace PDFShared.Classes
             {
                 if (item11.ProcessStatus == TaskData.TaskProcessStatus.NotOverwritten)
                 {
-                    AddToList(SharedGlobalStrings.NichtÜberschrieben + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.NichtÜberschrieben + StringTable.Get(-839589610));
                 }
                 else
                 {
-                    AddToList(SharedGlobalStrings.DateiKopiert + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    AddToList(SharedGlobalStrings.DateiKopiert + StringTable.Get(-839589610));
                 }
             }
 
             foreach (TaskDataCompress item12 in DataListCompress)
             {
-                AddToList(SharedGlobalStrings.DateiKomprimiert + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.DateiKomprimiert + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataEmbedAttachments item13 in DataListEmbedAttachments)
             {
-                AddToList(SharedGlobalStrings.AnhängeEingebettet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.AnhängeEingebettet + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataCreateZugferd item14 in DataListCreateZugferd)
             {
-                AddToList(SharedGlobalStrings.ZUGFeRDDateiErzeugt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.ZUGFeRDDateiErzeugt + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataConvertToPdfA item15 in DataListConvertToPdfA)
             {
-                AddToList(SharedGlobalStrings.InPdfAUmgewandelt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.InPdfAUmgewandelt + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataRemovePages item16 in DataListRemovePages)
             {
-                AddToList(SharedGlobalStrings.SeitenEntfernt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.SeitenEntfernt + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataAddAnnotations item17 in DataListAddAnnotations)
             {
-                AddToList(SharedGlobalStrings.AnnotationHinzugefügt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.AnnotationHinzugefügt + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataInsertBarcode item18 in DataListInsertBarcode)
             {
-                AddToList(SharedGlobalStrings.BarcodeEingefügt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.BarcodeEingefügt + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataReplaceContent item19 in DataListReplaceContent)
             {
-                AddToList(SharedGlobalStrings.InhaltErsetzt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.InhaltErsetzt + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataFlattenPages item20 in DataListFlattenPages)
             {
-                AddToList(SharedGlobalStrings.SeitenGeglättet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.SeitenGeglättet + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataAutoRotatePages item21 in DataListAutoRotatePages)
             {
-                AddToList(SharedGlobalStrings.SeitenAutomatischGedreht + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.SeitenAutomatischGedreht + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataRedactText item22 in DataListRedactText)
             {
-                AddToList(SharedGlobalStrings.TextGeschwärzt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.TextGeschwärzt + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataSaveToDatabase item23 in DataListSaveToDatabase)
             {
-                AddToList(SharedGlobalStrings.InDatenbankGespeichert + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.InDatenbankGespeichert + StringTable.Get(-839589610));
             }
 
             // A draft and a sent mail share a line slot but get different captions.
             foreach (TaskDataSendEmail item24 in DataListSendEmail)
             {
-                AddToList((item24.SavedAsDraft ? SharedGlobalStrings.EntwurfGespeichertFür : SharedGlobalStrings.DateiVersendetAn) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList((item24.SavedAsDraft ? SharedGlobalStrings.EntwurfGespeichertFür : SharedGlobalStrings.DateiVersendetAn) + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataDelete item25 in DataListDelete)
             {
-                AddToList(SharedGlobalStrings.DateiGelöscht + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.DateiGelöscht + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataUseTemplate item26 in DataListUseTemplate)
             {
-                AddToList(SharedGlobalStrings.VorlageVerwendet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.VorlageVerwendet + StringTable.Get(-839589610));
             }
 
             // Only notifications of type Notify appear. The five filters below pick them by kind,
@@ -1267,7 +1267,7 @@ namespace PDFShared.Classes
             // the ones in GetLongStatusValues exactly.
             foreach (TaskDataNotify item27 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.Success))
             {
-                AddToList(SharedGlobalStrings.BenachrichtigungGesendet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.BenachrichtigungGesendet + StringTable.Get(-839589610));
             }
 
             // Error notifications are hidden on a Retry pass, and Retry notifications are shown
@@ -1275,29 +1275,29 @@ namespace PDFShared.Classes
             // property.
             foreach (TaskDataNotify item28 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.Error && !(processType == ProcessedItem.ItemProcessType.Retry)))
             {
-                AddToList(SharedGlobalStrings.BenachrichtigungGesendet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.BenachrichtigungGesendet + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataNotify item29 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.Retry && processType == ProcessedItem.ItemProcessType.Retry))
             {
-                AddToList(SharedGlobalStrings.BenachrichtigungGesendet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.BenachrichtigungGesendet + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataNotify item30 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.NoMatch))
             {
-                AddToList(SharedGlobalStrings.BenachrichtigungGesendet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.BenachrichtigungGesendet + StringTable.Get(-839589610));
             }
 
             foreach (TaskDataNotify item31 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.NoText))
             {
-                AddToList(SharedGlobalStrings.DateiGesendet + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.DateiGesendet + StringTable.Get(-839589610));
             }
 
             // One caption line stands for all skipped profiles; the values side lists their names
             // in a single line.
             if (ProfilesSkippedByStop != null && ProfilesSkippedByStop.Count > 0)
             {
-                AddToList(SharedGlobalStrings.VerarbeitungGestoppt + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                AddToList(SharedGlobalStrings.VerarbeitungGestoppt + StringTable.Get(-839589610));
             }
 
             return ReplaceWhiteSpace(text);
@@ -1343,7 +1343,7 @@ namespace PDFShared.Classes
                 // stay beside their captions.
                 if (errorMessagesAsOneliner)
                 {
-                    errorMessageFormatted = errorMessageFormatted.Replace(Environment.NewLine, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839596641)).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628442), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+                    errorMessageFormatted = errorMessageFormatted.Replace(Environment.NewLine, StringTable.Get(-839596641)).Replace(StringTable.Get(-839628442), StringTable.Get(-839589610));
                 }
 
                 value += errorMessageFormatted;
@@ -1351,11 +1351,11 @@ namespace PDFShared.Classes
                 {
                     // The error text is trimmed of '|' and spaces at both ends, so separators left
                     // at the edges by the one-liner replacement do not show.
-                    value = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588689) + SharedGlobalStrings.Fehler.ToUpper() + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584466) + errorMessageFormatted.Trim('|', ' ');
+                    value = StringTable.Get(-839588689) + SharedGlobalStrings.Fehler.ToUpper() + StringTable.Get(-839584466) + errorMessageFormatted.Trim('|', ' ');
                 }
                 else if (taskData.ProcessStatus == TaskData.TaskProcessStatus.NoMatch)
                 {
-                    value = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588689) + SharedGlobalStrings.KeinTreffer + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584466) + value;
+                    value = StringTable.Get(-839588689) + SharedGlobalStrings.KeinTreffer + StringTable.Get(-839584466) + value;
                 }
 
                 // When the first value is empty the text stays empty, so the next value is
@@ -1374,7 +1374,7 @@ namespace PDFShared.Classes
             // "2", the separator, then "3". Index 0 adds nothing.
             if (ReprocessIterationIndex > 0)
             {
-                string line = $"{ReprocessIterationIndex}" + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628513) + $"{ReprocessIterationTotal}";
+                string line = $"{ReprocessIterationIndex}" + StringTable.Get(-839628513) + $"{ReprocessIterationTotal}";
                 if (string.IsNullOrEmpty(text))
                 {
                     text += line;
@@ -1425,7 +1425,7 @@ namespace PDFShared.Classes
             {
                 // Line breaks in the reason become a separator so the reason takes exactly one
                 // row.
-                string line = NoMatchReason.Replace(Environment.NewLine, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839596641));
+                string line = NoMatchReason.Replace(Environment.NewLine, StringTable.Get(-839596641));
                 if (string.IsNullOrEmpty(text))
                 {
                     text += line;
@@ -1494,13 +1494,13 @@ namespace PDFShared.Classes
             {
                 // Extra files moved along with the main file are listed in brackets after the
                 // destination. With none, only the destination shows.
-                string line = item10.AdditionalFileNames.Any() ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587984) + SharedGlobalStrings.inkl + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042) + string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), item10.AdditionalFileNames) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054)) : string.Empty;
+                string line = item10.AdditionalFileNames.Any() ? (StringTable.Get(-839587984) + SharedGlobalStrings.inkl + StringTable.Get(-839589042) + string.Join(StringTable.Get(-839585955), item10.AdditionalFileNames) + StringTable.Get(-839588054)) : string.Empty;
                 AddStatusLine(item10.Destination + line, item10);
             }
 
             foreach (TaskDataCopy item11 in DataListCopy)
             {
-                string line = item11.AdditionalFileNames.Any() ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587984) + SharedGlobalStrings.inkl + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042) + string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), item11.AdditionalFileNames) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054)) : string.Empty;
+                string line = item11.AdditionalFileNames.Any() ? (StringTable.Get(-839587984) + SharedGlobalStrings.inkl + StringTable.Get(-839589042) + string.Join(StringTable.Get(-839585955), item11.AdditionalFileNames) + StringTable.Get(-839588054)) : string.Empty;
                 AddStatusLine(item11.Destination + line, item11);
             }
 
@@ -1523,22 +1523,22 @@ namespace PDFShared.Classes
             // no file shows no trailing separator.
             foreach (TaskDataConvertToPdfA item15 in DataListConvertToPdfA)
             {
-                AddStatusLine(item15.GetPdfAResultText() + ((!string.IsNullOrEmpty(item15.Destination)) ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + item15.Destination) : string.Empty), item15);
+                AddStatusLine(item15.GetPdfAResultText() + ((!string.IsNullOrEmpty(item15.Destination)) ? (StringTable.Get(-839582157) + item15.Destination) : string.Empty), item15);
             }
 
             foreach (TaskDataRemovePages item16 in DataListRemovePages)
             {
-                AddStatusLine(item16.GetRemovalResultText() + ((!string.IsNullOrEmpty(item16.Destination)) ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + item16.Destination) : string.Empty), item16);
+                AddStatusLine(item16.GetRemovalResultText() + ((!string.IsNullOrEmpty(item16.Destination)) ? (StringTable.Get(-839582157) + item16.Destination) : string.Empty), item16);
             }
 
             foreach (TaskDataAddAnnotations item17 in DataListAddAnnotations)
             {
-                AddStatusLine(item17.AnnotationText + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + item17.GetAnnotatedPagesText() + ((!string.IsNullOrEmpty(item17.Destination)) ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + item17.Destination) : string.Empty), item17);
+                AddStatusLine(item17.AnnotationText + StringTable.Get(-839582157) + item17.GetAnnotatedPagesText() + ((!string.IsNullOrEmpty(item17.Destination)) ? (StringTable.Get(-839582157) + item17.Destination) : string.Empty), item17);
             }
 
             foreach (TaskDataInsertBarcode item18 in DataListInsertBarcode)
             {
-                AddStatusLine(item18.BarcodeContent + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + item18.GetInsertedPagesText() + ((!string.IsNullOrEmpty(item18.Destination)) ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + item18.Destination) : string.Empty), item18);
+                AddStatusLine(item18.BarcodeContent + StringTable.Get(-839582157) + item18.GetInsertedPagesText() + ((!string.IsNullOrEmpty(item18.Destination)) ? (StringTable.Get(-839582157) + item18.Destination) : string.Empty), item18);
             }
 
             foreach (TaskDataReplaceContent item19 in DataListReplaceContent)
@@ -1550,11 +1550,11 @@ namespace PDFShared.Classes
                 if (item19.ReplacedImageCount > 0)
                 {
                     string text3 = text2;
-                    string separator = ((text2.Length <= 0) ? string.Empty : (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955)));
-                    text2 = text3 + separator + $"{item19.ReplacedImageCount}" + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042) + SharedGlobalStrings.BilderErsetzt;
+                    string separator = ((text2.Length <= 0) ? string.Empty : (StringTable.Get(-839585955)));
+                    text2 = text3 + separator + $"{item19.ReplacedImageCount}" + StringTable.Get(-839589042) + SharedGlobalStrings.BilderErsetzt;
                 }
 
-                AddStatusLine(text2 + ((!string.IsNullOrEmpty(item19.Destination)) ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + item19.Destination) : string.Empty), item19);
+                AddStatusLine(text2 + ((!string.IsNullOrEmpty(item19.Destination)) ? (StringTable.Get(-839582157) + item19.Destination) : string.Empty), item19);
             }
 
             foreach (TaskDataFlattenPages item20 in DataListFlattenPages)
@@ -1575,17 +1575,17 @@ namespace PDFShared.Classes
             foreach (TaskDataSaveToDatabase item23 in DataListSaveToDatabase)
             {
                 // The command summary is bracketed after the destination only when present.
-                AddStatusLine(item23.Destination + (string.IsNullOrEmpty(item23.CommandSummary) ? string.Empty : (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587984) + item23.CommandSummary + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054))), item23);
+                AddStatusLine(item23.Destination + (string.IsNullOrEmpty(item23.CommandSummary) ? string.Empty : (StringTable.Get(-839587984) + item23.CommandSummary + StringTable.Get(-839588054))), item23);
             }
 
             foreach (TaskDataSendEmail item24 in DataListSendEmail)
             {
                 // Only file names of extra attachments are shown, never their folders.
                 List<string> list = item24.AdditionalAttachmentFilePaths.Select(Path.GetFileName).ToList();
-                string text4 = list.Any() ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587984) + SharedGlobalStrings.inkl + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042) + string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), list) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054)) : string.Empty;
+                string text4 = list.Any() ? (StringTable.Get(-839587984) + SharedGlobalStrings.inkl + StringTable.Get(-839589042) + string.Join(StringTable.Get(-839585955), list) + StringTable.Get(-839588054)) : string.Empty;
                 // The server response is hidden when it is blank or equals one fixed text, so only
                 // other responses are added after the recipient.
-                string text5 = (string.IsNullOrWhiteSpace(item24.Response) || item24.Response == dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628523)) ? string.Empty : item24.Response;
+                string text5 = (string.IsNullOrWhiteSpace(item24.Response) || item24.Response == StringTable.Get(-839628523)) ? string.Empty : item24.Response;
                 AddStatusLine(item24.RecipientEmailAddress + text5 + text4, item24);
             }
 
@@ -1605,17 +1605,17 @@ namespace PDFShared.Classes
             // notification takes one row.
             foreach (TaskDataNotify item27 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.Success))
             {
-                AddStatusLine(SharedGlobalStrings.ErfolgreicheVerarbeitung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), item27.Recipients), item27);
+                AddStatusLine(SharedGlobalStrings.ErfolgreicheVerarbeitung + StringTable.Get(-839582157) + string.Join(StringTable.Get(-839585955), item27.Recipients), item27);
             }
 
             foreach (TaskDataNotify item28 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.Error && !(processType == ProcessedItem.ItemProcessType.Retry)))
             {
-                AddStatusLine(SharedGlobalStrings.Fehler + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), item28.Recipients), item28);
+                AddStatusLine(SharedGlobalStrings.Fehler + StringTable.Get(-839582157) + string.Join(StringTable.Get(-839585955), item28.Recipients), item28);
             }
 
             foreach (TaskDataNotify item29 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.Retry && processType == ProcessedItem.ItemProcessType.Retry))
             {
-                AddStatusLine(SharedGlobalStrings.WiederholungenFehlgeschlagen + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), item29.Recipients), item29);
+                AddStatusLine(SharedGlobalStrings.WiederholungenFehlgeschlagen + StringTable.Get(-839582157) + string.Join(StringTable.Get(-839585955), item29.Recipients), item29);
             }
 
             foreach (TaskDataNotify item30 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.NoMatch))
@@ -1624,17 +1624,17 @@ namespace PDFShared.Classes
                 // back to the no-match label.
                 if (!string.IsNullOrEmpty(item30.ProfileName))
                 {
-                    AddStatusLine(item30.ProfileName + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), item30.Recipients), item30);
+                    AddStatusLine(item30.ProfileName + StringTable.Get(-839582157) + string.Join(StringTable.Get(-839585955), item30.Recipients), item30);
                 }
                 else
                 {
-                    AddStatusLine(SharedGlobalStrings.KeinTreffer + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582157) + string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), item30.Recipients), item30);
+                    AddStatusLine(SharedGlobalStrings.KeinTreffer + StringTable.Get(-839582157) + string.Join(StringTable.Get(-839585955), item30.Recipients), item30);
                 }
             }
 
             foreach (TaskDataNotify item31 in DataListNotify.Where(notify => notify.Type == TaskDataNotify.Types.Notify && notify.NotificationType == TaskDataNotify.NotificationTypes.NoText))
             {
-                AddStatusLine(string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), item31.Recipients), item31);
+                AddStatusLine(string.Join(StringTable.Get(-839585955), item31.Recipients), item31);
             }
 
             // Appended with a newline only when earlier text exists, so an otherwise empty cell
@@ -1660,12 +1660,12 @@ namespace PDFShared.Classes
                 return string.Empty;
             }
 
-            string text = string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), list.Take(5).Select((string profileName) => dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586255) + profileName + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586255)));
+            string text = string.Join(StringTable.Get(-839585955), list.Take(5).Select((string profileName) => StringTable.Get(-839586255) + profileName + StringTable.Get(-839586255)));
             // The hard-coded 5 here and in Take must stay equal, or the "more" count will not
             // match the names shown.
             if (list.Count > 5)
             {
-                text += dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042) + string.Format(SharedGlobalStrings.UndNWeitere, list.Count - 5);
+                text += StringTable.Get(-839589042) + string.Format(SharedGlobalStrings.UndNWeitere, list.Count - 5);
             }
 
             // One skipped profile uses the singular format with the names only; several use the
@@ -1687,7 +1687,7 @@ namespace PDFShared.Classes
         {
             if (format == ProcessedItem.DataFormats.Short && value != null && value.Length > 40)
             {
-                return value.Substring(0, 40) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585828);
+                return value.Substring(0, 40) + StringTable.Get(-839585828);
             }
 
             return value;
@@ -1715,13 +1715,13 @@ namespace PDFShared.Classes
         public string GetData2Values(PDFInfo pdfInfo, CultureInfo cultureInfo,
             ProcessedItem.DataFormats format = ProcessedItem.DataFormats.Short)
         {
-            string attachment = pdfInfo.Metadata.AttachmentNames.Any() ? string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839596641), pdfInfo.Metadata.AttachmentNames) : dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588747);
+            string attachment = pdfInfo.Metadata.AttachmentNames.Any() ? string.Join(StringTable.Get(-839596641), pdfInfo.Metadata.AttachmentNames) : StringTable.Get(-839588747);
             // Size is bytes divided by 1024, rounded with decimal Math.Round, which rounds halves
             // to even. Example: 1536 bytes is 1.5 and gives 2; 2560 bytes is 2.5 and also gives 2.
             // The number is formatted with AppData.OriginalCulture, not the culture passed in.
-            string pdfSize = Math.Round((decimal)pdfInfo.FileSize / 1024m).ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628500), (IFormatProvider)AppData.OriginalCulture) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628509);
+            string pdfSize = Math.Round((decimal)pdfInfo.FileSize / 1024m).ToString(StringTable.Get(-839628500), (IFormatProvider)AppData.OriginalCulture) + StringTable.Get(-839628509);
             // A page count of 0 or less is treated as unknown and left out, leaving only the size.
-            string text = pdfInfo.Metadata.PageCount > 0 ? (pdfSize + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628513) + pdfInfo.Metadata.PageCount + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042) + SharedGlobalStrings.Seiten) : pdfSize;
+            string text = pdfInfo.Metadata.PageCount > 0 ? (pdfSize + StringTable.Get(-839628513) + pdfInfo.Metadata.PageCount + StringTable.Get(-839589042) + SharedGlobalStrings.Seiten) : pdfSize;
             return ReplaceWhiteSpace(ShortenText(format, attachment) + Environment.NewLine + text);
         }
 

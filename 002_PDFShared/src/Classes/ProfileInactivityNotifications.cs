@@ -28,7 +28,7 @@ namespace PDFShared.Classes {
 		public static ProfileInactivityNotifications Load() {
 			try {
 				ProfileInactivityNotifications notifications;
-				new Serializer(AppData.GetAppDataPath(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839625741))).Load<ProfileInactivityNotifications>(out notifications);
+				new Serializer(AppData.GetAppDataPath(StringTable.Get(-839625741))).Load<ProfileInactivityNotifications>(out notifications);
 				return notifications ?? new ProfileInactivityNotifications();
 			} catch {
 				return new ProfileInactivityNotifications();
@@ -38,8 +38,8 @@ namespace PDFShared.Classes {
 			string errorMessage;
 			// A failed save is only logged, not thrown, so the mails already sent stay sent and
 			// the times of this run are lost.
-			if (!new Serializer(AppData.GetAppDataPath(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839625741))).TrySave<ProfileInactivityNotifications>(this, out errorMessage, false)) {
-				ErrorLog.Instance.Add(new ErrorLogItem(new Exception(errorMessage), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839625815)));
+			if (!new Serializer(AppData.GetAppDataPath(StringTable.Get(-839625741))).TrySave<ProfileInactivityNotifications>(this, out errorMessage, false)) {
+				ErrorLog.Instance.Add(new ErrorLogItem(new Exception(errorMessage), StringTable.Get(-839625815)));
 			}
 		}
 	}

@@ -103,7 +103,7 @@ namespace PDFShared.Classes {
 
 			int notifiedCount = 0;
 			foreach ((List<ProfileInactivityHit> group, string recipients, Task<bool> task) in jobs) {
-				string profileNames = string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), group.Select(h => h.Profile.General.Name));
+				string profileNames = string.Join(StringTable.Get(-839585955), group.Select(h => h.Profile.General.Name));
 				// Only groups whose mail was confirmed sent get the notification time; failed
 				// groups stay due for the next run.
 				if (task.Status == TaskStatus.RanToCompletion && task.Result) {
@@ -111,9 +111,9 @@ namespace PDFShared.Classes {
 						notifications.LastNotificationTimes[hit.Profile.General.Id] = now;
 					}
 					notifiedCount += group.Count;
-					HealthLogger.Info(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839626684) + group.Count + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839626635) + profileNames + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839626750) + recipients + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839626730));
+					HealthLogger.Info(StringTable.Get(-839626684) + group.Count + StringTable.Get(-839626635) + profileNames + StringTable.Get(-839626750) + recipients + StringTable.Get(-839626730));
 				} else {
-					HealthLogger.Info(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839626684) + group.Count + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839626635) + profileNames + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839626750) + recipients + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839626715));
+					HealthLogger.Info(StringTable.Get(-839626684) + group.Count + StringTable.Get(-839626635) + profileNames + StringTable.Get(-839626750) + recipients + StringTable.Get(-839626715));
 				}
 			}
 
@@ -156,7 +156,7 @@ namespace PDFShared.Classes {
 			// Zero or several hits use the plural subject; GroupByRecipients never yields an empty
 			// group.
 			if (group.Count != 1) {
-				return SharedGlobalStrings.APPStatus + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589672) + string.Format(SharedGlobalStrings.ProfilOhneVerarbeitungBetreffMehrere, group.Count);
+				return SharedGlobalStrings.APPStatus + StringTable.Get(-839589672) + string.Format(SharedGlobalStrings.ProfilOhneVerarbeitungBetreffMehrere, group.Count);
 			}
 			return BuildSubject(group[0]);
 		}
@@ -189,24 +189,24 @@ namespace PDFShared.Classes {
 		/// </summary>
 		public static string GetLastMatchText(ProfileInactivityHit hit) {
 			if (!hit.LastMatch.HasValue) {
-				return string.Format(SharedGlobalStrings.ProfilOhneVerarbeitungNochNie, hit.Since.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586513), AppData.OriginalCulture));
+				return string.Format(SharedGlobalStrings.ProfilOhneVerarbeitungNochNie, hit.Since.ToString(StringTable.Get(-839586513), AppData.OriginalCulture));
 			}
 			string text = hit.LastMatch.Value.ToString(AppData.OriginalCulture);
 			// Marks that the last match came from catch-up processing rather than a regular run.
 			if (hit.LastMatchFromCatchUp) {
-				text += dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042) + SharedGlobalStrings.ProfilOhneVerarbeitungEingangNachgeholt;
+				text += StringTable.Get(-839589042) + SharedGlobalStrings.ProfilOhneVerarbeitungEingangNachgeholt;
 			}
 			return text;
 		}
 		public static string BuildSubject(ProfileInactivityHit hit) {
-			return SharedGlobalStrings.APPStatus + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589672) + string.Format(SharedGlobalStrings.ProfilOhneVerarbeitungBetreff, hit.Profile.General.Name);
+			return SharedGlobalStrings.APPStatus + StringTable.Get(-839589672) + string.Format(SharedGlobalStrings.ProfilOhneVerarbeitungBetreff, hit.Profile.General.Name);
 		}
 		public static string BuildMessage(ProfileInactivityHit hit, DateTime now) {
 			string lastMatchText = GetLastMatchText(hit);
 			StringBuilder message = new StringBuilder();
 			message.AppendLine(string.Format(SharedGlobalStrings.ProfilOhneVerarbeitungMeldung, hit.Profile.General.Name, hit.DaysSince(now), hit.Days));
 			message.AppendLine();
-			message.AppendLine(SharedGlobalStrings.ProfilOhneVerarbeitungLetzteVerarbeitung + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589672) + lastMatchText);
+			message.AppendLine(SharedGlobalStrings.ProfilOhneVerarbeitungLetzteVerarbeitung + StringTable.Get(-839589672) + lastMatchText);
 			message.AppendLine();
 			message.AppendLine(SharedGlobalStrings.ProfilOhneVerarbeitungHinweis);
 			message.AppendLine(SharedGlobalStrings.ProfilOhneVerarbeitungNachholHinweis);

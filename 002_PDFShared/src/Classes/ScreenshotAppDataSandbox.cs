@@ -23,19 +23,19 @@ public static class ScreenshotAppDataSandbox
     /// </summary>
     private static readonly string[] ExcludedDirectories = new string[]
     {
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588283),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588266),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638359),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638340),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588928),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588881),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588987),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638196),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638179),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588948),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588935),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582650),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839623627),
+        StringTable.Get(-839588283),
+        StringTable.Get(-839588266),
+        StringTable.Get(-839638359),
+        StringTable.Get(-839638340),
+        StringTable.Get(-839588928),
+        StringTable.Get(-839588881),
+        StringTable.Get(-839588987),
+        StringTable.Get(-839638196),
+        StringTable.Get(-839638179),
+        StringTable.Get(-839588948),
+        StringTable.Get(-839588935),
+        StringTable.Get(-839582650),
+        StringTable.Get(-839623627),
     };
 
     /// <summary>
@@ -43,31 +43,31 @@ public static class ScreenshotAppDataSandbox
     /// </summary>
     private static readonly string[] ExcludedFiles = new string[]
     {
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638190),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638173),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638157),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638241),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638230),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638214),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638071),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638057),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638043),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638026),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638138),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839597584),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839581704),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638099),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638087),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638972),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638938),
-        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839625815),
+        StringTable.Get(-839638190),
+        StringTable.Get(-839638173),
+        StringTable.Get(-839638157),
+        StringTable.Get(-839638241),
+        StringTable.Get(-839638230),
+        StringTable.Get(-839638214),
+        StringTable.Get(-839638071),
+        StringTable.Get(-839638057),
+        StringTable.Get(-839638043),
+        StringTable.Get(-839638026),
+        StringTable.Get(-839638138),
+        StringTable.Get(-839597584),
+        StringTable.Get(-839581704),
+        StringTable.Get(-839638099),
+        StringTable.Get(-839638087),
+        StringTable.Get(-839638972),
+        StringTable.Get(-839638938),
+        StringTable.Get(-839625815),
     };
 
     // Property names whose values are emptied in a seeded options copy, and the names exempt from it.
-    private static readonly System.Text.RegularExpressions.Regex SanitizedPropertyRegex = new System.Text.RegularExpressions.Regex(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839639012),
+    private static readonly System.Text.RegularExpressions.Regex SanitizedPropertyRegex = new System.Text.RegularExpressions.Regex(StringTable.Get(-839639012),
         System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled);
 
-    private static readonly System.Text.RegularExpressions.Regex SanitizedPropertyExceptionRegex = new System.Text.RegularExpressions.Regex(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638875),
+    private static readonly System.Text.RegularExpressions.Regex SanitizedPropertyExceptionRegex = new System.Text.RegularExpressions.Regex(StringTable.Get(-839638875),
         System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled);
 
     /// <summary>
@@ -76,7 +76,7 @@ public static class ScreenshotAppDataSandbox
     public static string GetSandboxDirectory()
     {
         return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-            AppData.AppNamePlusVersion + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638772));
+            AppData.AppNamePlusVersion + StringTable.Get(-839638772));
     }
 
     /// <summary>
@@ -86,7 +86,7 @@ public static class ScreenshotAppDataSandbox
     {
         get
         {
-            var env = Environment.GetEnvironmentVariable(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589065));
+            var env = Environment.GetEnvironmentVariable(StringTable.Get(-839589065));
             return !string.IsNullOrWhiteSpace(env);
         }
     }
@@ -106,11 +106,11 @@ public static class ScreenshotAppDataSandbox
         var productionRoot = AppData.GetAppDataDirectory();
         var sandbox = GetSandboxDirectory();
         // An already seeded sandbox is not copied again.
-        if (!Directory.Exists(sandbox) || !File.Exists(Path.Combine(sandbox, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588162))))
+        if (!Directory.Exists(sandbox) || !File.Exists(Path.Combine(sandbox, StringTable.Get(-839588162))))
             ResetAndSeed(productionRoot, sandbox);
         // The override applies to this process and to child processes started after this point;
         // other running processes are unaffected.
-        Environment.SetEnvironmentVariable(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589065), sandbox);
+        Environment.SetEnvironmentVariable(StringTable.Get(-839589065), sandbox);
         return sandbox;
     }
 
@@ -140,8 +140,8 @@ public static class ScreenshotAppDataSandbox
             if (GetIsExcludedFile(name))
                 continue;
             var dest = Path.Combine(target, name);
-            if (name.Equals(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588162), StringComparison.OrdinalIgnoreCase)
-                || name.Equals(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638761), StringComparison.OrdinalIgnoreCase))
+            if (name.Equals(StringTable.Get(-839588162), StringComparison.OrdinalIgnoreCase)
+                || name.Equals(StringTable.Get(-839638761), StringComparison.OrdinalIgnoreCase))
             {
                 // The options files are written in sanitized form instead of being copied, so the
                 // blanked values never reach the sandbox; other files overwrite any existing copy.

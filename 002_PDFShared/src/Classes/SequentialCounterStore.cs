@@ -197,7 +197,7 @@ namespace PDFShared.Classes
         /// </summary>
         private static string GetFilePath()
         {
-            return Path.Combine(AppData.GetAppDataDirectory(), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839638749));
+            return Path.Combine(AppData.GetAppDataDirectory(), StringTable.Get(-839638749));
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ internal static class SmtpUserFacingErrors
 				var authenticationMessage = exception.Message ?? string.Empty;
 				// The message text is checked before the host, so a specific server reply wins
 				// over the generic Microsoft 365 hint.
-				if (authenticationMessage.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839639954), StringComparison.Ordinal) || ContainsIgnoreCase(authenticationMessage, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839639968))) {
+				if (authenticationMessage.Contains(StringTable.Get(-839639954), StringComparison.Ordinal) || ContainsIgnoreCase(authenticationMessage, StringTable.Get(-839639968))) {
 					return SharedGlobalStrings.HinweisExchangeOnlineAuthentifiziertesSmtpAus;
 				}
 				if (IsMicrosoft365Host(host)) {
@@ -82,10 +82,10 @@ internal static class SmtpUserFacingErrors
 			}
 			case NotSupportedException: {
 				var notSupportedMessage = exception.Message ?? string.Empty;
-				if (ContainsIgnoreCase(notSupportedMessage, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528412))) {
+				if (ContainsIgnoreCase(notSupportedMessage, StringTable.Get(-839528412))) {
 					return string.Format(SharedGlobalStrings.HinweisSmtpStarttlsNichtVerfuegbar, smtpPort, automatic, directTls);
 				}
-				if (ContainsIgnoreCase(notSupportedMessage, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528395))) {
+				if (ContainsIgnoreCase(notSupportedMessage, StringTable.Get(-839528395))) {
 					// With encryption already on, the server offers no login on this port; with
 					// encryption off, enabling it is the suggested fix.
 					return settings.SMTPEncryption != _Options.SendSettings.SMTPEncryptions.None ? string.Format(SharedGlobalStrings.HinweisSmtpKeineAnmeldungAufPort, smtpPort, automatic) : string.Format(SharedGlobalStrings.HinweisSmtpVerschluesselungErforderlich, automatic);
@@ -143,7 +143,7 @@ internal static class SmtpUserFacingErrors
 
 		// The && binds tighter than ||, so status 552 alone is enough, while the text match needs
 		// the first term plus one of the other three.
-		if (smtpStatusCode == 552 || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528256)) && (ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528235)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528216)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528200)))) {
+		if (smtpStatusCode == 552 || ContainsIgnoreCase(message, StringTable.Get(-839528256)) && (ContainsIgnoreCase(message, StringTable.Get(-839528235)) || ContainsIgnoreCase(message, StringTable.Get(-839528216)) || ContainsIgnoreCase(message, StringTable.Get(-839528200)))) {
 			return string.Format(SharedGlobalStrings.HinweisSmtpNachrichtZuGross, SharedGlobalStrings.DateiKomprimieren);
 		}
 		// Status 530 is handled before the below-500 cutoff because it can be reported even when
@@ -158,7 +158,7 @@ internal static class SmtpUserFacingErrors
 
 		switch (commandException.ErrorCode) {
 			case SmtpErrorCode.SenderNotAccepted: {
-				if (ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528308)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528289)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528276)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528258))) {
+				if (ContainsIgnoreCase(message, StringTable.Get(-839528308)) || ContainsIgnoreCase(message, StringTable.Get(-839528289)) || ContainsIgnoreCase(message, StringTable.Get(-839528276)) || ContainsIgnoreCase(message, StringTable.Get(-839528258))) {
 					var sender = commandException.Mailbox?.Address;
 					if (string.IsNullOrEmpty(sender)) {
 						// When the server names no mailbox, the configured sender address is
@@ -170,12 +170,12 @@ internal static class SmtpUserFacingErrors
 				return null;
 			}
 			case SmtpErrorCode.RecipientNotAccepted: {
-				if (ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528114))) {
+				if (ContainsIgnoreCase(message, StringTable.Get(-839528114))) {
 					// A user name is already set in this case, so there is no useful hint to give
 					// and null is returned.
 					return hasUserName ? null : SharedGlobalStrings.HinweisSmtpAnmeldungErforderlich;
 				}
-				if (commandException.Mailbox != null && (ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528126)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528108)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528092)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528079)) || ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528164)))) {
+				if (commandException.Mailbox != null && (ContainsIgnoreCase(message, StringTable.Get(-839528126)) || ContainsIgnoreCase(message, StringTable.Get(-839528108)) || ContainsIgnoreCase(message, StringTable.Get(-839528092)) || ContainsIgnoreCase(message, StringTable.Get(-839528079)) || ContainsIgnoreCase(message, StringTable.Get(-839528164)))) {
 					return string.Format(SharedGlobalStrings.HinweisSmtpEmpfaengerAbgelehnt, commandException.Mailbox.Address);
 				}
 				return null;
@@ -189,7 +189,7 @@ internal static class SmtpUserFacingErrors
 	private static string? BuildNotAuthenticatedHint(string? text, bool hasUserName, string automatic)
 	{
 		var message = text ?? string.Empty;
-		if (ContainsIgnoreCase(message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528412))) {
+		if (ContainsIgnoreCase(message, StringTable.Get(-839528412))) {
 			return string.Format(SharedGlobalStrings.HinweisSmtpVerschluesselungErforderlich, automatic);
 		}
 		return hasUserName ? null : SharedGlobalStrings.HinweisSmtpAnmeldungErforderlich;
@@ -215,7 +215,7 @@ internal static class SmtpUserFacingErrors
 			return true;
 		}
 		for (var innerException = handshakeException.InnerException; innerException != null; innerException = innerException.InnerException) {
-			if (innerException is System.Security.Authentication.AuthenticationException && (ContainsIgnoreCase(innerException.Message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528146)) || ContainsIgnoreCase(innerException.Message, dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528132)))) {
+			if (innerException is System.Security.Authentication.AuthenticationException && (ContainsIgnoreCase(innerException.Message, StringTable.Get(-839528146)) || ContainsIgnoreCase(innerException.Message, StringTable.Get(-839528132)))) {
 				return true;
 			}
 		}
@@ -227,7 +227,7 @@ internal static class SmtpUserFacingErrors
 		// Trimming and lowercasing let the ordinal suffix checks ignore case and surrounding
 		// spaces.
 		var host = (hostName ?? string.Empty).Trim().ToLowerInvariant();
-		return host.EndsWith(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839527989), StringComparison.Ordinal) || host.EndsWith(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839527977), StringComparison.Ordinal) || host.EndsWith(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839527963), StringComparison.Ordinal);
+		return host.EndsWith(StringTable.Get(-839527989), StringComparison.Ordinal) || host.EndsWith(StringTable.Get(-839527977), StringComparison.Ordinal) || host.EndsWith(StringTable.Get(-839527963), StringComparison.Ordinal);
 	}
 
 	private static T? FindInnerException<T>(Exception exception) where T : Exception

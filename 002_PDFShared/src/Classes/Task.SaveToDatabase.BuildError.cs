@@ -73,7 +73,7 @@ internal static class TaskSaveToDatabaseExecution
 	{
 		// Any mode other than Insert shows a fixed label instead of the table name.
 		var targetName = settings.Mode != TaskSettingsSaveToDatabase.Modes.FillTable
-			? dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528438)
+			? StringTable.Get(-839528438)
 			: settings.TableName?.Trim() ?? string.Empty;
 
 		var connectionName = settings.Connection?.GetDisplayName() ?? string.Empty;
@@ -81,6 +81,6 @@ internal static class TaskSaveToDatabaseExecution
 		// display name.
 		return string.IsNullOrEmpty(connectionName)
 			? targetName
-			: targetName + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582899) + connectionName;
+			: targetName + StringTable.Get(-839582899) + connectionName;
 	}
 }

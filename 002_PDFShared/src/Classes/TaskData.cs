@@ -134,7 +134,7 @@ namespace PDFShared.Classes
             // The prefix is added only when there is a message, so a record without an error gives
             // an empty string rather than a bare prefix.
             if (!string.IsNullOrEmpty(ErrorMessage))
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584336) + ErrorMessage;
+                return StringTable.Get(-839584336) + ErrorMessage;
 
             return string.Empty;
         }
@@ -182,7 +182,7 @@ namespace PDFShared.Classes
                 case TaskProcessStatus.Success:
                     // Success uses its own text here instead of SharedGlobalStrings.Erfolg, so the
                     // report prefix can differ from GetProcessStatusText for the same status.
-                    processStatus = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628523);
+                    processStatus = StringTable.Get(-839628523);
                     break;
                 case TaskProcessStatus.Error:
                     processStatus = SharedGlobalStrings.Fehler;
@@ -199,7 +199,7 @@ namespace PDFShared.Classes
             }
 
             // The status is always wrapped by the two texts, even when it is empty.
-            return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588689) + processStatus + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588697);
+            return StringTable.Get(-839588689) + processStatus + StringTable.Get(-839588697);
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace PDFShared.Classes
             // This follows the same rule as GetErrorMessageFormatted but uses a different prefix
             // for report output.
             if (!string.IsNullOrEmpty(ErrorMessage))
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042) + ErrorMessage;
+                return StringTable.Get(-839589042) + ErrorMessage;
 
             return string.Empty;
         }

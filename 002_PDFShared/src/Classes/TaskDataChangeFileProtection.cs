@@ -100,7 +100,7 @@ namespace PDFShared.Classes
         private static void AddDescriptionOfAdjustments(string description, ref string descriptionOfAdjustments)
         {
             if (!string.IsNullOrEmpty(descriptionOfAdjustments))
-                descriptionOfAdjustments += dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955);
+                descriptionOfAdjustments += StringTable.Get(-839585955);
 
             descriptionOfAdjustments += description;
         }

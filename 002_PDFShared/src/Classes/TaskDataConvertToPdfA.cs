@@ -71,7 +71,7 @@ namespace PDFShared.Classes
             // ConversionSuccessful is not consulted for them.
             if (WasAlreadyPdfA)
             {
-                return SharedGlobalStrings.BereitsKonform + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587984) + PdfAVersion + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054);
+                return SharedGlobalStrings.BereitsKonform + StringTable.Get(-839587984) + PdfAVersion + StringTable.Get(-839588054);
             }
 
             // A successful conversion without a known version yields an empty text, the same as a

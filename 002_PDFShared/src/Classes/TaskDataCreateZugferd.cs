@@ -90,7 +90,7 @@ namespace PDFShared.Classes
 
             // This is the same separator as in the file-protection text. An empty list gives an
             // empty string.
-            return string.Join(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839585955), list);
+            return string.Join(StringTable.Get(-839585955), list);
         }
         #endregion
 

@@ -20,7 +20,7 @@ namespace PDFShared.Classes
         public const string cBackupSuffix = " (Version 1)";
 
         private static readonly Regex v1FormatRegex = new Regex(
-            dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839645737),
+            StringTable.Get(-839645737),
             RegexOptions.Compiled | RegexOptions.CultureInvariant);
         private static readonly object cacheLock = new object();
         private static string cachedFilePath;
@@ -39,7 +39,7 @@ namespace PDFShared.Classes
 
                 // Only the first 8192 bytes are read for the version marker. A recorded version
                 // above cLastV1ProfileVersion means the file is already newer than V1.
-                Match versionMatch = Regex.Match(ReadHead(filePath, 8192), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839645797));
+                Match versionMatch = Regex.Match(ReadHead(filePath, 8192), StringTable.Get(-839645797));
                 if (versionMatch.Success && int.TryParse(versionMatch.Groups[1].Value, out int nLastVersion) && nLastVersion > cLastV1ProfileVersion)
                 {
                     return false;
@@ -48,7 +48,7 @@ namespace PDFShared.Classes
                 string content = File.ReadAllText(filePath, Encoding.UTF8);
                 // A file containing this marker is treated as current format, even if the V1
                 // pattern would also match.
-                if (content.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839645761)))
+                if (content.Contains(StringTable.Get(-839645761)))
                 {
                     return false;
                 }
@@ -120,7 +120,7 @@ namespace PDFShared.Classes
                 // The root may be a bare array of profiles or an object that holds the array under
                 // a key. Anything else fails the load.
                 JArray array = rootToken as JArray
-                    ?? (rootToken as JObject)?[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839625949)] as JArray;
+                    ?? (rootToken as JObject)?[StringTable.Get(-839625949)] as JArray;
                 if (array == null)
                 {
                     return false;
@@ -131,13 +131,13 @@ namespace PDFShared.Classes
                 {
                     // Enum.TryParse accepts any integer string. IsDefined rejects numbers outside
                     // the enum, and those keep the default.
-                    if (Enum.TryParse(profilesObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644599)]?.ToString(), true, out Profiles.SortingDirections direction) &&
+                    if (Enum.TryParse(profilesObject[StringTable.Get(-839644599)]?.ToString(), true, out Profiles.SortingDirections direction) &&
                         Enum.IsDefined(typeof(Profiles.SortingDirections), direction))
                     {
                         profilesInner.SortingDirection = direction;
                     }
 
-                    if (Enum.TryParse(profilesObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644590)]?.ToString(), true, out Profiles.SortingCriteria criterion) &&
+                    if (Enum.TryParse(profilesObject[StringTable.Get(-839644590)]?.ToString(), true, out Profiles.SortingCriteria criterion) &&
                         Enum.IsDefined(typeof(Profiles.SortingCriteria), criterion))
                     {
                         profilesInner.SortingCriterion = criterion;
@@ -194,7 +194,7 @@ namespace PDFShared.Classes
             }
             catch (Exception exception)
             {
-                ErrorLog.Instance.Add(new ErrorLogItem(exception, (profileV1 as JObject)?[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588516)]?[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588498)]?.ToString() ?? string.Empty));
+                ErrorLog.Instance.Add(new ErrorLogItem(exception, (profileV1 as JObject)?[StringTable.Get(-839588516)]?[StringTable.Get(-839588498)]?.ToString() ?? string.Empty));
                 try
                 {
                     // As a fallback, the raw token is deserialized directly with an empty task
@@ -229,16 +229,16 @@ namespace PDFShared.Classes
             }
 
             Profile profile = new Profile();
-            profile.Version = (int) profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588594)];
-            profile.General = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588516)].ToObject<General>();
-            profile.FileGroup = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588401)].ToObject<FileGroup>();
-            profile.MonitoredFolders = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644660)].ToObject<MonitoredFolders>();
-            profile.ExampleFiles = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644651)].ToObject<List<string>>();
-            profile.Filter = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839629994)].ToObject<Filter>();
-            profile.ExtractionRules = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839624891)].ToObject<_Data.DataExtractionRules>();
-            profile.Notification = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644638)].ToObject<Notification>();
+            profile.Version = (int) profileObject[StringTable.Get(-839588594)];
+            profile.General = profileObject[StringTable.Get(-839588516)].ToObject<General>();
+            profile.FileGroup = profileObject[StringTable.Get(-839588401)].ToObject<FileGroup>();
+            profile.MonitoredFolders = profileObject[StringTable.Get(-839644660)].ToObject<MonitoredFolders>();
+            profile.ExampleFiles = profileObject[StringTable.Get(-839644651)].ToObject<List<string>>();
+            profile.Filter = profileObject[StringTable.Get(-839629994)].ToObject<Filter>();
+            profile.ExtractionRules = profileObject[StringTable.Get(-839624891)].ToObject<_Data.DataExtractionRules>();
+            profile.Notification = profileObject[StringTable.Get(-839644638)].ToObject<Notification>();
 
-            JToken subsequentOperationsToken = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644465)];
+            JToken subsequentOperationsToken = profileObject[StringTable.Get(-839644465)];
             // Older profiles may lack this section or store null, in which case the model's
             // default is kept.
             if (subsequentOperationsToken != null && subsequentOperationsToken.Type != JTokenType.Null)
@@ -246,9 +246,9 @@ namespace PDFShared.Classes
                 profile.SubsequentOperations = subsequentOperationsToken.ToObject<SubsequentOperations>();
             }
 
-            profile.Status = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588608)].ToObject<ProfileStatus>();
+            profile.Status = profileObject[StringTable.Get(-839588608)].ToObject<ProfileStatus>();
 
-            JToken tasksToken = profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839624927)];
+            JToken tasksToken = profileObject[StringTable.Get(-839624927)];
             TasksV1 tasks = tasksToken.ToObject<TasksV1>();
             AssignStableTaskIds(tasks, tasksToken as JObject, profile.General.Id, string.Empty);
             // Task ids must be set before GetTasksForImport copies the tasks into the new list.
@@ -275,16 +275,16 @@ namespace PDFShared.Classes
         private static List<JObject> GetSecondaryProfileTokens(JObject profileObject)
         {
             List<JObject> list = new List<JObject>();
-            if (((profileObject[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588401)] as JObject)?[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588385)]) is JArray subgroupArray)
+            if (((profileObject[StringTable.Get(-839588401)] as JObject)?[StringTable.Get(-839588385)]) is JArray subgroupArray)
             {
                 foreach (JToken item in subgroupArray)
                 {
-                    JObject secondaryProfile = (item as JObject)?[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588378)] as JObject;
+                    JObject secondaryProfile = (item as JObject)?[StringTable.Get(-839588378)] as JObject;
                     // A null is added instead of skipping the entry. This keeps positions aligned
                     // with FileGroup.SecondarySubgroups, which ConvertSecondaryTasks pairs with by
                     // index. Entries without a task object, or that already carry the array key,
                     // count as not needing conversion.
-                    list.Add(((secondaryProfile?[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839624927)] as JObject) == null || (secondaryProfile[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839625949)] != null)) ? null : secondaryProfile);
+                    list.Add(((secondaryProfile?[StringTable.Get(-839624927)] as JObject) == null || (secondaryProfile[StringTable.Get(-839625949)] != null)) ? null : secondaryProfile);
                 }
             }
 
@@ -309,7 +309,7 @@ namespace PDFShared.Classes
                     continue;
                 }
 
-                if (secondaryTokens[i]?[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839624927)] is not JObject tasksV1)
+                if (secondaryTokens[i]?[StringTable.Get(-839624927)] is not JObject tasksV1)
                 {
                     continue;
                 }
@@ -328,7 +328,7 @@ namespace PDFShared.Classes
                         secondaryTasks,
                         tasksV1,
                         profile.General.Id,
-                        dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644460) + slotPrefix + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584763));
+                        StringTable.Get(-839644460) + slotPrefix + StringTable.Get(-839584763));
                     // The secondary profile's tasks are replaced, not merged, so only the
                     // converted V1 tasks remain.
                     secondaryProfile.Tasks = new Tasks();
@@ -337,7 +337,7 @@ namespace PDFShared.Classes
                 }
                 catch (Exception exception)
                 {
-                    ErrorLog.Instance.Add(new ErrorLogItem(exception, profile.General.Name + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839628513) + secondaryProfile.General?.Name));
+                    ErrorLog.Instance.Add(new ErrorLogItem(exception, profile.General.Name + StringTable.Get(-839628513) + secondaryProfile.General?.Name));
                 }
             }
         }
@@ -348,7 +348,7 @@ namespace PDFShared.Classes
             {
                 if (typeof(TaskSettings).IsAssignableFrom(property.PropertyType) &&
                     property.GetValue(tasks) is TaskSettings taskSettings &&
-                    ((tasksObject?[property.Name] as JObject)?[dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588509)] == null))
+                    ((tasksObject?[property.Name] as JObject)?[StringTable.Get(-839588509)] == null))
                 {
                     taskSettings.Id = GetStableTaskId(profileId, slotPrefix + property.Name);
                 }
@@ -360,9 +360,9 @@ namespace PDFShared.Classes
             using System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
             // MD5 yields exactly 16 bytes, the size a Guid needs. The result depends only on the
             // profile id and slot name, so converting the same file again gives the same task ids.
-            return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644447) + 
+            return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(StringTable.Get(-839644447) + 
                 profileId.ToString() + 
-                dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584763) + 
+                StringTable.Get(-839584763) + 
                 slotName)));
         }
 
@@ -396,7 +396,7 @@ namespace PDFShared.Classes
         {
             return Path.Combine(
                 Path.GetDirectoryName(filePath) ?? string.Empty,
-                Path.GetFileNameWithoutExtension(filePath) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839637754) + Path.GetExtension(filePath));
+                Path.GetFileNameWithoutExtension(filePath) + StringTable.Get(-839637754) + Path.GetExtension(filePath));
         }
 
         public static bool TryBackupIfV1Format(string filePath, out string backupPath)
@@ -419,7 +419,7 @@ namespace PDFShared.Classes
                     string ext = Path.GetExtension(filePath);
                     targetPath = Path.Combine(
                         Path.GetDirectoryName(filePath) ?? string.Empty,
-                        baseName + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644534) + DateTime.Now.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589429)) + ext);
+                        baseName + StringTable.Get(-839644534) + DateTime.Now.ToString(StringTable.Get(-839589429)) + ext);
                 }
 
                 // With overwrite false, an existing target makes the copy throw, for example when

@@ -18,8 +18,8 @@ namespace PDFShared.Classes
         /// Left at its default, so a new instance uses Center, the first enum member.
         /// </summary>
         private PositionTypes _position;
-        private string _text = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644522);
-        private string _fontFamily = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588759);
+        private string _text = StringTable.Get(-839644522);
+        private string _fontFamily = StringTable.Get(-839588759);
         private float _fontSize = 72;
         private bool _bold = true;
         /// <summary>

@@ -40,7 +40,7 @@ namespace PDFShared.Classes
                     return OverrideForTesting;
                 }
 
-                string env = Environment.GetEnvironmentVariable(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644504));
+                string env = Environment.GetEnvironmentVariable(StringTable.Get(-839644504));
                 // A blank or unparsable value is ignored and the real OS version is used instead
                 // of failing.
                 if (!string.IsNullOrWhiteSpace(env) && Version.TryParse(env.Trim(), out Version parsed))
@@ -65,39 +65,39 @@ namespace PDFShared.Classes
         {
             if (windowsVersion is null)
             {
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644348);
+                return StringTable.Get(-839644348);
             }
 
             // Checks Major and Minor pairs for the 6.x line; Build is only read for Major 10.
             if (windowsVersion.Major == 6 && windowsVersion.Minor == 0)
             {
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644330);
+                return StringTable.Get(-839644330);
             }
             if (windowsVersion.Major == 6 && windowsVersion.Minor == 1)
             {
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644318);
+                return StringTable.Get(-839644318);
             }
             if (windowsVersion.Major == 6 && windowsVersion.Minor == 2)
             {
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644302);
+                return StringTable.Get(-839644302);
             }
             if (windowsVersion.Major == 6 && windowsVersion.Minor == 3)
             {
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644414);
+                return StringTable.Get(-839644414);
             }
             // Must stay above the plain Major 10 check, because builds of 22000 and more also have
             // Major 10.
             if (windowsVersion.Major == 10 && windowsVersion.Build >= 22000)
             {
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644400);
+                return StringTable.Get(-839644400);
             }
             if (windowsVersion.Major == 10)
             {
-                return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644353);
+                return StringTable.Get(-839644353);
             }
 
             // Any other version falls through to a label built from its major and minor numbers.
-            return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644210) + windowsVersion.Major + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587665) + windowsVersion.Minor;
+            return StringTable.Get(-839644210) + windowsVersion.Major + StringTable.Get(-839587665) + windowsVersion.Minor;
         }
 
         public static string GetTextRecognitionUnavailableMessage()

@@ -36,7 +36,7 @@ namespace PDFShared.Classes
         /// </summary>
         private string _xmlFilePath = string.Empty;
         private bool _searchInParentFolder;
-        private string _parentFolderFileName = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644193);
+        private string _parentFolderFileName = StringTable.Get(-839644193);
 
         public ZugferdSettings()
         {
@@ -92,9 +92,9 @@ namespace PDFShared.Classes
             switch (version)
             {
                 case ZugferdVersions.Version2_1:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644180);
+                    return StringTable.Get(-839644180);
                 case ZugferdVersions.Version2_3_2:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644277);
+                    return StringTable.Get(-839644277);
                 default:
                     return string.Empty;
             }
@@ -108,19 +108,19 @@ namespace PDFShared.Classes
             switch (level)
             {
                 case ZugferdConformanceLevels.Minimum:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644265);
+                    return StringTable.Get(-839644265);
                 case ZugferdConformanceLevels.Basic:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644247);
+                    return StringTable.Get(-839644247);
                 case ZugferdConformanceLevels.BasicWL:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839644227);
+                    return StringTable.Get(-839644227);
                 case ZugferdConformanceLevels.Comfort:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839645106);
+                    return StringTable.Get(-839645106);
                 case ZugferdConformanceLevels.Extended:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839645120);
+                    return StringTable.Get(-839645120);
                 case ZugferdConformanceLevels.EN16931:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839645103);
+                    return StringTable.Get(-839645103);
                 case ZugferdConformanceLevels.XRechnung:
-                    return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839645085);
+                    return StringTable.Get(-839645085);
                 default:
                     return string.Empty;
             }

@@ -1,5 +1,4 @@
 // The names under which this part's code reads the hidden-string table; all reach PDFShared.HiddenStrings.
-global using dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd = PDFShared.HiddenStrings;
 global using StringDecryptor = PDFShared.HiddenStrings;
 global using GeneratedClass = PDFShared.HiddenStrings;
 global using EncodedStrings = PDFShared.HiddenStrings;

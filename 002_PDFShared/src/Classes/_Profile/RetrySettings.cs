@@ -88,7 +88,7 @@ public class RetrySettings
     {
         if (!Active || GetRemainingTries(retryInfo) == 0)
         {
-            return dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588747);
+            return StringTable.Get(-839588747);
         }
 
         TimeSpan timeSpan = GetRetryInterval();
@@ -104,7 +104,7 @@ public class RetrySettings
 
     public string GetRemainingTriesAsString(RetryInfo retryInfo)
     {
-        return $"{GetRemainingTries(retryInfo)}{dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042)}{SharedGlobalStrings.Versuche}";
+        return $"{GetRemainingTries(retryInfo)}{StringTable.Get(-839589042)}{SharedGlobalStrings.Versuche}";
     }
 
     /// <summary>

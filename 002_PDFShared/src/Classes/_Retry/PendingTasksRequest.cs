@@ -141,6 +141,6 @@ public static class PendingTasksRequest
     public static List<string> GetTaskCaptions(Profile profile, IEnumerable<TaskSettings> tasks)
     {
         List<TaskSettings> itemsOld = profile?.Tasks?.List ?? new List<TaskSettings>();
-        return tasks.Select((TaskSettings task) => "" + (itemsOld.IndexOf(task) + 1) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839593252) + TaskSettings.GetTaskTypeAsString(task.GetTaskType())).ToList();
+        return tasks.Select((TaskSettings task) => "" + (itemsOld.IndexOf(task) + 1) + StringTable.Get(-839593252) + TaskSettings.GetTaskTypeAsString(task.GetTaskType())).ToList();
     }
 }

@@ -322,12 +322,12 @@ public class RetryInfo
 
     public static string GetLogItemCaption()
     {
-        return ReplaceWhiteSpace(SharedGlobalStrings.NächsterVersuch + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610) + Environment.NewLine + SharedGlobalStrings.Verbleibend + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610));
+        return ReplaceWhiteSpace(SharedGlobalStrings.NächsterVersuch + StringTable.Get(-839589610) + Environment.NewLine + SharedGlobalStrings.Verbleibend + StringTable.Get(-839589610));
     }
 
     public static string GetLogItemValuesWithNoFurtherTries()
     {
-        return ReplaceWhiteSpace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588747) + Environment.NewLine + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839643218) + SharedGlobalStrings.Versuche);
+        return ReplaceWhiteSpace(StringTable.Get(-839588747) + Environment.NewLine + StringTable.Get(-839643218) + SharedGlobalStrings.Versuche);
     }
 
     /// <summary>

@@ -11,12 +11,12 @@ namespace PDFShared.Classes._Service
     {
         private static string GetMarkerFilePath()
         {
-            return AppData.GetAppDataPath(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839642691));
+            return AppData.GetAppDataPath(StringTable.Get(-839642691));
         }
 
         private static string GetCrashInfoFolderPath()
         {
-            return AppData.GetAppDataPath(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641506));
+            return AppData.GetAppDataPath(StringTable.Get(-839641506));
         }
 
         /// <summary>
@@ -161,8 +161,8 @@ namespace PDFShared.Classes._Service
             }
             // Only a ProfileId above 0 means a profile was recorded. The default is -1, set until
             // UpdateCurrentProfile runs.
-            string profileInfo = (processingMarker.ProfileId > 0) ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641494) + processingMarker.ProfileName + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054)) : string.Empty;
-            HealthLogger.Warn(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641479) + profileInfo + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839582975) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641394) + processingMarker.FilePath);
+            string profileInfo = (processingMarker.ProfileId > 0) ? (StringTable.Get(-839641494) + processingMarker.ProfileName + StringTable.Get(-839588054)) : string.Empty;
+            HealthLogger.Warn(StringTable.Get(-839641479) + profileInfo + StringTable.Get(-839582975) + StringTable.Get(-839641394) + processingMarker.FilePath);
             // The marker is removed in both branches so the same interruption is never handled
             // twice. Returning true tells the caller a crash was detected.
             TryDeleteFile(markerPath);
@@ -225,11 +225,11 @@ namespace PDFShared.Classes._Service
                 // it is assumed set. This makes HandleCrashedFile treat the file as failed at once
                 // rather than retrying something that might already have taken effect.
                 recoveredMarker.HasCompletedSideEffectingTask = true;
-                HealthLogger.Warn(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641359) + recoveredMarker.FilePath);
+                HealthLogger.Warn(StringTable.Get(-839641359) + recoveredMarker.FilePath);
             }
             else
             {
-                HealthLogger.Warn(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641216));
+                HealthLogger.Warn(StringTable.Get(-839641216));
             }
             return recoveredMarker;
         }
@@ -256,27 +256,27 @@ namespace PDFShared.Classes._Service
                         }
                         else if (propertyName != null && reader.Value != null)
                         {
-                            if (propertyName == dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641921))
+                            if (propertyName == StringTable.Get(-839641921))
                             {
                                 result.FilePath = (reader.Value as string ?? string.Empty);
                             }
-                            else if (propertyName == dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641936))
+                            else if (propertyName == StringTable.Get(-839641936))
                             {
                                 result.FileSize = Convert.ToInt64(reader.Value);
                             }
-                            else if (propertyName == dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641791))
+                            else if (propertyName == StringTable.Get(-839641791))
                             {
                                 result.DateModifiedUTC = Convert.ToDateTime(reader.Value);
                             }
-                            else if (propertyName == dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641749))
+                            else if (propertyName == StringTable.Get(-839641749))
                             {
                                 result.StartTime = Convert.ToDateTime(reader.Value);
                             }
-                            else if (propertyName == dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641733))
+                            else if (propertyName == StringTable.Get(-839641733))
                             {
                                 result.ProfileId = Convert.ToInt32(reader.Value);
                             }
-                            else if (propertyName == dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641845))
+                            else if (propertyName == StringTable.Get(-839641845))
                             {
                                 result.ProfileName = (reader.Value as string ?? string.Empty);
                             }
@@ -301,7 +301,7 @@ namespace PDFShared.Classes._Service
         {
             try
             {
-                string profileInfo = (marker.ProfileId > 0) ? (dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641494) + marker.ProfileName + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054)) : string.Empty;
+                string profileInfo = (marker.ProfileId > 0) ? (StringTable.Get(-839641494) + marker.ProfileName + StringTable.Get(-839588054)) : string.Empty;
                 int maxCrashRetriesPerFile = Options.Instance.Processing.MaxCrashRetriesPerFile;
                 bool treatAsFailed;
                 int crashCount = 0;
@@ -323,8 +323,8 @@ namespace PDFShared.Classes._Service
                 // entry, hash, crash info or move, so it can be picked up again.
                 if (!treatAsFailed)
                 {
-                    HealthLogger.Warn(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641831) + crashCount + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588078) + maxCrashRetriesPerFile + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588054) + profileInfo + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641800) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641645) + marker.FilePath);
-                    DiagnosticLogger.Log(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641698) + crashCount + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588078) + maxCrashRetriesPerFile + profileInfo + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839641693) + marker.FilePath);
+                    HealthLogger.Warn(StringTable.Get(-839641831) + crashCount + StringTable.Get(-839588078) + maxCrashRetriesPerFile + StringTable.Get(-839588054) + profileInfo + StringTable.Get(-839641800) + StringTable.Get(-839641645) + marker.FilePath);
+                    DiagnosticLogger.Log(StringTable.Get(-839641698) + crashCount + StringTable.Get(-839588078) + maxCrashRetriesPerFile + profileInfo + StringTable.Get(-839641693) + marker.FilePath);
                 }
                 else
                 {
@@ -335,7 +335,7 @@ namespace PDFShared.Classes._Service
                     FileHashes.Instance.AddHash(hash);
                     string message = string.Format(SharedGlobalStrings.ProzessNeuGestartetBeiVerarbeitungVon, marker.FilePath, profileInfo);
                     ErrorLog.Instance.Add(new ErrorLogItem(new InvalidOperationException(message), string.Empty));
-                    HealthLogger.Warn(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839640508) + profileInfo + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839640564) + marker.FilePath);
+                    HealthLogger.Warn(StringTable.Get(-839640508) + profileInfo + StringTable.Get(-839640564) + marker.FilePath);
                     var crashInfo = new CrashInfo
                     {
                         FilePath = marker.FilePath,
@@ -371,7 +371,7 @@ namespace PDFShared.Classes._Service
                 // The file name includes the current UTC time so that several crashes give
                 // separate files, and so that sorting by name in ReadAndDeleteCrashInfos puts them
                 // in order.
-                string fileName = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839640371) + DateTime.UtcNow.ToString(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839609255)) + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587285);
+                string fileName = StringTable.Get(-839640371) + DateTime.UtcNow.ToString(StringTable.Get(-839609255)) + StringTable.Get(-839587285);
                 string filePath = Path.Combine(folder, fileName);
                 string payloadString = Serializer.GetAsJSON(crashInfo);
                 FileHelper.WriteAllTextAtomic(filePath, payloadString);
@@ -454,7 +454,7 @@ namespace PDFShared.Classes._Service
                     ReadingMetadataFailed = true,
                     ErrorMsg = SharedGlobalStrings.ProzessNeuGestartet,
                     ProfileId = ((marker.ProfileId > 0) ? marker.ProfileId : -1),
-                    ProfileName = ((marker.ProfileId > 0) ? marker.ProfileName : dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839588747)),
+                    ProfileName = ((marker.ProfileId > 0) ? marker.ProfileName : StringTable.Get(-839588747)),
                     ProcessType = ProcessedItem.ItemProcessType.Regular,
                     ProcessedDate = marker.StartTime
                 };

@@ -15,8 +15,8 @@ namespace PDFShared.Classes._Service
     /// </summary>
     public class PDFImageConverter
     {
-        private static List<string> SupportedFileExtensions = new List<string> { dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839522804), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839522713), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839518974), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839518954), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839518933), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839522749), 
-            dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839523905), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839612377), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839522764), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839522799) };
+        private static List<string> SupportedFileExtensions = new List<string> { StringTable.Get(-839522804), StringTable.Get(-839522713), StringTable.Get(-839518974), StringTable.Get(-839518954), StringTable.Get(-839518933), StringTable.Get(-839522749), 
+            StringTable.Get(-839523905), StringTable.Get(-839612377), StringTable.Get(-839522764), StringTable.Get(-839522799) };
 
         /// <summary>
         /// The extension is normalised by FileHelper before lookup, so callers may pass it in any
@@ -115,7 +115,7 @@ namespace PDFShared.Classes._Service
             // One pixel format, named by the string, has no direct mapping below, so that image is
             // first copied to 24bpp RGB. The reassignment affects only this local reference, not
             // the caller's bitmap.
-            if (((System.Drawing.Image) image).PixelFormat.ToString() == dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839518944))
+            if (((System.Drawing.Image) image).PixelFormat.ToString() == StringTable.Get(-839518944))
             {
                 RectangleF srcRect = new RectangleF(0.0f, 0.0f, (float) ((System.Drawing.Image) image).Width, (float) ((System.Drawing.Image) image).Height);
                 image = image.Clone(srcRect, PixelFormat.Format24bppRgb);
@@ -163,7 +163,7 @@ namespace PDFShared.Classes._Service
                     pdfFormat = BitmapFormats.FXDIB_Rgb32;
                     break;
                 default:
-                    throw new Exception(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839518923));
+                    throw new Exception(StringTable.Get(-839518923));
             }
         }
 

@@ -64,9 +64,9 @@ namespace PDFShared.Classes._Service
             }
             else
             {
-                errorDetails = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586156) + this.errorMessage + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586156);
+                errorDetails = StringTable.Get(-839586156) + this.errorMessage + StringTable.Get(-839586156);
             }
-            string message = SharedGlobalStrings.FehlerBeimLesenDerMetadaten + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589610) + Environment.NewLine + errorDetails + Environment.NewLine + this.filePath;
+            string message = SharedGlobalStrings.FehlerBeimLesenDerMetadaten + StringTable.Get(-839589610) + Environment.NewLine + errorDetails + Environment.NewLine + this.filePath;
             bool notificationSent = false;
             bool moveNotificationSent = false;
             bool fileMoved = false;
@@ -160,8 +160,8 @@ namespace PDFShared.Classes._Service
                 // HandleInvalidPDFInfo then skips its second read.
                 this.timedOut = true;
                 int timeoutSeconds = PDFShared.Classes._Options.Options.Instance.Processing.PDFInfoReaderTimeoutSeconds;
-                readState.ErrorMessage = dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839518762) + timeoutSeconds + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839518820);
-                ErrorLog.Instance.Add(new ErrorLogItem(new TimeoutException(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839518788) + timeoutSeconds + dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839517602) + this.filePath), string.Empty));
+                readState.ErrorMessage = StringTable.Get(-839518762) + timeoutSeconds + StringTable.Get(-839518820);
+                ErrorLog.Instance.Add(new ErrorLogItem(new TimeoutException(StringTable.Get(-839518788) + timeoutSeconds + StringTable.Get(-839517602) + this.filePath), string.Empty));
             }
             else if (readState.Exception != null)
                 this.readException = readState.Exception;

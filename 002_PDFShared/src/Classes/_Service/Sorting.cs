@@ -38,7 +38,7 @@ namespace PDFShared.Classes._Service
 			}
 			if (isTextsNumbersCommas)
 			{
-				isTextsNumbersCommas = list.Where(x => x.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587665))).All(x => x.Count() > 4);
+				isTextsNumbersCommas = list.Where(x => x.Contains(StringTable.Get(-839587665))).All(x => x.Count() > 4);
 			}
 			if (isTextsNumbersCommas)
 			{
@@ -55,7 +55,7 @@ namespace PDFShared.Classes._Service
 			}
 			if (isTextsNumbers)
 			{
-				isTextsNumbers = list.Where(x => x.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584120))).All(x => x.Count() > 4);
+				isTextsNumbers = list.Where(x => x.Contains(StringTable.Get(-839584120))).All(x => x.Count() > 4);
 			}
 			if (isTextsNumbers)
 			{
@@ -64,17 +64,17 @@ namespace PDFShared.Classes._Service
 
 			CultureInfo cultureInfo = Thread.CurrentThread.CurrentCulture;
 			TextInfo textInfo = cultureInfo.TextInfo;
-			Regex regex = new(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839527948));
+			Regex regex = new(StringTable.Get(-839527948));
 
 			// The pattern is chosen once for the whole list, so every comparison splits names the
 			// same way and the sort order stays consistent.
 			if (list.Any(x => regex.Match(x).Success))
 			{
-				regex = new(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528048));
+				regex = new(StringTable.Get(-839528048));
 			}
 			else
 			{
-				regex = new(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839528031));
+				regex = new(StringTable.Get(-839528031));
 			}
 
 			list.Sort(delegate (string x, string y)
@@ -107,26 +107,26 @@ namespace PDFShared.Classes._Service
 				if (!xpartsNoEmptyEntries[i].Equals(ypartsNoEmptyEntries[i]))
 				{
 					xText = xpartsNoEmptyEntries[i];
-					if (!isTextsNumbersCommas && xText.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587665)))
+					if (!isTextsNumbersCommas && xText.Contains(StringTable.Get(-839587665)))
 					{
-						xText = xText.Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587665), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839526906));
+						xText = xText.Replace(StringTable.Get(-839587665), StringTable.Get(-839526906));
 					}
 					else if (!isTextsNumbers)
 					{
-						xText = xText.Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584120), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839526906));
+						xText = xText.Replace(StringTable.Get(-839584120), StringTable.Get(-839526906));
 					}
-					xText = xText.Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587665), string.Empty).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584120), string.Empty).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586255), string.Empty).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042), string.Empty).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839526906), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584120));
+					xText = xText.Replace(StringTable.Get(-839587665), string.Empty).Replace(StringTable.Get(-839584120), string.Empty).Replace(StringTable.Get(-839586255), string.Empty).Replace(StringTable.Get(-839589042), string.Empty).Replace(StringTable.Get(-839526906), StringTable.Get(-839584120));
 
 					yText = ypartsNoEmptyEntries[i];
-					if (!isTextsNumbersCommas && yText.Contains(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587665)))
+					if (!isTextsNumbersCommas && yText.Contains(StringTable.Get(-839587665)))
 					{
-						yText = yText.Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587665), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839526906));
+						yText = yText.Replace(StringTable.Get(-839587665), StringTable.Get(-839526906));
 					}
 					else if (!isTextsNumbers)
 					{
-						yText = yText.Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584120), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839526906));
+						yText = yText.Replace(StringTable.Get(-839584120), StringTable.Get(-839526906));
 					}
-					yText = yText.Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839587665), string.Empty).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584120), string.Empty).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839586255), string.Empty).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839589042), string.Empty).Replace(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839526906), dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839584120));
+					yText = yText.Replace(StringTable.Get(-839587665), string.Empty).Replace(StringTable.Get(-839584120), string.Empty).Replace(StringTable.Get(-839586255), string.Empty).Replace(StringTable.Get(-839589042), string.Empty).Replace(StringTable.Get(-839526906), StringTable.Get(-839584120));
 
 					// Integers are tried before doubles so that large whole numbers keep exact
 					// order. double.TryParse follows the current culture.
@@ -157,7 +157,7 @@ namespace PDFShared.Classes._Service
 						// When both names carry the same ending, the last four characters are cut
 						// before comparing. The full original names are compared, not the part,
 						// and string.Compare is culture-sensitive and case-sensitive.
-						if (x.EndsWith(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839612165), StringComparison.OrdinalIgnoreCase) && y.EndsWith(dje_z9DNWCGNUEJCKA3YCMEU7YDKP8WRJ5NLPVW_ejd.dje_z9QL4QFBR_ejd(-839612165), StringComparison.OrdinalIgnoreCase))
+						if (x.EndsWith(StringTable.Get(-839612165), StringComparison.OrdinalIgnoreCase) && y.EndsWith(StringTable.Get(-839612165), StringComparison.OrdinalIgnoreCase))
 						{
 							x = x[..^4];
 							y = y[..^4];
