@@ -1,6 +1,5 @@
 // The names under which this part's code reads the hidden-string table; all reach PDFShared.HiddenStrings.
 global using StringDecryptor = PDFShared.HiddenStrings;
-global using GeneratedClass = PDFShared.HiddenStrings;
 global using EncodedStrings = PDFShared.HiddenStrings;
 global using SG = PDFShared.HiddenStrings;
 global using StringTable = PDFShared.HiddenStrings;

@@ -20,8 +20,6 @@ namespace PDFShared
 
         public static string Decrypt(int id) => Token(id);
 
-        public static string dje_z9QL4QFBR_ejd(int id) => Token(id);
-
         public static string GetValue(string key) => Token(key);
 
         public static string Config_Obfuscated(string key) => Token(key);

@@ -154,11 +154,11 @@ namespace PDFShared.Classes._Service
 					}
 					DiagnosticLogger.Log(string.Concat(new string[]
 					{
-						GeneratedClass.dje_z9QL4QFBR_ejd(-839527345),
+						StringTable.Get(-839527345),
 						profiles.Count.ToString(),
-						GeneratedClass.dje_z9QL4QFBR_ejd(-839527329),
-						string.Join(GeneratedClass.dje_z9QL4QFBR_ejd(-839585955), profiles.Select(profile => GeneratedClass.dje_z9QL4QFBR_ejd(-839586255) + profile.General.Name + GeneratedClass.dje_z9QL4QFBR_ejd(-839526763) + profile.General.Id.ToString())),
-						GeneratedClass.dje_z9QL4QFBR_ejd(-839588697)
+						StringTable.Get(-839527329),
+						string.Join(StringTable.Get(-839585955), profiles.Select(profile => StringTable.Get(-839586255) + profile.General.Name + StringTable.Get(-839526763) + profile.General.Id.ToString())),
+						StringTable.Get(-839588697)
 					}));
 					Watcher.ReplaceEnvironmentVariablesInMonitoredFolderPaths(activeProfiles);
 					Watcher.UpdateFolderClaims(activeProfiles);
@@ -284,7 +284,7 @@ namespace PDFShared.Classes._Service
 						if (MonitoredFolderClaims.GetOwner(currentFolder, pcId) == MonitoredFolderClaims.Owners.Other)
 						{
 							otherOwnerCount++;
-							DiagnosticLogger.Log(GeneratedClass.dje_z9QL4QFBR_ejd(-839527323) + i.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839527307) + currentFolder + GeneratedClass.dje_z9QL4QFBR_ejd(-839527413));
+							DiagnosticLogger.Log(StringTable.Get(-839527323) + i.ToString() + StringTable.Get(-839527307) + currentFolder + StringTable.Get(-839527413));
 						}
 						else
 						{
@@ -310,21 +310,21 @@ namespace PDFShared.Classes._Service
 							bool isFirstRead = isMonitoredRoot && !didContain;
 							DiagnosticLogger.Log(string.Concat(new string[]
 							{
-								GeneratedClass.dje_z9QL4QFBR_ejd(-839527323),
+								StringTable.Get(-839527323),
 								i.ToString(),
-								GeneratedClass.dje_z9QL4QFBR_ejd(-839527307),
+								StringTable.Get(-839527307),
 								currentFolder,
-								GeneratedClass.dje_z9QL4QFBR_ejd(-839527219),
+								StringTable.Get(-839527219),
 								folderFiles.Count.ToString(),
-								GeneratedClass.dje_z9QL4QFBR_ejd(-839527203),
+								StringTable.Get(-839527203),
 								isFirstRead.ToString(),
-								GeneratedClass.dje_z9QL4QFBR_ejd(-839527187),
+								StringTable.Get(-839527187),
 								didContain.ToString(),
-								GeneratedClass.dje_z9QL4QFBR_ejd(-839527173),
+								StringTable.Get(-839527173),
 								isMonitoredRoot.ToString(),
-								GeneratedClass.dje_z9QL4QFBR_ejd(-839527291),
-								(folderProfileIds != null) ? string.Join<int>(GeneratedClass.dje_z9QL4QFBR_ejd(-839584120), folderProfileIds) : GeneratedClass.dje_z9QL4QFBR_ejd(-839527249),
-								GeneratedClass.dje_z9QL4QFBR_ejd(-839588697)
+								StringTable.Get(-839527291),
+								(folderProfileIds != null) ? string.Join<int>(StringTable.Get(-839584120), folderProfileIds) : StringTable.Get(-839527249),
+								StringTable.Get(-839588697)
 							}));
 							if (isFirstRead)
 							{
@@ -355,7 +355,7 @@ namespace PDFShared.Classes._Service
 										}
 									}
 								}
-								DiagnosticLogger.Log(GeneratedClass.dje_z9QL4QFBR_ejd(-839527260) + recordedCount.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839527061));
+								DiagnosticLogger.Log(StringTable.Get(-839527260) + recordedCount.ToString() + StringTable.Get(-839527061));
 							}
 							else
 							{
@@ -412,7 +412,7 @@ namespace PDFShared.Classes._Service
 								if (filesToProcess.Any<SimpleFileInfo>())
 								{
 									newFiles.AddRange(filesToProcess);
-									DiagnosticLogger.Log(GeneratedClass.dje_z9QL4QFBR_ejd(-839527154) + filesToProcess.Count.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839527141) + string.Join(GeneratedClass.dje_z9QL4QFBR_ejd(-839585955), filesToProcess.Select(fileToProcess => Path.GetFileName(fileToProcess.Path))) + GeneratedClass.dje_z9QL4QFBR_ejd(-839588697));
+									DiagnosticLogger.Log(StringTable.Get(-839527154) + filesToProcess.Count.ToString() + StringTable.Get(-839527141) + string.Join(StringTable.Get(-839585955), filesToProcess.Select(fileToProcess => Path.GetFileName(fileToProcess.Path))) + StringTable.Get(-839588697));
 								}
 							}
 						}
@@ -427,7 +427,7 @@ namespace PDFShared.Classes._Service
 					int vanishedCount = FileHashes.Instance.MarkVanishedFilesAsMoved(completelyListedFolders, unknownHashesThisScan);
 					if (vanishedCount > 0)
 					{
-						DiagnosticLogger.Log(GeneratedClass.dje_z9QL4QFBR_ejd(-839527345) + vanishedCount.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839527129));
+						DiagnosticLogger.Log(StringTable.Get(-839527345) + vanishedCount.ToString() + StringTable.Get(-839527129));
 					}
 				}
 				foreach (SimpleFileInfo fileInfo in newFiles)
@@ -440,10 +440,10 @@ namespace PDFShared.Classes._Service
 					}
 				}
 				newFiles = newFiles.OrderBy(newFile => newFile.ModifiedDateUTC).ToList<SimpleFileInfo>();
-				DiagnosticLogger.Log(GeneratedClass.dje_z9QL4QFBR_ejd(-839525796) + newFiles.Count.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839525787));
-				string summaryKey = GeneratedClass.dje_z9QL4QFBR_ejd(-839525875);
-				string summary = GeneratedClass.dje_z9QL4QFBR_ejd(-839525862) + folders.Count.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839525850) + filesFoundCount.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839525835) + newFiles.Count.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839585955) + GeneratedClass.dje_z9QL4QFBR_ejd(-839525688) + knownCount.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839525652) + rejectedCount.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839525636) + movedCount.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839525755) + deferredCount.ToString() + GeneratedClass.dje_z9QL4QFBR_ejd(-839588697);
-				HealthLogger.InfoThrottled(summaryKey, summary + ((otherOwnerCount > 0) ? (GeneratedClass.dje_z9QL4QFBR_ejd(-839525742) + otherOwnerCount.ToString()) : string.Empty), 15);
+				DiagnosticLogger.Log(StringTable.Get(-839525796) + newFiles.Count.ToString() + StringTable.Get(-839525787));
+				string summaryKey = StringTable.Get(-839525875);
+				string summary = StringTable.Get(-839525862) + folders.Count.ToString() + StringTable.Get(-839525850) + filesFoundCount.ToString() + StringTable.Get(-839525835) + newFiles.Count.ToString() + StringTable.Get(-839585955) + StringTable.Get(-839525688) + knownCount.ToString() + StringTable.Get(-839525652) + rejectedCount.ToString() + StringTable.Get(-839525636) + movedCount.ToString() + StringTable.Get(-839525755) + deferredCount.ToString() + StringTable.Get(-839588697);
+				HealthLogger.InfoThrottled(summaryKey, summary + ((otherOwnerCount > 0) ? (StringTable.Get(-839525742) + otherOwnerCount.ToString()) : string.Empty), 15);
 				if (newFiles.Any<SimpleFileInfo>())
 				{
 					IPCData.LastNewFilesFound = DateTime.UtcNow;
@@ -480,7 +480,7 @@ namespace PDFShared.Classes._Service
 					{
 						break;
 					}
-					if (!Path.GetFileName(filePath).StartsWith(GeneratedClass.dje_z9QL4QFBR_ejd(-839521693)))
+					if (!Path.GetFileName(filePath).StartsWith(StringTable.Get(-839521693)))
 					{
 						try
 						{
@@ -629,7 +629,7 @@ namespace PDFShared.Classes._Service
 							wasInterrupted = true;
 							break;
 						}
-						if (!Path.GetFileName(filePath).StartsWith(GeneratedClass.dje_z9QL4QFBR_ejd(-839521693)))
+						if (!Path.GetFileName(filePath).StartsWith(StringTable.Get(-839521693)))
 						{
 							filePaths.Add(filePath);
 							IPCData.WatcherCurrentCount++;
@@ -669,7 +669,7 @@ namespace PDFShared.Classes._Service
 		{
 			if (Watcher.IsIoException(exception))
 			{
-				DiagnosticLogger.Log(GeneratedClass.dje_z9QL4QFBR_ejd(-839525563) + path + GeneratedClass.dje_z9QL4QFBR_ejd(-839587984) + exception.GetType().Name + GeneratedClass.dje_z9QL4QFBR_ejd(-839589672) + exception.Message + GeneratedClass.dje_z9QL4QFBR_ejd(-839588054));
+				DiagnosticLogger.Log(StringTable.Get(-839525563) + path + StringTable.Get(-839587984) + exception.GetType().Name + StringTable.Get(-839589672) + exception.Message + StringTable.Get(-839588054));
 				return;
 			}
 			ErrorLog.Instance.Add(new ErrorLogItem(exception, path));
