@@ -25,42 +25,42 @@ public sealed partial class DataAreasExtensionEditor {
     // 
     // tlpMain
     // 
-    d.ApplyResources(this.tlpMain, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25368598));
+    d.ApplyResources(this.tlpMain, StringTable.Get(25368598));
     this.tlpMain.Controls.Add(this.cbType, 0, 0);
     this.tlpMain.Controls.Add(this.tbExtension, 1, 0);
     this.tlpMain.Controls.Add(this.tbExtensionUntil, 2, 0);
-    this.tlpMain.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25368598);
+    this.tlpMain.Name = StringTable.Get(25368598);
     // 
     // cbType
     // 
     this.cbType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
     this.cbType.FormattingEnabled = true;
-    d.ApplyResources(this.cbType, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25170786));
-    this.cbType.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25170786);
+    d.ApplyResources(this.cbType, StringTable.Get(25170786));
+    this.cbType.Name = StringTable.Get(25170786);
     this.cbType.SelectedIndexChanged += new System.EventHandler(this.cbType_SelectedIndexChanged);
     // 
     // tbExtension
     // 
-    d.ApplyResources(this.tbExtension, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25169689));
+    d.ApplyResources(this.tbExtension, StringTable.Get(25169689));
     this.tbExtension.BackColor = System.Drawing.SystemColors.Window;
-    this.tbExtension.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25169689);
+    this.tbExtension.Name = StringTable.Get(25169689);
     this.tbExtension.ValueChanged = null;
     // 
     // tbExtensionUntil
     // 
-    d.ApplyResources(this.tbExtensionUntil, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25169669));
+    d.ApplyResources(this.tbExtensionUntil, StringTable.Get(25169669));
     this.tbExtensionUntil.BackColor = System.Drawing.SystemColors.Window;
-    this.tbExtensionUntil.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25169669);
+    this.tbExtensionUntil.Name = StringTable.Get(25169669);
     this.tbExtensionUntil.SearchChanged = null;
     // 
     // DataAreasExtensionEditor
     // 
-    d.ApplyResources(this, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25354493));
+    d.ApplyResources(this, StringTable.Get(25354493));
     this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
     this.BackColor = System.Drawing.SystemColors.Window;
     this.Controls.Add(this.tlpMain);
     this.DoubleBuffered = true;
-    this.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25169774);
+    this.Name = StringTable.Get(25169774);
     this.Load += new System.EventHandler(this.DataAreasExtensionEditor_Load);
     this.tlpMain.ResumeLayout(false);
     this.tlpMain.PerformLayout();

@@ -2,7 +2,6 @@
 global using StringTable = PDFShared.HiddenStrings;
 global using EncodedStrings = PDFShared.HiddenStrings;
 global using StringDecoder = PDFShared.HiddenStrings;
-global using dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd = PDFShared.HiddenStrings;
 global using EncryptedStrings = PDFShared.HiddenStrings;
 global using StringDecryptor = PDFShared.HiddenStrings;
 global using ProtectedStrings = PDFShared.HiddenStrings;

@@ -19,7 +19,7 @@ public sealed partial class ProcessedItemsView : UserControl
     {
         // The format string comes from the string table; it takes four arguments in order, so its
         // placeholders must follow this argument order.
-        noneTab.Text = string.Format(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25178974), LocalizedStrings.dje_zR986ZGZF5QYZXHZTNNK726G552EYCWS77X93FG4Q_ejd(), processingDetailsGrid.GetThreadCount(), processingDetailsGrid.GetMaxThreadCount(), LocalizedStrings.LocalizedText662());
+        noneTab.Text = string.Format(StringTable.Get(25178974), LocalizedStrings.dje_zR986ZGZF5QYZXHZTNNK726G552EYCWS77X93FG4Q_ejd(), processingDetailsGrid.GetThreadCount(), processingDetailsGrid.GetMaxThreadCount(), LocalizedStrings.LocalizedText662());
     }
 
     private void ShowSummaryTab(object? sender, EventArgs e)
@@ -145,7 +145,7 @@ public sealed partial class ProcessedItemsView : UserControl
         internal string PrependLabel(string text)
         {
             // The prefix from the string table is prepended as is, with no separator added.
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25367608) + text;
+            return StringTable.Get(25367608) + text;
         }
     }
 

@@ -56,7 +56,7 @@ public sealed partial class RuleSelectorControl : UserControl
 		// name appended only for unchecked rules, so checked rules share one key; ThenBy orders
 		// them by their index in checkedRules. Unchecked rules all get index -1 there and keep the
 		// name order.
-		rules.Items.GroupBy(rule => rule.General.Name).Select(group => group.FirstOrDefault(rule => checkedRules.Select(ruleInfo => ruleInfo.ID).Contains(rule.General.Id)) ?? group.First()).ToList().OrderBy(rule => checkedRules.Select(ruleInfo => ruleInfo.ID).ToList().IndexOf(rule.General.Id) <= -1 ? dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25412176) + rule.General.Name : dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25412167)).ThenBy((DataExtractionRule rule) => checkedRules.Select(ruleInfo => ruleInfo.ID).ToList().IndexOf(rule.General.Id)).ToList().ForEach(rule =>
+		rules.Items.GroupBy(rule => rule.General.Name).Select(group => group.FirstOrDefault(rule => checkedRules.Select(ruleInfo => ruleInfo.ID).Contains(rule.General.Id)) ?? group.First()).ToList().OrderBy(rule => checkedRules.Select(ruleInfo => ruleInfo.ID).ToList().IndexOf(rule.General.Id) <= -1 ? StringTable.Get(25412176) + rule.General.Name : StringTable.Get(25412167)).ThenBy((DataExtractionRule rule) => checkedRules.Select(ruleInfo => ruleInfo.ID).ToList().IndexOf(rule.General.Id)).ToList().ForEach(rule =>
 		{
 			listViewRules.Items.Add(rule.General.Name).Tag = new RuleInfo { ID = rule.General.Id, Name = rule.General.Name };
 		});

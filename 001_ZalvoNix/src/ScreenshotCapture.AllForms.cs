@@ -124,7 +124,7 @@ public static partial class ScreenshotCapture
             // Each group is opened only when the manager still reports a needed screenshot for it,
             // so already captured windows are skipped; the order of these checks is the order
             // captures are taken.
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345425)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345425)))
                 CaptureFormScreenshot(manager, mainForm);
 
             if (manager.HasAnyScreenshotFor("TaskStep_List"))
@@ -132,31 +132,31 @@ public static partial class ScreenshotCapture
                 ProcessTasks(manager);
             }
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345514)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345514)))
                 CaptureDataScreenshots(manager);
 
             if (manager.HasScreenshot("DatabaseManager_ProfileManager_DatabaseSelectionForm"))
                 CaptureExtractionRuleScreenshot(manager);
 
-            if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345332)))
+            if (manager.HasScreenshot(StringTable.Get(25345332)))
                 CapturePageRangeScreenshot(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345306)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345306)))
                 CaptureOptionsForm(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345289)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345289)))
                 CaptureLogFilterForm(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345398)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345398)))
                 CaptureAuxiliaryForm(manager);
 
-            if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345373)))
+            if (manager.HasScreenshot(StringTable.Get(25345373)))
                 CaptureOcrPreviewForm(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345345)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345345)))
                 CaptureDeferredProcessingForm(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345694)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345694)))
                 CaptureDeferredProcessingView(manager);
 
             if (manager.HasAnyScreenshotFor("TaskStep_Registry_Add"))
@@ -168,22 +168,22 @@ public static partial class ScreenshotCapture
             if (manager.HasAnyScreenshotFor("ProcessUpdateService"))
                 CaptureLanguagePackForm(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345736)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345736)))
                 CaptureScheduleEditorForm(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345580)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345580)))
                 CaptureSettingsForm(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345545)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345545)))
                 CaptureTaskTypeSections(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345635)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345635)))
                 CaptureSampleProfileSections(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345620)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345620)))
                 CaptureAll(manager);
 
-            if (manager.HasAnyScreenshotFor(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345600)))
+            if (manager.HasAnyScreenshotFor(StringTable.Get(25345600)))
                 CaptureAllScreenshots(manager);
         }
         catch (System.Exception ex)
@@ -218,7 +218,7 @@ public static partial class ScreenshotCapture
         // Task details are written to the console before the settings form opens; a null task list
         // logs a count of 0 and skips the loop.
         PDFShared.Classes.Profile profile = GetDemoProfile();
-        Console.WriteLine(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25346047) + (profile.Tasks?.List?.Count ?? 0) + dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25346017));
+        Console.WriteLine(StringTable.Get(25346047) + (profile.Tasks?.List?.Count ?? 0) + StringTable.Get(25346017));
         if (profile.Tasks?.List != null)
         {
             for (
@@ -237,11 +237,11 @@ public static partial class ScreenshotCapture
                 string typeName =
                     task?.GetType().Name ?? "null";
                 Console.WriteLine(
-                    dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345992)
+                    StringTable.Get(25345992)
                         + i
-                        + dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345854)
+                        + StringTable.Get(25345854)
                         + typeName
-                        + dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345845)
+                        + StringTable.Get(25345845)
                         + taskType
                 );
             }

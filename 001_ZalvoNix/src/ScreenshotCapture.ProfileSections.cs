@@ -12,113 +12,113 @@ public static partial class ScreenshotCapture
     private static void CaptureAllSections(PDFShared.Classes._Screenshot.ScreenshotManager manager, ProfileSettingsForm form, Profile sourceProfile)
     {
         // Allgemeine Screenshots
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345881)))
+        if (manager.HasScreenshot(StringTable.Get(25345881)))
         {
             // Each page is captured only when the manager asks for that screenshot. The section
             // label is refreshed first so the capture shows the matching page.
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.General);
-            manager.CaptureScreenshot(form, TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25298263)));
+            manager.CaptureScreenshot(form, TranslateName(StringTable.Get(25298263)));
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342136)))
+        if (manager.HasScreenshot(StringTable.Get(25342136)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.MonitoredFolders);
-            manager.CaptureScreenshot(form, TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25298686)));
+            manager.CaptureScreenshot(form, TranslateName(StringTable.Get(25298686)));
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342094)))
+        if (manager.HasScreenshot(StringTable.Get(25342094)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.Filter);
-            manager.CaptureScreenshot(form, TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25298452)));
+            manager.CaptureScreenshot(form, TranslateName(StringTable.Get(25298452)));
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342190)))
+        if (manager.HasScreenshot(StringTable.Get(25342190)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.ExampleFiles);
-            manager.CaptureScreenshot(form, TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25298879)));
+            manager.CaptureScreenshot(form, TranslateName(StringTable.Get(25298879)));
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342152)))
+        if (manager.HasScreenshot(StringTable.Get(25342152)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.Rules);
-            manager.CaptureScreenshot(form, TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25298907)));
+            manager.CaptureScreenshot(form, TranslateName(StringTable.Get(25298907)));
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25341993)))
+        if (manager.HasScreenshot(StringTable.Get(25341993)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.FileGroup);
-            manager.CaptureScreenshot(form, TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25298803)));
+            manager.CaptureScreenshot(form, TranslateName(StringTable.Get(25298803)));
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25341958)))
+        if (manager.HasScreenshot(StringTable.Get(25341958)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.Subsequently);
-            manager.CaptureScreenshot(form, TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311377)));
+            manager.CaptureScreenshot(form, TranslateName(StringTable.Get(25311377)));
         }
 
         // Section-Screenshots
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342048)))
+        if (manager.HasScreenshot(StringTable.Get(25342048)))
         {
             // Section screenshots capture only the detail panel, with zero offsets. The section is
             // selected first so the panel shows its content.
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.General);
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311281)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25311281)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342391)))
+        if (manager.HasScreenshot(StringTable.Get(25342391)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.MonitoredFolders);
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311335)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25311335)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342341)))
+        if (manager.HasScreenshot(StringTable.Get(25342341)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.Filter);
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311628)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25311628)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342429)))
+        if (manager.HasScreenshot(StringTable.Get(25342429)))
         {
             // The filter detail uses its own refresh rather than RefreshSectionLabel, so the panel
             // shows what this screenshot needs.
             form.RefreshFilterSection();
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311686)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25311686)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342247)))
+        if (manager.HasScreenshot(StringTable.Get(25342247)))
         {
             // The OCR detail likewise uses its own refresh before the panel is captured.
             form.RefreshOcrSection();
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311584)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25311584)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342331)))
+        if (manager.HasScreenshot(StringTable.Get(25342331)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.ExampleFiles);
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311882)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25311882)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342285)))
+        if (manager.HasScreenshot(StringTable.Get(25342285)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.Rules);
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311797)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25311797)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342630)))
+        if (manager.HasScreenshot(StringTable.Get(25342630)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.FileGroup);
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25312258)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25312258)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342715)))
+        if (manager.HasScreenshot(StringTable.Get(25342715)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.Subsequently);
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25312687)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25312687)), 0, 0);
         }
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342669)))
+        if (manager.HasScreenshot(StringTable.Get(25342669)))
         {
             form.RefreshSectionLabel(ProfileSettingsForm.SettingsSection.DeferredProcessings);
-            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25312144)), 0, 0);
+            manager.CaptureSectionScreenshot(form.GetDetailPanel(), TranslateName(StringTable.Get(25312144)), 0, 0);
         }
 
         // These screenshots build their own profiles from sourceProfile rather than using the open
         // form.
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342488)))
+        if (manager.HasScreenshot(StringTable.Get(25342488)))
             CaptureFilteredProfile(manager, sourceProfile);
 
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342574)))
+        if (manager.HasScreenshot(StringTable.Get(25342574)))
             BuildSampleProfile(manager, sourceProfile);
 
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342530)))
+        if (manager.HasScreenshot(StringTable.Get(25342530)))
             CaptureWithTemporaryEmailProfile(manager, sourceProfile);
 
-        if (manager.HasScreenshot(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342866)))
+        if (manager.HasScreenshot(StringTable.Get(25342866)))
             CaptureOcrProfile(manager, sourceProfile);
     }
 
@@ -147,7 +147,7 @@ public static partial class ScreenshotCapture
         CaptureProfileScreenshot(
             manager,
             CloneWithTaskFilter(sourceProfile),
-            dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25311836)
+            StringTable.Get(25311836)
         );
     }
 
@@ -185,8 +185,8 @@ public static partial class ScreenshotCapture
         // Built on the filtered clone, so OcrSupport is switched off on the copy only.
         profile.OcrSupport.Active = false;
         profile.Filter.PDF_Text = IsTargetLanguage()
-            ? dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25300550)
-            : dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25300565);
+            ? StringTable.Get(25300550)
+            : StringTable.Get(25300565);
 
         // 2. StorageManager-Task OCR: Clone oder Neuanlage
         var existing = sourceProfile.Tasks.List.OfType<TaskSettingsOCR>().FirstOrDefault();
@@ -203,15 +203,15 @@ public static partial class ScreenshotCapture
             storage.StorageManager = storage.StorageManager ?? new StorageManager();
             storage.StorageManager.TaskType = Types.OCR;
             storage.StorageManager.FolderPath = IsTargetLanguage()
-                ? dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342934)
-                : dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342954);
-            storage.StorageManager.Filename = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342913);
+                ? StringTable.Get(25342934)
+                : StringTable.Get(25342954);
+            storage.StorageManager.Filename = StringTable.Get(25342913);
         }
 
         // 3. Task "OCR" einfügen
         profile.Tasks.List.Insert(0, storage);
 
-        CaptureProfileScreenshot(manager, profile, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25312477));
+        CaptureProfileScreenshot(manager, profile, StringTable.Get(25312477));
     }
 
     /// <summary>
@@ -226,7 +226,7 @@ public static partial class ScreenshotCapture
         // screenshot is taken.
         if (profileToUse?.List == null)
         {
-            Console.WriteLine(dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342764));
+            Console.WriteLine(StringTable.Get(25342764));
             return;
         }
 
@@ -235,25 +235,25 @@ public static partial class ScreenshotCapture
         // DefaultIfEmpty(0) makes an empty list give 1 instead of throwing on Max.
         profile.General.Id = profileToUse.List.Select(z => z.General.Id).DefaultIfEmpty(0).Max() + 1;
         profile.General.Name = IsTargetLanguage()
-            ? dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342799)
-            : dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25342842);
+            ? StringTable.Get(25342799)
+            : StringTable.Get(25342842);
         profile.General.Active = true;
 
         profile.MonitoredFolders = Serializer.GetObjectCopy(sourceProfile.MonitoredFolders);
 
         profile.Filter.FILE_Name = IsTargetLanguage()
-            ? dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25300550)
-            : dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25300565);
+            ? StringTable.Get(25300550)
+            : StringTable.Get(25300565);
 
         var sendEmailTask = new TaskSettingsSendEmail
         {
             Active = true,
             RecipientFixedEmailAddress = IsTargetLanguage()
-                ? dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25343115)
-                : dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25343145),
+                ? StringTable.Get(25343115)
+                : StringTable.Get(25343145),
             Subject = IsTargetLanguage()
-                ? dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25343179)
-                : dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25343214)
+                ? StringTable.Get(25343179)
+                : StringTable.Get(25343214)
         };
         profile.Tasks.List.Add(sendEmailTask);
         // The temporary profile stays in the user profile list only while the capture runs.
@@ -264,7 +264,7 @@ public static partial class ScreenshotCapture
             CaptureProfileScreenshot(
                 manager,
                 profile,
-                dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25312072)
+                StringTable.Get(25312072)
             );
         }
         finally

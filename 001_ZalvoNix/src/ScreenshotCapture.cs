@@ -6,7 +6,7 @@ public static partial class ScreenshotCapture
     /// null, so every getter built on this check falls back to its second-language text instead of
     /// throwing.
     /// </summary>
-    static bool IsTargetLanguage() => PDFShared.Classes._Screenshot.ScreenshotManager.Instance?.ScreenshotLanguage == dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25329974);
+    static bool IsTargetLanguage() => PDFShared.Classes._Screenshot.ScreenshotManager.Instance?.ScreenshotLanguage == StringTable.Get(25329974);
 
     /// <summary>
     /// Public entry point for the window caption. The first key is the fallback text and the second
@@ -17,11 +17,11 @@ public static partial class ScreenshotCapture
     {
         if (!IsTargetLanguage())
         {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25329960);
+            return StringTable.Get(25329960);
         }
         else
         {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25329923);
+            return StringTable.Get(25329923);
         }
     }
     /// <summary>
@@ -33,7 +33,7 @@ public static partial class ScreenshotCapture
         // This reads Instance directly rather than through IsTargetLanguage, so it throws
         // NullReferenceException when ScreenshotManager.Instance is null, unlike the getters that
         // call the helper.
-        var names = PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ScreenshotLanguage == dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25329974) ? PrimaryNames : FallbackNames;
+        var names = PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ScreenshotLanguage == StringTable.Get(25329974) ? PrimaryNames : FallbackNames;
         // A task type missing from the chosen table yields null, so callers must handle a null
         // name. A type present in only one table gets a name in one language and null in the
         // other.
@@ -51,11 +51,11 @@ public static partial class ScreenshotCapture
         // The condition here is positive, so the first return is the target-language text and the
         // final return is the fallback. This is the reverse of the branch order in the getters
         // around it.
-        if (PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ScreenshotLanguage == dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25329974))
+        if (PDFShared.Classes._Screenshot.ScreenshotManager.Instance.ScreenshotLanguage == StringTable.Get(25329974))
         {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25329996);
+            return StringTable.Get(25329996);
         }
-        return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330019);
+        return StringTable.Get(25330019);
     }
     /// <summary>
     /// Each getter from here on follows the same pattern. A false IsTargetLanguage returns the
@@ -65,15 +65,15 @@ public static partial class ScreenshotCapture
     static string GetSubtitle()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330360); }
+            return StringTable.Get(25330360); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330322); } }
+            return StringTable.Get(25330322); } }
     static string GetDescription()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330413); }
+            return StringTable.Get(25330413); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330397); } }
+            return StringTable.Get(25330397); } }
     /// <summary>
     /// This getter draws from a key range near 25300550, separate from the 2533xxxx range the
     /// neighbouring getters use.
@@ -81,42 +81,42 @@ public static partial class ScreenshotCapture
     static string GetPrompt()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25300565); }
+            return StringTable.Get(25300565); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25300550); } }
+            return StringTable.Get(25300550); } }
     static string GetMessage()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330225); }
+            return StringTable.Get(25330225); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330185); } }
+            return StringTable.Get(25330185); } }
     static string GetWarning()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330278); }
+            return StringTable.Get(25330278); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330256); } }
+            return StringTable.Get(25330256); } }
     static string GetErrorText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330620); }
+            return StringTable.Get(25330620); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330599); } }
+            return StringTable.Get(25330599); } }
     static string GetConfirmText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330581); }
+            return StringTable.Get(25330581); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330565); } }
+            return StringTable.Get(25330565); } }
     /// <summary>
     /// The cancel keys are shared with GetDismissText, so any edit to them also affects that label.
     /// </summary>
     static string GetCancelText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330678); }
+            return StringTable.Get(25330678); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330649); } }
+            return StringTable.Get(25330649); } }
     /// <summary>
     /// The two keys here are far apart (25330626 and 25330448). Check both when locating the
     /// target-language OK text.
@@ -124,80 +124,80 @@ public static partial class ScreenshotCapture
     static string GetOkText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330626); }
+            return StringTable.Get(25330626); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330448); } }
+            return StringTable.Get(25330448); } }
     static string GetSaveText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330529); }
+            return StringTable.Get(25330529); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330501); } }
+            return StringTable.Get(25330501); } }
     static string GetOpenText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330854); }
+            return StringTable.Get(25330854); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330835); } }
+            return StringTable.Get(25330835); } }
     static string GetCloseText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330817); }
+            return StringTable.Get(25330817); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330887); } }
+            return StringTable.Get(25330887); } }
     static string GetBrowseText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330702); }
+            return StringTable.Get(25330702); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330783); } }
+            return StringTable.Get(25330783); } }
     static string GetFolderLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331120); }
+            return StringTable.Get(25331120); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331196); } }
+            return StringTable.Get(25331196); } }
     static string GetFileLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331145); }
+            return StringTable.Get(25331145); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330997); } }
+            return StringTable.Get(25330997); } }
     static string GetSizeLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330978); }
+            return StringTable.Get(25330978); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331389); } }
+            return StringTable.Get(25331389); } }
     static string GetPathLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331442); }
+            return StringTable.Get(25331442); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331423); } }
+            return StringTable.Get(25331423); } }
     /// <summary>
     /// Both branches use key 25331404, so the name label shows the same text in either language.
     /// </summary>
     static string GetNameLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331404); }
+            return StringTable.Get(25331404); }
         else {
             // A per-language text for this label belongs here, because changing this key alone
             // makes the two languages differ.
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331404); } }
+            return StringTable.Get(25331404); } }
     static string GetDateLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331260); }
+            return StringTable.Get(25331260); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331242); } }
+            return StringTable.Get(25331242); } }
     static string GetTimeLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331223); }
+            return StringTable.Get(25331223); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331203); } }
+            return StringTable.Get(25331203); } }
     /// <summary>
     /// Both branches use key 25331313, so the count label does not change with the language
     /// setting.
@@ -205,162 +205,162 @@ public static partial class ScreenshotCapture
     static string GetCountLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331313); }
+            return StringTable.Get(25331313); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331313); } }
+            return StringTable.Get(25331313); } }
     static string GetTypeLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331300); }
+            return StringTable.Get(25331300); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331287); } }
+            return StringTable.Get(25331287); } }
     static string GetStatusLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331274); }
+            return StringTable.Get(25331274); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331635); } }
+            return StringTable.Get(25331635); } }
     static string GetProgressLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331621); }
+            return StringTable.Get(25331621); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331602); } }
+            return StringTable.Get(25331602); } }
     static string GetPageLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331584); }
+            return StringTable.Get(25331584); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331695); } }
+            return StringTable.Get(25331695); } }
     static string GetResultLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331673); }
+            return StringTable.Get(25331673); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331656); } }
+            return StringTable.Get(25331656); } }
     static string GetDetailLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331513); }
+            return StringTable.Get(25331513); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331495); } }
+            return StringTable.Get(25331495); } }
     static string GetSourceLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331480); }
+            return StringTable.Get(25331480); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331460); } }
+            return StringTable.Get(25331460); } }
     static string GetTargetLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331570); }
+            return StringTable.Get(25331570); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331556); } }
+            return StringTable.Get(25331556); } }
     static string GetOptionLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331543); }
+            return StringTable.Get(25331543); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25331521); } }
+            return StringTable.Get(25331521); } }
     /// <summary>
     /// Both branches use key 25344180, so the version label is identical in both languages.
     /// </summary>
     static string GetVersionLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344180); }
+            return StringTable.Get(25344180); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344180); } }
+            return StringTable.Get(25344180); } }
     static string GetModeLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344170); }
+            return StringTable.Get(25344170); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344151); } }
+            return StringTable.Get(25344151); } }
     static string GetLicenseLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344133); }
+            return StringTable.Get(25344133); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344243); } }
+            return StringTable.Get(25344243); } }
     static string GetLanguageLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344226); }
+            return StringTable.Get(25344226); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344207); } }
+            return StringTable.Get(25344207); } }
     /// <summary>
     /// Both branches use key 25344057, so the comment label is the same in either language.
     /// </summary>
     static string GetCommentLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344057); }
+            return StringTable.Get(25344057); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344057); } }
+            return StringTable.Get(25344057); } }
     /// <summary>
     /// Both branches use key 25344043, so the tag label is the same in either language.
     /// </summary>
     static string GetTagLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344043); }
+            return StringTable.Get(25344043); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344043); } }
+            return StringTable.Get(25344043); } }
     static string GetGroupLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344031); }
+            return StringTable.Get(25344031); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344015); } }
+            return StringTable.Get(25344015); } }
     static string GetCategoryLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344001); }
+            return StringTable.Get(25344001); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344112); } }
+            return StringTable.Get(25344112); } }
     static string GetSectionLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344098); }
+            return StringTable.Get(25344098); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344081); } }
+            return StringTable.Get(25344081); } }
     static string GetRangeLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344447); }
+            return StringTable.Get(25344447); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344428); } }
+            return StringTable.Get(25344428); } }
     static string GetLimitLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344411); }
+            return StringTable.Get(25344411); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344395); } }
+            return StringTable.Get(25344395); } }
     static string GetTitleLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344507); }
+            return StringTable.Get(25344507); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344493); } }
+            return StringTable.Get(25344493); } }
     static string GetFormatLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344479); }
+            return StringTable.Get(25344479); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344462); } }
+            return StringTable.Get(25344462); } }
     static string GetNoteLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344319); }
+            return StringTable.Get(25344319); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344292); } }
+            return StringTable.Get(25344292); } }
     static string GetInfoLabel()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344265); }
+            return StringTable.Get(25344265); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344367); } }
+            return StringTable.Get(25344367); } }
     /// <summary>
     /// The dismiss text reuses the cancel keys (25330678 and 25330649). Changing the text behind
     /// those keys changes both labels at once.
@@ -368,55 +368,55 @@ public static partial class ScreenshotCapture
     static string GetDismissText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330678); }
+            return StringTable.Get(25330678); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25330649); } }
+            return StringTable.Get(25330649); } }
     static string GetRetryText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344345); }
+            return StringTable.Get(25344345); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344701); } }
+            return StringTable.Get(25344701); } }
     static string GetSkipText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344679); }
+            return StringTable.Get(25344679); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344649); } }
+            return StringTable.Get(25344649); } }
     static string GetApplyText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344756); }
+            return StringTable.Get(25344756); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344717); } }
+            return StringTable.Get(25344717); } }
     static string GetResetText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344559); }
+            return StringTable.Get(25344559); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344526); } }
+            return StringTable.Get(25344526); } }
     static string GetEnableText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344632); }
+            return StringTable.Get(25344632); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344594); } }
+            return StringTable.Get(25344594); } }
     static string GetDisableText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344945); }
+            return StringTable.Get(25344945); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344917); } }
+            return StringTable.Get(25344917); } }
     static string GetDeleteText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25345018); }
+            return StringTable.Get(25345018); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344989); } }
+            return StringTable.Get(25344989); } }
     static string GetHelpText()
     {
         if (!IsTargetLanguage()) {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344969); }
+            return StringTable.Get(25344969); }
         else {
-            return dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25344813); } }
+            return StringTable.Get(25344813); } }
 }

@@ -82,12 +82,12 @@ public sealed class SubgroupPickerForm : Form
         // 
         // listView
         // 
-        resources.ApplyResources(listView, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25370188));
+        resources.ApplyResources(listView, StringTable.Get(25370188));
         listView.CheckBoxes = true;
         listView.Columns.AddRange(new[] { columnHeader });
         listView.FullRowSelect = true;
         listView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
-        listView.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25370188);
+        listView.Name = StringTable.Get(25370188);
         listView.UseCompatibleStateImageBehavior = false;
         listView.View = System.Windows.Forms.View.Details;
         listView.ItemChecked += ListView_ItemChecked;
@@ -95,40 +95,40 @@ public sealed class SubgroupPickerForm : Form
         // 
         // columnHeader
         // 
-        resources.ApplyResources(columnHeader, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25356234));
+        resources.ApplyResources(columnHeader, StringTable.Get(25356234));
         // 
         // buttonPanel
         // 
-        resources.ApplyResources(buttonPanel, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25369011));
+        resources.ApplyResources(buttonPanel, StringTable.Get(25369011));
         buttonPanel.BackColor = System.Drawing.SystemColors.Control;
         buttonPanel.Controls.Add(cancelButton);
         buttonPanel.Controls.Add(okButton);
-        buttonPanel.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25369011);
+        buttonPanel.Name = StringTable.Get(25369011);
         // 
         // cancelButton
         // 
-        resources.ApplyResources(cancelButton, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25354319));
+        resources.ApplyResources(cancelButton, StringTable.Get(25354319));
         cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-        cancelButton.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25354319);
+        cancelButton.Name = StringTable.Get(25354319);
         cancelButton.UseVisualStyleBackColor = true;
         // 
         // okButton
         // 
-        resources.ApplyResources(okButton, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25356086));
+        resources.ApplyResources(okButton, StringTable.Get(25356086));
         okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-        okButton.Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25356086);
+        okButton.Name = StringTable.Get(25356086);
         okButton.UseVisualStyleBackColor = true;
         // 
         // SubgroupPickerForm
         // 
-        resources.ApplyResources(this, dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25354493));
+        resources.ApplyResources(this, StringTable.Get(25354493));
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         Controls.Add(listView);
         Controls.Add(buttonPanel);
         FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         MaximizeBox = false;
         MinimizeBox = false;
-        Name = dje_zD9YZU4UW57ANDF7TR9VUR4X2G74PAJBEK3_ejd.Get(25370554);
+        Name = StringTable.Get(25370554);
         ShowIcon = false;
         ShowInTaskbar = false;
         buttonPanel.ResumeLayout(false);
