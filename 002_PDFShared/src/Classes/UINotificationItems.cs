@@ -27,7 +27,7 @@ namespace PDFShared.Classes
 
         private UINotificationItems()
         {
-            _filePath = Path.Combine(AppData.GetAppDataDirectory(), X060U.eg424douyo9r5flm.u8._z5bcc70190fa143(-839645904));
+            _filePath = Path.Combine(AppData.GetAppDataDirectory(), StringTable.Get(-839645904));
             _retentionDays = 7;
             Load();
         }

@@ -5,6 +5,5 @@ global using SG = PDFShared.HiddenStrings;
 global using StringTable = PDFShared.HiddenStrings;
 global using StringResources = PDFShared.HiddenStrings;
 global using PDFUnlockerConstants = PDFShared.HiddenStrings;
-global using X060U = PDFShared.HiddenStrings;
 global using Static_Helper = PDFShared.HiddenStrings;
 global using LowLevel = PDFShared.HiddenStrings;

@@ -29,14 +29,5 @@ namespace PDFShared
         {
             public static string GetString(string key) => Token(key);
         }
-
-        // X060U.eg424douyo9r5flm.u8._z5bcc70190fa143(id)
-        public static class eg424douyo9r5flm
-        {
-            public static class u8
-            {
-                public static string _z5bcc70190fa143(int id) => Token(id);
-            }
-        }
     }
 }
