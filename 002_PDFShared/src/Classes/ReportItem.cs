@@ -87,7 +87,7 @@ namespace PDFShared.Classes
 			// When directionSource is true, profileName comes first, then the separator, then
 			// pathPart. Trimming dashes and spaces from both ends removes the dangling separator
 			// when either side is empty or null.
-			string t1 = directionSource ? profileName + SG.Get(-839587830) + pathPart : pathPart;
+			string t1 = directionSource ? profileName + StringTable.Get(-839587830) + pathPart : pathPart;
 			if (t1 == null)
 				t1 = string.Empty;
 			// The trim works on characters, not the whole separator, so dashes or spaces at the
@@ -159,21 +159,21 @@ namespace PDFShared.Classes
 			// Entries after the first are separated from the previous one, so the accumulated
 			// string never starts with a separator.
 			if (!string.IsNullOrEmpty(destination))
-				destination += SG.Get(-839583147);
+				destination += StringTable.Get(-839583147);
 			// A successful task can still carry a message; in that case the message is shown after
 			// the calculated result instead of replacing it, with leading and trailing pipes and
 			// spaces trimmed off.
 			if (taskData.ProcessStatus == TaskData.TaskProcessStatus.Success && !string.IsNullOrWhiteSpace(taskData.ErrorMessage))
 			{
 				string str = taskData.ErrorMessage.Trim(new char[] { '|', ' ' });
-				destination = destination + taskData.GetReportDataProcessStatusPrefix() + SG.Get(-839587830) + (string.IsNullOrWhiteSpace(calculatedResultString) ? str : calculatedResultString + SG.Get(-839584336) + str);
+				destination = destination + taskData.GetReportDataProcessStatusPrefix() + StringTable.Get(-839587830) + (string.IsNullOrWhiteSpace(calculatedResultString) ? str : calculatedResultString + StringTable.Get(-839584336) + str);
 			}
 			else
 			{
 				// For any other status, the calculated result is dropped whenever an error message
 				// exists, so a failed entry shows only its status prefix and the error text.
 				string str = string.IsNullOrWhiteSpace(taskData.ErrorMessage) ? calculatedResultString : string.Empty;
-				destination = destination + taskData.GetReportDataProcessStatusPrefix() + SG.Get(-839587830) + str + taskData.GetReportDataErrorMessage();
+				destination = destination + taskData.GetReportDataProcessStatusPrefix() + StringTable.Get(-839587830) + str + taskData.GetReportDataErrorMessage();
 			}
 		}
 
@@ -187,7 +187,7 @@ namespace PDFShared.Classes
 			foreach (string attachmentName in this.PDFInfo.Metadata.AttachmentNames)
 			{
 				if (!string.IsNullOrEmpty(empty))
-					empty += SG.Get(-839583147);
+					empty += StringTable.Get(-839583147);
 				empty += attachmentName;
 			}
 			return empty;
@@ -238,7 +238,7 @@ namespace PDFShared.Classes
 			{
 				// The parenthesised list of extra file names is added only when there is at least
 				// one, so a plain copy shows just its destination.
-				string calculatedResultString = dataListCopy.AdditionalFileNames.Any<string>() ? SG.Get(-839587984) + SharedGlobalStrings.inkl + SG.Get(-839589042) + string.Join(SG.Get(-839585955), (IEnumerable<string>) dataListCopy.AdditionalFileNames) + SG.Get(-839588054) : string.Empty;
+				string calculatedResultString = dataListCopy.AdditionalFileNames.Any<string>() ? StringTable.Get(-839587984) + SharedGlobalStrings.inkl + StringTable.Get(-839589042) + string.Join(StringTable.Get(-839585955), (IEnumerable<string>) dataListCopy.AdditionalFileNames) + StringTable.Get(-839588054) : string.Empty;
 				this.AppendOptionalResult(ref destination, (TaskData) dataListCopy, dataListCopy.Destination + calculatedResultString);
 			}
 			return destination;
@@ -251,7 +251,7 @@ namespace PDFShared.Classes
 			{
 				// Built the same way as in GetCopiedFiles, so a change to the format here should
 				// be mirrored there to keep both entries consistent.
-				string calculatedResultString = dataListMove.AdditionalFileNames.Any<string>() ? SG.Get(-839587984) + SharedGlobalStrings.inkl + SG.Get(-839589042) + string.Join(SG.Get(-839585955), (IEnumerable<string>) dataListMove.AdditionalFileNames) + SG.Get(-839588054) : string.Empty;
+				string calculatedResultString = dataListMove.AdditionalFileNames.Any<string>() ? StringTable.Get(-839587984) + SharedGlobalStrings.inkl + StringTable.Get(-839589042) + string.Join(StringTable.Get(-839585955), (IEnumerable<string>) dataListMove.AdditionalFileNames) + StringTable.Get(-839588054) : string.Empty;
 				this.AppendOptionalResult(ref destination, (TaskData) dataListMove, dataListMove.Destination + calculatedResultString);
 			}
 			return destination;
@@ -344,7 +344,7 @@ namespace PDFShared.Classes
 			{
 				// Annotation text is followed by the affected pages in brackets; CombineResults
 				// then puts Destination in front of this text.
-				string pathPart = dataListAddAnnotation.AnnotationText + SG.Get(-839587984) + dataListAddAnnotation.GetAnnotatedPagesText() + SG.Get(-839588054);
+				string pathPart = dataListAddAnnotation.AnnotationText + StringTable.Get(-839587984) + dataListAddAnnotation.GetAnnotatedPagesText() + StringTable.Get(-839588054);
 				this.AppendOptionalResult(ref destination, (TaskData) dataListAddAnnotation, this.CombineResults(true, dataListAddAnnotation.Destination, pathPart));
 			}
 			return destination;
@@ -355,7 +355,7 @@ namespace PDFShared.Classes
 			string destination = string.Empty;
 			foreach (TaskDataInsertBarcode dataListInsertBarcode in this.processedItem.DataListInsertBarcode)
 			{
-				string pathPart = dataListInsertBarcode.BarcodeContent + SG.Get(-839587984) + dataListInsertBarcode.GetInsertedPagesText() + SG.Get(-839588054);
+				string pathPart = dataListInsertBarcode.BarcodeContent + StringTable.Get(-839587984) + dataListInsertBarcode.GetInsertedPagesText() + StringTable.Get(-839588054);
 				this.AppendOptionalResult(ref destination, (TaskData) dataListInsertBarcode, this.CombineResults(true, dataListInsertBarcode.Destination, pathPart));
 			}
 			return destination;
@@ -371,7 +371,7 @@ namespace PDFShared.Classes
 				// only if the summary already has text. For example, a summary of "a" with 3
 				// images becomes "a", separator, "3", space and label.
 				if (dataListReplaceContent.ReplacedImageCount > 0)
-					resultsText = resultsText + (resultsText.Length > 0 ? SG.Get(-839585955) : string.Empty) + dataListReplaceContent.ReplacedImageCount.ToString() + SG.Get(-839589042) + SharedGlobalStrings.BilderErsetzt;
+					resultsText = resultsText + (resultsText.Length > 0 ? StringTable.Get(-839585955) : string.Empty) + dataListReplaceContent.ReplacedImageCount.ToString() + StringTable.Get(-839589042) + SharedGlobalStrings.BilderErsetzt;
 				this.AppendOptionalResult(ref destination, (TaskData) dataListReplaceContent, this.CombineResults(true, dataListReplaceContent.Destination, resultsText));
 			}
 			return destination;
@@ -392,7 +392,7 @@ namespace PDFShared.Classes
 			{
 				// Only the file names of the extra attachments are listed, not their full paths;
 				// the projection runs twice, once for the emptiness check and once for the join.
-				string calculatedResultString = dataListSendEmail.AdditionalAttachmentFilePaths.Select<string, string>((Func<string, string>) (additionalAttachmentFilePath => Path.GetFileName(additionalAttachmentFilePath))).ToList<string>().Any<string>() ? SG.Get(-839587984) + SharedGlobalStrings.inkl + SG.Get(-839589042) + string.Join(SG.Get(-839585955), (IEnumerable<string>) dataListSendEmail.AdditionalAttachmentFilePaths.Select<string, string>((Func<string, string>) (additionalAttachmentFilePath => Path.GetFileName(additionalAttachmentFilePath))).ToList<string>()) + SG.Get(-839588054) : string.Empty;
+				string calculatedResultString = dataListSendEmail.AdditionalAttachmentFilePaths.Select<string, string>((Func<string, string>) (additionalAttachmentFilePath => Path.GetFileName(additionalAttachmentFilePath))).ToList<string>().Any<string>() ? StringTable.Get(-839587984) + SharedGlobalStrings.inkl + StringTable.Get(-839589042) + string.Join(StringTable.Get(-839585955), (IEnumerable<string>) dataListSendEmail.AdditionalAttachmentFilePaths.Select<string, string>((Func<string, string>) (additionalAttachmentFilePath => Path.GetFileName(additionalAttachmentFilePath))).ToList<string>()) + StringTable.Get(-839588054) : string.Empty;
 				this.AppendOptionalResult(ref destination, (TaskData) dataListSendEmail, dataListSendEmail.RecipientEmailAddress + calculatedResultString);
 			}
 			return destination;
@@ -426,7 +426,7 @@ namespace PDFShared.Classes
 		{
 			string destination = string.Empty;
 			foreach (TaskDataConvertToPdfA dataListConvertToPdfA in this.processedItem.DataListConvertToPdfA)
-				this.AppendOptionalResult(ref destination, (TaskData) dataListConvertToPdfA, dataListConvertToPdfA.GetPdfAResultText() + (string.IsNullOrEmpty(dataListConvertToPdfA.Destination) ? string.Empty : SG.Get(-839582157) + dataListConvertToPdfA.Destination));
+				this.AppendOptionalResult(ref destination, (TaskData) dataListConvertToPdfA, dataListConvertToPdfA.GetPdfAResultText() + (string.IsNullOrEmpty(dataListConvertToPdfA.Destination) ? string.Empty : StringTable.Get(-839582157) + dataListConvertToPdfA.Destination));
 			return destination;
 		}
 
@@ -444,7 +444,7 @@ namespace PDFShared.Classes
 			// Only entries of type Notify are reported; other notification types in the same list
 			// never appear in the summary.
 			foreach (TaskDataNotify dataListNotify in this.processedItem.DataListNotify.Where<TaskDataNotify>((Func<TaskDataNotify, bool>) (item => item.Type == TaskDataNotify.Types.Notify)))
-				this.AppendOptionalResult(ref destination, (TaskData) dataListNotify, this.CombineResults(true, string.Join(SG.Get(-839585955), (IEnumerable<string>) dataListNotify.Recipients), dataListNotify.GetNotificationDescription()));
+				this.AppendOptionalResult(ref destination, (TaskData) dataListNotify, this.CombineResults(true, string.Join(StringTable.Get(-839585955), (IEnumerable<string>) dataListNotify.Recipients), dataListNotify.GetNotificationDescription()));
 			return destination;
 		}
 
@@ -495,9 +495,9 @@ namespace PDFShared.Classes
 				this.ProcessingType,
 				this.ProcessedDate.ToString((IFormatProvider) AppData.OriginalCulture),
 				this.PDFInfo.OriginalPath.GetFullPath(),
-				this.DeletedFiles.Any<char>() ? SG.Get(-839587830) : this.PDFInfo.CurrentPath.GetFullPath(),
-				this.PDFInfo.Metadata.AttachmentNames.Any<string>() ? string.Join(Environment.NewLine, (IEnumerable<string>) this.PDFInfo.Metadata.AttachmentNames) : SG.Get(-839588747),
-				Math.Round((Decimal) this.PDFInfo.FileSize / new Decimal(1024)).ToString(SG.Get(-839628500), (IFormatProvider) AppData.OriginalCulture) + SG.Get(-839628509),
+				this.DeletedFiles.Any<char>() ? StringTable.Get(-839587830) : this.PDFInfo.CurrentPath.GetFullPath(),
+				this.PDFInfo.Metadata.AttachmentNames.Any<string>() ? string.Join(Environment.NewLine, (IEnumerable<string>) this.PDFInfo.Metadata.AttachmentNames) : StringTable.Get(-839588747),
+				Math.Round((Decimal) this.PDFInfo.FileSize / new Decimal(1024)).ToString(StringTable.Get(-839628500), (IFormatProvider) AppData.OriginalCulture) + StringTable.Get(-839628509),
 				this.PartialDocuments_Split,
 				this.StoredAttachments,
 				this.StoredExtracts,
@@ -531,7 +531,7 @@ namespace PDFShared.Classes
 				// Rows with a null or empty value are skipped entirely, so a task list with no
 				// entries produces no label at all rather than an empty section.
 				if (!string.IsNullOrEmpty(strArray2[index]))
-					str = str + strArray1[index] + SG.Get(-839589610) + Environment.NewLine + strArray2[index] + Environment.NewLine + Environment.NewLine;
+					str = str + strArray1[index] + StringTable.Get(-839589610) + Environment.NewLine + strArray2[index] + Environment.NewLine + Environment.NewLine;
 			}
 			return str;
 		}
