@@ -107,7 +107,7 @@ public sealed class ExtractionRulesPanel : UserControl, IProfileProcessor
             }
         }
 
-        StatusReporter.SetStatus(_messages.Get(25412601));
+        StatusReporter.SetStatus(StringTable.Get(25412601));
 
         using (var form = new RuleSettingsForm {RuleData = data, SelectedRuleIndex = selectedIndex}) {
             form.Ocr = currentProfile?.OcrSupport;
@@ -144,25 +144,25 @@ public sealed class ExtractionRulesPanel : UserControl, IProfileProcessor
         examplePreview = new ExampleFilePreviewControl();
         contentPanel.SuspendLayout();
         SuspendLayout();
-        resources.ApplyResources(headerLabel, _messages.Get(25409820));
+        resources.ApplyResources(headerLabel, StringTable.Get(25409820));
         headerLabel.BackColor = Color.FromArgb(240, 240, 240);
         headerLabel.ForeColor = Color.DimGray;
-        headerLabel.Name = _messages.Get(25409820);
-        resources.ApplyResources(contentPanel, _messages.Get(25368975));
+        headerLabel.Name = StringTable.Get(25409820);
+        resources.ApplyResources(contentPanel, StringTable.Get(25368975));
         contentPanel.Controls.Add(examplePreview);
-        contentPanel.Name = _messages.Get(25368975);
-        resources.ApplyResources(examplePreview, _messages.Get(25366845));
+        contentPanel.Name = StringTable.Get(25368975);
+        resources.ApplyResources(examplePreview, StringTable.Get(25366845));
         examplePreview.BackColor = SystemColors.Window;
-        examplePreview.Name = _messages.Get(25366845);
+        examplePreview.Name = StringTable.Get(25366845);
         examplePreview.RuleSelected = null;
         examplePreview.SelectionChanged = null;
-        resources.ApplyResources(this, _messages.Get(25354493));
+        resources.ApplyResources(this, StringTable.Get(25354493));
         AutoScaleMode = AutoScaleMode.Font;
         BackColor = SystemColors.Window;
         Controls.Add(contentPanel);
         Controls.Add(headerLabel);
         DoubleBuffered = true;
-        Name = _messages.Get(25412576);
+        Name = StringTable.Get(25412576);
         Load += ExtractionRulesPanel_Load;
         contentPanel.ResumeLayout(false);
         contentPanel.PerformLayout();

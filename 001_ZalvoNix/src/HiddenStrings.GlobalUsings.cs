@@ -14,5 +14,4 @@ global using StringCryptoHelper = PDFShared.HiddenStrings;
 global using StringManager = PDFShared.HiddenStrings;
 global using StringPool = PDFShared.HiddenStrings;
 global using LanguageProvider = PDFShared.HiddenStrings;
-global using _messages = PDFShared.HiddenStrings;
 global using Strings = PDFShared.Strings;
