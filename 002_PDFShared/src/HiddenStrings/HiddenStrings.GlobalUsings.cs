@@ -4,5 +4,4 @@ global using EncodedStrings = PDFShared.HiddenStrings;
 global using StringTable = PDFShared.HiddenStrings;
 global using StringResources = PDFShared.HiddenStrings;
 global using PDFUnlockerConstants = PDFShared.HiddenStrings;
-global using Static_Helper = PDFShared.HiddenStrings;
 global using LowLevel = PDFShared.HiddenStrings;

@@ -22,8 +22,6 @@ namespace PDFShared
 
         public static string GetValue(string key) => Token(key);
 
-        public static string Config_Obfuscated(string key) => Token(key);
-
         // LowLevel.Strings.GetString("...")
         public static class Strings
         {

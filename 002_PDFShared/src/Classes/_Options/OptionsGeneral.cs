@@ -59,7 +59,7 @@ namespace PDFShared.Classes._Options
         /// Name of the per-user registry subkey that UpdateRegistry writes the autostart value
         /// into.
         /// </summary>
-        internal static string ADMIN_MODE_USERCFG_SUBKEY = Static_Helper.Config_Obfuscated("GENERAL_STARTINTRAY_FIELD");
+        internal static string ADMIN_MODE_USERCFG_SUBKEY = StringTable.GetValue("GENERAL_STARTINTRAY_FIELD");
 
         /// <summary>
         /// Language identifier.
@@ -200,10 +200,10 @@ namespace PDFShared.Classes._Options
         {
             try
             {
-                if (!(Environment.GetEnvironmentVariables().Contains(Static_Helper.Config_Obfuscated("OS_ENV_VAR"))))
+                if (!(Environment.GetEnvironmentVariables().Contains(StringTable.GetValue("OS_ENV_VAR"))))
                     return true;
                 else
-                    switch (Environment.GetEnvironmentVariable(Static_Helper.Config_Obfuscated("OS_ENV_VAR")).ToUpper().Substring(0, 3))
+                    switch (Environment.GetEnvironmentVariable(StringTable.GetValue("OS_ENV_VAR")).ToUpper().Substring(0, 3))
                     {
                         case "MAC": return false;
                         case "UNI": return false;
@@ -223,14 +223,14 @@ namespace PDFShared.Classes._Options
         /// </summary>
         public static string GetSystemLanguage()
         {
-            string language = Static_Helper.Config_Obfuscated("LanguageDeDefault");
+            string language = StringTable.GetValue("LanguageDeDefault");
             try
             {
                 // The comparison ignores case, so a language code in either case matches.
-                if (CultureInfo.InstalledUICulture.TwoLetterISOLanguageName.Equals(Static_Helper.Config_Obfuscated("LanguageDeIsoCode"), StringComparison.CurrentCultureIgnoreCase))
-                    language = Static_Helper.Config_Obfuscated("LanguageDeDefault");
+                if (CultureInfo.InstalledUICulture.TwoLetterISOLanguageName.Equals(StringTable.GetValue("LanguageDeIsoCode"), StringComparison.CurrentCultureIgnoreCase))
+                    language = StringTable.GetValue("LanguageDeDefault");
                 else
-                    language = Static_Helper.Config_Obfuscated("LanguageEnDefault");
+                    language = StringTable.GetValue("LanguageEnDefault");
             }
             catch (Exception ex)
             {
@@ -252,7 +252,7 @@ namespace PDFShared.Classes._Options
         {
             try
             {
-                return APP_FILE_PATH_HOOK()?.EndsWith(Static_Helper.Config_Obfuscated("EXE_PATHEND"), StringComparison.OrdinalIgnoreCase) ?? false;
+                return APP_FILE_PATH_HOOK()?.EndsWith(StringTable.GetValue("EXE_PATHEND"), StringComparison.OrdinalIgnoreCase) ?? false;
             }
             catch
             {
@@ -282,12 +282,12 @@ namespace PDFShared.Classes._Options
                         {
                             // The path is wrapped in the quote value on both sides so a path with
                             // spaces stays one argument.
-                            string regKeyValue = Static_Helper.Config_Obfuscated("REG_PROGRAM_QUOTE") + APP_FILE_PATH_HOOK() + Static_Helper.Config_Obfuscated("REG_PROGRAM_QUOTE");
-                            RegistryKey.SetValue(Static_Helper.Config_Obfuscated("REG_HOST_VALUE_FIELD"), regKeyValue);
+                            string regKeyValue = StringTable.GetValue("REG_PROGRAM_QUOTE") + APP_FILE_PATH_HOOK() + StringTable.GetValue("REG_PROGRAM_QUOTE");
+                            RegistryKey.SetValue(StringTable.GetValue("REG_HOST_VALUE_FIELD"), regKeyValue);
                         }
-                        else if (RegistryKey.GetValueNames().Contains(Static_Helper.Config_Obfuscated("REG_HOST_VALUE_FIELD")))
+                        else if (RegistryKey.GetValueNames().Contains(StringTable.GetValue("REG_HOST_VALUE_FIELD")))
                         {
-                            RegistryKey.DeleteValue(Static_Helper.Config_Obfuscated("REG_HOST_VALUE_FIELD"));
+                            RegistryKey.DeleteValue(StringTable.GetValue("REG_HOST_VALUE_FIELD"));
                         }
 
                         RegistryKey.Close();
@@ -298,7 +298,7 @@ namespace PDFShared.Classes._Options
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
                 // Shows the inner exception's message when there is one, else the exception's own.
-                UINotificationItems.Instance.Add(SharedGlobalStrings.FehlerBeimZugriffAufDieRegistry + Static_Helper.Config_Obfuscated("ERR_INNER_PREFIX") + (ex.InnerException ?? ex).Message);
+                UINotificationItems.Instance.Add(SharedGlobalStrings.FehlerBeimZugriffAufDieRegistry + StringTable.GetValue("ERR_INNER_PREFIX") + (ex.InnerException ?? ex).Message);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace PDFShared.Classes._Options
         private int _EncodingCodepage;
         private LogFormats _Format = LogFormats.TaskLevel;
         private string _Directory = string.Empty;
-        private string _Delimiter = Static_Helper.Config_Obfuscated("DELIMITER_SEMICOLON");
+        private string _Delimiter = StringTable.GetValue("DELIMITER_SEMICOLON");
         private EncodingUtils.EncodingTypes _Encoding = EncodingUtils.EncodingTypes.UTF8WithBOM;
         private int _RetentionPeriod = 30;
 
@@ -72,7 +72,7 @@ namespace PDFShared.Classes._Options
         {
             if (!string.IsNullOrWhiteSpace(Directory))
                 return Directory;
-            return Path.Combine(AppData.GetAppDataDirectory(), Static_Helper.Config_Obfuscated("LOG_DEFAULT_DIR"));
+            return Path.Combine(AppData.GetAppDataDirectory(), StringTable.GetValue("LOG_DEFAULT_DIR"));
         }
     }
 }
