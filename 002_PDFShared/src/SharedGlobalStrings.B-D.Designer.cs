@@ -13,7 +13,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeAbfrage {
             get {
-                return ResourceManager.GetString("BarcodeAbfrage", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeAbfrage", resourceCulture);
             }
         }
         
@@ -22,7 +22,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeDatenMitDemText {
             get {
-                return ResourceManager.GetString("BarcodeDatenMitDemText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeDatenMitDemText", resourceCulture);
             }
         }
         
@@ -31,7 +31,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeEinfügen {
             get {
-                return ResourceManager.GetString("BarcodeEinfügen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeEinfügen", resourceCulture);
             }
         }
         
@@ -40,7 +40,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeEingefügt {
             get {
-                return ResourceManager.GetString("BarcodeEingefügt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeEingefügt", resourceCulture);
             }
         }
         
@@ -49,7 +49,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeLabelPosition_Above {
             get {
-                return ResourceManager.GetString("BarcodeLabelPosition_Above", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeLabelPosition_Above", resourceCulture);
             }
         }
         
@@ -58,7 +58,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeLabelPosition_Below {
             get {
-                return ResourceManager.GetString("BarcodeLabelPosition_Below", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeLabelPosition_Below", resourceCulture);
             }
         }
         
@@ -67,7 +67,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeLabelPosition_Left {
             get {
-                return ResourceManager.GetString("BarcodeLabelPosition_Left", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeLabelPosition_Left", resourceCulture);
             }
         }
         
@@ -76,7 +76,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeLabelPosition_Right {
             get {
-                return ResourceManager.GetString("BarcodeLabelPosition_Right", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeLabelPosition_Right", resourceCulture);
             }
         }
         
@@ -85,7 +85,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodePosition {
             get {
-                return ResourceManager.GetString("BarcodePosition", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodePosition", resourceCulture);
             }
         }
         
@@ -94,7 +94,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSchlüsselwort {
             get {
-                return ResourceManager.GetString("BarcodeSchlüsselwort", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSchlüsselwort", resourceCulture);
             }
         }
         
@@ -103,7 +103,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_Aztec {
             get {
-                return ResourceManager.GetString("BarcodeSettings_Aztec", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_Aztec", resourceCulture);
             }
         }
         
@@ -112,7 +112,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_Code128 {
             get {
-                return ResourceManager.GetString("BarcodeSettings_Code128", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_Code128", resourceCulture);
             }
         }
         
@@ -121,7 +121,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_Code39 {
             get {
-                return ResourceManager.GetString("BarcodeSettings_Code39", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_Code39", resourceCulture);
             }
         }
         
@@ -130,7 +130,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_DataMatrix {
             get {
-                return ResourceManager.GetString("BarcodeSettings_DataMatrix", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_DataMatrix", resourceCulture);
             }
         }
         
@@ -139,7 +139,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_EAN13 {
             get {
-                return ResourceManager.GetString("BarcodeSettings_EAN13", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_EAN13", resourceCulture);
             }
         }
         
@@ -148,7 +148,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_EAN8 {
             get {
-                return ResourceManager.GetString("BarcodeSettings_EAN8", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_EAN8", resourceCulture);
             }
         }
         
@@ -157,7 +157,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_PDF417 {
             get {
-                return ResourceManager.GetString("BarcodeSettings_PDF417", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_PDF417", resourceCulture);
             }
         }
         
@@ -166,7 +166,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_QRCode {
             get {
-                return ResourceManager.GetString("BarcodeSettings_QRCode", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_QRCode", resourceCulture);
             }
         }
         
@@ -175,7 +175,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_UPCA {
             get {
-                return ResourceManager.GetString("BarcodeSettings_UPCA", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_UPCA", resourceCulture);
             }
         }
         
@@ -184,7 +184,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeSettings_UPCE {
             get {
-                return ResourceManager.GetString("BarcodeSettings_UPCE", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeSettings_UPCE", resourceCulture);
             }
         }
         
@@ -193,7 +193,7 @@ namespace PDFShared {
         /// </summary>
         public static string BarcodeWert {
             get {
-                return ResourceManager.GetString("BarcodeWert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BarcodeWert", resourceCulture);
             }
         }
         
@@ -202,7 +202,7 @@ namespace PDFShared {
         /// </summary>
         public static string BeginntMit_klein {
             get {
-                return ResourceManager.GetString("BeginntMit_klein", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BeginntMit_klein", resourceCulture);
             }
         }
         
@@ -211,7 +211,7 @@ namespace PDFShared {
         /// </summary>
         public static string BegrenztAuf {
             get {
-                return ResourceManager.GetString("BegrenztAuf", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BegrenztAuf", resourceCulture);
             }
         }
         
@@ -220,7 +220,7 @@ namespace PDFShared {
         /// </summary>
         public static string Beispieltitel {
             get {
-                return ResourceManager.GetString("Beispieltitel", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Beispieltitel", resourceCulture);
             }
         }
         
@@ -229,7 +229,7 @@ namespace PDFShared {
         /// </summary>
         public static string Benachrichtigungen {
             get {
-                return ResourceManager.GetString("Benachrichtigungen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Benachrichtigungen", resourceCulture);
             }
         }
         
@@ -238,7 +238,7 @@ namespace PDFShared {
         /// </summary>
         public static string BenachrichtigungGesendet {
             get {
-                return ResourceManager.GetString("BenachrichtigungGesendet", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BenachrichtigungGesendet", resourceCulture);
             }
         }
         
@@ -247,7 +247,7 @@ namespace PDFShared {
         /// </summary>
         public static string Benutzerdefiniert {
             get {
-                return ResourceManager.GetString("Benutzerdefiniert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Benutzerdefiniert", resourceCulture);
             }
         }
         
@@ -256,7 +256,7 @@ namespace PDFShared {
         /// </summary>
         public static string BenutzerdefiniertenTextVerwenden {
             get {
-                return ResourceManager.GetString("BenutzerdefiniertenTextVerwenden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BenutzerdefiniertenTextVerwenden", resourceCulture);
             }
         }
         
@@ -265,7 +265,7 @@ namespace PDFShared {
         /// </summary>
         public static string BenutzerdefinierterMaßstab {
             get {
-                return ResourceManager.GetString("BenutzerdefinierterMaßstab", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BenutzerdefinierterMaßstab", resourceCulture);
             }
         }
         
@@ -274,7 +274,7 @@ namespace PDFShared {
         /// </summary>
         public static string BenutzerdefinierterText {
             get {
-                return ResourceManager.GetString("BenutzerdefinierterText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BenutzerdefinierterText", resourceCulture);
             }
         }
         
@@ -283,7 +283,7 @@ namespace PDFShared {
         /// </summary>
         public static string BerechtigungenGeändert {
             get {
-                return ResourceManager.GetString("BerechtigungenGeändert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BerechtigungenGeändert", resourceCulture);
             }
         }
         
@@ -292,7 +292,7 @@ namespace PDFShared {
         /// </summary>
         public static string BereichDerFundstelle {
             get {
-                return ResourceManager.GetString("BereichDerFundstelle", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BereichDerFundstelle", resourceCulture);
             }
         }
         
@@ -301,7 +301,7 @@ namespace PDFShared {
         /// </summary>
         public static string BereitsKonform {
             get {
-                return ResourceManager.GetString("BereitsKonform", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BereitsKonform", resourceCulture);
             }
         }
         
@@ -310,7 +310,7 @@ namespace PDFShared {
         /// </summary>
         public static string Bericht {
             get {
-                return ResourceManager.GetString("Bericht", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Bericht", resourceCulture);
             }
         }
         
@@ -319,7 +319,7 @@ namespace PDFShared {
         /// </summary>
         public static string Bestätigen {
             get {
-                return ResourceManager.GetString("Bestätigen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Bestätigen", resourceCulture);
             }
         }
         
@@ -328,7 +328,7 @@ namespace PDFShared {
         /// </summary>
         public static string BestellenAspx {
             get {
-                return ResourceManager.GetString("BestellenAspx", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BestellenAspx", resourceCulture);
             }
         }
         
@@ -337,7 +337,7 @@ namespace PDFShared {
         /// </summary>
         public static string Betreff {
             get {
-                return ResourceManager.GetString("Betreff", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Betreff", resourceCulture);
             }
         }
         
@@ -346,7 +346,7 @@ namespace PDFShared {
         /// </summary>
         public static string BetreffPräfixHinzufügen {
             get {
-                return ResourceManager.GetString("BetreffPräfixHinzufügen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BetreffPräfixHinzufügen", resourceCulture);
             }
         }
         
@@ -355,7 +355,7 @@ namespace PDFShared {
         /// </summary>
         public static string BilderErsetzt {
             get {
-                return ResourceManager.GetString("BilderErsetzt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BilderErsetzt", resourceCulture);
             }
         }
         
@@ -364,7 +364,7 @@ namespace PDFShared {
         /// </summary>
         public static string bisHinterSchlüsselwort {
             get {
-                return ResourceManager.GetString("bisHinterSchlüsselwort", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("bisHinterSchlüsselwort", resourceCulture);
             }
         }
         
@@ -373,7 +373,7 @@ namespace PDFShared {
         /// </summary>
         public static string BisSeite {
             get {
-                return ResourceManager.GetString("BisSeite", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BisSeite", resourceCulture);
             }
         }
         
@@ -382,7 +382,7 @@ namespace PDFShared {
         /// </summary>
         public static string bisSeitenrand {
             get {
-                return ResourceManager.GetString("bisSeitenrand", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("bisSeitenrand", resourceCulture);
             }
         }
         
@@ -391,7 +391,7 @@ namespace PDFShared {
         /// </summary>
         public static string bisVorSchlüsselwort {
             get {
-                return ResourceManager.GetString("bisVorSchlüsselwort", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("bisVorSchlüsselwort", resourceCulture);
             }
         }
         
@@ -400,7 +400,7 @@ namespace PDFShared {
         /// </summary>
         public static string BitteWählen {
             get {
-                return ResourceManager.GetString("BitteWählen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BitteWählen", resourceCulture);
             }
         }
         
@@ -409,7 +409,7 @@ namespace PDFShared {
         /// </summary>
         public static string BreiteInZoll {
             get {
-                return ResourceManager.GetString("BreiteInZoll", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("BreiteInZoll", resourceCulture);
             }
         }
         
@@ -418,7 +418,7 @@ namespace PDFShared {
         /// </summary>
         public static string Buchstabe {
             get {
-                return ResourceManager.GetString("Buchstabe", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Buchstabe", resourceCulture);
             }
         }
         
@@ -427,7 +427,7 @@ namespace PDFShared {
         /// </summary>
         public static string Codabar {
             get {
-                return ResourceManager.GetString("Codabar", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Codabar", resourceCulture);
             }
         }
         
@@ -436,7 +436,7 @@ namespace PDFShared {
         /// </summary>
         public static string Code128 {
             get {
-                return ResourceManager.GetString("Code128", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Code128", resourceCulture);
             }
         }
         
@@ -445,7 +445,7 @@ namespace PDFShared {
         /// </summary>
         public static string Code39 {
             get {
-                return ResourceManager.GetString("Code39", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Code39", resourceCulture);
             }
         }
         
@@ -454,7 +454,7 @@ namespace PDFShared {
         /// </summary>
         public static string Code93 {
             get {
-                return ResourceManager.GetString("Code93", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Code93", resourceCulture);
             }
         }
         
@@ -463,7 +463,7 @@ namespace PDFShared {
         /// </summary>
         public static string CompressionSettings_KeepOriginal {
             get {
-                return ResourceManager.GetString("CompressionSettings_KeepOriginal", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("CompressionSettings_KeepOriginal", resourceCulture);
             }
         }
         
@@ -472,7 +472,7 @@ namespace PDFShared {
         /// </summary>
         public static string CompressionSettings_ReduceToMaxDpi {
             get {
-                return ResourceManager.GetString("CompressionSettings_ReduceToMaxDpi", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("CompressionSettings_ReduceToMaxDpi", resourceCulture);
             }
         }
         
@@ -481,7 +481,7 @@ namespace PDFShared {
         /// </summary>
         public static string CSVDateiVerwenden {
             get {
-                return ResourceManager.GetString("CSVDateiVerwenden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("CSVDateiVerwenden", resourceCulture);
             }
         }
         
@@ -490,7 +490,7 @@ namespace PDFShared {
         /// </summary>
         public static string DasAnhaltenDesDienstesStehtAus {
             get {
-                return ResourceManager.GetString("DasAnhaltenDesDienstesStehtAus", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DasAnhaltenDesDienstesStehtAus", resourceCulture);
             }
         }
         
@@ -499,7 +499,7 @@ namespace PDFShared {
         /// </summary>
         public static string Databar {
             get {
-                return ResourceManager.GetString("Databar", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Databar", resourceCulture);
             }
         }
         
@@ -508,7 +508,7 @@ namespace PDFShared {
         /// </summary>
         public static string DataMatrix {
             get {
-                return ResourceManager.GetString("DataMatrix", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DataMatrix", resourceCulture);
             }
         }
         
@@ -517,7 +517,7 @@ namespace PDFShared {
         /// </summary>
         public static string Datei {
             get {
-                return ResourceManager.GetString("Datei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Datei", resourceCulture);
             }
         }
         
@@ -526,7 +526,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiÄnderungsdatum {
             get {
-                return ResourceManager.GetString("DateiÄnderungsdatum", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiÄnderungsdatum", resourceCulture);
             }
         }
         
@@ -535,7 +535,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiänderungsdatumUngültig {
             get {
-                return ResourceManager.GetString("DateiänderungsdatumUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiänderungsdatumUngültig", resourceCulture);
             }
         }
         
@@ -544,7 +544,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiAnzahlPlural {
             get {
-                return ResourceManager.GetString("DateiAnzahlPlural", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiAnzahlPlural", resourceCulture);
             }
         }
         
@@ -553,7 +553,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiAnzahlSingular {
             get {
-                return ResourceManager.GetString("DateiAnzahlSingular", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiAnzahlSingular", resourceCulture);
             }
         }
         
@@ -562,7 +562,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiAufteilen {
             get {
-                return ResourceManager.GetString("DateiAufteilen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiAufteilen", resourceCulture);
             }
         }
         
@@ -571,7 +571,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiDrucken {
             get {
-                return ResourceManager.GetString("DateiDrucken", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiDrucken", resourceCulture);
             }
         }
         
@@ -580,7 +580,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiDurchsuchbarGemacht {
             get {
-                return ResourceManager.GetString("DateiDurchsuchbarGemacht", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiDurchsuchbarGemacht", resourceCulture);
             }
         }
         
@@ -589,7 +589,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiDurchsuchbarMachen {
             get {
-                return ResourceManager.GetString("DateiDurchsuchbarMachen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiDurchsuchbarMachen", resourceCulture);
             }
         }
         
@@ -598,7 +598,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiEinlesen {
             get {
-                return ResourceManager.GetString("DateiEinlesen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiEinlesen", resourceCulture);
             }
         }
         
@@ -607,7 +607,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienExistierenNicht {
             get {
-                return ResourceManager.GetString("DateienExistierenNicht", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienExistierenNicht", resourceCulture);
             }
         }
         
@@ -616,7 +616,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienGedruckt {
             get {
-                return ResourceManager.GetString("DateienGedruckt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienGedruckt", resourceCulture);
             }
         }
         
@@ -625,7 +625,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienGespeichert {
             get {
-                return ResourceManager.GetString("DateienGespeichert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienGespeichert", resourceCulture);
             }
         }
         
@@ -634,7 +634,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienHeute {
             get {
-                return ResourceManager.GetString("DateienHeute", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienHeute", resourceCulture);
             }
         }
         
@@ -643,7 +643,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienMitEntferntenSeiten {
             get {
-                return ResourceManager.GetString("DateienMitEntferntenSeiten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienMitEntferntenSeiten", resourceCulture);
             }
         }
         
@@ -652,7 +652,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienMitStatus {
             get {
-                return ResourceManager.GetString("DateienMitStatus", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienMitStatus", resourceCulture);
             }
         }
         
@@ -661,7 +661,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienVersendet {
             get {
-                return ResourceManager.GetString("DateienVersendet", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienVersendet", resourceCulture);
             }
         }
         
@@ -670,7 +670,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienZusammenfügen {
             get {
-                return ResourceManager.GetString("DateienZusammenfügen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienZusammenfügen", resourceCulture);
             }
         }
         
@@ -679,7 +679,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateienZusammengefügt {
             get {
-                return ResourceManager.GetString("DateienZusammengefügt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienZusammengefügt", resourceCulture);
             }
         }
         
@@ -688,7 +688,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiErstelldatum {
             get {
-                return ResourceManager.GetString("DateiErstelldatum", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiErstelldatum", resourceCulture);
             }
         }
         
@@ -697,7 +697,7 @@ namespace PDFShared {
         /// </summary>
         public static string Dateierstellungsdatum {
             get {
-                return ResourceManager.GetString("Dateierstellungsdatum", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Dateierstellungsdatum", resourceCulture);
             }
         }
         
@@ -706,7 +706,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateierstellungsdatumUngültig {
             get {
-                return ResourceManager.GetString("DateierstellungsdatumUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateierstellungsdatumUngültig", resourceCulture);
             }
         }
         
@@ -715,7 +715,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiExistiertNichtMehr {
             get {
-                return ResourceManager.GetString("DateiExistiertNichtMehr", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiExistiertNichtMehr", resourceCulture);
             }
         }
         
@@ -724,7 +724,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiGedruckt {
             get {
-                return ResourceManager.GetString("DateiGedruckt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiGedruckt", resourceCulture);
             }
         }
         
@@ -733,7 +733,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiGelöscht {
             get {
-                return ResourceManager.GetString("DateiGelöscht", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiGelöscht", resourceCulture);
             }
         }
         
@@ -742,7 +742,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiGesendet {
             get {
-                return ResourceManager.GetString("DateiGesendet", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiGesendet", resourceCulture);
             }
         }
         
@@ -751,7 +751,7 @@ namespace PDFShared {
         /// </summary>
         public static string Dateigröße {
             get {
-                return ResourceManager.GetString("Dateigröße", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Dateigröße", resourceCulture);
             }
         }
         
@@ -760,7 +760,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateigrößeUngültig {
             get {
-                return ResourceManager.GetString("DateigrößeUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateigrößeUngültig", resourceCulture);
             }
         }
         
@@ -769,7 +769,7 @@ namespace PDFShared {
         /// </summary>
         public static string Dateigruppe {
             get {
-                return ResourceManager.GetString("Dateigruppe", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Dateigruppe", resourceCulture);
             }
         }
         
@@ -778,7 +778,7 @@ namespace PDFShared {
         /// </summary>
         public static string Dateigruppierung {
             get {
-                return ResourceManager.GetString("Dateigruppierung", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Dateigruppierung", resourceCulture);
             }
         }
         
@@ -787,7 +787,7 @@ namespace PDFShared {
         /// </summary>
         public static string Dateiinformationen {
             get {
-                return ResourceManager.GetString("Dateiinformationen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Dateiinformationen", resourceCulture);
             }
         }
         
@@ -796,7 +796,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiinformationenVerwenden {
             get {
-                return ResourceManager.GetString("DateiinformationenVerwenden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiinformationenVerwenden", resourceCulture);
             }
         }
         
@@ -805,7 +805,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiIstGesperrt {
             get {
-                return ResourceManager.GetString("DateiIstGesperrt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiIstGesperrt", resourceCulture);
             }
         }
         
@@ -814,7 +814,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiKannExistieren {
             get {
-                return ResourceManager.GetString("DateiKannExistieren", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiKannExistieren", resourceCulture);
             }
         }
         
@@ -823,7 +823,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiKomprimieren {
             get {
-                return ResourceManager.GetString("DateiKomprimieren", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiKomprimieren", resourceCulture);
             }
         }
         
@@ -832,7 +832,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiKomprimiert {
             get {
-                return ResourceManager.GetString("DateiKomprimiert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiKomprimiert", resourceCulture);
             }
         }
         
@@ -841,7 +841,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiKopieren {
             get {
-                return ResourceManager.GetString("DateiKopieren", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiKopieren", resourceCulture);
             }
         }
         
@@ -850,7 +850,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiKopiert {
             get {
-                return ResourceManager.GetString("DateiKopiert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiKopiert", resourceCulture);
             }
         }
         
@@ -859,7 +859,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiLöschen {
             get {
-                return ResourceManager.GetString("DateiLöschen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiLöschen", resourceCulture);
             }
         }
         
@@ -868,7 +868,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateiMussExistieren {
             get {
-                return ResourceManager.GetString("DateiMussExistieren", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiMussExistieren", resourceCulture);
             }
         }
         
@@ -877,7 +877,7 @@ namespace PDFShared {
         /// </summary>
         public static string Dateiname {
             get {
-                return ResourceManager.GetString("Dateiname", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Dateiname", resourceCulture);
             }
         }
         
@@ -886,7 +886,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateinameDNCUngültig {
             get {
-                return ResourceManager.GetString("DateinameDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateinameDNCUngültig", resourceCulture);
             }
         }
         
@@ -895,7 +895,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateinameImElternordner {
             get {
-                return ResourceManager.GetString("DateinameImElternordner", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateinameImElternordner", resourceCulture);
             }
         }
         
@@ -904,7 +904,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateinameOhneEndung {
             get {
-                return ResourceManager.GetString("DateinameOhneEndung", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateinameOhneEndung", resourceCulture);
             }
         }
         
@@ -913,7 +913,7 @@ namespace PDFShared {
         /// </summary>
         public static string DateinameUngültig {
             get {
-                return ResourceManager.GetString("DateinameUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateinameUngültig", resourceCulture);
             }
         }
     }

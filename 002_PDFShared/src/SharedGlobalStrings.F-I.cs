@@ -19,7 +19,7 @@ namespace PDFShared
                 // GetString returns null rather than throwing when no entry exists for this key in
                 // the requested culture or any fallback culture. Callers that format or
                 // concatenate the result must tolerate null.
-                return ResourceManager.GetString(nameof(FehlerBeimLöschenDerDatei), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimLöschenDerDatei), resourceCulture);
             }
         }
 
@@ -33,7 +33,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimLöschenDerZuÜberschreibendenDatei), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimLöschenDerZuÜberschreibendenDatei), resourceCulture);
             }
         }
 
@@ -42,7 +42,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSetzenDerZugriffsrechte), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSetzenDerZugriffsrechte), resourceCulture);
             }
         }
 
@@ -55,7 +55,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSichernDerAnwendungsdaten), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSichernDerAnwendungsdaten), resourceCulture);
             }
         }
 
@@ -68,7 +68,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichern), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichern), resourceCulture);
             }
         }
 
@@ -77,7 +77,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerAnhänge), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerAnhänge), resourceCulture);
             }
         }
 
@@ -86,7 +86,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerBearbeitetenEmails), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerBearbeitetenEmails), resourceCulture);
             }
         }
 
@@ -95,7 +95,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerDatei), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerDatei), resourceCulture);
             }
         }
 
@@ -104,7 +104,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerEinstellungen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerEinstellungen), resourceCulture);
             }
         }
 
@@ -113,7 +113,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerEmail), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerEmail), resourceCulture);
             }
         }
 
@@ -122,7 +122,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerEmpfangenenEmails), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerEmpfangenenEmails), resourceCulture);
             }
         }
 
@@ -131,7 +131,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerInformationenZumNachholen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerInformationenZumNachholen), resourceCulture);
             }
         }
 
@@ -140,7 +140,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerLogeinträge), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerLogeinträge), resourceCulture);
             }
         }
 
@@ -149,7 +149,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerOptionen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerOptionen), resourceCulture);
             }
         }
 
@@ -158,7 +158,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerProfile), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDerProfile), resourceCulture);
             }
         }
 
@@ -167,7 +167,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDesAnhangs), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDesAnhangs), resourceCulture);
             }
         }
 
@@ -176,7 +176,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDesPostProcessProfils), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimSpeichernDesPostProcessProfils), resourceCulture);
             }
         }
 
@@ -185,7 +185,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimStillenAbrufenDesTokens), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimStillenAbrufenDesTokens), resourceCulture);
             }
         }
 
@@ -194,7 +194,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimUmbenennen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimUmbenennen), resourceCulture);
             }
         }
 
@@ -203,7 +203,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimVerschieben), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimVerschieben), resourceCulture);
             }
         }
 
@@ -212,7 +212,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimVerschiebenDerDatei), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimVerschiebenDerDatei), resourceCulture);
             }
         }
 
@@ -221,7 +221,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimVerschiebenDerKopie), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimVerschiebenDerKopie), resourceCulture);
             }
         }
 
@@ -230,7 +230,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimVerschiebenDerNachricht), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimVerschiebenDerNachricht), resourceCulture);
             }
         }
 
@@ -239,7 +239,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimZugriffAufDieRegistry), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimZugriffAufDieRegistry), resourceCulture);
             }
         }
 
@@ -248,7 +248,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeimZusammenfügen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeimZusammenfügen), resourceCulture);
             }
         }
 
@@ -257,7 +257,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerBeiVerwendungDerVorlage), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerBeiVerwendungDerVorlage), resourceCulture);
             }
         }
 
@@ -266,7 +266,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Fehlerbericht), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Fehlerbericht), resourceCulture);
             }
         }
 
@@ -280,7 +280,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlerMitNachricht), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlerMitNachricht), resourceCulture);
             }
         }
 
@@ -289,7 +289,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlgeschlageneAufgabe), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlgeschlageneAufgabe), resourceCulture);
             }
         }
 
@@ -298,7 +298,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FehlgeschlageneEntschlüsselungen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FehlgeschlageneEntschlüsselungen), resourceCulture);
             }
         }
 
@@ -307,7 +307,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Fehlschlag), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Fehlschlag), resourceCulture);
             }
         }
 
@@ -316,7 +316,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FensterEndet), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FensterEndet), resourceCulture);
             }
         }
 
@@ -325,7 +325,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Fertig), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Fertig), resourceCulture);
             }
         }
 
@@ -334,7 +334,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FilterkriterienNichtErfüllt), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FilterkriterienNichtErfüllt), resourceCulture);
             }
         }
 
@@ -343,7 +343,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Filterüberschneidungsergebnis), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Filterüberschneidungsergebnis), resourceCulture);
             }
         }
 
@@ -352,7 +352,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FilterDoppelverarbeitungHinweis), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FilterDoppelverarbeitungHinweis), resourceCulture);
             }
         }
 
@@ -361,7 +361,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(AktuellerName), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(AktuellerName), resourceCulture);
             }
         }
 
@@ -370,7 +370,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(ZielLaufwerkVoll), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(ZielLaufwerkVoll), resourceCulture);
             }
         }
 
@@ -379,7 +379,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FolgendeAnhängeWurdenNichtGefunden), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FolgendeAnhängeWurdenNichtGefunden), resourceCulture);
             }
         }
 
@@ -388,7 +388,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FolgendeDateiIstGesperrt), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FolgendeDateiIstGesperrt), resourceCulture);
             }
         }
 
@@ -397,7 +397,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FolgendePDFDateiEnthältKeinenText), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FolgendePDFDateiEnthältKeinenText), resourceCulture);
             }
         }
 
@@ -406,7 +406,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FolgendeTeilgruppeOderDateiExistiertNicht), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FolgendeTeilgruppeOderDateiExistiertNicht), resourceCulture);
             }
         }
 
@@ -415,7 +415,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FolgendeZeichenAusschließen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FolgendeZeichenAusschließen), resourceCulture);
             }
         }
 
@@ -424,7 +424,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Formulardaten), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Formulardaten), resourceCulture);
             }
         }
 
@@ -433,7 +433,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FormulardatenVerwenden), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FormulardatenVerwenden), resourceCulture);
             }
         }
 
@@ -442,7 +442,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FormularfeldwertIstLeer), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FormularfeldwertIstLeer), resourceCulture);
             }
         }
 
@@ -455,7 +455,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FormularfeldXIstVerwaist), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FormularfeldXIstVerwaist), resourceCulture);
             }
         }
 
@@ -464,7 +464,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FortlaufendeNummer), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FortlaufendeNummer), resourceCulture);
             }
         }
 
@@ -477,7 +477,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Zähler), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Zähler), resourceCulture);
             }
         }
 
@@ -486,7 +486,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FortlaufendeNummerVerwenden), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FortlaufendeNummerVerwenden), resourceCulture);
             }
         }
 
@@ -495,7 +495,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Fr), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Fr), resourceCulture);
             }
         }
 
@@ -508,7 +508,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FruehesteVerarbeitung), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FruehesteVerarbeitung), resourceCulture);
             }
         }
 
@@ -517,7 +517,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FügeDenTextEin), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FügeDenTextEin), resourceCulture);
             }
         }
 
@@ -530,7 +530,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FügeEinAnPositionX), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FügeEinAnPositionX), resourceCulture);
             }
         }
 
@@ -539,7 +539,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FügeEinHinter), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FügeEinHinter), resourceCulture);
             }
         }
 
@@ -548,7 +548,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FügeEinHinterDemRegexErgebnis), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FügeEinHinterDemRegexErgebnis), resourceCulture);
             }
         }
 
@@ -557,7 +557,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FügeEinVor), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FügeEinVor), resourceCulture);
             }
         }
 
@@ -566,7 +566,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(FügeEinVorDemRegexErgebnis), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(FügeEinVorDemRegexErgebnis), resourceCulture);
             }
         }
 
@@ -575,7 +575,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Gedruckt), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Gedruckt), resourceCulture);
             }
         }
 
@@ -584,7 +584,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GedruckteDateien), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GedruckteDateien), resourceCulture);
             }
         }
 
@@ -593,7 +593,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GeglätteteDateien), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GeglätteteDateien), resourceCulture);
             }
         }
 
@@ -602,7 +602,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GelöschteDateien), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GelöschteDateien), resourceCulture);
             }
         }
 
@@ -615,7 +615,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GemäßDenProfileinstellungenSindKeineWeiterenVerarbeitungsversucheVorgesehen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GemäßDenProfileinstellungenSindKeineWeiterenVerarbeitungsversucheVorgesehen), resourceCulture);
             }
         }
 
@@ -624,7 +624,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Gerade), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Gerade), resourceCulture);
             }
         }
 
@@ -633,7 +633,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GeradeSeitenEntfernen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GeradeSeitenEntfernen), resourceCulture);
             }
         }
 
@@ -642,7 +642,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Gering), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Gering), resourceCulture);
             }
         }
 
@@ -651,7 +651,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GeringCPULastig), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GeringCPULastig), resourceCulture);
             }
         }
 
@@ -660,7 +660,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GeschwärzteDateien), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GeschwärzteDateien), resourceCulture);
             }
         }
 
@@ -669,7 +669,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Gesendet), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Gesendet), resourceCulture);
             }
         }
 
@@ -678,7 +678,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Gespeichert), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Gespeichert), resourceCulture);
             }
         }
 
@@ -687,7 +687,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GespeicherteAnhänge), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GespeicherteAnhänge), resourceCulture);
             }
         }
 
@@ -696,7 +696,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GespeicherteExtrakte), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GespeicherteExtrakte), resourceCulture);
             }
         }
 
@@ -705,7 +705,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GesperrteDateienBeimNachholen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GesperrteDateienBeimNachholen), resourceCulture);
             }
         }
 
@@ -714,7 +714,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(NichtVerarbeitbareDateienBeimNachholen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(NichtVerarbeitbareDateienBeimNachholen), resourceCulture);
             }
         }
 
@@ -727,7 +727,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GrundZeitueberschreitung), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GrundZeitueberschreitung), resourceCulture);
             }
         }
 
@@ -736,7 +736,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GrundLesefehler), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GrundLesefehler), resourceCulture);
             }
         }
 
@@ -745,7 +745,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(DateienWerdenErneutVersucht), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(DateienWerdenErneutVersucht), resourceCulture);
             }
         }
 
@@ -754,7 +754,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Gestern), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Gestern), resourceCulture);
             }
         }
 
@@ -763,7 +763,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GeteilteProfildateiEnthältKeineProfileWirklichSpeichern), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GeteilteProfildateiEnthältKeineProfileWirklichSpeichern), resourceCulture);
             }
         }
 
@@ -772,7 +772,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GlobaleEinstellungenVerwenden), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GlobaleEinstellungenVerwenden), resourceCulture);
             }
         }
 
@@ -781,7 +781,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GlobalesZeitfenster), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GlobalesZeitfenster), resourceCulture);
             }
         }
 
@@ -790,7 +790,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Großbuchstabe), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Großbuchstabe), resourceCulture);
             }
         }
 
@@ -799,7 +799,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Größe), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Größe), resourceCulture);
             }
         }
 
@@ -808,7 +808,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GrößeSeiten), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GrößeSeiten), resourceCulture);
             }
         }
 
@@ -821,7 +821,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GS1_128), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GS1_128), resourceCulture);
             }
         }
 
@@ -830,7 +830,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(GültigBis), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(GültigBis), resourceCulture);
             }
         }
 
@@ -839,7 +839,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Heute), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Heute), resourceCulture);
             }
         }
 
@@ -852,7 +852,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(HilfeStartAspx), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(HilfeStartAspx), resourceCulture);
             }
         }
 
@@ -861,7 +861,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(HinweisLocalhostFirewall), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(HinweisLocalhostFirewall), resourceCulture);
             }
         }
 
@@ -870,7 +870,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Hoch), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Hoch), resourceCulture);
             }
         }
 
@@ -879,7 +879,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(HochBisZu45GradCPULastig), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(HochBisZu45GradCPULastig), resourceCulture);
             }
         }
 
@@ -888,7 +888,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(HochCPULastig), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(HochCPULastig), resourceCulture);
             }
         }
 
@@ -897,7 +897,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Hochformat), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Hochformat), resourceCulture);
             }
         }
 
@@ -906,7 +906,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(HöheInZoll), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(HöheInZoll), resourceCulture);
             }
         }
 
@@ -915,7 +915,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Ignorieren), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Ignorieren), resourceCulture);
             }
         }
 
@@ -924,7 +924,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(ImElternordnerSuchen), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(ImElternordnerSuchen), resourceCulture);
             }
         }
 
@@ -933,7 +933,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(Inaktiv), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(Inaktiv), resourceCulture);
             }
         }
 
@@ -946,7 +946,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(nameof(InDenPapierkorbVerschoben), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(nameof(InDenPapierkorbVerschoben), resourceCulture);
             }
         }
     }

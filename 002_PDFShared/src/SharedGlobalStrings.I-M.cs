@@ -24,7 +24,7 @@ namespace PDFShared {
 				// UI culture of the calling thread decides the language. If no resource matches
 				// the computed key, GetString returns null rather than throwing, so callers get
 				// null instead of a text.
-				return ResourceManager.GetString(StringTable.Get(-839543786), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543786), resourceCulture);
 			}
 		}
 
@@ -36,7 +36,7 @@ namespace PDFShared {
 				// Nothing is cached here. Every read of this property repeats the key computation
 				// and the resource lookup, so a culture change made between reads is picked up on
 				// the next read.
-				return ResourceManager.GetString(StringTable.Get(-839543603), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543603), resourceCulture);
 			}
 		}
 
@@ -47,7 +47,7 @@ namespace PDFShared {
 			get {
 				// The integers passed to StringTable.Get are all negative and differ from one
 				// property to the next. Keep that uniqueness when adding a member.
-				return ResourceManager.GetString(StringTable.Get(-839543574), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543574), resourceCulture);
 			}
 		}
 
@@ -58,7 +58,7 @@ namespace PDFShared {
 			get {
 				// Same lookup pattern as the other properties. Only the integer argument
 				// distinguishes this text from the rest.
-				return ResourceManager.GetString(StringTable.Get(-839543670), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543670), resourceCulture);
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InhaltAutomatischZentrieren {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543651), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543651), resourceCulture);
 			}
 		}
 
@@ -76,7 +76,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InhaltErsetzen {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543621), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543621), resourceCulture);
 			}
 		}
 
@@ -89,7 +89,7 @@ namespace PDFShared {
 				// index, not the position in the text, selects the argument. A caller using
 				// string.Format must pass at least three arguments. Otherwise string.Format throws
 				// FormatException for the highest index.
-				return ResourceManager.GetString(StringTable.Get(-839543482), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543482), resourceCulture);
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace PDFShared {
 			get {
 				// The summary text ends in an ellipsis. The returned string is used as it stands,
 				// and nothing here appends to it.
-				return ResourceManager.GetString(StringTable.Get(-839543470), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543470), resourceCulture);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string inkl {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543426), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543426), resourceCulture);
 			}
 		}
 
@@ -118,7 +118,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InKürze {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543437), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543437), resourceCulture);
 			}
 		}
 
@@ -127,7 +127,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InPdfAUmgewandelt {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543547), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543547), resourceCulture);
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string InPdfAUmwandeln {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543507), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543507), resourceCulture);
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace PDFShared {
 			get {
 				// The summary shows a {0} placeholder. Formatting with string.Format and no
 				// argument throws FormatException, so callers must pass one value.
-				return ResourceManager.GetString(StringTable.Get(-839543497), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543497), resourceCulture);
 			}
 		}
 
@@ -156,7 +156,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IntelligentMail {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543317), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543317), resourceCulture);
 			}
 		}
 
@@ -168,7 +168,7 @@ namespace PDFShared {
 				// This text and istNeuerAls start with a lower-case "ist" in the summary, unlike
 				// IstGleich or IstUngleich. Names and casing must stay as they are, because
 				// callers bind to the exact property names.
-				return ResourceManager.GetString(StringTable.Get(-839543307), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543307), resourceCulture);
 			}
 		}
 
@@ -177,7 +177,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstEinesDerFolgendenZeichen {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543421), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543421), resourceCulture);
 			}
 		}
 
@@ -186,7 +186,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstGenau {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543391), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543391), resourceCulture);
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstGleich {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839543374), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839543374), resourceCulture);
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace PDFShared {
 				// The properties in this file are not in strict alphabetical order by name, and
 				// their integers are not sorted either. The numbers carry no ordering meaning that
 				// code may rely on.
-				return ResourceManager.GetString(StringTable.Get(-839542206), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542206), resourceCulture);
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstKeinesDerFolgendenZeichen {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542161), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542161), resourceCulture);
 			}
 		}
 
@@ -225,7 +225,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstKleinerAls {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542260), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542260), resourceCulture);
 			}
 		}
 
@@ -234,7 +234,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string istNeuerAls {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542248), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542248), resourceCulture);
 			}
 		}
 
@@ -243,7 +243,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstNichtVomTyp {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542234), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542234), resourceCulture);
 			}
 		}
 
@@ -252,7 +252,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstUngleich {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542223), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542223), resourceCulture);
 			}
 		}
 
@@ -261,7 +261,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string IstVomTyp {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542049), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542049), resourceCulture);
 			}
 		}
 
@@ -270,7 +270,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string ITF {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542033), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542033), resourceCulture);
 			}
 		}
 
@@ -279,7 +279,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Ja {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542043), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542043), resourceCulture);
 			}
 		}
 
@@ -290,7 +290,7 @@ namespace PDFShared {
 			get {
 				// Ja and JaAbgekürzt are separate resources. The short form is not derived from
 				// the long one, so each must be translated on its own.
-				return ResourceManager.GetString(StringTable.Get(-839542020), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542020), resourceCulture);
 			}
 		}
 
@@ -299,7 +299,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Jahr {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542134), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542134), resourceCulture);
 			}
 		}
 
@@ -310,7 +310,7 @@ namespace PDFShared {
 			get {
 				// Jahr2stellig and Jahr4stellig return display labels only. The number of digits
 				// is not enforced by this code.
-				return ResourceManager.GetString(StringTable.Get(-839542113), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542113), resourceCulture);
 			}
 		}
 
@@ -319,7 +319,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Jahr4stellig {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542100), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542100), resourceCulture);
 			}
 		}
 
@@ -328,7 +328,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Jahre {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542087), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542087), resourceCulture);
 			}
 		}
 
@@ -337,7 +337,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JaMitEmpfangsbestätigung {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541939), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541939), resourceCulture);
 			}
 		}
 
@@ -346,7 +346,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JaOhneEmpfangsbestätigung {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541906), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541906), resourceCulture);
 			}
 		}
 
@@ -357,7 +357,7 @@ namespace PDFShared {
 			get {
 				// The summary contains a literal "X" rather than a format placeholder. No
 				// string.Format argument is consumed by this text.
-				return ResourceManager.GetString(StringTable.Get(-839542002), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542002), resourceCulture);
 			}
 		}
 
@@ -368,7 +368,7 @@ namespace PDFShared {
 			get {
 				// The summary contains an apostrophe followed by "o.". It is returned verbatim,
 				// and no escaping is applied here.
-				return ResourceManager.GetString(StringTable.Get(-839542014), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542014), resourceCulture);
 			}
 		}
 
@@ -377,7 +377,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JedenLetzten {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542000), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542000), resourceCulture);
 			}
 		}
 
@@ -386,7 +386,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JedenXLetzten {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541955), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541955), resourceCulture);
 			}
 		}
 
@@ -395,7 +395,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string JedenXten {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541815), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541815), resourceCulture);
 			}
 		}
 
@@ -404,7 +404,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Keine {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541799), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541799), resourceCulture);
 			}
 		}
 
@@ -413,7 +413,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineAnhänge {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541779), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541779), resourceCulture);
 			}
 		}
 
@@ -422,7 +422,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineBestimmungNotwendig {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541766), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541766), resourceCulture);
 			}
 		}
 
@@ -431,7 +431,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineEinschraenkung {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541861), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541861), resourceCulture);
 			}
 		}
 
@@ -440,7 +440,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineErsetzungenKonfiguriert {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541855), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541855), resourceCulture);
 			}
 		}
 
@@ -449,7 +449,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineErsetzungKonnteDurchgefuehrtWerden {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542690), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542690), resourceCulture);
 			}
 		}
 
@@ -458,7 +458,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineKeywordVorkommenGefunden {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542672), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542672), resourceCulture);
 			}
 		}
 
@@ -467,7 +467,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinePassendeDatei {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542740), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542740), resourceCulture);
 			}
 		}
 
@@ -478,7 +478,7 @@ namespace PDFShared {
 			get {
 				// The summary text contains parentheses and a trailing period. Both are part of
 				// the resource value, so callers should not add their own period.
-				return ResourceManager.GetString(StringTable.Get(-839542733), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542733), resourceCulture);
 			}
 		}
 
@@ -487,7 +487,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineProfileMitEigenenZeiten {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542576), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542576), resourceCulture);
 			}
 		}
 
@@ -496,7 +496,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinErsetzungsbereichGefunden {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542643), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542643), resourceCulture);
 			}
 		}
 
@@ -505,7 +505,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineSchwärzungenKonfiguriert {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542615), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542615), resourceCulture);
 			}
 		}
 
@@ -514,7 +514,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineSeiten {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542459), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542459), resourceCulture);
 			}
 		}
 
@@ -523,7 +523,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineVerarbeitung {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542445), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542445), resourceCulture);
 			}
 		}
 
@@ -532,7 +532,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineVerarbeitungszeitenDefiniert {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542405), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542405), resourceCulture);
 			}
 		}
 
@@ -541,7 +541,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeineWartendeDateien {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542509), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542509), resourceCulture);
 			}
 		}
 
@@ -550,7 +550,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinGueltigesExtrahierungsergebnis {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542472), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542472), resourceCulture);
 			}
 		}
 
@@ -559,7 +559,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinGueltigesExtrahierungsergebnisFuerSchwaerzung {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542289), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542289), resourceCulture);
 			}
 		}
 
@@ -568,7 +568,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinText {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542377), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542377), resourceCulture);
 			}
 		}
 
@@ -577,7 +577,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeinTreffer {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839542360), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542360), resourceCulture);
 			}
 		}
 
@@ -588,7 +588,7 @@ namespace PDFShared {
 			get {
 				// This property's name does not follow the alphabetical K-prefix neighbourhood it
 				// sits in. Its position in the file has no effect on lookup.
-				return ResourceManager.GetString(StringTable.Get(-839542346), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839542346), resourceCulture);
 			}
 		}
 
@@ -597,7 +597,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KeywordNichtGefunden {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541137), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541137), resourceCulture);
 			}
 		}
 
@@ -606,7 +606,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Kleinbuchstabe {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541132), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541132), resourceCulture);
 			}
 		}
 
@@ -615,7 +615,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Komplett {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541217), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541217), resourceCulture);
 			}
 		}
 
@@ -624,7 +624,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KomplettOhneDateiendung {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541232), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541232), resourceCulture);
 			}
 		}
 
@@ -633,7 +633,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KomprimierteDateien {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541198), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541198), resourceCulture);
 			}
 		}
 
@@ -642,7 +642,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KomprimierungÜbersprungen {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541032), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541032), resourceCulture);
 			}
 		}
 
@@ -651,7 +651,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Konformitätsstufe {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541000), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541000), resourceCulture);
 			}
 		}
 
@@ -660,7 +660,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Kopie {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541120), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541120), resourceCulture);
 			}
 		}
 
@@ -669,7 +669,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KopieAlsAufgabeMarkieren {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541100), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541100), resourceCulture);
 			}
 		}
 
@@ -678,7 +678,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KopieAlsGelesenMarkieren {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541067), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541067), resourceCulture);
 			}
 		}
 
@@ -687,7 +687,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string KopieBetreffPräfixHinzufügen {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540906), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540906), resourceCulture);
 			}
 		}
 
@@ -696,7 +696,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Laeuft {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540877), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540877), resourceCulture);
 			}
 		}
 
@@ -705,7 +705,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LangerFirmenname {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540986), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540986), resourceCulture);
 			}
 		}
 
@@ -714,7 +714,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Leerseiten {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540945), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540945), resourceCulture);
 			}
 		}
 
@@ -723,7 +723,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Leerzeichen {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540930), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540930), resourceCulture);
 			}
 		}
 
@@ -734,7 +734,7 @@ namespace PDFShared {
 			get {
 				// In the summary, "-&gt;" is XML escaping inside the doc comment. The resource
 				// value itself begins with the characters "->".
-				return ResourceManager.GetString(StringTable.Get(-839540788), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540788), resourceCulture);
 			}
 		}
 
@@ -743,7 +743,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Lesezeichentitel {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540758), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540758), resourceCulture);
 			}
 		}
 
@@ -752,7 +752,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LetzteSeite {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540749), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540749), resourceCulture);
 			}
 		}
 
@@ -761,7 +761,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LetzteSiebenTage {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540863), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540863), resourceCulture);
 			}
 		}
 
@@ -770,7 +770,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LetzteXTage {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839540822), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540822), resourceCulture);
 			}
 		}
 
@@ -781,7 +781,7 @@ namespace PDFShared {
 			get {
 				// The summary ends in "und" with nothing after it. Callers presumably place a
 				// value after this fragment, so do not trim trailing words when translating.
-				return ResourceManager.GetString(StringTable.Get(-839540808), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839540808), resourceCulture);
 			}
 		}
 
@@ -790,7 +790,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Links {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541692), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541692), resourceCulture);
 			}
 		}
 
@@ -799,7 +799,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LinksDaneben {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541672), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541672), resourceCulture);
 			}
 		}
 
@@ -808,7 +808,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string ListeAusDatei {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541659), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541659), resourceCulture);
 			}
 		}
 
@@ -817,7 +817,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string LizenzNichtMehrGueltig {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541647), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541647), resourceCulture);
 			}
 		}
 
@@ -826,7 +826,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MaxiCode {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541740), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541740), resourceCulture);
 			}
 		}
 
@@ -835,7 +835,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MaxMustermann {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541723), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541723), resourceCulture);
 			}
 		}
 
@@ -844,7 +844,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MaxMustermannDe {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541711), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541711), resourceCulture);
 			}
 		}
 
@@ -856,7 +856,7 @@ namespace PDFShared {
 				// The summary mentions "X" as plain text, not a {0} placeholder. A count supplied
 				// via string.Format would therefore not appear unless the resource value contains
 				// a placeholder.
-				return ResourceManager.GetString(StringTable.Get(-839541541), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541541), resourceCulture);
 			}
 		}
 
@@ -865,7 +865,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MeldeEinenFehler {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541535), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541535), resourceCulture);
 			}
 		}
 
@@ -874,7 +874,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Metadaten {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541622), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541622), resourceCulture);
 			}
 		}
 
@@ -883,7 +883,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MetadatenDesDokumentsVerwenden {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541606), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541606), resourceCulture);
 			}
 		}
 
@@ -892,7 +892,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string MetadatenLesen {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541579), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541579), resourceCulture);
 			}
 		}
 
@@ -904,7 +904,7 @@ namespace PDFShared {
 				// Zeitlimit, VerarbeitungAbgebrochen and VerarbeitungAbgebrochenKeinFortschritt
 				// sit outside their alphabetical position. Position does not matter, since each
 				// getter carries its own key.
-				return ResourceManager.GetString(StringTable.Get(-839541440), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541440), resourceCulture);
 			}
 		}
 
@@ -913,7 +913,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string VerarbeitungAbgebrochen {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541424), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541424), resourceCulture);
 			}
 		}
 
@@ -922,7 +922,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string VerarbeitungAbgebrochenKeinFortschritt {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541390), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541390), resourceCulture);
 			}
 		}
 
@@ -931,7 +931,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Mi {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541467), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541467), resourceCulture);
 			}
 		}
 
@@ -940,7 +940,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Millimeter {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541444), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541444), resourceCulture);
 			}
 		}
 
@@ -951,7 +951,7 @@ namespace PDFShared {
 			get {
 				// This integer falls far outside the range used by the neighbouring properties. It
 				// is still a valid key input, and only uniqueness across properties matters.
-				return ResourceManager.GetString(StringTable.Get(-839585073), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839585073), resourceCulture);
 			}
 		}
 
@@ -960,7 +960,7 @@ namespace PDFShared {
 		/// </summary>
 		public static string Minuten {
 			get {
-				return ResourceManager.GetString(StringTable.Get(-839541301), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541301), resourceCulture);
 			}
 		}
 
@@ -971,7 +971,7 @@ namespace PDFShared {
 			get {
 				// Minuten and MinutenProcessingSchedule are distinct resources, so changing one
 				// text leaves the other unchanged.
-				return ResourceManager.GetString(StringTable.Get(-839541283), dje_zMYVJ7YENLVADE3Z_ejd);
+				return ResourceManager.GetString(StringTable.Get(-839541283), resourceCulture);
 			}
 		}
 	}

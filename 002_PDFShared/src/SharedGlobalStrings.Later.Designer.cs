@@ -3,337 +3,337 @@ namespace PDFShared {
         
         public static string SicherungUnvollständig {
             get {
-                return ResourceManager.GetString("SicherungUnvollständig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("SicherungUnvollständig", resourceCulture);
             }
         }
         
         public static string SicherungMitÜbersprungenenDateien {
             get {
-                return ResourceManager.GetString("SicherungMitÜbersprungenenDateien", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("SicherungMitÜbersprungenenDateien", resourceCulture);
             }
         }
         
         public static string DateienMitTextebene {
             get {
-                return ResourceManager.GetString("DateienMitTextebene", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienMitTextebene", resourceCulture);
             }
         }
         
         public static string TextebeneUnverändertVerwenden {
             get {
-                return ResourceManager.GetString("TextebeneUnverändertVerwenden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("TextebeneUnverändertVerwenden", resourceCulture);
             }
         }
         
         public static string TextVollständigNeuErkennen {
             get {
-                return ResourceManager.GetString("TextVollständigNeuErkennen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("TextVollständigNeuErkennen", resourceCulture);
             }
         }
         
         public static string TextebeneUnverändertVerwendenHinweis {
             get {
-                return ResourceManager.GetString("TextebeneUnverändertVerwendenHinweis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("TextebeneUnverändertVerwendenHinweis", resourceCulture);
             }
         }
         
         public static string TextInBildernZusätzlichErkennenHinweis {
             get {
-                return ResourceManager.GetString("TextInBildernZusätzlichErkennenHinweis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("TextInBildernZusätzlichErkennenHinweis", resourceCulture);
             }
         }
         
         public static string TextVollständigNeuErkennenHinweis {
             get {
-                return ResourceManager.GetString("TextVollständigNeuErkennenHinweis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("TextVollständigNeuErkennenHinweis", resourceCulture);
             }
         }
         
         public static string DateienMitKaumTextVerarbeiten {
             get {
-                return ResourceManager.GetString("DateienMitKaumTextVerarbeiten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateienMitKaumTextVerarbeiten", resourceCulture);
             }
         }
         
         public static string ScanKaumTextHinweis {
             get {
-                return ResourceManager.GetString("ScanKaumTextHinweis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ScanKaumTextHinweis", resourceCulture);
             }
         }
         
         public static string ExcelAbfragelisteNichtLesbar {
             get {
-                return ResourceManager.GetString("ExcelAbfragelisteNichtLesbar", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ExcelAbfragelisteNichtLesbar", resourceCulture);
             }
         }
         
         public static string HinweisExchangeOnlinePostfachNichtZugaenglich {
             get {
-                return ResourceManager.GetString("HinweisExchangeOnlinePostfachNichtZugaenglich", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisExchangeOnlinePostfachNichtZugaenglich", resourceCulture);
             }
         }
         
         public static string HinweisExchangeOnlineAuthentifiziertesSmtpAus {
             get {
-                return ResourceManager.GetString("HinweisExchangeOnlineAuthentifiziertesSmtpAus", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisExchangeOnlineAuthentifiziertesSmtpAus", resourceCulture);
             }
         }
         
         public static string HinweisExchangeOnlineSendenAls {
             get {
-                return ResourceManager.GetString("HinweisExchangeOnlineSendenAls", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisExchangeOnlineSendenAls", resourceCulture);
             }
         }
         
         public static string AnmeldungVerworfenKeineTestnachricht {
             get {
-                return ResourceManager.GetString("AnmeldungVerworfenKeineTestnachricht", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("AnmeldungVerworfenKeineTestnachricht", resourceCulture);
             }
         }
         
         public static string HinweisSmtpPortPasstNichtZuSslSofort {
             get {
-                return ResourceManager.GetString("HinweisSmtpPortPasstNichtZuSslSofort", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpPortPasstNichtZuSslSofort", resourceCulture);
             }
         }
         
         public static string HinweisSmtpPort465OhneSslSofort {
             get {
-                return ResourceManager.GetString("HinweisSmtpPort465OhneSslSofort", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpPort465OhneSslSofort", resourceCulture);
             }
         }
         
         public static string HinweisSmtpServernameUnbekannt {
             get {
-                return ResourceManager.GetString("HinweisSmtpServernameUnbekannt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpServernameUnbekannt", resourceCulture);
             }
         }
         
         public static string HinweisSmtpVerbindungAbgelehnt {
             get {
-                return ResourceManager.GetString("HinweisSmtpVerbindungAbgelehnt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpVerbindungAbgelehnt", resourceCulture);
             }
         }
         
         public static string HinweisSmtpServerNichtErreichbar {
             get {
-                return ResourceManager.GetString("HinweisSmtpServerNichtErreichbar", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpServerNichtErreichbar", resourceCulture);
             }
         }
         
         public static string HinweisSmtpZertifikatNichtGeprueft {
             get {
-                return ResourceManager.GetString("HinweisSmtpZertifikatNichtGeprueft", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpZertifikatNichtGeprueft", resourceCulture);
             }
         }
         
         public static string HinweisSmtpAnmeldungAbgelehnt {
             get {
-                return ResourceManager.GetString("HinweisSmtpAnmeldungAbgelehnt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpAnmeldungAbgelehnt", resourceCulture);
             }
         }
         
         public static string HinweisSmtpMicrosoft365KontotypExchangeOnline {
             get {
-                return ResourceManager.GetString("HinweisSmtpMicrosoft365KontotypExchangeOnline", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpMicrosoft365KontotypExchangeOnline", resourceCulture);
             }
         }
         
         public static string HinweisSmtpAbsenderAbgelehnt {
             get {
-                return ResourceManager.GetString("HinweisSmtpAbsenderAbgelehnt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpAbsenderAbgelehnt", resourceCulture);
             }
         }
         
         public static string HinweisSmtpAnmeldungErforderlich {
             get {
-                return ResourceManager.GetString("HinweisSmtpAnmeldungErforderlich", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpAnmeldungErforderlich", resourceCulture);
             }
         }
         
         public static string HinweisSmtpVerschluesselungErforderlich {
             get {
-                return ResourceManager.GetString("HinweisSmtpVerschluesselungErforderlich", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpVerschluesselungErforderlich", resourceCulture);
             }
         }
         
         public static string HinweisSmtpKeineAnmeldungAufPort {
             get {
-                return ResourceManager.GetString("HinweisSmtpKeineAnmeldungAufPort", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpKeineAnmeldungAufPort", resourceCulture);
             }
         }
         
         public static string HinweisSmtpStarttlsNichtVerfuegbar {
             get {
-                return ResourceManager.GetString("HinweisSmtpStarttlsNichtVerfuegbar", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpStarttlsNichtVerfuegbar", resourceCulture);
             }
         }
         
         public static string HinweisSmtpNachrichtZuGross {
             get {
-                return ResourceManager.GetString("HinweisSmtpNachrichtZuGross", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpNachrichtZuGross", resourceCulture);
             }
         }
         
         public static string HinweisSmtpEmpfaengerAbgelehnt {
             get {
-                return ResourceManager.GetString("HinweisSmtpEmpfaengerAbgelehnt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSmtpEmpfaengerAbgelehnt", resourceCulture);
             }
         }
         
         public static string VerarbeitungGestoppt {
             get {
-                return ResourceManager.GetString("VerarbeitungGestoppt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("VerarbeitungGestoppt", resourceCulture);
             }
         }
         
         public static string NachfolgendesProfilNichtGeprueft {
             get {
-                return ResourceManager.GetString("NachfolgendesProfilNichtGeprueft", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("NachfolgendesProfilNichtGeprueft", resourceCulture);
             }
         }
         
         public static string NachfolgendeProfileNichtGeprueft {
             get {
-                return ResourceManager.GetString("NachfolgendeProfileNichtGeprueft", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("NachfolgendeProfileNichtGeprueft", resourceCulture);
             }
         }
         
         public static string UndNWeitere {
             get {
-                return ResourceManager.GetString("NundWeitere", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("NundWeitere", resourceCulture);
             }
         }
         
         public static string Trennwert {
             get {
-                return ResourceManager.GetString("Trennwert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Trennwert", resourceCulture);
             }
         }
         
         public static string Beispielwert {
             get {
-                return ResourceManager.GetString("Beispielwert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Beispielwert", resourceCulture);
             }
         }
         
         public static string DateiGesperrtVonProgramm {
             get {
-                return ResourceManager.GetString("DateiGesperrtVonProgramm", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiGesperrtVonProgramm", resourceCulture);
             }
         }
         
         public static string DateiGesperrtNachWartezeit {
             get {
-                return ResourceManager.GetString("DateiGesperrtNachWartezeit", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DateiGesperrtNachWartezeit", resourceCulture);
             }
         }
         
         public static string PapierkorbLoeschenFehlgeschlagen {
             get {
-                return ResourceManager.GetString("PapierkorbLoeschenFehlgeschlagen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PapierkorbLoeschenFehlgeschlagen", resourceCulture);
             }
         }
         
         public static string EinVersuch {
             get {
-                return ResourceManager.GetString("EinVersuch", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EinVersuch", resourceCulture);
             }
         }
         
         public static string DruckerNichtVerfuegbar {
             get {
-                return ResourceManager.GetString("DruckerNichtVerfuegbar", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DruckerNichtVerfuegbar", resourceCulture);
             }
         }
         
         public static string DruckerWindowsMeldung {
             get {
-                return ResourceManager.GetString("DruckerWindowsMeldung", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("DruckerWindowsMeldung", resourceCulture);
             }
         }
         
         public static string EingebetteteDateienNichtÜbernommen {
             get {
-                return ResourceManager.GetString("EingebetteteDateienNichtÜbernommen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EingebetteteDateienNichtÜbernommen", resourceCulture);
             }
         }
         
         public static string HinweisSignaturUngültig {
             get {
-                return ResourceManager.GetString("HinweisSignaturUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSignaturUngültig", resourceCulture);
             }
         }
         
         public static string HinweisSchutzEntfernt {
             get {
-                return ResourceManager.GetString("HinweisSchutzEntfernt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisSchutzEntfernt", resourceCulture);
             }
         }
         
         public static string SignierteDateiNichtVerändert {
             get {
-                return ResourceManager.GetString("SignierteDateiNichtVerändert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("SignierteDateiNichtVerändert", resourceCulture);
             }
         }
         
         public static string HinweisPdfANichtErhalten {
             get {
-                return ResourceManager.GetString("HinweisPdfANichtErhalten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisPdfANichtErhalten", resourceCulture);
             }
         }
         
         public static string PdfAUmwandlungGescheitert {
             get {
-                return ResourceManager.GetString("PdfAUmwandlungGescheitert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfAUmwandlungGescheitert", resourceCulture);
             }
         }
         
         public static string HinweisPdfAUmwandlung {
             get {
-                return ResourceManager.GetString("HinweisPdfAUmwandlung", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisPdfAUmwandlung", resourceCulture);
             }
         }
         
         public static string HinweisPdfA3WegenAnlagen {
             get {
-                return ResourceManager.GetString("HinweisPdfA3WegenAnlagen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisPdfA3WegenAnlagen", resourceCulture);
             }
         }
         
         public static string HinweisPdfATransparenzEntfernt {
             get {
-                return ResourceManager.GetString("HinweisPdfATransparenzEntfernt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisPdfATransparenzEntfernt", resourceCulture);
             }
         }
         
         public static string AnlagenNichtEingebettet {
             get {
-                return ResourceManager.GetString("AnlagenNichtEingebettet", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("AnlagenNichtEingebettet", resourceCulture);
             }
         }
         
         public static string HinweisPdfADateischutz {
             get {
-                return ResourceManager.GetString("HinweisPdfADateischutz", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisPdfADateischutz", resourceCulture);
             }
         }
         
         public static string PdfAUmwandlungInhaltFehlt {
             get {
-                return ResourceManager.GetString("PdfAUmwandlungInhaltFehlt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfAUmwandlungInhaltFehlt", resourceCulture);
             }
         }
         
         public static string HinweisPdfAStufeWiederhergestellt {
             get {
-                return ResourceManager.GetString("HinweisPdfAStufeWiederhergestellt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("HinweisPdfAStufeWiederhergestellt", resourceCulture);
             }
         }
         
         public static string PdfAFarbenOhneFarbprofil {
             get {
-                return ResourceManager.GetString("PdfAFarbenOhneFarbprofil", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfAFarbenOhneFarbprofil", resourceCulture);
             }
         }
     }

@@ -1,9 +1,6 @@
-// Accessors the code reads that the generated pieces beside it lack, keyed by their own names, and the
-// culture field the pieces read under another name.
+// Accessors the code reads that the generated pieces beside it lack, keyed by their own names.
 namespace PDFShared {
     public partial class SharedGlobalStrings {
-        
-        private static global::System.Globalization.CultureInfo dje_zMYVJ7YENLVADE3Z_ejd => resourceCulture;
         
         public static string ANSI { get { return ResourceManager.GetString("ANSI", resourceCulture); } }
         public static string ActivityPeriod_TimeSuffixHours { get { return ResourceManager.GetString("ActivityPeriod_TimeSuffixHours", resourceCulture); } }

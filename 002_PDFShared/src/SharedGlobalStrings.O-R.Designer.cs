@@ -16,7 +16,7 @@ namespace PDFShared {
         /// </summary>
         public static string OutlookHinweisAllgemein {
             get {
-                return ResourceManager.GetString("OutlookHinweisAllgemein", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("OutlookHinweisAllgemein", resourceCulture);
             }
         }
         
@@ -25,7 +25,7 @@ namespace PDFShared {
         /// </summary>
         public static string OutlookHinweisTypbibliothek {
             get {
-                return ResourceManager.GetString("OutlookHinweisTypbibliothek", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("OutlookHinweisTypbibliothek", resourceCulture);
             }
         }
         
@@ -34,7 +34,7 @@ namespace PDFShared {
         /// </summary>
         public static string PageSelectorSettings_AllPages {
             get {
-                return ResourceManager.GetString("PageSelectorSettings.AllPages", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PageSelectorSettings.AllPages", resourceCulture);
             }
         }
         
@@ -43,7 +43,7 @@ namespace PDFShared {
         /// </summary>
         public static string PageSelectorSettings_FirstPage {
             get {
-                return ResourceManager.GetString("PageSelectorSettings.FirstPage", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PageSelectorSettings.FirstPage", resourceCulture);
             }
         }
         
@@ -52,7 +52,7 @@ namespace PDFShared {
         /// </summary>
         public static string PageSelectorSettings_LastPage {
             get {
-                return ResourceManager.GetString("PageSelectorSettings.LastPage", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PageSelectorSettings.LastPage", resourceCulture);
             }
         }
         
@@ -61,7 +61,7 @@ namespace PDFShared {
         /// </summary>
         public static string PageSelectorSettings_PageRange {
             get {
-                return ResourceManager.GetString("PageSelectorSettings.PageRange", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PageSelectorSettings.PageRange", resourceCulture);
             }
         }
         
@@ -70,7 +70,7 @@ namespace PDFShared {
         /// </summary>
         public static string PageSelectorSettings_PageRangeHint {
             get {
-                return ResourceManager.GetString("PageSelectorSettings.PageRangeHint", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PageSelectorSettings.PageRangeHint", resourceCulture);
             }
         }
         
@@ -79,7 +79,7 @@ namespace PDFShared {
         /// </summary>
         public static string PageSelectorSettings_PagesContainingText {
             get {
-                return ResourceManager.GetString("PageSelectorSettings.PagesContainingText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PageSelectorSettings.PagesContainingText", resourceCulture);
             }
         }
         
@@ -88,7 +88,7 @@ namespace PDFShared {
         /// </summary>
         public static string PageSelectorSettings_PagesNotContainingText {
             get {
-                return ResourceManager.GetString("PageSelectorSettings.PagesNotContainingText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PageSelectorSettings.PagesNotContainingText", resourceCulture);
             }
         }
         
@@ -97,7 +97,7 @@ namespace PDFShared {
         /// </summary>
         public static string PassendeDatei {
             get {
-                return ResourceManager.GetString("PassendeDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PassendeDatei", resourceCulture);
             }
         }
         
@@ -106,7 +106,7 @@ namespace PDFShared {
         /// </summary>
         public static string PassendeDateien {
             get {
-                return ResourceManager.GetString("PassendeDateien", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PassendeDateien", resourceCulture);
             }
         }
         
@@ -115,7 +115,7 @@ namespace PDFShared {
         /// </summary>
         public static string Passwort {
             get {
-                return ResourceManager.GetString("Passwort", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Passwort", resourceCulture);
             }
         }
         
@@ -124,7 +124,7 @@ namespace PDFShared {
         /// </summary>
         public static string PasswortÄndern {
             get {
-                return ResourceManager.GetString("PasswortÄndern", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PasswortÄndern", resourceCulture);
             }
         }
         
@@ -133,7 +133,7 @@ namespace PDFShared {
         /// </summary>
         public static string Passwortänderungen {
             get {
-                return ResourceManager.GetString("Passwortänderungen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Passwortänderungen", resourceCulture);
             }
         }
         
@@ -142,7 +142,7 @@ namespace PDFShared {
         /// </summary>
         public static string PasswortEntfernen {
             get {
-                return ResourceManager.GetString("PasswortEntfernen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PasswortEntfernen", resourceCulture);
             }
         }
         
@@ -151,7 +151,7 @@ namespace PDFShared {
         /// </summary>
         public static string PasswortEntfernt {
             get {
-                return ResourceManager.GetString("PasswortEntfernt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PasswortEntfernt", resourceCulture);
             }
         }
         
@@ -160,7 +160,7 @@ namespace PDFShared {
         /// </summary>
         public static string PasswortGeändert {
             get {
-                return ResourceManager.GetString("PasswortGeändert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PasswortGeändert", resourceCulture);
             }
         }
         
@@ -169,7 +169,7 @@ namespace PDFShared {
         /// </summary>
         public static string PasswortGesetzt {
             get {
-                return ResourceManager.GetString("PasswortGesetzt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PasswortGesetzt", resourceCulture);
             }
         }
         
@@ -178,7 +178,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDF417 {
             get {
-                return ResourceManager.GetString("PDF417", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDF417", resourceCulture);
             }
         }
         
@@ -187,7 +187,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfA1aDescription {
             get {
-                return ResourceManager.GetString("PdfA1aDescription", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfA1aDescription", resourceCulture);
             }
         }
         
@@ -196,7 +196,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfA1bDescription {
             get {
-                return ResourceManager.GetString("PdfA1bDescription", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfA1bDescription", resourceCulture);
             }
         }
         
@@ -205,7 +205,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfA2aDescription {
             get {
-                return ResourceManager.GetString("PdfA2aDescription", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfA2aDescription", resourceCulture);
             }
         }
         
@@ -214,7 +214,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfA2bDescription {
             get {
-                return ResourceManager.GetString("PdfA2bDescription", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfA2bDescription", resourceCulture);
             }
         }
         
@@ -223,7 +223,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfA2uDescription {
             get {
-                return ResourceManager.GetString("PdfA2uDescription", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfA2uDescription", resourceCulture);
             }
         }
         
@@ -232,7 +232,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfA3aDescription {
             get {
-                return ResourceManager.GetString("PdfA3aDescription", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfA3aDescription", resourceCulture);
             }
         }
         
@@ -241,7 +241,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfA3bDescription {
             get {
-                return ResourceManager.GetString("PdfA3bDescription", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfA3bDescription", resourceCulture);
             }
         }
         
@@ -250,7 +250,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfA3uDescription {
             get {
-                return ResourceManager.GetString("PdfA3uDescription", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfA3uDescription", resourceCulture);
             }
         }
         
@@ -259,7 +259,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfADateien {
             get {
-                return ResourceManager.GetString("PdfADateien", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfADateien", resourceCulture);
             }
         }
         
@@ -268,7 +268,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfAKonvertierungen {
             get {
-                return ResourceManager.GetString("PdfAKonvertierungen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfAKonvertierungen", resourceCulture);
             }
         }
         
@@ -277,7 +277,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFÄnderungsdatum {
             get {
-                return ResourceManager.GetString("PDFÄnderungsdatum", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFÄnderungsdatum", resourceCulture);
             }
         }
         
@@ -286,7 +286,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFÄnderungsdatumUngültig {
             get {
-                return ResourceManager.GetString("PDFÄnderungsdatumUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFÄnderungsdatumUngültig", resourceCulture);
             }
         }
         
@@ -295,7 +295,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFAnhangsnameDNCUngültig {
             get {
-                return ResourceManager.GetString("PDFAnhangsnameDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFAnhangsnameDNCUngültig", resourceCulture);
             }
         }
         
@@ -304,7 +304,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFAnhangsnameUngültig {
             get {
-                return ResourceManager.GetString("PDFAnhangsnameUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFAnhangsnameUngültig", resourceCulture);
             }
         }
         
@@ -313,7 +313,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFAnwendungDNCUngültig {
             get {
-                return ResourceManager.GetString("PDFAnwendungDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFAnwendungDNCUngültig", resourceCulture);
             }
         }
         
@@ -322,7 +322,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFAnwendungUngültig {
             get {
-                return ResourceManager.GetString("PDFAnwendungUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFAnwendungUngültig", resourceCulture);
             }
         }
         
@@ -331,7 +331,7 @@ namespace PDFShared {
         /// </summary>
         public static string PdfAVersion {
             get {
-                return ResourceManager.GetString("PdfAVersion", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PdfAVersion", resourceCulture);
             }
         }
         
@@ -340,7 +340,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFBetreffDNCUngültig {
             get {
-                return ResourceManager.GetString("PDFBetreffDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFBetreffDNCUngültig", resourceCulture);
             }
         }
         
@@ -349,7 +349,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFBetreffUngültig {
             get {
-                return ResourceManager.GetString("PDFBetreffUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFBetreffUngültig", resourceCulture);
             }
         }
         
@@ -358,7 +358,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFDateiEnthältKeinenText {
             get {
-                return ResourceManager.GetString("PDFDateiEnthältKeinenText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFDateiEnthältKeinenText", resourceCulture);
             }
         }
         
@@ -367,7 +367,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFDateiOhneText {
             get {
-                return ResourceManager.GetString("PDFDateiOhneText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFDateiOhneText", resourceCulture);
             }
         }
         
@@ -376,7 +376,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFDaten {
             get {
-                return ResourceManager.GetString("PDFDaten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFDaten", resourceCulture);
             }
         }
         
@@ -385,7 +385,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFDokumentIstNull {
             get {
-                return ResourceManager.GetString("PDFDokumentIstNull", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFDokumentIstNull", resourceCulture);
             }
         }
         
@@ -394,7 +394,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFErstelldatum {
             get {
-                return ResourceManager.GetString("PDFErstelldatum", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFErstelldatum", resourceCulture);
             }
         }
         
@@ -403,7 +403,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFErstelltMitDNCUngültig {
             get {
-                return ResourceManager.GetString("PDFErstelltMitDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFErstelltMitDNCUngültig", resourceCulture);
             }
         }
         
@@ -412,7 +412,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFErstelltMitUngültig {
             get {
-                return ResourceManager.GetString("PDFErstelltMitUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFErstelltMitUngültig", resourceCulture);
             }
         }
         
@@ -421,7 +421,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFErstellungsdatumUngültig {
             get {
-                return ResourceManager.GetString("PDFErstellungsdatumUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFErstellungsdatumUngültig", resourceCulture);
             }
         }
         
@@ -430,7 +430,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFKonnteNichtGeladenWerden {
             get {
-                return ResourceManager.GetString("PDFKonnteNichtGeladenWerden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFKonnteNichtGeladenWerden", resourceCulture);
             }
         }
         
@@ -439,7 +439,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFPfadIstLeer {
             get {
-                return ResourceManager.GetString("PDFPfadIstLeer", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFPfadIstLeer", resourceCulture);
             }
         }
         
@@ -448,7 +448,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFStichwörterDNCUngültig {
             get {
-                return ResourceManager.GetString("PDFStichwörterDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFStichwörterDNCUngültig", resourceCulture);
             }
         }
         
@@ -457,7 +457,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFStichwörterUngültig {
             get {
-                return ResourceManager.GetString("PDFStichwörterUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFStichwörterUngültig", resourceCulture);
             }
         }
         
@@ -466,7 +466,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFTextDNCUngültig {
             get {
-                return ResourceManager.GetString("PDFTextDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFTextDNCUngültig", resourceCulture);
             }
         }
         
@@ -475,7 +475,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFTextUngültig {
             get {
-                return ResourceManager.GetString("PDFTextUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFTextUngültig", resourceCulture);
             }
         }
         
@@ -484,7 +484,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFTitelDNCUngültig {
             get {
-                return ResourceManager.GetString("PDFTitelDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFTitelDNCUngültig", resourceCulture);
             }
         }
         
@@ -493,7 +493,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFTitelUngültig {
             get {
-                return ResourceManager.GetString("PDFTitelUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFTitelUngültig", resourceCulture);
             }
         }
         
@@ -502,7 +502,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFVerfasserDNCUngültig {
             get {
-                return ResourceManager.GetString("PDFVerfasserDNCUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFVerfasserDNCUngültig", resourceCulture);
             }
         }
         
@@ -511,7 +511,7 @@ namespace PDFShared {
         /// </summary>
         public static string PDFVerfasserUngültig {
             get {
-                return ResourceManager.GetString("PDFVerfasserUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PDFVerfasserUngültig", resourceCulture);
             }
         }
         
@@ -520,7 +520,7 @@ namespace PDFShared {
         /// </summary>
         public static string Pfad {
             get {
-                return ResourceManager.GetString("Pfad", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Pfad", resourceCulture);
             }
         }
         
@@ -529,7 +529,7 @@ namespace PDFShared {
         /// </summary>
         public static string PfadDesElternordners {
             get {
-                return ResourceManager.GetString("PfadDesElternordners", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PfadDesElternordners", resourceCulture);
             }
         }
         
@@ -538,7 +538,7 @@ namespace PDFShared {
         /// </summary>
         public static string PfadInklDateiname {
             get {
-                return ResourceManager.GetString("PfadInklDateiname", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PfadInklDateiname", resourceCulture);
             }
         }
         
@@ -547,7 +547,7 @@ namespace PDFShared {
         /// </summary>
         public static string PfadInklusiveDateiname {
             get {
-                return ResourceManager.GetString("PfadInklusiveDateiname", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PfadInklusiveDateiname", resourceCulture);
             }
         }
         
@@ -556,7 +556,7 @@ namespace PDFShared {
         /// </summary>
         public static string Pfadtrennzeichen {
             get {
-                return ResourceManager.GetString("Pfadtrennzeichen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Pfadtrennzeichen", resourceCulture);
             }
         }
         
@@ -565,7 +565,7 @@ namespace PDFShared {
         /// </summary>
         public static string PharmaCode {
             get {
-                return ResourceManager.GetString("PharmaCode", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PharmaCode", resourceCulture);
             }
         }
         
@@ -574,7 +574,7 @@ namespace PDFShared {
         /// </summary>
         public static string PlatzhalterÄnderungesDesWertes {
             get {
-                return ResourceManager.GetString("PlatzhalterÄnderungesDesWertes", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PlatzhalterÄnderungesDesWertes", resourceCulture);
             }
         }
         
@@ -583,7 +583,7 @@ namespace PDFShared {
         /// </summary>
         public static string PlatzhalterFürPDFVerschlüsselungIstVerwaist {
             get {
-                return ResourceManager.GetString("PlatzhalterFürPDFVerschlüsselungIstVerwaist", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PlatzhalterFürPDFVerschlüsselungIstVerwaist", resourceCulture);
             }
         }
         
@@ -592,7 +592,7 @@ namespace PDFShared {
         /// </summary>
         public static string PlatzhalterXIstVerwaist {
             get {
-                return ResourceManager.GetString("PlatzhalterXIstVerwaist", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PlatzhalterXIstVerwaist", resourceCulture);
             }
         }
         
@@ -601,7 +601,7 @@ namespace PDFShared {
         /// </summary>
         public static string PlatzhalterXLiefertKeinGültigesErgebnis {
             get {
-                return ResourceManager.GetString("PlatzhalterXLiefertKeinGültigesErgebnis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PlatzhalterXLiefertKeinGültigesErgebnis", resourceCulture);
             }
         }
         
@@ -610,7 +610,7 @@ namespace PDFShared {
         /// </summary>
         public static string Plessey {
             get {
-                return ResourceManager.GetString("Plessey", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Plessey", resourceCulture);
             }
         }
         
@@ -619,7 +619,7 @@ namespace PDFShared {
         /// </summary>
         public static string Point {
             get {
-                return ResourceManager.GetString("Point", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Point", resourceCulture);
             }
         }
         
@@ -628,7 +628,7 @@ namespace PDFShared {
         /// </summary>
         public static string PotentielleDateien {
             get {
-                return ResourceManager.GetString("PotentielleDateien", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PotentielleDateien", resourceCulture);
             }
         }
         
@@ -637,7 +637,7 @@ namespace PDFShared {
         /// </summary>
         public static string PrefixUrl {
             get {
-                return ResourceManager.GetString("PrefixUrl", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("PrefixUrl", resourceCulture);
             }
         }
         
@@ -646,7 +646,7 @@ namespace PDFShared {
         /// </summary>
         public static string Primärprofil {
             get {
-                return ResourceManager.GetString("Primärprofil", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Primärprofil", resourceCulture);
             }
         }
         
@@ -655,7 +655,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProblemBeimErmittelnDerDateien {
             get {
-                return ResourceManager.GetString("ProblemBeimErmittelnDerDateien", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProblemBeimErmittelnDerDateien", resourceCulture);
             }
         }
         
@@ -664,7 +664,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProblemBeimErmittelnDerPlatzhalter {
             get {
-                return ResourceManager.GetString("ProblemBeimErmittelnDerPlatzhalter", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProblemBeimErmittelnDerPlatzhalter", resourceCulture);
             }
         }
         
@@ -673,7 +673,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProblemBeimInitialisierenenDerPpfDLL {
             get {
-                return ResourceManager.GetString("ProblemBeimInitialisierenenDerPpfDLL", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProblemBeimInitialisierenenDerPpfDLL", resourceCulture);
             }
         }
         
@@ -682,7 +682,7 @@ namespace PDFShared {
         /// </summary>
         public static string Profil {
             get {
-                return ResourceManager.GetString("Profil", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Profil", resourceCulture);
             }
         }
         
@@ -691,7 +691,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfilAngewandtExtrahierungErfolgreich {
             get {
-                return ResourceManager.GetString("ProfilAngewandtExtrahierungErfolgreich", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfilAngewandtExtrahierungErfolgreich", resourceCulture);
             }
         }
         
@@ -700,7 +700,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfilAngewandtExtrahierungErfolgreichProgrammausführungFehlgeschlagen {
             get {
-                return ResourceManager.GetString("ProfilAngewandtExtrahierungErfolgreichProgrammausführungFehlgeschlagen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfilAngewandtExtrahierungErfolgreichProgrammausführungFehlgeschlagen", resourceCulture);
             }
         }
         
@@ -709,7 +709,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfilAngewandtExtrahierungFehlgeschlagen {
             get {
-                return ResourceManager.GetString("ProfilAngewandtExtrahierungFehlgeschlagen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfilAngewandtExtrahierungFehlgeschlagen", resourceCulture);
             }
         }
         
@@ -718,7 +718,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfilAngewandtExtrahierungUndProgrammausführungErfolgreich {
             get {
-                return ResourceManager.GetString("ProfilAngewandtExtrahierungUndProgrammausführungErfolgreich", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfilAngewandtExtrahierungUndProgrammausführungErfolgreich", resourceCulture);
             }
         }
         
@@ -727,7 +727,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfilDetails {
             get {
-                return ResourceManager.GetString("ProfilDetails", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfilDetails", resourceCulture);
             }
         }
         
@@ -736,7 +736,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfileMitVerzoegerungenIgnorieren {
             get {
-                return ResourceManager.GetString("ProfileMitVerzoegerungenIgnorieren", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfileMitVerzoegerungenIgnorieren", resourceCulture);
             }
         }
         
@@ -745,7 +745,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfileNachträglichAnwenden {
             get {
-                return ResourceManager.GetString("ProfileNachträglichAnwenden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfileNachträglichAnwenden", resourceCulture);
             }
         }
         
@@ -754,7 +754,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfillisteLeerNachSpeichern {
             get {
-                return ResourceManager.GetString("ProfillisteLeerNachSpeichern", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfillisteLeerNachSpeichern", resourceCulture);
             }
         }
         
@@ -763,7 +763,7 @@ namespace PDFShared {
         /// </summary>
         public static string Profilname {
             get {
-                return ResourceManager.GetString("Profilname", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Profilname", resourceCulture);
             }
         }
         
@@ -772,7 +772,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProfilspezifischeVerarbeitungszeiten {
             get {
-                return ResourceManager.GetString("ProfilspezifischeVerarbeitungszeiten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProfilspezifischeVerarbeitungszeiten", resourceCulture);
             }
         }
         
@@ -781,7 +781,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProgrammAufrufEinmaligNachErfolgterAufteilung {
             get {
-                return ResourceManager.GetString("ProgrammAufrufEinmaligNachErfolgterAufteilung", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProgrammAufrufEinmaligNachErfolgterAufteilung", resourceCulture);
             }
         }
         
@@ -790,7 +790,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProgrammaufrufNachJedemNeuenTeildokument {
             get {
-                return ResourceManager.GetString("ProgrammaufrufNachJedemNeuenTeildokument", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProgrammaufrufNachJedemNeuenTeildokument", resourceCulture);
             }
         }
         
@@ -799,7 +799,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProgrammBeendet {
             get {
-                return ResourceManager.GetString("ProgrammBeendet", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProgrammBeendet", resourceCulture);
             }
         }
         
@@ -808,7 +808,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProgrammGestartet {
             get {
-                return ResourceManager.GetString("ProgrammGestartet", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProgrammGestartet", resourceCulture);
             }
         }
         
@@ -817,7 +817,7 @@ namespace PDFShared {
         /// </summary>
         public static string Programmname {
             get {
-                return ResourceManager.GetString("Programmname", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Programmname", resourceCulture);
             }
         }
         
@@ -826,7 +826,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProzessNeuGestartet {
             get {
-                return ResourceManager.GetString("ProzessNeuGestartet", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProzessNeuGestartet", resourceCulture);
             }
         }
         
@@ -835,7 +835,7 @@ namespace PDFShared {
         /// </summary>
         public static string ProzessNeuGestartetBeiVerarbeitungVon {
             get {
-                return ResourceManager.GetString("ProzessNeuGestartetBeiVerarbeitungVon", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ProzessNeuGestartetBeiVerarbeitungVon", resourceCulture);
             }
         }
         
@@ -844,7 +844,7 @@ namespace PDFShared {
         /// </summary>
         public static string QRCode {
             get {
-                return ResourceManager.GetString("QRCode", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("QRCode", resourceCulture);
             }
         }
         
@@ -853,7 +853,7 @@ namespace PDFShared {
         /// </summary>
         public static string Quellordner {
             get {
-                return ResourceManager.GetString("Quellordner", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Quellordner", resourceCulture);
             }
         }
         
@@ -862,7 +862,7 @@ namespace PDFShared {
         /// </summary>
         public static string Querformat {
             get {
-                return ResourceManager.GetString("Querformat", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Querformat", resourceCulture);
             }
         }
         
@@ -871,7 +871,7 @@ namespace PDFShared {
         /// </summary>
         public static string Rechts {
             get {
-                return ResourceManager.GetString("Rechts", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Rechts", resourceCulture);
             }
         }
         
@@ -880,7 +880,7 @@ namespace PDFShared {
         /// </summary>
         public static string RechtsDaneben {
             get {
-                return ResourceManager.GetString("RechtsDaneben", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("RechtsDaneben", resourceCulture);
             }
         }
         
@@ -889,7 +889,7 @@ namespace PDFShared {
         /// </summary>
         public static string RegelIstNull {
             get {
-                return ResourceManager.GetString("RegelIstNull", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("RegelIstNull", resourceCulture);
             }
         }
         
@@ -898,7 +898,7 @@ namespace PDFShared {
         /// </summary>
         public static string RegelMitIdNichtGefunden {
             get {
-                return ResourceManager.GetString("RegelMitIdNichtGefunden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("RegelMitIdNichtGefunden", resourceCulture);
             }
         }
     }

@@ -9,7 +9,7 @@ namespace PDFShared
         /// <summary>
         /// Every property in this class works the same way. The key is built by passing an int to
         /// StringTable.Get, and the text is then read
-        /// from ResourceManager under the culture held in dje_zMYVJ7YENLVADE3Z_ejd. The ints are
+        /// from ResourceManager under the culture held in resourceCulture. The ints are
         /// compared only as keys, so changing one points the property at a different entry without
         /// any compile error.
         /// </summary>
@@ -19,7 +19,7 @@ namespace PDFShared
             {
                 // GetString returns null when the key has no entry in the chosen culture or in the
                 // fallback chain, so callers get null rather than an exception for a missing text.
-                return ResourceManager.GetString(StringTable.Get(-839549491), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549491), resourceCulture);
             }
         }
 
@@ -31,7 +31,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839549501), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549501), resourceCulture);
             }
         }
 
@@ -43,7 +43,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839549480), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549480), resourceCulture);
             }
         }
 
@@ -51,7 +51,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839549445), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549445), resourceCulture);
             }
         }
 
@@ -63,7 +63,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839549537), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549537), resourceCulture);
             }
         }
 
@@ -71,7 +71,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839549548), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839549548), resourceCulture);
             }
         }
 
@@ -81,7 +81,7 @@ namespace PDFShared
             {
                 // Each Compress, EmbedAttachments and InsertBarcode task text is a separate key.
                 // Changing one result message never alters the others.
-                return ResourceManager.GetString(StringTable.Get(-839564728), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564728), resourceCulture);
             }
         }
 
@@ -89,7 +89,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564673), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564673), resourceCulture);
             }
         }
 
@@ -97,7 +97,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564781), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564781), resourceCulture);
             }
         }
 
@@ -105,7 +105,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564602), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564602), resourceCulture);
             }
         }
 
@@ -113,7 +113,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564554), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564554), resourceCulture);
             }
         }
 
@@ -121,7 +121,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564630), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564630), resourceCulture);
             }
         }
 
@@ -129,7 +129,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564480), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564480), resourceCulture);
             }
         }
 
@@ -137,7 +137,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564440), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564440), resourceCulture);
             }
         }
 
@@ -145,7 +145,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564534), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564534), resourceCulture);
             }
         }
 
@@ -153,7 +153,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564483), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564483), resourceCulture);
             }
         }
 
@@ -165,7 +165,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564325), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564325), resourceCulture);
             }
         }
 
@@ -173,7 +173,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564301), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564301), resourceCulture);
             }
         }
 
@@ -185,7 +185,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564375), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564375), resourceCulture);
             }
         }
 
@@ -193,7 +193,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565234), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565234), resourceCulture);
             }
         }
 
@@ -205,7 +205,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565210), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565210), resourceCulture);
             }
         }
 
@@ -213,7 +213,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565300), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565300), resourceCulture);
             }
         }
 
@@ -221,7 +221,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565293), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565293), resourceCulture);
             }
         }
 
@@ -229,7 +229,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565109), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565109), resourceCulture);
             }
         }
 
@@ -237,7 +237,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565104), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565104), resourceCulture);
             }
         }
 
@@ -245,7 +245,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565065), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565065), resourceCulture);
             }
         }
 
@@ -253,7 +253,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565157), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565157), resourceCulture);
             }
         }
 
@@ -261,7 +261,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565133), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565133), resourceCulture);
             }
         }
 
@@ -274,7 +274,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564984), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564984), resourceCulture);
             }
         }
 
@@ -282,7 +282,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564973), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564973), resourceCulture);
             }
         }
 
@@ -290,7 +290,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564935), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564935), resourceCulture);
             }
         }
 
@@ -298,7 +298,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565047), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565047), resourceCulture);
             }
         }
 
@@ -306,7 +306,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839565038), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839565038), resourceCulture);
             }
         }
 
@@ -314,7 +314,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564993), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564993), resourceCulture);
             }
         }
 
@@ -322,7 +322,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564857), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564857), resourceCulture);
             }
         }
 
@@ -330,7 +330,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564843), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564843), resourceCulture);
             }
         }
 
@@ -338,7 +338,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564809), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564809), resourceCulture);
             }
         }
 
@@ -346,7 +346,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564928), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564928), resourceCulture);
             }
         }
 
@@ -354,7 +354,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564885), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564885), resourceCulture);
             }
         }
 
@@ -362,7 +362,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564873), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564873), resourceCulture);
             }
         }
 
@@ -370,7 +370,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563711), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563711), resourceCulture);
             }
         }
 
@@ -382,7 +382,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563678), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563678), resourceCulture);
             }
         }
 
@@ -390,7 +390,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563745), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563745), resourceCulture);
             }
         }
 
@@ -398,7 +398,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563733), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563733), resourceCulture);
             }
         }
 
@@ -406,7 +406,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563573), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563573), resourceCulture);
             }
         }
 
@@ -414,7 +414,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563546), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563546), resourceCulture);
             }
         }
 
@@ -422,7 +422,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563526), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563526), resourceCulture);
             }
         }
 
@@ -430,7 +430,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563639), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563639), resourceCulture);
             }
         }
 
@@ -438,7 +438,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563619), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563619), resourceCulture);
             }
         }
 
@@ -446,7 +446,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563442), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563442), resourceCulture);
             }
         }
 
@@ -454,7 +454,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563435), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563435), resourceCulture);
             }
         }
 
@@ -462,7 +462,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563397), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563397), resourceCulture);
             }
         }
 
@@ -474,7 +474,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563407), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563407), resourceCulture);
             }
         }
 
@@ -482,7 +482,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563501), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563501), resourceCulture);
             }
         }
 
@@ -490,7 +490,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563314), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563314), resourceCulture);
             }
         }
 
@@ -498,7 +498,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563286), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563286), resourceCulture);
             }
         }
 
@@ -506,7 +506,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563280), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563280), resourceCulture);
             }
         }
 
@@ -514,7 +514,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563349), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563349), resourceCulture);
             }
         }
 
@@ -522,7 +522,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563337), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563337), resourceCulture);
             }
         }
 
@@ -530,7 +530,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564217), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564217), resourceCulture);
             }
         }
 
@@ -538,7 +538,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564192), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564192), resourceCulture);
             }
         }
 
@@ -550,7 +550,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564259), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564259), resourceCulture);
             }
         }
 
@@ -558,7 +558,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564268), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564268), resourceCulture);
             }
         }
 
@@ -566,7 +566,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564228), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564228), resourceCulture);
             }
         }
 
@@ -574,7 +574,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564095), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564095), resourceCulture);
             }
         }
 
@@ -586,7 +586,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564073), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564073), resourceCulture);
             }
         }
 
@@ -594,7 +594,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564033), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564033), resourceCulture);
             }
         }
 
@@ -602,7 +602,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564154), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564154), resourceCulture);
             }
         }
 
@@ -614,7 +614,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564141), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564141), resourceCulture);
             }
         }
 
@@ -622,7 +622,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564126), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564126), resourceCulture);
             }
         }
 
@@ -630,7 +630,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563966), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563966), resourceCulture);
             }
         }
 
@@ -638,7 +638,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563934), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563934), resourceCulture);
             }
         }
 
@@ -646,7 +646,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839564022), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839564022), resourceCulture);
             }
         }
 
@@ -654,7 +654,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563988), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563988), resourceCulture);
             }
         }
 
@@ -662,7 +662,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563826), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563826), resourceCulture);
             }
         }
 
@@ -674,7 +674,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563810), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563810), resourceCulture);
             }
         }
 
@@ -682,7 +682,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563790), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563790), resourceCulture);
             }
         }
 
@@ -690,7 +690,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563868), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563868), resourceCulture);
             }
         }
 
@@ -698,7 +698,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563846), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563846), resourceCulture);
             }
         }
 
@@ -706,7 +706,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562662), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562662), resourceCulture);
             }
         }
 
@@ -714,7 +714,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562655), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562655), resourceCulture);
             }
         }
 
@@ -722,7 +722,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562638), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562638), resourceCulture);
             }
         }
 
@@ -734,7 +734,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562732), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562732), resourceCulture);
             }
         }
 
@@ -742,7 +742,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562697), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562697), resourceCulture);
             }
         }
 
@@ -750,7 +750,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562543), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562543), resourceCulture);
             }
         }
 
@@ -758,7 +758,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562612), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562612), resourceCulture);
             }
         }
 
@@ -766,7 +766,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562577), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562577), resourceCulture);
             }
         }
 
@@ -774,7 +774,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562569), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562569), resourceCulture);
             }
         }
 
@@ -786,7 +786,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562414), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562414), resourceCulture);
             }
         }
 
@@ -794,7 +794,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562382), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562382), resourceCulture);
             }
         }
 
@@ -807,7 +807,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562453), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562453), resourceCulture);
             }
         }
 
@@ -815,7 +815,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562300), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562300), resourceCulture);
             }
         }
 
@@ -823,7 +823,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562242), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562242), resourceCulture);
             }
         }
 
@@ -831,7 +831,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562343), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562343), resourceCulture);
             }
         }
 
@@ -839,7 +839,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839562307), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562307), resourceCulture);
             }
         }
 
@@ -847,7 +847,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563176), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563176), resourceCulture);
             }
         }
 
@@ -855,7 +855,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563164), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563164), resourceCulture);
             }
         }
 
@@ -863,7 +863,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563148), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563148), resourceCulture);
             }
         }
 
@@ -875,7 +875,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString(StringTable.Get(-839563236), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563236), resourceCulture);
             }
         }
     }

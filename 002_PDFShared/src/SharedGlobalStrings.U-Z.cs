@@ -18,7 +18,7 @@ namespace PDFShared {
         /// </summary>
         public static string UPCE {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839563247), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563247), resourceCulture);
             }
         }
         
@@ -29,13 +29,13 @@ namespace PDFShared {
         /// </summary>
         public static string UrsprünglicherPfad {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839563226), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563226), resourceCulture);
             }
         }
         
         public static string UrsprünglichesDatum {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839563059), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563059), resourceCulture);
             }
         }
         
@@ -45,7 +45,7 @@ namespace PDFShared {
         /// </summary>
         public static string VerarbeiteAlleTreffer {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839563053), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563053), resourceCulture);
             }
         }
         
@@ -55,13 +55,13 @@ namespace PDFShared {
         /// </summary>
         public static string VerarbeiteÄltesteDatei {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839563017), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563017), resourceCulture);
             }
         }
         
         public static string VerarbeiteNeuesteDatei {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839563110), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563110), resourceCulture);
             }
         }
         
@@ -72,31 +72,31 @@ namespace PDFShared {
         /// </summary>
         public static string Verarbeitet {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839563075), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563075), resourceCulture);
             }
         }
         
         public static string VerarbeiteteDateien {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562933), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562933), resourceCulture);
             }
         }
         
         public static string Verarbeitung {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562927), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562927), resourceCulture);
             }
         }
         
         public static string Verarbeitungsdatum {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562882), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562882), resourceCulture);
             }
         }
         
         public static string Verarbeitungstyp {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839563003), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839563003), resourceCulture);
             }
         }
         
@@ -106,31 +106,31 @@ namespace PDFShared {
         /// </summary>
         public static string Verarbeitungsverzoegerungen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562962), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562962), resourceCulture);
             }
         }
         
         public static string Verarbeitungszeiten {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562804), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562804), resourceCulture);
             }
         }
         
         public static string VerarbeitungszeitenBearbeiten {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562798), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562798), resourceCulture);
             }
         }
         
         public static string VerarbeitungszeitenDiagnose {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562866), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562866), resourceCulture);
             }
         }
         
         public static string VerarbeitungVerzoegern {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562836), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562836), resourceCulture);
             }
         }
         
@@ -140,19 +140,19 @@ namespace PDFShared {
         /// </summary>
         public static string VerbindungstestErfolgreich {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561649), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561649), resourceCulture);
             }
         }
         
         public static string Verbleibend {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561618), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561618), resourceCulture);
             }
         }
         
         public static string Verfasser {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561604), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561604), resourceCulture);
             }
         }
         
@@ -162,7 +162,7 @@ namespace PDFShared {
         /// </summary>
         public static string VerschiebeAnPositionX {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561716), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561716), resourceCulture);
             }
         }
         
@@ -172,13 +172,13 @@ namespace PDFShared {
         /// </summary>
         public static string VerschiebeUMXZeilenNachOben {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561712), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561712), resourceCulture);
             }
         }
         
         public static string VerschiebeUmXZeilenNachUnten {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561522), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561522), resourceCulture);
             }
         }
         
@@ -188,25 +188,25 @@ namespace PDFShared {
         /// </summary>
         public static string VerschiebeZeilenDieDenRegexErfüllen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561493), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561493), resourceCulture);
             }
         }
         
         public static string VerschiebeZeilenDieDenRegexNichtErfüllen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561599), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561599), resourceCulture);
             }
         }
         
         public static string VerschiebeZeilenDieDenTextEnthalten {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561550), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561550), resourceCulture);
             }
         }
         
         public static string VerschiebeZeilenDieDenTextNichtEnthalten {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561368), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561368), resourceCulture);
             }
         }
         
@@ -216,37 +216,37 @@ namespace PDFShared {
         /// </summary>
         public static string VerschiebeZeileNrX {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561447), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561447), resourceCulture);
             }
         }
         
         public static string VerschobeneDateien {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561440), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561440), resourceCulture);
             }
         }
         
         public static string VersendeteDateien {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561273), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561273), resourceCulture);
             }
         }
         
         public static string VersionNichtUnterstützt {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561233), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561233), resourceCulture);
             }
         }
         
         public static string Versionsnummer {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561231), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561231), resourceCulture);
             }
         }
         
         public static string Versuche {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561316), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561316), resourceCulture);
             }
         }
         
@@ -256,49 +256,49 @@ namespace PDFShared {
         /// </summary>
         public static string VerzoegerteVerarbeitung {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561299), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561299), resourceCulture);
             }
         }
         
         public static string VerzoegerteVerarbeitungenTab {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562161), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562161), resourceCulture);
             }
         }
         
         public static string VerzoegerteVerarbeitungenVerwalten {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562132), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562132), resourceCulture);
             }
         }
         
         public static string VerzoegerteVerarbeitungHinweis {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562237), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562237), resourceCulture);
             }
         }
         
         public static string VerzoegerungDoppelpunkt {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562178), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562178), resourceCulture);
             }
         }
         
         public static string VerzoegerungenSpalte {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562048), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562048), resourceCulture);
             }
         }
         
         public static string VerzoegerungenWirklichEntfernen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562011), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562011), resourceCulture);
             }
         }
         
         public static string VerzoegerungVorDerVerarbeitung {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562081), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562081), resourceCulture);
             }
         }
         
@@ -308,25 +308,25 @@ namespace PDFShared {
         /// </summary>
         public static string vomAnfang {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839562054), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839562054), resourceCulture);
             }
         }
         
         public static string vomEnde {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561910), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561910), resourceCulture);
             }
         }
         
         public static string VomErstenDesMonatsBisHeute {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561892), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561892), resourceCulture);
             }
         }
         
         public static string von {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561861), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561861), resourceCulture);
             }
         }
         
@@ -336,37 +336,37 @@ namespace PDFShared {
         /// </summary>
         public static string VonBis {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561871), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561871), resourceCulture);
             }
         }
         
         public static string VonBisProcessingSchedule {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561980), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561980), resourceCulture);
             }
         }
         
         public static string VonSeite {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561947), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561947), resourceCulture);
             }
         }
         
         public static string VonXBisY {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561930), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561930), resourceCulture);
             }
         }
         
         public static string Vorgabe {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561785), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561785), resourceCulture);
             }
         }
         
         public static string VorgangAbbrechen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561767), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561767), resourceCulture);
             }
         }
         
@@ -376,73 +376,73 @@ namespace PDFShared {
         /// </summary>
         public static string Vorjahr2stellig {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561758), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561758), resourceCulture);
             }
         }
         
         public static string Vorjahr4stellig {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561844), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561844), resourceCulture);
             }
         }
         
         public static string VorlagendateiNichtGefunden {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561834), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561834), resourceCulture);
             }
         }
         
         public static string VorlagenVerwendet {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561803), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561803), resourceCulture);
             }
         }
         
         public static string VorlageVerwenden {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560611), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560611), resourceCulture);
             }
         }
         
         public static string VorlageVerwendet {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560602), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560602), resourceCulture);
             }
         }
         
         public static string Vormonat {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560689), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560689), resourceCulture);
             }
         }
         
         public static string Vormonatsname {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560704), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560704), resourceCulture);
             }
         }
         
         public static string VormonatsnameAbgekürzt {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560660), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560660), resourceCulture);
             }
         }
         
         public static string Vorschaudateiname {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560497), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560497), resourceCulture);
             }
         }
         
         public static string VorschauNichtMöglich {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560489), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560489), resourceCulture);
             }
         }
         
         public static string Vortag {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560452), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560452), resourceCulture);
             }
         }
         
@@ -452,31 +452,31 @@ namespace PDFShared {
         /// </summary>
         public static string DatumsteilStunde24 {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560561), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560561), resourceCulture);
             }
         }
         
         public static string DatumsteilStunde12 {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560554), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560554), resourceCulture);
             }
         }
         
         public static string DatumsteilMinute {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560515), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560515), resourceCulture);
             }
         }
         
         public static string DatumsteilSekunde {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560378), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560378), resourceCulture);
             }
         }
         
         public static string DatumsteilAmPm {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560338), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560338), resourceCulture);
             }
         }
         
@@ -486,43 +486,43 @@ namespace PDFShared {
         /// </summary>
         public static string SeitenangabeAusserhalbDesDokuments {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560327), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560327), resourceCulture);
             }
         }
         
         public static string SchluesselwortAufKeinerSeiteVorhanden {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560432), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560432), resourceCulture);
             }
         }
         
         public static string BarcodeAufKeinerSeiteVorhanden {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560252), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560252), resourceCulture);
             }
         }
         
         public static string Vorwoche {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560193), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560193), resourceCulture);
             }
         }
         
         public static string WarteAuf {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560208), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560208), resourceCulture);
             }
         }
         
         public static string WarteAufWeitereDateien {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560319), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560319), resourceCulture);
             }
         }
         
         public static string WartetAufProfile {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560284), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560284), resourceCulture);
             }
         }
         
@@ -532,43 +532,43 @@ namespace PDFShared {
         /// </summary>
         public static string WatermarkSettings_Center {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561139), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561139), resourceCulture);
             }
         }
         
         public static string WatermarkSettings_TileAcrossPage {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561106), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561106), resourceCulture);
             }
         }
         
         public static string Weiter {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561209), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561209), resourceCulture);
             }
         }
         
         public static string Weiterverarbeitet {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561190), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561190), resourceCulture);
             }
         }
         
         public static string WeiterverarbeiteteDateien {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561182), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561182), resourceCulture);
             }
         }
         
         public static string Weiterverarbeitung {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561022), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561022), resourceCulture);
             }
         }
         
         public static string Weiterverarbeitungen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560983), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560983), resourceCulture);
             }
         }
         
@@ -578,49 +578,49 @@ namespace PDFShared {
         /// </summary>
         public static string WerktagExklSa {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561074), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561074), resourceCulture);
             }
         }
         
         public static string WerktagInklSa {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561062), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561062), resourceCulture);
             }
         }
         
         public static string WertAusCSVDatei {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561050), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561050), resourceCulture);
             }
         }
         
         public static string WertEinesPlatzhalters {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839561040), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839561040), resourceCulture);
             }
         }
         
         public static string WertEinesPlatzhaltersVerwenden {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560876), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560876), resourceCulture);
             }
         }
         
         public static string WertXAufYZurücksetzen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560945), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560945), resourceCulture);
             }
         }
         
         public static string Wiederholt {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560941), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560941), resourceCulture);
             }
         }
         
         public static string WiederholungenFehlgeschlagen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560926), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560926), resourceCulture);
             }
         }
         
@@ -629,37 +629,37 @@ namespace PDFShared {
         /// </summary>
         public static string WindowsBenutzername {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560737), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560737), resourceCulture);
             }
         }
         
         public static string WindowsZertifikatspeicher {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560731), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560731), resourceCulture);
             }
         }
         
         public static string Woche {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560827), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560827), resourceCulture);
             }
         }
         
         public static string Wochen {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560807), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560807), resourceCulture);
             }
         }
         
         public static string Wochenende {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560788), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560788), resourceCulture);
             }
         }
         
         public static string WochentageProcessingSchedule {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839560773), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839560773), resourceCulture);
             }
         }
         
@@ -669,25 +669,25 @@ namespace PDFShared {
         /// </summary>
         public static string XIstnichtBereit {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839559592), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839559592), resourceCulture);
             }
         }
         
         public static string XMLDateiNichtGefunden {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839559582), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839559582), resourceCulture);
             }
         }
         
         public static string XMLDateipfad {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839559674), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839559674), resourceCulture);
             }
         }
         
         public static string Zahl {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839559661), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839559661), resourceCulture);
             }
         }
         
@@ -697,7 +697,7 @@ namespace PDFShared {
         /// </summary>
         public static string ZahlKannNichtKonvertiertWerden {
             get {
-                return ResourceManager.GetString(StringTable.Get(-839559640), dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString(StringTable.Get(-839559640), resourceCulture);
             }
         }
     }

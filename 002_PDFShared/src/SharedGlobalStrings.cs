@@ -8,7 +8,7 @@ namespace PDFShared
     {
         /// <summary>
         /// Each property here reads its text anew on every access, so a change of the culture held
-        /// in dje_zMYVJ7YENLVADE3Z_ejd shows up on the next read without any cache to clear.
+        /// in resourceCulture shows up on the next read without any cache to clear.
         /// </summary>
         public static string Enthält_klein
         {
@@ -17,7 +17,7 @@ namespace PDFShared
                 // The key string must match the resource name exactly, including the umlaut.
                 // Renaming the property alone leaves this lookup unchanged; renaming only the key
                 // makes GetString return null for that entry.
-                return ResourceManager.GetString("Enthält_klein", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Enthält_klein", resourceCulture);
             }
         }
 
@@ -29,7 +29,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("EnthaltenJN", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EnthaltenJN", resourceCulture);
             }
         }
 
@@ -41,7 +41,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("EnthältNicht", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EnthältNicht", resourceCulture);
             }
         }
 
@@ -53,7 +53,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("Entschlüsselung", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Entschlüsselung", resourceCulture);
             }
         }
 
@@ -61,7 +61,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("Entspricht_klein", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Entspricht_klein", resourceCulture);
             }
         }
 
@@ -73,7 +73,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("EntsprichtNicht_klein", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EntsprichtNicht_klein", resourceCulture);
             }
         }
 
@@ -81,7 +81,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("EntwurfGespeichertFür", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EntwurfGespeichertFür", resourceCulture);
             }
         }
 
@@ -89,7 +89,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("EntwurfsVersandNichtUnterstuetztFuerOutlook", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EntwurfsVersandNichtUnterstuetztFuerOutlook", resourceCulture);
             }
         }
 
@@ -97,7 +97,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("Erfolg", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Erfolg", resourceCulture);
             }
         }
 
@@ -105,7 +105,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErfolgloseWiederholungen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErfolgloseWiederholungen", resourceCulture);
             }
         }
 
@@ -113,7 +113,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("Erfolgreich", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Erfolgreich", resourceCulture);
             }
         }
 
@@ -121,7 +121,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErfolgreicheVerarbeitung", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErfolgreicheVerarbeitung", resourceCulture);
             }
         }
 
@@ -133,7 +133,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErfolgreicheVerarbeitungen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErfolgreicheVerarbeitungen", resourceCulture);
             }
         }
 
@@ -141,7 +141,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("Erkannt", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Erkannt", resourceCulture);
             }
         }
 
@@ -149,7 +149,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("Erlauben", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Erlauben", resourceCulture);
             }
         }
 
@@ -157,7 +157,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErmittelterDatenbereichsIstUngültig", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErmittelterDatenbereichsIstUngültig", resourceCulture);
             }
         }
 
@@ -165,7 +165,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDasRegexErgebnis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDasRegexErgebnis", resourceCulture);
             }
         }
 
@@ -173,7 +173,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDenText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDenText", resourceCulture);
             }
         }
 
@@ -181,7 +181,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDenTextAb", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDenTextAb", resourceCulture);
             }
         }
 
@@ -189,7 +189,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDenTextBis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDenTextBis", resourceCulture);
             }
         }
 
@@ -197,7 +197,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDenTextHinter", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDenTextHinter", resourceCulture);
             }
         }
 
@@ -205,7 +205,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDenTextVor", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDenTextVor", resourceCulture);
             }
         }
 
@@ -213,7 +213,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDieErstenLetztenXZeichen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDieErstenLetztenXZeichen", resourceCulture);
             }
         }
 
@@ -221,7 +221,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDurchDasRegexErgebnis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDurchDasRegexErgebnis", resourceCulture);
             }
         }
 
@@ -229,7 +229,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeDurchDenText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeDurchDenText", resourceCulture);
             }
         }
 
@@ -237,7 +237,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeGesamtenText", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeGesamtenText", resourceCulture);
             }
         }
 
@@ -245,7 +245,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeMitHilfeEinerExcelDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeMitHilfeEinerExcelDatei", resourceCulture);
             }
         }
 
@@ -256,7 +256,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzeZeilenumbrüche", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzeZeilenumbrüche", resourceCulture);
             }
         }
 
@@ -264,7 +264,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzteAnhänge", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzteAnhänge", resourceCulture);
             }
         }
 
@@ -272,7 +272,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsetzteInhalte", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsetzteInhalte", resourceCulture);
             }
         }
 
@@ -280,7 +280,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("Erstelldatum", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Erstelldatum", resourceCulture);
             }
         }
 
@@ -288,7 +288,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErstelleBericht", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErstelleBericht", resourceCulture);
             }
         }
 
@@ -296,7 +296,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErstelleSicherung", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErstelleSicherung", resourceCulture);
             }
         }
 
@@ -304,7 +304,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErstellteKopien", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErstellteKopien", resourceCulture);
             }
         }
 
@@ -312,7 +312,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErstelltMit", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErstelltMit", resourceCulture);
             }
         }
 
@@ -320,7 +320,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErsteSeite", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErsteSeite", resourceCulture);
             }
         }
 
@@ -328,7 +328,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErstesZeichen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErstesZeichen", resourceCulture);
             }
         }
 
@@ -340,7 +340,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErmittleDateienXGefunden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErmittleDateienXGefunden", resourceCulture);
             }
         }
 
@@ -351,7 +351,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ErmittleDateienXGeprüftYImZeitraum", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ErmittleDateienXGeprüftYImZeitraum", resourceCulture);
             }
         }
 
@@ -359,7 +359,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("EsVerbleibenNochTageZumTesten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EsVerbleibenNochTageZumTesten", resourceCulture);
             }
         }
 
@@ -367,7 +367,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("EsWurdenKeineOutlookKontenGefunden", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EsWurdenKeineOutlookKontenGefunden", resourceCulture);
             }
         }
 
@@ -379,7 +379,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("EulaAspx", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("EulaAspx", resourceCulture);
             }
         }
 
@@ -391,7 +391,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ExtrahiereZeilenNrXBisY", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ExtrahiereZeilenNrXBisY", resourceCulture);
             }
         }
 
@@ -399,7 +399,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ExtraktGespeichert", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ExtraktGespeichert", resourceCulture);
             }
         }
 
@@ -407,7 +407,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("ExtraktSpeichern", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("ExtraktSpeichern", resourceCulture);
             }
         }
 
@@ -415,7 +415,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FalschesPasswortFürPDFDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FalschesPasswortFürPDFDatei", resourceCulture);
             }
         }
 
@@ -423,7 +423,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlendeDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlendeDatei", resourceCulture);
             }
         }
 
@@ -431,7 +431,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("Fehler", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("Fehler", resourceCulture);
             }
         }
 
@@ -439,7 +439,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBei", resourceCulture);
             }
         }
 
@@ -447,7 +447,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeiDerPrüfungDerFilter", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeiDerPrüfungDerFilter", resourceCulture);
             }
         }
 
@@ -455,7 +455,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimAbrufenDesTokens", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimAbrufenDesTokens", resourceCulture);
             }
         }
 
@@ -463,7 +463,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimAktualisierenDerWiederholungsdatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimAktualisierenDerWiederholungsdatei", resourceCulture);
             }
         }
 
@@ -475,7 +475,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimÄndernDesDateischutzes", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimÄndernDesDateischutzes", resourceCulture);
             }
         }
 
@@ -483,7 +483,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimÄndernDesPassworts", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimÄndernDesPassworts", resourceCulture);
             }
         }
 
@@ -491,7 +491,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimAnlegenDerWiederholungsdatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimAnlegenDerWiederholungsdatei", resourceCulture);
             }
         }
 
@@ -499,7 +499,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimAufteilen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimAufteilen", resourceCulture);
             }
         }
 
@@ -507,7 +507,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimAusführenDesProgramms", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimAusführenDesProgramms", resourceCulture);
             }
         }
 
@@ -515,7 +515,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimDrucken", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimDrucken", resourceCulture);
             }
         }
 
@@ -523,7 +523,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimDuplizierenDesProfils", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimDuplizierenDesProfils", resourceCulture);
             }
         }
 
@@ -531,7 +531,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimDurchsuchbarMachen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimDurchsuchbarMachen", resourceCulture);
             }
         }
 
@@ -539,7 +539,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErmittelnDerOutlookKonten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErmittelnDerOutlookKonten", resourceCulture);
             }
         }
 
@@ -547,7 +547,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErmittelnDerSeitennummer", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErmittelnDerSeitennummer", resourceCulture);
             }
         }
 
@@ -555,7 +555,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErmittelnDesBarcodes", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErmittelnDesBarcodes", resourceCulture);
             }
         }
 
@@ -563,7 +563,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErmittelnDesEmailKontosFür", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErmittelnDesEmailKontosFür", resourceCulture);
             }
         }
 
@@ -571,7 +571,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErmittelnDesKopiezielordners", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErmittelnDesKopiezielordners", resourceCulture);
             }
         }
 
@@ -579,7 +579,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErmittelnDesOutlookEmailKontos", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErmittelnDesOutlookEmailKontos", resourceCulture);
             }
         }
 
@@ -587,7 +587,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErmittelnDesOutlookStandardKontos", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErmittelnDesOutlookStandardKontos", resourceCulture);
             }
         }
 
@@ -595,7 +595,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErmittelnDesZielordners", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErmittelnDesZielordners", resourceCulture);
             }
         }
 
@@ -603,7 +603,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErzeugenDerKopie", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErzeugenDerKopie", resourceCulture);
             }
         }
 
@@ -611,7 +611,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimErzeugenDesVerzeichnisses", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimErzeugenDesVerzeichnisses", resourceCulture);
             }
         }
 
@@ -619,7 +619,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimKopieren", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimKopieren", resourceCulture);
             }
         }
 
@@ -627,7 +627,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimKopierenDerDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimKopierenDerDatei", resourceCulture);
             }
         }
 
@@ -635,7 +635,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerBearbeitetenEmails", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerBearbeitetenEmails", resourceCulture);
             }
         }
 
@@ -643,7 +643,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerEinstellungen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerEinstellungen", resourceCulture);
             }
         }
 
@@ -651,7 +651,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerEMailKennnummern", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerEMailKennnummern", resourceCulture);
             }
         }
 
@@ -659,7 +659,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerEmpfangenenEmails", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerEmpfangenenEmails", resourceCulture);
             }
         }
 
@@ -667,7 +667,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerEntryDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerEntryDatei", resourceCulture);
             }
         }
 
@@ -675,7 +675,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerInformationenZumNachholen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerInformationenZumNachholen", resourceCulture);
             }
         }
 
@@ -683,7 +683,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerLogDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerLogDatei", resourceCulture);
             }
         }
 
@@ -691,7 +691,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerLogeinträge", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerLogeinträge", resourceCulture);
             }
         }
 
@@ -699,7 +699,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerOptionen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerOptionen", resourceCulture);
             }
         }
 
@@ -711,7 +711,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerPpfDLL", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerPpfDLL", resourceCulture);
             }
         }
 
@@ -719,7 +719,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDerProfile", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDerProfile", resourceCulture);
             }
         }
 
@@ -727,7 +727,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDesPDFRenderers", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDesPDFRenderers", resourceCulture);
             }
         }
 
@@ -735,7 +735,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenDesPostProcessProfils", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenDesPostProcessProfils", resourceCulture);
             }
         }
 
@@ -743,7 +743,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLadenVonLogDaten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLadenVonLogDaten", resourceCulture);
             }
         }
 
@@ -751,7 +751,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenDerDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenDerDatei", resourceCulture);
             }
         }
 
@@ -759,7 +759,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenDerErfülltenAnforderungen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenDerErfülltenAnforderungen", resourceCulture);
             }
         }
 
@@ -771,7 +771,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenDerExistierendenSprachdateienAusDemInstallationsverzeichnis", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenDerExistierendenSprachdateienAusDemInstallationsverzeichnis", resourceCulture);
             }
         }
 
@@ -779,7 +779,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenDerFormulardaten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenDerFormulardaten", resourceCulture);
             }
         }
 
@@ -787,7 +787,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenDerLizenzdatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenDerLizenzdatei", resourceCulture);
             }
         }
 
@@ -795,7 +795,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenDerMetadaten", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenDerMetadaten", resourceCulture);
             }
         }
 
@@ -806,7 +806,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenDerSeiteNr", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenDerSeiteNr", resourceCulture);
             }
         }
 
@@ -814,7 +814,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenDesDokumententextes", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenDesDokumententextes", resourceCulture);
             }
         }
 
@@ -822,7 +822,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenEinerDatei", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenEinerDatei", resourceCulture);
             }
         }
 
@@ -830,7 +830,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLesenEinesOrdners", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLesenEinesOrdners", resourceCulture);
             }
         }
 
@@ -841,7 +841,7 @@ namespace PDFShared
         {
             get
             {
-                return ResourceManager.GetString("FehlerBeimLöschen", dje_zMYVJ7YENLVADE3Z_ejd);
+                return ResourceManager.GetString("FehlerBeimLöschen", resourceCulture);
             }
         }
     }
