@@ -79,7 +79,7 @@ public sealed partial class RuleEditorPanel : UserControl, IRuleEditor {
          Math.Max(1, lineCount) * lineHeight +
          SystemInformation.HorizontalScrollBarHeight + 3;
 
-        inputTextBox.Select(0, (text ?? string.Empty).Length);
+        inputTextBox.Select(0, text.Length);
         inputTextBox.SelectionBackColor = Color.FromArgb(232, 232, 232);
         inputTextBox.Select(0, 0);
 
