@@ -202,40 +202,39 @@ public sealed partial class EditingTaskEditor : UserControl
 
   private void ReloadSecondaryItems(SecondaryReloadMode mode)
   {
+    SecondaryReloadMode previousMode = lastReloadMode;
+    // lastReloadMode starts at the enum's default value. If that value equals one of the modes
+    // below, the first request for that mode skips the reload and keeps the full list from
+    // InitializeDataSources. It is recorded before rebinding, so that the SelectedIndexChanged
+    // the rebinding raises does not rebind again.
+    lastReloadMode = mode;
+
     switch (mode)
     {
       case SecondaryReloadMode.FromRegexReplace:
         // The list is replaced only when the mode changes. Rebinding resets the selection and
         // raises SelectedIndexChanged, which calls back into UpdateControlVisibility. Doing that
         // on every call would lose the user's secondary choice and recurse.
-        if (lastReloadMode != SecondaryReloadMode.FromRegexReplace)
+        if (previousMode != SecondaryReloadMode.FromRegexReplace)
         {
-          lastReloadMode = mode;
           secondaryComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForReplace().Select(part => new IdLabelPair<EditingTask.SecondaryTaskParts, string>(part, EditingTask.GetSecondaryTaskPartsDescription(part))).ToList();
         }
         break;
       
       case SecondaryReloadMode.FromRegexInsert:
-        if (lastReloadMode != SecondaryReloadMode.FromRegexInsert)
+        if (previousMode != SecondaryReloadMode.FromRegexInsert)
         {
-          lastReloadMode = mode;
           secondaryComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForInsert().Select(part => new IdLabelPair<EditingTask.SecondaryTaskParts, string>(part, EditingTask.GetSecondaryTaskPartsDescription(part))).ToList();
         }
         break;
       
       case SecondaryReloadMode.FromRegexMove:
-        if (lastReloadMode != SecondaryReloadMode.FromRegexMove)
+        if (previousMode != SecondaryReloadMode.FromRegexMove)
         {
-          lastReloadMode = mode;
           secondaryComboBox.DataSource = EditingTask.GetSecondaryTaskPartsForMove().Select(part => new IdLabelPair<EditingTask.SecondaryTaskParts, string>(part, EditingTask.GetSecondaryTaskPartsDescription(part))).ToList();
         }
         break;
     }
-
-    // lastReloadMode starts at the enum's default value. If that value equals one of the modes
-    // above, the first request for that mode skips the reload and keeps the full list from
-    // InitializeDataSources.
-    lastReloadMode = mode;
   }
 
   private void UpdateControlVisibility()

@@ -123,12 +123,15 @@ namespace ZalvoNix.UserControls._Rule._Editing
     /// </summary>
     private void UpdateSecondaryTaskType(SecondaryTaskTypes secondaryTask)
     {
+      SecondaryTaskTypes previousTaskType = _secondaryTaskType;
+      // Recorded before rebinding, and also for None, which rebinds nothing.
+      _secondaryTaskType = secondaryTask;
+
       switch (secondaryTask)
       {
         case SecondaryTaskTypes.Replace:
-          if (_secondaryTaskType != SecondaryTaskTypes.Replace)
+          if (previousTaskType != SecondaryTaskTypes.Replace)
           {
-            _secondaryTaskType = secondaryTask;
             cbSecondaryTasks.DataSource = GetTaskPartsForReplace()
             .Select(p => new { Id = p, Label = GetSecondaryTaskPartsDescription(p) })
             .ToList();
@@ -136,9 +139,8 @@ namespace ZalvoNix.UserControls._Rule._Editing
           }
           break;
         case SecondaryTaskTypes.Insert:
-          if (_secondaryTaskType != SecondaryTaskTypes.Insert)
+          if (previousTaskType != SecondaryTaskTypes.Insert)
           {
-            _secondaryTaskType = secondaryTask;
             cbSecondaryTasks.DataSource = GetTaskPartsForInsert()
             .Select(p => new { Id = p, Label = GetSecondaryTaskPartsDescription(p) })
             .ToList();
@@ -146,17 +148,14 @@ namespace ZalvoNix.UserControls._Rule._Editing
           }
           break;
         case SecondaryTaskTypes.Move:
-          if (_secondaryTaskType != SecondaryTaskTypes.Move)
+          if (previousTaskType != SecondaryTaskTypes.Move)
           {
-            _secondaryTaskType = secondaryTask;
             cbSecondaryTasks.DataSource = GetTaskPartsForMove()
             .Select(p => new { Id = p, Label = GetSecondaryTaskPartsDescription(p) })
             .ToList();
           }
           break;
       }
-      // Also recorded for None, which rebinds nothing.
-      _secondaryTaskType = secondaryTask;
     }
 
     private void UpdateControlVisibility()
