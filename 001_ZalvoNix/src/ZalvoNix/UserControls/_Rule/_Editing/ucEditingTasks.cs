@@ -152,9 +152,6 @@ namespace ZalvoNix.UserControls._Rule._Editing
             // Moving a task up means one step toward the top, which is one higher child index.
             pnlContainer.Controls.SetChildIndex(pnlContainer.Controls[controlIndex], ++controlIndex);
 
-            // The highest child index is the topmost control and index 0 the bottom one.
-            vw.CanMoveUp = controlIndex != pnlContainer.Controls.Count - 1;
-            vw.CanMoveDown = controlIndex != 0;
             UpdateMoveFlags();
 
             // There has been a change
@@ -172,8 +169,6 @@ namespace ZalvoNix.UserControls._Rule._Editing
             // Moving a task down means one lower child index.
             pnlContainer.Controls.SetChildIndex(pnlContainer.Controls[controlIndex], --controlIndex);
 
-            vw.CanMoveUp = controlIndex != pnlContainer.Controls.Count - 1;
-            vw.CanMoveDown = controlIndex != 0;
             UpdateMoveFlags();
 
             // There has been a change
@@ -185,6 +180,7 @@ namespace ZalvoNix.UserControls._Rule._Editing
             var count = pnlContainer.Controls.Count;
             foreach (ucEditingTask control in pnlContainer.Controls)
             {
+                // The highest child index is the topmost control and index 0 the bottom one.
                 var index = pnlContainer.Controls.GetChildIndex(control);
                 control.CanMoveUp = index != count - 1;
                 control.CanMoveDown = index != 0;
