@@ -169,27 +169,20 @@ namespace PDFShared.Classes
         /// </summary>
         private void Save()
         {
-            try
+            string filePath = GetFilePath();
+            string directory = Path.GetDirectoryName(filePath);
+            // GetDirectoryName can return null or empty for a root or a bare file name; the
+            // check keeps CreateDirectory from being called with that value.
+            if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
             {
-                string filePath = GetFilePath();
-                string directory = Path.GetDirectoryName(filePath);
-                // GetDirectoryName can return null or empty for a root or a bare file name; the
-                // check keeps CreateDirectory from being called with that value.
-                if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
-                {
-                    Directory.CreateDirectory(directory);
-                }
+                Directory.CreateDirectory(directory);
+            }
 
-                string json = JsonConvert.SerializeObject(_counters, Formatting.Indented);
-                File.WriteAllText(filePath, json);
-                // Recording the timestamp of this process's own write stops ReloadIfChanged from
-                // reading the file straight back in.
-                _lastWriteTimeUtc = File.GetLastWriteTimeUtc(filePath);
-            }
-            catch
-            {
-                throw;
-            }
+            string json = JsonConvert.SerializeObject(_counters, Formatting.Indented);
+            File.WriteAllText(filePath, json);
+            // Recording the timestamp of this process's own write stops ReloadIfChanged from
+            // reading the file straight back in.
+            _lastWriteTimeUtc = File.GetLastWriteTimeUtc(filePath);
         }
 
         /// <summary>
