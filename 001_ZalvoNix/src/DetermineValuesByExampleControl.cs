@@ -99,11 +99,11 @@ public partial class DetermineValuesByExampleControl : UserControl, IProfileProc
     void RemoveSelectedFiles()
     {
         // Walks the selection backwards so each removal leaves the lower indexes, which are still
-        // to be visited, unchanged. This relies on profile.ExampleFiles and the list items sharing
-        // the same order and count.
+        // to be visited, unchanged. The path is taken from the row's Tag, so blank entries hidden
+        // from the list do not shift which file is removed from the profile.
         for (int i = listViewExampleFiles.SelectedItems.Count - 1; i >= 0; i--)
         {
-            profile!.ExampleFiles.RemoveAt(listViewExampleFiles.SelectedItems[i].Index);
+            profile!.ExampleFiles.Remove((string)listViewExampleFiles.SelectedItems[i].Tag!);
             listViewExampleFiles.Items.Remove(listViewExampleFiles.SelectedItems[i]);
         }
     }

@@ -133,5 +133,27 @@ namespace ZalvoNix.Tests
 
             Assert.Equal("^A", rule.Verifications.TextVerification.TextDoesMatchRegex.Text);
         }
+
+        // The profile's example files hold a blank entry, which the list does not show, before the
+        // file the user removes.
+        [Fact]
+        public void RemovingAnExampleFileBehindABlankEntryRemovesThatFile()
+        {
+            var profile = new PDFShared.Classes.Profile();
+            profile.ExampleFiles = new List<string> { "", _files.PathOf("a.pdf"), _files.PathOf("b.pdf") };
+            using var form = new Form();
+            var files = new DetermineValuesByExampleControl();
+            form.Controls.Add(files);
+            files.ApplyProfile(profile);
+            form.Show();
+            Application.DoEvents();
+
+            var list = (ListView)Field(files, "listViewExampleFiles");
+            list.Items.Cast<ListViewItem>().Single(item => (string)item.Tag == _files.PathOf("b.pdf")).Selected = true;
+            Application.DoEvents();
+            ((ToolStripButton)Field(files, "removeFromExampleFileListToolStripButton")).PerformClick();
+
+            Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
+        }
     }
 }
