@@ -1,7 +1,7 @@
 public sealed partial class DataExtractionEditor : System.Windows.Forms.UserControl, IDataExtractionRuleEditor, RuleEditorBase {
     /// <summary>
-    /// Starts true and is cleared only in AddRule, once an example path is present. Until then,
-    /// changes to the file, page or checkbox do not preview and do not raise DataChanged.
+    /// Starts true and is cleared at the end of AddRule. Until then, changes to the file, page or
+    /// checkbox do not preview and do not raise DataChanged.
     /// </summary>
     private bool suppressEvents = true;
     private PDFShared.Classes._Data.DataExtractionRule rule = new PDFShared.Classes._Data.DataExtractionRule();
@@ -156,10 +156,10 @@ public sealed partial class DataExtractionEditor : System.Windows.Forms.UserCont
         // preview rule when example document is available, but don't invoke SaveExtractionRule
         if (!string.IsNullOrWhiteSpace(areaSelection.GetDetermination().ExampleFilePath)) {
             areaSelection.Preview(rule);
-            // Cleared only after the preview, so a preview reported during this call does not
-            // raise DataChanged. If the path is blank, events stay suppressed.
-            suppressEvents = false;
         }
+        // Cleared only after the preview, so a preview reported during this call does not raise
+        // DataChanged; with a blank path too, so later changes preview and are reported.
+        suppressEvents = false;
     }
 
     public bool ContainsRule(PDFShared.Classes._Data.DataExtractionRule extractionRule) {

@@ -134,6 +134,27 @@ namespace ZalvoNix.Tests
             Assert.Equal("^A", rule.Verifications.TextVerification.TextDoesMatchRegex.Text);
         }
 
+        // The position and keyword editors load a rule while no example file is selected (the
+        // profile lists none yet); the user then changes the page settings, which the rule dialog
+        // must hear of.
+        [Fact]
+        public void PositionEditorReportsAPageChangeAfterARuleLoadedWithoutExampleFile()
+        {
+            using var form = new Form();
+            var editor = new DataExtractionEditor();
+            form.Controls.Add(editor);
+            form.Show();
+            editor.BindKeywords(new List<string>());
+            editor.AddRule(new DataExtractionRule());
+            int changes = 0;
+            editor.SetDataChangedHandler((sender, e) => changes++);
+
+            var types = (ComboBox)Field(Field(editor, "pageDetermination"), "typeComboBox");
+            types.SelectedIndex = (types.SelectedIndex + 1) % types.Items.Count;
+
+            Assert.True(changes > 0);
+        }
+
         // The profile's example files hold a blank entry, which the list does not show, before the
         // file the user removes.
         [Fact]
