@@ -24,8 +24,8 @@ namespace ZalvoNix.UserControls._Rule
 
         DataType.Types _dataType;
         /// <summary>
-        /// Stays true until SetControlValues loads a rule while an example file is selected. While
-        /// true, the change handlers neither update the viewer nor raise OnChange.
+        /// Stays true until SetControlValues has loaded a rule. While true, the change handlers
+        /// neither update the viewer nor raise OnChange.
         /// </summary>
         bool _loading = true;
 
@@ -189,10 +189,10 @@ namespace ZalvoNix.UserControls._Rule
             if (string.IsNullOrWhiteSpace(vwPDFViewer.Determination.ExampleFilePath) == false)
             {
                 // The viewer is refreshed while _loading is still true, so preview text produced
-                // during loading raises no OnChange. Without an example file, _loading stays true.
+                // during loading raises no OnChange.
                 vwPDFViewer.UpdateViewer(_dataType);
-                _loading = false;
             }
+            _loading = false;
         }
 
         public bool IsValid(DataExtractionRule rule)
