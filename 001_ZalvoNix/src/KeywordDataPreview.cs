@@ -134,8 +134,8 @@ public sealed class KeywordDataPreview : UserControl
         {
             return;
         }
-        this.zoomFactor = this.zoomBar.GetZoom();
         PointF center = this.GetViewCenter();
+        this.zoomFactor = this.zoomBar.GetZoom();
         this.RenderPage();
         this.UpdatePreview();
         this.ScrollToViewCenter(center);
@@ -144,8 +144,9 @@ public sealed class KeywordDataPreview : UserControl
     private PointF GetViewCenter()
     {
         // The preview bitmap holds 1 / (0.6 / zoomFactor) pixels per page unit. At zoom 1 each
-        // pixel covers 0.6 units; at zoom 2 it covers 0.3. This method and ScrollToViewCenter must
-        // use the same scale, or a zoom change drifts the view.
+        // pixel covers 0.6 units; at zoom 2 it covers 0.3. This method must read at the zoom the
+        // shown bitmap was drawn at, and ScrollToViewCenter at the new one, or a zoom change drifts
+        // the view.
         float num = 0.6f / this.zoomFactor;
         // AutoScrollPosition is negative while scrolled, so it is negated to get the pixel offset.
         // Example: scrolled 300 px with a 400 px wide client, at zoom 1, gives (300 + 200) * 0.6 =

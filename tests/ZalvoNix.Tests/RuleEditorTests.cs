@@ -194,5 +194,28 @@ namespace ZalvoNix.Tests
 
             Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
         }
+
+        // The keyword rule's example page, scrolled into the page, keeps the same spot of the page
+        // in the middle of the view when the user zooms in.
+        [Fact]
+        public void ZoomingTheKeywordPreviewKeepsTheViewCentre()
+        {
+            string path = _files.MakePdf("letter.pdf", ["Invoice 4711"]);
+            using var form = new Form { ClientSize = new Size(400, 400) };
+            var preview = new KeywordDataPreview { AutoSize = false, Dock = DockStyle.Fill, PdfPath = path };
+            form.Controls.Add(preview);
+            var zoom = new ZoomBar();
+            preview.SetZoomProvider(zoom);
+            form.Show();
+            preview.QueueApplyRule(new DataExtractionRule());
+            Application.DoEvents();
+            preview.AutoScrollPosition = new Point(200, 300);
+            Application.DoEvents();
+            int centreX = -preview.AutoScrollPosition.X + preview.ClientSize.Width / 2;
+
+            zoom.SetZoom(2f);
+
+            Assert.InRange(-preview.AutoScrollPosition.X, 2 * centreX - preview.ClientSize.Width / 2 - 2, 2 * centreX - preview.ClientSize.Width / 2 + 2);
+        }
     }
 }
