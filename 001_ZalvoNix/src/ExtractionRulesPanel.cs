@@ -77,7 +77,7 @@ public sealed class ExtractionRulesPanel : UserControl, IProfileProcessor
             return;
         }
 
-        // The form-field check runs only when some rule takes its value from content filename;
+        // The form-field check runs only when some rule takes its value from a form field;
         // other rules skip it.
         if (data.ExtractionRules.Items.Any(r => r.General.DataDetermination.Source ==
                                                 DataDetermination.Sources.FormFieldValue)) {
