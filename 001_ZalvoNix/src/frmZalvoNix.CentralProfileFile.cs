@@ -294,10 +294,11 @@ public sealed partial class frmZalvoNix : Form
 		}
 
 		message.AppendLine();
-		// When only local changes exist, the question is whether to keep them. If anything changed
-		// centrally, the question is whether to overwrite with central. Yes always means
-		// KeepCentral and No always means KeepLocal.
-		message.Append(conflict.ChangedThere.Any() || conflict.ChangedOnBoth.Any()
+		// When only local changes exist, the question is whether to keep them, so Yes means
+		// KeepLocal. If anything changed centrally, the question is whether to overwrite with
+		// central, so Yes means KeepCentral. No always means the other side.
+		var askOverwrite = conflict.ChangedThere.Any() || conflict.ChangedOnBoth.Any();
+		message.Append(askOverwrite
 			               ? LocalizedStrings.ZentraleSaetzeUeberschreibenJaneinoderAbbrechen()
 			               : LocalizedStrings.LokaleSaetzeBehaltenJaneinoderAbbrechen());
 
@@ -307,9 +308,9 @@ public sealed partial class frmZalvoNix : Form
 		switch (MessageBox.Show(ActiveForm != null && ActiveForm.Visible ? ActiveForm : Visible ? this : null, message.ToString(), LocalizedStrings.Konflikt(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
 		{
 			case DialogResult.Yes:
-				return CentralProfileFileConflictChoices.Discard;
+				return askOverwrite ? CentralProfileFileConflictChoices.Discard : CentralProfileFileConflictChoices.Merge;
 			case DialogResult.No:
-				return CentralProfileFileConflictChoices.Merge;
+				return askOverwrite ? CentralProfileFileConflictChoices.Merge : CentralProfileFileConflictChoices.Discard;
 			// Cancel, and any other result, keeps local changes pending as unresolved. This way
 			// closing the dialog never discards either side.
 			default:

@@ -156,6 +156,27 @@ namespace ZalvoNix.Tests
             Assert.True(Profiles.Load().List.All(profile => profile.MonitoredFolders.Paths.Count == 0));
         }
 
+        // frmZalvoNix, the other version's main window, opened on the loaded settings.
+        private frmZalvoNix OpenOtherWindow()
+        {
+            CallCore("LoadSettings");
+            CallCore("LoadProfiles");
+            _answering = AnswerDialogs();
+            return new frmZalvoNix();
+        }
+
+        [Fact]
+        public void ConflictWithOnlyLocalChangesKeepsThemOnYes()
+        {
+            using var window = OpenOtherWindow();
+            var conflict = new CentralProfileFileConflict();
+            conflict.ChangedHere.Add(new CentralProfileChange("Invoices", CentralProfileChangeKinds.Changed));
+            // The question is whether to keep the local changes; the timer answers Yes.
+            var choice = typeof(frmZalvoNix).GetMethod("AskConflictChoice", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { conflict });
+
+            Assert.Equal(CentralProfileFileConflictChoices.Merge, choice);
+        }
+
         [Fact]
         public void CommandLineReturnsExitCodes()
         {
