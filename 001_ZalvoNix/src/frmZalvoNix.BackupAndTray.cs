@@ -35,7 +35,7 @@ public sealed partial class frmZalvoNix : Form
 
 	private void SubscribeToUpdates(object sender, EventArgs e)
 	{
-		LanguagePackInstallService.Instance.RemoveStatusChanged(ScheduleUiRefresh);
+		LanguagePackInstallService.Instance.AddStatusChanged(ScheduleUiRefresh);
 	}
 
 	private string BuildProfileSummary()

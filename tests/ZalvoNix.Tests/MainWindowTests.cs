@@ -178,6 +178,17 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void OtherWindowSubscribesToLanguagePackStatus()
+        {
+            using var window = OpenOtherWindow();
+            Call(window, "SubscribeToUpdates", window, EventArgs.Empty);
+            var handlers = Field<EventHandler>(LanguagePackInstallService.Instance, "statusChanged")?.GetInvocationList() ?? new Delegate[0];
+            foreach (var handler in handlers.Where(h => h.Target == window)) LanguagePackInstallService.Instance.RemoveStatusChanged((EventHandler)handler);
+
+            Assert.Contains(handlers, handler => handler.Target == window);
+        }
+
+        [Fact]
         public void CommandLineReturnsExitCodes()
         {
             var handler = typeof(MonitoredFoldersForm).Assembly.GetType("CommandLineHandler");
