@@ -13,6 +13,10 @@ public sealed partial class ProcessedItemsView : UserControl
         // no-op when the timer was never created or is already cleared.
         refreshTimer?.Stop();
         refreshTimer?.Dispose();
+        // The monitor's handlers added on Load are removed too, so the monitor neither keeps the
+        // disposed control alive nor calls into it.
+        BackgroundMonitor.Instance.RemoveDataChanged(OnDataChanged);
+        BackgroundMonitor.Instance.RemoveLockedFilesChanged(OnLockedFilesChanged);
     }
 
     private void UpdateTitle(object? sender, EventArgs e)

@@ -176,8 +176,7 @@ public sealed partial class ProcessedItemsView
 		// The order here sets the order the tabs are listed in; the deferred tab is not tagged
 		// with a category and is shown or hidden separately.
 		allTabs = new TabPage[] { successTab, errorTab, noMatchTab, noTextTab, lockedFilesTab, retryTab, deferredTab, summaryTab };
-		// These handlers are added on Load and not removed anywhere in this class, so the monitor
-		// keeps a reference to this control after it is disposed.
+		// These handlers are added on Load and removed when the control is disposed (ReleaseTimer).
 		BackgroundMonitor.Instance.AddDataChanged((EventHandler)OnDataChanged);
 		BackgroundMonitor.Instance.AddLockedFilesChanged((EventHandler)OnLockedFilesChanged);
 		BackgroundMonitor.Instance.EnqueueRequest();

@@ -189,6 +189,24 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void ClosedProcessedItemsViewLeavesTheMonitor()
+        {
+            CallCore("LoadSettings");
+            CallCore("LoadProfiles");
+            var view = new ProcessedItemsView();
+            using (var host = new Form())
+            {
+                host.Controls.Add(view);
+                host.Show();
+            }
+            Delegate[] Handlers(string name) => Field<EventHandler>(BackgroundMonitor.Instance, name)?.GetInvocationList() ?? new Delegate[0];
+
+            Assert.True(view.IsDisposed);
+            Assert.DoesNotContain(Handlers("_DataChanged"), handler => handler.Target == view);
+            Assert.DoesNotContain(Handlers("_LockedFilesChanged"), handler => handler.Target == view);
+        }
+
+        [Fact]
         public void CommandLineReturnsExitCodes()
         {
             var handler = typeof(MonitoredFoldersForm).Assembly.GetType("CommandLineHandler");
