@@ -107,11 +107,12 @@ public sealed class PDFServiceProcessor {
 
 						IPCData.IsProcessing = true;
 						new Processor(processData).Execute();
-						// IsProcessing is only reset on success; an exception in Execute leaves it
-						// true.
-						IPCData.IsProcessing = false;
 					} catch (Exception ex) {
 						ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+					} finally {
+						// IsProcessing is reset also when Execute throws; an error setting it is logged by
+						// IPCData and goes no further.
+						try { IPCData.IsProcessing = false; } catch { }
 					}
 				});
 
@@ -169,9 +170,10 @@ public sealed class PDFServiceProcessor {
 
 							IPCData.IsProcessing = true;
 							new Processor(processData).Execute();
-							IPCData.IsProcessing = false;
 						} catch (Exception ex) {
 							ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+						} finally {
+							try { IPCData.IsProcessing = false; } catch { }
 						}
 					});
 
@@ -204,9 +206,10 @@ public sealed class PDFServiceProcessor {
 
 					IPCData.IsProcessing = true;
 					new Processor(processData).Execute();
-					IPCData.IsProcessing = false;
 				} catch (Exception ex) {
 					ErrorLog.Instance.Add(new ErrorLogItem(ex, string.Empty));
+				} finally {
+					try { IPCData.IsProcessing = false; } catch { }
 				}
 			});
 

@@ -107,6 +107,22 @@ namespace ZalvoNix.Tests
             Assert.False(IPCData.IsProcessing);
         }
 
+        // A run that fails inside the processor (here on an empty entry in the found files) still ends the
+        // processing state the main program reads.
+        [Fact]
+        public void FailedProcessingRunDoesNotStayProcessing()
+        {
+            SaveProfile();
+            var dispatcher = StartWatching();
+            typeof(PDFServiceProcessor).GetField("files", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(dispatcher, new System.Collections.Generic.List<SimpleFileInfo> { null });
+
+            Tick(dispatcher, IPCData.ExecutionStates.StartProcessor);
+
+            Assert.Equal(IPCData.ExecutionStates.ProcessorFinished, IPCData.ExecutionStatus);
+            Assert.False(IPCData.IsProcessing);
+        }
+
         [Fact]
         public void ShutdownStopsProcessingBeforeTheFile()
         {
