@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using PDFShared;
 using PDFShared.Classes;
 using PDFShared.Classes._Data;
@@ -127,6 +128,26 @@ namespace ZalvoNix.Tests
 
             Assert.Equal(string.Empty, error);
             Assert.InRange(pdfInfo.Metadata.CreationDate, before, DateTime.Now);
+        }
+
+        [Fact]
+        public void CompressionWithoutObjectStreamsRepairsOnlyAFileWithAnEarlierRevision()
+        {
+            string path = _files.MakePdf("in.pdf", ["Invoice"]);
+            var collection = typeof(PDFInfo).Assembly.GetType("PDFShared.Classes._Other.BackgroundTaskCollection");
+            var repairs = collection.GetField("GhostscriptRuns", BindingFlags.Static | BindingFlags.NonPublic);
+            int Compress(bool removeMetadata)
+            {
+                int before = (int)repairs.GetValue(null);
+                var settings = new CompressionSettings { UseObjectStreams = false, CompressImages = false, RemoveMetadata = removeMetadata };
+                collection.GetMethod("CompressWithGhostscript", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, [path, _files.PathOf("out.pdf"), settings]);
+                return (int)repairs.GetValue(null) - before;
+            }
+
+            // Without metadata the result is saved whole; the kept metadata is appended as an update.
+            Assert.Equal(0, Compress(true));
+            Assert.Equal(1, Compress(false));
         }
     }
 }

@@ -116,13 +116,13 @@ namespace PDFShared.Classes._Other
             {
                 // Returns true, meaning repair is needed, when the trailer cannot be located or
                 // does not start with the expected marker; otherwise repair is needed only if the
-                // file contains either pattern anywhere.
-                if (!HasValidTrailer(stream))
+                // part of the file before that last xref section contains either pattern.
+                if (!HasValidTrailer(stream, out long trailerOffset))
                 {
                     return true;
                 }
 
-                return ContainsAtAnyXrefOffset(stream, new[] { PDFSearchPatterns.STARTXREF, PDFSearchPatterns.TRAILER });
+                return ContainsAtAnyXrefOffset(stream, new[] { PDFSearchPatterns.STARTXREF, PDFSearchPatterns.TRAILER }, trailerOffset);
             }
             finally
             {
@@ -130,8 +130,9 @@ namespace PDFShared.Classes._Other
             }
         }
 
-        private static bool HasValidTrailer(FileStream stream)
+        private static bool HasValidTrailer(FileStream stream, out long trailerOffset)
         {
+            trailerOffset = 0;
             // Only the last 2048 bytes, or the whole file if shorter, are searched for the
             // startxref keyword; Latin-1 maps each byte to one character so indices match byte
             // offsets.
@@ -154,7 +155,7 @@ namespace PDFShared.Classes._Other
 
             // A missing, unparsable or out-of-range offset is treated as no valid trailer rather
             // than an error.
-            if (!offsetMatch.Success || !long.TryParse(offsetMatch.Groups[1].Value, out long trailerOffset)
+            if (!offsetMatch.Success || !long.TryParse(offsetMatch.Groups[1].Value, out trailerOffset)
                 || trailerOffset is < 0 || trailerOffset >= stream.Length)
             {
                 return false;
@@ -172,7 +173,7 @@ namespace PDFShared.Classes._Other
             return probeAscii.StartsWith(GhostscriptRecoveryPadding.TARGET, StringComparison.Ordinal);
         }
 
-        private static bool ContainsAtAnyXrefOffset(FileStream stream, string[] patterns)
+        private static bool ContainsAtAnyXrefOffset(FileStream stream, string[] patterns, long endOffset)
         {
             var patternsByteArray = patterns.Select(pattern => Encoding.ASCII.GetBytes(pattern)).ToArray();
             int maxLength = 0;
@@ -197,7 +198,7 @@ namespace PDFShared.Classes._Other
             int previousLength = 0;
             int bytesRead;
 
-            while ((bytesRead = stream.Read(byteArray, previousLength, byteArray.Length - previousLength)) > 0)
+            while ((bytesRead = stream.Read(byteArray, previousLength, (int)Math.Min(byteArray.Length - previousLength, endOffset - stream.Position))) > 0)
             {
                 int length = previousLength + bytesRead;
 
