@@ -459,7 +459,7 @@ public class PDFInfos : IProcessingHistory
                     totalNotChangedCount++;
                 }
             }
-            else if (dictionary.Any(x => x.Value.GetProcessStatus() == TaskData.TaskProcessStatus.Error))
+            else if (dictionary.Any(x => x.Value.ProcessType == ProcessedItem.ItemProcessType.Retry && !x.Value.IsLastRetry && x.Value.GetProcessStatus() == TaskData.TaskProcessStatus.Error))
             {
                 totalAbortedCount++;
             }
