@@ -121,13 +121,13 @@ public sealed class PrintSettingsPanel : UserControl
         // CheckedChanged, which runs UpdateControlStates.
         if (this.cboScaleOption.DataSource == null)
             this.InitializeScaleOptions();
+        // A copy is kept so that dialog edits do not reach the caller's settings object until
+        // ApplySettings runs. It is set before the default-printer box, whose CheckedChanged reads it.
+        this.pageRange = (settings.PageRange ?? new PDFShared.Classes.PageRange()).GetCopy();
         this.xm_cbDefaultWindowsPrinter.Checked = settings.UseDefaultPrinter;
         settings.AssignToPrinterSettings(this.printDialog1.PrinterSettings);
         settings.AssignToPageSettings(this.printDialog1.PrinterSettings.DefaultPageSettings);
         this.printDialog1.PrinterSettings.PrintFileName = EncryptedStrings.Get(25411638);
-        // A copy is kept so that dialog edits do not reach the caller's settings object until
-        // ApplySettings runs.
-        this.pageRange = (settings.PageRange ?? new PDFShared.Classes.PageRange()).GetCopy();
         this.xm_cbAutoRotate.Checked = settings.AutoRotateOption == PagePrintSettings.AutoRotateOptions.DoAutoRotate;
         this.xm_cbAutoCenter.Checked = settings.AutoCenterOption == PagePrintSettings.AutoCenterOptions.DoAutoCenter;
         // Subscribed only after the scale options are bound, because the handler casts

@@ -119,5 +119,16 @@ namespace ZalvoNix.Tests
 
             Assert.Equal(SplittingSettings.SplittingTypes.Bookmarks, settings.SplittingType);
         }
+
+        [Fact]
+        public void PrintSettingsPanelLoadsATaskThatUsesTheDefaultPrinter()
+        {
+            using var form = new Form();
+            var panel = new PrintSettingsPanel();
+            form.Controls.Add(panel);
+            panel.LoadSettings(new Profile(), new PagePrintSettings { UseDefaultPrinter = true });
+
+            Assert.Equal(new PageRange().GetLine1(), Field<Label>(panel, "labelPageCount").Text);
+        }
     }
 }
