@@ -58,7 +58,7 @@ public sealed partial class PagePrintSettingsPanel : UserControl, IOptionsPanel 
     /// selection change.
     /// </summary>
     private void UpdateContent()
-        => this.numericUpDown_ScalingInPercent.Visible = this.label4.Visible = ((PrintSizeModeOptions)((ListControl)this.comboBox_PrintSizeMode).SelectedValue) == PrintSizeModeOptions.CustomScale;
+        => this.numericUpDown_ScalingInPercent.Visible = this.label4.Visible = ((ListControl)this.comboBox_PrintSizeMode).SelectedValue as PrintSizeModeOptions? == PrintSizeModeOptions.CustomScale;
 
     private void FillComboboxForPrintSizeModeOptions() {
         ((ListControl)this.comboBox_PrintSizeMode).DisplayMember = nameof(IdLabelPair<int, string>.Label);

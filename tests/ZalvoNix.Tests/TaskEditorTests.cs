@@ -130,5 +130,19 @@ namespace ZalvoNix.Tests
 
             Assert.Equal(new PageRange().GetLine1(), Field<Label>(panel, "labelPageCount").Text);
         }
+
+        [Fact]
+        public void PresetsPanelLoadsAStoredSizeModeItDoesNotList()
+        {
+            using var form = new Form();
+            var panel = new PagePrintSettingsPanel();
+            form.Controls.Add(panel);
+            var options = new PDFShared.Classes._Options.Options();
+            options.Presets.PrintSizeMode = (PagePrintSettings.PrintSizeModeOptions)7;
+            panel.Load(options);
+
+            panel.Save(options);
+            Assert.Equal(PagePrintSettings.PrintSizeModeOptions.UseDefault, options.Presets.PrintSizeMode);
+        }
     }
 }
