@@ -130,8 +130,8 @@ public sealed class PrintSettingsPanel : UserControl
         this.printDialog1.PrinterSettings.PrintFileName = EncryptedStrings.Get(25411638);
         this.xm_cbAutoRotate.Checked = settings.AutoRotateOption == PagePrintSettings.AutoRotateOptions.DoAutoRotate;
         this.xm_cbAutoCenter.Checked = settings.AutoCenterOption == PagePrintSettings.AutoCenterOptions.DoAutoCenter;
-        // Subscribed only after the scale options are bound, because the handler casts
-        // SelectedValue and would throw on the null value an unbound combo box reports.
+        // Subscribed only after the scale options are bound, so binding them does not run the
+        // handler.
         this.cboScaleOption.SelectedIndexChanged += new EventHandler(this.cboScaleOption_SelectedIndexChanged);
         this.cboScaleOption.SelectedValue = settings.PrintSizeModeOption;
         // NumericUpDown throws ArgumentOutOfRangeException for values outside 1 to 400, so the
@@ -171,9 +171,9 @@ public sealed class PrintSettingsPanel : UserControl
             xm_cbDriverDefaultSettings.Enabled = true;
         }
 
-        // This cast throws if SelectedValue is null, so the scale options must be bound before any
-        // checkbox event reaches this method.
-        xm_tlpScaling.Visible = (PagePrintSettings.PrintSizeModeOptions)this.cboScaleOption.SelectedValue == PagePrintSettings.PrintSizeModeOptions.CustomScale;
+        // An empty selection (unbound list, or a stored mode such as Legacy that the list leaves
+        // out) hides the scaling field.
+        xm_tlpScaling.Visible = this.cboScaleOption.SelectedValue as PagePrintSettings.PrintSizeModeOptions? == PagePrintSettings.PrintSizeModeOptions.CustomScale;
         labelMinPagesForBatching.Enabled = checkBoxEnableBatchSplitting.Checked;
         numericMinPagesForBatching.Enabled = checkBoxEnableBatchSplitting.Checked;
         labelBatchPageCount.Enabled = checkBoxEnableBatchSplitting.Checked;

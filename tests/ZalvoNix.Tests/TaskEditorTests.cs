@@ -132,6 +132,15 @@ namespace ZalvoNix.Tests
         }
 
         [Fact]
+        public void PrintSettingsPanelLoadsATaskWithTheUnlistedLegacySizeMode()
+        {
+            using var form = new Form();
+            var panel = new PrintSettingsPanel();
+            form.Controls.Add(panel);
+            Assert.Null(Record.Exception(() => panel.LoadSettings(new Profile(), new PagePrintSettings { PrintSizeModeOption = PagePrintSettings.PrintSizeModeOptions.Legacy })));
+        }
+
+        [Fact]
         public void PresetsPanelLoadsAStoredSizeModeItDoesNotList()
         {
             using var form = new Form();
