@@ -55,7 +55,7 @@ public sealed partial class AccountSettingsControl : UserControl
         if (GetPurpose() == Purposes.Transmission)
             sendSettings = options.Transmissions;
 
-        // A null selection falls back to pdfexchange, so a saved AccountType is always set.
+        // A null selection falls back to SMTP, so a saved AccountType is always set.
         sendSettings.AccountType = (AccountTypes)(accountTypeComboBox.SelectedValue ?? AccountTypes.SMTP);
 
         // Every sub-control saves, whatever type is selected, so hidden settings are written back
@@ -94,7 +94,7 @@ public sealed partial class AccountSettingsControl : UserControl
         exchangeSettingsControl.LoadSettings(sendSettings);
         webServicesSettingsControl.LoadFromSettings(sendSettings);
 
-        // Outlook settings load only for m365 and only when Outlook is included.
+        // Outlook settings load only for the Outlook account type and only when Outlook is included.
         if (sendSettings.AccountType == AccountTypes.Outlook && AppData.GetShouldIncludeOutlook())
             outlookSendSettingsControl.LoadSettings(sendSettings);
 

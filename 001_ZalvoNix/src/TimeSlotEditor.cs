@@ -274,8 +274,8 @@ public sealed partial class TimeSlotEditor : UserControl
         var nth = repeat == ProcessingTimeSlot.RepeatTypes.EveryNth || repeat == ProcessingTimeSlot.RepeatTypes.EveryNthLast;
         nthPanel.Visible = nth;
 
-        // The checkbox row is visible only for AnyWeekday, and the day-of-month spinner only for
-        // Days. Both panels share the same table cell.
+        // The checkbox row is visible only for SpecificDays, and the day-of-month spinner only for
+        // Day. Both panels share the same table cell.
         specificWeekdaysPanel.Visible = weekday == ProcessingTimeSlot.WeekdayTypes.SpecificDays;
         weekdayPanel.Visible = weekday == ProcessingTimeSlot.WeekdayTypes.Day;
 
