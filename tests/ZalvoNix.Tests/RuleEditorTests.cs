@@ -173,6 +173,24 @@ namespace ZalvoNix.Tests
             Assert.True(changes > 0);
         }
 
+        [Fact]
+        public void PositionPageReportsAPageChangeAfterARuleLoadedWithoutExampleFile()
+        {
+            using var form = new Form();
+            var page = new ZalvoNix.UserControls._Rule.ucRuleDeterminationByPosition();
+            form.Controls.Add(page);
+            form.Show();
+            page.Initialize(new List<string>());
+            page.SetControlValues(new DataExtractionRule());
+            int changes = 0;
+            page.OnChange += (sender, e) => changes++;
+
+            var types = (ComboBox)Field(Field(page, "vwPageDetermination"), "cbTypes");
+            types.SelectedIndex = (types.SelectedIndex + 1) % types.Items.Count;
+
+            Assert.True(changes > 0);
+        }
+
         // The profile's example files hold a blank entry, which the list does not show, before the
         // file the user removes.
         [Fact]

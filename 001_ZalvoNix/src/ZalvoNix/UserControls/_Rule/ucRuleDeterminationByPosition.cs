@@ -20,8 +20,8 @@ namespace ZalvoNix.UserControls._Rule
         #region Fields (2)
         private DataType.Types _dataType;
         /// <summary>
-        /// Stays true until SetControlValues finds an example file path. Until then the change
-        /// handlers skip their work and never raise OnChange.
+        /// Stays true until SetControlValues has loaded a rule. Until then the change handlers skip
+        /// their work and never raise OnChange.
         /// </summary>
         private bool _loading = true;
 
@@ -159,10 +159,10 @@ namespace ZalvoNix.UserControls._Rule
             if (!string.IsNullOrWhiteSpace(vwPDFSelector.Determination.ExampleFilePath))
             {
                 vwPDFSelector.UpdateSelector(_dataType);
-                // Cleared only after the first update, so that update still counts as loading and
-                // does not raise OnChange.
-                _loading = false;
             }
+            // Cleared only after the first update, so that update still counts as loading and
+            // does not raise OnChange.
+            _loading = false;
         }
 
         private void ucRuleDeterminationByPosition_Load(object sender, EventArgs e)
