@@ -86,15 +86,14 @@ public sealed partial class ExampleFilesPanel : UserControl, IProfileEditor
 
     /// <summary>
     /// Walks the selection from the last item down, so removing an item never shifts the index of a
-    /// selected item still to be handled. The list index is used as the profile list index, which
-    /// holds only while both lists have the same order and length. Blank entries are skipped by
-    /// RefreshList, so a blank entry would break that match.
+    /// selected item still to be handled. The path is taken from the item's Tag, so blank entries
+    /// skipped by RefreshList do not shift which file is removed from the profile.
     /// </summary>
     private void RemoveSelected()
     {
         for (var i = lstExampleFiles.SelectedItems.Count - 1; i >= 0; i--)
         {
-            profile.ExampleFiles.RemoveAt(lstExampleFiles.SelectedItems[i].Index);
+            profile.ExampleFiles.Remove((string)lstExampleFiles.SelectedItems[i].Tag);
             lstExampleFiles.Items.Remove(lstExampleFiles.SelectedItems[i]);
         }
     }

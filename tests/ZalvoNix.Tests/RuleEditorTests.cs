@@ -213,6 +213,26 @@ namespace ZalvoNix.Tests
             Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
         }
 
+        [Fact]
+        public void RemovingAFileBehindABlankEntryInTheExampleFilesSectionRemovesThatFile()
+        {
+            var profile = new PDFShared.Classes.Profile();
+            profile.ExampleFiles = new List<string> { "", _files.PathOf("a.pdf"), _files.PathOf("b.pdf") };
+            using var form = new Form();
+            var files = new ExampleFilesPanel();
+            form.Controls.Add(files);
+            files.Add(profile);
+            form.Show();
+            Application.DoEvents();
+
+            var list = (ListView)Field(files, "lstExampleFiles");
+            list.Items.Cast<ListViewItem>().Single(item => (string)item.Tag == _files.PathOf("b.pdf")).Selected = true;
+            Application.DoEvents();
+            ((ToolStripButton)Field(files, "tlbRemove")).PerformClick();
+
+            Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
+        }
+
         // The keyword rule's example page, scrolled into the page, keeps the same spot of the page
         // in the middle of the view when the user zooms in.
         [Fact]
