@@ -233,6 +233,26 @@ namespace ZalvoNix.Tests
             Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
         }
 
+        [Fact]
+        public void RemovingAFileBehindABlankEntryInTheOlderExampleFilesPageRemovesThatFile()
+        {
+            var profile = new PDFShared.Classes.Profile();
+            profile.ExampleFiles = new List<string> { "", _files.PathOf("a.pdf"), _files.PathOf("b.pdf") };
+            using var form = new Form();
+            var files = new ZalvoNix.UserControls._Profile.ucProfileExampleFiles();
+            form.Controls.Add(files);
+            files.SetControlValues(profile);
+            form.Show();
+            Application.DoEvents();
+
+            var list = (ListView)Field(files, "lvFiles");
+            list.Items.Cast<ListViewItem>().Single(item => (string)item.Tag == _files.PathOf("b.pdf")).Selected = true;
+            Application.DoEvents();
+            ((ToolStripButton)Field(files, "btnRemove")).PerformClick();
+
+            Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
+        }
+
         // The keyword rule's example page, scrolled into the page, keeps the same spot of the page
         // in the middle of the view when the user zooms in.
         [Fact]

@@ -86,10 +86,10 @@ namespace ZalvoNix.UserControls._Profile
         private void RemoveSelectedItems()
         {
             // Runs from the last selected item down, because each removal shrinks SelectedItems.
-            // ExampleFiles is trimmed by the item's index before the item leaves the list.
+            // ExampleFiles loses the item's path (its Tag) before the item leaves the list.
             for (var i = lvFiles.SelectedItems.Count - 1; i >= 0; i--)
             {
-                _profile.ExampleFiles.RemoveAt(lvFiles.SelectedItems[i].Index);
+                _profile.ExampleFiles.Remove((string)lvFiles.SelectedItems[i].Tag);
                 lvFiles.Items.Remove(lvFiles.SelectedItems[i]);
             }
         }
