@@ -55,7 +55,7 @@ public sealed class PageDeterminationControl : UserControl
     FillBarcodeFormats();
     try
     {
-      typeComboBox.SelectedValue = value.Type;
+      typeComboBox.SelectedValue = typeComboBox.Items.Cast<DisplayItem<DataPageDetermination.Types, string>>().Any(item => item.Value == value.Type) ? value.Type : DataPageDetermination.Types.Index;
     }
     catch
     {

@@ -122,6 +122,25 @@ namespace ZalvoNix.Tests
             Assert.Equal(new[] { "first.pdf", "second.pdf" }, saved.Tasks.List.Select(task => ((TaskSettingsRename)task).StorageManager.Filename));
         }
 
+        // The page determination editor on screen, showing a rule's keyword page search and then a rule whose
+        // page search type its data source does not offer (a barcode page search while the data comes from
+        // the local source).
+        [Fact]
+        public void PageSearchTypeTheSourceDoesNotOfferOpensAsThePageIndex()
+        {
+            using var form = new Form();
+            var editor = new PageDeterminationEditor { TextDetermination = PDFShared.Classes._Data.DataDetermination.TextDeterminations.Keyword };
+            form.Controls.Add(editor);
+            form.Show();
+            Application.DoEvents();
+            editor.LoadDetermination(new PDFShared.Classes._Data.DataDetermination { Source = PDFShared.Classes._Data.DataDetermination.Sources.Local });
+            editor.PageDetermination = new PDFShared.Classes._Data.DataPageDetermination { Type = PDFShared.Classes._Data.DataPageDetermination.Types.Keyword };
+
+            editor.PageDetermination = new PDFShared.Classes._Data.DataPageDetermination { Type = PDFShared.Classes._Data.DataPageDetermination.Types.BarcodeKeyword };
+
+            Assert.Equal(PDFShared.Classes._Data.DataPageDetermination.Types.Index, editor.PageDetermination.Type);
+        }
+
         [Fact]
         public void RemovingAFolderBehindABlankEntryRemovesThatFolderFromTheProfile()
         {
