@@ -52,9 +52,9 @@ namespace ZalvoNix.UserControls._Profile
             pagePrintSettings.PageRange.ToPageRelation = _pageRange.ToPageRelation;
             pagePrintSettings.AutoRotateOption = chkAutoRotatePages.Checked ? AutoRotateOptions.DoAutoRotate : AutoRotateOptions.DoNotAutoRotate;
             pagePrintSettings.AutoCenterOption = chkAutoCenterContent.Checked ? AutoCenterOptions.DoAutoCenter : AutoCenterOptions.DoNotAutoCenter;
-            // The cast needs a selected item, so the combo box must have been bound by
-            // SetControlValues.
-            pagePrintSettings.PrintSizeModeOption = (PrintSizeModeOptions)cbPrintSizeModeOptions.SelectedValue;
+            // An empty selection (a stored mode such as ManualScaling that the list leaves out)
+            // keeps the stored mode.
+            pagePrintSettings.PrintSizeModeOption = cbPrintSizeModeOptions.SelectedValue as PrintSizeModeOptions? ?? pagePrintSettings.PrintSizeModeOption;
             pagePrintSettings.ScalingInPercent = (int)udMessageScaling.Value;
             pagePrintSettings.UsePrintersDefaultPrintSettings = chkUsePrintersDefaultPrintSettings.Checked;
         }
@@ -93,7 +93,7 @@ namespace ZalvoNix.UserControls._Profile
         private void UpdateControlVisibility()
         {
             // The percentage input is shown only for custom scaling.
-            tpnlScaling.Visible = (PrintSizeModeOptions)cbPrintSizeModeOptions.SelectedValue == PrintSizeModeOptions.CustomScale;
+            tpnlScaling.Visible = cbPrintSizeModeOptions.SelectedValue as PrintSizeModeOptions? == PrintSizeModeOptions.CustomScale;
         }
 
 
