@@ -55,7 +55,7 @@ partial class PagePrintSettingsDialogControl
         printSettings.PageRange.ToPageRelation = this.currentPageRange.ToPageRelation;
         printSettings.AutoRotateOption = (this.checkBox_AutoRotate.Checked) ? PDFShared.Classes.PagePrintSettings.AutoRotateOptions.DoAutoRotate : PDFShared.Classes.PagePrintSettings.AutoRotateOptions.DoNotAutoRotate;
         printSettings.AutoCenterOption = (this.checkBox_AutoCenter.Checked) ? PDFShared.Classes.PagePrintSettings.AutoCenterOptions.DoAutoCenter : PDFShared.Classes.PagePrintSettings.AutoCenterOptions.DoNotAutoCenter;
-        printSettings.PrintSizeModeOption = (PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions)this.comboBox_SizeMode.SelectedValue;
+        printSettings.PrintSizeModeOption = this.comboBox_SizeMode.SelectedValue as PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions? ?? printSettings.PrintSizeModeOption;
         printSettings.ScalingInPercent = (int)this.numericUpDown_ScalingInPercent.Value;
         printSettings.UsePrintersDefaultPrintSettings = this.checkBox_UsePrintersDefaultPrintSettings.Checked;
     }
@@ -84,7 +84,7 @@ partial class PagePrintSettingsDialogControl
 
     private void TogglePrintScalingControls()
     {
-        this.tableLayoutPanel2.Visible = ((PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions)this.comboBox_SizeMode.SelectedValue == PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions.CustomScale);
+        this.tableLayoutPanel2.Visible = (this.comboBox_SizeMode.SelectedValue as PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions? == PDFShared.Classes.PagePrintSettings.PrintSizeModeOptions.CustomScale);
     }
 
     private void AssignValuesToControls()
