@@ -204,6 +204,9 @@ namespace ZalvoNix.Tests
             Assert.True(view.IsDisposed);
             Assert.DoesNotContain(Handlers("_DataChanged"), handler => handler.Target == view);
             Assert.DoesNotContain(Handlers("_LockedFilesChanged"), handler => handler.Target == view);
+            // The view's Load started the monitor's shared locked-files timer; it is stopped again so
+            // that its first (and only prompt) refresh stays for the view that a later test opens.
+            BackgroundMonitor.Instance.StopRefreshTimer();
         }
 
         [Fact]
