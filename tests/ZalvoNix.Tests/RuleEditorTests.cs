@@ -158,37 +158,31 @@ namespace ZalvoNix.Tests
         [Fact]
         public void KeywordPageReportsAPageChangeAfterARuleLoadedWithoutExampleFile()
         {
-            using var form = new Form();
             var page = new ZalvoNix.UserControls._Rule.ucRuleDeterminationByKeyword();
-            form.Controls.Add(page);
-            form.Show();
-            page.Initialize(new List<string>());
-            page.SetControlValues(new DataExtractionRule());
-            int changes = 0;
-            page.OnChange += (sender, e) => changes++;
-
-            var types = (ComboBox)Field(Field(page, "vwPageDetermination"), "cbTypes");
-            types.SelectedIndex = (types.SelectedIndex + 1) % types.Items.Count;
-
-            Assert.True(changes > 0);
+            Assert.True(PageChangesAfterARuleLoadedWithoutExampleFile(page, page.Initialize) > 0);
         }
 
         [Fact]
         public void PositionPageReportsAPageChangeAfterARuleLoadedWithoutExampleFile()
         {
-            using var form = new Form();
             var page = new ZalvoNix.UserControls._Rule.ucRuleDeterminationByPosition();
+            Assert.True(PageChangesAfterARuleLoadedWithoutExampleFile(page, page.Initialize) > 0);
+        }
+
+        private static int PageChangesAfterARuleLoadedWithoutExampleFile<T>(T page, Action<List<string>> initialize)
+            where T : UserControl, ZalvoNix.Interfaces.IRuleSettingsView
+        {
+            using var form = new Form();
             form.Controls.Add(page);
             form.Show();
-            page.Initialize(new List<string>());
+            initialize(new List<string>());
             page.SetControlValues(new DataExtractionRule());
             int changes = 0;
             page.OnChange += (sender, e) => changes++;
 
             var types = (ComboBox)Field(Field(page, "vwPageDetermination"), "cbTypes");
             types.SelectedIndex = (types.SelectedIndex + 1) % types.Items.Count;
-
-            Assert.True(changes > 0);
+            return changes;
         }
 
         // The profile's example files hold a blank entry, which the list does not show, before the
@@ -196,61 +190,40 @@ namespace ZalvoNix.Tests
         [Fact]
         public void RemovingAnExampleFileBehindABlankEntryRemovesThatFile()
         {
-            var profile = new PDFShared.Classes.Profile();
-            profile.ExampleFiles = new List<string> { "", _files.PathOf("a.pdf"), _files.PathOf("b.pdf") };
-            using var form = new Form();
             var files = new DetermineValuesByExampleControl();
-            form.Controls.Add(files);
-            files.ApplyProfile(profile);
-            form.Show();
-            Application.DoEvents();
-
-            var list = (ListView)Field(files, "listViewExampleFiles");
-            list.Items.Cast<ListViewItem>().Single(item => (string)item.Tag == _files.PathOf("b.pdf")).Selected = true;
-            Application.DoEvents();
-            ((ToolStripButton)Field(files, "removeFromExampleFileListToolStripButton")).PerformClick();
-
-            Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
+            Assert.Equal(new[] { "", _files.PathOf("a.pdf") },
+                RemoveAFileBehindABlankEntry(files, files.ApplyProfile, "listViewExampleFiles", "removeFromExampleFileListToolStripButton"));
         }
 
         [Fact]
         public void RemovingAFileBehindABlankEntryInTheExampleFilesSectionRemovesThatFile()
         {
-            var profile = new PDFShared.Classes.Profile();
-            profile.ExampleFiles = new List<string> { "", _files.PathOf("a.pdf"), _files.PathOf("b.pdf") };
-            using var form = new Form();
             var files = new ExampleFilesPanel();
-            form.Controls.Add(files);
-            files.Add(profile);
-            form.Show();
-            Application.DoEvents();
-
-            var list = (ListView)Field(files, "lstExampleFiles");
-            list.Items.Cast<ListViewItem>().Single(item => (string)item.Tag == _files.PathOf("b.pdf")).Selected = true;
-            Application.DoEvents();
-            ((ToolStripButton)Field(files, "tlbRemove")).PerformClick();
-
-            Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
+            Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, RemoveAFileBehindABlankEntry(files, files.Add, "lstExampleFiles", "tlbRemove"));
         }
 
         [Fact]
         public void RemovingAFileBehindABlankEntryInTheOlderExampleFilesPageRemovesThatFile()
         {
+            var files = new ZalvoNix.UserControls._Profile.ucProfileExampleFiles();
+            Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, RemoveAFileBehindABlankEntry(files, files.SetControlValues, "lvFiles", "btnRemove"));
+        }
+
+        private List<string> RemoveAFileBehindABlankEntry(UserControl files, Action<PDFShared.Classes.Profile> load, string listName, string removeButtonName)
+        {
             var profile = new PDFShared.Classes.Profile();
             profile.ExampleFiles = new List<string> { "", _files.PathOf("a.pdf"), _files.PathOf("b.pdf") };
             using var form = new Form();
-            var files = new ZalvoNix.UserControls._Profile.ucProfileExampleFiles();
             form.Controls.Add(files);
-            files.SetControlValues(profile);
+            load(profile);
             form.Show();
             Application.DoEvents();
 
-            var list = (ListView)Field(files, "lvFiles");
+            var list = (ListView)Field(files, listName);
             list.Items.Cast<ListViewItem>().Single(item => (string)item.Tag == _files.PathOf("b.pdf")).Selected = true;
             Application.DoEvents();
-            ((ToolStripButton)Field(files, "btnRemove")).PerformClick();
-
-            Assert.Equal(new[] { "", _files.PathOf("a.pdf") }, profile.ExampleFiles);
+            ((ToolStripButton)Field(files, removeButtonName)).PerformClick();
+            return profile.ExampleFiles;
         }
 
         // The keyword rule's example page, scrolled into the page, keeps the same spot of the page
