@@ -128,10 +128,10 @@ public sealed class KeywordDataPreview : UserControl
     /// </summary>
     private void OnZoomChanged(object sender, EventArgs e)
     {
-        // Nothing is rendered yet, so only a later render picks up the zoom. zoomFactor stays
-        // unchanged until then.
+        // Nothing is rendered yet, so the zoom is only taken here and the first render uses it.
         if (this.page == null || this.pictureBox.Image == null)
         {
+            this.zoomFactor = this.zoomBar.GetZoom();
             return;
         }
         PointF center = this.GetViewCenter();

@@ -248,5 +248,25 @@ namespace ZalvoNix.Tests
 
             Assert.InRange(-preview.AutoScrollPosition.X, 2 * centreX - preview.ClientSize.Width / 2 - 2, 2 * centreX - preview.ClientSize.Width / 2 + 2);
         }
+
+        // The zoom bar already shows 200 % when the keyword rule's example page is first drawn.
+        [Fact]
+        public void KeywordPreviewDrawsItsFirstPageAtTheZoomTheBarShows()
+        {
+            string path = _files.MakePdf("letter.pdf", ["Invoice 4711"]);
+            using var form = new Form { ClientSize = new Size(400, 400) };
+            var preview = new KeywordDataPreview { AutoSize = false, Dock = DockStyle.Fill, PdfPath = path };
+            form.Controls.Add(preview);
+            var zoom = new ZoomBar();
+            zoom.SetZoom(2f);
+            preview.SetZoomProvider(zoom);
+            form.Show();
+
+            preview.QueueApplyRule(new DataExtractionRule());
+            Application.DoEvents();
+
+            // The A4 page, 595 units wide, takes 595 / 0.6 px at zoom 1 and twice that at zoom 2.
+            Assert.InRange(((PictureBox)Field(preview, "pictureBox")).Image.Width, 1980, 1988);
+        }
     }
 }
