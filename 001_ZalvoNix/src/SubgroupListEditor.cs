@@ -27,8 +27,7 @@ public sealed partial class SubgroupListEditor : UserControl
 
     /// <summary>
     /// Drops entries whose tag parses as the empty Guid before reading tags, so calling this
-    /// mutates the list. Unmatched sub-profile ids become empty Guids in LoadItems and the subgroup
-    /// picker, and are purged here.
+    /// mutates the list.
     /// </summary>
     public List<string> CollectItemTags()
     {
@@ -66,10 +65,10 @@ public sealed partial class SubgroupListEditor : UserControl
         {
             if (Guid.TryParse(entry, out var id))
             {
-                // No match yields a default tuple, so an unknown id is stored as the empty Guid
-                // with a null label and later dropped by CollectItemTags.
+                // No match yields a default tuple; an unknown id then keeps its own id as tag and
+                // label, so Validate reports it as unknown.
                 var match = subgroups.FirstOrDefault(subgroup => subgroup.Item1 == id);
-                return (match.Item1.ToString(), match.Item2);
+                return (id.ToString(), match.Item2 ?? entry);
             }
             else
             {
@@ -96,8 +95,8 @@ public sealed partial class SubgroupListEditor : UserControl
             return true;
         }
 
-        // CollectItemTags has already purged empty-Guid entries here, so ids with no known
-        // sub-profile are removed before the unknown check runs.
+        // CollectItemTags purges empty-Guid entries here; ids with no known sub-profile stay
+        // listed for the unknown check.
         var missingFiles = CollectItemTags().Where(item => !Guid.TryParse(item, out _) && !File.Exists(item)).ToList();
         var unknownSubgroups = CollectItemTags().Where(IsUnknownSubgroup).ToList();
 
