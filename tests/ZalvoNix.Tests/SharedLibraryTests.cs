@@ -152,5 +152,19 @@ namespace ZalvoNix.Tests
 
             Assert.Equal([7], FileHashes.Instance.GetProcessedProfileIds(path, 1024, modified));
         }
+
+        [Fact]
+        public void CustomDatabaseCommandSendsARulePlaceholderAsAParameter()
+        {
+            var rule = new PDFShared.Classes._Data.DataExtractionRule();
+            rule.General.Name = "Total";
+            var context = new DatabaseCommandBuilder.Context();
+            context.ExtractionResults.Add(new PDFShared.Classes._Data.DataExtractionResult { Rule = rule, Value = "4711" });
+
+            var command = new DatabaseCommandBuilder(context).BuildCustomCommand("INSERT INTO documents (total) VALUES ({Total})");
+
+            Assert.Equal("INSERT INTO documents (total) VALUES (?)", command.CommandText);
+            Assert.Equal("4711", Assert.Single(command.Parameters).Value);
+        }
     }
 }

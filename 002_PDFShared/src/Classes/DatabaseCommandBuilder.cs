@@ -227,7 +227,7 @@ namespace PDFShared.Classes
 
         private static readonly Regex s_PlaceholderRegex = new Regex(@"\{(\w+)(:[^\}]+)?\}", RegexOptions.Compiled);
 
-        private static readonly Regex s_ParameterRegex = new Regex(@"@p(\d+)", RegexOptions.Compiled);
+        private static readonly Regex s_ParameterRegex = new Regex(@"\{\w+(:[^\}]+)?\}|<Property:[^>]+>|%[^%\s]+%", RegexOptions.Compiled);
 
         #endregion
 
@@ -469,7 +469,7 @@ namespace PDFShared.Classes
             string tempTemplate = (valueTemplate ?? string.Empty).Trim();
 
             // A template made of exactly one token keeps its typed value (date, number or text).
-            // Any other template, such as "Nr. @p1", is flattened to text further down.
+            // Any other template, such as "Nr. {Nummer}", is flattened to text further down.
             if (s_ParameterRegex.IsMatch(tempTemplate) && (s_ParameterRegex.Match(tempTemplate).Value == tempTemplate) && TryEvaluatePlaceholder(tempTemplate, out Parameter tempParameter))
             {
                 return tempParameter;
