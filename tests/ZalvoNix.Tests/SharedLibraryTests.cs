@@ -166,5 +166,15 @@ namespace ZalvoNix.Tests
             Assert.Equal("INSERT INTO documents (total) VALUES (?)", command.CommandText);
             Assert.Equal("4711", Assert.Single(command.Parameters).Value);
         }
+
+        [Fact]
+        public void BetweenDateFilterKeepsADateLaterOnItsLastDay()
+        {
+            // The date pickers give the picked end day at midnight.
+            var filter = new DateFilter { Operator = DateFilter.ComparisonOperators.Between, DateFrom = new DateTime(2024, 3, 1), DateTo = new DateTime(2024, 3, 31) };
+
+            Assert.True(filter.GetIsValidDate(new DateTime(2024, 3, 31, 15, 0, 0)));
+            Assert.False(filter.GetIsValidDate(new DateTime(2024, 4, 1)));
+        }
     }
 }

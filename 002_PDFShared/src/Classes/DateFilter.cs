@@ -76,9 +76,9 @@ namespace PDFShared.Classes
                 case ComparisonOperators.None:
                     return true;
                 case ComparisonOperators.Between:
-                    // Both ends are included. DateTo is compared with its time of day, and the
-                    // default is midnight.
-                    return date >= DateFrom && date <= DateTo;
+                    // Both ends are included. DateTo is a day (the pickers give its midnight), so
+                    // any time on that day is still inside.
+                    return date >= DateFrom && date < DateTo.Date.AddDays(1);
                 case ComparisonOperators.OlderThan:
                     // The start date is relative to the current moment, including the time of day.
                     // The result therefore changes between calls on the same date.
