@@ -425,6 +425,7 @@ namespace PDFShared.Classes
                 using (SqliteTransaction transaction = _connection.BeginTransaction())
                 using (SqliteCommand cmd = _connection.CreateCommand())
                 {
+                    cmd.Transaction = transaction;
                     // The statement is picked by migration state. With the range columns the
                     // cutoff is bound as well, so a row is removed only if it still qualifies at
                     // delete time. Without them the plain per-id delete is reused and the cutoff
