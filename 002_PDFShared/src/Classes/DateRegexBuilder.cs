@@ -180,9 +180,7 @@ namespace PDFShared.Classes
             }
             catch (Exception e)
             {
-                // Any failure is logged and reported as no date found. This includes a day invalid
-                // for its month, such as 31 with month 2, which makes the DateTime constructor
-                // throw.
+                // Any failure is logged and reported as no date found.
                 ErrorLog.Instance.Add(new ErrorLogItem(e, string.Empty));
                 return false;
             }
@@ -388,6 +386,10 @@ namespace PDFShared.Classes
             // month.
             if (day == 0)
                 day = 1;
+            // A day the month does not have, such as 31.02., is no date: the match is skipped and
+            // the other dates in the text are still read.
+            if (day > DateTime.DaysInMonth(year, month))
+                return DateTime.MinValue;
             return new DateTime(year, month, day, hh, mm, ss);
         }
 
