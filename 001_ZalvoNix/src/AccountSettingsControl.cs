@@ -94,8 +94,8 @@ public sealed partial class AccountSettingsControl : UserControl
         exchangeSettingsControl.LoadSettings(sendSettings);
         webServicesSettingsControl.LoadFromSettings(sendSettings);
 
-        // Outlook settings load only for the Outlook account type and only when Outlook is included.
-        if (sendSettings.AccountType == AccountTypes.Outlook && AppData.GetShouldIncludeOutlook())
+        // Outlook settings load whatever account type is stored, as they are saved, when Outlook is included.
+        if (AppData.GetShouldIncludeOutlook())
             outlookSendSettingsControl.LoadSettings(sendSettings);
 
         // Visibility is refreshed here even if the selected index did not change on load.

@@ -258,6 +258,26 @@ namespace ZalvoNix.Tests
             Assert.Equal(SecondarySubgroup.MultiMatchHandlings.ProcessNewestFile, built.MultiMatchHandling);
         }
 
+        // The send-settings page loaded and saved as an options page: a purpose that sends over
+        // SMTP keeps its stored Outlook account.
+        [Fact]
+        public void PurposeSettingsKeepTheOutlookAccountOfAnSmtpPurpose()
+        {
+            var options = new PDFShared.Classes._Options.Options();
+            options.Notifications.AccountType = PDFShared.Classes._Options.SendSettings.AccountTypes.SMTP;
+            options.Notifications.Outlook.Account = PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Default;
+            options.Notifications.Outlook.CheckDefaultAccount = true;
+            using var form = new Form();
+            var page = new PurposeSettingsControl();
+            form.Controls.Add(page);
+
+            page.Add(options);
+            page.Save(options);
+
+            Assert.Equal(PDFShared.Classes._Options.SendSettings.OutlookSettings.Accounts.Default, options.Notifications.Outlook.Account);
+            Assert.True(options.Notifications.Outlook.CheckDefaultAccount);
+        }
+
         private static T Find<T>(Control parent) where T : Control =>
             parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
 
