@@ -134,8 +134,8 @@ public static partial class ProfileReportBuilder
             if (imagesMustBeCreated)
             {
                 // Entries that end in a backslash are folders, not files, so the first real file
-                // is used. Null entries are skipped before the last character is indexed.
-                var exampleFile = profile.ExampleFiles?.FirstOrDefault(x => x is not null && x[^1] != '\\');
+                // is used. Null and empty entries are skipped before the last character is indexed.
+                var exampleFile = profile.ExampleFiles?.FirstOrDefault(x => !string.IsNullOrEmpty(x) && x[^1] != '\\');
                 if (exampleFile is not null)
                 {
                     try

@@ -35,5 +35,17 @@ namespace ZalvoNix.Tests
             Assert.Equal(0, task.GetDetails().GetIndex());
             Assert.Contains(input, ProfileReportBuilder.FormatLines(lines));
         }
+
+        [Fact]
+        public void PreviewWithImagesListsProfileWithEmptyExampleFileEntry()
+        {
+            string input = Path.Combine(Path.GetTempPath(), "OverviewIn_" + Guid.NewGuid().ToString("N"));
+            var profile = new Profile();
+            profile.General.Name = "Invoices";
+            profile.MonitoredFolders.Paths.Add(input);
+            profile.ExampleFiles.Add(string.Empty);
+
+            Assert.Contains(input, ProfileReportBuilder.CreatePreview(new List<Profile> { profile }, true));
+        }
     }
 }
