@@ -670,26 +670,30 @@ namespace PDFProcessor.Service
                     if (reportsToSend.Any())
                     {
                         // Report generation temporarily shows as the execution state. The previous
-                        // state is restored afterwards, but only when generation returns without
-                        // throwing.
+                        // state is restored afterwards, also when generation throws.
                         ExecutionStates saveStatus = ExecutionStatus;
                         ExecutionStatus = ExecutionStates.StartReportGenerator;
 
-                        bool allSucceeded = true;
-                        foreach (ReportSettings reportRequest in reportsToSend)
+                        try
                         {
-                            // The &= operator does not short-circuit, so every due report is
-                            // generated even after one fails. Any failure makes the combined
-                            // result false.
-                            allSucceeded &= ReportGenerator.Instance.GenerateReport(reportRequest);
+                            bool allSucceeded = true;
+                            foreach (ReportSettings reportRequest in reportsToSend)
+                            {
+                                // The &= operator does not short-circuit, so every due report is
+                                // generated even after one fails. Any failure makes the combined
+                                // result false.
+                                allSucceeded &= ReportGenerator.Instance.GenerateReport(reportRequest);
+                            }
+
+                            // The gate decides from the combined result whether this attempt counts.
+                            // LastAutoReport only moves forward when the gate accepts the result.
+                            if (LastSendReportGate.RecordResult(allSucceeded, DateTime.UtcNow))
+                                LastAutoReport = DateTime.UtcNow;
                         }
-
-                        // The gate decides from the combined result whether this attempt counts.
-                        // LastAutoReport only moves forward when the gate accepts the result.
-                        if (LastSendReportGate.RecordResult(allSucceeded, DateTime.UtcNow))
-                            LastAutoReport = DateTime.UtcNow;
-
-                        ExecutionStatus = saveStatus;
+                        finally
+                        {
+                            ExecutionStatus = saveStatus;
+                        }
                     }
                 }
             }
