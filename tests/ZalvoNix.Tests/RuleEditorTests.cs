@@ -231,15 +231,9 @@ namespace ZalvoNix.Tests
         [Fact]
         public void ZoomingTheKeywordPreviewKeepsTheViewCentre()
         {
-            string path = _files.MakePdf("letter.pdf", ["Invoice 4711"]);
             using var form = new Form { ClientSize = new Size(400, 400) };
-            var preview = new KeywordDataPreview { AutoSize = false, Dock = DockStyle.Fill, PdfPath = path };
-            form.Controls.Add(preview);
             var zoom = new ZoomBar();
-            preview.SetZoomProvider(zoom);
-            form.Show();
-            preview.QueueApplyRule(new DataExtractionRule());
-            Application.DoEvents();
+            var preview = ShowKeywordPreview(form, zoom);
             preview.AutoScrollPosition = new Point(200, 300);
             Application.DoEvents();
             int centreX = -preview.AutoScrollPosition.X + preview.ClientSize.Width / 2;
@@ -253,20 +247,26 @@ namespace ZalvoNix.Tests
         [Fact]
         public void KeywordPreviewDrawsItsFirstPageAtTheZoomTheBarShows()
         {
-            string path = _files.MakePdf("letter.pdf", ["Invoice 4711"]);
             using var form = new Form { ClientSize = new Size(400, 400) };
-            var preview = new KeywordDataPreview { AutoSize = false, Dock = DockStyle.Fill, PdfPath = path };
-            form.Controls.Add(preview);
             var zoom = new ZoomBar();
             zoom.SetZoom(2f);
-            preview.SetZoomProvider(zoom);
-            form.Show();
-
-            preview.QueueApplyRule(new DataExtractionRule());
-            Application.DoEvents();
+            var preview = ShowKeywordPreview(form, zoom);
 
             // The A4 page, 595 units wide, takes 595 / 0.6 px at zoom 1 and twice that at zoom 2.
             Assert.InRange(((PictureBox)Field(preview, "pictureBox")).Image.Width, 1980, 1988);
+        }
+
+        // Shows the keyword rule's example page of a one-page letter in the form, zoomed by the bar.
+        private KeywordDataPreview ShowKeywordPreview(Form form, ZoomBar zoom)
+        {
+            string path = _files.MakePdf("letter.pdf", ["Invoice 4711"]);
+            var preview = new KeywordDataPreview { AutoSize = false, Dock = DockStyle.Fill, PdfPath = path };
+            form.Controls.Add(preview);
+            preview.SetZoomProvider(zoom);
+            form.Show();
+            preview.QueueApplyRule(new DataExtractionRule());
+            Application.DoEvents();
+            return preview;
         }
     }
 }
