@@ -227,7 +227,7 @@ namespace PDFShared.Classes
 
         private static readonly Regex s_PlaceholderRegex = new Regex(@"\{(\w+)(:[^\}]+)?\}", RegexOptions.Compiled);
 
-        private static readonly Regex s_ParameterRegex = new Regex(@"\{\w+(:[^\}]+)?\}|<Property:[^>]+>|%[^%\s]+%", RegexOptions.Compiled);
+        private static readonly Regex s_ParameterRegex = new Regex(s_PlaceholderRegex + @"|<Property:[^>]+>|%[^%\s]+%", RegexOptions.Compiled);
 
         #endregion
 
