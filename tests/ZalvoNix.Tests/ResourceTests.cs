@@ -29,7 +29,7 @@ namespace ZalvoNix.Tests
 
         /// <summary>While the action runs, closes each of the runtime's own dialogs that opens (message box, file
         /// dialog) as soon as the UI goes idle.</summary>
-        private static void ClosingDialogs(System.Action action)
+        internal static void ClosingDialogs(System.Action action)
         {
             System.EventHandler idle = (sender, e) =>
             {

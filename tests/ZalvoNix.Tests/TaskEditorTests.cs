@@ -160,21 +160,14 @@ namespace ZalvoNix.Tests
         {
             string gone = Guid.NewGuid().ToString();
             using var panel = new MergeOptionsPanel();
-            EventHandler answer = (sender, e) =>
-            {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.GetType().Name == "MessageBoxForm").ToList())
-                    box.DialogResult = DialogResult.OK;
-            };
-            Application.Idle += answer;
-            try
+            ResourceTests.ClosingDialogs(() =>
             {
                 panel.LoadSettings(new Profile(), new MergeSettings { Items = new System.Collections.Generic.List<string> { gone } });
                 Assert.False(panel.ValidateSettings());
                 var settings = new MergeSettings();
                 panel.SaveSettings(settings);
                 Assert.Contains(gone, settings.Items);
-            }
-            finally { Application.Idle -= answer; }
+            });
         }
     }
 }
